@@ -1,0 +1,13 @@
+using System;
+using System.Web;
+
+[Serializable]
+public class ExcelExportReportClass
+{
+    public string ExcelFilePath;
+    public string ExcelFileName;
+    public ExcelExportReportClass()
+    {
+        
+    }
+}

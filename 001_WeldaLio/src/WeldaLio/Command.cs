@@ -1,0 +1,15 @@
+namespace WeldaLio
+{
+    public class Command
+    {
+        public Command()
+        {
+
+        }
+
+        static string getNetwork()
+        {
+            return "";
+        }
+    }
+}

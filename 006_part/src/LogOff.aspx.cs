@@ -1,0 +1,14 @@
+using System;
+using System.Web;
+using System.Web.UI;
+
+
+public partial class LogOff : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Session.Abandon();
+
+        Response.Redirect("Default.aspx");
+    }
+}

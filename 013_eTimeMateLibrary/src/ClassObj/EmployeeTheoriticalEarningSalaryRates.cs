@@ -1,0 +1,25 @@
+using System;
+
+namespace eTimeMate_Library.ClassObj
+{
+    /// <summary>
+    /// One row per employee, salary month and earning head, holding one head per row instead of the
+    /// ten numbered slots of EmployeeTheoriticalFixedSalaryRateDetails.
+    /// </summary>
+    public class EmployeeTheoriticalEarningSalaryRates
+    {
+        public int EmployeeFixedEarningSalaryRateDetailsId { get; set; }
+        public int EmployeeId { get; set; }
+        public int CompanyId { get; set; }
+        public int DepartmentId { get; set; }
+        public string EmployeeCode { get; set; }
+        public string EmployeeName { get; set; }
+        public string CompanySName { get; set; }
+        public string DepartmentSName { get; set; }
+        public DateTime DOJ { get; set; }
+        public DateTime SalaryMonthYear { get; set; }
+        public int SalaryHeadId { get; set; }
+        public string SalaryHeadName { get; set; }
+        public decimal SalaryHeadAmount { get; set; }
+    }
+}

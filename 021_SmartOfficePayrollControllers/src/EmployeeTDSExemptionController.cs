@@ -1,0 +1,334 @@
+using System;
+using System.Web.Mvc;
+using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
+using Kendo.Mvc.UI;
+using SmartOfficeStoreProcedureLibrary.Models;
+using System.Collections.Generic;
+using System.Linq;
+using pelteLin_Library.Data_Access_Layler;
+using SmartOfficePayroll.Models;
+using pelteLin_Library.ClassObj;
+
+namespace SmartOfficePayroll.Controllers
+{
+    public class EmployeeTDSExemptionController : Controller
+    {
+
+        public ActionResult EmployeeITDeclaration()
+        {
+            int iEmployeeId = 0;
+            ESSEmployee objESSEmployee = (Session["objESSEmployee"] as ESSEmployee);
+            iEmployeeId = objESSEmployee.EmployeeId;
+
+            ListDAL objListDAL = new ListDAL();
+
+            ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
+
+            EmployeeDAL objEmployeeDAL = new EmployeeDAL();
+            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(iEmployeeId);
+
+            ViewBag.EmployeeId = objEmployee.EmployeeId;
+            ViewBag.EmployeeCode = objEmployee.EmployeeCode;
+            ViewBag.EmployeeName = objEmployee.EmployeeName;
+            ViewBag.DOJ = Convert.ToDateTime(objEmployee.DOJ).ToString("dd-MMM-yyyy"); ;
+
+            return View();
+        }
+
+
+        public ActionResult EmployeeTDSExemptionIndexAsyc(int EmployeeId = 0, int FinancialYear = 0)
+        {
+            EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+            var model = service.GetEmployeeTDSExemptionDetails(EmployeeId, FinancialYear);
+
+            model = model.FindAll(obj => obj.TDSExemptionId != 1 && obj.ExemptionCategory != "B. Deduction Under Section 24");
+
+            var result = new DataSourceResult()
+            {
+                Data = model,
+                Total = model.Count
+            };
+            return Json(result, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// Save Employee TDS Exemption.
+        /// </summary>
+        [HttpPost]
+        public JsonResult AdddEdit(EmployeeTDSExemption objEmployeeTDSExemption)
+        {
+            try
+            {
+                if (ModelState.IsValid)
+                {
+                    objEmployeeTDSExemption.ActualAmount = objEmployeeTDSExemption.DeclaredAmount;
+
+                    EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                    bool IsITDeclarationLocked = service.IsITDeclarationLocked(objEmployeeTDSExemption.EmployeeId, objEmployeeTDSExemption.FinancialYear);
+                    if (IsITDeclarationLocked)
+                    {
+                        return Json(new ResponseResult<bool, string>(false, "IT Declaration has been locked for the selected financial year."));
+                    }
+
+                    if (objEmployeeTDSExemption.EmployeeTDSExemptionId == 0)
+                    {
+                        service.AddEmployeeTDSExemption(objEmployeeTDSExemption);
+                    }
+                    else
+                    {
+                        service.UpdateEmployeeTDSExemption(objEmployeeTDSExemption);
+                    }
+                    return Json(new ResponseResultWithRedirect<bool, string>(true, Url.Action("Index", "EmployeeTDSExemption")));
+                }
+                else
+                {
+                    var message = string.Join(Environment.NewLine, ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage));
+
+                    return Json( new ResponseResult<bool, string>(false, message));
+                }
+            }
+            catch (Exception ex)
+            {
+                return Json(new ResponseResult<bool, string>(false, ex.Message));
+            }
+        }
+
+        [HttpPost]
+        public JsonResult SubmitEmployeeITDeclaration(List<EmployeeTDSExemption> objEmployeeTDSExemptionList)
+        {
+            EmployeeTDSExemption objEmployeeTDSExemption = objEmployeeTDSExemptionList[0];
+
+            EmployeeTDSExemptionManagement tds = new EmployeeTDSExemptionManagement();
+            bool IsITDeclarationLocked = tds.IsITDeclarationLocked(objEmployeeTDSExemption.EmployeeId, objEmployeeTDSExemption.FinancialYear);
+            if (IsITDeclarationLocked)
+            {
+                return Json(new ResponseResult<bool, string>(false, "IT Declaration has been locked for the selected financial year."));
+            }
+
+            TDSExemptionManagement objTDSExemption = new TDSExemptionManagement();
+            objTDSExemption.GetTExemtipnCateGrorywithMaxValues();
+            foreach (EmployeeTDSExemption objEmployeeTDSExemptionTemp in objEmployeeTDSExemptionList)
+            {
+                if (objEmployeeTDSExemptionTemp.ActualAmount == 0 && objEmployeeTDSExemptionTemp.DeclaredAmount > 0)
+                {
+                    objEmployeeTDSExemptionTemp.ActualAmount = objEmployeeTDSExemptionTemp.DeclaredAmount;
+                }
+
+
+                if (objEmployeeTDSExemptionTemp.EmployeeTDSExemptionId == 0)
+                {
+
+                    tds.AddEmployeeTDSExemption(objEmployeeTDSExemptionTemp);
+                }
+                else
+                {
+                    tds.UpdateEmployeeTDSExemption(objEmployeeTDSExemptionTemp);
+                }
+            }
+
+            return Json(new ResponseResult<bool, string>(false, "Declaration submitted successfully."));
+        }
+
+        public JsonResult Delete(int EmployeeTDSExemptionId = 0)
+        {
+            try
+            {
+                EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                service.DeleteEmployeeTDSExemption(EmployeeTDSExemptionId);
+                return Json(new ResponseResult<bool, string>(true, "EmployeeTDSExemption Deleted Successfullt."), JsonRequestBehavior.AllowGet);
+            }
+            catch (Exception ex)
+            {
+                return Json(new ResponseResult<bool, string>(false, ex.Message), JsonRequestBehavior.AllowGet);
+            }
+        }
+
+
+        public JsonResult EmployeePreviousEmployment(int EmployeeId = 0, int FinancialYear = 0)
+        {
+            PreviousEmploymentIncomesManagement service = new PreviousEmploymentIncomesManagement();
+            PreviousEmploymentIncomes model = service.GetPreviousEmploymentIncomesDetails(EmployeeId, FinancialYear);
+
+            return Json(new ResponseResultWithData<bool, PreviousEmploymentIncomes>(true, model));
+        }
+
+        [HttpPost]
+        public JsonResult EmployeePreviousEmployment_Click(PreviousEmploymentIncomes objPreviousEmploymentIncomes)
+        {
+            try
+            {
+                EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                bool IsITDeclarationLocked = service.IsITDeclarationLocked(objPreviousEmploymentIncomes.EmployeeId, objPreviousEmploymentIncomes.FinancialYear);
+                if (IsITDeclarationLocked)
+                {
+                    return Json(new ResponseResult<bool, string>(false, "IT Declaration has been locked for the selected financial year."));
+                }
+
+                PreviousEmploymentIncomesManagement objPreviousEmploymentIncomesManagement = new PreviousEmploymentIncomesManagement();
+                objPreviousEmploymentIncomesManagement.UpdatePreviousEmploymentIncomes(objPreviousEmploymentIncomes);
+                return Json(new ResponseResult<bool, string>(true, "Previous Employment DetailsSaved Successfully."));
+            }
+            catch (Exception ex)
+            {
+                return Json(new ResponseResult<bool, string>(false, ex.Message));
+            }
+        }
+
+        public JsonResult EmployeeHRADeclaration(int EmployeeId = 0, int FinancialYear = 0)
+        {
+            EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+            SmartOfficeStoreProcedureLibrary.Models.EmployeeMonthlyRentPaid model = service.GetEmployeeMonthlyRentPaid(EmployeeId, FinancialYear);
+
+            return Json(new ResponseResultWithData<bool, SmartOfficeStoreProcedureLibrary.Models.EmployeeMonthlyRentPaid>(true, model));
+        }
+
+        [HttpPost]
+        public JsonResult SubmitEmployeeHRADeclaration_Click(pelteLin_Library.ClassObj.EmployeeMonthlyRentPaid objEmployeeMonthlyRentPaid)
+        {
+            EmployeeTDSExemptionManagement objEmployeeTDSExemptionManagement = new EmployeeTDSExemptionManagement();
+            bool IsITDeclarationLocked = objEmployeeTDSExemptionManagement.IsITDeclarationLocked(objEmployeeMonthlyRentPaid.EmployeeId, objEmployeeMonthlyRentPaid.FinancialYear);
+            if (IsITDeclarationLocked)
+            {
+                return Json(new ResponseResult<bool, string>(false, "IT Declaration has been locked for the selected financial year."));
+            }
+
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Apr-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.AprMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.AprMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.AprMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "May-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.MayMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.MayMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.MayMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Jun-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.JunMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.JunMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.JunMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Jul-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.JulMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.JulMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.JulMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Aug-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.AugMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.AugMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.AugMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Sep-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.SepMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.SepMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.SepMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Oct-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.OctMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.OctMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.OctMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Nov-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.NovMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.NovMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.NovMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Dec-" + objEmployeeMonthlyRentPaid.FinancialYear, objEmployeeMonthlyRentPaid.DecMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.DecMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.DecMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Jan-" + (objEmployeeMonthlyRentPaid.FinancialYear + 1), objEmployeeMonthlyRentPaid.JanMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.JanMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.JanMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Feb-" + (objEmployeeMonthlyRentPaid.FinancialYear + 1), objEmployeeMonthlyRentPaid.FebMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.FebMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.FebMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeMonthlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), "Mar-" + (objEmployeeMonthlyRentPaid.FinancialYear + 1), objEmployeeMonthlyRentPaid.MarMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.MarMonthRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.MarMonthIsMetro);
+            objEmployeeTDSExemptionManagement.AddEmployeeYearlyRentPaid(objEmployeeMonthlyRentPaid.EmployeeId.ToString(), objEmployeeMonthlyRentPaid.FinancialYear.ToString(), objEmployeeMonthlyRentPaid.YearlyRentPaidDeclaredAmount, objEmployeeMonthlyRentPaid.YearlyRentPaidDeclaredAmount);
+
+            return Json(new ResponseResult<bool, string>(true, "HRA Declaration submitted successfully."));
+        }
+
+        /// Other Income
+        public JsonResult EmployeeOtherIncome(int EmployeeId = 0, int FinancialYear = 0)
+        {
+            EmployeeOtherIncomeManagement service = new EmployeeOtherIncomeManagement();
+            EmployeeOtherIncome model = service.GetEmployeeOtherIncomeDetails(EmployeeId, FinancialYear);
+
+            return Json(new ResponseResultWithData<bool, EmployeeOtherIncome>(true, model));
+        }
+
+        [HttpPost]
+        public JsonResult EmployeeOtherIncome_Click(EmployeeOtherIncome objEmployeeOtherIncome)
+        {
+            try
+            {
+                EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                bool IsITDeclarationLocked = service.IsITDeclarationLocked(objEmployeeOtherIncome.EmployeeId, objEmployeeOtherIncome.FinancialYear);
+                if (IsITDeclarationLocked)
+                {
+                    return Json(new ResponseResult<bool, string>(false, "IT Declaration has been locked for the selected financial year."));
+                }
+
+                EmployeeOtherIncomeManagement objEmployeeOtherIncomeManagement = new EmployeeOtherIncomeManagement();
+                objEmployeeOtherIncomeManagement.UpdateEmployeeOtherIncome(objEmployeeOtherIncome);
+                return Json(new ResponseResult<bool, string>(true, "Employee Other Income Saved Successfully."));
+            }
+            catch (Exception ex)
+            {
+                return Json(new ResponseResult<bool, string>(false, ex.Message));
+            }
+        }
+
+        /// Employee Previous Employment calculations
+        [HttpGet]
+        public JsonResult CalculateRawTaxCessPreviousEmployment(int IncomeTax)
+        {
+            int dRawTax = Convert.ToInt32(IncomeTax * 0.970873786407767);
+            int dEductionCess = IncomeTax - dRawTax;
+            int dEductionSuchrataxCess = 0;
+            List<int> objList = new List<int>();
+            objList.Add(dRawTax);
+            objList.Add(dEductionCess);
+            objList.Add(dEductionSuchrataxCess);
+            return Json(objList, JsonRequestBehavior.AllowGet);
+
+        }
+
+        /// Let Out and Self Occupied Property
+        [HttpPost]
+        public JsonResult EmployeeLetOutHouseProperty_Click(EmployeeLetOutHouseProperty objEmployeeLetOutHouseProperty)
+        {
+            try
+            {
+                EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                bool IsITDeclarationLocked = service.IsITDeclarationLocked(objEmployeeLetOutHouseProperty.EmployeeId, objEmployeeLetOutHouseProperty.FinancialYear);
+                if (IsITDeclarationLocked)
+                {
+                    return Json(new ResponseResult<bool, string>(false, "IT Declaration has been locked for the selected financial year."));
+                }
+
+                EmployeeOtherIncomeManagement objEmployeeOtherIncomeManagement = new EmployeeOtherIncomeManagement();
+                objEmployeeOtherIncomeManagement.UpdateEmployeeLetOutHouseProperty(objEmployeeLetOutHouseProperty);
+                return Json(new ResponseResult<bool, string>(true, "Employee Let Out Saved Successfully."));
+            }
+            catch (Exception ex)
+            {
+                return Json(new ResponseResult<bool, string>(false, ex.Message));
+            }
+        }
+
+        [HttpPost]
+        public JsonResult EmployeeSelfOccupiedHouseProperty_Click(EmployeeSelfOccupiedHouseProperty objEmployeeSelfOccupiedHouseProperty)
+        {
+            try
+            {
+                EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                bool IsITDeclarationLocked = service.IsITDeclarationLocked(objEmployeeSelfOccupiedHouseProperty.EmployeeId, objEmployeeSelfOccupiedHouseProperty.FinancialYear);
+                if (IsITDeclarationLocked)
+                {
+                    return Json(new ResponseResult<bool, string>(false, "IT Declaration has been locked for the selected financial year."));
+                }
+
+                if (objEmployeeSelfOccupiedHouseProperty.ConstructionCompletionDate == DateTime.MinValue)
+                {
+                    return Json(new ResponseResult<bool, string>(false, "Please Enter valid Construction Completion Date."));
+                }
+
+                if (objEmployeeSelfOccupiedHouseProperty.PosessionDate == DateTime.MinValue)
+                {
+                    return Json(new ResponseResult<bool, string>(false, "Please Enter valid Posession Date."));
+                }
+
+                EmployeeOtherIncomeManagement objEmployeeOtherIncomeManagement = new EmployeeOtherIncomeManagement();
+                objEmployeeOtherIncomeManagement.UpdateEmployeeSelfOccupiedHouseProperty(objEmployeeSelfOccupiedHouseProperty);
+                return Json(new ResponseResult<bool, string>(true, "Employee Self Occupied Saved Successfully."));
+            }
+            catch (Exception ex)
+            {
+                return Json(new ResponseResult<bool, string>(false, ex.Message));
+            }
+        }
+
+        public JsonResult EmployeeLetOutProperty(int EmployeeId = 0, int FinancialYear = 0)
+        {
+            EmployeeOtherIncomeManagement service = new EmployeeOtherIncomeManagement();
+            EmployeeLetOutHouseProperty model = service.GetEmployeeLetOutHousePropertyDetails(EmployeeId, FinancialYear);
+
+            model.RepairMaintainceCharge = (model.IncomeFromHP - model.MuncipalTaxPaid) * (Convert.ToDecimal(0.30));
+            if (model.RepairMaintainceCharge < 0)
+            {
+                model.RepairMaintainceCharge = 0;
+            }
+            return Json(new ResponseResultWithData<bool, EmployeeLetOutHouseProperty>(true, model));
+        }
+
+        public JsonResult EmployeeSelfOccupiedProperty(int EmployeeId = 0, int FinancialYear = 0)
+        {
+            EmployeeOtherIncomeManagement service = new EmployeeOtherIncomeManagement();
+            EmployeeSelfOccupiedHouseProperty model = service.GetEmployeeSelfOccupiedHousePropertyDetails(EmployeeId, FinancialYear);
+
+            return Json(new ResponseResultWithData<bool, EmployeeSelfOccupiedHouseProperty>(true, model));
+        }
+    }
+}

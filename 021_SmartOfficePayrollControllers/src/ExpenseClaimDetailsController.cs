@@ -1,0 +1,235 @@
+using eTimeMate_Library;
+using eTimeMate_Library.Data_Access_Layler;
+using Kendo.Mvc.Extensions;
+using Kendo.Mvc.UI;
+using Microsoft.Reporting.WebForms;
+using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+
+namespace SmartOfficePayroll.Controllers
+{
+    public class ExpenseClaimDetailsController : Controller
+    {
+        // GET: /ExpenseClaimDetails/
+        public ActionResult Index()
+        {
+            eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
+
+            ListDAL dal = new ListDAL();
+
+            ViewBag.ExpenseSubCategoryList = dal.GetSelectList("PRoll_ExpenseSubCategory", "ExpenseSubCategoryId", "ExpenseSubCategory", "", false, false, false, "");           
+            ViewBag.SalaryMonthList = dal.GetSelectList("PRoll_Month", "PayrollMonth", "PayrollMonth", "", false, true, false, "");
+
+            return View();
+        }
+
+        public ActionResult IndexAsyc(int ExpenseSubCategoryId)
+        {
+            eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
+            int EmployeeId = objESSEmployee.EmployeeId;
+
+            EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
+            List<SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim> lstEmployeeExpenseClaim = _EmployeeExpenseClaimManagement.GetEmployeeExpenseClaims(EmployeeId.ToString(), ExpenseSubCategoryId);           
+
+            DataSourceResult result = new DataSourceResult
+            {
+                Data = lstEmployeeExpenseClaim,
+                Total = lstEmployeeExpenseClaim.Count
+            };
+
+            return Json(result, JsonRequestBehavior.AllowGet);
+        }
+
+        public ActionResult ManagerIndex()
+        {
+            eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
+
+            ListDAL dal = new ListDAL();
+            ViewBag.ExpenseSubCategoryList = dal.GetSelectList("PRoll_ExpenseSubCategory", "ExpenseSubCategoryId", "ExpenseSubCategory", "", true, true, false, "");
+            ViewBag.SalaryMonthList = dal.GetSelectList("PRoll_Month", "PayrollMonth", "PayrollMonth", "", false, false, false, "");
+
+            return View();
+        }
+
+        public ActionResult ManagerIndexAsyc(int ExpenseSubCategoryId, [DataSourceRequest]DataSourceRequest objRequest)
+        {
+            eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
+
+            string EmployeeIds = "";
+            foreach (string EmpId in objESSEmployee.ReportingEmployees)
+            {
+                EmployeeIds = EmployeeIds + EmpId + ",";
+            }
+            if (EmployeeIds.EndsWith(","))
+            {
+                EmployeeIds = EmployeeIds.Remove(EmployeeIds.LastIndexOf(","));
+            }
+
+            EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
+            List<SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim> lstEmployeeExpenseClaim = _EmployeeExpenseClaimManagement.GetEmployeeExpenseClaims(EmployeeIds, ExpenseSubCategoryId);
+
+            var result = lstEmployeeExpenseClaim.ToDataSourceResult(request: objRequest);
+            
+            return Json(result, JsonRequestBehavior.AllowGet);
+        }
+
+        [HttpPost]
+        public JsonResult GetExpenseSubCategory(int ExpenseCategoryId)
+        {
+            ListDAL dal = new ListDAL();
+            string strFilterSql = "ExpenseCategoryId=" + ExpenseCategoryId;
+            List<SelectListItem> ExpenseSubCategoryList = dal.GetSelectList("PRoll_ExpenseSubCategory","ExpenseSubCategoryId", "ExpenseSubCategory", strFilterSql,false, false, false,"");
+
+            return Json(ExpenseSubCategoryList, JsonRequestBehavior.AllowGet);
+        }
+        
+        [OutputCache(NoStore = true, Duration = 0)]
+        public ActionResult Save(IEnumerable<HttpPostedFileBase> files)
+        {
+            string sSavedFileName = "";
+
+            HttpPostedFileBase myFile = files.FirstOrDefault();
+           
+            if (myFile != null)
+            {
+                string fileExtension = Path.GetExtension(Path.GetFileName(myFile.FileName));
+
+                sSavedFileName = DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
+
+                SettingsDAL objSettingsDAL = new SettingsDAL();
+                string appPhysicalPath = objSettingsDAL.GetSettingsScaler("MasterSettings", "AppPhysicalPath", "");
+
+                bool isCloudApp = objSettingsDAL.GetIsCloudApp();
+                if (isCloudApp)
+                {
+                    appPhysicalPath = objSettingsDAL.GetRootAllAccountAppFolder() + Session["DBName"];
+                }
+
+
+                myFile.SaveAs(appPhysicalPath + "/EmployeeInvoices/" + sSavedFileName);
+
+            }
+            return Json(new { sSavedFileName }, "text/plain");
+        }
+
+        public ActionResult DownloadInvoice(string AttchedFileName)
+        {
+            SettingsDAL objSettingsDAL = new SettingsDAL();
+            string AttchedFile = objSettingsDAL.GetSettingsScaler("MasterSettings", "AppPhysicalPath", "") + "/EmployeeInvoices/";
+
+            bool isCloudApp = objSettingsDAL.GetIsCloudApp();
+            if (isCloudApp)
+            {
+                AttchedFile = objSettingsDAL.GetRootAllAccountAppFolder() + Session["DBName"]+"/EmployeeInvoices/";
+            }
+
+             AttchedFile = AttchedFile + AttchedFileName;
+            if (System.IO.File.Exists(AttchedFile))
+            {
+                return File(AttchedFile, "application/pdf", AttchedFileName);
+
+            }
+
+            return Json(new { Success = false, Message = "No Attachment Exists." }, JsonRequestBehavior.AllowGet);
+        }
+
+        [HttpPost]
+        public JsonResult SubmitExpenseClaim(SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim objEmployeeExpenseClaim)
+        {
+            eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
+            objEmployeeExpenseClaim.EmployeeId = objESSEmployee.EmployeeId;
+            objEmployeeExpenseClaim.PayrollMonth = objEmployeeExpenseClaim.InvoiceDate;
+            objEmployeeExpenseClaim.ApprovedOn = Convert.ToDateTime("1900-01-01");
+            objEmployeeExpenseClaim.SubmissionDate = DateTime.Now;
+            objEmployeeExpenseClaim.AdminModifiedDate = Convert.ToDateTime("1900-01-01");
+            objEmployeeExpenseClaim.ApprovedBy = "";
+            objEmployeeExpenseClaim.ManagerRemarks = "";
+            if (objEmployeeExpenseClaim.ExpenseSubCategoryId == 0)
+            {
+                return Json(new { Success = false, Message = "please select ExpenseSubCategory." });
+            }
+            try
+            {
+                EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
+                _EmployeeExpenseClaimManagement.AddEmployeeExpenseClaim(objEmployeeExpenseClaim);
+
+                return Json(new { Success = true, Message = "Expense Claim applied Successfully." });
+            }
+            catch (Exception e)
+            {
+                return Json(new { Success = false, Message = e.Message });
+            }
+
+        }
+
+        public JsonResult SubmitManagerExpenseClaim(SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim objEmployeeExpenseClaim)
+        {
+            eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
+            objEmployeeExpenseClaim.PayrollMonth = objEmployeeExpenseClaim.PayrollMonth;
+            if (objEmployeeExpenseClaim.IsApproved == true)
+            {
+                objEmployeeExpenseClaim.ApprovedOn = DateTime.Now;
+            }
+            else {
+                objEmployeeExpenseClaim.ApprovedOn = Convert.ToDateTime("1900-01-01");
+            }
+            
+            objEmployeeExpenseClaim.AdminModifiedDate = Convert.ToDateTime("1900-01-01");
+            objEmployeeExpenseClaim.ApprovedBy = objESSEmployee.EmployeeName;
+
+            try
+            {
+                EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
+                _EmployeeExpenseClaimManagement.UpdateEmployeeExpenseClaim(objEmployeeExpenseClaim);
+
+                return Json(new { Success = true, Message = "Expense Claim Saved Successfully." });
+            }
+            catch (Exception e)
+            {
+                return Json(new { Success = false, Message = e.Message });
+            }
+
+        }
+
+        //delete Employee expense 
+        public JsonResult Delete(int EmployeeExpenseClaimId = 0)
+        {
+            try
+            {
+                EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
+                _EmployeeExpenseClaimManagement.DeleteEmployeeExpenseClaim(EmployeeExpenseClaimId);
+                return Json(new { Success = true, Message = "Employee Expense Claim Deleted Successfully." }, JsonRequestBehavior.AllowGet);
+            }
+
+            catch (Exception e)
+            {
+                return Json(new { Success = false, Message =e.Message }, JsonRequestBehavior.AllowGet);
+            }
+
+        }
+
+        //GetExpense
+
+        public JsonResult ReadEmployeeExpenseClaimDetails(int EmployeeExpenseClaimId)
+        {
+            try
+            {
+                EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
+                SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim _EmployeeExpenseClaim = _EmployeeExpenseClaimManagement.GetEmployeeExpenseClaimDetails(EmployeeExpenseClaimId);
+                return Json(new { Success = true, EmployeeExpenseClaim = _EmployeeExpenseClaim });
+            }
+
+            catch (Exception e)
+            {
+                return Json(new { Success = false, Message = e.Message });
+            }
+
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace SmartOfficeStoreProcedureLibrary.Models
+{
+    /// <summary>
+    /// One theoretical earning amount per salary head per SalaryMonthYear; an employee's month
+    /// spans several rows.
+    /// </summary>
+    public class EmployeeTheoriticalEarningSalaryRates
+    {
+        public int EmployeeFixedEarningSalaryRateDetailsId { get; set; }
+        public int EmployeeId { get; set; }
+        public int CompanyId { get; set; }
+        public int DepartmentId { get; set; }
+        public string EmployeeCode { get; set; }
+        public string EmployeeName { get; set; }
+        public string EmployeePhotoVersion { get; set; }
+        public string CompanySName { get; set; }
+        public string DepartmentSName { get; set; }
+        public DateTime DOJ { get; set; }
+        public DateTime SalaryMonthYear { get; set; }
+
+        public int SalaryHeadId { get; set; }
+        public string SalaryHeadName { get; set; }
+        public decimal SalaryHeadAmount { get; set; }
+    }
+}
