@@ -2,7 +2,6 @@ using eTimeMate_Library.ClassObj;
 using System.Web;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using Kendo.Mvc.UI;
 using System.Web.Mvc;
 
 namespace eTimeMate_Library

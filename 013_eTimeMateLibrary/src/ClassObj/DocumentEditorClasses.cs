@@ -1,4 +1,3 @@
-using eTimeMate_Library.ClassUtils;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ namespace eTimeMate_Library.Data_Access_Layler
     /// <summary>
     /// Year-start data setup, built on the eTime_ query helpers inherited from DatabaseGlobal.
     /// </summary>
-    public class AttendanceLogDAL : DatabaseGlobal
+    public partial class AttendanceLogDAL : DatabaseGlobal
     {
         /// <summary>
         /// Seeds CurrentYear's tax slabs, rebate, exemption categories and standard deduction, each

@@ -1,6 +1,4 @@
-using eTime_Message;
 using eTimeMate;
-using eTimeTrackLite.Entities;
 using System;
 using System.Data;
 using System.Linq;

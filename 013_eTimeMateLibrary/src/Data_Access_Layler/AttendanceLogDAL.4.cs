@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using eTimeMate_Library.Business_Logic;
-using eTimeMate_Library.Model;
 using ClosedXML.Excel;
 using System.Net.Mail;
 using System.Web;

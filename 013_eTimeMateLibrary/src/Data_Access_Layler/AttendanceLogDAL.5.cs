@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Web;
-using eTimeMate.Classes;
 using log4net;
 using MySql.Data.MySqlClient;
 using System.Web.Mvc;

@@ -12,7 +12,6 @@ using System.Data.OleDb;
 using System.Globalization;
 using System.Linq;
  
-using eTimeMate_Library.Models.ViewModels;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

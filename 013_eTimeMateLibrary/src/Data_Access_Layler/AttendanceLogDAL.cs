@@ -1,11 +1,9 @@
 namespace eTimeMate_Library.Data_Access_Layler
 {
     using ClassObj;
-    using Global_Utilities;
     using log4net;
     using log4net.Config;
     using MySql.Data.MySqlClient;
-    using Resources;
     using System;
     using System.Collections.Generic;
     using System.Data.OleDb;

@@ -1,8 +1,6 @@
 using eTimeMate;
-using eTimeMate.DataAccessLayer;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.MasterDataAccessLayer;
 using log4net;
 using System;
 using System.ComponentModel;
@@ -15,25 +13,6 @@ namespace eTimeMate_Library.Data_Access_Layler
 {
     public partial class CalculateAttendance : eTimeMate.DatabaseGlobal, IDisposable
     {
-        LoggingDAL objLoggingManagement;
-        private readonly eTimeMate_Library.ClassObj.TenantDbContext _tenantDbContext;
-        private readonly eTimeMate_Library.ClassObj.SystemUser objSessionSystemUser;
-
-
-        Boolean App_Shift_IsMarkHalfDayTime, App_Shift_IsMarkHalfEarlyBy, App_Shift_IsThirdFourthEarlyBy;
-        DateTime App_Shift_MarkhirdFourthEarlyByDayTime, App_Shift_MarkHalfDayTime, App_Shift_MarkHalfEarlyTime, App_Shift_MarkQuarterDayTime;
-        DateTime App_Shift_MarkThreeQuarterDayTime;
-        int App_Category_CalculateHalfForLessWorkDurationMins, App_Category_CalculateAbsentWorkdurationisLessThanMins;
-        int App_Category_CalThreeFourLessDurationMins, App_Category_CalculateQuarterAbsentForLessWorkDurationMins;
-        Boolean App_Category_IsCalculateQuarterAbsentForLessWorkDuration;
-        int App_Category_MarkHalfDay_LateByMins, App_Category_MarkHalfDay_EarlyGoing;
-        int App_Category_DeductLateByLeaveLateFor, App_Category_DeductEarlyByLeaveEarlyFor;
-        Boolean App_Category_IsCalculateHalfForLessWorkDuration, App_Category_IsCalculateAbsentWorkdurationisLessThan, App_Category_IsCalThreeFourForLessDuration;
-        Boolean App_Category_IsPrefixMarkWOAndHAbsent, App_Category_IsSuffixMarkWOAndHAbsent, App_Category_IsBothMarkWOAndHAbsent;
-        Boolean App_Category_IsMarkHalfDay_LateBy, App_Category_IsMarkHalfDay_EarlyGoing;
-        Boolean App_Category_IsDeduct_Le_Ab_LateByMins, App_Category_IsDeduct_Le_Ab_EarlByMins, App_Category_IsDeductLateByLeave, App_Category_IsDeductEarlyByLeave;
-        Boolean App_Category_IsAutoRejectLeave;
-        Tuple<int, int, int, int, int> objSystemDefinedLeaveTypes_Tuple = null;
 
         static string SqlEscape(string value)
         {

@@ -1,9 +1,5 @@
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Enums;
-using eTimeMate_Library.Resources;
-using eTimeMate_Library.Utility;
-using Kendo.Mvc.Extensions;
 using log4net;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Blob;

@@ -11,7 +11,7 @@ namespace eTimeMate_Library.Data_Access_Layler
     /// category values are copied into inherited App_ fields, and the per-day calculation reads
     /// those fields, so they must be fully loaded before the day loop starts.
     /// </summary>
-    public class CalculateAttendance:DatabaseGlobal, IDisposable
+    public partial class CalculateAttendance:DatabaseGlobal, IDisposable
     {
         /// <summary>
         /// FromDate and ToDate must parse with Convert.ToDateTime, and EmployeeId must parse as an

@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using System.Data;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Utility;
 
 
 namespace eTimeMate_Library.Data_Access_Layler

@@ -1,9 +1,4 @@
 using eTimeMate;
-using eTimeMate.Resources;
-using eTimeMate_Library.Config_Default;
-using eTimeMate_Library.Config_Default.CustomAttribute;
-using eTimeMate_Library.Config_Default.Report;
-using eTimeMate_Library.Helpers;
 using Microsoft.SqlServer.Server;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.File;

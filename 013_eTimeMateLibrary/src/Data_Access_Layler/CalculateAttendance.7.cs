@@ -1,6 +1,5 @@
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Common_Library.Utilities;
 using log4net;
 using System;
 using System.Collections.Generic;

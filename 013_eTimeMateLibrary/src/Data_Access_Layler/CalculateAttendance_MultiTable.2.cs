@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using eTimeMate_Library.Master_GridHandling;
 using System.Data;
-using Dalrira.eTimeMate_Library.Master_GridHandling;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

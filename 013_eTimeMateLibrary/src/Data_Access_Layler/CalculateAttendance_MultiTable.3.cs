@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.Linq;
-using System.Data.Linq.Mapping;
-using eTimeMate_Library.Properties;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Data_Layer;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

@@ -3,7 +3,6 @@ using System.Data;
 using eTimeMate_Library.ClassObj;
 using System.Collections.Generic;
 using System.Linq;
-using Resources;
 namespace eTimeMate_Library.Data_Access_Layler
 {
 public partial class CalculateAttendance_MultiTable : eTimeMate.DatabaseGlobal

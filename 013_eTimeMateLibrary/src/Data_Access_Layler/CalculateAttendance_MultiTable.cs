@@ -5,7 +5,7 @@ using eTimeMate;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class CalculateAttendance_MultiTable : DatabaseGlobal
+    public partial class CalculateAttendance_MultiTable : DatabaseGlobal
     {
         #region Declarations
 

@@ -10,7 +10,7 @@ using MySql.Data.MySqlClient;
 using System.IO.Compression;
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class DataCollectorWorkerProcessDAL : eTimeMate.DatabaseGlobal
+    public partial class DataCollectorWorkerProcessDAL : eTimeMate.DatabaseGlobal
     {
         
         /// <summary>

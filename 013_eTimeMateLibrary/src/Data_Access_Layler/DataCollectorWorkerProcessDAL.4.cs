@@ -1,4 +1,3 @@
-using eTimeMate_Library.CommonClass;
 using eTimeMate_Library.ClassObj;
 using System;
 using System.Collections.Generic;

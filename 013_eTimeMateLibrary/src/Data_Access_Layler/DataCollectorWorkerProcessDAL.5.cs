@@ -9,7 +9,7 @@ using System.Text;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class DataCollectorWorkerProcessDAL : eTimeMate.DatabaseGlobal
+    public partial class DataCollectorWorkerProcessDAL : eTimeMate.DatabaseGlobal
     {
         /// <summary>
         /// Queues late-coming/early-going memos for each day from the last-run day through today,

@@ -1,10 +1,5 @@
 using eTimeMate;
-using eTimeMate.IService;
-using eTimeMate.Service;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_MySQL.ClassObj;
-using eTimeMate_WebApp.ClassObj;
-using eTimeMate_WebApp.IService;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,12 +6,10 @@ using System.Drawing;
 using eTimeMate;
 using System.Data.SqlClient;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Service_Layer;
-using eTimeMate_Library.Validation_Layer;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class DataCollectorWorkerProcessDAL : eTimeMate.DatabaseGlobal
+    public partial class DataCollectorWorkerProcessDAL : eTimeMate.DatabaseGlobal
     {
 
         /// <summary>

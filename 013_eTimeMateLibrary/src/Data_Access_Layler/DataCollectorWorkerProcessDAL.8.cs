@@ -1,7 +1,5 @@
 using DocumentFormat.OpenXml.Presentation;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Helper;
-using eTimeMate_Library.Models;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections;
@@ -14,7 +12,6 @@ using System.Net.Mail;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Web.UI;
-using eTimeMate_Library.EasyEFDB.Access;
 using eTimeMate_Library.Data_Access_Layler;
 using log4net;
 using System.Configuration;

@@ -2,7 +2,6 @@
 
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Report_Operation;
 using Microsoft.WindowsAzure.Storage.Blob;
 using System;
 using System.Collections;
@@ -14,8 +13,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Threading.Tasks;
-using static eTimeMate.Resources.MessageStore.MessageStore;
-using static eTimeMate_Library.ClassObj.Tables;
 
 #endregion Namespaces
 

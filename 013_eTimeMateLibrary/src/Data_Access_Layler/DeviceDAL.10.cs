@@ -172,10 +172,6 @@ namespace eTimeMate_Library.Data_Access_Layler
             return await eTime_ExecuteScalarInt_CloudAsync(SQL).ConfigureAwait(false);
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value?.Replace("'", "''");
-        }
         
     }
 }

@@ -1,5 +1,4 @@
 using eTimeMate;
-using eTimeMate_Library.Helper_Layler;
 using MySql.Data.MySqlClient;
 
 using System;
@@ -9,7 +8,6 @@ using System.Configuration;
 using System.Text;
 using System.IO;
 using System.Threading.Tasks;
-using eTimeMate_Library.Common;
 using NCalc;
 
 namespace eTimeMate_Library.Data_Access_Layler

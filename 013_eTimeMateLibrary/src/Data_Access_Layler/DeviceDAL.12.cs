@@ -30,12 +30,6 @@ namespace eTimeMate_Library.Data_Access_Layler
             string stringLastPing = "UPDATE Devices SET LastPing=#" + LastPing + "#, DeviceInfo='" + DeviceInfo + "', DeviceModel='" + DeviceModel + "', DeviceSeries='" + DeviceSeries + "' WHERE SerialNumber='" + SerialNumber + "'";
             await this.eTime_ExecuteNonQuery_CloudAsync(stringLastPing, CloudAccountName).ConfigureAwait(false);
         }
-        public async Task UpdateDeviceLastPingAsync(string SerialNumber)
-        {
-            DateTime objLocalDateTime = DateTime.Now;
-            string stringLastPing = "UPDATE Devices SET LastPing=#" + objLocalDateTime.ToString("yyyy-MM-dd HH:mm:ss") + "# WHERE SerialNumber='" + SerialNumber + "'";
-            await this.eTime_ExecuteNonQuery_CloudAsync(stringLastPing, "").ConfigureAwait(false);
-        }
         public async Task UpdateDeviceLastPingAsync(string SerialNumber, string DeviceModel, string DeviceSeries)
         {
             if (!CommonFunction.HasSpecialChars(SerialNumber))
@@ -62,11 +56,6 @@ namespace eTimeMate_Library.Data_Access_Layler
             await this.eTime_ExecuteNonQuery_CloudAsync(stringLastPing, "").ConfigureAwait(false);
         }
 
-        public async Task UpdateDeviceSeriesBySerialNumberAsync(string SerialNumber, string DeviceSeries)
-        {
-            string cmd = "update devices set DeviceSeries='" + DeviceSeries + "' where SerialNumber='" + SerialNumber + "'";
-            await this.eTime_ExecuteNonQuery_CloudAsync(cmd, "").ConfigureAwait(false);
-        }
 
         public async Task ClearDeviceCommandLog(string SerialNumber, string DeviceCommandId, string[] strCommandFields, string text)
         {

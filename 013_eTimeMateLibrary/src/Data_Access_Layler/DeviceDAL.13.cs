@@ -1,7 +1,5 @@
 using eTimeMate;
 using eTimeMate_Library;
-using eTimeMate_Library.Error_Handling_Layler;
-using Kendo.Mvc.Extensions;
 using log4net;
 using MySql.Data.MySqlClient;
 using System;

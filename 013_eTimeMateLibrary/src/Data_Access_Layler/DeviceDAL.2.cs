@@ -1,6 +1,4 @@
-using eTimeMate.Models;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.ExcelFunctions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,10 +12,6 @@ namespace eTimeMate_Library.Data_Access_Layler
 {
    public partial class DeviceDAL : DatabaseGlobal
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public void CreateDeviceLogsMissingColumns(string TableName )
         {

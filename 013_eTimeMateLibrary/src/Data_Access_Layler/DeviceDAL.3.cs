@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using eTimeMate.Common_Utility;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using System.Collections.Generic;

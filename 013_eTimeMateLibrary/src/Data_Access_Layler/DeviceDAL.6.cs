@@ -1,5 +1,4 @@
 using eTimeMate;
-using eTimeMate.Notification;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using eTimeMate_Library.HelperClass;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

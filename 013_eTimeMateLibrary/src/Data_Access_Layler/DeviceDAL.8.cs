@@ -9,10 +9,8 @@ using eTimeMate;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class DeviceDAL : DatabaseGlobal
+    public partial class DeviceDAL : DatabaseGlobal
     {
-        private readonly TenantDbContext _tenantDbContext;
-        private readonly SystemUser objSessionSystemUser;
         #region Defined in ExtraMethodDeviceDAL
         public string GetUserFaceCordinate(string EmployeeCodeInDevice, string BioType)
         {

@@ -1,7 +1,5 @@
-using CommonLogLib;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.TimeAttendanceLibrary.ClassObj;
 using log4net;
 using System;
 using System.Collections;
@@ -26,10 +24,6 @@ namespace eTimeMate_Library.Data_Access_Layler
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static readonly ILog PushCollectorlog = log4net.LogManager.GetLogger("WorkerProcessLogger");
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public string ExportEmployeeBioDetails()
         {

@@ -10,7 +10,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Utility;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,5 +1,4 @@
 using eTimeMate;
-using eTimeMate.ClassObj;
 using eTimeMate_Library.ClassObj;
 using System;
 using System.Collections.Generic;

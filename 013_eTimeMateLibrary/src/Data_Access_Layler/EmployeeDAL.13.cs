@@ -9,7 +9,6 @@ using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using System.Web;
 using System.Data.OleDb;
-using static iTextSharp.text.pdf.codec.TiffWriter;
 using ClosedXML.Excel;
 using MySql.Data.MySqlClient;
 

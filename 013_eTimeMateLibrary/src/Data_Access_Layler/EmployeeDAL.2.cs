@@ -361,15 +361,5 @@ namespace eTimeMate_Library.Data_Access_Layler
            "        GROUP BY employeeid,                 AttendanceDate )";
             eTime_ExecuteNonQueryWithTryCatch(SqlCommandText, "");
         }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        private static string ToSqlInteger(string value)
-        {
-            return Convert.ToInt64(value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
-        }
     }
 }

@@ -819,11 +819,6 @@ namespace eTimeMate_Library.Data_Access_Layler
             return eTime_ExecuteScalarStr(SQL);
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? string.Empty : value.Replace("'", "''");
-        }
-
         public int GetActiveEmployeeCount()
         {
             string SQL;

@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using ClosedXML.Excel;
 using System.Web;
 using System.Collections;
-using Data_Access_Layler;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
 using Newtonsoft.Json;

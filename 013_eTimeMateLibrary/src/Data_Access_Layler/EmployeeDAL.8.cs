@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Text;
 using static eTimeMate.DatabaseGlobal;
-using static eTimeMate.Global_Variables;
 using ClosedXML.Excel;
 using System.Xml.Serialization;
 using NCalc;
@@ -14,7 +13,6 @@ using System.Data.SqlClient;
 using System.DirectoryServices;
 using System.Collections.Generic;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Other_Object;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

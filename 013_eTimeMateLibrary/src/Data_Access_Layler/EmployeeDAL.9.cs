@@ -3,24 +3,13 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Text;
-using static eTimeMate.Common.Constants;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using eTimeMate.Swagger.Request;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
     public partial class EmployeeDAL : eTimeMate.DatabaseGlobal
     {
-        /// <summary>
-        /// Doubles each single quote so the value can sit inside a '...' SQL literal, e.g. O'Neil
-        /// becomes O''Neil. Null is returned as null, and concatenating null into the SQL adds
-        /// nothing.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         /// <summary>
         /// Marks the employee as resigned unless the caller says that is already done, then removes

@@ -11,7 +11,7 @@ using System.Web.Configuration;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class EmployeeDAL : DatabaseGlobal
+    public partial class EmployeeDAL : DatabaseGlobal
     {
 
 

@@ -8,7 +8,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using static eTimeMate_Library.ClassObj.eTime_Enum;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

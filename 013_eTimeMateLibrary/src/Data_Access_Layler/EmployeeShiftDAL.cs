@@ -8,7 +8,6 @@ using ClosedXML;
 using DocumentFormat.OpenXml.Office2010.Excel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using AttendanceGlobal;
 using System.Text;
 
 namespace eTimeMate_Library.Data_Access_Layler

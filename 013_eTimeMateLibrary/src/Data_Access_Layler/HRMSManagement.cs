@@ -1,7 +1,6 @@
 using ClosedXML.Excel;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using Kendo.Mvc.UI;
 using log4net.DateFormatter;
 using MySql.Data.MySqlClient;
 using System;

@@ -7,10 +7,8 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Data;
-using eTimeMate_Utility.Helper;
 using System.Data.Odbc;
 using System.Web.UI;
-using eTimeMate_Library.Utils;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

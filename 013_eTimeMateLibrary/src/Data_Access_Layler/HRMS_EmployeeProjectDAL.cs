@@ -5,10 +5,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
-using eTimeMate_Utility.Helper;
 using System.Data.Odbc;
 using System.Web.UI;
-using eTimeMate_Library.Utils;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

@@ -7,7 +7,7 @@ using System.Web;
 using System.Net.Sockets;
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginDAL : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         #region OFFICESUITE-REGION
 

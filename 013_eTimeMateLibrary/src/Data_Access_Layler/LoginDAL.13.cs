@@ -4,14 +4,11 @@ using System.Data.OleDb;
 using System.Web.Mvc;
 using System.Data.SqlClient;
 using eTimeMate;
-using UtilClass;
 using System.Web;
 using ClosedXML.Excel;
-using HorizonBase.Picture;
 using System.Net.Mime;
 using System.Media;
 using log4net;
-using System.Data.OracleClient;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

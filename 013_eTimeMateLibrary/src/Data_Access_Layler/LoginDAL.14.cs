@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Web.Security;
 using eTimeMate;
 using eTimeMate_Library;
-using eTimeMate_Library.Authentication;
 using eTimeMate_Library.ClassObj;
 
 

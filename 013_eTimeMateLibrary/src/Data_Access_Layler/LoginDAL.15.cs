@@ -3,8 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using eTimeMate;
-using eTimeMate_BAL;
-using SystemSettings;
 using log4net;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
@@ -14,7 +12,7 @@ using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
 using DocumentFormat.OpenXml.Bibliography;
 using System.Data.Common;
-using static eTimeMate_Library.ClassObj;
+using eTimeMate_Library.ClassObj;
 using System.Web.UI.WebControls;
 
 namespace eTimeMate_Library.Data_Access_Layler

@@ -5,7 +5,6 @@ using eTimeMate_Library;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.DirectoryServices;
-using eTimeMate_Library.LoggerClasses;
 using System.Net.Mail;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Auth;

@@ -2,7 +2,6 @@ using System;
 using ClosedXML.Excel;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using Kendo.Mvc.Extensions;
 using NCalc;
 
 namespace eTimeMate_Library.Data_Access_Layler

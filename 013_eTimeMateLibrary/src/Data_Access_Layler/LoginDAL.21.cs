@@ -1,10 +1,9 @@
 using eTimeMate;
-using eTimeMate.Admin.Models;
 using Newtonsoft.Json;
 using System;
 using System.Linq;
 using System.Web;
-using static eTimeMate_Library.ClassObj;
+using eTimeMate_Library.ClassObj;
 namespace eTimeMate_Library.Data_Access_Layler
 {
     /// <summary>
@@ -12,7 +11,7 @@ namespace eTimeMate_Library.Data_Access_Layler
     /// method acts only when the stored version matches its starting release, so calling them in
     /// ascending order moves a database of any listed release up to 10.14.
     /// </summary>
-    public class LoginDAL : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         #region "Version Update"
 

@@ -1,10 +1,9 @@
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Global_Common;
 using System;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginDAL : eTimeMate.DatabaseGlobal
+    public partial class LoginDAL : eTimeMate.DatabaseGlobal
     {
         /// <summary>
         /// Upgrades the schema from 10.14 to 10.15 for Access, SQL Server or Oracle. Almost every

@@ -1,8 +1,6 @@
-using Microsoft.ApplicationBlocks.Data;
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using static eTimeMate.CommonDAL;
 namespace eTimeMate_Library.Data_Access_Layler
 {
     public partial class LoginDAL : eTimeMate.DatabaseGlobal

@@ -14,7 +14,7 @@ using Newtonsoft.Json;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-   public class LoginDAL: DatabaseGlobal
+   public partial class LoginDAL: DatabaseGlobal
     {
         #region OfficueSuite2013to2014
         /// <summary>

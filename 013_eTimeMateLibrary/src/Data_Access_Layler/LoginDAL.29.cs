@@ -1,7 +1,6 @@
 using DocumentFormat.OpenXml.Presentation;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Helper;
 using log4net;
 using log4net.Config;
 using NCalc;

@@ -1,13 +1,12 @@
 using DocumentFormat.OpenXml.Presentation;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Utilities;
 using System;
 using System.Security.Cryptography;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginDAL : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         /// <summary>
         /// Moves a database at any release from Smart Office Suite 7.2 to 8.0 up to 8.1 by running

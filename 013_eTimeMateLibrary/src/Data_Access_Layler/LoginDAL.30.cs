@@ -1,12 +1,10 @@
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeOffice.ClassObj;
-using eTimeOffice.Class_Object;
 using System;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginDAL : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         /// <summary>
         /// Upgrades the schema from 20.20 to 20.21 for whichever engine DatabaseType names, then

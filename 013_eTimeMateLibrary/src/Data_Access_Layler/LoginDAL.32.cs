@@ -5,7 +5,7 @@ using eTimeMate_Library.ClassObj;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginDAL : eTimeMate.DatabaseGlobal
+    public partial class LoginDAL : eTimeMate.DatabaseGlobal
     {
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;

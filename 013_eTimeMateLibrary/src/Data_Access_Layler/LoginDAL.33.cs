@@ -4,10 +4,8 @@ using eTimeMate_Library.ClassObj;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public  class LoginDAL : eTimeMate.DatabaseGlobal
+    public  partial class LoginDAL : eTimeMate.DatabaseGlobal
     {
-        private readonly TenantDbContext _tenantDbContext;
-        private readonly SystemUser objSessionSystemUser;
 
         /// <summary>
         /// Moves a database at version 20.39 to 20.40. It does nothing unless

@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using System.Web;
 
-using eTimeMate.Security;
 using eTimeMate_Library.ClassObj;
 using System.Transactions;
 using eTimeMate;
-using eTimeMate_Library.Email_Configuration;
 using log4net;
 using Newtonsoft.Json;
 

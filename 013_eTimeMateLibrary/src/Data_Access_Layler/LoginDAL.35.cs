@@ -7,7 +7,7 @@ using eTimeMate;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginDAL : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         /// <summary>
         /// Upgrades a database at release 20.48 to 20.49 and always returns an empty string. A

@@ -1,5 +1,4 @@
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Payroll_Links.PayrollClass;
 using log4net;
 using System;
 using System.Linq;
@@ -7,15 +6,12 @@ using System.Net.Mail;
 using System.Security.Authentication;
 using System.Timers;
 using System.Web;
-using Kendo.Mvc.UI;
 using System.Web.Security;
 using System.Security.Cryptography;
 using System.Web.DynamicData;
 using Newtonsoft.Json;
 using System.Net.NetworkInformation;
 using eTimeMate;
-using static eTimeMate_Library.Payroll_Links.RazorpayPayoutsResponse;
-using Kendo.Mvc.Extensions;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

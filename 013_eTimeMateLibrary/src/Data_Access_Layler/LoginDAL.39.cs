@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginDAL : eTimeMate.DatabaseGlobal
+    public partial class LoginDAL : eTimeMate.DatabaseGlobal
     {
         /// <summary>
         /// Upgrades a 20.64 database to 20.65. Each upgrade step runs only when the stored version

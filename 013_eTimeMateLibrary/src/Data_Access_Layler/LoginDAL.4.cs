@@ -12,7 +12,6 @@ using System.DirectoryServices;
 
 using System.Linq;
 using DocumentFormat.OpenXml.Bibliography;
-using DataAccessLayer;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using Kendo.Mvc.Extensions;
 using Newtonsoft.Json;
 
 

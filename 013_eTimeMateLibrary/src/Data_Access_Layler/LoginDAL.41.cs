@@ -11,7 +11,6 @@ using System.Web.Mvc;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
 using Newtonsoft.Json;
-using Kendo.Mvc.UI;
 using System.Threading.Tasks;
 using System.IO.Compression;
 using Newtonsoft.Json.Linq;

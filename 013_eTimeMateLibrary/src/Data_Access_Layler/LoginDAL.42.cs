@@ -1,5 +1,3 @@
-using eTimeMate.BDO;
-using eTimeMate.RequestResponse;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Reflection.Emit;

@@ -2,11 +2,9 @@ using System;
 using System.Threading.Tasks;
 using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
-using eTimeMate.Models;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
 using System.Data.OleDb;
-using eTimeMate_Library.Utilities;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

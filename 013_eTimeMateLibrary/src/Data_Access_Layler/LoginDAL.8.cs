@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
-using Common_Library;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Business_Access_Layler;
 using eTimeMate;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginDAL : DatabaseGlobal
+    public partial class LoginDAL : DatabaseGlobal
     {
         private String OfficueSuite87to88(ref MasterDetail objMasterDetail)
         {

@@ -1,7 +1,5 @@
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Functional_Layler;
-using eTimeMate_Library.SQLHelper;
 using System;
 using System.DirectoryServices;
 using System.Linq;

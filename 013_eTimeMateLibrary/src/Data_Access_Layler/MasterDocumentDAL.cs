@@ -6,7 +6,6 @@ using System.Data.Odbc;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using eTimeMate_Library.Utils;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

@@ -1,6 +1,5 @@
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Data_Access_Layler.HikvisionDevice;
 using log4net;
 using MySql.Data.MySqlClient;
 using System;

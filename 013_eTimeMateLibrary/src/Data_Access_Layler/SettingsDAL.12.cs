@@ -11,7 +11,7 @@ namespace eTimeMate_Library.Data_Access_Layler
     /// through the eTime_ helpers inherited from DatabaseGlobal. Every reader here looks only at
     /// row 0 of its settings table.
     /// </summary>
-    public class SettingsDAL : DatabaseGlobal
+    public partial class SettingsDAL : DatabaseGlobal
     {
         #region ATTENDANCE LOG REPORT PART 
 

@@ -1,11 +1,5 @@
 using eTimeMate;
-using eTimeMate_Library.Attendance_Class;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Common;
-using eTimeMate_Library.Job_Class;
-using eTimeMate_Library.Rule_Class;
-using eTimeMate_Library.Utility_Library;
-using eTimeMate_Library.Web_Class;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Blob;
 using System;
@@ -18,7 +12,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Configuration;
-using eTimeMate_Library.Leave_Class;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

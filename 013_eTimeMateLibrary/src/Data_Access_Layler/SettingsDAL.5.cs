@@ -8,9 +8,8 @@ using System.Threading.Tasks;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class SettingsDAL : DatabaseGlobal
+    public partial class SettingsDAL : DatabaseGlobal
     {
-        private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         public CustomizeFormatSettingsReport GetCustomizeFormatSettingsReportDetails()
         {
             CustomizeFormatSettingsReport objCustomizeFormatSettingsReport = new CustomizeFormatSettingsReport();

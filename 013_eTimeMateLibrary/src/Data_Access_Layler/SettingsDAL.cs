@@ -7,10 +7,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Net.Mail;
 using eTimeMate;
-using eTimeMate_Library.Common;
-using eTimeMate.Setup;
 using eTimeMate_Library.ClassObj;
-using eTimeMate.Receiver;
 using System.Drawing;
 using System.Threading.Tasks;
 

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
 using System.Data.SqlTypes;
-using eTimeMate.Data_Access_Layer_;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using eTimeMate_Library.ClassObj;
-using eTimeMate.Data_Access_Layer_;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

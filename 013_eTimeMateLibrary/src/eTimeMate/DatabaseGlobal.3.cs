@@ -6,7 +6,6 @@ using System.Web;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using ClosedXML.Excel;
-using Kendo.Mvc.UI;
 using System.Net.Mail;
 using MySql.Data.MySqlClient;
 using System.Threading.Tasks;

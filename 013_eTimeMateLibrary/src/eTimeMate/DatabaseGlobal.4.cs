@@ -167,36 +167,6 @@ namespace eTimeMate
 
         #region Async Cloud SQL Operation
 
-        /// <summary>
-        /// Execute SQL query in CLoud with return the Boolean value
-        /// [Cloud]
-        /// Return Bool
-        /// </summary>
-        /// <param name="cmdText"></param>
-        /// <param name="AccountName"></param>
-        public async Task<bool> eTime_ExecuteScalar_CloudAsync(string cmdText, string AccountName)
-        {
-            if (DatabaseGlobal.IsWebApplication)
-            {
-                try
-                {
-                    object ret = await eTime_ExecuteScalarAsync_Cloud(cmdText, AccountName).ConfigureAwait(false);
-                    // A null or DBNull result yields false, and so does any value
-                    // Convert.ToBoolean rejects, because the catch below turns its exception into
-                    // false.
-                    return (ret != null && ret != DBNull.Value && Convert.ToBoolean(ret));
-                }
-                catch (Exception e1)
-                {
-                    return false;
-                }
-            }
-            else // Multi-Domain
-            {
-                return eTime_ExecuteScalarbool(cmdText, AccountName);
-            }
-        } // End of Method eTime_ExecuteScalar_CloudAsync
-
 
         public async Task<bool> eTime_ExecuteScalar_Cloud_WO_WithTryCatch_Async(string cmdText, string AccountName)
         {
@@ -223,22 +193,6 @@ namespace eTimeMate
                 return returnVal;
             }
         } // End of eTime_ExecuteScalar_Cloud_WO_WithTryCatch_Async
-
-        public async Task<bool> eTime_ExecuteScalar_MultiDomain_CloudAsync(string cmdText)
-        {
-            object ret = await eTime_ExecuteScalarAsync_CloudMD(cmdText).ConfigureAwait(false);
-            // No try/catch, so a DBNull or non-convertible result throws to the caller.
-            if (ret == null) return false;
-            return Convert.ToBoolean(ret);
-        } // End of eTime_ExecuteScalar_MultiDomain_CloudAsync
-
-        public async Task<DateTime> eTime_ExecuteScalarDateTime_CloudAsync(string cmdText, string AccountName)
-        {
-            object ret = await eTime_ExecuteScalarAsync_Cloud(cmdText, AccountName).ConfigureAwait(false);
-            // Convert.ToDateTime(null) returns DateTime.MinValue, so an empty result reads as that
-            // date; DBNull or an unparsable value throws.
-            return Convert.ToDateTime(ret);
-        } // End of eTime_ExecuteScalarDateTime_CloudAsync
 
         #endregion
     } // End of Class DatabaseGlobal partial

@@ -12,21 +12,6 @@ namespace eTimeMate
 {
     public abstract partial class DatabaseGlobal
     {
-        public async Task<object> eTime_ExecuteScalar_CloudAsync(string cmdText, string AccountName)
-        {
-            using (var objSqlConnection = new SqlConnection(MultiDomainConnectionString))
-            {
-                await objSqlConnection.OpenAsync().ConfigureAwait(false);
-
-                using (var objSqlCommand = new SqlCommand(cmdText, objSqlConnection))
-                {
-                    objSqlCommand.CommandTimeout = 120;
-                    object _Obj = await objSqlCommand.ExecuteScalarAsync().ConfigureAwait(false);
-                    return _Obj;
-                }
-            }
-        }
-
         public async Task<decimal> eTime_ExecuteScalarDecimalAsync(string cmdText, string AccountName)
         {
             if (IsWebApplication)

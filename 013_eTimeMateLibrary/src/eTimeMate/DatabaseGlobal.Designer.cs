@@ -9,8 +9,6 @@ using System.Collections;
 using System.Dynamic;
 using Microsoft.Win32;
 using System.Security.Principal;
-using DBCommandHandler;
-using AutoFormContainer;
 namespace eTimeMate
 {
     public abstract partial class DatabaseGlobal

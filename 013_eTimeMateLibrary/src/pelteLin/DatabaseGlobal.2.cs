@@ -10,7 +10,7 @@ using System.DirectoryServices;
 using System.Reflection.Emit;
 using System.Threading.Tasks;
 
-namespace pelteLin
+namespace eTimeMate
 {
     public abstract partial class DatabaseGlobal
     {
@@ -68,19 +68,6 @@ namespace pelteLin
                 return Convert.ToDateTime("1900-01-01");
             }
             return Convert.ToDateTime(obj);
-        }
-
-        public async Task<decimal> eTime_ExecuteScalarDecimalAsync(string cmdText, string AccountName)
-        {
-            if (IsWebApplication)
-            {
-                object obj= await eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).ConfigureAwait(false);
-                return (obj == null) || (obj == DBNull.Value) ? 0 : Convert.ToDecimal(obj);
-            }
-            else
-            {
-                return eTime_ExecuteScalarDecimal(cmdText, "");
-            }
         }
 
         public async Task<double> eTime_ExecuteScalarDoubleAsync(string cmdText, string AccountName)

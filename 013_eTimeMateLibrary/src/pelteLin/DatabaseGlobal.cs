@@ -18,7 +18,7 @@ using Microsoft.WindowsAzure.Storage.Blob;
 using System.Web.Script.Serialization;
 using System.Web.Mvc;
 
-namespace pelteLin
+namespace eTimeMate
 {
     public abstract partial class DatabaseGlobal
     {
@@ -948,20 +948,6 @@ namespace pelteLin
 
                 return returnValue;
             });
-        }
-
-        #endregion
-
-        #region Tenant Context
-
-        public async Task SetTenantContext(SqlConnection conn, int tenantId)
-        {
-            using (var cmd = new SqlCommand("sp_set_tenant_context", conn))
-            {
-                cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Parameters.AddWithValue("@TenantId", tenantId);
-                await cmd.ExecuteNonQueryAsync();
-            }
         }
 
         #endregion

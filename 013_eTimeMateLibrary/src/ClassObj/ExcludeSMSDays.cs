@@ -1,0 +1,6 @@
+namespace eTimeMate_Library.ClassObj
+{
+    public class ExcludeSMSDays
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace eTimeMate_Library.Data_Access_Layler
+{
+    public class LoggingDAL
+    {
+    }
+}

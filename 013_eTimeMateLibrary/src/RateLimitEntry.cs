@@ -1,0 +1,6 @@
+namespace eTimeMate_Library
+{
+    public class RateLimitEntry
+    {
+    }
+}
