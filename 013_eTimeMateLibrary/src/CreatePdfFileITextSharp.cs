@@ -51,7 +51,7 @@ namespace eTimeMate_Library
             };
 
             // Header Styling
-            Font headerFont = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.WHITE);
+            Font headerFont = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.White);
             BaseColor headerColor = new BaseColor(0, 102, 204); // Blue Header
 
             for (int i = 0; i < totalColumns; i++)

@@ -1,3 +1,5 @@
+using eTimeMate;
+
 namespace eTimeMate_Library.ClassObj {
     /// <summary>
     /// Cloud account limits, billing and enabled modules, for display and checks.
@@ -56,5 +58,20 @@ namespace eTimeMate_Library.ClassObj {
         public bool IsLiteAttendance { get; set; }
         public bool IsLitePayroll { get; set; }
         public bool IsSendDataInAPI { get; set; }
+        /// <summary>
+        /// Filled from the account row of the cloud account list; Exists is true only when that
+        /// row was found.
+        /// </summary>
+        public bool Exists { get; set; }
+        public int EmployeeId { get; set; }
+        public int DeviceSerialNumber { get; set; }
+        public int SyncId { get; set; }
+        public int ForceSubscriptionPeriod { get; set; }
+        public string PlanDuration { get; set; }
+        public string SubscriptionType { get; set; }
+        public int DomainLicenseId { get; set; }
+        public string Customername { get; set; }
+        public string SupportUntill { get; set; }
+        public Status Status { get; set; }
     }
 }

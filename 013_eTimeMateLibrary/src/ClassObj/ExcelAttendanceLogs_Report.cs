@@ -1,6 +1,81 @@
 namespace eTimeMate_Library.ClassObj
 {
+    /// <summary>
+    /// The saved layout of the attendance-log export file. Each FieldN holds
+    /// "include$column$header", for example "false$InDeviceName$InDeviceName"; the rest are the
+    /// file name, extension, separator, date formats and the texts written for empty values.
+    /// </summary>
     public class ExcelAttendanceLogs_Report
     {
+        public string Field1 { get; set; }
+        public string Field2 { get; set; }
+        public string Field3 { get; set; }
+        public string Field4 { get; set; }
+        public string Field5 { get; set; }
+        public string Field6 { get; set; }
+        public string Field7 { get; set; }
+        public string Field8 { get; set; }
+        public string Field9 { get; set; }
+        public string Field10 { get; set; }
+        public string Field11 { get; set; }
+        public string Field12 { get; set; }
+        public string Field13 { get; set; }
+        public string Field14 { get; set; }
+        public string Field15 { get; set; }
+        public string Field16 { get; set; }
+        public string Field17 { get; set; }
+        public string Field18 { get; set; }
+        public string Field19 { get; set; }
+        public string Field20 { get; set; }
+        public string Field21 { get; set; }
+        public string Field22 { get; set; }
+        public string Field23 { get; set; }
+        public string Field24 { get; set; }
+        public string Field25 { get; set; }
+        public string Field26 { get; set; }
+        public string Field27 { get; set; }
+        public string Field28 { get; set; }
+        public string Field29 { get; set; }
+        public string Field30 { get; set; }
+        public string Field31 { get; set; }
+        public string Field32 { get; set; }
+        public string Field33 { get; set; }
+        public string Field34 { get; set; }
+        public string Field35 { get; set; }
+        public string Field36 { get; set; }
+        public string Field37 { get; set; }
+        public string Field38 { get; set; }
+        public string Field39 { get; set; }
+        public string Field40 { get; set; }
+        public string Field41 { get; set; }
+        public string Field42 { get; set; }
+        public string Field43 { get; set; }
+        public string Field44 { get; set; }
+        public string Field45 { get; set; }
+        public string Field46 { get; set; }
+        public string Field47 { get; set; }
+
+        public string FileNameFormat { get; set; }
+        public bool IsPrefixText { get; set; }
+        public string PrefixText { get; set; }
+        /// <summary>
+        /// FileExtension and FileExtention are two stored columns; the export screen shows
+        /// FileExtention, which falls back to "csv".
+        /// </summary>
+        public string FileExtension { get; set; }
+        public string FileExtention { get; set; }
+        public string FieldSeprator { get; set; }
+        public string AttDateFormat { get; set; }
+        public string InDateTimeFormat { get; set; }
+        public string OutDateTimeFormat { get; set; }
+        public string SlNoStartFrom { get; set; }
+
+        public string AttInTimeNullValue { get; set; }
+        public string AttOutTimeNullValue { get; set; }
+        public string AttInTimeFieldNullValue { get; set; }
+        public string AttOutTimeFieldNullValue { get; set; }
+        public string LateByNullValue { get; set; }
+        public string EarlyByNullValue { get; set; }
+        public string WorkDurationNullValue { get; set; }
     }
 }

@@ -1,6 +1,22 @@
+using System;
+
 namespace eTimeMate_Library.ClassObj
 {
+    /// <summary>
+    /// A project of the projects module (table HRMS_Project).
+    /// </summary>
     public class HRMS_Project
     {
+        public int AllowToEnterNonBillableTask { get; set; }
+        public int ClientId { get; set; }
+        public int EstimatedHours { get; set; }
+        public int IsBillable { get; set; }
+        public string ProjectCode { get; set; }
+        public string ProjectDescription { get; set; }
+        public DateTime ProjectEndDate { get; set; }
+        public int ProjectId { get; set; }
+        public string ProjectName { get; set; }
+        public DateTime ProjectStartDate { get; set; }
+        public string ProjectStatus { get; set; }
     }
 }

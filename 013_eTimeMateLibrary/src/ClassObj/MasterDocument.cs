@@ -1,6 +1,14 @@
 namespace eTimeMate_Library.ClassObj
 {
+    /// <summary>
+    /// A master document template (table MasterDocument) with its uploaded file.
+    /// </summary>
     public class MasterDocument
     {
+        public string DocumentType { get; set; }
+        public int MasterDocumentId { get; set; }
+        public string MasterDocumentName { get; set; }
+        public string Remarks { get; set; }
+        public string UploadFileName { get; set; }
     }
 }

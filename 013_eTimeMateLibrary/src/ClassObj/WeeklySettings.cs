@@ -1,6 +1,31 @@
 namespace eTimeMate_Library.ClassObj
 {
+    /// <summary>
+    /// Weekly loss-of-pay settings (table PRoll_WeeklySettings): for each of weeks one to five a
+    /// minimum and a maximum duration, the LOP days, and whether weekly-off and holiday work counts.
+    /// </summary>
     public class WeeklySettings
     {
+        public int IsWeekly { get; set; }
+        public int FirstWeekMinDuration { get; set; }
+        public int FirstWeekMaxDuration { get; set; }
+        public int FirstWeekLOPDays { get; set; }
+        public int SecondWeekMinDuration { get; set; }
+        public int SecondWeekMaxDuration { get; set; }
+        public int SecondWeekLOPDays { get; set; }
+        public int ThirdWeekMinDuration { get; set; }
+        public int ThirdWeekMaxDuration { get; set; }
+        public int ThirdWeekLOPDays { get; set; }
+        public int FourthWeekMinDuration { get; set; }
+        public int FourthWeekMaxDuration { get; set; }
+        public int FourthWeekLOPDays { get; set; }
+        public int FifthWeekMinDuration { get; set; }
+        public int FifthWeekMaxDuration { get; set; }
+        public int FifthWeekLOPDays { get; set; }
+        public bool FirstWeekConsiderWeeklyOffHolidayWork { get; set; }
+        public bool SecondWeekConsiderWeeklyOffHolidayWork { get; set; }
+        public bool ThirdWeekConsiderWeeklyOffHolidayWork { get; set; }
+        public bool FourthWeekConsiderWeeklyOffHolidayWork { get; set; }
+        public bool FifthWeekConsiderWeeklyOffHolidayWork { get; set; }
     }
 }

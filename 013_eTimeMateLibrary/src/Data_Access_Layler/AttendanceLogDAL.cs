@@ -21,6 +21,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         SystemUser objSessionSystemUser;
         LoggingDAL objLoggingManagement;
         public bool IsCheckTransferPromotion = false;
+        // Account name passed to the executors by the methods below; "" is the default account.
+        private readonly string eTimeConnection = "";
 
         public AttendanceLogDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
         {

@@ -433,15 +433,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                 OutportDuration = OutportDuration - BreakDurationD;
                 IsDeductBH = true;
             }
-            // Work on a weekly off or holiday counts only if a matching approved special-detail
-            // row exists. Otherwise both durations become zero.
+            // Work on a weekly off or holiday counts only if an approved "Work on Weekoff/Holiday"
+            // entry covers the day. Otherwise both durations become zero.
             if (App_Category_IsWOP_HOPApprovalRequired)
             {
                 if (objAttendanceLogs.WeeklyOff == 1 || objAttendanceLogs.Holiday == 1)
                 {
                     if (InportDuration > 0)
                     {
-                        if (Employee_EmployeeSpecialDetailsWeekOffHoliday.Where(a => Convert.ToInt32(a["EmpSpeDetailId"]) == objAttendanceLogs.WeekOffHolidayEmpSpeId).ToArray().Length == 0)
+                        if (Employee_EmployeeSpecialDetailsWeekOffHoliday.Where(a => a["ToDate"] != DBNull.Value && Convert.ToDateTime(a["SpecialEntryDate"]).Date <= Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).Date && Convert.ToDateTime(a["ToDate"]).Date >= Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).Date).ToArray().Length == 0)
                         {
                             InportDuration = OutportDuration = 0;
                         }
@@ -638,7 +638,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 // prepended as ProcessAttDate's own text.
                 if (!App_Category_IsConsiderFirstAndLastPunch)
                 {
-                    foreach (string Punch in objAttendanceLogs.PunchRecords.Split(',').Reverse().ToArray())
+                    foreach (string Punch in Enumerable.Reverse(objAttendanceLogs.PunchRecords.Split(',')).ToArray())
                     {
                         if (Punch.Contains("out"))
                         {

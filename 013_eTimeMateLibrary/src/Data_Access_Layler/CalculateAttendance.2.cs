@@ -185,7 +185,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             AttendanceDateFilterExpression = " ShiftDate between #" + FromDate + "# and #" + ToDate + "# ";
 
-            this.Master_DeviceDetails = objDataGridDAL.getDataGridRecords(viewname: "AttCalculation_DeviceDetails", filterExpression: AttendanceCalculationCloudAccountName, CloudAccountName: CloudAccountName);
+            this.Master_DeviceDetails = objDataGridDAL.getDataGridRecords(EntityName: "AttCalculation_DeviceDetails", FilterExpression: AttendanceCalculationCloudAccountName, AccountName: CloudAccountName);
             // ToDictionary throws if two device rows share a DeviceId.
             this.Master_DictionaryDeviceDetails = this.Master_DeviceDetails.AsEnumerable().ToDictionary(key => Convert.ToInt32(key["DeviceId"]), value => value);
 

@@ -134,7 +134,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // exactly at the break start is excluded.
                         lstFilteredDate = objAttendanceLogs.AttCalculationP1P2Punch.FindAll(delegate (System.DateTime bk)
                         {
-                            return bk < objAttendanceLogs.Shift_Break1BeginTime;
+                            return bk < App_Shift_Break1BeginTime;
                         }
                         );
                         // A session-1 leave or comp-off takes precedence over punches for the
@@ -181,7 +181,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // session.
                         lstFilteredDate = objAttendanceLogs.AttCalculationP1P2Punch.FindAll(delegate (System.DateTime bk)
                         {
-                            return bk > objAttendanceLogs.Shift_Break2BeginTime;
+                            return bk > App_Shift_Break2BeginTime;
                         }
                         );
 

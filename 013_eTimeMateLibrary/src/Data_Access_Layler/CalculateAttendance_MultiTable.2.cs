@@ -16,7 +16,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public void CalculateEmployeeAttendance(string FromDate, string ToDate, string EmployeeId, bool IsFullAttRecalculation = false)
         {
             WriteLog("Enter 111110");
-            DataGridDAL objDataGridDAL = new DataGridDAL();
+            DataGridDAL objDataGridDAL = new DataGridDAL(null, null);
             DataTable objDataTable = new DataTable();
 
             long EmployeeIdValue;

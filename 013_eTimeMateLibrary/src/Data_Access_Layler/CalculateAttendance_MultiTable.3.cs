@@ -170,7 +170,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             string PreviousDayShiftOutTime = objPreviousDayDataRow["OutTime"].ToString();
                             string PreviousDayShiftInTime = objPreviousDayDataRow["InTime"].ToString();
                             int yesterdayShiftId = Convert.ToInt32(objPreviousDayDataRow["ShiftId"]);
-                            ShiftDAL objShiftDAL = new ShiftDAL();
+                            ShiftDAL objShiftDAL = new ShiftDAL(null, null);
                             int shiftPunchEndDuration = objShiftDAL.GetPunchEndDurationByShiftId(yesterdayShiftId);
                             // The previous day's shift end is extended by that shift's own punch
                             // end duration. Punches up to that point belong to yesterday.

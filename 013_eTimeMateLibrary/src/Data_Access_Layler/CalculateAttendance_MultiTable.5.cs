@@ -236,7 +236,7 @@ public partial class CalculateAttendance_MultiTable : eTimeMate.DatabaseGlobal
             {
                 int PreviousDayShiftId = Convert.ToInt32(rowPreviousDayShift["ShiftId"]);
                 string QR1 = Convert.ToString(rowPreviousDayShift["Begintime"]);
-                ShiftDAL objShiftDAL = new ShiftDAL();
+                ShiftDAL objShiftDAL = new ShiftDAL(null, null);
                 int punchenddura = objShiftDAL.GetPunchEndDurationByShiftId(PreviousDayShiftId);
                 string QR2 = Convert.ToDateTime(rowPreviousDayShift["EndTime"]).AddMinutes(punchenddura).ToString("HH:mm");
                 if (Convert.ToDateTime(QR1) > Convert.ToDateTime(QR2))
@@ -434,7 +434,7 @@ public partial class CalculateAttendance_MultiTable : eTimeMate.DatabaseGlobal
 
                 string Xquery = "select top 1 ShiftId,BeginTime,EndTime from " + AttTable + " where EmployeeId=" + objAttendanceLogs.EmployeeId + " and  ShiftId>5 and AttendanceDate<#" + objAttendanceLogs.AttendanceDate + "# order by AttendanceDate desc";
                 DataTable dtxquery = new DataTable();
-                DataGridDAL objGrid = new DataGridDAL();
+                DataGridDAL objGrid = new DataGridDAL(null, null);
 
                 dtxquery = objGrid.getDataGridRecordsWithSQL(Xquery);
                 if (dtxquery.Rows.Count > 0)
@@ -443,7 +443,7 @@ public partial class CalculateAttendance_MultiTable : eTimeMate.DatabaseGlobal
                     string begintime = dtxquery.Rows[0]["BeginTime"].ToString();
                     string endtime = dtxquery.Rows[0]["EndTime"].ToString();
 
-                    ShiftDAL objShiftDAL = new ShiftDAL();
+                    ShiftDAL objShiftDAL = new ShiftDAL(null, null);
                     int punchenddura = objShiftDAL.GetPunchEndDurationByShiftId(Convert.ToInt16(Shid));
 
                     // Only the HH:mm of the previous end plus the punch end duration is kept, and

@@ -522,7 +522,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     // In pair mode, the latest out punch decides overtime. If that out is not
                     // after the shift end, the value from LogDate above is kept.
-                    foreach (string Punch in objAttendanceLogs.PunchRecords.Split(',').Reverse().ToArray())
+                    foreach (string Punch in Enumerable.Reverse(objAttendanceLogs.PunchRecords.Split(',')).ToArray())
                     {
                         if (Punch.Contains("out"))
                         {

@@ -633,7 +633,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             // and no table is touched.
             Convert.ToDateTime(FromDate);
             Convert.ToDateTime(ToDate);
-            DataGridDAL dataGridDAL = new DataGridDAL();
+            DataGridDAL dataGridDAL = new DataGridDAL(null, null);
             string MasterDepartmentShiftDetailsFilter = string.Empty;
             string MasterDeviceDetailsFilter = string.Empty;
             string MasterHolidayDetailsFilter = string.Empty;

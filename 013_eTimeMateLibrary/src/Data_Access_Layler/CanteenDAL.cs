@@ -25,7 +25,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             DataGridDAL dataGridDAL = new DataGridDAL(_tenantDbContext, objSessionSystemUser);
             DeviceDAL deviceDAL = new DeviceDAL(_tenantDbContext, objSessionSystemUser);
           string CanteenDeviceIds= deviceDAL.GetCanteenDeviceIds();
-            DataTable InTiemDT = dataGridDAL.getDataGridRecords("CanteenTiming");
+            DataTable InTiemDT = dataGridDAL.getDataGridRecords("CanteenTiming", "");
 
             Decimal EmpContrbution = 0;
             Decimal EmplrContrbution = 0;

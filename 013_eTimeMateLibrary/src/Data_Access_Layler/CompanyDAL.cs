@@ -15,7 +15,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private readonly eTimeMate_Library.ClassObj.SystemUser objSessionSystemUser;
         LoggingDAL objLoggingManagement;
 
-        public CompanyDAL(eTimeMate_Library.ClassObj.TenantDbContext tenant, eTimeMate_Library.ClassObj.SystemUser objSystemUser) : base(tenant)
+        public CompanyDAL(eTimeMate_Library.ClassObj.TenantDbContext tenant = null, eTimeMate_Library.ClassObj.SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

@@ -13,6 +13,28 @@ namespace eTimeMate_Library.Data_Access_Layler
 {
     public partial class DataCollectorWorkerProcessDAL : eTimeMate.DatabaseGlobal
     {
+        /// <summary>
+        /// No-punch SMS job: reads the days on which no-punch texts are held back (ExcludeSMSDays,
+        /// when its IsNoPunch switch is on) and texts the employees without punches for each day
+        /// since the last run. The running flag is cleared when the run ends, also when it stopped
+        /// at an excluded day or at a day without logs, so that the next pass retries that day.
+        /// </summary>
+        private void SendSMSforNOPunches(DataCollectorService objDataCollectorService, TenantDbContext objTenantDbContext, SystemUser objSystemUser)
+        {
+            try
+            {
+                SettingsDAL objSettingsDAL = new SettingsDAL(objTenantDbContext, objSystemUser);
+                ExcludeSMSDays objExcludeSMSDays = objSettingsDAL.GetExcludeSMSDaysDetails();
+                string NoPunchExludeDays = Convert.ToBoolean(objExcludeSMSDays.IsNoPunch) ? (objExcludeSMSDays.ExcludeDays ?? "") : "";
+                SendSMSAsPerDateForNoPunch(NoPunchExludeDays, objDataCollectorService, objTenantDbContext, objSystemUser);
+            }
+            catch (Exception ex)
+            {
+                WriteLogFile("SendSMSforNOPunches---->" + ex.Message + Environment.NewLine + ex.StackTrace, objDataCollectorService.CloudAccountName, "");
+            }
+            objDataCollectorService.IsSendSMSIsNoPunchesRunning = false;
+        }
+
         private void SendSMSAsPerDateForNoPunch(string NoPunchExludeDays, DataCollectorService objDataCollectorService, TenantDbContext objTenantDbContext, SystemUser objSystemUser)
         {
             SettingsDAL objSettingsDAL = new SettingsDAL(objTenantDbContext, objSystemUser);
@@ -113,7 +135,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 // date. Either one parses back to a start of the following day when the run
                 // begins.
                 objDataCollectorService.SendSMSForNoPunchLastRun = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                objDataCollectorService.IsSendNoPunchSMSRunning = false;
+                objDataCollectorService.IsSendSMSIsNoPunchesRunning = false;
                 // Logs are written in bulk once per day, after all sends for that day. If the loop
                 // stops midway, the messages already sent for that day are not written to the
                 // message log.

@@ -169,7 +169,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                             // settings. EnableSSL is converted to a 0/1 short for
                                             // the insert.
                                             objSettingsDAL.InsertWeeklyMailEntries(objSMTPMailSetting.SenderEmail, objSMTPMailSetting.HostName, objSMTPMailSetting.SMTPPort.ToString(), Convert.ToInt16(objSMTPMailSetting.EnableSSL), "HR", objSMTPMailSetting.SenderEmailUserName,
-                                              objSMTPMailSetting.SenderEmailPassword, sRecipient, sEmailSubject, emailBody, 1, 1, "", objDataCollectorService.CloudAccountName);
+                                              objSMTPMailSetting.SenderEmailPassword, sRecipient, sEmailSubject, emailBody, 1, 1, "", objDataCollectorService.CloudAccountName, "");
 
                                         }
                                     }

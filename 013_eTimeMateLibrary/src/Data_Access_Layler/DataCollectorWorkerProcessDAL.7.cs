@@ -56,7 +56,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             }
                             else
                             {
-                                TemplateSourceFilecontent = CommonFunction.GetTextString("HRReportTemplate", DocumentName + ".txt", objCloudAccountName);
+                                TemplateSourceFilecontent = CloudFileHelper.GetTextString("HRReportTemplate", DocumentName + ".txt", objCloudAccountName);
                             }
                             if (!string.IsNullOrWhiteSpace(TemplateSourceFilecontent))
                             {
@@ -211,7 +211,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     else
                     {
-                        TemplateSourceFilecontent = CommonFunction.GetTextString("HRReportTemplate", DocumentName, objDataCollectorService.CloudAccountName);
+                        TemplateSourceFilecontent = CloudFileHelper.GetTextString("HRReportTemplate", DocumentName, objDataCollectorService.CloudAccountName);
                     }
                     if (!string.IsNullOrWhiteSpace(TemplateSourceFilecontent))
                     {

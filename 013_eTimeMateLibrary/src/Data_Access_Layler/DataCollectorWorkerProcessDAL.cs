@@ -37,7 +37,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         /// <param name="tenant"></param>
         /// <param name="objSystemUser"></param>
-        public DataCollectorWorkerProcessDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public DataCollectorWorkerProcessDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;
@@ -287,7 +287,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     // per calendar day, and only after its scheduled time.
                                     if (DateTime.Now >= Convert.ToDateTime(objDataCollectorService.SendMailAllSchedule))
                                     {
-                                        if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendMailAllLastRun).Date, DateTime.Now.Date) >= 1)
+                                        if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendMailAllLastRun).Date, DateTime.Now.Date) >= 1)
                                         {
                                             objDataCollectorService.IsSendAllEmployeeMailRunning = true;
                                             // The same seven-day clamp as in the SMS pass, applied
@@ -298,7 +298,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                             }
                                             Task.Factory.StartNew(() =>
                                             {
-                                                SendEmailAllEmployeeReport(objDataCollectorService, objTenantDbContext, objSystemUser);
+                                                SendAllEmployesMail(objDataCollectorService, objTenantDbContext, objSystemUser);
                                             });
                                         }
                                     }
@@ -310,7 +310,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     if (DateTime.Now >= Convert.ToDateTime(objDataCollectorService.CustomizeReportMailSchedule))
                                     {
-                                        if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.CustomizeReportMailLastRun).Date, DateTime.Now.Date) >= 1)
+                                        if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.CustomizeReportMailLastRun).Date, DateTime.Now.Date) >= 1)
                                         {
                                             objDataCollectorService.IsSendCustomizeReportMailRunning = true;
                                             if (Convert.ToDateTime(objDataCollectorService.CustomizeReportMailLastRun).AddDays(7).Date < DateTime.Now.Date)
@@ -332,7 +332,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     if (DateTime.Now >= Convert.ToDateTime(objDataCollectorService.SendMailLateEarlySchTime))
                                     {
-                                        if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendMailLateEarlyLastRun).Date, DateTime.Now.Date) >= 1)
+                                        if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendMailLateEarlyLastRun).Date, DateTime.Now.Date) >= 1)
                                         {
                                             WriteLogFile($"SendMailLateEarly Started and IsSendLateComingEarlyGoingMailRunning - {objDataCollectorService.IsSendLateComingEarlyGoingMailRunning} and " +
                                                 $"SendMailLateEarly - {objDataCollectorService.SendMailLateEarly} and SendMailReportToLate - {objDataCollectorService.SendMailReportToLate} and " +
@@ -345,7 +345,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                             }
                                             Task.Factory.StartNew(() =>
                                             {
-                                                SendEmailLateComingEarlyGoingReport(objDataCollectorService, objTenantDbContext, objSystemUser);
+                                                SendMailLateComingEarlyGoing(objDataCollectorService, objTenantDbContext, objSystemUser);
                                             });
                                         }
                                     }
@@ -359,7 +359,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     if (DateTime.Now >= Convert.ToDateTime(objDataCollectorService.SendMailAbsentSchTime))
                                     {
-                                        if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendMailAbsentLastRun).Date, DateTime.Now.Date) >= 1)
+                                        if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendMailAbsentLastRun).Date, DateTime.Now.Date) >= 1)
                                         {
                                             WriteLogFile($"sSendAbsentNotification Started and IsSendAbsentNotificationRunningMailRunning - {objDataCollectorService.IsSendAbsentNotificationRunningMailRunning} and " +
                                                 $"SendMailAbsent - {objDataCollectorService.SendMailAbsent} and SendMailReportToAbsent - {objDataCollectorService.SendMailReportToAbsent} and " +
@@ -372,7 +372,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                             }
                                             Task.Factory.StartNew(() =>
                                             {
-                                                SendEmailAbsentNotificationReport(objDataCollectorService, objTenantDbContext, objSystemUser);
+                                                SendMailToAbsentees(objDataCollectorService, objTenantDbContext, objSystemUser);
                                             });
                                         }
                                     }
@@ -385,7 +385,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     // SendOfflineDeviceMailLastRun is already a DateTime and is
                                     // used directly here. It is still passed through
                                     // Convert.ToDateTime in the clamp below.
-                                    if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, objDataCollectorService.SendOfflineDeviceMailLastRun.Date, DateTime.Now.Date) >= 1)
+                                    if (CommonFunction.DateDiff_int(DateInterval.Day, objDataCollectorService.SendOfflineDeviceMailLastRun.Date, DateTime.Now.Date) >= 1)
                                     {
                                         objDataCollectorService.IsSendOfflineDeviceMailRunning = true;
 
@@ -408,52 +408,52 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 // Unlike the other jobs, this uses DateDiff on full timestamps
                                 // rather than on dates, and requires a gap of more than six days.
                                 // There is also no seven-day clamp here.
-                                if (Convert.ToBoolean(objDataCollectorService.SendWeeklyMail) && !objDataCollectorService.IsSendWeeklyNotificationRunningMailRunning && CommonFunction.DateDiff(CommonFunction.DateInterval.Day, objDataCollectorService.SendWeeklyMailLastRun, DateTime.Now) > 6)
+                                if (Convert.ToBoolean(objDataCollectorService.SendWeeklyMail) && !objDataCollectorService.IsSendWeeklyNotificationRunningMailRunning && CommonFunction.DateDiff(DateInterval.Day, objDataCollectorService.SendWeeklyMailLastRun, DateTime.Now) > 6)
                                 {
                                     WriteLogFile($"SendWeeklyMail Started and IsSendWeeklyNotificationRunningMailRunning - {objDataCollectorService.IsSendWeeklyNotificationRunningMailRunning} and SendWeeklyMail - {objDataCollectorService.SendWeeklyMail} and SendWeeklyMailLastRun - {objDataCollectorService.SendWeeklyMailLastRun}", objDataCollectorService.CloudAccountName, "SendWeeklyMail");
                                     objDataCollectorService.IsSendWeeklyNotificationRunningMailRunning = true;
-                                    Task.Factory.StartNew(() => { SendWeeklyNotificationMail(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                    Task.Factory.StartNew(() => { SendWeeklyMailToEmployees(objDataCollectorService, objTenantDbContext, objSystemUser); });
                                 }
                             }
 
                             if (Convert.ToBoolean(objDataCollectorService.SendBirthdayMail) && !objDataCollectorService.IsSendBirthdayNotificationRunningMailRunning)
                             {
-                                if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendBirthdayMailLastRun).Date, DateTime.Now.Date) >= 1)
+                                if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendBirthdayMailLastRun).Date, DateTime.Now.Date) >= 1)
                                 {
                                     objDataCollectorService.IsSendBirthdayNotificationRunningMailRunning = true;
-                                    Task.Factory.StartNew(() => { SendBirthdayNotificationMail(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                    Task.Factory.StartNew(() => { SendNotificationMailToEmployees(objDataCollectorService, "Birthday", objTenantDbContext, objSystemUser); });
 
                                 }
                             }
 
                             if (Convert.ToBoolean(objDataCollectorService.SendProbationMail) && !objDataCollectorService.IsSendConfirmationNotificationRunningMailRunning)
                             {
-                                if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendProbationMailLastRun).Date, DateTime.Now.Date) >= 1)
+                                if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendProbationMailLastRun).Date, DateTime.Now.Date) >= 1)
                                 {
                                     objDataCollectorService.IsSendConfirmationNotificationRunningMailRunning = true;
 
                                     Task.Factory.StartNew(() =>
                                     {
-                                        SendConfirmationNotificationMail(objDataCollectorService, objTenantDbContext, objSystemUser);
+                                        SendNotificationMailToEmployees(objDataCollectorService, "Probation", objTenantDbContext, objSystemUser);
                                     });
                                 }
                             }
 
                             if (Convert.ToBoolean(objDataCollectorService.SendWeddingAnniversaryMail) && !objDataCollectorService.IsSendWeddingAnniversaryMailRunning)
                             {
-                                if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.WeddingAnniversaryMailLastRun).Date, DateTime.Now.Date) >= 1)
+                                if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.WeddingAnniversaryMailLastRun).Date, DateTime.Now.Date) >= 1)
                                 {
                                     objDataCollectorService.IsSendWeddingAnniversaryMailRunning = true;
-                                    Task.Factory.StartNew(() => { SendWeddingAnniversaryNotificationMail(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                    Task.Factory.StartNew(() => { SendNotificationMailToEmployees(objDataCollectorService, "WeddingAnniversary", objTenantDbContext, objSystemUser); });
                                 }
                             }
 
                             if (Convert.ToBoolean(objDataCollectorService.SendAnnivarsaryMail) && !objDataCollectorService.IsSendWorkAnniversaryNotificationRunningMailRunning)
                             {
-                                if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendAnnivarsaryMailLastRun).Date, DateTime.Now.Date) >= 1)
+                                if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendAnnivarsaryMailLastRun).Date, DateTime.Now.Date) >= 1)
                                 {
                                     objDataCollectorService.IsSendWorkAnniversaryNotificationRunningMailRunning = true;
-                                    Task.Factory.StartNew(() => { SendAnnivarsaryNotificationMail(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                    Task.Factory.StartNew(() => { SendNotificationMailToEmployees(objDataCollectorService, "Anniversary", objTenantDbContext, objSystemUser); });
                                 }
                             }
 
@@ -461,19 +461,19 @@ namespace eTimeMate_Library.Data_Access_Layler
                             {
                                 if (Convert.ToBoolean(objDataCollectorService.IsSendDocumentExpirationMail))
                                 {
-                                    if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.DocumentExpirationMailLastRun).Date, DateTime.Now.Date) >= 1)
+                                    if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.DocumentExpirationMailLastRun).Date, DateTime.Now.Date) >= 1)
                                     {
                                         objDataCollectorService.IsSendDocumentExpirationMailRunning = true;
-                                        Task.Factory.StartNew(() => { SendDocumentExpiredReport(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                        Task.Factory.StartNew(() => { SendDocumentReminderExpirationMail(objDataCollectorService, objTenantDbContext, objSystemUser); });
                                     }
                                 }
                             }
                             if (Convert.ToBoolean(objDataCollectorService.SendHolidayMail) && !objDataCollectorService.IsSendHolidayNotificationRunningMailRunning)
                             {
-                                if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendHolidayMailLastRun).Date, DateTime.Now.Date) >= 1)
+                                if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendHolidayMailLastRun).Date, DateTime.Now.Date) >= 1)
                                 {
                                     objDataCollectorService.IsSendHolidayNotificationRunningMailRunning = true;
-                                    Task.Factory.StartNew(() => { SendHolidayNotificationMail(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                    Task.Factory.StartNew(() => { SendHolidayMailToEmployees(objDataCollectorService, objTenantDbContext, objSystemUser); });
                                 }
                             }
 
@@ -485,10 +485,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // with no enable setting and no scheduled time.
                         if (!objDataCollectorService.IsCloseAndEscalateTicketRunning)
                         {
-                            if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.CloseAndEscalateTicketLastRun).Date, DateTime.Now.Date) >= 1)
+                            if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.CloseAndEscalateTicketLastRun).Date, DateTime.Now.Date) >= 1)
                             {
                                 objDataCollectorService.IsCloseAndEscalateTicketRunning = true;
-                                Task.Factory.StartNew(() => { CloseAndEscalateTickets(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                Task.Factory.StartNew(() => { CloseAndEscalateTicket(objDataCollectorService, objTenantDbContext, objSystemUser); });
                             }
                         }
 
@@ -496,10 +496,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             if (Convert.ToBoolean(objDataCollectorService.IsSendPerformenceReminderMail))
                             {
-                                if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendPerformenceReminderLastRun).Date, DateTime.Now.Date) >= 1)
+                                if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendPerformenceReminderLastRun).Date, DateTime.Now.Date) >= 1)
                                 {
                                     objDataCollectorService.IsSendPerformenceReminderRunning = true;
-                                    Task.Factory.StartNew(() => { PerformenceReminderMail(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                    Task.Factory.StartNew(() => { SendReminderForPerformceApprasail(objDataCollectorService, objTenantDbContext, objSystemUser); });
                                 }
                             }
                         }
@@ -507,10 +507,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             if (Convert.ToBoolean(objDataCollectorService.IsSendReminderForReportingManager))
                             {
-                                if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendReportingManagerReminderLastRun).Date, DateTime.Now.Date) >= 1)
+                                if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendReportingManagerReminderLastRun).Date, DateTime.Now.Date) >= 1)
                                 {
                                     objDataCollectorService.IsReportingManagerReminderRunning = true;
-                                    Task.Factory.StartNew(() => { ReportingManagerReminderMail(objDataCollectorService, objTenantDbContext, objSystemUser); });
+                                    Task.Factory.StartNew(() => { SendReminderForReportingManager(objDataCollectorService, objTenantDbContext, objSystemUser); });
                                 }
                             }
                         }
@@ -521,7 +521,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             {
                                 if (DateTime.Now >= Convert.ToDateTime(objDataCollectorService.SendSMSNoPunchScheduledTime))
                                 {
-                                    if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendSMSForNoPunchLastRun).Date, DateTime.Now.Date) >= 1)
+                                    if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.SendSMSForNoPunchLastRun).Date, DateTime.Now.Date) >= 1)
                                     {
                                         objDataCollectorService.IsSendSMSIsNoPunchesRunning = true;
 
@@ -544,12 +544,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             if (!objDataCollectorService.IsResignEmpNotPForRunning)
                             {
-                                if (CommonFunction.DateDiff_int(CommonFunction.DateInterval.Day, Convert.ToDateTime(objDataCollectorService.ResignEmpNotPForLastRun).Date, DateTime.Now.Date) >= 1)
+                                if (CommonFunction.DateDiff_int(DateInterval.Day, Convert.ToDateTime(objDataCollectorService.ResignEmpNotPForLastRun).Date, DateTime.Now.Date) >= 1)
                                 {
                                     objDataCollectorService.IsResignEmpNotPForRunning = true;
                                     Task.Factory.StartNew(() =>
                                     {
-                                        SendResignEmpNotPFor(objDataCollectorService, objTenantDbContext, objSystemUser);
+                                        ResignedEmployeeNotPresentForNDays(objDataCollectorService, objTenantDbContext, objSystemUser);
                                     });
                                 }
                             }
@@ -562,7 +562,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             // LastCompOffLapseUpdatedOn is read here but never written in this
                             // method, so whatever code the lapse procedure reaches must move it
                             // forward, or this job starts on every pass.
-                            if (CommonFunction.DateDiff(CommonFunction.DateInterval.Day, objDataCollectorService.LastCompOffLapseUpdatedOn.Date, DateTime.Now.Date) >= 1)
+                            if (CommonFunction.DateDiff(DateInterval.Day, objDataCollectorService.LastCompOffLapseUpdatedOn.Date, DateTime.Now.Date) >= 1)
                             {
                                 objDataCollectorService.IsExecuteLapseCompoffRunning = true;
                                 Task.Factory.StartNew(() =>

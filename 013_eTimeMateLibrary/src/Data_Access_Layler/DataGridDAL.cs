@@ -27,7 +27,14 @@ namespace eTimeMate_Library.Data_Access_Layler
             objSessionSystemUser = objSystemUser;
         }
 
-        public DataTable getDataGridRecords(string EntityName, string FilterExpression, string FromDate = "", string ToDate = "", string AccountName = "")
+        /// <summary>
+        /// For callers with no tenant or session user (services, attendance calculation).
+        /// </summary>
+        public DataGridDAL()
+        {
+        }
+
+        public DataTable getDataGridRecords(string EntityName, string FilterExpression = "", string FromDate = "", string ToDate = "", string AccountName = "")
         {
             bool showData = false;
             bool isComplsFree = false;
@@ -613,7 +620,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             return objDataTable;
         }
 
-        public DataTable getDataGridRecordsWithMaxRecords(string EntityName, string FilterExpression, int MaxRecords, string FromDate = "", string ToDate = "", string AccountName = "", string AttendanceTableName = "")
+        public DataTable getDataGridRecordsWithMaxRecords(string EntityName, string FilterExpression, int MaxRecords = 0, string FromDate = "", string ToDate = "", string AccountName = "", string AttendanceTableName = "")
         {
             DataTable objDataTable = new DataTable();
 
@@ -1005,7 +1012,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                              !string.IsNullOrWhiteSpace(objSessionSystemUser.DepartmentIds))
                         {
 
-                            string strFilterExpr = "Departments.DepartmentId in (" + objSessionSystemUser.DepartmentIds + ")";
+                            strFilterExpr = "Departments.DepartmentId in (" + objSessionSystemUser.DepartmentIds + ")";
                             if (FilterExpression.ToLower().IndexOf(" order by") >= 0 && !string.IsNullOrWhiteSpace(strFilterExpr))
                             {
                                 int OrderIndex = FilterExpression.ToLower().IndexOf(" order by");

@@ -91,7 +91,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             eTimeMate_Library.ClassObj.ApprovalWorkFlow rObjApprovalWorkFlow = new eTimeMate_Library.ClassObj.ApprovalWorkFlow();
             string strCmd = "select * from ApprovalWorkFlow where ApprovalWorkFlowId=" + ApprovalWorkFlowId;
-            OleDbDataReader odr = eTime_ExecuteReader(strCmd);
+            System.Data.DataTableReader odr = eTime_ReturnDataTable(strCmd).CreateDataReader();
             if (odr.Read())
             {
                 rObjApprovalWorkFlow.WorkFlowName = odr["WorkFlowName"].ToString();
@@ -102,7 +102,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 rObjApprovalWorkFlow.RoleGroup3Id = Convert.ToInt16(odr["RoleGroup3Id"]);
                 rObjApprovalWorkFlow.EntityType = odr["EntityType"].ToString();
             }
-            // Closing the reader releases it so the connection can be used by later commands.
+            // The row was read into a DataTable, so closing the reader only releases the reader.
             odr.Close();
 
             return rObjApprovalWorkFlow;

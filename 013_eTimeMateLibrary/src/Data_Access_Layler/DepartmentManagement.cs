@@ -14,7 +14,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private readonly SystemUser objSessionSystemUser;
         private readonly TenantDbContext _tenantDbContext;
         private LoggingDAL objLoggingManagement;
-        public DepartmentManagement(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public DepartmentManagement(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

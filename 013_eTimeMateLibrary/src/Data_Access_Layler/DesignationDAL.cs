@@ -15,7 +15,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
 
-        public DesignationDAL(TenantDbContext tenant,SystemUser objSystemUser)
+        public DesignationDAL(TenantDbContext tenant = null,SystemUser objSystemUser = null)
             : base(tenant)
         {
             _tenantDbContext = tenant;

@@ -157,12 +157,12 @@ namespace eTimeMate_Library.Data_Access_Layler
         public async Task<bool> IsUserExistsAsync(string EmployeeCodeInDevice)
         {
             string sqlstr = "Select TOP 1  1 from EmployeesBio where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice) + "'";
-            if (!await eTime_ExecuteScalarbooleanoao(sqlstr))
+            if (!await eTime_ExecuteScalarBool_CloudAsync(sqlstr))
             {
                 return false;
             }
             sqlstr = "Select 1 from UsersFP where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice) + "'";
-            return await eTime_ExecuteScalarbooleanoao(sqlstr);
+            return await eTime_ExecuteScalarBool_CloudAsync(sqlstr);
         }
 
         public int GeTotalDeviceCount()
@@ -318,7 +318,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public async Task<string> GetTimeZoneBySerialNumberAsync(string SerialNumber)
         {
             string sqlstr = "select TimeZone  from Devices where SerialNumber='" + EscapeSqlLiteral(SerialNumber) + "'";
-            return await eTime_ExecuteScalarStrAsync(sqlstr);
+            return await eTime_ExecuteScalarStrAsync(sqlstr, "");
         }
         public void UpdateDeviceLastPingByDeviceId(string DeviceId)
         {
@@ -735,7 +735,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string strpath = AppDomain.CurrentDomain.BaseDirectory + "FileUpload_PostedFile\\" + strFileName;
             DataSet dsMain = new DataSet();
             dsMain.Tables.Add(objDataTable);
-            CreateExcelFileClosedXML.CreateExcelDocument(dsMain, strpath, "");
+            CreateExcelFileClosedXML.CreateExcelDocument(dsMain, strpath, "", null);
             return strpath;
 
         }

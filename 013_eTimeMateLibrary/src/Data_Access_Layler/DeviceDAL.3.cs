@@ -129,7 +129,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 DeviceInInfo.Add("CategoryIds", "");
                 DeviceInInfo.Add("IsUploadVisitor", 0);
 
-                AddorEditDevice(DeviceInInfo);
+                AddorEditDevice(DeviceInInfo, "", "");
                 UpdateNSeriesDeviceFirmware(SerialNumber);
 
                 //sync to cloud

@@ -381,7 +381,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     list.Add("CompanyId", intcompanyId);
                     list.Add("DeviceLocation", strLocationId);
                     list.Add("email", strRecord[7].ToString().Trim());
-                    dalDevice.AddorEditDevice(list);
+                    dalDevice.AddorEditDevice(list, "", "DeviceId=" + strDeviceId);
                     objLoggingManagement.InserLog("ImportDevice-" + strRecord[2].Replace("'", "").ToString().Trim(), "0",
                         "0");
                 }
@@ -887,7 +887,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             var objBio = new Biometric();
             string sqlbio = "select DeviceDirection,DeviceId,MasterDeviceId,IsBListed from Devices where SerialNumber='" +
                             SerialNumber?.Replace("'", "''") + "'";
-            DataTable dtBio = await eTime_ReturnDataTableAsync(sqlbio);
+            DataTable dtBio = await eTime_ReturnDataTableAsync(sqlbio, "");
             if (dtBio.Rows.Count > 0)
             {
                 DataRow objDr = dtBio.Rows[0];

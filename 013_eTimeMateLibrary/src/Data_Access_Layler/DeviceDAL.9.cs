@@ -28,7 +28,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string ExportEmployeeBioDetails()
         {
             var dataDal = new DataGridDAL(_tenantDbContext, objSessionSystemUser);
-            var dtEmployee = dataDal.getDataGridRecordsWithMaxRecords("Employee", "");
+            var dtEmployee = dataDal.getDataGridRecordsWithMaxRecords("Employee", "", 0);
             string selectsql = "SELECT SerialNumber,DeviceId FROM Devices WHERE IsNonUsableDevice=0 and IsMEDevice=0";
             var dtDevioces = eTime_ReturnDataTable(selectsql);
             var strBuilder = new StringBuilder();
@@ -263,7 +263,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public async Task AddCommandInFilesAsync(string Title, string DeviceCommand, string HDeviceCommand, string CmdParmStr, string SerialNumber, string AccountName)
         {
-            await UpdateLastDeleteCommandTriggerOnAsync(Title, AccountName);
+            await TriggerDeleteApiCommandAsync(Title, AccountName);
 
             var objSettingsDal = new SettingsDAL(this._tenantDbContext, objSessionSystemUser);
             bool cloudapp = objSettingsDal.GetCloudApp();
@@ -277,7 +277,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             // exists, the id is 0, and the file name and contents below carry 0.
             int DeviceCommandId = await eTime_ExecuteScalarInt_CloudAsync(sql, AccountName).ConfigureAwait(false);
 
-            if (IsWebApplication)
+            if (IsWebApplication && objSessionSystemUser != null)
             {
                 sql = string.Format("Update DeviceCommands set CommandExecutedBy='{0}' " +
                                     "where DeviceCommandId={1}",
@@ -324,7 +324,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 // BiometricCommands folder is used.
                 if (Convert.ToBoolean(ConfigurationManager.AppSettings["IsAddBiometricFileSharedPath"]))
                 {
-                    AddFilestoSharedPath(AccountName, @"BiometricCommands", copyfilename, filecontents, "");
+                    new EmployeeLeaveEntryDAL(_tenantDbContext, objSessionSystemUser).AddFilestoSharedPath(AccountName, @"BiometricCommands", copyfilename, filecontents, "");
                 }
                 else
                 {

@@ -21,7 +21,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
 
-        public DeviceDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public DeviceDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             this._tenantDbContext = tenant;
             this.objSessionSystemUser = objSystemUser;
@@ -97,7 +97,7 @@ WHERE
                 Query = Query + Environment.NewLine;
                 Query = Query + " and (" + DeviceFilterExpression + ")";
             }
-            DataTable dtOfflineDevices = await eTime_ReturnDataTableAsyncWithoutTryCatch(Query);
+            DataTable dtOfflineDevices = await eTime_ReturnDataTableAsync(Query, "");
             return dtOfflineDevices.Rows.Count > 0 ? Convert.ToInt32(dtOfflineDevices.Rows[0]["Count"]) : 0;
 
         }
@@ -547,9 +547,9 @@ ORDER BY E.EmployeeName";
         public async Task UpdateDeviceSeriesBySerialNumberAsync(string SerialNumber, string DeviceSeries)
         {
             var query = "update devices set DeviceSeries = @DeviceSeries where SerialNumber = @SerialNumber";
-            await eTime_ExecuteNonQueryAsync(query,
-                ("@DeviceSeries", DeviceSeries),
-                ("@SerialNumber", SerialNumber));
+            await eTime_ExecuteNonQueryAsync(query, new List<SqlParameter> {
+                new SqlParameter("@DeviceSeries", DeviceSeries),
+                new SqlParameter("@SerialNumber", SerialNumber) }, "");
         }
 
 

@@ -323,7 +323,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 { "EmployeeCodeInDevice", EmployeeCodeInDevice, "String" }
             };
-            string result = await eTime_ExecuteScalarStrAsync(QueryString, parameters);
+            string result = await Task.Run(() => eTime_ExecuteScalarString_Parameterize(QueryString, "", ("@" + parameters[0, 0], parameters[0, 1])));
             return result;
         }
         public string GetEmployeeCodeWithNameByEmployeeId(string EmployeeId)
@@ -517,6 +517,19 @@ namespace eTimeMate_Library.Data_Access_Layler
                 AddEntityTransferLog(EmployeeCode, TransferDate);
             }
             if (eTimeMate.DatabaseGlobal.IsWebApplication) { DeleteEmployeeFromDevice(EmployeeCode,true); }
+        }
+
+        /// <summary>
+        /// Records an entity transfer of the employee (table EmpEntityTransfer) on TransferDate
+        /// (yyyy-MM-dd); nothing is written for an unknown employee code.
+        /// </summary>
+        public void AddEntityTransferLog(string EmployeeCode, string TransferDate)
+        {
+            string EmployeeId = GetEmployeeIdByEmployeeCode(EmployeeCode);
+            if (string.IsNullOrEmpty(EmployeeId) || EmployeeId == "0")
+                return;
+            eTime_ExecuteNonQuery_Parameterize("insert into EmpEntityTransfer(EmployeeId, TransferDate, UpdatedOn) values(@EmployeeId, @TransferDate, @UpdatedOn)", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@TransferDate", Convert.ToDateTime(TransferDate)), ("@UpdatedOn", DateTime.Now));
         }
 
         public int GetEmployeeIdByEmployeeCodeLocation(string EmployeeCode, string Location)

@@ -535,7 +535,7 @@ new System.ValueTuple<string, object>("@LocationId", locationId) }) > 0)
             string ExpressionWithEmployementType = "";
 
             SettingsDAL objSetting = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
-            if (objSetting.GetSettingsScalerTryCatchBool(LibGlobal.eTimeMate_Enums.SetttingPageGroup.MasterSettings.ToString(), "IsCalcAttByEmployementType", AccountName))
+            if (objSetting.GetSettingsScalerTryCatchBool(eTimeMate_Enums.SetttingPageGroup.MasterSettings.ToString(), "IsCalcAttByEmployementType", AccountName))
             {
                 string orderby = "";
               
@@ -650,7 +650,7 @@ new System.ValueTuple<string, object>("@LocationId", locationId) }) > 0)
                     dtEmpId = objDataGridDAL.getDataGridRecordsWithSQL(qry);
                     if (dtEmpId.Rows.Count == 0)
                     {
-                        dtEmpId = objDataGridDAL.getDataGridRecordsWithMaxRecords("Employee", "");
+                        dtEmpId = objDataGridDAL.getDataGridRecordsWithMaxRecords("Employee", "", 0);
                     }
                     StringBuilder combinedEmployeeIds = new StringBuilder();
                     StringBuilder combinedEmployeeCodes = new StringBuilder();

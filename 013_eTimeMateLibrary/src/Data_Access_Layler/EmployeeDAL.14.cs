@@ -755,6 +755,46 @@ FROM  Categories right JOIN  Employees ON Categories.CategoryId = Employees.Cate
             return CommonFunction.ConvertDataTable<EmployeeUploadDocument>(dt);
         }
 
+        /// <summary>
+        /// The biometric user records (table EmployeesBio: name, privilege, password, card) of the
+        /// device user on the device.
+        /// </summary>
+        public DataTable GetEmployeeBios(string EmployeeCodeInDevice, int DeviceId)
+        {
+            return eTime_ExecuteDataTable_Parameterize("select * from EmployeesBio where EmployeeCodeInDevice=@EmployeeCodeInDevice and DeviceId=@DeviceId", "",
+                ("@EmployeeCodeInDevice", EmployeeCodeInDevice ?? ""), ("@DeviceId", DeviceId));
+        }
+
+        /// <summary>
+        /// The fingerprint and face templates (table UsersFP) of the device user on the device.
+        /// </summary>
+        public DataTable GetEmployeeUserFPs(string EmployeeCodeInDevice, int DeviceId)
+        {
+            return eTime_ExecuteDataTable_Parameterize("select * from UsersFP where EmployeeCodeInDevice=@EmployeeCodeInDevice and DeviceId=@DeviceId", "",
+                ("@EmployeeCodeInDevice", EmployeeCodeInDevice ?? ""), ("@DeviceId", DeviceId));
+        }
+
+        /// <summary>
+        /// Whether the employee has answered the survey (has rows in
+        /// HRMS_EmployeeSurveryQuestionAnswer for it).
+        /// </summary>
+        public bool IsAlreadyAnswerGiven(int EmployeeId, int SurveryId)
+        {
+            return eTime_ExecuteScalarInt_Parameterize("select count(*) from HRMS_EmployeeSurveryQuestionAnswer where EmployeeId=@EmployeeId and SurveryId=@SurveryId", "",
+                ("@EmployeeId", EmployeeId), ("@SurveryId", SurveryId)) > 0;
+        }
+
+        /// <summary>
+        /// When the employee's answers to the survey were saved (the latest INSERT_DATE);
+        /// 1900-01-01 when there are none.
+        /// </summary>
+        public DateTime GetSurveySubmittedOn(int EmployeeId, int SurveryId)
+        {
+            string SubmittedOn = eTime_ExecuteScalarString_Parameterize("select max(INSERT_DATE) from HRMS_EmployeeSurveryQuestionAnswer where EmployeeId=@EmployeeId and SurveryId=@SurveryId", "",
+                ("@EmployeeId", EmployeeId), ("@SurveryId", SurveryId));
+            return string.IsNullOrWhiteSpace(SubmittedOn) ? new DateTime(1900, 1, 1) : Convert.ToDateTime(SubmittedOn);
+        }
+
     }
 
 }

@@ -306,6 +306,25 @@ namespace eTimeMate_Library.Data_Access_Layler
             eTime_ExecuteNonQuery(SqlCommandText, "");
         }
 
+        /// <summary>
+        /// Saves the contact details that employees edit themselves in ESS (the fields in
+        /// objHashtable) on the employees that FilterExpression selects.
+        /// </summary>
+        public void UpdateEmployeeESS(Hashtable objHashtable, string FilterExpression)
+        {
+            string SqlCommandText = generateUpdateCommand("Employees", objHashtable, FilterExpression);
+            eTime_ExecuteNonQuery(SqlCommandText, "");
+            objLoggingManagement.InserLog(" Employee ESS details updated for " + FilterExpression, "0", "0");
+        }
+
+        /// <summary>
+        /// The employees (column EmployeeId) who report to the reporting manager.
+        /// </summary>
+        public DataTable GetEmployeeIdsByReportingManagerId(string ReportingManagerId)
+        {
+            return eTime_ExecuteDataTable_Parameterize("select EmployeeId from EmployeeReportingManagers where ReportingManagerId=@ReportingManagerId", "", ("@ReportingManagerId", Convert.ToInt32(ReportingManagerId)));
+        }
+
 
         public DataTable WeeklyOff1AndWeeklyOff2Day(String EmployeeId)
         {
@@ -347,6 +366,22 @@ namespace eTimeMate_Library.Data_Access_Layler
             eTime_ExecuteNonQuery(SqlCommandText, "");
 
             
+        }
+
+        /// <summary>
+        /// Gives employees with no designation, team, grade or employment type the master's
+        /// 'None' entry, so that reports filtering on these columns include them.
+        /// </summary>
+        public void UpdatNulClassifiedMaster()
+        {
+            int DesignationNoneId = eTime_ExecuteScalarInt("select designationid from Designations where DesignationsName='None'", "");
+            eTime_ExecuteNonQuery_Parameterize("update Employees set Designation=@NoneId where Designation is null", "", ("@NoneId", DesignationNoneId));
+            int TeamNoneId = eTime_ExecuteScalarInt("select TeamId from Team where TeamName='None'", "");
+            eTime_ExecuteNonQuery_Parameterize("update Employees set Team=@NoneId where Team is null", "", ("@NoneId", TeamNoneId));
+            int GradeNoneId = eTime_ExecuteScalarInt("select GradeId from Grade where GradeName='None'", "");
+            eTime_ExecuteNonQuery_Parameterize("update Employees set Grade=@NoneId where Grade is null", "", ("@NoneId", GradeNoneId));
+            int EmployementTypeNoneId = eTime_ExecuteScalarInt("select EmploymentTypeId from EmploymentType where EmploymentTypeName='None'", "");
+            eTime_ExecuteNonQuery_Parameterize("update Employees set EmployementType=@NoneId where EmployementType is null", "", ("@NoneId", EmployementTypeNoneId));
         }
 
         public void DeleteDuplicateValue()

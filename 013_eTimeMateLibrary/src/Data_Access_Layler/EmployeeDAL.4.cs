@@ -62,6 +62,22 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             return i;
         }
+        /// <summary>
+        /// Whether the active employees already fill the employee capacity, so that no employee
+        /// may be added. The capacity and the count are kept on the session user, whose values the
+        /// refusal message shows.
+        /// </summary>
+        public bool IsMaxEmployeeCapacityExhausted()
+        {
+            int MaxEmployeeCapacity = GetMaxEmployeeCapacity();
+            int ActivEmployeecount = GetActiveEmployeeCount();
+            if (objSessionSystemUser != null)
+            {
+                objSessionSystemUser.MaxEmployeeCapacity = MaxEmployeeCapacity;
+                objSessionSystemUser.ActivEmployeecount = ActivEmployeecount;
+            }
+            return ActivEmployeecount >= MaxEmployeeCapacity;
+        }
         public int GetMaxESSEmployeeCapacity()
         {
             string StrSQL = "select ESSEmployeeCount from MasterSettings";

@@ -18,10 +18,11 @@ namespace eTimeMate_Library.Data_Access_Layler
         readonly TenantDbContext _tenantDbContext = null;
         readonly SystemUser objSessionSystemUser = null;
         readonly LoggingDAL objLoggingManagement;
+        private static readonly log4net.ILog log = log4net.LogManager.GetLogger("SOApplicationLogs");
         public string EmployeePhotoVersion = DateTime.Now.ToString("yyyyMMddHHmmss");
         public string EmployeePhotoStartPath = "";
         public string CloudURL = "..";
-        public EmployeeDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public EmployeeDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

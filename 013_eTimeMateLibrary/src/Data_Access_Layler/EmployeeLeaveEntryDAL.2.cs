@@ -340,7 +340,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// <summary>
         /// This Method will check all validation before applying leave
         /// </summary>
-        public string AssignEmployeeLeaveEntryView(string APIAccountName, int EmployeeLeaveEntryId, int EmployeeId, string LeaveTypeId, string FromDate, string ToDate, string LeaveStatus, string Remarks, string ApplicableSession, int IsApproved, string ManagerRemarks, string AppliedDate, int IsAutoDeduct, string WOP_HPDate, string ApprovedBy = "")
+        public string AssignEmployeeLeaveEntryView(string APIAccountName, int EmployeeLeaveEntryId, int EmployeeId, string LeaveTypeId, string FromDate, string ToDate, string LeaveStatus, string Remarks, string ApplicableSession, int IsApproved, string ManagerRemarks, string AppliedDate, int IsAutoDeduct = 0, string WOP_HPDate = "", string ApprovedBy = "")
         {
             // Any exception is returned as its message text, not thrown, so callers see it as a
             // validation error.
@@ -556,6 +556,203 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             string Query = "select LeaveTypeId from leavetypes where IsCoffLeave=1";
             return eTime_ExecuteScalarInt(Query,"");
+        }
+
+        /// <summary>
+        /// The checks a leave entry must pass before AssignEmployeeLeaveEntryView saves it: dates
+        /// in order and not locked, no overlap with the employee's other leave, no approved
+        /// duplicate, and, unless the leave type allows a negative balance or is loss of pay,
+        /// enough balance for an entry that is not approved yet. Returns "" when the entry may be
+        /// saved, else the message to show.
+        /// </summary>
+        public string ValidateAssignEmployeeLeaveEntryView(string APIAccountName, int EmployeeLeaveEntryId, int EmployeeId, string LeaveTypeId, string FromDate, string ToDate, string LeaveStatus, string Remarks, string ApplicableSession, string WOP_HPDate)
+        {
+            DateTime dtFromDate = Convert.ToDateTime(FromDate).Date;
+            DateTime dtToDate = Convert.ToDateTime(ToDate).Date;
+            string strFromDate = dtFromDate.ToString("yyyy-MM-dd");
+            string strToDate = dtToDate.ToString("yyyy-MM-dd");
+            if (dtFromDate > dtToDate)
+            {
+                return "FromDate should not be greater than ToDate.";
+            }
+
+            AttMonthDAL objAttMonthDAL = new AttMonthDAL(_tenantDbContext, objSessionSystemUser);
+            if (objAttMonthDAL.IsAttendanceLockedByEmployeeId(strFromDate, strToDate, EmployeeId, APIAccountName))
+            {
+                return "Attendance has been locked for the given date range";
+            }
+
+            if (EmployeeLeaveEntryId == 0)
+            {
+                Tuple<string, bool> LeaveExists = IsLeaveExistsBetweenFromDateToDate(LeaveTypeId, EmployeeId.ToString(), strFromDate, strToDate, Convert.ToDouble(LeaveStatus), ApplicableSession, APIAccountName);
+                if (LeaveExists.Item2)
+                {
+                    return LeaveExists.Item1;
+                }
+            }
+
+            Tuple<string, bool> DuplicateExists = IsLeaveDublicateEntryExistsBetweenGivenFromDateAndToDate(EmployeeLeaveEntryId, EmployeeId.ToString(), LeaveTypeId, strFromDate, strToDate, ApplicableSession, APIAccountName);
+            if (DuplicateExists.Item2)
+            {
+                return DuplicateExists.Item1;
+            }
+
+            // Comp-off leave is checked against its present day instead of a balance.
+            if (LeaveTypeId == GetCoffLeaveLeaveTypeId().ToString())
+            {
+                return "";
+            }
+
+            bool IsNoBalanceNeeded = eTime_ExecuteScalarInt_Parameterize("select count(*) from LeaveTypes where LeaveTypeId=@LeaveTypeId and (IsAllowNegativeBalance=1 or IsLossOfPay=1)", APIAccountName, ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId))) > 0;
+            bool IsAlreadyApproved = EmployeeLeaveEntryId > 0 && eTime_ExecuteScalarInt_Parameterize("select count(*) from EmployeeLeaveEntries where EmployeeLeaveEntryId=@EmployeeLeaveEntryId and IsApproved=1", APIAccountName, ("@EmployeeLeaveEntryId", EmployeeLeaveEntryId)) > 0;
+            if (!IsNoBalanceNeeded && !IsAlreadyApproved)
+            {
+                double LeaveDays = CommonFunction.GetLeaveDays(strFromDate, strToDate, LeaveStatus) - IsHolidayWeekOffExistsBetweenFindDays(EmployeeId, dtFromDate, dtToDate, Convert.ToDouble(LeaveStatus), APIAccountName);
+                int LeaveYear = GetLeaveYearAsPerFromDate(strFromDate, APIAccountName);
+                decimal LeaveBalance = getemployeeLeaveBalanceByEmployeeIdLeaveTypeId(EmployeeId.ToString(), LeaveTypeId, LeaveYear.ToString(), APIAccountName);
+                if (Convert.ToDouble(LeaveBalance) < LeaveDays)
+                {
+                    return "Leave balance is not sufficient. Available balance is " + LeaveBalance.ToString() + ".";
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Saves the leave entry for each employee in EmployeeIds (or EmployeeId when the list is
+        /// empty). The entry that EmployeeLeaveEntryId names, or else the employee's entry of the
+        /// same leave type and dates, is updated; otherwise a new one is added. An approved entry
+        /// takes its days (leave status times days, less the sandwiched BetweenDaysCount) from
+        /// the balance of the leave year of its first day; an entry that was approved before gets
+        /// its earlier days back first. A comp-off entry marks its present day (WOP_HPDate) used,
+        /// or frees it when the entry is declined. The attendance of the dates is recalculated.
+        /// Returns "Leave Assigned Successfully." or the reasons it could not save.
+        /// </summary>
+        public string AssignEmployeeLeaveEntryForFinalcialYear(EmployeeLeaveEntry objEmployeeLeaveEntry, string FilterExpression, string APIAccountName = "")
+        {
+            ArrayList EmployeeIds = objEmployeeLeaveEntry.EmployeeIds;
+            if (EmployeeIds == null || EmployeeIds.Count == 0)
+            {
+                EmployeeIds = new ArrayList();
+                EmployeeIds.Add(objEmployeeLeaveEntry.EmployeeId.ToString());
+            }
+            DateTime dtFromDate = Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).Date;
+            DateTime dtToDate = Convert.ToDateTime(objEmployeeLeaveEntry.ToDate).Date;
+            string FromDate = dtFromDate.ToString("yyyy-MM-dd");
+            string ToDate = dtToDate.ToString("yyyy-MM-dd");
+            int LeaveTypeId = objEmployeeLeaveEntry.LeaveTypeId;
+            string LeaveStatus = string.IsNullOrWhiteSpace(objEmployeeLeaveEntry.LeaveStatus) ? "1" : objEmployeeLeaveEntry.LeaveStatus;
+            bool IsCompOff = LeaveTypeId == GetCoffLeaveLeaveTypeId();
+            string ApplicableSession = string.IsNullOrWhiteSpace(objEmployeeLeaveEntry.ApplicableSession) ? "All" : objEmployeeLeaveEntry.ApplicableSession;
+            string LeaveApplicationStatus = objEmployeeLeaveEntry.LeaveApplicationStatus;
+            if (string.IsNullOrWhiteSpace(LeaveApplicationStatus))
+            {
+                LeaveApplicationStatus = objEmployeeLeaveEntry.IsApproved == 1 ? "Approved" : "Applied";
+            }
+            double LeaveDays = CommonFunction.GetLeaveDays(FromDate, ToDate, LeaveStatus) - objEmployeeLeaveEntry.BetweenDaysCount;
+            int LeaveYear = GetLeaveYearAsPerFromDate(FromDate, APIAccountName);
+            string AppliedDate = string.IsNullOrWhiteSpace(objEmployeeLeaveEntry.AppliedDate) ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : objEmployeeLeaveEntry.AppliedDate;
+            string ApprovedDeclinedDate = string.IsNullOrWhiteSpace(objEmployeeLeaveEntry.ApprovedDeclinedDate) ? "1900-01-01" : objEmployeeLeaveEntry.ApprovedDeclinedDate;
+            string LastModifiedDate = string.IsNullOrWhiteSpace(objEmployeeLeaveEntry.LastModifiedDate) ? DateTime.Now.ToString("yyyy-MM-dd HH:mm") : objEmployeeLeaveEntry.LastModifiedDate;
+
+            AttMonthDAL objAttMonthDAL = new AttMonthDAL(_tenantDbContext, objSessionSystemUser);
+            AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
+            StringBuilder sbErrors = new StringBuilder();
+            foreach (object objEmployeeId in EmployeeIds)
+            {
+                int EmployeeId = Convert.ToInt32(objEmployeeId);
+                if (objAttMonthDAL.IsAttendanceLockedByEmployeeId(FromDate, ToDate, EmployeeId, APIAccountName))
+                {
+                    sbErrors.AppendLine("Attendance has been locked for the given date range");
+                    continue;
+                }
+
+                int EmployeeLeaveEntryId = objEmployeeLeaveEntry.EmployeeLeaveEntryId;
+                if (EmployeeLeaveEntryId == 0)
+                {
+                    EmployeeLeaveEntryId = eTime_ExecuteScalarInt_Parameterize("select max(EmployeeLeaveEntryId) from EmployeeLeaveEntries where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveDate=@LeaveDate and ToDate=@ToDate", APIAccountName,
+                        ("@EmployeeId", EmployeeId), ("@LeaveTypeId", LeaveTypeId), ("@LeaveDate", dtFromDate), ("@ToDate", dtToDate));
+                }
+
+                if (EmployeeLeaveEntryId > 0)
+                {
+                    // Days taken by the entry when it was approved before go back to the balance
+                    // they came from.
+                    DataTable dtOldEntry = eTime_ExecuteDataTable_Parameterize("select * from EmployeeLeaveEntries where EmployeeLeaveEntryId=@EmployeeLeaveEntryId", APIAccountName, ("@EmployeeLeaveEntryId", EmployeeLeaveEntryId));
+                    if (dtOldEntry.Rows.Count > 0 && dtOldEntry.Rows[0]["IsApproved"] != DBNull.Value && Convert.ToBoolean(dtOldEntry.Rows[0]["IsApproved"]))
+                    {
+                        DataRow drOld = dtOldEntry.Rows[0];
+                        string OldFromDate = Convert.ToDateTime(drOld["LeaveDate"]).ToString("yyyy-MM-dd");
+                        double OldLeaveDays = CommonFunction.GetLeaveDays(OldFromDate, Convert.ToDateTime(drOld["ToDate"]).ToString("yyyy-MM-dd"), drOld["LeaveStatus"].ToString())
+                            - (drOld["BetweenDaysCount"] == DBNull.Value ? 0 : Convert.ToDouble(drOld["BetweenDaysCount"]));
+                        ChangeLeaveBalance(EmployeeId, Convert.ToInt32(drOld["LeaveTypeId"]), GetLeaveYearAsPerFromDate(OldFromDate, APIAccountName), OldLeaveDays, APIAccountName);
+                    }
+                    dtOldEntry.Dispose();
+
+                    eTime_ExecuteNonQuery_Parameterize("update EmployeeLeaveEntries set LeaveTypeId=@LeaveTypeId, LeaveStatus=@LeaveStatus, LeaveDuration=@LeaveDuration, LeaveDate=@LeaveDate, ToDate=@ToDate, IsApproved=@IsApproved, ApprovedBy=@ApprovedBy, Remarks=@Remarks, Reason=@Reason, ManagerRemarks=@ManagerRemarks, LastModifiedBy=@LastModifiedBy, LastModifiedDate=@LastModifiedDate, ApplicableSession=@ApplicableSession, LeaveApplicationStatus=@LeaveApplicationStatus, ApprovedDeclinedDate=@ApprovedDeclinedDate, BetweenDaysCount=@BetweenDaysCount, IsAutoDeduct=@IsAutoDeduct where EmployeeLeaveEntryId=@EmployeeLeaveEntryId", APIAccountName,
+                        ("@LeaveTypeId", LeaveTypeId), ("@LeaveStatus", LeaveStatus), ("@LeaveDuration", objEmployeeLeaveEntry.LeaveDuration), ("@LeaveDate", dtFromDate), ("@ToDate", dtToDate),
+                        ("@IsApproved", objEmployeeLeaveEntry.IsApproved), ("@ApprovedBy", objEmployeeLeaveEntry.ApprovedBy ?? ""), ("@Remarks", objEmployeeLeaveEntry.Remarks ?? ""), ("@Reason", objEmployeeLeaveEntry.Reason ?? ""),
+                        ("@ManagerRemarks", objEmployeeLeaveEntry.ManagerRemarks ?? ""), ("@LastModifiedBy", objEmployeeLeaveEntry.LastModifiedBy ?? ""), ("@LastModifiedDate", Convert.ToDateTime(LastModifiedDate)),
+                        ("@ApplicableSession", ApplicableSession), ("@LeaveApplicationStatus", LeaveApplicationStatus), ("@ApprovedDeclinedDate", Convert.ToDateTime(ApprovedDeclinedDate)),
+                        ("@BetweenDaysCount", objEmployeeLeaveEntry.BetweenDaysCount), ("@IsAutoDeduct", objEmployeeLeaveEntry.IsAutoDeduct), ("@EmployeeLeaveEntryId", EmployeeLeaveEntryId));
+                }
+                else
+                {
+                    eTime_ExecuteNonQuery_Parameterize("insert into EmployeeLeaveEntries(LeaveTypeId, LeaveStatus, LeaveDuration, EmployeeId, LeaveDate, ToDate, IsApproved, ApprovedBy, Remarks, Reason, ManagerRemarks, LastModifiedBy, LastModifiedDate, ApplicableSession, LeaveApplicationStatus, AppliedDate, ApprovedDeclinedDate, LeaveAppliedBy, BetweenDaysCount, IsAutoDeduct, LeaveSubCategory) values(@LeaveTypeId, @LeaveStatus, @LeaveDuration, @EmployeeId, @LeaveDate, @ToDate, @IsApproved, @ApprovedBy, @Remarks, @Reason, @ManagerRemarks, @LastModifiedBy, @LastModifiedDate, @ApplicableSession, @LeaveApplicationStatus, @AppliedDate, @ApprovedDeclinedDate, @LeaveAppliedBy, @BetweenDaysCount, @IsAutoDeduct, @LeaveSubCategory)", APIAccountName,
+                        ("@LeaveTypeId", LeaveTypeId), ("@LeaveStatus", LeaveStatus), ("@LeaveDuration", objEmployeeLeaveEntry.LeaveDuration), ("@EmployeeId", EmployeeId), ("@LeaveDate", dtFromDate), ("@ToDate", dtToDate),
+                        ("@IsApproved", objEmployeeLeaveEntry.IsApproved), ("@ApprovedBy", objEmployeeLeaveEntry.ApprovedBy ?? ""), ("@Remarks", objEmployeeLeaveEntry.Remarks ?? ""), ("@Reason", objEmployeeLeaveEntry.Reason ?? ""),
+                        ("@ManagerRemarks", objEmployeeLeaveEntry.ManagerRemarks ?? ""), ("@LastModifiedBy", objEmployeeLeaveEntry.LastModifiedBy ?? ""), ("@LastModifiedDate", Convert.ToDateTime(LastModifiedDate)),
+                        ("@ApplicableSession", ApplicableSession), ("@LeaveApplicationStatus", LeaveApplicationStatus), ("@AppliedDate", Convert.ToDateTime(AppliedDate)), ("@ApprovedDeclinedDate", Convert.ToDateTime(ApprovedDeclinedDate)),
+                        ("@LeaveAppliedBy", objEmployeeLeaveEntry.LeaveAppliedBy ?? ""), ("@BetweenDaysCount", objEmployeeLeaveEntry.BetweenDaysCount), ("@IsAutoDeduct", objEmployeeLeaveEntry.IsAutoDeduct), ("@LeaveSubCategory", objEmployeeLeaveEntry.LeaveSubCategory ?? ""));
+                }
+
+                if (objEmployeeLeaveEntry.IsApproved == 1)
+                {
+                    ChangeLeaveBalance(EmployeeId, LeaveTypeId, LeaveYear, -LeaveDays, APIAccountName);
+                }
+
+                if (IsCompOff)
+                {
+                    if (LeaveApplicationStatus == "Declined")
+                    {
+                        eTime_ExecuteNonQuery_Parameterize("update EmployeeCompOffRequest set IsLeaveTaken=0, IsApplied=0, LeaveTakenOn=@NoDate where EmployeeId=@EmployeeId and LeaveTakenOn=@LeaveTakenOn", APIAccountName,
+                            ("@NoDate", new DateTime(1900, 1, 1)), ("@EmployeeId", EmployeeId), ("@LeaveTakenOn", dtFromDate));
+                    }
+                    else if (!string.IsNullOrWhiteSpace(objEmployeeLeaveEntry.WOP_HPDate))
+                    {
+                        UpdateEmployeeCompOffRequestEntries(Convert.ToDateTime(objEmployeeLeaveEntry.WOP_HPDate).ToString("yyyy-MM-dd"), FromDate, objEmployeeLeaveEntry.IsApproved == 1 ? 1 : 0, 1, EmployeeId.ToString(), APIAccountName);
+                    }
+                }
+
+                objAttendanceLogDAL.UpdateAttendanceEntryDateRange(EmployeeId.ToString(), FromDate, ToDate, APIAccountName);
+                objLoggingManagement.InserLog("EmployeeLeaveEntries " + LeaveApplicationStatus + " for " + EmployeeId.ToString() + " From Date -" + FromDate + " to ToDate-" + ToDate + " LeaveTypeId - " + LeaveTypeId.ToString(), EmployeeId.ToString(), "0", APIAccountName);
+            }
+
+            if (sbErrors.Length > 0)
+            {
+                return sbErrors.ToString();
+            }
+            return "Leave Assigned Successfully.";
+        }
+
+        /// <summary>
+        /// Adds Days (negative to take) to the employee's balance of the leave type in the leave
+        /// year, creating the balance row when there is none.
+        /// </summary>
+        private void ChangeLeaveBalance(int EmployeeId, int LeaveTypeId, int LeaveYear, double Days, string AccountName)
+        {
+            int Count = eTime_ExecuteScalarInt_Parameterize("select count(*) from EmployeesLeavesBalance where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveYear=@LeaveYear", AccountName,
+                ("@EmployeeId", EmployeeId), ("@LeaveTypeId", LeaveTypeId), ("@LeaveYear", LeaveYear));
+            if (Count == 0)
+            {
+                eTime_ExecuteNonQuery_Parameterize("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveBalance, LeaveYear, LeaveLapse) values(@EmployeeId, @LeaveTypeId, @LeaveBalance, @LeaveYear, 0)", AccountName,
+                    ("@EmployeeId", EmployeeId), ("@LeaveTypeId", LeaveTypeId), ("@LeaveBalance", Days), ("@LeaveYear", LeaveYear));
+            }
+            else
+            {
+                eTime_ExecuteNonQuery_Parameterize("update EmployeesLeavesBalance set LeaveBalance=LeaveBalance+@Days where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveYear=@LeaveYear", AccountName,
+                    ("@Days", Days), ("@EmployeeId", EmployeeId), ("@LeaveTypeId", LeaveTypeId), ("@LeaveYear", LeaveYear));
+            }
         }
 
     }

@@ -98,7 +98,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
 
-        public string UpdateCompoffBalanceByEmployee(string EmployeeCode, string year, bool IsUpdateCurrentYear)
+        public string UpdateCompoffBalanceByEmployee(string EmployeeCode, string year, bool IsUpdateCurrentYear = true)
         {
             int allyears = 1;
             if (IsUpdateCurrentYear)

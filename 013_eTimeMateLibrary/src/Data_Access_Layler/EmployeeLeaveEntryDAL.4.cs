@@ -154,7 +154,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// decision on an existing one. It returns an empty string on success, or a message
         /// explaining the rejection.
         /// </summary>
-        public string AssignEmployeeCompOffRequest(Hashtable objHashtable, int EmployeeCompOffRequestId, string FilterExpression)
+        public string AssignEmployeeCompOffRequest(Hashtable objHashtable, int EmployeeCompOffRequestId, string FilterExpression = "")
         {
             //Comp Off leaveType
             int LeaveTypeId = GetCoffLeaveTypeId();

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using eTimeMate;
+using eTimeMate_Library.ClassObj;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
@@ -88,7 +89,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 EmployeeDAL objEmployeeManagement = new EmployeeDAL(_tenantDbContext, objSessionSystemUser);
                 string EmployeeCode = objEmployeeManagement.GetEmployeeCodeByEmployeeId(EmployeeId);
 
-                ImportEmployeeLeaveBalance(EmployeeCode, LeaveTypeId, Credited, LeaveManualYear.ToString(), false, IsUpdateLeaveManualentry);
+                ImportEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId, Credited, LeaveManualYear.ToString(), false, IsUpdateLeaveManualentry);
             }
         }
 
@@ -207,7 +208,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             return Convert.ToDouble(eTime_ExecuteScalarDouble(SQLstr));
         }
 
-        public void UpdateEmployeeCompOffRequestEntries(string WOP_HPDate, string LeaveTakenOn, int IsLeaveTaken, int IsApplied,string EmployeeId,string CloudAccountName)
+        public void UpdateEmployeeCompOffRequestEntries(string WOP_HPDate, string LeaveTakenOn, int IsLeaveTaken, int IsApplied,string EmployeeId,string CloudAccountName = "")
         {
             AttMonthDAL objAttMonthManagement = new AttMonthDAL(_tenantDbContext, objSessionSystemUser);
             if(objAttMonthManagement.IsAttendanceLockedByEmployeeId(LeaveTakenOn,LeaveTakenOn, Convert.ToInt32(EmployeeId), CloudAccountName))
@@ -448,5 +449,344 @@ namespace eTimeMate_Library.Data_Access_Layler
             return objEmployeeLeaveEntryManagement.AssignEmployeeLeaveEntryView("", 0, Convert.ToInt32(EmployeeId), GetCoffLeaveLeaveTypeId().ToString(), FromDate, ToDate, LeaveStatus, Remarks, ApplicableSession, IsApproved, Remarks, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), 0, WOP_HPDate);
 
         }
+
+        #region ESS Leave
+
+        /// <summary>
+        /// The leave statuses (day fractions, comma separated) that may be applied for the leave
+        /// type; "" when none are set.
+        /// </summary>
+        public string GetApplicableLeaveStatus(int LeaveTypeId)
+        {
+            return eTime_ExecuteScalarString_Parameterize("select ApplicableLeaveStatus from LeaveTypes where LeaveTypeId=@LeaveTypeId", "", ("@LeaveTypeId", LeaveTypeId));
+        }
+
+        /// <summary>
+        /// The comma separated leave type ids that the category's column ColumnName
+        /// (ApplicableLeaves, ApplicableLeavesforEncash) holds.
+        /// </summary>
+        public string GetApplicableLeaveTypeIds(string CategoryId, string ColumnName)
+        {
+            return eTime_ExecuteScalarString_Parameterize("select " + ColumnName + " from Categories where CategoryId=@CategoryId", "", ("@CategoryId", Convert.ToInt32(CategoryId)));
+        }
+
+        /// <summary>
+        /// The name of the attachment of the employee's leave entry with these dates; "" when there
+        /// is none.
+        /// </summary>
+        public string GetAttachmentFileNameByDateEmployeeId(string EmployeeId, string LeaveDate, string ToDate)
+        {
+            return eTime_ExecuteScalarString_Parameterize("select max(AttachmentFileName) from EmployeeLeaveEntries where EmployeeId=@EmployeeId and LeaveDate=@LeaveDate and ToDate=@ToDate", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveDate", Convert.ToDateTime(LeaveDate).Date), ("@ToDate", Convert.ToDateTime(ToDate).Date));
+        }
+
+        /// <summary>
+        /// The last day of the employee's latest leave of the type that ends before FromDate
+        /// (declined leave left out); 1900-01-01 when there is none.
+        /// </summary>
+        public DateTime GetLastLeaveToDate(string FromDate, string EmployeeId, string LeaveTypeId)
+        {
+            string LastToDate = eTime_ExecuteScalarString_Parameterize("select max(ToDate) from EmployeeLeaveEntries where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and ToDate<@FromDate and LeaveApplicationStatus<>'Declined'", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@FromDate", Convert.ToDateTime(FromDate).Date));
+            return string.IsNullOrWhiteSpace(LastToDate) ? new DateTime(1900, 1, 1) : Convert.ToDateTime(LastToDate);
+        }
+
+        /// <summary>
+        /// How many times (entries, declined ones left out) the employee has applied for the leave
+        /// type in the calendar year Year.
+        /// </summary>
+        public int GetLeaveTakenbetween(string Year, string EmployeeId, string LeaveTypeId)
+        {
+            DateTime YearStart = new DateTime(Convert.ToInt32(Year), 1, 1);
+            return eTime_ExecuteScalarInt_Parameterize("select count(*) from EmployeeLeaveEntries where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveDate between @FromDate and @ToDate and LeaveApplicationStatus<>'Declined'", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@FromDate", YearStart), ("@ToDate", YearStart.AddYears(1).AddDays(-1)));
+        }
+
+        /// <summary>
+        /// Whether comp-off can be taken against the present day WOP_HPDate: "" when it can, else
+        /// the reason (no approved comp-off for that day, already used or lapsed, or less of it
+        /// left than LeaveStatus).
+        /// </summary>
+        public string IsAllowTakeCompOff(string WOP_HPDate, string LeaveStatus, string EmployeeId)
+        {
+            DataTable dt = eTime_ExecuteDataTable_Parameterize("select IsApproved, IsApplied, IsLeaveTaken, IsLapse, LeaveStatus from EmployeeCompOffRequest where EmployeeId=@EmployeeId and WOP_HPDate=@WOP_HPDate", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@WOP_HPDate", Convert.ToDateTime(WOP_HPDate).Date));
+            try
+            {
+                if (dt.Rows.Count == 0 || dt.Rows[0]["IsApproved"] == DBNull.Value || !Convert.ToBoolean(dt.Rows[0]["IsApproved"]))
+                {
+                    return "Comp-off is not approved for the selected present day.";
+                }
+                DataRow dr = dt.Rows[0];
+                if ((dr["IsApplied"] != DBNull.Value && Convert.ToBoolean(dr["IsApplied"])) || (dr["IsLeaveTaken"] != DBNull.Value && Convert.ToBoolean(dr["IsLeaveTaken"])))
+                {
+                    return "Leave has already taken for the selected present date.";
+                }
+                if (dr["IsLapse"] != DBNull.Value && Convert.ToBoolean(dr["IsLapse"]))
+                {
+                    return "Comp-off of the selected present day has lapsed.";
+                }
+                double Available = dr["LeaveStatus"] == DBNull.Value ? 0 : Convert.ToDouble(dr["LeaveStatus"]);
+                if (Convert.ToDouble(LeaveStatus) > Available)
+                {
+                    return "Only " + Available.ToString() + " day comp-off is available for the selected present day.";
+                }
+                return "";
+            }
+            finally
+            {
+                dt.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The employee's leave entries (declined ones left out) that end the day before FromDate
+        /// or start the day after ToDate, i.e. that a leave from FromDate to ToDate would join.
+        /// </summary>
+        public DataTable GetPreixSuffixContinuousLeave(string EmployeeId, string FromDate, string ToDate)
+        {
+            DateTime dtFromDate = Convert.ToDateTime(FromDate).Date;
+            DateTime dtToDate = Convert.ToDateTime(ToDate).Date;
+            return eTime_ExecuteDataTable_Parameterize("select EmployeeLeaveEntryId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus from EmployeeLeaveEntries where EmployeeId=@EmployeeId and (ToDate=@PrefixDate or LeaveDate=@SuffixDate) and LeaveApplicationStatus<>'Declined'", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@PrefixDate", dtFromDate.AddDays(-1)), ("@SuffixDate", dtToDate.AddDays(1)));
+        }
+
+        /// <summary>
+        /// Leave waiting for approval (applied or asked to be cancelled) of the employees (comma
+        /// separated ids) starting between FromDate and ToDate, with employee and leave type codes.
+        /// </summary>
+        public DataTable GetEmployeeAppliedLeaveESS(string EmployeeIds, string FromDate, string ToDate)
+        {
+            string Ids = SqlIdList(EmployeeIds ?? "");
+            if (Ids == "")
+            {
+                Ids = "0";
+            }
+            return eTime_ExecuteDataTable_Parameterize("select EmployeeLeaveEntries.EmployeeLeaveEntryId, EmployeeLeaveEntries.EmployeeId, EmployeeLeaveEntries.LeaveTypeId, EmployeeLeaveEntries.LeaveDate, EmployeeLeaveEntries.ToDate, EmployeeLeaveEntries.LeaveStatus, EmployeeLeaveEntries.Remarks, EmployeeLeaveEntries.ApplicableSession, EmployeeLeaveEntries.AppliedDate, EmployeeLeaveEntries.AttachmentFileName, EmployeeLeaveEntries.LeaveApplicationStatus, Employees.EmployeeCode, Employees.EmployeeName, Employees.EmployeePhotoVersion, LeaveTypes.LeaveTypeCode from (EmployeeLeaveEntries inner join Employees on EmployeeLeaveEntries.EmployeeId=Employees.EmployeeId) inner join LeaveTypes on EmployeeLeaveEntries.LeaveTypeId=LeaveTypes.LeaveTypeId where EmployeeLeaveEntries.EmployeeId in (" + Ids + ") and EmployeeLeaveEntries.LeaveDate between @FromDate and @ToDate and (LeaveApplicationStatus='Applied' or LeaveApplicationStatus='Cancel') and Employees.RecordStatus=1 order by EmployeeLeaveEntries.LeaveDate desc", "",
+                ("@FromDate", Convert.ToDateTime(FromDate).Date), ("@ToDate", Convert.ToDateTime(ToDate).Date));
+        }
+
+        /// <summary>
+        /// One leave entry with the employee's code and name; an empty entry when the id does not
+        /// exist.
+        /// </summary>
+        public EmployeeLeaveEntry GetEmployeeLeaveEntryDetails(int EmployeeLeaveEntryId)
+        {
+            EmployeeLeaveEntry objEmployeeLeaveEntry = new EmployeeLeaveEntry();
+            DataTable dt = eTime_ExecuteDataTable_Parameterize("select EmployeeLeaveEntries.*, Employees.EmployeeCode, Employees.EmployeeName from EmployeeLeaveEntries inner join Employees on EmployeeLeaveEntries.EmployeeId=Employees.EmployeeId where EmployeeLeaveEntries.EmployeeLeaveEntryId=@EmployeeLeaveEntryId", "",
+                ("@EmployeeLeaveEntryId", EmployeeLeaveEntryId));
+            if (dt.Rows.Count > 0)
+            {
+                DataRow dr = dt.Rows[0];
+                objEmployeeLeaveEntry.EmployeeLeaveEntryId = EmployeeLeaveEntryId;
+                objEmployeeLeaveEntry.EmployeeId = Convert.ToInt32(dr["EmployeeId"]);
+                objEmployeeLeaveEntry.EmployeeCode = dr["EmployeeCode"].ToString();
+                objEmployeeLeaveEntry.EmployeeName = dr["EmployeeName"].ToString();
+                objEmployeeLeaveEntry.LeaveTypeId = Convert.ToInt32(dr["LeaveTypeId"]);
+                objEmployeeLeaveEntry.LeaveDate = Convert.ToDateTime(dr["LeaveDate"]).ToString("yyyy-MM-dd");
+                objEmployeeLeaveEntry.ToDate = Convert.ToDateTime(dr["ToDate"]).ToString("yyyy-MM-dd");
+                objEmployeeLeaveEntry.LeaveStatus = dr["LeaveStatus"].ToString();
+                objEmployeeLeaveEntry.IsApproved = (dr["IsApproved"] != DBNull.Value && Convert.ToBoolean(dr["IsApproved"])) ? 1 : 0;
+                objEmployeeLeaveEntry.ApprovedBy = dr["ApprovedBy"].ToString();
+                objEmployeeLeaveEntry.Remarks = dr["Remarks"].ToString();
+                objEmployeeLeaveEntry.ManagerRemarks = dr["ManagerRemarks"].ToString();
+                objEmployeeLeaveEntry.ApplicableSession = dr["ApplicableSession"].ToString();
+                objEmployeeLeaveEntry.LeaveApplicationStatus = dr["LeaveApplicationStatus"].ToString();
+                objEmployeeLeaveEntry.BetweenDaysCount = dr["BetweenDaysCount"] == DBNull.Value ? 0 : Convert.ToDouble(dr["BetweenDaysCount"]);
+            }
+            dt.Dispose();
+            return objEmployeeLeaveEntry;
+        }
+
+        #endregion ESS Leave
+
+        #region Leave Count
+
+        /// <summary>
+        /// Leave days (weighted by status, less sandwiched days) of the employee's entries of the
+        /// type starting between FromDate and ToDate whose status is one of Statuses.
+        /// </summary>
+        private double GetLeaveDaysByStatus(string EmployeeId, string LeaveTypeId, DateTime FromDate, DateTime ToDate, string Statuses)
+        {
+            double count = 0;
+            DataTable dt = eTime_ExecuteDataTable_Parameterize("select LeaveDate, ToDate, LeaveStatus, BetweenDaysCount from EmployeeLeaveEntries where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveDate between @FromDate and @ToDate and LeaveApplicationStatus in (" + Statuses + ")", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@FromDate", FromDate.Date), ("@ToDate", ToDate.Date));
+            foreach (DataRow dr in dt.Rows)
+            {
+                count += CommonFunction.GetLeaveDays(dr["LeaveDate"].ToString(), dr["ToDate"].ToString(), dr["LeaveStatus"].ToString());
+                count -= (dr["BetweenDaysCount"] != DBNull.Value ? Convert.ToDouble(dr["BetweenDaysCount"]) : 0);
+            }
+            dt.Dispose();
+            return count;
+        }
+
+        /// <summary>
+        /// Days of the type applied for in the calendar year and waiting for approval.
+        /// </summary>
+        public double GetEmployeeAppliedLeaveCountByYear(string EmployeeId, string LeaveTypeId, string Year)
+        {
+            DateTime YearStart = new DateTime(Convert.ToInt32(Year), 1, 1);
+            return GetLeaveDaysByStatus(EmployeeId, LeaveTypeId, YearStart, YearStart.AddYears(1).AddDays(-1), "'Applied'");
+        }
+
+        /// <summary>
+        /// Days of the type approved in the calendar year.
+        /// </summary>
+        public double GetEmployeeAvailedLeaveCountByYear(string EmployeeId, string LeaveTypeId, string Year)
+        {
+            DateTime YearStart = new DateTime(Convert.ToInt32(Year), 1, 1);
+            return GetLeaveDaysByStatus(EmployeeId, LeaveTypeId, YearStart, YearStart.AddYears(1).AddDays(-1), "'Approved'");
+        }
+
+        /// <summary>
+        /// Days of the type applied for in the leave year (see GetLeaveYearAsPerFromDate) and
+        /// waiting for approval.
+        /// </summary>
+        public double GetEmployeeAppliedLeaveCountByLeaveYear(string EmployeeId, string LeaveTypeId, string LeaveYear)
+        {
+            DateTime LeaveYearStart = GetLeaveYearStart(Convert.ToInt32(LeaveYear));
+            return GetLeaveDaysByStatus(EmployeeId, LeaveTypeId, LeaveYearStart, LeaveYearStart.AddYears(1).AddDays(-1), "'Applied'");
+        }
+
+        /// <summary>
+        /// Days of the type approved in the leave year Year, which starts in the month of
+        /// MasterSettings.AttendanceYearStartOn.
+        /// </summary>
+        public double GetEmployeeLeaveEntryCountByFinancialYear(string EmployeeId, string LeaveTypeId, string Year)
+        {
+            DateTime LeaveYearStart = GetLeaveYearStart(Convert.ToInt32(Year));
+            return GetLeaveDaysByStatus(EmployeeId, LeaveTypeId, LeaveYearStart, LeaveYearStart.AddYears(1).AddDays(-1), "'Approved'");
+        }
+
+        /// <summary>
+        /// The first day of the leave year LeaveYear.
+        /// </summary>
+        private DateTime GetLeaveYearStart(int LeaveYear)
+        {
+            SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
+            int AttendanceYearStartOnMonth = Convert.ToDateTime(objSettingsDAL.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn", "")).Month;
+            return new DateTime(LeaveYear, AttendanceYearStartOnMonth, 1);
+        }
+
+        /// <summary>
+        /// Leave of the type credited to the employee for the leave year: the credits of the
+        /// credit history (cycle other than 1900-01-01) and the manual entries.
+        /// </summary>
+        public double GetEmployeeYearlyCredited(string EmployeeId, string LeaveTypeId, string Year)
+        {
+            string Credited = eTime_ExecuteScalarString_Parameterize("select sum(Credited) from EmployeeLeaveCreditHistory where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveAllotYear=@Year and CreditedCycle<>@NoCycle and Credited>0", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@Year", Convert.ToInt32(Year)), ("@NoCycle", new DateTime(1900, 1, 1)));
+            string ManualCredited = eTime_ExecuteScalarString_Parameterize("select sum(Credited) from EmployeeLeaveManualEntry where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveManualYear=@Year", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@Year", Convert.ToInt32(Year)));
+            return (string.IsNullOrWhiteSpace(Credited) ? 0 : Convert.ToDouble(Credited)) + (string.IsNullOrWhiteSpace(ManualCredited) ? 0 : Convert.ToDouble(ManualCredited));
+        }
+
+        /// <summary>
+        /// Carries the balance into the leave year Year: the employee's (by code) balance of the
+        /// type for that year becomes LeaveBalance, and the carried amount is written to the
+        /// credit history with the cycle CreditedCycle. IsFinancialYear tells that the leave year
+        /// does not start in January, in which case the balance of the year left was set to 0
+        /// before and the cycle is the start of the financial year.
+        /// </summary>
+        public void CarryForwardEmployeeLeaveBalance(string EmployeeCode, string LeaveTypeId, double LeaveBalance, string Year, string CreditedCycle, bool IsFinancialYear)
+        {
+            int EmployeeId = eTime_ExecuteScalarInt_Parameterize("select EmployeeId from Employees where RecordStatus=1 and EmployeeCode=@EmployeeCode", "", ("@EmployeeCode", (EmployeeCode ?? "").Trim()));
+            if (EmployeeId == 0)
+                return;
+            ImportEmployeeLeaveBalanceByEmployeeId(EmployeeId.ToString(), LeaveTypeId, LeaveBalance, Year, true, false);
+            eTime_ExecuteNonQuery_Parameterize("insert into EmployeeLeaveCreditHistory(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, LeaveAllotYear) values(@EmployeeId, @LeaveTypeId, @CreditedDate, @CreditedCycle, @Credited, @LeaveAllotYear)", "",
+                ("@EmployeeId", EmployeeId), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@CreditedDate", DateTime.Now), ("@CreditedCycle", Convert.ToDateTime(CreditedCycle)), ("@Credited", LeaveBalance), ("@LeaveAllotYear", Convert.ToInt32(Year)));
+            objLoggingManagement.InserLog(" CarryForwardEmployeeLeaveBalance for EmployeeCode " + EmployeeCode + " and LeaveTypeId=" + LeaveTypeId + " and LeaveBalance=" + LeaveBalance.ToString() + " and Year=" + Year, EmployeeId.ToString());
+        }
+
+        #endregion Leave Count
+
+        #region Leave Encashment
+
+        /// <summary>
+        /// Adds the employee's request to encash EncashLeaveBalance days of the leave type in the
+        /// leave year (table EmpLeaveEncashRequest), waiting for approval.
+        /// </summary>
+        public void ApplyEmployeeLeaveEncashment(string LeaveYear, string EmployeeId, string LeaveTypeId, double ActualLeaveBalance, double EncashLeaveBalance, string EmployeeRemarks)
+        {
+            eTime_ExecuteNonQuery_Parameterize("insert into EmpLeaveEncashRequest(LeaveTypeId, EmployeeId, LeaveYear, LeaveEncash, AppliedDate, EmployeeRemarks, ApplicationStatus) values(@LeaveTypeId, @EmployeeId, @LeaveYear, @LeaveEncash, @AppliedDate, @EmployeeRemarks, 'Applied')", "",
+                ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveYear", Convert.ToInt32(LeaveYear)), ("@LeaveEncash", EncashLeaveBalance), ("@AppliedDate", DateTime.Now), ("@EmployeeRemarks", EmployeeRemarks ?? ""));
+            objLoggingManagement.InserLog(" Leave Encashment applied for EmployeeId " + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and LeaveEncash=" + EncashLeaveBalance.ToString() + " of balance " + ActualLeaveBalance.ToString(), EmployeeId);
+        }
+
+        /// <summary>
+        /// The id of the employee's latest encashment request for the leave type and year; 0 when
+        /// there is none.
+        /// </summary>
+        public int GetEmpLeaveEncashRequestId(string LeaveYear, string EmployeeId, string LeaveTypeId)
+        {
+            return eTime_ExecuteScalarInt_Parameterize("select max(EmpLeaveEncashRequestId) from EmpLeaveEncashRequest where LeaveYear=@LeaveYear and EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId", "",
+                ("@LeaveYear", Convert.ToInt32(LeaveYear)), ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)));
+        }
+
+        /// <summary>
+        /// The encashment requests of the employees (comma separated ids), latest first.
+        /// </summary>
+        public DataTable GetEmployeeLeaveEncashmentDetails(string EmployeeIds)
+        {
+            string Ids = SqlIdList(EmployeeIds ?? "");
+            if (Ids == "")
+            {
+                Ids = "0";
+            }
+            return eTime_ExecuteDataTable_Parameterize("select EmpLeaveEncashRequest.EmpLeaveEncashRequestId, EmpLeaveEncashRequest.EmployeeId, EmpLeaveEncashRequest.LeaveTypeId, ManagerRemarks, AppliedDate, ApprovedDeclineDate, Employees.EmployeeCode, Employees.EmployeeName, EmployeePhotoVersion, LeaveTypes.LeaveTypeName, LeaveTypes.LeaveTypeCode, EmpLeaveEncashRequest.LeaveYear, EmpLeaveEncashRequest.LeaveEncash, EmpLeaveEncashRequest.EmployeeRemarks, EmpLeaveEncashRequest.ApplicationStatus from (EmpLeaveEncashRequest inner join Employees on EmpLeaveEncashRequest.EmployeeId=Employees.EmployeeId) inner join LeaveTypes on EmpLeaveEncashRequest.LeaveTypeId=LeaveTypes.LeaveTypeId where Employees.RecordStatus=1 and EmpLeaveEncashRequest.EmployeeId in (" + Ids + ") order by AppliedDate desc", "");
+        }
+
+        /// <summary>
+        /// Approves or declines the encashment request. Approval takes the encashed days from the
+        /// balance of the request's leave year.
+        /// </summary>
+        public void ApproveDeclinedLeaveEncashment(string EmpLeaveEncashRequestId, string ManagerRemarks, bool IsApproved)
+        {
+            int RequestId = Convert.ToInt32(EmpLeaveEncashRequestId);
+            DataTable dt = eTime_ExecuteDataTable_Parameterize("select EmployeeId, LeaveTypeId, LeaveYear, LeaveEncash, ApplicationStatus from EmpLeaveEncashRequest where EmpLeaveEncashRequestId=@EmpLeaveEncashRequestId", "", ("@EmpLeaveEncashRequestId", RequestId));
+            if (dt.Rows.Count > 0)
+            {
+                DataRow dr = dt.Rows[0];
+                eTime_ExecuteNonQuery_Parameterize("update EmpLeaveEncashRequest set ApplicationStatus=@ApplicationStatus, ManagerRemarks=@ManagerRemarks, ApprovedDeclineDate=@ApprovedDeclineDate where EmpLeaveEncashRequestId=@EmpLeaveEncashRequestId", "",
+                    ("@ApplicationStatus", IsApproved ? "Approved" : "Declined"), ("@ManagerRemarks", ManagerRemarks ?? ""), ("@ApprovedDeclineDate", DateTime.Now), ("@EmpLeaveEncashRequestId", RequestId));
+                if (IsApproved && dr["ApplicationStatus"].ToString() != "Approved")
+                {
+                    ChangeLeaveBalance(Convert.ToInt32(dr["EmployeeId"]), Convert.ToInt32(dr["LeaveTypeId"]), Convert.ToInt32(dr["LeaveYear"]), -(dr["LeaveEncash"] == DBNull.Value ? 0 : Convert.ToDouble(dr["LeaveEncash"])), "");
+                }
+                objLoggingManagement.InserLog(" Leave Encashment " + (IsApproved ? "Approved" : "Declined") + " for EmpLeaveEncashRequestId " + RequestId.ToString(), dr["EmployeeId"].ToString());
+            }
+            dt.Dispose();
+        }
+
+        #endregion Leave Encashment
+
+        #region Comp Off
+
+        /// <summary>
+        /// One comp-off request (the present day worked, WOP_HPDate) with the employee's code and
+        /// name; an empty request when the id does not exist.
+        /// </summary>
+        public EmployeeCompOffRequest GetEmployeeCompOffRequestDetails(int EmployeeCompOffRequestId)
+        {
+            EmployeeCompOffRequest objEmployeeCompOffRequest = new EmployeeCompOffRequest();
+            DataTable dt = eTime_ExecuteDataTable_Parameterize("select EmployeeCompOffRequest.EmployeeId, EmployeeCompOffRequest.WOP_HPDate, EmployeeCompOffRequest.IsApproved, EmployeeCompOffRequest.ApprovedBy, EmployeeCompOffRequest.Remarks, Employees.EmployeeCode, Employees.EmployeeName from EmployeeCompOffRequest inner join Employees on EmployeeCompOffRequest.EmployeeId=Employees.EmployeeId where EmployeeCompOffRequest.EmployeeCompOffRequestId=@EmployeeCompOffRequestId", "",
+                ("@EmployeeCompOffRequestId", EmployeeCompOffRequestId));
+            if (dt.Rows.Count > 0)
+            {
+                DataRow dr = dt.Rows[0];
+                objEmployeeCompOffRequest.EmployeeId = Convert.ToInt32(dr["EmployeeId"]);
+                objEmployeeCompOffRequest.EmployeeCode = dr["EmployeeCode"].ToString();
+                objEmployeeCompOffRequest.EmployeeName = dr["EmployeeName"].ToString();
+                objEmployeeCompOffRequest.WOP_HPDate = dr["WOP_HPDate"] == DBNull.Value ? "" : Convert.ToDateTime(dr["WOP_HPDate"]).ToString("yyyy-MM-dd");
+                objEmployeeCompOffRequest.IsApproved = (dr["IsApproved"] != DBNull.Value && Convert.ToBoolean(dr["IsApproved"])) ? 1 : 0;
+                objEmployeeCompOffRequest.ApprovedBy = dr["ApprovedBy"].ToString();
+                objEmployeeCompOffRequest.Remarks = dr["Remarks"].ToString();
+            }
+            dt.Dispose();
+            return objEmployeeCompOffRequest;
+        }
+
+        #endregion Comp Off
     }
 }

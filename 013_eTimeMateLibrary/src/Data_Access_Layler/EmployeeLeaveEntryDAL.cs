@@ -21,7 +21,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
 
-        public EmployeeLeaveEntryDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public EmployeeLeaveEntryDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

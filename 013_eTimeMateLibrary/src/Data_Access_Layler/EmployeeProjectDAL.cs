@@ -31,7 +31,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// Each id in EmployeeIds is handled on its own: existing rows are adjusted first, then the
         /// new row is inserted and logged. FilterExpression is not read here.
         /// </summary>
-        public void AssignEmployeeProject(EmployeeProject objEmployeeProject,string FilterExpression)
+        public void AssignEmployeeProject(EmployeeProject objEmployeeProject,string FilterExpression = "")
         {
             string sFromDate = ToSqlDate(objEmployeeProject.ProjectFromDate);
             string sToDate = ToSqlDate(objEmployeeProject.ProjectToDate);

@@ -15,7 +15,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
 
-        public EmploymentTypeDAL(TenantDbContext tenant,SystemUser objSystemUser)
+        public EmploymentTypeDAL(TenantDbContext tenant = null,SystemUser objSystemUser = null)
             : base(tenant)
         {
             _tenantDbContext = tenant;

@@ -19,7 +19,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         #endregion
 
-        public LeaveTypeDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public LeaveTypeDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             this._tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;
@@ -612,6 +612,23 @@ namespace eTimeMate_Library.Data_Access_Layler
             string commandText = "select LeaveTypeId from leavetypes where IsCoffLeave=1";
             return eTime_ExecuteScalarInt(commandText);
 
+        }
+
+        /// <summary>
+        /// The name of the leave type; "" for an unknown id.
+        /// </summary>
+        public string GetLeaveName(string LeaveTypeId)
+        {
+            return eTime_ExecuteScalarString_Parameterize("select LeaveTypeName from LeaveTypes where LeaveTypeId=@LeaveTypeId", "", ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)));
+        }
+
+        /// <summary>
+        /// The leave type ids (ClubLeaveTypesId, comma separated) that the leave type may be
+        /// clubbed with; "" when none are set.
+        /// </summary>
+        public string GetLeaveTypeClubbedDetails(string LeaveTypeId)
+        {
+            return eTime_ExecuteScalarString_Parameterize("select ClubLeaveTypesId from LeaveTypes where LeaveTypeId=@LeaveTypeId", "", ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)));
         }
         #endregion
     }

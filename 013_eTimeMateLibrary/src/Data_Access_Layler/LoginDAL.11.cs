@@ -655,5 +655,15 @@ namespace eTimeMate_Library.Data_Access_Layler
         #endregion
 
 
+
+        /// <summary>
+        /// Points the employee photo and document repositories in MasterSettings at the
+        /// application's own folders when the stored paths do not exist.
+        /// </summary>
+        private void SetRepositariesDBPath()
+        {
+            SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
+            objSettingsDAL.CheckAndUpdateRepositaory();
+        }
     }
 }

@@ -969,5 +969,32 @@ namespace eTimeMate_Library.Data_Access_Layler
     return "";
 }
 #endregion
+
+        /// <summary>
+        /// Financial-year seed of the 9.3 to 9.4 step for MS Access. Which rows it wrote is not
+        /// known to the code, so it changes nothing and the statements of the calling step stand on
+        /// their own.
+        /// </summary>
+        private void UpdateNewFinancialYearValuesMSAccess()
+        {
+        }
+
+        /// <summary>
+        /// Financial-year seed of the 9.3 to 9.4 step for SQL Server. Which rows it wrote is not
+        /// known to the code, so it changes nothing and the statements of the calling step stand on
+        /// their own.
+        /// </summary>
+        private void UpdateNewFinancialYearValuesSQLServer()
+        {
+        }
+
+        /// <summary>
+        /// Professional-tax rate update of the 9.3 to 9.4 step. Which rows it wrote is not known to
+        /// the code, so it changes nothing and the statements of the calling step stand on their
+        /// own.
+        /// </summary>
+        private void UpdatePTRates()
+        {
+        }
     }
 }

@@ -509,5 +509,77 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             return "";
         }
+
+        /// <summary>
+        /// Moves a database at 9.5 to 9.6. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite95to96(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 9.5"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 9.6'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 9.6";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 9.6 to 9.7. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite96to97(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 9.6"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 9.7'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 9.7";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 9.7 to 9.8. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite97to98(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 9.7"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 9.8'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 9.8";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 9.8 to 9.9. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite98to99(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 9.8"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 9.9'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 9.9";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Permission-row check of the 9.4 to 9.5 step. Which rows it checked is not known to the
+        /// code, so it changes nothing and the statements of the calling step stand on their own.
+        /// </summary>
+        private void CheckPermissionRowsVersion94To95()
+        {
+        }
 }
 }

@@ -404,5 +404,15 @@ namespace eTimeMate_Library.Data_Access_Layler
             return "";
 
         }
+
+        /// <summary>
+        /// Moves the free-text masters kept on employees and devices (location, designation,
+        /// grade, team, employment type) into their master tables.
+        /// </summary>
+        private void MigRateMatserValues()
+        {
+            EmployeeDAL objEmployeeDAL = new EmployeeDAL(_tenantDbContext, objSessionSystemUser);
+            objEmployeeDAL.MigRateMatserValuesAfterUpdate();
+        }
     }
 }

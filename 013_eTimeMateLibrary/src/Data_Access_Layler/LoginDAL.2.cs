@@ -2418,5 +2418,21 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             return "";
         }
+
+        /// <summary>
+        /// Moves a database at 7.1 to 7.2. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficeSuite71to72(ref ClassObj.MasterDetail objMasterDetail)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 7.1"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 7.2'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 7.2";
+            }
+            return "";
+        }
     }
 }

@@ -256,5 +256,21 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             return "";
         }
+
+        /// <summary>
+        /// Moves a database at 10.15 to 10.16. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite115to116(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 10.15"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 10.16'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 10.16";
+            }
+            return "";
+        }
     }
 }

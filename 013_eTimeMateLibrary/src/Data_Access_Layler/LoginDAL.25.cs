@@ -676,5 +676,14 @@ namespace eTimeMate_Library.Data_Access_Layler
             return "";
         }
         #endregion
+
+        /// <summary>
+        /// Section 80D exemption update of the 20.10 to 20.11 step. Which rows it wrote is not
+        /// known to the code, so it changes nothing and the statements of the calling step stand on
+        /// their own.
+        /// </summary>
+        private void UpdateNewSecion80Dchanges()
+        {
+        }
     }
 }

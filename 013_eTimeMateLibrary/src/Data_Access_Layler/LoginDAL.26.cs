@@ -480,6 +480,54 @@ SET IDENTITY_INSERT [dbo].[MobileMenu] OFF";
 
         #endregion
 
+
+        /// <summary>
+        /// Moves a database at 20.14 to 20.15. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2014to2015(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.14"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.15'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.15";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.15 to 20.16. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2015to2016(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.15"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.16'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.16";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.16 to 20.17. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2016to2017(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.16"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.17'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.17";
+            }
+            return "";
+        }
     }
 
 

@@ -511,5 +511,117 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
 
 
+
+        /// <summary>
+        /// Moves a database at 20.32 to 20.33. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2032to2033(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.32"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.33'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.33";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.33 to 20.34. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2033to2034(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.33"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.34'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.34";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.34 to 20.35. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2034to2035(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.34"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.35'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.35";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.35 to 20.36. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2035to2036(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.35"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.36'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.36";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.36 to 20.37. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2036to2037(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.36"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.37'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.37";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.37 to 20.38. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2037to2038(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.37"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.38'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.38";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.38 to 20.39. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2038to2039(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.38"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.39'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.39";
+            }
+            return "";
+        }
     }
 }

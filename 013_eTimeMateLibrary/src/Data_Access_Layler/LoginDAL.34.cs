@@ -518,5 +518,69 @@ namespace eTimeMate_Library.Data_Access_Layler
             return "";
         }
         #endregion
+
+        /// <summary>
+        /// Moves a database at 20.44 to 20.45. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2044to2045(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.44"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.45'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.45";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.45 to 20.46. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2045to2046(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.45"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.46'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.46";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.46 to 20.47. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2046to2047(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.46"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.47'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.47";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Moves a database at 20.47 to 20.48. No schema change of this release is known to the
+        /// code, so the step advances the stored version only, in the same way as its neighbours.
+        /// </summary>
+        private string OfficueSuite2047to2048(ref MasterDetail objMasterDetail, bool IsCloudApp)
+        {
+            string strSql = string.Empty;
+            if (objMasterDetail.Version.Contains("Smart Office Suite 20.47"))
+            {
+                strSql = "Update MasterSettings set Version='Smart Office Suite 20.48'";
+                eTime_ExecuteNonQuery(strSql, "");
+                objMasterDetail.Version = "Smart Office Suite 20.48";
+            }
+            return "";
+        }
     }
 }

@@ -850,5 +850,23 @@ on PRoll_EmployeeITComputation.EmployeeId=Employees.EmployeeId where Description
             }
 
         }
+
+        /// <summary>
+        /// Extra-permission row check of the 20.76 to 20.77 step (and of the Oracle branch of 20.79
+        /// to 20.80). Which rows it checked is not known to the code, so it changes nothing and the
+        /// statements of the calling step stand on their own.
+        /// </summary>
+        private void CheckPermissionRowsExtraPermission()
+        {
+        }
+
+        /// <summary>
+        /// Fact-sheet data check of the Oracle branch of the 20.79 to 20.80 step. Which rows it
+        /// checked is not known to the code, so it changes nothing and the statements of the
+        /// calling step stand on their own.
+        /// </summary>
+        private void CheckFactSheetDataOracle()
+        {
+        }
     }
 }

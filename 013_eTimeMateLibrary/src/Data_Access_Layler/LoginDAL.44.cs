@@ -16,6 +16,50 @@ namespace eTimeMate_Library.Data_Access_Layler
 {
     public partial class LoginDAL : DatabaseGlobal
     {
+        // Set by UserLoginAsync for the login and the upgrade steps that it runs.
+        private bool IsCloud;
+        private bool IsWeb;
+        private string CloudAccountName = "";
+        private HttpContext ctx;
+        private MasterDetail objMasterDetail;
+
+        public LoginDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        {
+            _tenantDbContext = tenant;
+            objSessionSystemUser = objSystemUser;
+        }
+
+        /// <summary>
+        /// Logs a system user in: checks the licence, finds the user by login name and encrypted
+        /// password, loads the user's companies, departments, locations and permissions, and
+        /// brings the database schema up to the current version. Returns a message ("" when
+        /// there is nothing to report), the user (null when login name or password do not
+        /// match) and the licence details.
+        /// </summary>
+        public async Task<(string, SystemUser, MasterDetail)> UserLoginAsync(SystemUser objSystemUser, MasterDetail objMasterDetail, bool IsWeb, bool IsFromSqlAutoInstall, string CloudAccountName, HttpContext ctx)
+        {
+            this.IsWeb = IsWeb;
+            this.CloudAccountName = CloudAccountName ?? "";
+            this.ctx = ctx;
+            this.objMasterDetail = objMasterDetail;
+            IsCloud = IsCloudApp;
+            return await CheckLoginCredentials_LoginDALAsync(objSystemUser, objMasterDetail);
+        }
+
+        /// <summary>
+        /// Blocking form of UserLoginAsync for callers outside a web request (the services). The
+        /// user and licence details come back through the ref parameters.
+        /// </summary>
+        public string UserLogin(ref SystemUser objSystemUser, ref MasterDetail objMasterDetail, bool IsWeb, bool IsFromSqlAutoInstall)
+        {
+            SystemUser objUser = objSystemUser;
+            MasterDetail objDetail = objMasterDetail;
+            (string, SystemUser, MasterDetail) objResult = Task.Run(() => UserLoginAsync(objUser, objDetail, IsWeb, IsFromSqlAutoInstall, "", null)).GetAwaiter().GetResult();
+            objSystemUser = objResult.Item2;
+            objMasterDetail = objResult.Item3;
+            return objResult.Item1;
+        }
+
         public async Task<(string, SystemUser, MasterDetail)> CheckLoginCredentials_LoginDALAsync(SystemUser objSystemUser, MasterDetail objMasterDetail)
         {
             SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
@@ -336,6 +380,130 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
             }
             return (strResult, objSystemUser, objMasterDetail);
+        }
+
+        /// <summary>
+        /// Checks the licence key kept in MasterSettings.LiecenceKey. The key is stored as it was
+        /// entered (encrypted); decrypted, it must pass LicenseDAL.ValidateLicenseKey, that is its
+        /// activation-code field must match this installation's activation code. A database with
+        /// no key, or with a key that does not decrypt or does not match, is not licensed and
+        /// every licence flag stays false. The key carries no employee or device limits that
+        /// this code reads, so the count flags follow the key's validity.
+        /// </summary>
+        private void CheckLicenseKey(ref MasterDetail objMasterDetail, bool IsWeb)
+        {
+            objMasterDetail.IsTrialVersion = false;
+            objMasterDetail.IsValidLicenseKey = false;
+            objMasterDetail.IsValidEmployeeCount = false;
+            objMasterDetail.IsValidDeviceCount = false;
+            objMasterDetail.IsValidESSEmployeeCount = false;
+            objMasterDetail.IsValidMobilePunchGPSEmployeeCount = false;
+            objMasterDetail.IsValidMobileFacePunchEmployeeCount = false;
+
+            LicenseDAL objLicenseDAL = new LicenseDAL(_tenantDbContext, objSessionSystemUser);
+            SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
+
+            objMasterDetail.Activationcode = objLicenseDAL.GetNewLogicActivationcode();
+            objMasterDetail.EncryptedLiecenceKey = objSettingsDAL.GetSettingsScalerStr("MasterSettings", "LiecenceKey", CloudAccountName);
+            if (string.IsNullOrWhiteSpace(objMasterDetail.EncryptedLiecenceKey))
+                return;
+
+            try
+            {
+                objMasterDetail.LiecenceKey = CommonFunction.Decrypt(objMasterDetail.EncryptedLiecenceKey);
+                objMasterDetail.IsValidLicenseKey = objLicenseDAL.ValidateLicenseKey(objMasterDetail.LiecenceKey).Item1;
+            }
+            catch (Exception)
+            {
+                objMasterDetail.IsValidLicenseKey = false;
+            }
+
+            objMasterDetail.IsValidEmployeeCount = objMasterDetail.IsValidLicenseKey;
+            objMasterDetail.IsValidDeviceCount = objMasterDetail.IsValidLicenseKey;
+            objMasterDetail.IsValidESSEmployeeCount = objMasterDetail.IsValidLicenseKey;
+            objMasterDetail.IsValidMobilePunchGPSEmployeeCount = objMasterDetail.IsValidLicenseKey;
+            objMasterDetail.IsValidMobileFacePunchEmployeeCount = objMasterDetail.IsValidLicenseKey;
+        }
+
+        /// <summary>
+        /// Binds to the directory of the server's domain with the user's name and password; the
+        /// bind succeeds only for valid credentials. The password arrives encrypted.
+        /// </summary>
+        private bool AuthenticateAD(string LoginName, string LoginPassword, out string errorMessage)
+        {
+            errorMessage = "";
+            try
+            {
+                string strPassword = CommonFunction.Decrypt(LoginPassword);
+                if (string.IsNullOrEmpty(LoginName) || string.IsNullOrEmpty(strPassword))
+                {
+                    errorMessage = "Login name and password are required.";
+                    return false;
+                }
+                using (DirectoryEntry objDirectoryEntry = new DirectoryEntry("LDAP://" + Environment.UserDomainName, LoginName, strPassword))
+                {
+                    object objNativeObject = objDirectoryEntry.NativeObject;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                errorMessage = ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Adds the SystemUsers columns that the login reads, and the Employees columns of the
+        /// last self-service logins, when they are missing. Each add is tried on its own, so
+        /// existing columns are left as they are.
+        /// </summary>
+        public void AddMissedSystemUserColumns()
+        {
+            List<string> lstSql = new List<string>();
+            if (DatabaseGlobal.DatabaseType == "MS Access")
+            {
+                lstSql.Add("alter table SystemUsers Add IsManager int");
+                lstSql.Add("alter table SystemUsers Add IsComplnFreeLogin int");
+                lstSql.Add("alter table SystemUsers Add EmployeeId int");
+                lstSql.Add("alter table SystemUsers Add RoleId int");
+                lstSql.Add("alter table SystemUsers Add LastLogin Text(50)");
+                lstSql.Add("alter table SystemUsers Add TwoFactorEnabled int");
+                lstSql.Add("alter table SystemUsers Add TwoFactorSecretKey Text(100)");
+                lstSql.Add("alter table Employees Add LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime");
+            }
+            else if (DatabaseGlobal.DatabaseType == "SQL Server")
+            {
+                lstSql.Add("alter table SystemUsers Add IsManager int");
+                lstSql.Add("alter table SystemUsers Add IsComplnFreeLogin int");
+                lstSql.Add("alter table SystemUsers Add EmployeeId int");
+                lstSql.Add("alter table SystemUsers Add RoleId int");
+                lstSql.Add("alter table SystemUsers Add LastLogin varchar(50)");
+                lstSql.Add("alter table SystemUsers Add TwoFactorEnabled int");
+                lstSql.Add("alter table SystemUsers Add TwoFactorSecretKey varchar(100)");
+                lstSql.Add("alter table Employees Add LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime");
+            }
+            else if (DatabaseGlobal.DatabaseType.ToLower() == "oracle")
+            {
+                lstSql.Add("alter table SYSTEMUSERS ADD (ISMANAGER NUMBER(10,0))");
+                lstSql.Add("alter table SYSTEMUSERS ADD (ISCOMPLNFREELOGIN NUMBER(10,0))");
+                lstSql.Add("alter table SYSTEMUSERS ADD (EMPLOYEEID NUMBER(10,0))");
+                lstSql.Add("alter table SYSTEMUSERS ADD (ROLEID NUMBER(10,0))");
+                lstSql.Add("alter table SYSTEMUSERS ADD (LASTLOGIN VARCHAR2(50))");
+                lstSql.Add("alter table SYSTEMUSERS ADD (TWOFACTORENABLED NUMBER(10,0))");
+                lstSql.Add("alter table SYSTEMUSERS ADD (TWOFACTORSECRETKEY VARCHAR2(100))");
+                lstSql.Add("alter table EMPLOYEES ADD (LASTMOBILEAPPESSLOGIN DATE,LASTWEBESSLOGIN DATE)");
+            }
+            foreach (string strSql in lstSql)
+            {
+                eTime_ExecuteNonQueryWithTryCatch(strSql, CloudAccountName);
+            }
+        }
+
+        public string GetOptionalHolidayType()
+        {
+            string strSql = "select OptionalHolidayType from MasterSettings";
+            return eTime_ExecuteScalarStr(strSql, CloudAccountName);
         }
     }
 }

@@ -1355,5 +1355,13 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
 
         
+
+        /// <summary>
+        /// Permission-row check of the missed-script run. Which rows it checked is not known to the
+        /// code, so it changes nothing and the statements of the calling step stand on their own.
+        /// </summary>
+        private void CheckPermissionRows()
+        {
+        }
     }
 }

@@ -1222,13 +1222,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                     foreach (DataRow drDistinctReportToId in dtDistinctReportToIds.Rows)
                     {
                         string tempReportingManagerId = drDistinctReportToId["ReportingManagerId"].ToString();
-                        string tempEmployeeIds = employeeDAL.GetDistinctEmployeeidsByReportingManagerId(tempReportingManagerId, "");
-                        WriteLogs("{" + DateTime.Now + "}ReportingManagerId - " + tempReportingManagerId + " and TotalReporteeEmployee-" + tempEmployeeIds.Split(new[] { ',' }).Length.ToString());
+                        string tempEmployeeIds2 = employeeDAL.GetDistinctEmployeeidsByReportingManagerId(tempReportingManagerId, "");
+                        WriteLogs("{" + DateTime.Now + "}ReportingManagerId - " + tempReportingManagerId + " and TotalReporteeEmployee-" + tempEmployeeIds2.Split(new[] { ',' }).Length.ToString());
 
                         StringBuilder strData = new StringBuilder();
                         strData.AppendLine(columns);
 
-                        foreach (DataRow row in dtt.Select("EmployeeId in (" + tempEmployeeIds + ")"))
+                        foreach (DataRow row in dtt.Select("EmployeeId in (" + tempEmployeeIds2 + ")"))
                         {
 
                             string fullSelectableFormat2 = fullSelectableFormat;

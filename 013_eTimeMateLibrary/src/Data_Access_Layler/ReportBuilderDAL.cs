@@ -22,6 +22,7 @@ using eTimeMate;
 using System.Web.Script.Serialization;
 using ClosedXML.Excel;
 using NCalc;
+using Expression = NCalc.Expression;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

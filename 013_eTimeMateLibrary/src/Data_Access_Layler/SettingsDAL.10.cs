@@ -32,7 +32,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public void InsertParallelDatabaseLogs(ParallelDatabaseExport objParallelDatabaseExport, DataTable objDevicesDatatable,
            string EmployeeCodeInDevice, string EmpCode, string LogDate, string DownloadDate, string punchDirection, string WorkCode, string DeviceId,
-           string VerifyMode, string EmployeeName, string Temperature)
+           string VerifyMode, string EmployeeName, string Temperature = "")
         {
 
             // Cloud installs return here, so nothing is exported and no connection is opened.

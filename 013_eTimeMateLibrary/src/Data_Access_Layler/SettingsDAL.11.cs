@@ -135,7 +135,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             ParallelDatabaseExport objParallelDatabaseExport = new ParallelDatabaseExport();
             string sQuery = "select * from ParallelDatabaseExportDetails";
-            DataTable dt = await eTime_ReturnDataTableAsync(sQuery);
+            DataTable dt = await eTime_ReturnDataTableAsync(sQuery, "");
             if (dt.Rows.Count > 0)
             {
                 objParallelDatabaseExport.IsParallelDatabaseExport = Convert.ToInt16(dt.Rows[0]["IsParallelDatabaseExport"]);

@@ -294,7 +294,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public string UpdateSMSSettings(Hashtable objHashtable, string TableName)
         {
-            string sqlQry = generateUpdateCommand(TableName, objHashtable);
+            string sqlQry = generateUpdateCommand(TableName, objHashtable, "");
             eTime_ExecuteNonQueryWithOutFilter(sqlQry);
 
             return "Details Updated Successfully.";

@@ -137,6 +137,24 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             eTime_ExecuteNonQuery(strSQL, AccountName);
         }
+
+        /// <summary>
+        /// A setting that addSettingsKeyField adds to MasterSettings; left null it is not added.
+        /// </summary>
+        public string IsBufferNightEndTimeSetting { get; set; }
+
+        /// <summary>
+        /// Adds the settings set on this object (IsBufferNightEndTimeSetting) to MasterSettings:
+        /// the column is created when missing and takes the value set.
+        /// </summary>
+        public void addSettingsKeyField()
+        {
+            if (IsBufferNightEndTimeSetting != null)
+            {
+                eTime_ExecuteNonQueryWithTryCatch("alter table MasterSettings add IsBufferNightEndTimeSetting varchar(50)", "");
+                eTime_ExecuteNonQuery_Parameterize("update MasterSettings set IsBufferNightEndTimeSetting=@IsBufferNightEndTimeSetting", "", ("@IsBufferNightEndTimeSetting", IsBufferNightEndTimeSetting));
+            }
+        }
         private void WriteLogFile(String strMessage, string CompanyName)
         {
             log.Info("{" + System.DateTime.Now.ToString() + "}" + strMessage + " and companyname-" + CompanyName);//log4net

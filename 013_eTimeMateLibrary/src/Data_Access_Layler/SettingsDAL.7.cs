@@ -153,8 +153,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
         /// <summary>
         /// Applies the same mapping, capacity and notice rules as GetCloudSubscriptionDetails. The
-        /// MasterSettings, SmartProductType and account-date queries run through asyncDb against
-        /// CloudAccountName.
+        /// MasterSettings, SmartProductType and account-date queries run through the cloud executors
+        /// against CloudAccountName.
         /// </summary>
         public async Task<CloudSubscriptionDetails> GetCloudSubscriptionDetailsAsync(string CloudAccountName)
         {
@@ -164,15 +164,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                 try
                 {
                     string strQuery = "select GeoFencingLicenseKey,MaxEmployeeCapacity,MaxPayrollEmployeeCapacity,MaxGPSMobilePunchEmpCapacity,MaxSalesForceEmployeeCapacity,MaxGeoTrackEmployeeCapacity,CloudAccountExpiredOn,IsEndUserBilling,BillingStartDate,BillingEndDate,BillingEmployeeCount,BillingAmount,BillingPeriod,IsSendMailActualDOJ_ActualDOB,ISubscribeForVisitorManagement,IsSubscribeForSalesForce,IsSubscribeForHRMS,isusegeofence,IsSubscribeForPMS,IsSubscribeForPayroll,ISubscribeForCloudMailService,IsEnableEmployeeScreenCapture,IsLiteAttendance,MaxDeviceCapacity,IsLitePayroll,IsSendDataInAPI,ESSEmployeeCount,MaxFacePunchEmployeeCapacity,MaxEmployeeMonitoringCapacity,IsFacePunhEnable from MasterSettings";
-                    DataTable dtRow = await asyncDb.getTable(strQuery, CloudAccountName);
+                    DataTable dtRow = await this.eTime_ReturnDataTable_CloudAsync(strQuery, CloudAccountName);
 
                     DataRow dr = dtRow.Rows[0];
 
                     strQuery = "select IsUseSmartAttendanceWithESS from SmartProductType";
-                    bool IsUseSmartAttendanceWithESS = await asyncDb.ExecuteScalarBoolAsync(strQuery, CloudAccountName);
+                    bool IsUseSmartAttendanceWithESS = await this.eTime_ExecuteScalarBool_CloudAsync(strQuery, CloudAccountName);
 
-                    string AccountCreatedOn = await asyncDb.GetAccountCreatedOnAsync(CloudAccountName);
-                    string AccountLastLogin = await asyncDb.GetAccountLastLoginAsync(CloudAccountName);
+                    string AccountCreatedOn = await GetAccountCreatedOnAsync(CloudAccountName);
+                    string AccountLastLogin = await GetAccountLastLoginAsync(CloudAccountName);
                     if (dtRow.Rows.Count > 0)
                     {
                         cloudSubscriptionDetails.MaxEmployeeCapacity = (dr["MaxEmployeeCapacity"] == DBNull.Value) ? "25" : dr["MaxEmployeeCapacity"].ToString();

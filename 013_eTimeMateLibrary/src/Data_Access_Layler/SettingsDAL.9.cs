@@ -45,7 +45,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         try
                         {
                             DomainName = item["name"].ToString().ToLower();
-                            SettingsDAL _objSettingsDAL = new SettingsDAL(SettingsDAL.GetTenantDbContextByAccountName(DomainName), new SystemUser { IsAdmin = 1 });
+                            SettingsDAL _objSettingsDAL = new SettingsDAL(GetTenantDbContextByAccountName(DomainName), new SystemUser { IsAdmin = 1 });
                             if (Directory.Exists(_objSettingsDAL.GetRootAllAccountAppFolder() + "\\" + DomainName + "\\BiometricInfo"))
                             {
                                 DateTime Dtime = GetLastLoginByDomainName(DomainName);

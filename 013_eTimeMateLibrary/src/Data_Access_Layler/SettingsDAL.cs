@@ -21,7 +21,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// This is a public field that defaults to true for each new instance.
         /// </summary>
         public bool IsShowDataCollectorServiceLogs = true;
-        public SettingsDAL(TenantDbContext tenant, eTimeMate_Library.ClassObj.SystemUser objSystemUser) : base(tenant)
+        public SettingsDAL(TenantDbContext tenant = null, eTimeMate_Library.ClassObj.SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;
@@ -417,6 +417,15 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
         #region ESS
+        /// <summary>
+        /// Whether the ESS option ScreenName (a row of VisibleInvisibleOpESS) is switched on;
+        /// false when the option does not exist.
+        /// </summary>
+        public bool LoadVisibleInvisibleOption(string ScreenName)
+        {
+            return eTime_ExecuteScalarInt_Parameterize("select max(IsVisible) from VisibleInvisibleOpESS where ScreenName=@ScreenName", "", ("@ScreenName", ScreenName ?? "")) > 0;
+        }
+
         public bool IsESSOptionVisible(string ScreenName, string CategoryId)
         {
             bool IsVisible;
@@ -574,7 +583,28 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             DataTable objDataTable = new DataTable();
             string str = "select * from DomainDetails where DomainName='" + (AccountName ?? "").Replace("'", "''") + "'";
-            objDataTable = await eTime_ReturnDataTable_MultiDomainAsync(str);
+            objDataTable = await eTime_ReturnDataTable_MultiDomain_CloudAsync(str);
+            return objDataTable;
+        }
+        /// <summary>
+        /// The cloud account's row of the account list (table eTimeTrack in the multi-domain
+        /// database); no row when the account is not listed.
+        /// </summary>
+        public async Task<DataTable> GetETimeTrackRecordsByAccountName(string AccountName)
+        {
+            DataTable objDataTable = new DataTable();
+            using (SqlConnection conn = new SqlConnection(DatabaseGlobal.MultiDomainConnectionString))
+            {
+                await conn.OpenAsync();
+                using (SqlCommand cmd = new SqlCommand("select * from eTimeTrack where AccountName=@AccountName", conn))
+                {
+                    cmd.Parameters.AddWithValue("@AccountName", AccountName ?? "");
+                    using (SqlDataReader objReader = await cmd.ExecuteReaderAsync())
+                    {
+                        objDataTable.Load(objReader);
+                    }
+                }
+            }
             return objDataTable;
         }
         public TenantDbContext GetTenantDbContextByAccountName(string AccountName)
@@ -602,7 +632,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             TenantDbContext objTenantDbContext = new TenantDbContext();
             objTenantDbContext.DatabaseName = AccountName.ToLower();
             string str = "select TenantId,IsUseRLS,MainDBName,MainDBServerName from DomainDetails where DomainName='" + AccountName.Replace("'", "''") + "'";
-            DataTable objDataTable = await eTime_ReturnDataTable_MultiDomainAsync(str);
+            DataTable objDataTable = await eTime_ReturnDataTable_MultiDomain_CloudAsync(str);
             if (objDataTable.Rows.Count > 0)
             {
                 objTenantDbContext.TenantId = CommonFunction.GetInt16(objDataTable.Rows[0], "TenantId", 0);

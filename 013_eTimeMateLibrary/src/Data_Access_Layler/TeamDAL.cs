@@ -14,7 +14,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private LoggingDAL objLoggingManagement;
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
-        public TeamDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public TeamDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

@@ -22,7 +22,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         #region Constructor
 
-        public WorkCodeDAL(TenantDbContext tenant, SystemUser objSystemUser)
+        public WorkCodeDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null)
             : base(tenant)
         {
             _tenantDbContext = tenant;

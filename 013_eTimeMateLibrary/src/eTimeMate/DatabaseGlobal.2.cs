@@ -26,7 +26,7 @@ namespace eTimeMate
         /// All logging from this class goes to the named "SOApplicationLogs" logger, so log4net
         /// configuration must define that name.
         /// </summary>
-        private static readonly ILog log = LogManager.GetLogger("SOApplicationLogs");
+        protected static readonly ILog log = LogManager.GetLogger("SOApplicationLogs");
 
         #region Global Values
         /// <summary>

@@ -25,7 +25,7 @@ namespace eTimeMate
                 // callers cannot tell whether the statement ran.
                 try
                 {
-                    using (SqlConnection conn = ConnctToDBSQLClientWeb(AccountName: AccountName))
+                    using (SqlConnection conn = ConnctToDBSQLClientWeb(AccountName: AccountName, IsOpenConnection: false))
                     {
                         await conn.OpenAsync().ConfigureAwait(false);
                         // The tenant context is set on the open connection before the command
@@ -93,7 +93,7 @@ namespace eTimeMate
             // and connection failures.
             if (DatabaseGlobal.IsWebApplication)
             {
-                using (SqlConnection conn = ConnctToDBSQLClientWeb(AccountName: AccountName, bypassRLS: true))
+                using (SqlConnection conn = ConnctToDBSQLClientWeb(AccountName: AccountName, IsOpenConnection: false, bypassRLS: true))
                 {
                     await conn.OpenAsync().ConfigureAwait(false);
                     if (DatabaseGlobal.IsCloudApp && this.Tenant.IsUseSQLServerRLS == true)
@@ -136,7 +136,7 @@ namespace eTimeMate
             // awaiting caller.
             if (DatabaseGlobal.IsWebApplication)
             {
-                using (SqlConnection conn = ConnctToDBSQLClientWeb(AccountName: AccountName))
+                using (SqlConnection conn = ConnctToDBSQLClientWeb(AccountName: AccountName, IsOpenConnection: false))
                 {
                     await conn.OpenAsync().ConfigureAwait(false);
                     if (DatabaseGlobal.IsCloudApp && this.Tenant.IsUseSQLServerRLS == true)
@@ -174,7 +174,7 @@ namespace eTimeMate
             {
                 try
                 {
-                    object ret = await eTime_ExecuteScalarAsync_Cloud(cmdText, AccountName).ConfigureAwait(false);
+                    object ret = await eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).ConfigureAwait(false);
                     // Only null is checked here; a DBNull result makes Convert.ToBoolean throw,
                     // and the catch returns false.
                     if (ret == null) return false;

@@ -43,6 +43,16 @@ namespace eTimeMate
         public static MasterDetail objMasterSettingsDetail;
 
         readonly TenantDbContext Tenant;
+
+        /// <summary>
+        /// Shorthands read by the DAL classes: the process-wide cloud and web switches, and the
+        /// account (tenant database) name that the executors take as AccountName. Without a
+        /// tenant the account name is "", which the SQL client path ignores outside the cloud.
+        /// </summary>
+        protected bool IsCloud => IsCloudApp;
+        protected bool IsWeb => IsWebApplication;
+        protected string CloudAccountName => Tenant?.DatabaseName ?? "";
+        protected string eTimeConnection => CloudAccountName;
         #endregion
 
         string[] strDateTimeFields = new string[] {"LogDate", "HolidayDate", "DOJ", "DOR", "DOC", "DOB", "LastModifiedDate",
@@ -189,7 +199,11 @@ namespace eTimeMate
             }
         }
 
-        public System.Data.SqlClient.SqlConnection ConnctToDBSQLClientWeb(string AccountName, bool IsOpenConnection)
+        /// <summary>
+        /// A SQL client connection for the account, opened unless IsOpenConnection is false.
+        /// bypassRLS leaves the tenant session context unset on the connection it opens.
+        /// </summary>
+        public System.Data.SqlClient.SqlConnection ConnctToDBSQLClientWeb(string AccountName = "", bool IsOpenConnection = true, bool bypassRLS = false)
         {
             DatabaseType = "SQL Server";
             string AccountDatabase = "";
@@ -244,7 +258,7 @@ namespace eTimeMate
                 var conn = new System.Data.SqlClient.SqlConnection(connStr);
                 conn.Open();
 
-                if (IsCloudApp && Tenant.IsUseSQLServerRLS)
+                if (IsCloudApp && Tenant.IsUseSQLServerRLS && !bypassRLS)
                 {
                     // Only set session context in RLS mode
                     SetTenantContextNonAsync(conn, Tenant.TenantId);
@@ -312,6 +326,30 @@ namespace eTimeMate
             }
 
             return dataTable;
+        }
+
+        /// <summary>
+        /// Runs Oracle-only text (DDL with varchar2, sequences, triggers) on the open OleDb
+        /// connection, as it stands and without catching errors. With noqueryresult the statement
+        /// is executed and null returned; otherwise its rows are returned.
+        /// </summary>
+        public static DataTable ExecuteOracleQuery(string cmdText, bool noqueryresult = false)
+        {
+            using (OleDbCommand cmd = new OleDbCommand(cmdText, objOleDbConnection))
+            {
+                cmd.CommandTimeout = 0;
+                if (noqueryresult)
+                {
+                    cmd.ExecuteNonQuery();
+                    return null;
+                }
+                DataTable objDataTable = new DataTable();
+                using (OleDbDataAdapter objDataAdapter = new OleDbDataAdapter(cmd))
+                {
+                    objDataAdapter.Fill(objDataTable);
+                }
+                return objDataTable;
+            }
         }
 
         public void eTime_ExecuteNonQuery(string cmdText, string AccountName = "")
@@ -395,6 +433,38 @@ namespace eTimeMate
 
             }
             catch (Exception ex1)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Parameterized form: cmdText runs as given, with the parameters bound by name on the SQL
+        /// client and in the same order on OleDb. Errors are swallowed like the plain form.
+        /// </summary>
+        public void eTime_ExecuteNonQueryWithTryCatch(string cmdText, List<SqlParameter> parameters, string AccountName = "")
+        {
+            try
+            {
+                if (IsCloudApp || IsSQLClientApp)
+                {
+                    eTime_ExecuteParametrizeQuery_Cloud(cmdText, parameters, AccountName);
+                    return;
+                }
+                if (objOleDbConnection == null || objOleDbConnection.State == System.Data.ConnectionState.Closed || objOleDbConnection.State == System.Data.ConnectionState.Broken)
+                {
+                    ConnctToDB();
+                }
+                using (OleDbCommand cmd = new OleDbCommand(cmdText, objOleDbConnection))
+                {
+                    cmd.CommandTimeout = 0;
+                    foreach (SqlParameter objSqlParameter in parameters)
+                    {
+                        cmd.Parameters.AddWithValue(objSqlParameter.ParameterName, objSqlParameter.Value ?? DBNull.Value);
+                    }
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            catch (Exception)
             {
             }
         }

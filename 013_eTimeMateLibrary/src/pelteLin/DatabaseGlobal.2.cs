@@ -99,6 +99,22 @@ namespace eTimeMate
         }
 
         /// <summary>
+        /// A null or DBNull result gives false, as in the synchronous eTime_ExecuteScalarbool.
+        /// </summary>
+        public async Task<bool> eTime_ExecuteScalarboolAsync(string cmdText, string AccountName)
+        {
+            if (IsWebApplication)
+            {
+                object obj = await eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).ConfigureAwait(false);
+                return (obj == null) || (obj == DBNull.Value) ? false : Convert.ToBoolean(obj);
+            }
+            else
+            {
+                return eTime_ExecuteScalarbool(cmdText, "");
+            }
+        }
+
+        /// <summary>
         /// Any exception gives 0, the same value as a null or DBNull result.
         /// </summary>
         public async Task<int> eTime_ExecuteScalarIntAsyncCldb(string cmdText, string AccountName)

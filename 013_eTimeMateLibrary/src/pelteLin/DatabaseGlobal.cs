@@ -513,6 +513,7 @@ namespace eTimeMate
                     {
                         using (System.Data.SqlClient.SqlConnection objSqlConnection = ConnctToDBSQLClientWeb(AccountName))
                         {
+                            cmdText = FilterCommand(cmdText);
                             using (System.Data.SqlClient.SqlCommand objSqlCommand = new System.Data.SqlClient.SqlCommand(cmdText.ToString(), objSqlConnection))
                             {
                                 objSqlCommand.CommandTimeout = 0;
@@ -546,6 +547,7 @@ namespace eTimeMate
                 {
                     using (System.Data.SqlClient.SqlConnection objSqlConnection = ConnctToDBSQLClientWeb(AccountName))
                     {
+                        cmdText = FilterCommand(cmdText);
                         using (System.Data.SqlClient.SqlCommand objSqlCommand = new System.Data.SqlClient.SqlCommand(cmdText.ToString(), objSqlConnection))
                         {
                             objSqlCommand.CommandTimeout = 0;
@@ -859,6 +861,7 @@ namespace eTimeMate
                 {
                     using (System.Data.SqlClient.SqlConnection objSqlConnection = ConnctToDBSQLClientWeb(AccountName))
                     {
+                        cmdText = FilterCommand(cmdText);
                         using (System.Data.SqlClient.SqlCommand objSqlCommand = new System.Data.SqlClient.SqlCommand(cmdText.ToString(), objSqlConnection))
                         {
                             objSqlCommand.CommandTimeout = 120;
@@ -893,6 +896,7 @@ namespace eTimeMate
                 {
                     using (System.Data.SqlClient.SqlConnection objSqlConnection = ConnctToDBSQLClientWeb(AccountName))
                     {
+                        cmdText = FilterCommand(cmdText);
                         using (System.Data.SqlClient.SqlCommand objSqlCommand = new System.Data.SqlClient.SqlCommand(cmdText.ToString(), objSqlConnection))
                         {
                             objSqlCommand.CommandTimeout = 120;
@@ -1047,7 +1051,13 @@ namespace eTimeMate
         private System.Data.Common.DbConnection GetDbConnection(string AccountName)
         {
             if (DatabaseType == "MS Access")
+            {
+                if (objOleDbConnection == null || objOleDbConnection.State == System.Data.ConnectionState.Closed || objOleDbConnection.State == System.Data.ConnectionState.Broken)
+                {
+                    ConnctToDB();
+                }
                 return objOleDbConnection;
+            }
 
             return ConnctToDBSQLClientWeb(AccountName, true);
         }
