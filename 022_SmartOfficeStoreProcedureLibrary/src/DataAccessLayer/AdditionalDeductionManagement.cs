@@ -1,5 +1,6 @@
 #region Usings
 
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using System;
 using System.Collections.Generic;

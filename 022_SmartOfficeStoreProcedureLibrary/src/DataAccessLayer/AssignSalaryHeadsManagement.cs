@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Collections.Generic;

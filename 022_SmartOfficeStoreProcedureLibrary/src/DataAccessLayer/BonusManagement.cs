@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Data;
 using System.Collections.Generic;

@@ -1,9 +1,11 @@
+using eTimeMate_Library;
 using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;
+using Company = SmartOfficeStoreProcedureLibrary.Models.Company;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -1,12 +1,12 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Permission;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
 using System.Linq;
 using System.Web;
-using System.Web.Mvc;
 using SmartOfficeStoreProcedureLibrary.Models;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer

@@ -1,3 +1,4 @@
+using System.Web.Mvc;
 using DocumentFormat.OpenXml.Spreadsheet;
 using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
@@ -12,13 +13,12 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Web.Mvc;
 using System.Web;
-using eTimeMate_Library.Attendance;
-using eTimeMate_Library.AttendanceManagement;
+using static eTimeMate_Library.Attendance;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public class CustomizePayrollManagement : DatabaseGlobal
     {
         private readonly TenantDbContext _tenantDbContext;

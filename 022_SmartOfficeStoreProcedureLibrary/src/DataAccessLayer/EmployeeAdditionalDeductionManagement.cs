@@ -1,5 +1,6 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Permission;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Collections.Generic;
@@ -7,7 +8,6 @@ using System.Data;
 using System.Data.Odbc;
 using System.Linq;
 using System.Web;
-using System.Web.Mvc;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using MoreLinq;
 using SmartOfficeStoreProcedureLibrary.Models;
@@ -8,6 +9,7 @@ using System.Linq;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public class EmployeeAdvanceManagement : DatabaseGlobal
     {
         private readonly TenantDbContext _tenantDbContext;

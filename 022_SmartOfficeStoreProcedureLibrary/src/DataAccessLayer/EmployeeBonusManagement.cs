@@ -1,9 +1,9 @@
+using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;
-using SmartOfficeStoreProcedureLibrary.Repository.Implementation;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

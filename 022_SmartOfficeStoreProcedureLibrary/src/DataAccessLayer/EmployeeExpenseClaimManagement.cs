@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;
 using Microsoft.CSharp.RuntimeBinder;
@@ -6,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using EmployeeExpenseClaim = SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

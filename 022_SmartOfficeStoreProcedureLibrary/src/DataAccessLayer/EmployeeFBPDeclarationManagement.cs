@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -5,9 +6,12 @@ using System.Linq;
 using System.Web;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
+using EmployeeFBPDeclarationMonthly = SmartOfficeStoreProcedureLibrary.Models.EmployeeFBPDeclarationMonthly;
+using EmployeeFBPDeclaration = SmartOfficeStoreProcedureLibrary.Models.EmployeeFBPDeclaration;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public class EmployeeFBPDeclarationManagement : DatabaseGlobal
     {
         private readonly TenantDbContext _tenantDbContext;

@@ -1,7 +1,6 @@
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Extentions;
-using eTimeMate_Library.Tenant;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
     using eTimeMate_Library.ClassObj;

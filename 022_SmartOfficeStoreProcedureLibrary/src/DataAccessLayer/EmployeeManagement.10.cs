@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using NCalc;

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,13 +8,12 @@ using System.Web;
 using System.Data.OleDb;
 using System.Data.Common;
 using SmartOfficeStoreProcedureLibrary.Models;
-using SmartOfficeStoreProcedureLibrary.BusinessLayer;
 using eTimeMate_Library.ClassObj;
 using ClosedXML.Excel;
-using eTimeMate_Library.Enums;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class EmployeeManagement : DatabaseGlobal
     {
         public void UpdateEmployeeTheoriticalManualIncrement(string EmployeeId, string EffectiveFrom, string SalaryHeadId, string SalaryHeadAmount)

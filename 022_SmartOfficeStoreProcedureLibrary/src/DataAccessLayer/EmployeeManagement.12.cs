@@ -1,7 +1,6 @@
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;
-using SmartOfficeStoreProcedureLibrary.Models.StoreProcedure;
-using SmartOfficeStoreProcedureLibrary.Models.StoreProcedureResult;
 using System;
 using System.Data;
 using System.Data.OleDb;
@@ -10,6 +9,7 @@ using System.Linq;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class EmployeeManagement : DatabaseGlobal
     {
         #region Private Methods

@@ -73,10 +73,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             long number;
             return long.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? number.ToString(CultureInfo.InvariantCulture) : "0";
         }
-        private static string ToSqlDate(string value)
-        {
-            return (value ?? "").Replace("#", "");
-        }
         public List<Employee> GetEmployeePayMonth(DateTime PayMonth)
         {
 

@@ -1,10 +1,10 @@
+using System.Web.Mvc;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Web;
-using System.Web.Mvc;
 using System.Data;
 using log4net;
 using eTimeMate_Library;
@@ -372,10 +372,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             return objList;
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private static string SqlNumber(string value)
         {

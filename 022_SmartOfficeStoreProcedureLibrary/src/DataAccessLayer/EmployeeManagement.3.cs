@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Web;
 using System.Data;

@@ -1,3 +1,5 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,10 +12,8 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using System.Web.Security;
 using System.Data.SqlClient;
-using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Application_Layler;
 using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Data;
@@ -5,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
-    public class EmployeeManagement : DatabaseGlobal
+    public partial class EmployeeManagement : DatabaseGlobal
     {
 
         #region Get Employee Details By Employee Code

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
@@ -5,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ClosedXML.Excel;
+using EmployeeTheoriticalFixedSalaryRateDetails = SmartOfficeStoreProcedureLibrary.Models.EmployeeTheoriticalFixedSalaryRateDetails;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

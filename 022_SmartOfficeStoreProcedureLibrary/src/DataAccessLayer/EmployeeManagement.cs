@@ -1,6 +1,6 @@
+using eTimeMate_Library;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
-using SmartOfficeStoreProcedureLibrary.CommonFunction;
 using System;
 using System.Data;
 using System.Globalization;
@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class EmployeeManagement : DatabaseGlobal
     {
         TenantDbContext _tenantDbContext;

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Web;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
+using EmployeeSelfOccupiedHouseProperty = SmartOfficeStoreProcedureLibrary.Models.EmployeeSelfOccupiedHouseProperty;
+using EmployeeLetOutHouseProperty = SmartOfficeStoreProcedureLibrary.Models.EmployeeLetOutHouseProperty;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -1,11 +1,11 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using SmartOfficeStoreProcedureLibrary.Models;
-using SmartOfficeStoreProcedureLibrary.Master_Files;
 using System.Web;
-using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
 using log4net;
 using eTimeMate_Library.Data_Access_Layler;

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -5,6 +6,7 @@ using System.Data.OleDb;
 using System.Linq;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
+using EmployeeYTDSummary = SmartOfficeStoreProcedureLibrary.Models.EmployeeYTDSummary;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -9,6 +9,7 @@ using log4net;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
         private static readonly ILog log = LogManager.GetLogger("SOApplicationLogs");

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,4 @@
 using eTimeMate_Library;
-using SmartOfficeStoreProcedureLibrary.Common;
-using SmartOfficeStoreProcedureLibrary.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +7,7 @@ using System.Text;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
-    public class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
+    public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
         public List<Models.EmployeeActualFixedSalaryRateDetails> GetEmployeeActualSalaryRateDetails(int SalaryStructureId, DateTime SalaryMonthYear, DateTime DORCheckMonthYear,string FilterExpression, int PageSize = 0)
         {

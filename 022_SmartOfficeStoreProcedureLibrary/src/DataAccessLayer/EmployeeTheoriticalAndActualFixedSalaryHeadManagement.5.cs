@@ -1,16 +1,15 @@
+using eTimeMate_Library;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Linq.Dynamic;
-using Extension;
-using DataTableToListConvertor;
-using CommonHelper;
 using ClosedXML.Excel;
 using DocumentFormat.OpenXml.Office2010.Excel;
 using eTimeMate_Library.ClassObj;
-using SmartOfficeStoreProcedureLibrary.BusinessLayer;
+using EmployeeFBPRecordDetails = SmartOfficeStoreProcedureLibrary.Models.EmployeeFBPRecordDetails;
+using Earning = SmartOfficeStoreProcedureLibrary.Models.Earning;
+using Deduction = SmartOfficeStoreProcedureLibrary.Models.Deduction;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {   

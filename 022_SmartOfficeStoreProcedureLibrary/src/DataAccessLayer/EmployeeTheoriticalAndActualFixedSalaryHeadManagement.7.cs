@@ -11,7 +11,8 @@ using System.Threading.Tasks;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
-    public class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
+    using DateInterval = eTimeMate_Library.DateInterval;
+    public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
         /// <summary>
         /// Builds one row per employee for the month. The columns come from fixed identity, day,

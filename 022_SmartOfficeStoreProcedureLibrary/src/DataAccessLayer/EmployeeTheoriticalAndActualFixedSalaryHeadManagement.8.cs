@@ -1,12 +1,9 @@
 using System;
 using System.Web;
 using DocumentFormat.OpenXml.Presentation;
-using eTimeMate_Library.DataAccessLayer;
 using System.Data.SqlClient;
 using DocumentFormat.OpenXml.Drawing.Charts;
-using eTimeMate_Library.EntitiesLayer.CommonEntities;
 using NCalc;
-using eTimeMate_Library.EntitiesLayer.BusinessLogicLayerEntities;
 using eTimeMate_Library;
 using log4net;
 

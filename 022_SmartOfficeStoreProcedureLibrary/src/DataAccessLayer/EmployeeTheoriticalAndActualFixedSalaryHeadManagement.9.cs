@@ -10,7 +10,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
     /// this class is handle all employee theoritical and actual salary head details
     /// this methods are hold employee salary and gross rate detials
     /// </summary>
-    public class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
+    public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
 
         #region GetEmployeeSalaryAndGrossRateDetails

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Collections.Generic;
@@ -6,7 +7,7 @@ using System.Linq;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
-    public class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
+    public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
         /// <summary>
         /// Builds one row per employee for the given salary structure and month. Only employees

@@ -1,3 +1,4 @@
+using System.Web.Mvc;
 using System;
 using System.Linq;
 using System.Data;
@@ -5,7 +6,6 @@ using SmartOfficeStoreProcedureLibrary.Models;
 using System.Web;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
-using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using log4net;

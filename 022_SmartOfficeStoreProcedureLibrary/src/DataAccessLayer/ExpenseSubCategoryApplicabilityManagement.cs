@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.DataAccessLayer;
-using SmartOfficePayroll_Library.DataAccessLayer;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -1,10 +1,9 @@
+using eTimeMate_Library;
 using System;
 using System.Data;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.DataAccessLayer;
 using System.Collections.Generic;
-using SmartOfficePayroll_Library.DataAccessLayer;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

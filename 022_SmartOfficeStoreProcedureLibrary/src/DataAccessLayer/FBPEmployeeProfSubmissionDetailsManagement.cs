@@ -1,14 +1,16 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Web;
-using System.Web.Mvc;
 using SmartOfficeStoreProcedureLibrary.Models;
 using DocumentFormat.OpenXml;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using eTimeMate_Library.ClassObj;
+using FBPEmployeeProfSubmissionDetails = SmartOfficeStoreProcedureLibrary.Models.FBPEmployeeProfSubmissionDetails;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -1,3 +1,5 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Web.Configuration;
-using System.Web.Mvc;
 using eTimeMate_Library.Data_Access_Layler;
 using NCalc;
 using SmartOfficeStoreProcedureLibrary.Models;

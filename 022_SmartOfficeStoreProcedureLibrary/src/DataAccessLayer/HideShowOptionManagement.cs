@@ -1,3 +1,4 @@
+using System.Web.Mvc;
 using System;
 using System.Data;
 using System.Linq;
@@ -5,7 +6,6 @@ using System.Web;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;
-using System.Web.Mvc;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

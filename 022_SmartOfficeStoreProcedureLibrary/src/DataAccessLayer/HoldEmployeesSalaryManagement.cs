@@ -1,3 +1,4 @@
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,7 +7,6 @@ using System.Web;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;
-using System.Web.Mvc;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

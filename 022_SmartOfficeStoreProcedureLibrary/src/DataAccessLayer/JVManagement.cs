@@ -1,4 +1,4 @@
-using SmartOfficeStoreProcedureLibrary.ClassObj;
+using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;

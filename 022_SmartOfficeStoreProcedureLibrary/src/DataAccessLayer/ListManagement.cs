@@ -1,10 +1,10 @@
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System.Linq.Expressions;
 using System.Data;
-using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer

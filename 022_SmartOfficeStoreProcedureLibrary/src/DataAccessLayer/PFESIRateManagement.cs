@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System.Data;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System.Collections.Generic;

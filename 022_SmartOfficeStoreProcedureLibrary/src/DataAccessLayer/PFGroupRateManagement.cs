@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using SmartOfficeStoreProcedureLibrary.Models;
-using eTimeMate_Library.ClassFunctions;
-using eTimeMate_Library.CommonModels;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Data.SqlClient;

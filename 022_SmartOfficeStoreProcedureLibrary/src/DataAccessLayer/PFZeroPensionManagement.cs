@@ -1,9 +1,8 @@
+using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using SmartOfficeStoreProcedureLibrary.Models;
-using eTimeMate_Library.ClassFunctions;
-using eTimeMate_Library.CommonModels;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,6 +1,7 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
-using System.Web.Mvc;
 using System.Data;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.Models;

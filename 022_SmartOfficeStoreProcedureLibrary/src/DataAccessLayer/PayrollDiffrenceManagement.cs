@@ -3,10 +3,8 @@ using System.Data;
 using System.Collections.Generic;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
-using SmartOfficeStoreProcedureLibrary.Classes;
 using System.Web;
 using System.Linq;
-using eTimeMate_Library.Miscellaneous;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

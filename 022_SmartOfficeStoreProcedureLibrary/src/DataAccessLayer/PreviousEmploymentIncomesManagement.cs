@@ -1,7 +1,5 @@
 using System;
 using SmartOfficeStoreProcedureLibrary.Models;
-using eTimeMate_Library.ClassFunctions;
-using eTimeMate_Library.CommonModels;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Data.SqlClient;

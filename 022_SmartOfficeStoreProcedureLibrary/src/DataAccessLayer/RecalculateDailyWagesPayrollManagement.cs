@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Global_Class;
 using MoreLinq;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer

@@ -1,5 +1,5 @@
+using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
-using SmartOfficeStoreProcedureLibrary.Controllers;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Data;

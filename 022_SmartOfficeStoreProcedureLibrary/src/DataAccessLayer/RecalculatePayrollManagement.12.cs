@@ -1,4 +1,5 @@
 #region NameSpace Reference
+using eTimeMate_Library;
 using System;
 using System.Data;
 using eTimeMate_Library.ClassObj;

@@ -1,9 +1,7 @@
-using SmartOfficeSPDocuments;
 using System;
 using System.Data;
 using log4net;
 using System.Data.SqlClient;
-using SmartOfficeStoreProcedureLibrary.cs;
 using System.Linq;
 using MoreLinq;
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer

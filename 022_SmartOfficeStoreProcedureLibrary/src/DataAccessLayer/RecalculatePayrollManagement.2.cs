@@ -5,12 +5,10 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 using DocumentFormat.OpenXml;
-using TORRANIAWithDotNetAPI;
 using log4net;
 using MoreLinq;
 using NCalc;
 using SmartOfficeStoreProcedureLibrary.Models;
-using SmartxAPI.GeneralFuctions;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

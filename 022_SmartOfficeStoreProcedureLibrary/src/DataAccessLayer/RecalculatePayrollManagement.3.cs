@@ -5,14 +5,13 @@ using System.Collections.Generic;
 using System.Linq;
 
 using SmartOfficeStoreProcedureLibrary.Models;
-using eTimeMate_Library.Employee;
-using eTimeMate_Library.Company;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library;
 using MoreLinq;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RecalculatePayrollManagement : DatabaseGlobal
     {
         /// <summary>

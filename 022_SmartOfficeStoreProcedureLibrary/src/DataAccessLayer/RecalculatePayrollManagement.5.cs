@@ -7,7 +7,6 @@ using System.Web;
 using eTimeMate_Library;
 using MoreLinq;
 
-using SmartOfficeStoreProcedureLibrary.ViewModel;
 
 
 

@@ -1,3 +1,4 @@
+using System.Web.Mvc;
 using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
@@ -6,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Linq;
 using System.Web;
-using System.Web.Mvc;
 using System.Xml.Linq;
 using log4net;
 using DocumentFormat.OpenXml;

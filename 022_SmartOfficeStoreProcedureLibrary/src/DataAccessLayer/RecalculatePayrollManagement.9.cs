@@ -1,18 +1,14 @@
+using eTimeMate_Library;
 using DocumentFormat.OpenXml.Wordprocessing;
-using SmartOfficeStoreProcedureLibrary.Model;
-using SmartOfficeStoreProcedureLibrary.Utility;
 using System;
 using System.Data;
 using System.Linq;
 using System.Text;
 using System.Web;
-using static DocumentFormat.OpenXml.Office.Word.Drawing.Picture;
-using static DocumentFormat.OpenXml.Office2010.Drawing.Charts.BubbleChartSeries;
-using static SmartOfficeStoreProcedureLibrary.DataAccessLayer.PayrollManagement;
-using static SmartOfficeStoreProcedureLibrary.DataAccessLayer.SalarySlipManagement;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RecalculatePayrollManagement : DatabaseGlobal
     {
         private void CalculateIncomeTax(string SalaryMonth, string EmployeeId, DataTable objSalaryStructureHeadsDataTable)

@@ -2,8 +2,6 @@ using ClosedXML.Excel;
 using DocumentFormat.OpenXml.Wordprocessing;
 using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Factory;
-using eTimeMate_Library.ModelObj;
 using log4net;
 using System;
 using System.CodeDom;

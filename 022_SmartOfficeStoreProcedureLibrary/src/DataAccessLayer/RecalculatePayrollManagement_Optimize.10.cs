@@ -1,10 +1,10 @@
-using eTimeMate_Library.BusinessLogicLayer;
+using eTimeMate_Library;
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime;
-using System.Web.Mvc;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Data;
 using System.Data.OleDb;
@@ -6,10 +7,10 @@ using System.Text;
 using log4net;
 using MoreLinq;
 using NCalc;
-using SmartOfficeStoreProcedureLibrary.SmartOffice_OfficeService_DataAccessLayer;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
 	public partial class RecalculatePayrollManagement_Optimize : DatabaseGlobal
 	{
 		public decimal GetNPSEmployerContrDeductibleAmount(DataRow NPSCCD2_EmployerContri, int EmployeeId, String SalaryMonth, String ExemptionCategory)

@@ -9,6 +9,7 @@ using eTimeMate_Library;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     /// <summary>
     /// Recalculates Payroll of given employee of given month.
     /// </summary>

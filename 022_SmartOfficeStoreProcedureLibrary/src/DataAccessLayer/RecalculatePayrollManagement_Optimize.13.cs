@@ -8,6 +8,7 @@ using System.Text;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
     {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RecalculatePayrollManagement_Optimize : DatabaseGlobal
         {
         #region Methods

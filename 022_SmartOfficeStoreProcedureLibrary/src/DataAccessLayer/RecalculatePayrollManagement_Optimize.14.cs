@@ -15,6 +15,7 @@ using System.Text;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RecalculatePayrollManagement_Optimize : DatabaseGlobal
     {
         public void CalculatePayrollProcessComponents(string SalaryMonth, int EmployeeId, string StrFormulaFilterExpression = "")

@@ -1,6 +1,5 @@
 using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,14 +1,12 @@
+using System.Web.Mvc;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Web.Mvc;
 using System;
 using System.Text;
-using SmartOfficeStoreProcedureLibrary.StoreProcedures.PayrollManagement;
 using System.Data.OleDb;
 using System.Data.SqlTypes;
-using SmartOfficeStoreProcedureLibrary.NCalc;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 

@@ -5,11 +5,10 @@ using System.Text;
 using SmartOfficeStoreProcedureLibrary;
 using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
-using SmartOfficeStoreProcedureLibrary.DashboardDataAccessLayer;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
-    public class RecalculatePayrollManagement_Optimize:DatabaseGlobal
+    public partial class RecalculatePayrollManagement_Optimize:DatabaseGlobal
     {
         private void LoadAlMasterTableAndDictionary(string empInClause,string CloudAccountName)
         {

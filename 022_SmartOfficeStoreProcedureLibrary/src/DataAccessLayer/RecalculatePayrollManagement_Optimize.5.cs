@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
 using eTimeMate_Library.Data_Access_Layler;
 using MoreLinq;
@@ -19,6 +20,7 @@ using System.Security.Cryptography;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RecalculatePayrollManagement_Optimize : DatabaseGlobal
     {
 

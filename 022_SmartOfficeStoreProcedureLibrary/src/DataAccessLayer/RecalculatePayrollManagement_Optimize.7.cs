@@ -12,6 +12,7 @@ using System.Text;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RecalculatePayrollManagement_Optimize : DatabaseGlobal
     {
 

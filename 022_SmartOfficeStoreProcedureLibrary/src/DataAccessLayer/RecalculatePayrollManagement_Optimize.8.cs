@@ -1,3 +1,5 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using log4net;
 using MoreLinq.Experimental;
 using System;
@@ -8,7 +10,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Web;
-using System.Web.Mvc;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

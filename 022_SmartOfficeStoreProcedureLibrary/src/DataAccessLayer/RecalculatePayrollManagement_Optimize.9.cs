@@ -1,4 +1,4 @@
-using eTimeMate_Library.ReadExcelFile;
+using eTimeMate_Library;
 using NCalc;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using eTimeMate_Library.Models;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Classes;
 using SmartOfficeStoreProcedureLibrary.Models;
 using MoreLinq;
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer

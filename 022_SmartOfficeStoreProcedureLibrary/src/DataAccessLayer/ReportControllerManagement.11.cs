@@ -1,18 +1,17 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using SFACommon;
 using System.Data.SqlClient;
 using SmartOfficeStoreProcedureLibrary.Models;
-using System.Web.Mvc;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
-using SmartOfficeStoreProcedureLibrary.ReportModel;
 using eTimeMate_Library.ClassObj;
-using SFACommon.Logging;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class ReportControllerManagement : DatabaseGlobal
     {
         /// <summary>

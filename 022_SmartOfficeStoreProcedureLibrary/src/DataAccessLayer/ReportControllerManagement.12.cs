@@ -1,19 +1,12 @@
+using eTimeMate_Library;
 using System;
 using System.Data;
 using System.Linq;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Model;
-using eTimeMate_Library.ViewModel_Glob;
-using SmartOfficeAccountModel.DataAccessLayer;
-using SmartOfficeAccountModel.DataAccessLayer.ReportControllerManagement;
-using SmartOfficeAccountModel.DataModel;
-using SmartOfficePayrollModel.DataAccessLayer.Password;
-using SmartOfficePayrollModel.ErrorHandling.CommonException;
-using SmartOfficePayrollModel.ViewModel.Payroll.Form24Q;
-using SmartOfficePayrollModel.ViewModel.TDS;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     /// <summary>
     /// Accounting Controller Management class which performs all business logic execution for Controller 
     /// </summary>

@@ -1,19 +1,15 @@
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
-using System.Web.Mvc;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
 using System.Data.SqlClient;
-using eTimeMate_Library.DAL;
-using System.Data.Entity;
 using ClosedXML.Excel;
 using System.ComponentModel.DataAnnotations;
 using System.Data.SqlTypes;
-using SmartOfficeStoreProcedureLibrary.Common;
-using SmartBusinessWeb.Common;
 
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer

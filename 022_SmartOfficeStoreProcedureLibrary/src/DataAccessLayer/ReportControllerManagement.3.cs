@@ -1,10 +1,9 @@
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using System.Web.Mvc;
 using eTimeMate_Library;
-using eTimeMate_Library.Logger;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
@@ -14,11 +13,8 @@ using SmartOfficeStoreProcedureLibrary.Models;
 using ClosedXML.Excel;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
-    public class ReportControllerManagement : DatabaseGlobal {
+    public partial class ReportControllerManagement : DatabaseGlobal {
 
-        private readonly TenantDbContext _tenantDbContext;
-
-        private readonly SystemUser objSessionSystemUser;
 
         // Method to get Earning Data  
         public List<DataTable> EarningReport_Click(DataSet objEarnedDataSet, DataSet objTheoriticalDataSet, DataSet objDataSetDeduction, string FromSalaryMonth, string ToSalaryMonth, string EmployeeIds) {

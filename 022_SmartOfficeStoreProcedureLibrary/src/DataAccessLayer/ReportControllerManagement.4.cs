@@ -1,3 +1,5 @@
+using eTimeMate_Library;
+using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using SmartOfficeStoreProcedureLibrary.Models;
@@ -8,20 +10,11 @@ using System.Data.OleDb;
 using System.Device.Location;
 using System.Linq;
 using System.Web;
-using System.Web.Mvc;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
     public partial class ReportControllerManagement :  DatabaseGlobal
     {
-        private static string ToSafeIdList(string ids)
-        {
-            if (string.IsNullOrEmpty(ids)) return "";
-            // Keeps only the comma-separated entries that parse as a long, trimmed, so only digits
-            // and signs reach the IN lists below. For example " 12, x ,7" becomes "12,7". Null or
-            // empty input returns "".
-            return string.Join(",", ids.Split(',').Select(id => id.Trim()).Where(id => { long parsed; return long.TryParse(id, out parsed); }));
-        }
 
         public List<DataTable> FormIReport_Click(string EmployeesIds, string SalaryMonthYear)
         {

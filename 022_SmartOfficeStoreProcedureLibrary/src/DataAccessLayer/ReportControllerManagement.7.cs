@@ -1,10 +1,10 @@
+using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
 using System.Globalization;
-using Payroll;
 using SmartOfficeStoreProcedureLibrary;
 using eTimeMate_Library.ClassObj;
 using System.Data.SqlClient;

@@ -1,8 +1,6 @@
 #region USING
 
 using DocumentFormat.OpenXml.Bibliography;
-using SmartOfficeStoreProcedureLibrary.ClassObj;
-using SmartOfficeStoreProcedureLibrary.Manage;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Collections.Generic;
@@ -10,13 +8,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web.UI.WebControls;
-using static SmartOfficeStoreProcedureLibrary.Authentication.authCode;
-using static SmartOfficeStoreProcedureLibrary.ClassObj.DatabaseGlobal;
-using static SmartOfficeStoreProcedureLibrary.ClassObj.ResponseErrorMessage;
-using static SmartOfficeStoreProcedureLibrary.ClassObj.ValidationError;
-using static SmartOfficeStoreProcedureLibrary.Helper.ValidationError;
-using static SmartOfficeStoreProcedureLibrary.Manage.SmartOffice_AppGlobal;
-using static SmartOfficeStoreProcedureLibrary.Manage.SmartOffice_Operation;
 using static System.Collections.Specialized.BitVector32;
 
 #endregion
@@ -27,10 +18,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
     /// Turns the DataSets and rows returned by payroll queries into typed Payroll report tables.
     /// Each public method returns the list of tables that one report consumes.
     /// </summary>
-    public class ReportControllerManagement : DatabaseGlobal
+    public partial class ReportControllerManagement : DatabaseGlobal
     {
-        private readonly eTimeMate_Library.ClassObj.TenantDbContext _tenantDbContext;
-        private readonly eTimeMate_Library.ClassObj.SystemUser objSessionSystemUser;
 
         /// <summary>
         /// Builds the advance recovery report from a DataSet. Table 0 must hold the recovery

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -6,7 +7,8 @@ using SmartOfficeStoreProcedureLibrary.Models;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
-    public class ReportControllerManagement : DatabaseGlobal
+    using DateInterval = eTimeMate_Library.DateInterval;
+    public partial class ReportControllerManagement : DatabaseGlobal
     {
         public List<DataTable> EmployeeITcomputation_Click(DataSet objDataSet, DateTime BeginMonth, DateTime EndMonth, Employee objEmployee, bool CheckProofSubmission, string TaxableYear)
         {

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using ClosedXML.Excel;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -15,11 +16,12 @@ using System.Linq;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     /// <summary>
     /// Builds the statutory payroll report tables. Each public method returns a typed Payroll table
     /// that is filled row by row from ad hoc SQL run against the tenant database.
     /// </summary>
-    public class ReportControllerManagement : DatabaseGlobal
+    public partial class ReportControllerManagement : DatabaseGlobal
     {
         private readonly TenantDbContext _tenantDbContext;
         readonly SystemUser objSessionSystemUser;

@@ -6,6 +6,7 @@ using eTimeMate_Library;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RepotManagement : DatabaseGlobal
     {
         /// <summary>

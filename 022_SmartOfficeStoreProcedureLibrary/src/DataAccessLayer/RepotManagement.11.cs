@@ -1,15 +1,15 @@
-using eTimeMate_Library.CommonFunction;
-using eTimeMate_Library.Enumerations;
+using eTimeMate_Library;
+using static eTimeMate_Library.CommonFunction;
 using System;
 using System.Data;
 using System.Linq;
 using System.Text;
 using SmartOfficeStoreProcedureLibrary.Models;
 using NCalc;
-using static eTimeMate_Library.CommonFunction.CommonFunction;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RepotManagement : DatabaseGlobal
     {
         public Tuple<decimal, decimal, decimal, decimal> CalculateLWF(string SalaryMonth, string EmployeeId, DataTable objSalaryStructureHeadsDataTable, bool IsZeroLWF, int StateId, string Gender, int MonthMultiply = 1)

@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using NCalc;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;

@@ -1,5 +1,4 @@
-using HRMS.DataAccessLayer;
-using HRMS.Entities;
+using eTimeMate_Library;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using System.Web.Mvc;
 using System;
 using System.Net;
 using System.Xml;
@@ -7,16 +8,15 @@ using System.IO;
 using System.Data;
 using DocumentFormat.OpenXml;
 using SmartOfficeStoreProcedureLibrary.Models;
-using System.Data.Entity;
 using System.Linq;
 using System.Web;
-using System.Web.Mvc;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using ClosedXML.Excel;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RepotManagement : DatabaseGlobal
     {
         /// <summary>
@@ -401,10 +401,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                        .Where(id => long.TryParse(id, out parsedId)));
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
 
     }
 

@@ -3,27 +3,16 @@ using System.Linq;
 using System.Data;
 using System.Globalization;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.ExcelUtility;
 using System.Security.Cryptography;
-using eTimeMate_Library.HtmlSanitization;
 using ClosedXML.Excel;
-using eTimeMate_Library.Service;
-using eTimeMate_Library.FilterLibrary;
-using eTimeMate_Library.FilterLibrary.SessionFilter;
-using eTimeMate_Library.FilterLibrary.DataFilter;
-using eTimeMate_Library.FilterLibrary.ReportFilter;
 using System.Web;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
-    public class RepotManagement : DatabaseGlobal
+    public partial class RepotManagement : DatabaseGlobal
     {
 
         #region User Object Inilization
-        private readonly TenantDbContext _tenantDbContext;
-
-
-        private readonly SystemUser objSessionSystemUser;
 
         #endregion
 

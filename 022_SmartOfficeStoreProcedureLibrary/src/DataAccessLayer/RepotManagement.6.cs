@@ -1,15 +1,13 @@
+using System.Web.Mvc;
 using System;
 using System.Linq;
 using System.ComponentModel.DataAnnotations;
-using System.Web.Mvc;
 using System.Data;
 using System.Runtime.InteropServices;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using ClosedXML.Excel;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.DataAccessLayer;
-using eTimeMate_Library.DomainObject;
 using eTimeMate_Library;
 using NCalc;
 using System.Data.OleDb;
@@ -18,6 +16,7 @@ using System.Dynamic;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RepotManagement : DatabaseGlobal
     {
         #region"Employee ITcomputationReport Projection for TDS Form16"

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using static SmartOfficeStoreProcedureLibrary.Constants;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

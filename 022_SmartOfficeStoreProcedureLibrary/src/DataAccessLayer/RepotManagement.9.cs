@@ -1,3 +1,4 @@
+using eTimeMate_Library;
 using System;
 using System.Data;
 using System.Linq;
@@ -12,6 +13,7 @@ using MoreLinq;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class RepotManagement : DatabaseGlobal
     {
         #region Payroll Report

@@ -8,7 +8,7 @@ using System.Data;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
-    public class RepotManagement:DatabaseGlobal
+    public partial class RepotManagement:DatabaseGlobal
     {
         readonly TenantDbContext _tenantDbContext;
         readonly SystemUser objSessionSystemUser;

@@ -1,3 +1,4 @@
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,7 +7,6 @@ using SmartOfficeStoreProcedureLibrary.Models;
 using System.ComponentModel.DataAnnotations;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library;
-using System.Web.Mvc;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -1,20 +1,19 @@
+using eTimeMate_Library;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using SmartOfficeLibrary;
 using System.Security.Cryptography;
 using MoreLinq;
 using log4net;
 using Microsoft.CSharp.RuntimeBinder;
 using eTimeMate_Library.Data_Access_Layler;
-using Employee_Management_Library;
-using Payroll_Management_Library;
 
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class TestManagement : DatabaseGlobal
     {
         /// <summary>

@@ -1,10 +1,8 @@
-using CommonLib;
+using eTimeMate_Library;
 using log4net;
 using MoreLinq;
-using SmartOffice_eTimeMate_RestAPI.Library;
-using SmartOfficeStoreProcedureLibrary.BusinessLayer;
-using SmartOfficeStoreProcedureLibrary.Library;
 using SmartOfficeStoreProcedureLibrary.Models;
+using eTimeMate_Library.ClassObj;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,6 +13,7 @@ using System.Web;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
+    using DateInterval = eTimeMate_Library.DateInterval;
     public partial class TestManagement : DatabaseGlobal
     {
         private static string EscapeSqlString(string value)

@@ -1,6 +1,4 @@
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.DataAccessLayer;
-using eTimeMate_Library.Model;
 using System;
 using System.Data;
 using System.Text;

@@ -1,7 +1,7 @@
+using System.Web.Mvc;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.Web.Mvc;
 
 namespace SmartOfficeStoreProcedureLibrary.Models
 {

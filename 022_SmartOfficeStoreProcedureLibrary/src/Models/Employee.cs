@@ -1,7 +1,7 @@
+using System.Web.Mvc;
 using eTimeMate_Library;
 using System;
 using System.ComponentModel.DataAnnotations;
-using System.Web.Mvc;
 
 using System.Linq;
 namespace SmartOfficeStoreProcedureLibrary.Models

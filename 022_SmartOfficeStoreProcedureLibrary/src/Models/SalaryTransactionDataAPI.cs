@@ -1,5 +1,5 @@
-using System.ComponentModel.DataAnnotations;
 using System.Web.Mvc;
+using System.ComponentModel.DataAnnotations;
 
 namespace SmartOfficeStoreProcedureLibrary.Models
 {

@@ -1,0 +1,7 @@
+// Placeholder: filled in from its callers.
+namespace eTimeMate_Library.ClassObj
+{
+    public class Settings
+    {
+    }
+}

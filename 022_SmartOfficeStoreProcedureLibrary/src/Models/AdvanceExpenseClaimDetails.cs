@@ -1,0 +1,7 @@
+// Placeholder: filled in from its callers.
+namespace SmartOfficeStoreProcedureLibrary.Models
+{
+    public class AdvanceExpenseClaimDetails
+    {
+    }
+}
