@@ -112,7 +112,7 @@ namespace SmartOfficeStoreProcedureLibrary
             }
         }
         
-        public SqlConnection ConnctToDBSQLClientWeb(string AccountName, bool IsOpenConnection)
+        public SqlConnection ConnctToDBSQLClientWeb(string AccountName = "", bool IsOpenConnection = true)
         {
             DatabaseType = "SQL Server";
 

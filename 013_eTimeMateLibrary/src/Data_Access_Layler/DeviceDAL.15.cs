@@ -257,6 +257,15 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
 
         /// <summary>
+        /// Stores the address looked up for the punch DeviceLogId in the punch table TableName.
+        /// </summary>
+        public void UpdateDeviceLogRecordLocation(string DeviceLogId, string TableName, string LogRecordLocation, string AccountName = "")
+        {
+            eTime_ExecuteNonQuery_Parameterize("Update " + TableName + " set LogRecordLocation=@LogRecordLocation where DeviceLogId=@DeviceLogId", AccountName,
+                ("@LogRecordLocation", LogRecordLocation ?? ""), ("@DeviceLogId", Convert.ToInt64(DeviceLogId)));
+        }
+
+        /// <summary>
         /// Replaces the punch of OldUserId at OldLogDate with the values in objHashtable (punch
         /// columns; LogDate is NewLogDate). The punch moves to another monthly table when its month
         /// changes. The attendance of the old and the new day is marked for recalculation.

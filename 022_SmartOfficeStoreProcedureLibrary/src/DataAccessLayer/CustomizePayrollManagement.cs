@@ -51,7 +51,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             //Salary Head Details
             SalaryHeadManagement objSalaryHeadManagement = new SalaryHeadManagement(_tenantDbContext, SessionSystemUser);
-            DataTable objSalaryHeadsDataTable = objSalaryHeadManagement.GetSalaryHeads();
+            DataTable objSalaryHeadsDataTable = objSalaryHeadManagement.GetAllSalaryHeads();
             AdditionalEarningManagement objAdditionalEarningManagement = new AdditionalEarningManagement(_tenantDbContext, SessionSystemUser);
             AdditionalDeductionManagement objAdditionalDeductionManagement = new AdditionalDeductionManagement(_tenantDbContext, SessionSystemUser);
             AdvanceManagement objAdvanceManagement = new AdvanceManagement(_tenantDbContext, SessionSystemUser);

@@ -244,7 +244,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 SmartOfficePayroll_FillDataset(SQL, "", DS, "");
 
-                objDeptWiseSalaryHeadRate = (SmartOfficeStoreProcedureLibrary.CommonFunction.ConvertDataTable<SmartOfficeStoreProcedureLibrary.Models.DeptWiseSalaryHeadRate>(DS.Tables[0]));
+                objDeptWiseSalaryHeadRate = (eTimeMate_Library.CommonFunction.ConvertDataTable<SmartOfficeStoreProcedureLibrary.Models.DeptWiseSalaryHeadRate>(DS.Tables[0]));
 
             }
             finally

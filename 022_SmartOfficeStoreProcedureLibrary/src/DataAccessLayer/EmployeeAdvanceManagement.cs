@@ -618,7 +618,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     SQLTEXT += " and " + FilterExpression;
 
                 EmployeeManagement _Usercompanies = new EmployeeManagement(_tenantDbContext, objSessionSystemUser);
-                string UserAccessCompaniesStr = _Usercompanies.GetEmployeeAccessWiseFilterExpression();
+                string UserAccessCompaniesStr = _Usercompanies.GetEmployeeAccessWiseFilterExpression("");
                 if (!string.IsNullOrWhiteSpace(UserAccessCompaniesStr))
                     SQLTEXT = SQLTEXT + " and " + UserAccessCompaniesStr;
 
@@ -664,7 +664,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     SQLTEXT += " and " + FilterExpression;
 
                 EmployeeManagement _Usercompanies = new EmployeeManagement(_tenantDbContext, objSessionSystemUser);
-                string UserAccessCompaniesStr = _Usercompanies.GetEmployeeAccessWiseFilterExpression();
+                string UserAccessCompaniesStr = _Usercompanies.GetEmployeeAccessWiseFilterExpression("");
                 if (!string.IsNullOrWhiteSpace(UserAccessCompaniesStr))
                     SQLTEXT = SQLTEXT + " and " + UserAccessCompaniesStr;
 

@@ -96,7 +96,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 SmartOfficePayroll_ExecuteNonQuery(sqlCmd, "");
                 //Audit Log
-                objAuditLogManagement.AddAuditLogEntry(objEmployeeExpenseClaim);
+                objAuditLogManagement.AddAuditLogEntry(objEmployeeExpenseClaim, null);
 
                 //UPDATE TRIP DETAILS OF THE EXPENSE CLAIM
                 strSql = "Select IsSystemGenerated from PRoll_ExpenseSubCategory where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
@@ -365,7 +365,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 SmartOfficePayroll_ExecuteNonQuery(sqlCmd, "");
                 //Audit Log
-                objAuditLogManagement.AddAuditLogEntry(objEmployeeExpenseClaim);
+                objAuditLogManagement.AddAuditLogEntry(objEmployeeExpenseClaim, null);
 
 
                 return "Expense Claim Updated Successfully.";
@@ -561,7 +561,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                                  "  WHERE  EmployeeExpenseClaimId = " + objEmployeeExpenseClaim.EmployeeExpenseClaimId.ToString() + "";
                 }     
                 SmartOfficePayroll_ExecuteNonQuery(sqlCmd, "");
-                objAuditLogManagement.AddAuditLogEntry(objEmployeeExpenseClaim);
+                objAuditLogManagement.AddAuditLogEntry(objEmployeeExpenseClaim, null);
                 return "Expense Claim Updated Successfully.";
             }
             finally
@@ -849,7 +849,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                     string sqlCmd = "DELETE FROM  PRoll_EmployeeExpenseClaim WHERE EmployeeExpenseClaimId = " + EmployeeExpenseClaimId.ToString() + "";
                     SmartOfficePayroll_ExecuteNonQuery(sqlCmd, "");
-                    objAuditLogManagement.DeleteLogAuditLogEntry(objEmployeeExpenseClaim);
+                    objAuditLogManagement.DeleteLogAuditLogEntry(objEmployeeExpenseClaim, null);
                 }
             }
             finally

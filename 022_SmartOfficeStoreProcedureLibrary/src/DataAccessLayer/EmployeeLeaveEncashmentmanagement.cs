@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using EmployeeTheoriticalFixedSalaryRateDetails = SmartOfficeStoreProcedureLibrary.Models.EmployeeTheoriticalFixedSalaryRateDetails;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -445,7 +445,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             }
 
             // Both lists can be empty when no deduction head is valid for the month.
-            AllotDeductionAmountToSalaryHeadsByEmployeeIdSalarySheet(EmployeeId.ToString(), EffectiveFrom, strSalaryHeadId, strSalaryHeadAmount);
+            AllotEmployeeTheoriticalFixedDeductionSalaryRateDetailsAssignSalaryHeadsCurrentMonthInsert(EmployeeId.ToString(), EffectiveFrom.ToString("yyyy-MM-dd"), strSalaryHeadId, strSalaryHeadAmount);
         }
 
         /// <summary>

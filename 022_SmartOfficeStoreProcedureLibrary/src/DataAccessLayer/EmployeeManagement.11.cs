@@ -62,7 +62,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private void
             PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsAssignSalaryHeadsInsert(
                 string EmployeeId, string SalarymonthYear, string MainSalaryHeadIds, string MainSalaryHeadAmounts,
-                bool TakePreValue, string FunctionCalledFrom, string AccountName)
+                bool TakePreValue, string FunctionCalledFrom, string AccountName = "")
         {
             try
             {

@@ -348,7 +348,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             return RestructDt;
 
         }
-        public DataSet GetSalaryStructureHeadsDataSet(int SalaryStructureId, string SalarymonthYear, bool IsShowCalOnPayrollProcess, string AccountName)
+        public DataSet GetSalaryStructureHeadsDataSet(int SalaryStructureId, string SalarymonthYear, bool IsShowCalOnPayrollProcess, string AccountName = "")
         {
             DataSet structuredt = new DataSet();
             SalarymonthYear = FormatSqlDateValue(SalarymonthYear);

@@ -104,7 +104,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             DateTime DOB = SmartOfficePayroll_ExecuteScalarDateTime(Query,"");
             // Age is taken from a whole-year difference between the date of birth and today, and
             // 60 or more counts as senior.
-            double age = CommonFunction.CommonFunction.DateDiff(DateInterval.Year, DOB.Date, DateTime.Now.Date);
+            double age = CommonFunction.DateDiff(DateInterval.Year, DOB.Date, DateTime.Now.Date);
             if (age >= 60.0)
                 return true;
             else

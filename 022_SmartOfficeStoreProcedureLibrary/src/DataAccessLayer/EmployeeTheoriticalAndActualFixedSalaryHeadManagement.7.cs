@@ -8,6 +8,8 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
+using EmployeeTheoriticalEarningSalaryRates = SmartOfficeStoreProcedureLibrary.Models.EmployeeTheoriticalEarningSalaryRates;
+using EmployeeTheoriticalDeductionSalaryRates = SmartOfficeStoreProcedureLibrary.Models.EmployeeTheoriticalDeductionSalaryRates;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

@@ -9,6 +9,15 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
     public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : DatabaseGlobal
     {
+        private readonly eTimeMate_Library.ClassObj.TenantDbContext _tenantDbContext;
+        private readonly eTimeMate_Library.ClassObj.SystemUser objSessionSystemUser;
+
+        public EmployeeTheoriticalAndActualFixedSalaryHeadManagement(eTimeMate_Library.ClassObj.TenantDbContext tenant, eTimeMate_Library.ClassObj.SystemUser objSystemUser) : base(tenant)
+        {
+            _tenantDbContext = tenant;
+            objSessionSystemUser = objSystemUser;
+        }
+
         /// <summary>
         /// Builds one row per employee for the given salary structure and month. Only employees
         /// with at least one earning rate row get a row. Each position N in the structure's head
@@ -33,7 +42,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 var objEmpd = new EmployeeManagement(_tenantDbContext, objSessionSystemUser);
                 // The structure's own head list decides the slot order for every employee. That
                 // keeps each numbered slot pointing to the same head across all rows.
-                var dtTheorEarHead = objEmpd.GetSalaryStructureHeadsDataTable(SalaryStructureId, SalaryMonthYear.ToString("yyyy -MM-dd"), true, "");
+                var dtTheorEarHead = objEmpd.GetSalaryStructureHeadsDataTable(SalaryStructureId, SalaryMonthYear.ToString("yyyy-MM-dd"), true, "");
 
                 // Earning rates for the month and structure are joined to employee, category,
                 // company, department and head names. Because the joins are INNER JOINs, a rate

@@ -800,7 +800,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             DatabaseSettingsManagement dbObj = new DatabaseSettingsManagement(_tenantDbContext,objSessionSystemUser);
             var IsCloudApp = dbObj.GetIsCloudApp();
             if (IsCloudApp)
-                return eTimeMate_Library.CommonFunction.GetBase64String("EmployeeInvoices", AttchedFileName, _tenantDbContext.DatabaseName);
+                return eTimeMate_Library.CloudFileHelper.GetBase64String("EmployeeInvoices", AttchedFileName, _tenantDbContext.DatabaseName);
             else
             {
                 Path = dbObj.GetRootAllAccountAppFolder() + "/" + APIAccountName + "/EmployeeInvoices/" + AttchedFileName;
@@ -827,7 +827,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             DatabaseSettingsManagement dbObj = new DatabaseSettingsManagement(_tenantDbContext,objSessionSystemUser);
             var IsCloudApp = dbObj.GetIsCloudApp();
             if (IsCloudApp)
-                return eTimeMate_Library.CommonFunction.GetBase64String("EmployeeInvoices", AttchedFileName, _tenantDbContext.DatabaseName);
+                return eTimeMate_Library.CloudFileHelper.GetBase64String("EmployeeInvoices", AttchedFileName, _tenantDbContext.DatabaseName);
             else
             {
                 string base64String = "";

@@ -270,7 +270,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 SmartOfficePayroll_FillDataset(SQL, "", DS, "");
 
-                objCompany = (SmartOfficeStoreProcedureLibrary.CommonFunction.ConvertDataTable<SmartOfficeStoreProcedureLibrary.Models.Company>(DS.Tables[0]));
+                objCompany = (eTimeMate_Library.CommonFunction.ConvertDataTable<SmartOfficeStoreProcedureLibrary.Models.Company>(DS.Tables[0]));
 
             }
             finally

@@ -117,7 +117,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 int EmployeeId = 0;
                 DataTable dt = new DataTable();
                 string sSQLSelect = "select EmployeeId,HoldPayrollMonth,ReleasePayrollMonth from PRoll_HoldEmployeesSalary WHERE  HoldEmployeeSalaryId = " + objHoldEmployeesSalary.HoldEmployeeSalaryId.ToString();
-                this.SmartOfficePayroll_FillDataTable(sSQLSelect, dt);
+                this.SmartOfficePayroll_FillDataTable(sSQLSelect, "", dt);
                 if (dt.Rows.Count>0)
                 {
                     EmployeeId = Convert.ToInt32(dt.Rows[0]["EmployeeId"]);
@@ -172,7 +172,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string sSQLSelect = "SELECT PRoll_HoldEmployeesSalary.*,EmployeeCode,EmployeeName FROM   PRoll_HoldEmployeesSalary inner join Employees on   PRoll_HoldEmployeesSalary.EmployeeId=Employees.EmployeeId WHERE HoldEmployeeSalaryId = " + HoldEmployeeSalaryId.ToString();
-                this.SmartOfficePayroll_FillDataset(sSQLSelect, dt);
+                this.SmartOfficePayroll_FillDataset(sSQLSelect, "", dt);
                 CloseConnection();
                 if (dt.Tables[0].Rows.Count > 0)
                 {
@@ -213,11 +213,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 OpenConnection();
                 string sSQLSelect = "SELECT HoldEmployeeSalaryId, PRoll_HoldEmployeesSalary.EmployeeId,CompanyId, HoldPayrollMonth,ReleasePayrollMonth, ReleaseMode,HoldRemarks, EmployeeCode,EmployeePhotoVersion, EmployeeName FROM PRoll_HoldEmployeesSalary INNER JOIN Employees ON PRoll_HoldEmployeesSalary.EmployeeId = Employees.EmployeeId   WHERE Employees.RecordStatus=1 and HoldPayrollMonth = '" + HoldPayrollMonth.ToString("yyyy-MM-dd") + "'";
                 EmployeeManagement objEmployee = new EmployeeManagement(_tenantDbContext, objSessionSystemUser);
-                string sEmployeeAccessWiseFilter = objEmployee.GetEmployeeAccessWiseFilterExpression();
+                string sEmployeeAccessWiseFilter = objEmployee.GetEmployeeAccessWiseFilterExpression("");
                 // The access filter is appended with AND, so it has to be a valid boolean SQL
                 // expression over the joined tables.
                 if (!string.IsNullOrWhiteSpace(sEmployeeAccessWiseFilter)) sSQLSelect = sSQLSelect + " and " + sEmployeeAccessWiseFilter;
-                this.SmartOfficePayroll_FillDataset(sSQLSelect, dt);
+                this.SmartOfficePayroll_FillDataset(sSQLSelect, "", dt);
                 // ConvertDataTable maps by column name, so only the selected columns are filled on
                 // each item.
                 HoldEmployeesSalaryList = CommonFunction.ConvertDataTable<HoldEmployeesSalary>(dt.Tables[0]);
@@ -242,7 +242,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string sSQLSelect = "SELECT HoldEmployeeSalaryId, PRoll_HoldEmployeesSalary.EmployeeId,CompanyId, HoldPayrollMonth,ReleasePayrollMonth, ReleaseMode, EmployeeCode,EmployeePhotoVersion, EmployeeName FROM PRoll_HoldEmployeesSalary INNER JOIN Employees ON PRoll_HoldEmployeesSalary.EmployeeId = Employees.EmployeeId   WHERE HoldPayrollMonth = #" + HoldPayrollMonth.ToString("yyyy-MM-dd") + "#";
-                this.SmartOfficePayroll_FillDataset(sSQLSelect, dt);
+                this.SmartOfficePayroll_FillDataset(sSQLSelect, "", dt);
             }
             finally
             {
@@ -268,7 +268,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 int EmployeeId = 0;
                 DataTable dt = new DataTable();
                 string sSQLSelect = " select EmployeeId,HoldPayrollMonth from PRoll_HoldEmployeesSalary WHERE HoldEmployeeSalaryId = " + HoldEmployeesSalaryId.ToString();
-                this.SmartOfficePayroll_FillDataTable(sSQLSelect, dt);
+                this.SmartOfficePayroll_FillDataTable(sSQLSelect, "", dt);
                 if (dt.Rows.Count > 0)
                 {
                     EmployeeId = Convert.ToInt32(dt.Rows[0]["EmployeeId"]);

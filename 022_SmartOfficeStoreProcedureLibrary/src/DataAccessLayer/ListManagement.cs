@@ -91,6 +91,45 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             List<SelectListItem> objSelectListitems = GetSelectListItems(EntityName, ValuefieldName, TextfieldName, FilterExpression, IsDistinct, isAllAdded, isNoneAdded, OriginateFrom);
             return objSelectListitems;
         }
+        /// <summary>
+        /// The lists of GetRecordList as drop-down items, plus two lists that have no table:
+        /// "FinancialYear" (the current financial year and every year that has payroll months,
+        /// newest first; the value is the starting calendar year, such as 2023, the text 2023-2024)
+        /// and "FBPType" (Monthly, Yearly).
+        /// </summary>
+        private List<SelectListItem> GetSelectListItems(string EntityName, string ValuefieldName, string TextfieldName, string FilterExpression, bool IsDistinct, bool isAllAdded, bool isNoneAdded, string OriginateFrom)
+        {
+            List<SelectListItem> list = new List<SelectListItem>();
+            if (EntityName == "FinancialYear")
+            {
+                SortedSet<int> FinancialYears = new SortedSet<int>();
+                FinancialYears.Add((DateTime.Now.Month > 3) ? DateTime.Now.Year : DateTime.Now.Year - 1);
+                OpenConnection();
+                DataTable objPayrollMonthTable = SmartOfficePayroll_ReturnDataTable("select distinct PayrollMonth from PRoll_Month", "");
+                foreach (DataRow item in objPayrollMonthTable.Rows)
+                {
+                    if (item["PayrollMonth"] == DBNull.Value) continue;
+                    DateTime PayrollMonth = Convert.ToDateTime(item["PayrollMonth"]);
+                    FinancialYears.Add((PayrollMonth.Month > 3) ? PayrollMonth.Year : PayrollMonth.Year - 1);
+                }
+                foreach (int FinancialYear in FinancialYears.Reverse())
+                {
+                    list.Add(new SelectListItem() { Value = FinancialYear.ToString(), Text = FinancialYear.ToString() + "-" + (FinancialYear + 1).ToString() });
+                }
+                return list;
+            }
+            if (EntityName == "FBPType")
+            {
+                list.Add(new SelectListItem() { Value = "Monthly", Text = "Monthly" });
+                list.Add(new SelectListItem() { Value = "Yearly", Text = "Yearly" });
+                return list;
+            }
+            foreach (RecordList item in GetRecordList(EntityName, ValuefieldName, TextfieldName, FilterExpression, IsDistinct, isAllAdded, isNoneAdded))
+            {
+                list.Add(new SelectListItem() { Value = item.value, Text = item.text });
+            }
+            return list;
+        }
         
         #region Custom Report
         public List<SelectListItem> GetCustomizeFormat(int CustomizePayrollReportId)

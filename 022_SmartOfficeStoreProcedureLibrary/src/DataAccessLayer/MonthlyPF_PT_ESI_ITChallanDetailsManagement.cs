@@ -210,7 +210,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // Convert.ToDateTime(null) yields DateTime.MinValue, while DBNull makes it throw.
                 DateTime dtPayrollMonth = Convert.ToDateTime(SmartOfficePayroll_ExecuteScalar(strPayrollMonth));
                 PRoll_MonthManagement objPRMonthManagement = new PRoll_MonthManagement(_tenantDbContext, objSessionSystemUser);
-                IsAnyPRollLocked = objPRMonthManagement.udf_IsAnyMonthIsLocked(dtPayrollMonth);
+                IsAnyPRollLocked = objPRMonthManagement.udf_IsAnyMonthIsLocked(dtPayrollMonth, 0);
                 if (IsAnyPRollLocked)
                 {
                     // The message text includes ", 18, 0", so a caller matching on this string

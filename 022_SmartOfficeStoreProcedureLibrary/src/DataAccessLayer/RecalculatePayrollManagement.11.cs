@@ -37,14 +37,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // Only approved shift allowance rows are loaded. The range runs from 00:00 on
                 // FromDate to 23:59 on ToDate, so the whole of both end days is covered.
                 strRetrieveEmployeeActualPresent = "Select * from Proll_EmployeeShiftAllowance where EmployeeId=" + Convert.ToInt32(EmployeeId).ToString() + " and IsApproved=1 and AttendanceDate between #" + Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd") + " 00:00# and #" + Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd") + " 23:59#";
-                SmartOfficePayroll_FillDataTable(strRetrieveEmployeeActualPresent, objEmployeeShiftAllowanceDataTable);
+                SmartOfficePayroll_FillDataTable(strRetrieveEmployeeActualPresent, "", objEmployeeShiftAllowanceDataTable);
 
                 string strRetrieveEmployeeActualPresent1 = "";
                 // The employee can have more than one actual-present row for the month, so the
                 // totals below are sums and not single values.
                 strRetrieveEmployeeActualPresent1 = "Select * from PRoll_EmployeeActualPresentDays where EmployeeId=" + Convert.ToInt32(EmployeeId).ToString() + " and SalaryMonthYear =#" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "#";
                 DataTable SalaryTotalPaymentDetailsDataTable = new DataTable();
-                SmartOfficePayroll_FillDataTable(strRetrieveEmployeeActualPresent1, SalaryTotalPaymentDetailsDataTable);
+                SmartOfficePayroll_FillDataTable(strRetrieveEmployeeActualPresent1, "", SalaryTotalPaymentDetailsDataTable);
 
                 decimal TotalPayDays = 0;
                 decimal TotalPresentDays = 0;
@@ -420,7 +420,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 {
                                     DataTable tmpSalaryHeadsDataTable = new DataTable();
                                     string Query = "select * from PRoll_SalaryHeads";
-                                    SmartOfficePayroll_FillDataTable(Query, tmpSalaryHeadsDataTable);
+                                    SmartOfficePayroll_FillDataTable(Query, "", tmpSalaryHeadsDataTable);
                                     foreach (DataRow type in tmpSalaryHeadsDataTable.Rows)
                                     {
                                         string header = Convert.ToString(type["SalaryHeadName"]);

@@ -201,7 +201,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         // A failed read, for example when the month table does not exist yet, is
                         // handed to CheckExistenceOfTable instead of stopping payroll.
                         // Local_AttendanceLogsDetails then stays empty.
-                        obj.CheckExistenceOfTable(TableName1, "", ex);
+                        obj.CheckExistenceOfTable(TableName1, "", ex, "");
                     }
                     if (TableName1 != TableName2)
                     {
@@ -217,7 +217,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         catch (Exception ex)
                         {
                             AttendanceLogDAL obj = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
-                            obj.CheckExistenceOfTable(TableName2, "", ex);
+                            obj.CheckExistenceOfTable(TableName2, "", ex, "");
                         }
                     }
                 }

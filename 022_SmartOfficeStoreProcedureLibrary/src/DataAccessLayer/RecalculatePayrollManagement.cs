@@ -497,9 +497,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         int ArrearSalaryHeadId = 0;
         int LeaveEncashmentSalaryHeadId = 0;
         /// <summary>
-        /// Item order is fixed by GetAllSystemDefinedLeaveTypeIds; read it by position only.
+        /// Item order is fixed by GetAllSystemDefinedLeaveTypeIds (RH, CompOff, CL, PL, SL); the
+        /// items are named here in that order.
         /// </summary>
-        Tuple<int, int, int, int, int> objSystemDefinedLeaveTypes;
+        (int RHOLeaveTypeId, int CoffLeaveTypeId, int CLLeaveTypeId, int PLLeaveTypeId, int SLLeaveTypeId) objSystemDefinedLeaveTypes;
         /// <summary>
         /// The leave type ids and the arrear and leave-encashment head ids are loaded once here and
         /// never refreshed, so a change to those settings after construction is not seen by this
@@ -512,9 +513,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             objAuditLogManagement = new AuditLogManagement(tenant, objSystemUser);
 
             SettingsDAL ObjSettingsDAL = new SettingsDAL(tenant, objSystemUser);
-            // The five ids come back as one tuple, so code that reads them depends on the position
-            // of each item rather than on a name.
-            objSystemDefinedLeaveTypes = ObjSettingsDAL.GetAllSystemDefinedLeaveTypeIds();
+            // The five ids come back as one tuple by position; the field names them in that order.
+            objSystemDefinedLeaveTypes = ObjSettingsDAL.GetAllSystemDefinedLeaveTypeIds().ToValueTuple();
 
             SalaryHeadManagement objSalaryHeadDal = new SalaryHeadManagement(tenant, objSystemUser);
             // These two lookups run on every construction, before any payroll call, so creating

@@ -547,7 +547,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             // runs, so they are already set while the master tables load. Keep this call ahead of
             // the loader.
             SettingsDAL objSettingsDAL = new SettingsDAL(tenant, objSystemUser);
-            objSystemDefinedLeaveTypes = objSettingsDAL.GetAllSystemDefinedLeaveTypeIds();
+            objSystemDefinedLeaveTypes = objSettingsDAL.GetAllSystemDefinedLeaveTypeIds().ToValueTuple();
 
             // Must come last. It needs EmployeeFilter and SalaryMonthDateTime set above.
             LoadAlMasterTableAndDictionary(EmployeeFilter, "");

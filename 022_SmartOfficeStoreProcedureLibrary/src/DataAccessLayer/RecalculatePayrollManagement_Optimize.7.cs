@@ -562,8 +562,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 { "{TotalEarlyByMins}", TotalEarlyByMins } ,
                 { "{TotalWeekOffCount}", TotalWeekOffCount } ,
                 { "{TotalPaidHolidaysCount}", TotalPaidHolidaysCount } ,
-                { "{TotalHolidayGroupHolidayCount}", TotalHolidayGroupHolidayCount } ,
-                { "{TotalHolidayGroupHolidayCountSalaryCalendar}", TotalHolidayGroupHolidayCountSalaryCalendar } ,
+                { "{TotalHolidayGroupHolidayCount}", null } ,
+                { "{TotalHolidayGroupHolidayCountSalaryCalendar}", null } ,
                 { "{TotalWeekOffwithoutPaidLeaveCount}", TotalWeekOffwithoutPaidLeaveCount } ,
                 { "{TotalHolidayWithoutPaidLeaveCount}", TotalHolidayWithoutPaidLeaveCount } ,
                 { "{TotalDurationWorkedHours}", TotalDurationWorkedHours } ,
@@ -614,7 +614,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         //Replace PlaceHolders
                         PayDaysFormula = SalaryCalculatorHelper.ReplacePlaceholders(PayDaysFormula, DictPlaceHolders);
 
-                        PayDaysFormula = SalaryCalculatorHelper.ReplaceComponents(PayDaysFormula, EmployeeId, Master_EmployeeTheoriticalFixedEarningSalaryRateDetailsDictionary);
+                        PayDaysFormula = SalaryCalculatorHelper.ReplaceComponents(PayDaysFormula, EmployeeId, Master_EmployeeTheoriticalFixedEarningSalaryRateDetailsDictionary, Master_SalaryHeadsDictionary);
 
                         //Log Config
                         writelog($"TotalAbsentDays-{TotalAbsentCount} TotalPresentDays-{TotalPresentCount} TotalPenaltyCount-{TotalPenaltyCount} SalaryCalendayDays-{Original_SalaryCalendayDays} TotalLeaveCount-{TotalLeaveCount} TotalLOPLeaveCount-{TotalLOPLeaveCount} TotalWeekOffCount-{TotalWeekOffCount} TotalSalaryCalendarDays-{SalaryCalendayDays} TotalPaidHolidaysCount-{TotalPaidHolidaysCount} TotalWeekOffPresentCount-{TotalWeekOffPresentCount} TotalHolidayGroupHolidayCount-{TotalHolidayGroupHolidayCount} TotalWeekOffWithoutPresentCount-{TotalWeekOffWithoutPresentCount} TotalPresentWithoutWOPCount-{TotalPresentWithoutWOPCount} TotalPaidHolidaysWithPresentCount-{TotalPaidHolidaysWithPresentCount} TotalPaidHolidaysWithoutPresentCount-{TotalPaidHolidaysWithoutPresentCount}");
@@ -644,7 +644,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         }
                         PayDaysFormula = SalaryCalculatorHelper.ReplacePlaceholders(PayDaysFormula, DictPlaceHolders);
 
-                        PayDaysFormula = SalaryCalculatorHelper.ReplaceComponents(PayDaysFormula, EmployeeId, Master_EmployeeTheoriticalFixedEarningSalaryRateDetailsDictionary);
+                        PayDaysFormula = SalaryCalculatorHelper.ReplaceComponents(PayDaysFormula, EmployeeId, Master_EmployeeTheoriticalFixedEarningSalaryRateDetailsDictionary, Master_SalaryHeadsDictionary);
 
                         writelog("Expression-" + PayDaysFormula);
 

@@ -504,7 +504,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             // FBP marker below is inserted even when the amount is zero.
                             if (RemainingTaxableFBPAmount > decimal.Zero)
                             {
-                                InsertEmployeeActualEarningSalaryHeads(EmployeeId, SalaryHeadId, RemainingTaxableFBPAmount, SalaryMonth);
+                                InsertEmployeeActualEarningSalaryHeads(EmployeeId, SalaryHeadId, RemainingTaxableFBPAmount, SalaryMonth, false, 0);
                             }
                             query = "insert into Proll_TaxableFBP(SalaryHeadId,EmployeeId,SalaryMonthYear) select " + SalaryHeadId + "," + EmployeeId + ",'" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "'";
                             SmartOfficePayroll_ExecuteNonQuery(query, "");

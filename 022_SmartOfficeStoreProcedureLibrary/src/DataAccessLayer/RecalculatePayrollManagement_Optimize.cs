@@ -106,8 +106,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private readonly SystemUser objSessionSystemUser;
         private AuditLogManagement objAuditLogManagement;
         /// <summary>
-        /// Holds five system-defined leave type values in one tuple, read by position.
+        /// Holds the five system-defined leave type ids, named in the order of GetAllSystemDefinedLeaveTypeIds.
         /// </summary>
-        private Tuple<int, int, int, int, int> objSystemDefinedLeaveTypes;
+        private (int RHO, int CompOffLeave, int CLLeave, int PLLeave, int SLLeave) objSystemDefinedLeaveTypes;
     }
 }

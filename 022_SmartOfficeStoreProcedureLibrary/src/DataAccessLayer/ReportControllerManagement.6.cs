@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
+using Company = SmartOfficeStoreProcedureLibrary.Models.Company;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {

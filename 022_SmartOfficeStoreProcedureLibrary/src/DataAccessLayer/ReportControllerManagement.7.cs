@@ -640,7 +640,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         ReportControllerManagement _objCommonFunction = new ReportControllerManagement
             (_tenantDbContext, objSessionSystemUser);
 
-            DataSet TDSCompuationReport = _objCommonFunction.TDSBreakUpReport(EmployeeId, SalaryStructureId, FinancialYear);
+            // Only the listed employees on the given salary structure are reported.
+            DataSet TDSCompuationReport = _objCommonFunction.TDSBreakUpReport_EmployeeITComputation(new eTimeMate_Library.Data_Access_Layler.EmployeeDAL(_tenantDbContext, objSessionSystemUser).GetEmployeeIds(EmployeeId, SalaryStructureId), FinancialYear);
             return TDSCompuationReport;
         }
     }

@@ -263,7 +263,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 {
                     // A TDS reference of 1 skips only this month. The head still gets a row, with
                     // the month left empty.
-                    Int16 TDSRef = objAssignSalaryHeadsCtrl.GetTDSRef(objBeginMonth.ToString("yyyy-MM-dd"), objEmployee.SalaryStructureId, SalaryHeadId);
+                    int TDSRef = objAssignSalaryHeadsCtrl.GetTDSRef(objBeginMonth.ToString("yyyy-MM-dd"), objEmployee.SalaryStructureId, SalaryHeadId);
 
                     bool IsPreRequisiteComponent = objAssignSalaryHeadsCtrl.IsPreRequisiteComponent(TDSRef);
                     if (TDSRef == 1)

@@ -248,7 +248,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             EmployeeArrearTable.Columns.Add("Arr_Deduction_Total");
             EmployeeArrearTable.Columns.Add("Arr_Net Amount");
             EmployeeArrearTable.Columns.Add("Arr_Days");
-            EmployeeSalarySheetManagement objSalarySheetManagement = new EmployeeSalarySheetManagement(_tenantDbContext, objSessionSystemUser);
+            EmployeeTheoriticalAndActualFixedSalaryHeadManagement objSalarySheetManagement = new EmployeeTheoriticalAndActualFixedSalaryHeadManagement(_tenantDbContext, objSessionSystemUser);
             foreach (DataRow dr in dtEmployeeIdDistinct.Rows)
             {
                 int EmployeeId = Convert.ToInt32(dr["EmployeeId"]);
@@ -268,7 +268,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
 
                 drNew["Arr_Earning_Total"] = decEarningTotalAmount;
-                decimal decDays = objSalarySheetManagement.GetArrearDaysByEmployeeId(SalaryMonthYear, EmployeeId.ToString());
+                decimal decDays = objSalarySheetManagement.GetEmployeeArrearDays(Convert.ToDateTime(SalaryMonthYear), EmployeeId.ToString());
                 drNew["Arr_Days"] = decDays;
                 EmployeeArrearTable.Rows.Add(drNew);
             }

@@ -2,6 +2,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 {
     public partial class RepotManagement : DatabaseGlobal
     {
+        // The calls below name their base class; this makes them act on this instance.
+        private DatabaseGlobal DatabaseGlobal => this;
+
         public System.Data.DataSet DeductionReport(string EmployeeIds, string FromDate, string ToDate, string SortBy = " order by stringCode,NumericCode")
         {
             System.Data.DataSet dataSet = new System.Data.DataSet();

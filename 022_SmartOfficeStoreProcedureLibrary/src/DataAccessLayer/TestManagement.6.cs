@@ -555,22 +555,22 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objSystemUser.UserId = Convert.ToInt32(dtt.Rows[0]["UserId"]);
 
                     dtt.Dispose();
-                    objSystemUser.CompanyIds = new ArrayList();
+                    List<int> CompanyIds = new List<int>();
                     sqlCommand = " Select * from UserCompanies where UserId=" + objSystemUser.UserId.ToString();
                     DataTable dtUserCompanies = SmartOfficePayroll_ReturnDataTable(sqlCommand, "");
                     foreach (DataRow dr in dtUserCompanies.Rows)
                     {
-                        objSystemUser.CompanyIds.Add(Convert.ToInt32(dr["CompanyId"]));
+                        CompanyIds.Add(Convert.ToInt32(dr["CompanyId"]));
                     }
+                    objSystemUser.strCompanyIds = string.Join(",", CompanyIds);
                     dtUserCompanies.Dispose();
-                    objSystemUser.PermissionIds = new ArrayList();
+                    objSystemUser.PermissionIds = new List<int>();
                     sqlCommand = "SELECT UserPermissions.UserId,Permissions.PermissionId, Permissions.Permission FROM UserPermissions INNER JOIN Permissions ON UserPermissions.PermissionId = Permissions.PermissionId where UserId=" + objSystemUser.UserId.ToString();
                     DataTable dtUPermissions = SmartOfficePayroll_ReturnDataTable(sqlCommand, "");
                     foreach (DataRow dr in dtUPermissions.Rows)
                     {
-                        // Permission ids are stored as boxed Int16 values, while company ids above
-                        // are stored as Int32. Code that compares items in these lists needs to
-                        // use the matching type.
+                        // Company ids are packed into strCompanyIds above; permission ids go into
+                        // the PermissionIds list.
                         objSystemUser.PermissionIds.Add(Convert.ToInt16(dr["PermissionId"]));
                     }
                     dtUPermissions.Dispose();

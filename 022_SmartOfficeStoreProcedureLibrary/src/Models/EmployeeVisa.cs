@@ -1,7 +1,20 @@
-// Placeholder: filled in from its callers.
+using System;
+
 namespace SmartOfficeStoreProcedureLibrary.Models
 {
+    /// <summary>
+    /// An employee's visa (table EmployeeVisa); VisaCopy is the stored file name.
+    /// </summary>
     public class EmployeeVisa
     {
+        public int EmployeeVisaId { get; set; }
+        public int EmployeeId { get; set; }
+        public string Name { get; set; }
+        public string Country { get; set; }
+        public DateTime IssueDate { get; set; }
+        public DateTime ValidTill { get; set; }
+        public string VisaType { get; set; }
+        public string VisaNumber { get; set; }
+        public string VisaCopy { get; set; }
     }
 }

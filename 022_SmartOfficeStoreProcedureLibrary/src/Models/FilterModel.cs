@@ -1,6 +1,9 @@
-// Placeholder: filled in from its callers.
 namespace SmartOfficeStoreProcedureLibrary.Models
 {
+    /// <summary>
+    /// Imported statically by ListManagement; the access filters are built there, and no member
+    /// of this class is used.
+    /// </summary>
     public class FilterModel
     {
     }

@@ -1,7 +1,20 @@
-// Placeholder: filled in from its callers.
 namespace SmartOfficeStoreProcedureLibrary.Models
 {
+    /// <summary>
+    /// Income and tax from a previous employer in one financial year (table
+    /// PRoll_PreviousEmploymentIncomes); Cess is stored in the EducationCess column.
+    /// </summary>
     public class PreviousEmploymentIncomes
     {
+        public int PreviousEmploymentIncomeId { get; set; }
+        public int FinancialYear { get; set; }
+        public int EmployeeId { get; set; }
+        public decimal IncomeAfterExemption { get; set; }
+        public decimal ProfessionalTax { get; set; }
+        public decimal ProvidentFund { get; set; }
+        public decimal RawTax { get; set; }
+        public decimal SurCharge { get; set; }
+        public decimal Cess { get; set; }
+        public decimal IncomeTax { get; set; }
     }
 }

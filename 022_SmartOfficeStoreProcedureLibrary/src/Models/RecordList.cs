@@ -1,7 +1,11 @@
-// Placeholder: filled in from its callers.
 namespace SmartOfficeStoreProcedureLibrary.Models
 {
+    /// <summary>
+    /// A value and text pair for a drop-down list.
+    /// </summary>
     public class RecordList
     {
+        public string value { get; set; }
+        public string text { get; set; }
     }
 }

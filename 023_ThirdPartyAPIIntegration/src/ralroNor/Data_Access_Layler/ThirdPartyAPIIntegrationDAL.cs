@@ -8,8 +8,8 @@ using System.Text;
 using System.Net;
 using System.IO;
 using System.Timers;
-using pelteLin;
-using ralroNor.ClassObj;
+using eTimeMate;
+using eTimeMate_Library.ClassObj;
 using System.Configuration;
 using RestSharp;
 using RestSharp.Authenticators;
@@ -23,7 +23,7 @@ namespace ralroNor.Data_Access_Layler
 
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
-        public ThirdPartyAPIIntegrationDAL(ralroNor.ClassObj.TenantDbContext tenant, ralroNor.ClassObj.SystemUser objSystemUser) : base(tenant)
+        public ThirdPartyAPIIntegrationDAL(eTimeMate_Library.ClassObj.TenantDbContext tenant, eTimeMate_Library.ClassObj.SystemUser objSystemUser) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;
@@ -33,7 +33,7 @@ namespace ralroNor.Data_Access_Layler
         {
             try
             {
-                ralroNor.Data_Access_Layler.SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
+                eTimeMate_Library.Data_Access_Layler.SettingsDAL objSettingsDAL = new eTimeMate_Library.Data_Access_Layler.SettingsDAL(_tenantDbContext, objSessionSystemUser);
                 bool IsSendDataInAPI = ConfigurationManager.AppSettings["IsSendDataInAPI"] != null && Convert.ToBoolean(ConfigurationManager.AppSettings["IsSendDataInAPI"]);
                 int SendDataInAPIInterval = objSettingsDAL.GetSettingsScalerInt("MasterSettings", "SendDataInAPIInterval", "");
                 if(SendDataInAPIInterval == 0)
