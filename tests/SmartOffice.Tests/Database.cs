@@ -26,6 +26,7 @@ public class DatabaseFixture
         string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
         p.WaitForExit();
         if (p.ExitCode != 0) throw new Exception("start-db.sh failed:\n" + output);
+        Upgrade.EnsureCurrent();
     }
 }
 
