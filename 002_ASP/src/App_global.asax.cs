@@ -44,6 +44,7 @@ namespace ASP
                 objSettingsDAL.SetIsWebApplication();
                 objSettingsDAL.SetIsWebAttendance();
                 objSettingsDAL.SetWebAppSqlClientSetting();
+                new SmartOfficeStoreProcedureLibrary.DataAccessLayer.DatabaseSettingsManagement(null, null).SetWebAppSqlClientSetting();
                 objSettingsDAL.SetDatabaseTypeSQLServer();
                 objSettingsDAL.SetIsUsePushDataCollectorService();
                 objSettingsDAL.SetEmployeePhotoCloudPath();
@@ -195,7 +196,7 @@ namespace ASP
             // tested.
             if (System.Configuration.ConfigurationManager.AppSettings["IsCheckSameSiteMode"] != null)
             {
-                Response.Cookies["ASP.NET_SessionId"].SameSite = SameSiteMode.Lax;
+                SetSessionCookieSameSiteLax();
             }
             // The Secure flag is added only for HTTPS requests, so the session cookie still works
             // over plain HTTP.
@@ -204,6 +205,14 @@ namespace ASP
                 Response.Cookies["ASP.NET_SessionId"].Secure = true;
             }
             // Code that runs when a new session is started
+        }
+
+        // On its own so that Session_Start runs where System.Web has no SameSiteMode (Mono): only a
+        // call of this method needs the type.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SetSessionCookieSameSiteLax()
+        {
+            Response.Cookies["ASP.NET_SessionId"].SameSite = SameSiteMode.Lax;
         }
 
         void Session_End(object sender, EventArgs e)

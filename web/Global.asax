@@ -1,0 +1,1 @@
+<%@ Application Language="C#" ClassName="SmartOfficeApplication" Inherits="ASP.global_asax" %>

@@ -1,0 +1,290 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Main, Part014" %>
+<%@ Register Src="~/WebUserControl.ascx" TagName="Footer" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <title id="pg_Title" runat="server">Smart Office Suite</title>
+    <link href="~/Styles/Site.css" rel="stylesheet" type="text/css" />
+    <telerik:RadCodeBlock ID="RadCodeBlock1" runat="server"></telerik:RadCodeBlock>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <telerik:RadScriptManager ID="ScriptManager" runat="server" />
+        <telerik:RadAjaxManager ID="RadAjaxManager1" runat="server" />
+        <telerik:RadFormDecorator ID="FormDecorator1" runat="server" />
+        <telerik:RadAjaxLoadingPanel ID="RadAjaxLoadingPanel1" runat="server" />
+        <telerik:RadWindowManager ID="RadWindowManager1" runat="server" />
+        <div id="AntiForgeryDiv" runat="server"></div>
+        <asp:HiddenField ID="hdn_Activationcode" runat="server" />
+        <asp:HiddenField ID="hdn_LiecenceKey" runat="server" />
+        <asp:HiddenField ID="hdn_BMXDeviceCount" runat="server" />
+        <asp:HiddenField ID="hdn_SSLDevCount" runat="server" />
+        <asp:HiddenField ID="hdn_GKTechDevCount" runat="server" />
+        <asp:HiddenField ID="hdn_ServerURL" runat="server" />
+        <asp:HiddenField ID="hdn_AllSerialNumber" runat="server" />
+        <asp:HiddenField ID="hdn_BMXDeviceSerialNumber" runat="server" />
+        <asp:HiddenField ID="hdn_SSLSerialNumber" runat="server" />
+        <asp:HiddenField ID="hdn_GKTechSerialNumber" runat="server" />
+        <div class="header">
+            <img id="img_Logo" runat="server" alt="Smart Office Suite" />
+            <telerik:RadMenu ID="RadMenu_Top" runat="server">
+                <Items>
+                    <telerik:RadMenuItem Value="LastLogin" Text="" />
+                    <telerik:RadMenuItem Value="Welcome" Text="Welcome" />
+                    <telerik:RadMenuItem Value="ProfileMenu" Text="Profile">
+                        <Items>
+                            <telerik:RadMenuItem Value="ChangePassword" Text="Change Password" NavigateUrl="~/ChangePassword.aspx" Target="contentFrame" />
+                            <telerik:RadMenuItem Value="LogOff" Text="Log Off" NavigateUrl="~/LogOff.aspx" Target="_top" />
+                        </Items>
+                    </telerik:RadMenuItem>
+                </Items>
+            </telerik:RadMenu>
+        </div>
+        <telerik:RadMenu ID="RadMenu1" runat="server">
+            <Items>
+                <telerik:RadMenuItem Value="Master" Text="Master">
+                    <Items>
+                        <telerik:RadMenuItem Value="Category" Text="Category" />
+                        <telerik:RadMenuItem Value="ClassifiedMaster" Text="Classified Master" />
+                        <telerik:RadMenuItem Value="Company" Text="Company" />
+                        <telerik:RadMenuItem Value="DailyDetailReportForManager" Text="Daily Detail Report For Manager" />
+                        <telerik:RadMenuItem Value="DashBoard" Text="Dash Board" />
+                        <telerik:RadMenuItem Value="DashBoardWithAttStatus" Text="Dash Board With Att Status" />
+                        <telerik:RadMenuItem Value="Department" Text="Department" />
+                        <telerik:RadMenuItem Value="DepartmentsShift" Text="Departments Shift" />
+                        <telerik:RadMenuItem Value="EmployeeAttendanceLogs" Text="Employee Attendance Logs" />
+                        <telerik:RadMenuItem Value="EmployeeAttendanceRegister" Text="Employee Attendance Register" />
+                        <telerik:RadMenuItem Value="EmployeeDetails" Text="Employee Details" />
+                        <telerik:RadMenuItem Value="EmployeeDeviceLogsDashBoard" Text="Employee Device Logs Dash Board" />
+                        <telerik:RadMenuItem Value="EmployeeLeaveSummary" Text="Employee Leave Summary" />
+                        <telerik:RadMenuItem Value="EmployeeShiftRegister" Text="Employee Shift Register" />
+                        <telerik:RadMenuItem Value="EmployeesShift" Text="Employees Shift" />
+                        <telerik:RadMenuItem Value="HolidayGroup" Text="Holiday Group" />
+                        <telerik:RadMenuItem Value="LeaveType" Text="Leave Type" />
+                        <telerik:RadMenuItem Value="Location" Text="Location" />
+                        <telerik:RadMenuItem Value="LocationGroup" Text="Location Group" />
+                        <telerik:RadMenuItem Value="MasterSettings" Text="Master Settings" />
+                        <telerik:RadMenuItem Value="MessageSettings" Text="Message Settings" />
+                        <telerik:RadMenuItem Value="MultiShift" Text="Multi Shift">
+                            <Items>
+                                <telerik:RadMenuItem Value="EmployeeMultiShift" Text="Employee Multi Shift" />
+                            </Items>
+                        </telerik:RadMenuItem>
+                        <telerik:RadMenuItem Value="OptionSettings" Text="Option Settings" />
+                        <telerik:RadMenuItem Value="PublicHolidays" Text="Public Holidays" />
+                        <telerik:RadMenuItem Value="SMSLogs" Text="SMS Logs" />
+                        <telerik:RadMenuItem Value="Shift" Text="Shift" />
+                        <telerik:RadMenuItem Value="ShiftGroup" Text="Shift Group" />
+                        <telerik:RadMenuItem Value="ShiftRoster" Text="Shift Roster" />
+                        <telerik:RadMenuItem Value="TriggerEmployeeManualSMS" Text="Trigger Employee Manual SMS" />
+                        <telerik:RadMenuItem Value="WebSMSSettingsPage" Text="Web SMS Settings Page" />
+                        <telerik:RadMenuItem Value="WorkCode" Text="Work Code">
+                            <Items>
+                                <telerik:RadMenuItem Value="CanteenMenuMaster" Text="Canteen Menu Master" />
+                                <telerik:RadMenuItem Value="CanteenTimingMaster" Text="Canteen Timing Master" />
+                                <telerik:RadMenuItem Value="WorkCodeCountReport" Text="Work Code Count Report" />
+                            </Items>
+                        </telerik:RadMenuItem>
+                        <telerik:RadMenuItem Value="Zones" Text="Zones" />
+                    </Items>
+                </telerik:RadMenuItem>
+                <telerik:RadMenuItem Value="DeviceManagement" Text="Device Management">
+                    <Items>
+                        <telerik:RadMenuItem Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" />
+                        <telerik:RadMenuItem Value="BlockUnblockUsersInDevice" Text="Block Unblock Users In Device" />
+                        <telerik:RadMenuItem Value="DeleteDeviceLogs" Text="Delete Device Logs" />
+                        <telerik:RadMenuItem Value="DeleteUserstoDevice" Text="Delete Usersto Device" />
+                        <telerik:RadMenuItem Value="DeleteUserstoDeviceByDevicegroup" Text="Delete Usersto Device By Devicegroup" />
+                        <telerik:RadMenuItem Value="DeviceGroup" Text="Device Group" />
+                        <telerik:RadMenuItem Value="DeviceLogs" Text="Device Logs" />
+                        <telerik:RadMenuItem Value="DeviceLogsWithBlacklistedPhoto" Text="Device Logs With Blacklisted Photo" />
+                        <telerik:RadMenuItem Value="DeviceOfflineLogs" Text="Device Offline Logs" />
+                        <telerik:RadMenuItem Value="DeviceOperationLogs" Text="Device Operation Logs" />
+                        <telerik:RadMenuItem Value="DeviceTimeGroups" Text="Device Time Groups" />
+                        <telerik:RadMenuItem Value="Devices" Text="Devices" />
+                        <telerik:RadMenuItem Value="DownloadAttLogsByEmployeeCode" Text="Download Att Logs By Employee Code" />
+                        <telerik:RadMenuItem Value="EmployeesDeviceLogsWithAttPhoto" Text="Employees Device Logs With Att Photo" />
+                        <telerik:RadMenuItem Value="ImportDeviceLogs" Text="Import Device Logs" />
+                        <telerik:RadMenuItem Value="PhotoRegistrationOnDevice" Text="Photo Registration On Device" />
+                        <telerik:RadMenuItem Value="SetUserExpiration" Text="Set User Expiration" />
+                        <telerik:RadMenuItem Value="UploadUserTimeZone" Text="Upload User Time Zone" />
+                        <telerik:RadMenuItem Value="UploadUserstoDevice" Text="Upload Usersto Device" />
+                        <telerik:RadMenuItem Value="UploadUserstoDeviceByDevicegroup" Text="Upload Usersto Device By Devicegroup" />
+                        <telerik:RadMenuItem Value="UserOnlineEnrollment" Text="User Online Enrollment" />
+                    </Items>
+                </telerik:RadMenuItem>
+                <telerik:RadMenuItem Value="LeaveManagement" Text="Leave Management">
+                    <Items>
+                        <telerik:RadMenuItem Value="AssignEmployeeCompOffAccrual" Text="Assign Employee Comp Off Accrual" />
+                        <telerik:RadMenuItem Value="AttendanceRegularize" Text="Attendance Regularize" />
+                        <telerik:RadMenuItem Value="CreditEarnedLeave" Text="Credit Earned Leave" />
+                        <telerik:RadMenuItem Value="EmployeeEarnCreditLeaveHistory" Text="Employee Earn Credit Leave History" />
+                        <telerik:RadMenuItem Value="EmployeeLOPReversalDetails" Text="Employee LOP Reversal Details" />
+                        <telerik:RadMenuItem Value="EmployeeLeaveCreditHistory" Text="Employee Leave Credit History" />
+                        <telerik:RadMenuItem Value="EmployeeLeaveManualEntry" Text="Employee Leave Manual Entry" />
+                        <telerik:RadMenuItem Value="EmployeeTransferHistory" Text="Employee Transfer History" />
+                        <telerik:RadMenuItem Value="EmployeesCompOffEntry" Text="Employees Comp Off Entry" />
+                        <telerik:RadMenuItem Value="EmployeesEarnedCompOff" Text="Employees Earned Comp Off" />
+                        <telerik:RadMenuItem Value="EmployeesLeaveEntries" Text="Employees Leave Entries" />
+                        <telerik:RadMenuItem Value="EmployeesOutDoorEntry" Text="Employees Out Door Entry" />
+                        <telerik:RadMenuItem Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" />
+                        <telerik:RadMenuItem Value="OverrideEmployeeLeaveBalance" Text="Override Employee Leave Balance" />
+                        <telerik:RadMenuItem Value="PendingApprovals" Text="Pending Approvals" />
+                        <telerik:RadMenuItem Value="PreserveEmployeeAttendance" Text="Preserve Employee Attendance" />
+                    </Items>
+                </telerik:RadMenuItem>
+                <telerik:RadMenuItem Value="ImportExport" Text="Import Export">
+                    <Items>
+                        <telerik:RadMenuItem Value="ExportEmployeeDetails" Text="Export Employee Details" />
+                        <telerik:RadMenuItem Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" />
+                        <telerik:RadMenuItem Value="ExportEmployeeLoginDetails" Text="Export Employee Login Details" />
+                        <telerik:RadMenuItem Value="ExportEmployeeManager" Text="Export Employee Manager" />
+                        <telerik:RadMenuItem Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
+                        <telerik:RadMenuItem Value="ImportBlockUnblockUser" Text="Import Block Unblock User" />
+                        <telerik:RadMenuItem Value="ImportDeviceDetails" Text="Import Device Details" />
+                        <telerik:RadMenuItem Value="ImportEmployeeDetails" Text="Import Employee Details" />
+                        <telerik:RadMenuItem Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
+                        <telerik:RadMenuItem Value="ImportEmployeeLeaveEntries" Text="Import Employee Leave Entries" />
+                        <telerik:RadMenuItem Value="ImportEmployeeLoginDetails" Text="Import Employee Login Details" />
+                        <telerik:RadMenuItem Value="ImportEmployeeManager" Text="Import Employee Manager" />
+                        <telerik:RadMenuItem Value="ImportEmployeeManualEntries" Text="Import Employee Manual Entries" />
+                        <telerik:RadMenuItem Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />
+                        <telerik:RadMenuItem Value="ImportEmployeeOutDoorEntries" Text="Import Employee Out Door Entries" />
+                        <telerik:RadMenuItem Value="ImportEmployeePayslip" Text="Import Employee Payslip" />
+                        <telerik:RadMenuItem Value="ImportEmployeePendingApproval" Text="Import Employee Pending Approval" />
+                        <telerik:RadMenuItem Value="ImportEmployeeSelectedDetails" Text="Import Employee Selected Details" />
+                        <telerik:RadMenuItem Value="ImportEmployeeShift" Text="Import Employee Shift" />
+                        <telerik:RadMenuItem Value="ImportEmployeeShiftMonthWise" Text="Import Employee Shift Month Wise" />
+                    </Items>
+                </telerik:RadMenuItem>
+                <telerik:RadMenuItem Value="Reports" Text="Reports">
+                    <Items>
+                        <telerik:RadMenuItem Value="CompoffEntries" Text="Compoff Entries" />
+                        <telerik:RadMenuItem Value="DailyAttendanceReports" Text="Daily Attendance Reports">
+                            <Items>
+                                <telerik:RadMenuItem Value="DailyCustomizeReport1Name" Text="Daily Customize Report1 Name" />
+                                <telerik:RadMenuItem Value="DailyCustomizeReport2Name" Text="Daily Customize Report2 Name" />
+                                <telerik:RadMenuItem Value="DailyCustomizeReport3Name" Text="Daily Customize Report3 Name" />
+                            </Items>
+                        </telerik:RadMenuItem>
+                        <telerik:RadMenuItem Value="EmployeeDetailsReport" Text="Employee Details Report" />
+                        <telerik:RadMenuItem Value="EmployeesEarnedCompOff" Text="Employees Earned Comp Off" />
+                        <telerik:RadMenuItem Value="GraphicReports" Text="Graphic Reports">
+                            <Items>
+                                <telerik:RadMenuItem Value="CompanyGraph" Text="Company Graph" />
+                                <telerik:RadMenuItem Value="DepartmentGraph" Text="Department Graph" />
+                                <telerik:RadMenuItem Value="EmployeeGraph" Text="Employee Graph" />
+                            </Items>
+                        </telerik:RadMenuItem>
+                        <telerik:RadMenuItem Value="MonthlyAttendanceReports" Text="Monthly Attendance Reports">
+                            <Items>
+                                <telerik:RadMenuItem Value="MonthlyCustomizeReport1Name" Text="Monthly Customize Report1 Name" />
+                                <telerik:RadMenuItem Value="MonthlyCustomizeReport2Name" Text="Monthly Customize Report2 Name" />
+                                <telerik:RadMenuItem Value="MonthlyCustomizeReport3Name" Text="Monthly Customize Report3 Name" />
+                                <telerik:RadMenuItem Value="MonthlyCustomizeReport4Name" Text="Monthly Customize Report4 Name" />
+                                <telerik:RadMenuItem Value="MonthlyCustomizeReport5Name" Text="Monthly Customize Report5 Name" />
+                            </Items>
+                        </telerik:RadMenuItem>
+                        <telerik:RadMenuItem Value="MonthlyReportBuilder" Text="Monthly Report Builder" />
+                        <telerik:RadMenuItem Value="MultiWeekReport" Text="Multi Week Report" />
+                        <telerik:RadMenuItem Value="RecalculateAttendance" Text="Recalculate Attendance" />
+                        <telerik:RadMenuItem Value="WeeklyOffHolidayPresent" Text="Weekly Off Holiday Present" />
+                        <telerik:RadMenuItem Value="WelvaLiaReport" Text="Welva Lia Report" />
+                    </Items>
+                </telerik:RadMenuItem>
+                <telerik:RadMenuItem Value="Utilities" Text="Utilities">
+                    <Items>
+                        <telerik:RadMenuItem Value="AttMonth" Text="Att Month" />
+                        <telerik:RadMenuItem Value="AttRegularizeCutOff" Text="Att Regularize Cut Off" />
+                        <telerik:RadMenuItem Value="CustomizeStatusCodeSettings" Text="Customize Status Code Settings" />
+                        <telerik:RadMenuItem Value="DataCollectorServicePage" Text="Data Collector Service Page" />
+                        <telerik:RadMenuItem Value="DocumentTemplate" Text="Document Template" />
+                        <telerik:RadMenuItem Value="ESSOptionSettings" Text="ESS Option Settings" />
+                        <telerik:RadMenuItem Value="EmployeeAnnuallyLeaveAccrual" Text="Employee Annually Leave Accrual" />
+                        <telerik:RadMenuItem Value="EmployeeESSLoginHistory" Text="Employee ESS Login History" />
+                        <telerik:RadMenuItem Value="EmployeeSynchronization" Text="Employee Synchronization" />
+                        <telerik:RadMenuItem Value="FetchControllerLogsPage" Text="Fetch Controller Logs Page" />
+                        <telerik:RadMenuItem Value="MigrationFromThirdParty" Text="Migration From Third Party" />
+                        <telerik:RadMenuItem Value="MobileMenuSettings" Text="Mobile Menu Settings" />
+                        <telerik:RadMenuItem Value="ParallelAttendanceDataExport" Text="Parallel Attendance Data Export" />
+                        <telerik:RadMenuItem Value="ParallelDatabaseExport" Text="Parallel Database Export" />
+                        <telerik:RadMenuItem Value="ParallelLogImport" Text="Parallel Log Import" />
+                        <telerik:RadMenuItem Value="ShiftRegularizeCutOff" Text="Shift Regularize Cut Off" />
+                    </Items>
+                </telerik:RadMenuItem>
+                <telerik:RadMenuItem Value="Admin" Text="Admin">
+                    <Items>
+                        <telerik:RadMenuItem Value="ChangePassword" Text="Change Password" NavigateUrl="~/ChangePassword.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="MailSettings" Text="Mail Settings" />
+                        <telerik:RadMenuItem Value="MemoSettings" Text="Memo Settings" />
+                        <telerik:RadMenuItem Value="SystemUsers" Text="System Users" />
+                    </Items>
+                </telerik:RadMenuItem>
+                <telerik:RadMenuItem Value="Help" Text="Help">
+                    <Items>
+                        <telerik:RadMenuItem Value="AboutUs" Text="About Us" NavigateUrl="~/AboutUs.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="AndriodIMEIValidation" Text="Andriod IMEI Validation" />
+                        <telerik:RadMenuItem Value="AppChangeLogs" Text="App Change Logs" />
+                        <telerik:RadMenuItem Value="EditLicenseKey" Text="Edit License Key" />
+                        <telerik:RadMenuItem Value="UpdateCompoffBalance" Text="Update Compoff Balance" />
+                    </Items>
+                </telerik:RadMenuItem>
+                <telerik:RadMenuItem Value="PunchMonitor" Text="Punch Monitor" />
+            </Items>
+        </telerik:RadMenu>
+        <telerik:RadToolBar ID="mainToolBar" runat="server">
+            <Items>
+                <telerik:RadToolBarSplitButton Value="New" Text="New">
+                    <Buttons>
+                        <telerik:RadToolBarButton Value="Category" Text="Category" />
+                        <telerik:RadToolBarButton Value="Company" Text="Company" />
+                        <telerik:RadToolBarButton Value="Department" Text="Department" />
+                        <telerik:RadToolBarButton Value="LeaveType" Text="Leave Type" />
+                        <telerik:RadToolBarButton Value="PublicHolidays" Text="Public Holidays" />
+                        <telerik:RadToolBarButton Value="Shift" Text="Shift" />
+                        <telerik:RadToolBarButton Value="SystemUsers" Text="System Users" />
+                    </Buttons>
+                </telerik:RadToolBarSplitButton>
+                <telerik:RadToolBarSplitButton Value="Assign" Text="Assign">
+                    <Buttons>
+                        <telerik:RadToolBarButton Value="DepartmentsShift" Text="Departments Shift" />
+                        <telerik:RadToolBarButton Value="EmployeesCompOffEntry" Text="Employees Comp Off Entry" />
+                        <telerik:RadToolBarButton Value="EmployeesLeaveEntries" Text="Employees Leave Entries" />
+                        <telerik:RadToolBarButton Value="EmployeesOutDoorEntry" Text="Employees Out Door Entry" />
+                        <telerik:RadToolBarButton Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" />
+                        <telerik:RadToolBarButton Value="EmployeesShift" Text="Employees Shift" />
+                    </Buttons>
+                </telerik:RadToolBarSplitButton>
+                <telerik:RadToolBarButton Value="EmployeeDetails" Text="Employee Details" />
+                <telerik:RadToolBarButton Value="EmployeeAttendanceRegister" Text="Employee Attendance Register" />
+                <telerik:RadToolBarButton Value="EmployeeAttendanceLogs" Text="Employee Attendance Logs" />
+                <telerik:RadToolBarSplitButton Value="DeviceManagement" Text="Device Management">
+                    <Buttons>
+                        <telerik:RadToolBarButton Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" />
+                        <telerik:RadToolBarButton Value="DeviceLogs" Text="Device Logs" />
+                        <telerik:RadToolBarButton Value="Devices" Text="Devices" />
+                        <telerik:RadToolBarButton Value="UploadUserstoDevice" Text="Upload Usersto Device" />
+                    </Buttons>
+                </telerik:RadToolBarSplitButton>
+                <telerik:RadToolBarSplitButton Value="Utilities" Text="Utilities">
+                    <Buttons>
+                        <telerik:RadToolBarButton Value="ExportEmployeeDetails" Text="Export Employee Details" />
+                        <telerik:RadToolBarButton Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" />
+                        <telerik:RadToolBarButton Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
+                        <telerik:RadToolBarButton Value="ImportEmployeeDetails" Text="Import Employee Details" />
+                        <telerik:RadToolBarButton Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
+                        <telerik:RadToolBarButton Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />
+                        <telerik:RadToolBarButton Value="ParallelDatabaseExport" Text="Parallel Database Export" />
+                    </Buttons>
+                </telerik:RadToolBarSplitButton>
+                <telerik:RadToolBarButton Value="MasterSettings" Text="Master Settings" />
+                <telerik:RadToolBarButton Value="MemoSettings" Text="Memo Settings" />
+                <telerik:RadToolBarButton Value="RecalculateAttendance" Text="Recalculate Attendance" />
+                <telerik:RadToolBarButton Value="Reports" Text="Reports" />
+            </Items>
+        </telerik:RadToolBar>
+        <iframe name="contentFrame" class="content"></iframe>
+        <div class="footer"><uc:Footer ID="Footer1" runat="server" /></div>
+    </form>
+</body>
+</html>
