@@ -20,8 +20,9 @@ using Xunit;
 // that need it: [Collection("site")] and a constructor parameter SiteFixture.
 public class SiteFixture : IDisposable
 {
-    public const int Port = 8091;
-    const int FcgiPort = 9091;
+    // SITE_TEST_PORT lets several checkouts run their site tests side by side.
+    public static readonly int Port = int.Parse(Environment.GetEnvironmentVariable("SITE_TEST_PORT") ?? "8091");
+    static readonly int FcgiPort = Port + 1000;
     readonly string root = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site");
     readonly string run = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site-run");
 
