@@ -191,7 +191,41 @@ CREATE TABLE Categories (
     RecordStatus int NULL,
     WeeklyOff1Day varchar(255) NULL,
     WeeklyOff2Day varchar(255) NULL,
-    WeeklyOff2days varchar(50) NULL
+    WeeklyOff2days varchar(50) NULL,
+    -- the category rules that the attendance calculation reads (CalculateAttendance.3) and no
+    -- upgrade step adds
+    AbsentLeaveDuduction1 int NULL,
+    AbsentLeaveDuduction2 int NULL,
+    AbsentLeaveDuduction3 int NULL,
+    AbsentLeaveDuductionFor varchar(255) NULL,
+    AbsentLeaveDuductionType varchar(255) NULL,
+    AbsentTypeConEarly varchar(255) NULL,
+    AdjustLateComWithEarlyDays int NULL,
+    CalThreeFourLessDurationMins int NULL,
+    CalculateHalfCompOffMins int NULL,
+    CalculateNoCompOffMins int NULL,
+    ConEarlyDay int NULL,
+    DeductContiEarlyLeaveDay varchar(255) NULL,
+    DeductContiEarlyLeaveEarlyFor int NULL,
+    DeductContiLateLeaveDay varchar(255) NULL,
+    DeductContiLateLeaveLateFor int NULL,
+    DeductEarlyByLeaveDay varchar(255) NULL,
+    DeductEarlyByLeaveEarlyFor int NULL,
+    DeductLateByLeaveDay varchar(255) NULL,
+    DeductLateByLeaveLateFor int NULL,
+    IsCalThreeFourForLessDuration int NULL,
+    IsCalculateHalfCompOff int NULL,
+    IsCalculateNoCompOff int NULL,
+    IsContiLateByWithEarlyBy int NULL,
+    IsMarkLateEarlyOnWo int NULL,
+    IsOTApprovalRequired int NULL,
+    IsPerformSameConsecutiveEarly int NULL,
+    IsPerformSameConsecutiveEarlyInMins int NULL,
+    IsPerformSameConsecutiveLate int NULL,
+    IsPerformSameConsecutiveLateInMins int NULL,
+    MaxComplianceFreeOT int NULL,
+    OnOutDoorDutyPunchCountForPresent int NULL,
+    ShortLeaveDuration int NULL
 );
 
 CREATE TABLE ClientIssues (
@@ -364,13 +398,23 @@ CREATE TABLE DeviceLog (
     PersonId int NULL
 );
 
+-- The punch columns that the device-log views (vw_DeviceLogs) and the services read from the base
+-- table as from its monthly copies (DeviceDAL's DeviceLogsColumns); UserId is the device code, text
+-- there too. The columns the upgrade steps add are left to them.
 CREATE TABLE DeviceLogs (
     DeviceLogId int IDENTITY(1,1) NOT NULL,
     AttDirection varchar(10) NULL,
     DeviceId int NULL,
     IsApproved int NULL,
     LogDate datetime NULL,
-    UserId int NULL
+    UserId nvarchar(50) NULL,
+    DownloadDate datetime NULL,
+    Direction nvarchar(255) NULL,
+    StatusCode nvarchar(255) NULL,
+    WorkCode nvarchar(255) NULL,
+    VerificationMode nvarchar(255) NULL,
+    SMSFlag int NULL,
+    Remarks nvarchar(2000) NULL
 );
 
 CREATE TABLE DeviceOfflineLogs (
@@ -1863,11 +1907,11 @@ CREATE TABLE PRoll_EmployeeTaxComputation (
     OtherIncomeTotal float NULL,
     RebateAmount decimal(18,2) NULL,
     TaxableIncome float NULL,
-    TaxPaidTillDateEducationCessPreEmployment datetime NULL,
-    TaxPaidTillDateRawTax datetime NULL,
-    TaxPaidTillDateRawTaxPreviousEmployment datetime NULL,
+    TaxPaidTillDateEducationCessPreEmployment float NULL,
+    TaxPaidTillDateRawTax float NULL,
+    TaxPaidTillDateRawTaxPreviousEmployment float NULL,
     TaxPaidTillDateSurCharge decimal(18,2) NULL,
-    TaxPaidTillDateSurChargePreEmployment datetime NULL,
+    TaxPaidTillDateSurChargePreEmployment float NULL,
     TaxToBePaid int NULL,
     TaxToBePaidEduCess float NULL,
     TaxToBePaidRawTax float NULL,
@@ -2080,6 +2124,20 @@ CREATE TABLE PRoll_ModeOfPayment (
     ModeOfPayment varchar(255) NULL
 );
 
+-- Created by an early upgrade step (LoginDAL.3, in its own try block) with the first seven columns;
+-- kept here because the payroll code reads and writes IsPublishPayslip, which no step adds.
+-- DailyHours, CompanyIds and SalaryPaidOn are left to the steps that add them.
+CREATE TABLE PRoll_Month (
+    PayrollMonthId int IDENTITY(1,1),
+    PayrollMonth datetime NOT NULL,
+    PayrollBeginDate datetime NOT NULL,
+    PayrollEndDate datetime NOT NULL,
+    SalaryCalendayDays decimal(5,2) NOT NULL,
+    IsAttendanceLocked bit NOT NULL,
+    LastPayrollProcessOn datetime NULL,
+    IsPublishPayslip bit NULL
+);
+
 CREATE TABLE PRoll_PF_ESICRates (
     PF_ESICRateId int IDENTITY(1,1) NOT NULL,
     AccNo21MinCharges float NULL,
@@ -2210,7 +2268,9 @@ CREATE TABLE PRoll_SalaryStructure (
     IsMidOfMonth int NULL,
     IsOnlyWorkingDays int NULL,
     SalaryCalendarDays decimal(18,2) NULL,
-    SalaryStructureName varchar(255) NULL
+    SalaryStructureName varchar(255) NULL,
+    Remarks varchar(255) NULL,
+    IsSalaryRateDefinedOnGross int NULL
 );
 
 CREATE TABLE PRoll_SalaryStructureHeads (

@@ -979,6 +979,19 @@ namespace SqlServerStandIn
             {
                 var item = t.GetRange(a.s, a.e - a.s);
                 if (item[0].Is("index")) continue;
+                // SQL Server also takes a table constraint written after a column without a comma: "c int CONSTRAINT pk PRIMARY KEY CLUSTERED (a)"
+                int pk = item.FindIndex(1, y => y.IsAny("primary", "unique"));
+                if (!IsTableConstraint(item) && pk > 0)
+                {
+                    int q = pk + (item[pk].Is("primary") ? 2 : 1);
+                    while (q < item.Count && item[q].IsAny("clustered", "nonclustered")) q++;
+                    if (q < item.Count && item[q].IsOp("("))
+                    {
+                        int cut = pk >= 2 && item[pk - 2].Is("constraint") ? pk - 2 : pk;
+                        defs.Add(ColumnDef(item.GetRange(0, cut), tbl, p, cat));
+                        item = item.GetRange(cut, item.Count - cut);
+                    }
+                }
                 defs.Add(IsTableConstraint(item) ? TableConstraint(item, cat) : ColumnDef(item, tbl, p, cat));
             }
             p.Sql = "CREATE TABLE " + Lexer.Quote(tbl) + " (" + string.Join(", ", defs) + ")";
@@ -1011,7 +1024,10 @@ namespace SqlServerStandIn
             if (k < t.Count && t[k].Is("include") && t[k + 1].IsOp("("))
             {
                 int c2 = Lexer.Close(t, k + 1);
-                sb.Append(" INCLUDE " + Lexer.Emit(t.GetRange(k + 1, c2 - k))); k = c2 + 1;
+                // PostgreSQL counts INCLUDE columns in its 32-column index limit; the list only covers reads, so a longer one is left out
+                if (t.GetRange(open, close - open + 1).Count(x => x.IsOp(",")) + t.GetRange(k + 1, c2 - k).Count(x => x.IsOp(",")) + 2 <= 32)
+                    sb.Append(" INCLUDE " + Lexer.Emit(t.GetRange(k + 1, c2 - k)));
+                k = c2 + 1;
             }
             if (k < t.Count && t[k].Is("where"))
             {

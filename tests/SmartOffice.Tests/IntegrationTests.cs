@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using eTimeMate_Library.Data_Access_Layler;
+using Newtonsoft.Json.Linq;
+using ralroNor.Data_Access_Layler;
+using Xunit;
+
+// Part 023: the attendance push to a third-party HR system (the Keka branch of
+// ThirdPartyAPIIntegrationDAL.SendAPIDataTableWise), with its host (MasterSettings.APIURL)
+// replaced by an HttpListener on 127.0.0.1.
+[Collection("database")]
+public class ThirdPartyIntegrationTests
+{
+    class Received { public string Method, Path, ApiKey, ContentType, Body; }
+
+    [Fact]
+    public void Keka_push_posts_the_months_punches_as_json_and_marks_them_sent()
+    {
+        Upgrade.UseTestDatabase();
+        string table = "DeviceLogs_" + (1 + new Random().Next(12)) + "_2091";   // a month of its own
+        string machineId = "M" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        string deviceCode = "K" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        string employeeCode = "E-" + deviceCode;
+        int port = FreePort();
+        var listener = new HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        listener.Start();
+        var received = new List<Received>();
+        Task serve = Task.Run(() =>
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); } catch (Exception) { return; }
+                using (var reader = new StreamReader(ctx.Request.InputStream))
+                    lock (received) received.Add(new Received { Method = ctx.Request.HttpMethod, Path = ctx.Request.Url.AbsolutePath, ApiKey = ctx.Request.Headers["X-API-Key"], ContentType = ctx.Request.ContentType, Body = reader.ReadToEnd() });
+                byte[] reply = System.Text.Encoding.UTF8.GetBytes("{\"succeeded\":true}");
+                ctx.Response.ContentType = "application/json";
+                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                ctx.Response.Close();
+            }
+        });
+
+        var saved = new Dictionary<string, object>();
+        try
+        {
+            foreach (string column in new[] { "APIURL", "APIPrivateKey", "DomainName", "client_id", "client_secret", "refresh_token", "APILoginName", "APIPassword", "IsUseEmployeeCode" })
+                saved[column] = Scalar("select " + column + " from MasterSettings");
+            Exec("update MasterSettings set APIURL=@url, APIPrivateKey=@key, DomainName=NULL, client_id=NULL, client_secret=NULL, refresh_token=NULL, APILoginName=NULL, APIPassword=NULL, IsUseEmployeeCode=1",
+                ("@url", "http://127.0.0.1:" + port + "/keka"), ("@key", "test-api-key"));
+            Assert.Equal("true", ConfigurationManager.AppSettings["IsSendDataInAPI"]);     // the push's switch (App.config)
+
+            Exec("DROP TABLE IF EXISTS " + table);
+            new DeviceDAL(null, null).CreateDeviceLogsTableSQLAndMSAccess(table);
+            int deviceId = Convert.ToInt32(Scalar("insert into Devices(DevicesName, MachineId) values(@name, @machine); SELECT @@IDENTITY", ("@name", "Gate " + machineId), ("@machine", machineId)));
+            Exec("insert into Employees(EmployeeCode, EmployeeCodeInDevice, EmployeeName, RecordStatus) values(@code, @device, 'Push Test', 1)", ("@code", employeeCode), ("@device", deviceCode));
+            Exec("insert into " + table + "(DeviceId, UserId, LogDate, Direction, DownloadDate) values(@d, @u, '2091-01-05 09:01:02', 'in', '2091-01-05 09:05:00'), (@d, @u, '2091-01-05 18:30:00', 'out', '2091-01-05 18:35:00')",
+                ("@d", deviceId), ("@u", deviceCode));
+
+            new ThirdPartyAPIIntegrationDAL(null, null).SendAPIDataTableWise(table);
+
+            Received request;
+            lock (received) { Assert.Single(received); request = received[0]; }
+            Assert.Equal("POST", request.Method);
+            Assert.Equal("/keka/v1/logs", request.Path);
+            Assert.Equal("test-api-key", request.ApiKey);
+            Assert.StartsWith("application/json", request.ContentType);
+            var body = (JArray)JToken.ReadFrom(new Newtonsoft.Json.JsonTextReader(new StringReader(request.Body)) { DateParseHandling = Newtonsoft.Json.DateParseHandling.None });
+            Assert.Equal(2, body.Count);
+            Assert.Equal(employeeCode, (string)body[0]["EmployeeAttendanceNumber"]);   // IsUseEmployeeCode: device code -> employee code
+            Assert.Equal("2091-01-05T09:01:02", (string)body[0]["Timestamp"]);
+            Assert.Equal(machineId, (string)body[0]["DeviceIdentifier"]);
+            Assert.Equal(1, (int)body[0]["Status"]);                                    // in
+            Assert.Equal("2091-01-05T18:30:00", (string)body[1]["Timestamp"]);
+            Assert.Equal(0, (int)body[1]["Status"]);                                    // out
+            Assert.Equal(2, Convert.ToInt32(Scalar("select count(*) from " + table + " where IsSuccessAPI=1 and APIResponseText='Success'")));
+        }
+        finally
+        {
+            listener.Stop();
+            listener.Close();
+            if (saved.Count > 0)
+                Exec("update MasterSettings set APIURL=@a, APIPrivateKey=@b, DomainName=@c, client_id=@d, client_secret=@e, refresh_token=@f, APILoginName=@g, APIPassword=@h, IsUseEmployeeCode=@i",
+                    ("@a", saved["APIURL"]), ("@b", saved["APIPrivateKey"]), ("@c", saved["DomainName"]), ("@d", saved["client_id"]), ("@e", saved["client_secret"]),
+                    ("@f", saved["refresh_token"]), ("@g", saved["APILoginName"]), ("@h", saved["APIPassword"]), ("@i", saved["IsUseEmployeeCode"]));
+            Exec("DROP TABLE IF EXISTS " + table);
+            Exec("delete from Employees where EmployeeCode=@c", ("@c", employeeCode));
+            Exec("delete from Devices where MachineId=@m", ("@m", machineId));
+        }
+    }
+
+    static int FreePort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
+
+    static SqlConnection Open() { var c = new SqlConnection(DatabaseFixture.ConnectionString); c.Open(); return c; }
+
+    static SqlCommand Command(SqlConnection c, string sql, (string, object)[] args)
+    {
+        var cmd = new SqlCommand(sql, c);
+        foreach (var (name, value) in args) cmd.Parameters.AddWithValue(name, value ?? DBNull.Value);
+        return cmd;
+    }
+
+    static int Exec(string sql, params (string, object)[] args) { using (var c = Open()) return Command(c, sql, args).ExecuteNonQuery(); }
+    static object Scalar(string sql, params (string, object)[] args) { using (var c = Open()) return Command(c, sql, args).ExecuteScalar(); }
+}
