@@ -29,7 +29,7 @@ public partial class ImportDeviceLogs : System.Web.UI.Page, System.Web.SessionSt
         {
             SystemUser objSystemUser = Session["objSystemUser"] as SystemUser;
 
-            bool IsAdmin = objSystemUser.IsAdmin;
+            bool IsAdmin = Convert.ToBoolean(objSystemUser.IsAdmin);
             LoadDeviceType();
             LoadDevice();
         }

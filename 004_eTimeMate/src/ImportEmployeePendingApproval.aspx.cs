@@ -241,7 +241,7 @@ public partial class ImportEmployeePendingApproval : System.Web.UI.Page
 
             DeviceDAL objDeviceDAL = new DeviceDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
             BiometricLogs objBiometricLogs = objDeviceDAL.GetDeviceLogsDetailsByDeviceLogId(LogDate, DeviceLogId.ToString());
-            EmployeeMasterLarge objEmployeeMasterLarge = objEmployeeDAL.
+            Staff objEmployeeMasterLarge = objEmployeeDAL.
                             GetEmployeeDetailsByEmployeeCodeInDevice(objBiometricLogs.EmployeeCodeInDevice);
 
 

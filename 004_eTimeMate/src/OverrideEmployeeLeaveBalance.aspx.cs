@@ -5,10 +5,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Telerik.Web.UI;
-using eTimeMate_Library.Database_Functions;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Properties;
 
 public partial class OverrideEmployeeLeaveBalance : System.Web.UI.Page
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
 using Telerik.Web.UI;
 using System.Net;

@@ -6,9 +6,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Properties;
 using Telerik.Web.UI;
-using eTimeMate_Library.Database_Functions;
 using eTimeMate_Library.ClassObj;
 
 public partial class ShiftRegularizeCutOff : System.Web.UI.Page

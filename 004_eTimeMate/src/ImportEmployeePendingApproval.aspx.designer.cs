@@ -1,0 +1,10 @@
+public partial class ImportEmployeePendingApproval {
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+    protected global::Telerik.Web.UI.RadWindowManager RadWindowManager1;
+
+    protected global::Telerik.Web.UI.RadWindow ImportDialog;
+
+    protected global::Telerik.Web.UI.RadAsyncUpload fleup_Path;
+}
