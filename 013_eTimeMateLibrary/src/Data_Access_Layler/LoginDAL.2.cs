@@ -1332,7 +1332,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     try
                     {
                         // Credited is float here. Access uses Double and Oracle uses NUMBER(10,2).
-                        strSql = "create table dbo.EmployeeLeaveManualEntry(EmployeeLeaveManualEntryId int identity(1,1), EmployeeId int not null, LeaveTypeId int not null, CreditedDate DateTime not null, CreditedCycle DateTime not null, Credited float not null)";
+                        strSql = "create table dbo.EmployeeLeaveManualEntry(EmployeeLeaveManualEntryId int identity(1,1), EmployeeId int not null, LeaveTypeId int not null, CreditedDate DateTime not null, CreditedCycle DateTime not null, Credited float not null, LeaveManualYear int)";
                         eTime_ExecuteNonQuery(strSql, "");
                     }
                     catch { }

@@ -182,6 +182,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // The SQL Server branch also creates the expense-advance tables and the extra
                     // OT approval columns. Each statement swallows its own error, so rerunning
                     // after a partial upgrade skips whatever already exists.
+                    Sqlstr = "alter table Roles add IsAdmin int,IsManager int,IsComplnFreeLogin int";
+                    eTime_ExecuteNonQueryWithTryCatch(Sqlstr, "");
                     Sqlstr = "alter table HRMS_EmployeeSurveryQuestionAnswer ADD INSERT_DATE datetime";
                     eTime_ExecuteNonQueryWithTryCatch(Sqlstr, "");
                     Sqlstr = "alter table PRoll_PF_ESICRates Add CompanyId int";
