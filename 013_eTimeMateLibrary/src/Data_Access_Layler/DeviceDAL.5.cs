@@ -797,7 +797,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (ex.Message.Contains("Invalid object name 'dbo.DeviceLogs_") &&
                         DatabaseType == "SQL Server")
                     {
-                        CreateDeviceLogsTableSQLAndMSAccess(strMonth, _tenantDbContext.DatabaseName);
+                        CreateDeviceLogsTableSQLAndMSAccess(strMonth, GetTenantKey());
                         string strInsertSQL = generateInsertCommand(strMonth, objHashtable);
                         eTime_ExecuteNonQuery(strInsertSQL, "");
                         string strLogTable =
@@ -984,7 +984,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (ex.Message.Contains("Invalid object name 'dbo.DeviceLogs_") &&
                         DatabaseType == "SQL Server")
                     {
-                        CreateDeviceLogsTableSQLAndMSAccess(strMonth, _tenantDbContext.DatabaseName);
+                        CreateDeviceLogsTableSQLAndMSAccess(strMonth, GetTenantKey());
                         strSQL = generateInsertCommand(strMonth, objHashtable);
                         eTime_ExecuteNonQuery(strSQL);
                         string strLogTable =
