@@ -46,7 +46,7 @@
                     <Items>
                         <telerik:RadMenuItem Value="Category" Text="Category" />
                         <telerik:RadMenuItem Value="ClassifiedMaster" Text="Classified Master" />
-                        <telerik:RadMenuItem Value="Company" Text="Company" />
+                        <telerik:RadMenuItem Value="Company" Text="Company" NavigateUrl="~/Companies.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DailyDetailReportForManager" Text="Daily Detail Report For Manager" />
                         <telerik:RadMenuItem Value="DashBoard" Text="Dash Board" />
                         <telerik:RadMenuItem Value="DashBoardWithAttStatus" Text="Dash Board With Att Status" />
@@ -64,7 +64,7 @@
                         <telerik:RadMenuItem Value="Location" Text="Location" />
                         <telerik:RadMenuItem Value="LocationGroup" Text="Location Group" />
                         <telerik:RadMenuItem Value="MasterSettings" Text="Master Settings" />
-                        <telerik:RadMenuItem Value="MessageSettings" Text="Message Settings" />
+                        <telerik:RadMenuItem Value="MessageSettings" Text="Message Settings" NavigateUrl="~/MessageSettings.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="MultiShift" Text="Multi Shift">
                             <Items>
                                 <telerik:RadMenuItem Value="EmployeeMultiShift" Text="Employee Multi Shift" />
@@ -72,9 +72,9 @@
                         </telerik:RadMenuItem>
                         <telerik:RadMenuItem Value="OptionSettings" Text="Option Settings" />
                         <telerik:RadMenuItem Value="PublicHolidays" Text="Public Holidays" />
-                        <telerik:RadMenuItem Value="SMSLogs" Text="SMS Logs" />
+                        <telerik:RadMenuItem Value="SMSLogs" Text="SMS Logs" NavigateUrl="~/SMSLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="Shift" Text="Shift" />
-                        <telerik:RadMenuItem Value="ShiftGroup" Text="Shift Group" />
+                        <telerik:RadMenuItem Value="ShiftGroup" Text="Shift Group" NavigateUrl="~/ShiftGroup.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ShiftRoster" Text="Shift Roster" />
                         <telerik:RadMenuItem Value="TriggerEmployeeManualSMS" Text="Trigger Employee Manual SMS" />
                         <telerik:RadMenuItem Value="WebSMSSettingsPage" Text="Web SMS Settings Page" />
@@ -104,7 +104,7 @@
                         <telerik:RadMenuItem Value="Devices" Text="Devices" />
                         <telerik:RadMenuItem Value="DownloadAttLogsByEmployeeCode" Text="Download Att Logs By Employee Code" />
                         <telerik:RadMenuItem Value="EmployeesDeviceLogsWithAttPhoto" Text="Employees Device Logs With Att Photo" />
-                        <telerik:RadMenuItem Value="ImportDeviceLogs" Text="Import Device Logs" />
+                        <telerik:RadMenuItem Value="ImportDeviceLogs" Text="Import Device Logs" NavigateUrl="~/ImportDeviceLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="PhotoRegistrationOnDevice" Text="Photo Registration On Device" />
                         <telerik:RadMenuItem Value="SetUserExpiration" Text="Set User Expiration" />
                         <telerik:RadMenuItem Value="UploadUserTimeZone" Text="Upload User Time Zone" />
@@ -121,14 +121,14 @@
                         <telerik:RadMenuItem Value="EmployeeEarnCreditLeaveHistory" Text="Employee Earn Credit Leave History" />
                         <telerik:RadMenuItem Value="EmployeeLOPReversalDetails" Text="Employee LOP Reversal Details" />
                         <telerik:RadMenuItem Value="EmployeeLeaveCreditHistory" Text="Employee Leave Credit History" />
-                        <telerik:RadMenuItem Value="EmployeeLeaveManualEntry" Text="Employee Leave Manual Entry" />
+                        <telerik:RadMenuItem Value="EmployeeLeaveManualEntry" Text="Employee Leave Manual Entry" NavigateUrl="~/EmployeeLeaveManualEntry.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeTransferHistory" Text="Employee Transfer History" />
                         <telerik:RadMenuItem Value="EmployeesCompOffEntry" Text="Employees Comp Off Entry" />
-                        <telerik:RadMenuItem Value="EmployeesEarnedCompOff" Text="Employees Earned Comp Off" />
+                        <telerik:RadMenuItem Value="EmployeesEarnedCompOff" Text="Employees Earned Comp Off" NavigateUrl="~/Grid_EmployeeCompOffEarned.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeesLeaveEntries" Text="Employees Leave Entries" />
                         <telerik:RadMenuItem Value="EmployeesOutDoorEntry" Text="Employees Out Door Entry" />
                         <telerik:RadMenuItem Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" />
-                        <telerik:RadMenuItem Value="OverrideEmployeeLeaveBalance" Text="Override Employee Leave Balance" />
+                        <telerik:RadMenuItem Value="OverrideEmployeeLeaveBalance" Text="Override Employee Leave Balance" NavigateUrl="~/OverrideEmployeeLeaveBalance.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="PendingApprovals" Text="Pending Approvals" />
                         <telerik:RadMenuItem Value="PreserveEmployeeAttendance" Text="Preserve Employee Attendance" />
                     </Items>
@@ -151,7 +151,7 @@
                         <telerik:RadMenuItem Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />
                         <telerik:RadMenuItem Value="ImportEmployeeOutDoorEntries" Text="Import Employee Out Door Entries" />
                         <telerik:RadMenuItem Value="ImportEmployeePayslip" Text="Import Employee Payslip" />
-                        <telerik:RadMenuItem Value="ImportEmployeePendingApproval" Text="Import Employee Pending Approval" />
+                        <telerik:RadMenuItem Value="ImportEmployeePendingApproval" Text="Import Employee Pending Approval" NavigateUrl="~/ImportEmployeePendingApproval.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ImportEmployeeSelectedDetails" Text="Import Employee Selected Details" />
                         <telerik:RadMenuItem Value="ImportEmployeeShift" Text="Import Employee Shift" />
                         <telerik:RadMenuItem Value="ImportEmployeeShiftMonthWise" Text="Import Employee Shift Month Wise" />
@@ -168,7 +168,7 @@
                             </Items>
                         </telerik:RadMenuItem>
                         <telerik:RadMenuItem Value="EmployeeDetailsReport" Text="Employee Details Report" />
-                        <telerik:RadMenuItem Value="EmployeesEarnedCompOff" Text="Employees Earned Comp Off" />
+                        <telerik:RadMenuItem Value="EmployeesEarnedCompOff" Text="Employees Earned Comp Off" NavigateUrl="~/Grid_EmployeeCompOffEarned.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="GraphicReports" Text="Graphic Reports">
                             <Items>
                                 <telerik:RadMenuItem Value="CompanyGraph" Text="Company Graph" />
@@ -207,16 +207,16 @@
                         <telerik:RadMenuItem Value="MigrationFromThirdParty" Text="Migration From Third Party" />
                         <telerik:RadMenuItem Value="MobileMenuSettings" Text="Mobile Menu Settings" />
                         <telerik:RadMenuItem Value="ParallelAttendanceDataExport" Text="Parallel Attendance Data Export" />
-                        <telerik:RadMenuItem Value="ParallelDatabaseExport" Text="Parallel Database Export" />
+                        <telerik:RadMenuItem Value="ParallelDatabaseExport" Text="Parallel Database Export" NavigateUrl="~/ParallelDatabaseExportDetails.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ParallelLogImport" Text="Parallel Log Import" />
-                        <telerik:RadMenuItem Value="ShiftRegularizeCutOff" Text="Shift Regularize Cut Off" />
+                        <telerik:RadMenuItem Value="ShiftRegularizeCutOff" Text="Shift Regularize Cut Off" NavigateUrl="~/ShiftRegularizeCutOff.aspx" Target="contentFrame" />
                     </Items>
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="Admin" Text="Admin">
                     <Items>
                         <telerik:RadMenuItem Value="ChangePassword" Text="Change Password" NavigateUrl="~/ChangePassword.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="MailSettings" Text="Mail Settings" />
-                        <telerik:RadMenuItem Value="MemoSettings" Text="Memo Settings" />
+                        <telerik:RadMenuItem Value="MemoSettings" Text="Memo Settings" NavigateUrl="~/MemoSettings.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="SystemUsers" Text="System Users" />
                     </Items>
                 </telerik:RadMenuItem>
@@ -237,7 +237,7 @@
                 <telerik:RadToolBarSplitButton Value="New" Text="New">
                     <Buttons>
                         <telerik:RadToolBarButton Value="Category" Text="Category" />
-                        <telerik:RadToolBarButton Value="Company" Text="Company" />
+                        <telerik:RadToolBarButton Value="Company" Text="Company" NavigateUrl="~/Companies.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="Department" Text="Department" />
                         <telerik:RadToolBarButton Value="LeaveType" Text="Leave Type" />
                         <telerik:RadToolBarButton Value="PublicHolidays" Text="Public Holidays" />
@@ -274,11 +274,11 @@
                         <telerik:RadToolBarButton Value="ImportEmployeeDetails" Text="Import Employee Details" />
                         <telerik:RadToolBarButton Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
                         <telerik:RadToolBarButton Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />
-                        <telerik:RadToolBarButton Value="ParallelDatabaseExport" Text="Parallel Database Export" />
+                        <telerik:RadToolBarButton Value="ParallelDatabaseExport" Text="Parallel Database Export" NavigateUrl="~/ParallelDatabaseExportDetails.aspx" Target="contentFrame" />
                     </Buttons>
                 </telerik:RadToolBarSplitButton>
                 <telerik:RadToolBarButton Value="MasterSettings" Text="Master Settings" />
-                <telerik:RadToolBarButton Value="MemoSettings" Text="Memo Settings" />
+                <telerik:RadToolBarButton Value="MemoSettings" Text="Memo Settings" NavigateUrl="~/MemoSettings.aspx" Target="contentFrame" />
                 <telerik:RadToolBarButton Value="RecalculateAttendance" Text="Recalculate Attendance" />
                 <telerik:RadToolBarButton Value="Reports" Text="Reports" />
             </Items>

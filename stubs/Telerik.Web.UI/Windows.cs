@@ -90,7 +90,7 @@ namespace Telerik.Web.UI
             base.OnInit(e);
             if (ContentTemplate != null)
             {
-                _content = new PlaceHolder { ID = "C" };
+                _content = new PlaceHolder { ID = ID + "_C" };
                 ContentTemplate.InstantiateIn(_content);
                 Controls.Add(_content);
             }

@@ -198,7 +198,7 @@ public class Part004BTests
         using (var gateway = new Gateway("Status=0, sent"))
         {
             if (Convert.ToInt32(Sql("select count(*) from SMSSettings")) == 0) Sql("insert into SMSSettings(IsSMSRequired) values(0)");
-            Sql("update SMSSettings set SMSURL=@p0, UserName='u', SenderId='SO', SMSPassword=@p1", gateway.Url + "?to=$$MobileNumber$$##text=$$MessageText$$", eTimeMate_Library.CommonFunction.Encrypt("p"));
+            Sql("update SMSSettings set SMSURL=@p0, UserName='u', SenderId=1, SMSPassword=@p1", gateway.Url + "?to=$$MobileNumber$$##text=$$MessageText$$", eTimeMate_Library.CommonFunction.Encrypt("p"));
             using (var b = Admin())
             {
                 var logs = b.Get("SMSLogs.aspx");
@@ -291,7 +291,9 @@ public class Part004BTests
     public void Device_logs_are_imported_from_a_device_file_and_from_a_u_series_excel_file()
     {
         string dev = SiteFixture.UniqueName("D");
-        int deviceId = Id("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, CompanyId) values(@p0, @p0, @p0, 'In Device', 'Smart3', 0, 1)", dev);
+        // The page sets the device type from the device's model when the device is chosen.
+        const string device = "insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, CompanyId) values(@p0, @p0, @p0, 'In Device', @p1, 0, 1)";
+        int deviceId = Id(device, dev, "Smart3"), uSeriesId = Id(device, dev + "U", "U Series");
         int user = new Random().Next(100000, 999999);
         var text = Encoding.ASCII.GetBytes(user + "\t2031-03-05 09:01:00\t1\t0\t1\t0\r\n" + user + "\t2031-03-05 18:05:00\t1\t1\t1\t0\r\n");
         byte[] xlsx;
@@ -308,12 +310,12 @@ public class Part004BTests
             Assert.Contains("Please select Device.", Alerts(b.Post(page, "drp_Device=0", "btn_Import=Import")));
             var imported = b.PostFile(page, "fleup_Path", "logs.txt", text, "drp_Device=" + deviceId, "drp_DeviceType=Smart3", "btn_Import=Import");
             Assert.Contains("Total 2 Log Records Imported Successfully.", Alerts(imported));
-            Assert.Contains("Total 1 Logs Imported Successfully.", Alerts(b.PostFile(b.Get("ImportDeviceLogs.aspx"), "fleup_Path", "logs.xlsx", xlsx, "drp_Device=" + deviceId, "drp_DeviceType=U Series", "btn_Import=Import")));
+            Assert.Contains("Total 1 Logs Imported Successfully.", Alerts(b.PostFile(b.Get("ImportDeviceLogs.aspx"), "fleup_Path", "logs.xlsx", xlsx, "drp_Device=" + uSeriesId, "drp_DeviceType=U Series", "btn_Import=Import")));
         }
         string Direction(string logDate) { return Convert.ToString(Sql("select Direction from DeviceLogs_3_2031 where UserId=@p0 and DeviceId=@p1 and LogDate=@p2", user.ToString(), deviceId, logDate)); }
         Assert.Equal("in", Direction("2031-03-05 09:01"));
         Assert.Equal("out", Direction("2031-03-05 18:05"));
-        Assert.Equal("in", Direction("2031-03-06 08:30"));
+        Assert.Equal("in", Convert.ToString(Sql("select Direction from DeviceLogs_3_2031 where UserId=@p0 and DeviceId=@p1 and LogDate='2031-03-06 08:30'", user.ToString(), uSeriesId)));
     }
 
     [Fact]
@@ -340,11 +342,11 @@ public class Part004BTests
     [Fact]
     public void Parallel_export_to_postgresql_tests_the_connection_creates_the_unique_index_and_saves()
     {
-        string table = SiteFixture.UniqueName("punches_").ToLower();
+        string table = SiteFixture.UniqueName("punches_").ToLower(), code = "emp_" + table.Substring(8);
         Psql("postgres", "SELECT 'CREATE DATABASE smartoffice_parallel OWNER smartoffice' WHERE NOT EXISTS (SELECT FROM pg_database WHERE datname = 'smartoffice_parallel')\\gexec");
-        Psql("smartoffice_parallel", "CREATE TABLE " + table + " (emp_code varchar(20), log_datetime timestamp, device_id varchar(20)); ALTER TABLE " + table + " OWNER TO smartoffice;");
+        Psql("smartoffice_parallel", "CREATE TABLE " + table + " (" + code + " varchar(20), log_datetime timestamp, device_id varchar(20)); ALTER TABLE " + table + " OWNER TO smartoffice;");
         var fields = new[] { "drp_DatabaseType=PostgreSQL", "txt_DatabaseServer=127.0.0.1", "txt_DatabaseName=smartoffice_parallel", "txt_UserName=smartoffice",
-            "txt_PortNumber=5432", "txt_TableName=" + table, "txt_EmployeeCodeInDevice=emp_code", "chk_IsEmpDeviceCodeUnique=on",
+            "txt_PortNumber=5432", "txt_TableName=" + table, "txt_EmployeeCodeInDevice=" + code, "chk_IsEmpDeviceCodeUnique=on",
             "txt_LogDateTime=log_datetime", "chk_IsLogDateTimeUnique=on", "txt_DeviceId=device_id", "btn_Save=Save" };
         using (var b = Admin())
         {
@@ -355,8 +357,8 @@ public class Part004BTests
             var saved = b.Post(b.Get("ParallelDatabaseExportDetails.aspx"), fields.Concat(new[] { "txt_Password=smartoffice" }).ToArray());
             Assert.Contains("Parallel Database Export Settings Saved Successfully.", Alerts(saved));
         }
-        Assert.Equal("PostgreSQL|" + table + "|emp_code|log_datetime", Convert.ToString(Sql("select DatabaseType + '|' + TableNameMappedField + '|' + EmployeeCodeMappedField + '|' + LogDateTimeMappedField from ParallelDatabaseExportDetails")));
-        Assert.Contains("ix_emp_code_log_datetime", Psql("smartoffice_parallel", "select lower(indexname) from pg_indexes where tablename = '" + table + "'"));
+        Assert.Equal("PostgreSQL|" + table + "|" + code + "|log_datetime", Convert.ToString(Sql("select DatabaseType + '|' + TableNameMappedField + '|' + EmployeeCodeMappedField + '|' + LogDateTimeMappedField from ParallelDatabaseExportDetails")));
+        Assert.Contains("ix_" + code + "_log_datetime", Psql("smartoffice_parallel", "select lower(indexname) from pg_indexes where tablename = '" + table + "';"));
     }
 
     static string Psql(string db, string sql)
@@ -453,9 +455,12 @@ public class Part004BTests
 
         public Page PostFile(Page page, string fileField, string fileName, byte[] content, params string[] fields)
         {
+            // Names are quoted, as browsers send them (Mono's parser reads only quoted ones).
             var form = new MultipartFormDataContent();
-            foreach (var f in Fields(page, fields)) form.Add(new StringContent(f.Value), f.Key);
-            form.Add(new ByteArrayContent(content), fileField, fileName);
+            foreach (var f in Fields(page, fields)) form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(f.Value)), "\"" + f.Key + "\"");
+            var file = new ByteArrayContent(content);
+            file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/octet-stream");
+            form.Add(file, "\"" + fileField + "\"", "\"" + fileName + "\"");
             return Read(page.Path, http.PostAsync(site.Url(page.Path), form).Result);
         }
 

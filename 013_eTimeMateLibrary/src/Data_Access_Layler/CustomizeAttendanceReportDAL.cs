@@ -32,7 +32,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             if (DatabaseGlobal.IsSQLClientApp || DatabaseGlobal.IsCloudApp)
             {
-                SqlConnection conn = ConnctToDBSQLClientWeb(_tenantDbContext.DatabaseName, true);
+                SqlConnection conn = ConnctToDBSQLClientWeb(_tenantDbContext?.DatabaseName ?? "", true);
                 String SSQL = @"Insert into CustomizeAttendanceReport(CustomizeAttendanceReportName,FieldName,FieldHaderName,IsMothlyAttendanceData,GroupByFields,GroupByLableName,SumColumns,CustomizeAttFilterExpression) values(@CustomizeAttendanceReportName,@FieldName,@FieldHaderName,@IsMothlyAttendanceData,@GroupByFields,@GroupByLableName,@SumColumns,@CustomizeAttFilterExpression)";
                 if (CustomizeAttendanceReportId > 0)
                 {
