@@ -86,7 +86,7 @@ public class StartTests
             var main = client.Get("Main.aspx");
             Assert.Equal(HttpStatusCode.OK, main.Status);
             Assert.True(ShowsMainShell(main, name), main.Html);
-            Assert.Contains("<a class=\"rmLink\" href=\"#\">Company</a>", main.Html);
+            Assert.Contains("<a class=\"rmLink\" href=\"Companies.aspx\" target=\"contentFrame\">Company</a>", main.Html);
             Assert.Contains("<span class=\"rmLink rmDisabled\" style=\"color:#999\">Department</span>", main.Html);
             Assert.Contains("<span class=\"rmLink rmDisabled\" style=\"color:#999\">About Us</span>", main.Html);   // admin only
             Assert.DoesNotContain("Welva Lia Report", main.Html);                                                      // hidden unless configured
