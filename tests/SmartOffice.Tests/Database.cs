@@ -7,7 +7,9 @@ using Xunit;
 // (stubs/SqlServerStandIn/start-db.sh, the same script the start command uses).
 public class DatabaseFixture
 {
-    public const string ConnectionString = "Data Source=127.0.0.1,1433;Initial Catalog=SmartOffice;User ID=smartoffice;Password=smartoffice;";
+    // STANDIN_DB (as start-db.sh reads it) lets a checkout's tests use a database of their own.
+    public static readonly string DatabaseName = Environment.GetEnvironmentVariable("STANDIN_DB") ?? "SmartOffice";
+    public static readonly string ConnectionString = "Data Source=127.0.0.1,1433;Initial Catalog=" + DatabaseName + ";User ID=smartoffice;Password=smartoffice;";
 
     public static string RepoRoot
     {

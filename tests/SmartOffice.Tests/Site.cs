@@ -34,6 +34,10 @@ public class SiteFixture : IDisposable
         foreach (var f in new[] { "SmartOffice.Tests.dll", "SmartOffice.Tests.pdb" })
             if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f)))
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(root, "bin", f), true);
+        string settingsFile = Path.Combine(root, "DatabaseSettings.txt");   // the copy uses the tests' database
+        string[] settings = File.ReadAllLines(settingsFile);
+        settings[3] = DatabaseFixture.DatabaseName;
+        File.WriteAllLines(settingsFile, settings);
         File.WriteAllText(Path.Combine(root, "SignIn.ashx"), "<%@ WebHandler Language=\"C#\" Class=\"TestSignInHandler, SmartOffice.Tests\" %>\n");
         string output = Script("start.sh");
         if (!output.Contains("SmartOffice is running")) throw new Exception("start.sh failed:\n" + output);

@@ -19,7 +19,7 @@ public static class Upgrade
     {
         var settings = new SettingsDAL(null, null);
         settings.SetIsWebApplication();
-        settings.SetWebAppSqlClientSetting("Data Source=127.0.0.1,1433;Initial Catalog=SmartOffice;UID=smartoffice;password=smartoffice;");
+        settings.SetWebAppSqlClientSetting(DatabaseFixture.ConnectionString);
     }
 
     public static void EnsureCurrent()
