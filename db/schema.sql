@@ -41,6 +41,9 @@ CREATE TABLE ATS_StateAndCity (
     State varchar(200) NULL
 );
 
+-- AttendanceLogs carries the columns that the attendance views (vw_AttCalculation_AttendanceLogs)
+-- read from the base table as from its monthly copies (as AttendanceLogDAL.CreateSQLServerTable
+-- makes them), EarlyByAdjustment to SpecialOffType included: no upgrade step adds those.
 CREATE TABLE AttendanceLogs (
     AttendanceLogId int IDENTITY(1,1) NOT NULL,
     Absent float NULL,
@@ -71,7 +74,34 @@ CREATE TABLE AttendanceLogs (
     ShiftId int NULL,
     Status varchar(255) NULL,
     StatusCode nvarchar(255) NULL,
-    WeeklyOff int NULL
+    WeeklyOff int NULL,
+    EarlyByAdjustment int NULL,
+    IsOnRestrictedHoliday int NULL,
+    IsonSpecialOff int NULL,
+    IsPartialDay int NULL,
+    LateByAdjustment int NULL,
+    LateComEarlygoingAdjustment int NULL,
+    LeaveDuration float NULL,
+    LeaveRemarks nvarchar(4000) NULL,
+    LeaveType nvarchar(50) NULL,
+    OutDeviceId int NULL,
+    OverTimeE int NULL,
+    P1Duration int NULL,
+    P1InTime varchar(50) NULL,
+    P1OutTime varchar(50) NULL,
+    P1Status nvarchar(255) NULL,
+    P2Duration int NULL,
+    P2InTime varchar(50) NULL,
+    P2OutTime varchar(50) NULL,
+    P2Status nvarchar(255) NULL,
+    P3Status nvarchar(255) NULL,
+    PunchDevicesName nvarchar(max) NULL,
+    PunchDirections nvarchar(max) NULL,
+    Remarks nvarchar(4000) NULL,
+    ReportPunchRecords varchar(4000) NULL,
+    SMSFlag int NULL,
+    SpecialOffRemark nvarchar(4000) NULL,
+    SpecialOffType nvarchar(255) NULL
 );
 
 CREATE TABLE AuditLogDetails (
@@ -124,6 +154,8 @@ CREATE TABLE CanteenLocation (
     canteenlocationid int IDENTITY(1,1) NOT NULL
 );
 
+-- Categories carries the category rules that the attendance calculation reads (CalculateAttendance.3),
+-- AbsentLeaveDuduction1 to ShortLeaveDuration included: no upgrade step adds those.
 CREATE TABLE Categories (
     CategoryId int IDENTITY(1,1) NOT NULL,
     AbsentType varchar(255) NULL,
@@ -192,8 +224,6 @@ CREATE TABLE Categories (
     WeeklyOff1Day varchar(255) NULL,
     WeeklyOff2Day varchar(255) NULL,
     WeeklyOff2days varchar(50) NULL,
-    -- the category rules that the attendance calculation reads (CalculateAttendance.3) and no
-    -- upgrade step adds
     AbsentLeaveDuduction1 int NULL,
     AbsentLeaveDuduction2 int NULL,
     AbsentLeaveDuduction3 int NULL,
@@ -424,9 +454,10 @@ CREATE TABLE DeviceOfflineLogs (
     SerialNumber varchar(255) NULL
 );
 
+-- No AttDirection, Direction, LogDate or UserId here: the punch queries join Devices to the punch
+-- tables and name those punch columns without a table.
 CREATE TABLE Devices (
     DeviceId int IDENTITY(1,1) NOT NULL,
-    AttDirection varchar(10) NULL,
     BaudRate varchar(50) NULL,
     CloudAccountName varchar(255) NULL,
     CommKey varchar(255) NULL,
@@ -441,7 +472,6 @@ CREATE TABLE Devices (
     DeviceSName varchar(255) NULL,
     DeviceType varchar(255) NULL,
     DeviceVendor varchar(255) NULL,
-    Direction varchar(10) NULL,
     DownLoadType varchar(255) NULL,
     GroupId int NULL,
     IpAddress varchar(400) NULL,
@@ -452,7 +482,6 @@ CREATE TABLE Devices (
     IsRealTime int NULL,
     LastLogDownloadDate datetime NULL,
     LastPing datetime NULL,
-    LogDate datetime NULL,
     MasterDeviceId int NULL,
     OpStamp varchar(255) NULL,
     SerialNumber varchar(255) NULL,
@@ -461,8 +490,7 @@ CREATE TABLE Devices (
     TransactionStamp varchar(255) NULL,
     TransFlag varchar(255) NULL,
     TransInterval int NULL,
-    TransTimes varchar(255) NULL,
-    UserId int NULL
+    TransTimes varchar(255) NULL
 );
 
 CREATE TABLE DeviceSettings (

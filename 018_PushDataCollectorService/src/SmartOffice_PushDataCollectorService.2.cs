@@ -20,6 +20,8 @@ using System.Security.Authentication;
 using System.Security.Cryptography;
 using System.ServiceProcess;
 using System.Text;
+using eTimeMate_Library.ClassObj;
+using eTimeMate_Library.Data_Access_Layler;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace PushDataCollectorService
@@ -271,13 +273,14 @@ namespace PushDataCollectorService
 
 
                                         }
-                                        int CompanyId = GetCompanyIdByDeviceId(Convert.ToInt16(DeviceId));
+                                        DeviceDAL objDeviceDAL = new DeviceDAL(new TenantDbContext(), new SystemUser() { IsAdmin = 1 });
+                                        int CompanyId = objDeviceDAL.GetCompanyIdByDeviceId(Convert.ToInt16(DeviceId));
 
-                                        int LocationId = GetLocationIdByDeviceId(Convert.ToInt16(DeviceId));
-                                        object DesignationId = GetNoneDesignationId();
-                                        object EmploymentTypeId = GetNoneEmploymentTypeId();
-                                        object GradeId = GetNoneGradeId();
-                                        object TeamId = GetNoneTeamId();
+                                        int LocationId = objDeviceDAL.GetLocationIdByDeviceId(Convert.ToInt16(DeviceId));
+                                        object DesignationId = objDeviceDAL.GetNoneDesignationId();
+                                        object EmploymentTypeId = objDeviceDAL.GetNoneEmploymentTypeId();
+                                        object GradeId = objDeviceDAL.GetNoneGradeId();
+                                        object TeamId = objDeviceDAL.GetNoneTeamId();
 
                                         WriteLogFile("Process_EmployeeBio CompanyId - " + CompanyId.ToString());
                                         if (res == 0 && strUserPIN.ToLower().Contains("oplog ") == false && strUserPIN.ToLower().Contains(".jpg") == false)
@@ -875,11 +878,6 @@ namespace PushDataCollectorService
         #endregion
 
         #region Other Methods
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private static string ToSqlNumber(string value)
         {

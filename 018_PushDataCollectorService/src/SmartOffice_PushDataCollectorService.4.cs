@@ -100,7 +100,7 @@ namespace PushDataCollectorService
                         Int16 FID = Convert.ToInt16(BioIdVal);
                         EnrollData enrollData = new EnrollData();
                         enrollData.BackupNumber = Convert.ToInt16(BioIdVal);
-                        byte[] vBytethearr = ConvertStringToBytes(vArrFPs[Count]);
+                        byte[] vBytethearr = eTimeMate_Library.CommonFunction.ConvertStringToBytes(vArrFPs[Count]);
                         enrollData.bytData = vBytethearr;
                         vEnrollDatas.Add(enrollData);
                     }

@@ -16,6 +16,7 @@ using System.ServiceProcess;
 using System.Text;
 using System.Timers;
 using System.Web;
+using eTimeMate_Library.ClassObj;
 using log4net;
 using log4net.Config;
 using Newtonsoft.Json;

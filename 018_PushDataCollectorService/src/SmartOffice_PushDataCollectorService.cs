@@ -12,6 +12,7 @@ namespace PushDataCollectorService
     using log4net;
     using Newtonsoft.Json.Linq;
     using RestSharp;
+    using eTimeMate_Library.ClassObj;
 
     public partial class SmartOffice_PushDataCollectorService : ServiceBase
     {

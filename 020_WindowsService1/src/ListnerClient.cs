@@ -119,6 +119,8 @@ namespace WindowsService1
                         }
                     });
 
+                    // The listener lives as long as the service: stopping the service ends the process.
+                    listenerThread.IsBackground = true;
                     listenerThread.Start();
                 }
             }

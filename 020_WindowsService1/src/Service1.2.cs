@@ -53,8 +53,8 @@ namespace WindowsService1
                             string strDeviceLogsLastRunSch = dt.ToString("yyyy-MM-dd HH:mm");
 
                             string strSyncEmpBioLastRun = objDataCollectorService2.SyncEmpBioLastRun;
-                            string strSyncEmpInterval = objDataCollectorService2.SyncEmpInterval;
-                            string objbool = objDataCollectorService2.SyncEmployeeBio;
+                            string strSyncEmpInterval = Convert.ToString(objDataCollectorService2.SyncEmpInterval);
+                            string objbool = Convert.ToString(objDataCollectorService2.SyncEmployeeBio);
                             int intSendAttLogsInterval = objDataCollectorService2.SendAttendanceLogsInterval;
                             string strSendAttLastRun = objDataCollectorService2.SendAttLogLastRun;
                             string strSendAttLastRunSch = objDataCollectorService2.SendAttLogSchedule;
@@ -246,7 +246,7 @@ namespace WindowsService1
                                 if (objDataCollectorService2.ImportParallelLogInterval != 0 && CommonFunction.DateDiff(DateInterval.Minute, Convert.ToDateTime(objDataCollectorService2.ImportParallelLogLastRun), DateTime.Now) > objDataCollectorService2.ImportParallelLogInterval)
                                 {
                                     DataCollectorWorkerProcessDAL dalImport = new DataCollectorWorkerProcessDAL();
-                                    dalImport.Process_ParallelImportDatabase("", false);
+                                    dalImport.Process_ParallelImportDatabase(new eTimeMate_Library.ClassObj.TenantDbContext(), new eTimeMate_Library.ClassObj.SystemUser() { IsAdmin = 1 });
                                 }
                             }
                             #region BirthdayMail

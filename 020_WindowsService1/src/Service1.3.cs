@@ -1,11 +1,9 @@
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Repository;
 using log4net;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
-using Renci.SshNet;
 using System;
 using System.Collections;
 using System.Configuration;

@@ -1,4 +1,5 @@
 using eTimeMate_Library;
+using ClassObj = eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using log4net;
 using System;
@@ -313,7 +314,7 @@ string EmployeeName, string LogDateTime, string AttDirection, string DeviceSName
             // LogDateTime is reformatted for the message below. The untouched value is kept so the
             // SMS flag update can find the same device log by its stored time text.
             string LogDateTimeOriginal = LogDateTime;
-            objMessageLogManagement = new MessageLogDAL();
+            objMessageLogManagement = new MessageLogDAL(new ClassObj.TenantDbContext(), new ClassObj.SystemUser() { IsAdmin = 1 });
             string str = "";
             string NewMessageText = string.Empty;
             int IsSuccess = 1;

@@ -1,7 +1,7 @@
 using eTimeMate_Library;
+using ClassObj = eTimeMate_Library.ClassObj;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Renci.SshNet;
 using System;
 using System.IO;
 using System.Xml;

@@ -3,7 +3,6 @@ using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using log4net;
 using Newtonsoft.Json;
-using Renci.SshNet;
 using System;
 using System.Collections.Generic;
 using System.Configuration.Install;
@@ -30,7 +29,7 @@ namespace WindowsService1
             string strEmpIds = "";
             string strDeptIds = "";
             string strCompanyIds = "";
-            AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL();
+            AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(new TenantDbContext(), new SystemUser() { IsAdmin = 1 });
             // The stored setting may carry a "Last Run at " prefix, which is stripped before
             // parsing. A value that still fails to parse throws here.
             DateTime lastRunDate = Convert.ToDateTime(objDataCollectorService.SendMailAbsentLastRun.Replace("Last Run at ", ""));
@@ -56,7 +55,7 @@ namespace WindowsService1
             // The lock check covers the same range as the recalculation. When the month is locked,
             // only recalculation is skipped, and mails still go out from the attendance data
             // already stored.
-            if (new AttMonthDAL().IsAttendanceLocked(ToDate.ToString("yyyy-MM-dd"), newFromDate.ToString("yyyy-MM-dd"), ""))
+            if (new AttMonthDAL(new TenantDbContext(), new SystemUser() { IsAdmin = 1 }).IsAttendanceLocked(ToDate.ToString("yyyy-MM-dd"), newFromDate.ToString("yyyy-MM-dd"), 0, ""))
             {
                 log.Info("{" + DateTime.Now.ToString() + "}Message - Recalculation cannot occured. Since,Attendance month is locked for the selected date range");
             }
@@ -68,7 +67,7 @@ namespace WindowsService1
                     ToDate = DateTime.Now.AddMonths(-1);
 
                 log.Info("{" + DateTime.Now.ToString() + "} Start Calculating Attendance");
-                CalculateAttendance objCalculateAttendance = new CalculateAttendance(ToDate.ToString("yyyy-MM-dd") + " 00:00:01", newFromDate.ToString("yyyy-MM-dd") + " 23:59:59", strDeptIds, strEmpIds, "NonPushService", strCompanyIds, "");
+                CalculateAttendance objCalculateAttendance = new CalculateAttendance(ToDate.ToString("yyyy-MM-dd") + " 00:00:01", newFromDate.ToString("yyyy-MM-dd") + " 23:59:59", strDeptIds, strEmpIds, "NonPushService", strCompanyIds, "", new TenantDbContext(), new SystemUser() { IsAdmin = 1 });
                 // The id list can contain empty entries, such as from a trailing comma, and those
                 // entries are skipped.
                 foreach (string strEmployeeId in strEmpIds.Split(','))

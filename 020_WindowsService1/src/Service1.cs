@@ -7,10 +7,8 @@ using System.ServiceProcess;
 
 namespace WindowsService1
 {
-    using eTimeMate_Library.Common;
     using eTimeMate_Library.ClassObj;
     using eTimeMate_Library.Data_Access_Layler;
-    using eTimeMate.Class;
 
     using Newtonsoft.Json;
 
@@ -128,9 +126,9 @@ namespace WindowsService1
             {
                 // Logs in as the first admin user returned, so the service runs under that
                 // account's context.
-                eTimeMate_Library.ClassObj.SystemUser objSystemUser = new UserDAL().GetTop1AdminSystemUserDetails();
+                eTimeMate_Library.ClassObj.SystemUser objSystemUser = new UserDAL(new TenantDbContext(), new SystemUser()).GetTop1AdminSystemUserDetails();
                 MasterDetail objmasterdetail = new MasterDetail();
-                new LoginDAL().UserLogin(ref objSystemUser, ref objmasterdetail, false, true);
+                new LoginDAL(new TenantDbContext(), new SystemUser()).UserLogin(ref objSystemUser, ref objmasterdetail, false, true);
             }
             catch (Exception)
             {

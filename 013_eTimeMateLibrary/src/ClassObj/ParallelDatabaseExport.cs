@@ -145,6 +145,8 @@ namespace eTimeMate_Library.ClassObj {
         public int IsRFIDUnique { get; set; }
 
         public int IsRFIDNoWithIssueNoUnique { get; set; }
+
+        public int IsDeviceIdUnique { get; set; }
         #endregion Unique Attendance Record
 
         #region New Device Settings

@@ -98,7 +98,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             Query = "CREATE TABLE dbo." + strTableName + "(DeviceLogId int IDENTITY(1,1) NOT NULL, " +
                     string.Join(", ", DeviceLogsColumns.Select(c => c[0] + " " + c[1] + " NULL")) +
                     (IsRLS ? ", TenantId int NOT NULL Default ([dbo].[fn_CurrentTenantId]())" : "") +
-                    " CONSTRAINT [PK_" + strTableName + "] PRIMARY KEY CLUSTERED ([DeviceLogId] ASC))";
+                    ", CONSTRAINT [PK_" + strTableName + "] PRIMARY KEY CLUSTERED ([DeviceLogId] ASC))";
             eTime_ExecuteNonQuery(Query, AccountName);
 
             if (IsRLS)

@@ -501,7 +501,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 EmployeeIds.AppendLine(dr["EmployeeId"].ToString());
                 DepartmentIds.AppendLine(dr["DepartmentId"].ToString());
             }
-            return EmployeeIds.ToString().Replace("\r\n", ",");
+            return EmployeeIds.ToString().Replace(Environment.NewLine, ",");
         }
 
         public (string EmployeeIds, string DepartmentIds, string EmployeeCodeInDevices) GetEmployeeIdsDepartmentIds(string filterExpression, string AccountName = "")
@@ -529,9 +529,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             dt.Dispose();
-            var strEmployeeIds = EmployeeIds.ToString().Replace("\r\n",",").TrimEnd(',');
-            var strDepartmentIds = DepartmentIds.ToString().Replace("\r\n", ",").TrimEnd(',');
-            var strEmployeeCodeInDevices = EmployeeCodeInDevices.ToString().Replace("\r\n", ",").TrimEnd(',');
+            var strEmployeeIds = EmployeeIds.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
+            var strDepartmentIds = DepartmentIds.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
+            var strEmployeeCodeInDevices = EmployeeCodeInDevices.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
 
             return (strEmployeeIds, strDepartmentIds, strEmployeeCodeInDevices);
         }
@@ -561,9 +561,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             dt.Dispose();
-            EmployeeIds =  objstrEmployeeIds.ToString().Replace("\r\n", ",").TrimEnd(',');
-            DepartmentIds =  objDepartmentIds.ToString().Replace("\r\n", ",").TrimEnd(',');
-            EmployeeCodeInDevices =  objEmployeeCodeInDevices.ToString().Replace("\r\n", ",").TrimEnd(',');
+            EmployeeIds =  objstrEmployeeIds.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
+            DepartmentIds =  objDepartmentIds.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
+            EmployeeCodeInDevices =  objEmployeeCodeInDevices.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
         }
 
         public void GetEmployeeIdsDepartmentIds(string filterExpression, ref string EmployeeIds, ref string DepartmentIds, ref string EmployeeCodeInDevices, ref string CompanyIds)
@@ -594,10 +594,10 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             dt.Dispose();
-            EmployeeIds = objstrEmployeeIds.ToString().Replace("\r\n", ",").TrimEnd(',');
-            DepartmentIds = objDepartmentIds.ToString().Replace("\r\n", ",").TrimEnd(',');
-            EmployeeCodeInDevices = objEmployeeCodeInDevices.ToString().Replace("\r\n", ",").TrimEnd(',');
-            CompanyIds = objCompanyIds.ToString().Replace("\r\n", ",").TrimEnd(',');
+            EmployeeIds = objstrEmployeeIds.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
+            DepartmentIds = objDepartmentIds.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
+            EmployeeCodeInDevices = objEmployeeCodeInDevices.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
+            CompanyIds = objCompanyIds.ToString().Replace(Environment.NewLine, ",").TrimEnd(',');
         }
 
         public void GetEmployeeIdsDepartmentIds_MultiShift(string filterExpression, ref string EmployeeIds, ref string DepartmentIds)

@@ -579,7 +579,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
         }
 
-        private  void SendMailLateComingEarlyGoing()
+        public  void SendMailLateComingEarlyGoing()
         {
 
             WriteLogs("Sending Mail Started for LateComingEarlyGoing");
@@ -976,7 +976,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
             }
         }
-        private void SendMailToAllEmployees()
+        public void SendMailToAllEmployees()
         {
             WriteLogs("SendMailToAllEmployees Started");
             EmployeeDAL employeeDAL = new EmployeeDAL(new TenantDbContext(), new SystemUser() { IsAdmin = 1 });
