@@ -2735,6 +2735,12 @@ CREATE TABLE WhiteListDevices (
 
 -- MasterSettings: one row. The upgrade chain starts from this version. Licence and trial columns stay NULL.
 INSERT INTO MasterSettings (Version, IsDeviceCodeSame, IsFixedShift, IsAutoShift, IsAutoBackUp, AttendanceYearStartOn) VALUES ('Smart Office Suite 7.0', 0, 0, 0, 0, '01-Jan');
+-- Roles: role 1 is the Super Admin role, which RolesDAL neither modifies nor deletes and no step
+-- inserts. The table is made here as the upgrade step makes it (that step's create is then skipped).
+CREATE TABLE Roles (RoleId int IDENTITY(1,1) NOT NULL, RoleName varchar(50) NULL, Remarks varchar(500) NULL);
+SET IDENTITY_INSERT Roles ON;
+INSERT INTO Roles (RoleId, RoleName, Remarks) VALUES (1, 'Super Admin', '');
+SET IDENTITY_INSERT Roles OFF;
 -- SMSSettings: one row; AppStatus 1 would mark the application as blocked.
 INSERT INTO SMSSettings (AppStatus, IsSMSRequired) VALUES (0, 0);
 -- Shifts 1-4 are the special shifts the attendance code uses by id and code (1 WO weekly off,

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -73,6 +74,7 @@ public class ThirdPartyIntegrationTests
             Assert.StartsWith("application/json", request.ContentType);
             var body = (JArray)JToken.ReadFrom(new Newtonsoft.Json.JsonTextReader(new StringReader(request.Body)) { DateParseHandling = Newtonsoft.Json.DateParseHandling.None });
             Assert.Equal(2, body.Count);
+            body = new JArray(body.OrderBy(t => (string)t["Timestamp"]));                 // the code's SELECT has no ORDER BY
             Assert.Equal(employeeCode, (string)body[0]["EmployeeAttendanceNumber"]);   // IsUseEmployeeCode: device code -> employee code
             Assert.Equal("2091-01-05T09:01:02", (string)body[0]["Timestamp"]);
             Assert.Equal(machineId, (string)body[0]["DeviceIdentifier"]);

@@ -38,11 +38,12 @@ public class Part004BTests
 
     Browser Admin() { return new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("w8b"), "Pass-1", true))); }
 
-    /// <summary>An employee of the default company, department, category and location.</summary>
+    /// <summary>An employee of the default company, department and category, at a location of its own.</summary>
     static int Employee(string code)
     {
+        int location = Id("insert into Locations(LocationName, LocationCode, IsActive) values(@p0, @p0, 1)", "L " + code);
         return Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender, ContactNo) " +
-            "values(@p0, @p1, @p2, 1, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code, code);
+            "values(@p0, @p1, @p2, 1, 1, 1, @p3, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code, code, location);
     }
 
     /// <summary>Index N of the grid row (id ..._rN) that shows the text.</summary>
