@@ -580,7 +580,7 @@ public class WebApiController : System.Web.Http.ApiController
         dt.Columns.Add("TotalLeaveDay");
         SettingsDAL objSettingsDAL = new SettingsDAL();
         // Checks if in any day any attendance is calculated , then leaves are frozen for that day.
-        DateTime DayLockDate = objSettingsDAL.GetAttendanceLockOnDay();
+        int DayLockDate = objSettingsDAL.GetAttendanceLockOnDay();
         DateTime FromDate = Convert.ToDateTime(StrFromDate);
         DateTime ToDate = Convert.ToDateTime(StrToDate);
         string strEmployeeIDsByL = "";
@@ -627,7 +627,7 @@ public class WebApiController : System.Web.Http.ApiController
         try
         {
             DataTable dtIris = new DataTable();
-            EmployeeSpecialEntryDAL objEmployeeSpecialEntryDAL = new EmployeeSpecialEntryDAL();
+            EmployeeSpecialEntryDAL objEmployeeSpecialEntryDAL = new EmployeeSpecialEntryDAL(null, null);
 
             EmployeeLeaveEntryDAL objEmployeeLeaveEntery = new EmployeeLeaveEntryDAL();
 
@@ -991,7 +991,7 @@ public class WebApiController : System.Web.Http.ApiController
         }
         else
         {
-            ResignationReasonDAL objResignationReasonDAL = new ResignationReasonDAL();
+            ResignationReasonDAL objResignationReasonDAL = new ResignationReasonDAL(null, null);
             int ResignationReasonId = objResignationReasonDAL.GetResignationReasonIdByName(ResignationReason);
             if(ResignationReason=="Entity Transfer")
             {

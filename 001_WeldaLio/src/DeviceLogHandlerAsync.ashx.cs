@@ -83,7 +83,7 @@ public class DeviceLogHandlerAsync : HttpTaskAsyncHandler
                         // private cloud attendance photo storage
                         SettingsDAL objCloudSettings = new SettingsDAL();
 
-                        string strMasterSettingsPhysicalPath = await objCloudSettings.GetSettingsScalerStrAsync("MasterSettings", "PayrollWebPhysicalDirectory");
+                        string strMasterSettingsPhysicalPath = await objCloudSettings.GetSettingsScalerStrAsync("MasterSettings", "PayrollWebPhysicalDirectory", "");
                         if (!string.IsNullOrWhiteSpace(strMasterSettingsPhysicalPath))
                         {
                             if (Directory.Exists(strMasterSettingsPhysicalPath))

@@ -167,9 +167,3 @@ public class FingerRegCallbackController : ApiController
         }
     }
 }
-
-public class SetIdentityResponse
-{
-    public bool success { get; set; }
-    public int result { get; set; }
-}

@@ -1,11 +1,9 @@
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Utility;
 using System;
 using System.Linq;
 using System.Web;
 using eTimeMate_Library;
-using eTimeMate_Library.Data_Mapping;
 using log4net;
 
 public class GetRequestHandler : System.Web.UI.Page, System.Web.IHttpHandler

@@ -11,7 +11,6 @@ using System.ServiceModel.Web;
 using System.Data;
 using Newtonsoft.Json;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Utilities;
 using System.Collections;
 using eTimeMate_Library.ClassObj;
 

@@ -770,7 +770,7 @@ public class WebApi1Controller : ApiController
             CategoryId = 1;
         }
 
-        HolidayGroupDAL objHoliday = new HolidayGroupDAL();
+        HolidayGroupDAL objHoliday = new HolidayGroupDAL(null, null);
         int HolidayId = objHoliday.GetHolidayGroupCodeByHolidayGroupId(objStaff.HolidayGroupCode);
         if (IsValidateEmpcodeByLocation && HolidayId == 0)
         {
@@ -780,7 +780,7 @@ public class WebApi1Controller : ApiController
             return job;
         }
 
-        ShiftGroupDAL objShift = new ShiftGroupDAL();
+        ShiftGroupDAL objShift = new ShiftGroupDAL(null, null);
         int ShiftId = objShift.GetShiftGroupCodeByHolidayGroupId(objStaff.ShiftGroupCode);
         if (IsValidateEmpcodeByLocation && ShiftId == 0)
         {

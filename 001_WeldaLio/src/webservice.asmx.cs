@@ -46,7 +46,7 @@ public class WebService : System.Web.Services.WebService
     [WebMethod]
     public DataTable GetCompanyList()
     {
-        ListDAL objListDAL = new ListDAL();
+        ListDAL objListDAL = new ListDAL(null, null);
 
         DataTable CompanyDataTable = objListDAL.GetItems_ListBox_DataTable("Company", true, "", "", "");
 

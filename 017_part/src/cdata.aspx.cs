@@ -11,7 +11,6 @@ using log4net;
 using System.Web.SessionState;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library;
-using CKFinder;
 using eTimeMate_Library.ClassObj;
 
 public partial class cdata : System.Web.UI.Page, IRequiresSessionState

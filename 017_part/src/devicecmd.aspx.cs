@@ -9,7 +9,6 @@ using System.Web.SessionState;
 using System.Management;
 using System.Data.OleDb;
 using log4net;
-using CKFinder;
 using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;

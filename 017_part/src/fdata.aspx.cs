@@ -15,7 +15,6 @@ using System.Web.SessionState;
 using System.Text;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library;
-using CKFinder;
 
 public partial class iclock_fdata : System.Web.UI.Page, IRequiresSessionState
 {

@@ -8,9 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library;
-using NPOI.HSSF.UserModel;
-using NPOI.HSSF.Util;
-using NPOI.SS.UserModel;
 using eTimeMate_Library.ClassObj;
 public partial class getrequest : System.Web.UI.Page, IRequiresSessionState
 {
