@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" EnableSessionState="False" Inherits="HdataCollector, Part001" %>
