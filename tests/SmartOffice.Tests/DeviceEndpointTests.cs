@@ -86,7 +86,7 @@ public class DeviceEndpointTests : IDisposable
     }
 
     [Fact]
-    public void A_U_series_heartbeat_updates_the_device_and_says_whether_commands_wait()
+    public void A_U_series_device_beats_fetches_its_task_and_sends_a_recognition_record()
     {
         string serial = SiteFixture.UniqueName("U");
         int deviceId = AddDevice(serial, "U Series");
@@ -99,6 +99,14 @@ public class DeviceEndpointTests : IDisposable
         // the device asks for its task: the queued command, with its id as the task number, now Running
         Assert.Equal("{\"taskNo\":\"" + command + "\",\"interfaceName\":\"person/find\"}", PostJson("api/TaskInfo", "{\"deviceKey\":\"" + serial + "\"}"));
         Assert.Equal("Running", Scalar<string>("select Status from DeviceCommands where DeviceCommandId=@p0", command));
+
+        // a recognition record (time in ms since 1970, UTC) becomes a punch
+        string pin = Rnd.Next(100000, 999999).ToString();
+        DateTime punch = DateTime.Today.AddHours(12).AddMinutes(Rnd.Next(1, 59));
+        long ms = (long)(punch.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
+        PostJson("api/SetIdentify", "{\"deviceKey\":\"" + serial + "\",\"aliveType\":\"1\",\"personId\":\"" + pin + "\",\"time\":\"" + ms + "\",\"type\":\"face_0\",\"identifyType\":\"1\"}");
+        Collect(deviceId);
+        Assert.Equal(1, Scalar<int>("select count(*) from DeviceLogs_" + punch.ToString("M_yyyy") + " where UserId=@p0 and LogDate=@p1 and DeviceId=@p2", pin, punch, deviceId));
     }
 
     [Fact]
