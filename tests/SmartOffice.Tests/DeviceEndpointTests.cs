@@ -126,10 +126,27 @@ public class DeviceEndpointTests : IDisposable
         string pin = Rnd.Next(100000, 999999).ToString();
         DateTime punch = DateTime.Today.AddHours(11).AddMinutes(Rnd.Next(1, 59));
         foreach (string k in new[] { "wrong", key })
-            Soap("webservice.asmx", "AddDeviceLogs_InsertIntoDB", ("APIKey", k), ("SN", serial), ("EnrollNumber", pin),
+            Soap("webservice.asmx", "AddDeviceLogs_InsertIntoDB", "http://tempuri.org/", ("APIKey", k), ("SN", serial), ("EnrollNumber", pin),
                 ("strLogDate", punch.ToString("yyyy-MM-dd HH:mm:ss")), ("Workcode", "0"), ("StatusCode", "0"), ("Direction", "in"), ("VerifyMode", "1"));
         Assert.Equal(1, Scalar<int>("select count(*) from DeviceLogs_" + punch.ToString("M_yyyy") + " where UserId=@p0 and LogDate=@p1", pin, punch));
-        Assert.Contains("Hello World", Soap("webservice.asmx", "HelloWorld"));
+        Assert.Contains("Hello World", Soap("webservice.asmx", "HelloWorld", "http://tempuri.org/"));
+    }
+
+    [Fact]
+    public void A_Smart1_device_registers_over_SOAP_and_gets_its_login_packet_and_first_commands()
+    {
+        string serial = SiteFixture.UniqueName("S1");
+        AddDevice(serial, "Smart1");
+        // serial number, model, firmware, protocol: 20 bytes each
+        byte[] packet = new[] { serial, "Model7", "FW1.2", "P1" }.SelectMany(f => Encoding.ASCII.GetBytes(f.PadRight(20, '\0'))).ToArray();
+        string answer = Soap("WelsatoSmartWebService.asmx", "actionRegister", "http://www.timecloud.example/", ("data", Convert.ToBase64String(packet)));
+        string login = System.Text.RegularExpressions.Regex.Match(answer, "<actionRegisterResult>([^<]*)<").Groups[1].Value;
+        byte[] bytes = Convert.FromBase64String(login);   // the token, then the ciphered login command
+        Assert.Equal("11111111", Encoding.ASCII.GetString(bytes, 0, 8));
+        Assert.Equal(0, (bytes.Length - 8) % 8);
+        Assert.Equal("FW1.2", Scalar<string>("select FirmwareVersion from Devices where SerialNumber=@p0", serial));
+        Assert.Equal(1, Scalar<int>("select count(*) from DeviceCommands where SerialNumber=@p0 and Title=@p1", serial, "Sync Time with Server for Device-" + serial));
+        Assert.Equal(1, Scalar<int>("select count(*) from DeviceCommands where SerialNumber=@p0 and Title=@p1", serial, "Download Offline Data for Device-" + serial));
     }
 
     // ---------- the device's side ----------
@@ -151,13 +168,13 @@ public class DeviceEndpointTests : IDisposable
             return r.Content.ReadAsStringAsync().Result;
     }
 
-    string Soap(string service, string method, params (string Name, string Value)[] args)
+    string Soap(string service, string method, string ns, params (string Name, string Value)[] args)
     {
         string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
-            "<" + method + " xmlns=\"http://tempuri.org/\">" + string.Concat(args.Select(a => "<" + a.Name + ">" + WebUtility.HtmlEncode(a.Value) + "</" + a.Name + ">")) +
+            "<" + method + " xmlns=\"" + ns + "\">" + string.Concat(args.Select(a => "<" + a.Name + ">" + WebUtility.HtmlEncode(a.Value) + "</" + a.Name + ">")) +
             "</" + method + "></soap:Body></soap:Envelope>";
         var content = new StringContent(xml, Encoding.UTF8, "text/xml");
-        content.Headers.Add("SOAPAction", "\"http://tempuri.org/" + method + "\"");
+        content.Headers.Add("SOAPAction", "\"" + ns + method + "\"");
         using (var r = http.PostAsync(site.Url(service), content).Result)
         {
             string answer = r.Content.ReadAsStringAsync().Result;

@@ -59,43 +59,19 @@ namespace FKDataHS101
 
 namespace FKDataHS100
 {
-    public class GLog
+    /// <summary>The HS100 glog: the HS101 layout.</summary>
+    public class GLog : FKDataHS101.GLog
     {
-        public const int STRUCT_SIZE = 12;
-        public uint UserId;
-        public byte VerifyMode;
-        public byte IoMode;
-        public DateTime IoTime;
-
-        public GLog(byte[] abytGLog)
-        {
-            FKDataHS101.FKRecord.ReadNumeric(abytGLog, out UserId, out VerifyMode, out IoMode, out IoTime);
-        }
-
-        public string GetIoTimeString() { return FKDataHS101.FKRecord.TimeString(IoTime); }
-        public static string GetInOutModeString(long anIoMode) { return anIoMode.ToString(); }
-        public static string GetVerifyModeString(long anVerifyMode) { return anVerifyMode.ToString(); }
+        public GLog(byte[] abytGLog) : base(abytGLog) { }
     }
 }
 
 namespace FKDataHS200
 {
-    public class GLog
+    /// <summary>The HS200 glog: the HS101 layout.</summary>
+    public class GLog : FKDataHS101.GLog
     {
-        public const int STRUCT_SIZE = 12;
-        public uint UserId;
-        public byte VerifyMode;
-        public byte IoMode;
-        public DateTime IoTime;
-
-        public GLog(byte[] abytGLog)
-        {
-            FKDataHS101.FKRecord.ReadNumeric(abytGLog, out UserId, out VerifyMode, out IoMode, out IoTime);
-        }
-
-        public string GetIoTimeString() { return FKDataHS101.FKRecord.TimeString(IoTime); }
-        public static string GetInOutModeString(long anIoMode) { return anIoMode.ToString(); }
-        public static string GetVerifyModeString(long anVerifyMode) { return anVerifyMode.ToString(); }
+        public GLog(byte[] abytGLog) : base(abytGLog) { }
     }
 
     /// <summary>The HS200 user id record: the HS100 layout.</summary>
