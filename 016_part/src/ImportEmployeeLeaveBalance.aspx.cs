@@ -11,7 +11,6 @@ using Telerik.Web.UI;
 using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.BoardModule.Outlet_Module.Data_Access_Layler;
 
 
 public partial class ImportEmployeeLeaveBalance : System.Web.UI.Page

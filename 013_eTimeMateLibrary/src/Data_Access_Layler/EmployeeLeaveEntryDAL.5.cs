@@ -278,6 +278,15 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
 
         /// <summary>
+        /// The same balance, called with the start of the attendance year (MasterSettings'
+        /// AttendanceYearStartOn): a leave year is kept under the year it starts in, so Year names it.
+        /// </summary>
+        public double getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(string EmployeeId, string LeaveTypeId, string Year, DateTime YearStartDate)
+        {
+            return getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(EmployeeId, LeaveTypeId, Year);
+        }
+
+        /// <summary>
         /// The balance of the employee (by employee code) for the leave type in the leave year, as
         /// text; "0" when the employee or the balance row does not exist.
         /// </summary>

@@ -1,0 +1,16 @@
+public partial class Candidates {
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+    protected global::System.Web.UI.ScriptManager ScriptManager1;
+
+    protected global::System.Web.UI.WebControls.TextBox txt_Keywords;
+
+    protected global::Telerik.Web.UI.RadDatePicker dtp_FromDate;
+
+    protected global::Telerik.Web.UI.RadDatePicker dtp_ToDate;
+
+    protected global::Telerik.Web.UI.RadWindowManager RadWindowManager1;
+
+    protected global::Telerik.Web.UI.RadGrid Grid_Candidate;
+}
