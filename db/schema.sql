@@ -127,7 +127,7 @@ CREATE TABLE Candidates (
     CandidateId int IDENTITY(1,1) NOT NULL,
     Address nvarchar(500) NULL,
     CandidateName varchar(255) NULL,
-    CandidateStatus datetime NULL,
+    CandidateStatus varchar(255) NULL,
     City varchar(200) NULL,
     Comment varchar(255) NULL,
     Country varchar(200) NULL,
@@ -881,10 +881,18 @@ CREATE TABLE EmployeeSpecialEntries (
     ToDate datetime NULL
 );
 
+CREATE TABLE EmployeeTraining (
+    EmployeeTrainingId int IDENTITY(1,1) NOT NULL,
+    EmployeeId int NULL,
+    Status varchar(255) NULL,
+    TrainingId int NULL
+);
+
 CREATE TABLE EmployeesTimeSheet (
     EmployeesTimeSheetId int IDENTITY(1,1) NOT NULL,
     EmployeeId int NULL,
-    EndDate datetime NULL
+    EndDate datetime NULL,
+    StartDate datetime NULL
 );
 
 CREATE TABLE EmployeeVisa (
@@ -1341,7 +1349,9 @@ CREATE TABLE Permissions (
 );
 
 CREATE TABLE ProjectActivity (
-    ProjectActivityId int IDENTITY(1,1) NOT NULL
+    ProjectActivityId int IDENTITY(1,1) NOT NULL,
+    ActivityName varchar(255) NULL,
+    ProjectId int NULL
 );
 
 CREATE TABLE Projects (
@@ -2483,7 +2493,7 @@ CREATE TABLE ShiftGroups (
 
 CREATE TABLE ShiftRoster (
     BeginDay datetime NULL,
-    EndDay int NULL,
+    EndDay datetime NULL,
     FridayShiftId int NULL,
     MondayShiftId int NULL,
     SaturdayShiftId int NULL,
@@ -2518,7 +2528,7 @@ CREATE TABLE ShiftRoster (
     ShiftId7 int NULL,
     ShiftId8 int NULL,
     ShiftId9 int NULL,
-    ShiftRotationMasterId int NULL,
+    ShiftRotationMasterId int IDENTITY(1,1) NOT NULL,
     ShiftRotationMasterName varchar(255) NULL,
     SHIFTROTATIONTYPE varchar(255) NULL,
     SundayShiftId int NULL,
@@ -2627,6 +2637,20 @@ CREATE TABLE SystemUsers (
     RoleName varchar(255) NULL,
     TwoFactorEnabled int NULL,
     TwoFactorSecretKey varchar(255) NULL
+);
+
+CREATE TABLE TimeSheetHours (
+    TimeSheetHoursId int IDENTITY(1,1) NOT NULL,
+    EmployeesTimeSheetId int NULL,
+    FridayHour float NULL,
+    MondayHour float NULL,
+    ProjectActivityId int NULL,
+    ProjectId int NULL,
+    SaturdayHour float NULL,
+    SundayHour float NULL,
+    ThursdayHour float NULL,
+    TuesdayHour float NULL,
+    WednesdayHour float NULL
 );
 
 CREATE TABLE Training (

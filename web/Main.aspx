@@ -105,7 +105,7 @@
                         <telerik:RadMenuItem Value="DownloadAttLogsByEmployeeCode" Text="Download Att Logs By Employee Code" />
                         <telerik:RadMenuItem Value="EmployeesDeviceLogsWithAttPhoto" Text="Employees Device Logs With Att Photo" />
                         <telerik:RadMenuItem Value="ImportDeviceLogs" Text="Import Device Logs" NavigateUrl="~/ImportDeviceLogs.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="PhotoRegistrationOnDevice" Text="Photo Registration On Device" />
+                        <telerik:RadMenuItem Value="PhotoRegistrationOnDevice" Text="Photo Registration On Device" NavigateUrl="~/PhotoRegistrationOnDevice.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="SetUserExpiration" Text="Set User Expiration" />
                         <telerik:RadMenuItem Value="UploadUserTimeZone" Text="Upload User Time Zone" />
                         <telerik:RadMenuItem Value="UploadUserstoDevice" Text="Upload Usersto Device" />
@@ -136,14 +136,14 @@
                 <telerik:RadMenuItem Value="ImportExport" Text="Import Export">
                     <Items>
                         <telerik:RadMenuItem Value="ExportEmployeeDetails" Text="Export Employee Details" />
-                        <telerik:RadMenuItem Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" />
+                        <telerik:RadMenuItem Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" NavigateUrl="~/ImportEmployeeLeaveBalance.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ExportEmployeeLoginDetails" Text="Export Employee Login Details" />
                         <telerik:RadMenuItem Value="ExportEmployeeManager" Text="Export Employee Manager" />
                         <telerik:RadMenuItem Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
                         <telerik:RadMenuItem Value="ImportBlockUnblockUser" Text="Import Block Unblock User" />
                         <telerik:RadMenuItem Value="ImportDeviceDetails" Text="Import Device Details" />
                         <telerik:RadMenuItem Value="ImportEmployeeDetails" Text="Import Employee Details" />
-                        <telerik:RadMenuItem Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
+                        <telerik:RadMenuItem Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" NavigateUrl="~/ImportEmployeeLeaveBalance.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ImportEmployeeLeaveEntries" Text="Import Employee Leave Entries" />
                         <telerik:RadMenuItem Value="ImportEmployeeLoginDetails" Text="Import Employee Login Details" />
                         <telerik:RadMenuItem Value="ImportEmployeeManager" Text="Import Employee Manager" />
@@ -269,10 +269,10 @@
                 <telerik:RadToolBarSplitButton Value="Utilities" Text="Utilities">
                     <Buttons>
                         <telerik:RadToolBarButton Value="ExportEmployeeDetails" Text="Export Employee Details" />
-                        <telerik:RadToolBarButton Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" />
+                        <telerik:RadToolBarButton Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" NavigateUrl="~/ImportEmployeeLeaveBalance.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
                         <telerik:RadToolBarButton Value="ImportEmployeeDetails" Text="Import Employee Details" />
-                        <telerik:RadToolBarButton Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
+                        <telerik:RadToolBarButton Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" NavigateUrl="~/ImportEmployeeLeaveBalance.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />
                         <telerik:RadToolBarButton Value="ParallelDatabaseExport" Text="Parallel Database Export" NavigateUrl="~/ParallelDatabaseExportDetails.aspx" Target="contentFrame" />
                     </Buttons>

@@ -250,6 +250,7 @@ public partial class Candidates : System.Web.UI.Page
         Response.ContentType = "application/octet-stream";
         Response.AddHeader("Content-Disposition", "attachment; filename=" + CandidateName + filential);
         Response.WriteFile(filePath);
+        Response.End();
     }
 
     protected void Grid_Candidate_OnDeleteCommand(object source, Telerik.Web.UI.GridCommandEventArgs e)

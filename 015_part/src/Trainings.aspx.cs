@@ -99,6 +99,7 @@ public partial class Trainings : System.Web.UI.Page
     {
         ListDAL ListTMServices = new ListDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
         ListTMServices.GetItems_ComboBox("Employee", editform.FindControl("drp_Coordinator") as DropDownList, "", false);
+        ListTMServices.GetItems_ComboBox("Company", editform.FindControl("drp_Company") as DropDownList, "", false);
     }
 
     protected void Grid_Training_UpdateCommand(object source, GridCommandEventArgs e)

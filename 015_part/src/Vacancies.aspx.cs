@@ -84,6 +84,7 @@ public partial class Vacancies : System.Web.UI.Page
             GridEditFormItem editform = (GridEditFormItem)e.Item;
 
             LoadJobTitle(editform);
+            LoadReportTo(editform);
             if (strID != "0")
             {
                 LoadVacancyDetails(editform, strID);
@@ -107,6 +108,7 @@ public partial class Vacancies : System.Web.UI.Page
         ObjCombo.DataValueField = ObjDataTable.Columns[0].ColumnName;
         ObjCombo.DataTextField = ObjDataTable.Columns[1].ColumnName;
         ObjCombo.DataSource = ObjDataTable;
+        ObjCombo.DataBind();
     }
 
     protected void Grid_Vacancy_UpdateCommand(object source, GridCommandEventArgs e)
