@@ -319,6 +319,29 @@ public class Part014To016Tests
     }
 
     [Fact]
+    public void A_monthly_shift_roster_takes_the_shift_picked_for_the_selected_days()
+    {
+        string n = SiteFixture.UniqueName("Rost");
+        using (var b = Admin())
+        {
+            var page = b.Get("AddEditShiftRoster.aspx");
+            // the context menu's item "5:GS" (shift id 5, General Shift) on days 1 and 2 (row 0, Mon and Tue)
+            var item = Regex.Match(page.Html, "RadContextMenu_Shift(?:'|&#39;),(?:'|&#39;)(\\d+)(?:'|&#39;)\\)\"[^>]*>(?:<[^>]+>)*5:GS<");
+            Assert.True(item.Success, page.Html);
+            var picked = b.Post(page, "__EVENTTARGET=RadContextMenu_Shift", "__EVENTARGUMENT=" + item.Groups[1].Value, "dg_Monthly$cells=0:Mon", "dg_Monthly$cells=0:Tue",
+                "RotationType=rbtn_Monthly");   // a browser posts the checked radio button of the group
+            Assert.Contains("01-GS", picked.Html);
+            Assert.Contains("02-GS", picked.Html);
+            var saved = b.Post(picked, "txt_RotationName=" + n, "dtp_BeginDay=2026-03-01", "dtp_EndDay=2026-04-30", "RotationType=rbtn_Monthly", "btn_Save=Save");
+            Assert.Contains("Shift Roster Saved Successfully.", saved.Html);
+            int id = Convert.ToInt32(Sql("select ShiftRotationMasterId from ShiftRoster where ShiftRotationMasterName=@p0 and SHIFTROTATIONTYPE='Monthly' and ShiftId1=5 and ShiftId2=5 and ShiftId3=0", n));
+            // the pattern repeats each month: 1 and 2 March, 1 and 2 April
+            Assert.Equal(4, Count("select count(*) from ShiftRosterShifts where ShiftRotationMasterId=@p0 and ShiftId=5", id));
+            Assert.Equal(4, Count("select count(*) from ShiftRosterShifts where ShiftRotationMasterId=@p0", id));
+        }
+    }
+
+    [Fact]
     public void A_shift_roster_is_refused_when_it_ends_before_it_begins_or_repeats_a_name()
     {
         string n = SiteFixture.UniqueName("Rost");
