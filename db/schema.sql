@@ -564,6 +564,10 @@ CREATE TABLE EmployeeCompOffRequest (
 CREATE TABLE EmployeeDocuments (
     EmployeeDocumentId int IDENTITY(1,1) NOT NULL,
     EmployeeId int NULL,
+    DocumentTitle varchar(255) NULL,
+    DocumentName varchar(255) NULL,
+    Extension varchar(20) NULL,
+    LastModifiedBy varchar(100) NULL,
     UploadedDate datetime NULL
 );
 

@@ -1,4 +1,3 @@
-using eTimeMate_Library.AppCode;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using System;
@@ -12,7 +11,7 @@ using System.Web.UI;
 using Telerik.Web.UI;
 using eTimeMate_Library;
 using System.Configuration;
-using static Attendance;
+using static eTimeMate_Library.Attendance;
 using MySql.Data.MySqlClient;
 
 public partial class EmployeeShiftRegister : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
 using eTimeMate_Library;
-using eTimeMate_Library.Service;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using System.Collections.Generic;
@@ -94,6 +93,7 @@ public partial class AssignReportingManager : System.Web.UI.Page
                     ReportingManager = "," + ReportingManager;
                 log.Info("New ReportingManager for EmployeeCode  " + staff.StaffCode + "---" + ReportingManager);
                 string UpdateSQL = "Update Employees set ReportTo='" + ReportingManager + "' where EmployeeId=" + staffid + "";
+                objEmployeeDB.ExecuteSQL(UpdateSQL);
               
               
             }

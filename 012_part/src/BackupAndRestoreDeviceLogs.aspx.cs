@@ -11,7 +11,6 @@ using System.Web.Configuration;
 using System.IO;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.CustomExceptions;
 using eTimeMate_Library.Data_Access_Layler;
 using Telerik.Web.UI;
 

@@ -1,5 +1,4 @@
 using eTimeMate;
-using eTimeMate.member;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using System;

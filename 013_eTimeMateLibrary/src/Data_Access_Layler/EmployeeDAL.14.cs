@@ -86,6 +86,32 @@ namespace eTimeMate_Library.Data_Access_Layler
             return long.Parse(value.Trim(), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// Stores a document of an employee (003 EmployeeDocuments.aspx): a row in EmployeeDocuments
+        /// and the file in MasterSettings.EmployeeDocumentRepository as &lt;EmployeeDocumentId&gt;&lt;Extension&gt;,
+        /// the name that the page's download reads.
+        /// </summary>
+        public string UploadEmployeeDocument(string DocumentTitle, string EmployeeCode, System.Web.HttpPostedFile PostedFile)
+        {
+            if (PostedFile == null || PostedFile.ContentLength == 0)
+            {
+                return "Please select a document.";
+            }
+            int EmployeeId = eTime_ExecuteScalarInt_Parameterize("select EmployeeId from Employees where EmployeeCode=@EmployeeCode", "", ("@EmployeeCode", (object)(EmployeeCode ?? "")));
+            if (EmployeeId == 0)
+            {
+                return " Employee - " + EmployeeCode + " is not exists";
+            }
+            string Extension = Path.GetExtension(PostedFile.FileName);
+            string LoginName = objSessionSystemUser == null ? "" : objSessionSystemUser.LoginName;
+            int EmployeeDocumentId = eTime_ExecuteScalarInt_Parameterize("insert into EmployeeDocuments (EmployeeId,DocumentTitle,Extension,UploadedDate,LastModifiedBy) values (@EmployeeId,@DocumentTitle,@Extension,@UploadedDate,@LastModifiedBy); select SCOPE_IDENTITY()", "",
+                ("@EmployeeId", (object)EmployeeId), ("@DocumentTitle", (object)DocumentTitle), ("@Extension", (object)Extension), ("@UploadedDate", (object)DateTime.Now), ("@LastModifiedBy", (object)LoginName));
+            string Repository = new SettingsDAL(null, objSessionSystemUser).GetSettingsScaler("MasterSettings", "EmployeeDocumentRepository", "");
+            Directory.CreateDirectory(Repository);
+            PostedFile.SaveAs(Path.Combine(Repository, EmployeeDocumentId.ToString() + Extension));
+            objLoggingManagement.InserLog("Added Employee Documents for -" + EmployeeCode, EmployeeId.ToString(), "0", "");
+            return "Document Uploaded Successfully.";
+        }
         public void DeleteDocument(string EmployeeDocumentId)
         {
             string strQuery = "Delete from EmployeeDocuments where EmployeeDocumentId=" + ToSqlNumber(EmployeeDocumentId);

@@ -1,0 +1,10 @@
+public partial class EmployeeDocuments {
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+    protected global::Telerik.Web.UI.RadScriptManager RadScriptManager1;
+
+    protected global::Telerik.Web.UI.RadWindowManager RadWindowManager1;
+
+    protected global::Telerik.Web.UI.RadGrid Grid_EmployeeDocuments;
+}

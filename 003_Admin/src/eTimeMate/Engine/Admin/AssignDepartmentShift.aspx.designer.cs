@@ -1,0 +1,7 @@
+namespace eTimeMate.Engine.Admin {
+
+    public partial class AssignDepartmentShift {
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,13 @@
+namespace eTimeMate.Engine.Admin {
+
+    public partial class Shifts {
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::Telerik.Web.UI.RadScriptManager RadScriptManager1;
+
+        protected global::Telerik.Web.UI.RadWindowManager RadWindowManager1;
+
+        protected global::Telerik.Web.UI.RadGrid Grid_Shift;
+    }
+}
