@@ -51,15 +51,15 @@
                         <telerik:RadMenuItem Value="DashBoard" Text="Dash Board" />
                         <telerik:RadMenuItem Value="DashBoardWithAttStatus" Text="Dash Board With Att Status" />
                         <telerik:RadMenuItem Value="Department" Text="Department" />
-                        <telerik:RadMenuItem Value="DepartmentsShift" Text="Departments Shift" />
+                        <telerik:RadMenuItem Value="DepartmentsShift" Text="Departments Shift" NavigateUrl="~/AssignDepartmentShift.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeAttendanceLogs" Text="Employee Attendance Logs" />
                         <telerik:RadMenuItem Value="EmployeeAttendanceRegister" Text="Employee Attendance Register" />
                         <telerik:RadMenuItem Value="EmployeeDetails" Text="Employee Details" />
-                        <telerik:RadMenuItem Value="EmployeeDeviceLogsDashBoard" Text="Employee Device Logs Dash Board" />
+                        <telerik:RadMenuItem Value="EmployeeDeviceLogsDashBoard" Text="Employee Device Logs Dash Board" NavigateUrl="~/EmployeeDeviceLogsDashBoard.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeLeaveSummary" Text="Employee Leave Summary" />
-                        <telerik:RadMenuItem Value="EmployeeShiftRegister" Text="Employee Shift Register" />
+                        <telerik:RadMenuItem Value="EmployeeShiftRegister" Text="Employee Shift Register" NavigateUrl="~/EmployeeShiftRegister.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeesShift" Text="Employees Shift" />
-                        <telerik:RadMenuItem Value="HolidayGroup" Text="Holiday Group" />
+                        <telerik:RadMenuItem Value="HolidayGroup" Text="Holiday Group" NavigateUrl="~/HolidayGroup.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="LeaveType" Text="Leave Type" />
                         <telerik:RadMenuItem Value="Location" Text="Location" />
                         <telerik:RadMenuItem Value="LocationGroup" Text="Location Group" />
@@ -73,7 +73,7 @@
                         <telerik:RadMenuItem Value="OptionSettings" Text="Option Settings" />
                         <telerik:RadMenuItem Value="PublicHolidays" Text="Public Holidays" />
                         <telerik:RadMenuItem Value="SMSLogs" Text="SMS Logs" NavigateUrl="~/SMSLogs.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="Shift" Text="Shift" />
+                        <telerik:RadMenuItem Value="Shift" Text="Shift" NavigateUrl="~/Shifts.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ShiftGroup" Text="Shift Group" NavigateUrl="~/ShiftGroup.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ShiftRoster" Text="Shift Roster" />
                         <telerik:RadMenuItem Value="TriggerEmployeeManualSMS" Text="Trigger Employee Manual SMS" />
@@ -194,7 +194,7 @@
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="Utilities" Text="Utilities">
                     <Items>
-                        <telerik:RadMenuItem Value="AttMonth" Text="Att Month" />
+                        <telerik:RadMenuItem Value="AttMonth" Text="Att Month" NavigateUrl="~/AttendanceMonth.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="AttRegularizeCutOff" Text="Att Regularize Cut Off" />
                         <telerik:RadMenuItem Value="CustomizeStatusCodeSettings" Text="Customize Status Code Settings" />
                         <telerik:RadMenuItem Value="DataCollectorServicePage" Text="Data Collector Service Page" />
@@ -203,7 +203,7 @@
                         <telerik:RadMenuItem Value="EmployeeAnnuallyLeaveAccrual" Text="Employee Annually Leave Accrual" />
                         <telerik:RadMenuItem Value="EmployeeESSLoginHistory" Text="Employee ESS Login History" />
                         <telerik:RadMenuItem Value="EmployeeSynchronization" Text="Employee Synchronization" />
-                        <telerik:RadMenuItem Value="FetchControllerLogsPage" Text="Fetch Controller Logs Page" />
+                        <telerik:RadMenuItem Value="FetchControllerLogsPage" Text="Fetch Controller Logs Page" NavigateUrl="~/FetchControllerLogsPage.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="MigrationFromThirdParty" Text="Migration From Third Party" />
                         <telerik:RadMenuItem Value="MobileMenuSettings" Text="Mobile Menu Settings" />
                         <telerik:RadMenuItem Value="ParallelAttendanceDataExport" Text="Parallel Attendance Data Export" />
@@ -226,7 +226,7 @@
                         <telerik:RadMenuItem Value="AndriodIMEIValidation" Text="Andriod IMEI Validation" />
                         <telerik:RadMenuItem Value="AppChangeLogs" Text="App Change Logs" />
                         <telerik:RadMenuItem Value="EditLicenseKey" Text="Edit License Key" />
-                        <telerik:RadMenuItem Value="UpdateCompoffBalance" Text="Update Compoff Balance" />
+                        <telerik:RadMenuItem Value="UpdateCompoffBalance" Text="Update Compoff Balance" NavigateUrl="~/UpdateCompoffBalance.aspx" Target="contentFrame" />
                     </Items>
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="PunchMonitor" Text="Punch Monitor" />
@@ -241,13 +241,13 @@
                         <telerik:RadToolBarButton Value="Department" Text="Department" />
                         <telerik:RadToolBarButton Value="LeaveType" Text="Leave Type" />
                         <telerik:RadToolBarButton Value="PublicHolidays" Text="Public Holidays" />
-                        <telerik:RadToolBarButton Value="Shift" Text="Shift" />
+                        <telerik:RadToolBarButton Value="Shift" Text="Shift" NavigateUrl="~/Shifts.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="SystemUsers" Text="System Users" />
                     </Buttons>
                 </telerik:RadToolBarSplitButton>
                 <telerik:RadToolBarSplitButton Value="Assign" Text="Assign">
                     <Buttons>
-                        <telerik:RadToolBarButton Value="DepartmentsShift" Text="Departments Shift" />
+                        <telerik:RadToolBarButton Value="DepartmentsShift" Text="Departments Shift" NavigateUrl="~/AssignDepartmentShift.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="EmployeesCompOffEntry" Text="Employees Comp Off Entry" />
                         <telerik:RadToolBarButton Value="EmployeesLeaveEntries" Text="Employees Leave Entries" />
                         <telerik:RadToolBarButton Value="EmployeesOutDoorEntry" Text="Employees Out Door Entry" />
