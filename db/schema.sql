@@ -862,8 +862,7 @@ CREATE TABLE EmployeesLeavesBalance (
     LeaveBalance float NULL,
     LeaveLapse float NULL,
     LeaveTypeId int NULL,
-    LeaveYear int NULL,
-    Status varchar(255) NULL
+    LeaveYear int NULL
 );
 
 CREATE TABLE EmployeeSpecialEntries (
