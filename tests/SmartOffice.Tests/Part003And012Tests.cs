@@ -313,10 +313,15 @@ public class Part003And012Tests
         using (var b = Admin())
         {
             string code = SiteFixture.UniqueName("U");
-            Employee(code);
+            int emp = Employee(code), year = DateTime.Now.Year;
+            const string balance = "select count(*) from EmployeesLeavesBalance where EmployeeId=@p0 and LeaveYear=@p1 and LeaveTypeId=(select coalesce(max(LeaveTypeId), 0) from LeaveTypes where IsCoffLeave=1)";
             var page = b.Get("UpdateCompoffBalance.aspx");
             Assert.Contains("Entries Updated successfully.", b.Post(page, Form(page, "txt_EmployeeCode=" + code, "btn_Credit=x")).Html);
-            Assert.Contains("Entries Updated successfully.", b.Post(page, Form(page, "txt_EmployeeCode=" + code, "btn_CreditNegetiveCoff=x")).Html);
+            Assert.Equal(1, Count(balance, emp, year));   // the comp-off balance row of the year, recomputed
+
+            Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveBalance, LeaveYear) values(@p0, 2, -1, @p1)", emp, year);
+            var negative = b.Post(page, Form(page, "btn_CreditNegetiveCoff=x"));
+            Assert.True(int.Parse(Regex.Match(negative.Html, "(\\d+) Entries Updated successfully.").Groups[1].Value) >= 1, negative.Html);
             Assert.Contains("MigrateMasterValues Updated successfully.", b.Post(page, Form(page, "btn_MigrateMasterValues=x")).Html);
         }
     }
