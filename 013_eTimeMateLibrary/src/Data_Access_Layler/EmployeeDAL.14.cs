@@ -106,7 +106,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string LoginName = objSessionSystemUser == null ? "" : objSessionSystemUser.LoginName;
             int EmployeeDocumentId = eTime_ExecuteScalarInt_Parameterize("insert into EmployeeDocuments (EmployeeId,DocumentTitle,Extension,UploadedDate,LastModifiedBy) values (@EmployeeId,@DocumentTitle,@Extension,@UploadedDate,@LastModifiedBy); select SCOPE_IDENTITY()", "",
                 ("@EmployeeId", (object)EmployeeId), ("@DocumentTitle", (object)DocumentTitle), ("@Extension", (object)Extension), ("@UploadedDate", (object)DateTime.Now), ("@LastModifiedBy", (object)LoginName));
-            string Repository = new SettingsDAL(null, objSessionSystemUser).GetSettingsScaler("MasterSettings", "EmployeeDocumentRepository", "");
+            string Repository = new SettingsDAL(_tenantDbContext, objSessionSystemUser).GetSettingsScaler("MasterSettings", "EmployeeDocumentRepository", "");
             Directory.CreateDirectory(Repository);
             PostedFile.SaveAs(Path.Combine(Repository, EmployeeDocumentId.ToString() + Extension));
             objLoggingManagement.InserLog("Added Employee Documents for -" + EmployeeCode, EmployeeId.ToString(), "0", "");
