@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using eTimeMate_Library;
 using Telerik.Web.UI;
 using System.Collections;
+using ClassObj = eTimeMate_Library.ClassObj;
 
 public partial class AddEditshiftDetails : System.Web.UI.Page
 {

@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using Telerik.Web.UI;
-using Attendance;
+using static eTimeMate_Library.Attendance;
 
 public class DashBoard : System.Web.UI.Page
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using eTimeMate_Library.Database_Functions;
 using eTimeMate_Library.Data_Access_Layler;
 
 using eTimeMate_Library.ClassObj;

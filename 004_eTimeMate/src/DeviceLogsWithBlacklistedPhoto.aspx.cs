@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Properties;
 
 public partial class DeviceLogsWithBlacklistedPhoto : System.Web.UI.Page
 {

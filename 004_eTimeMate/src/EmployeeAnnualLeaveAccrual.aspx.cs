@@ -11,7 +11,6 @@ using System.Collections;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using Telerik.Web.UI;
-using eTimeMate_Library.BusinessAccessLayer;
 using System.Xml.XPath;
 
 public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page

@@ -103,7 +103,7 @@ public partial class EmployeeBioDetails : System.Web.UI.Page
     {
         DeviceDAL objDeviceDAL = new DeviceDAL((TenantDbContext)null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
 
-        int i = objDeviceDAL.AddEmployeeBioPasswordandCardDetails(Request.QueryString["EmployeeCodeInDevice"], txt_Password.Text, txt_CardNumber.Text, "1","");
+        objDeviceDAL.AddEmployeeBioPasswordandCardDetails(Request.QueryString["EmployeeCodeInDevice"], txt_Password.Text, txt_CardNumber.Text, "1","");
                 MessageBox("Employee Biometrics Details Saved Successfully.");
     }
 

@@ -10,14 +10,12 @@ using System.Web.UI.WebControls;
 using Telerik.Web.UI;
 using System.Web.UI.WebControls.WebParts;
 using Telerik.Web.UI.GridExcelBuilder;
-using pelteLin_Library.ClassObj;
+using eTimeMate_Library.ClassObj;
 using log4net;
 using System.Security.Cryptography;
-using pelteLin_Library.Handler;
 using System.Drawing.Imaging;
-using pelteLin_Library.Data_Access_Layler;
+using eTimeMate_Library.Data_Access_Layler;
 using Telerik.Web.UI.Upload;
-using pelteLin_Library.Common_Handler;
 
 public partial class EmployeeLOPReversalDetails : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {

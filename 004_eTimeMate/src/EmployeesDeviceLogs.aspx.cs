@@ -19,7 +19,7 @@ public partial class EmployeesDeviceLogs : System.Web.UI.Page
         {
             eTimeMate_Library.ClassObj.SystemUser objSystemUser = (eTimeMate_Library.ClassObj.SystemUser)Session["objSystemUser"];
 
-            Boolean IsAdmin = objSystemUser.IsAdmin;
+            Boolean IsAdmin = Convert.ToBoolean(objSystemUser.IsAdmin);
 
             eTimeMate_Library.CommonFunction.LoadMonth(ref drp_Month);
             eTimeMate_Library.CommonFunction.LoadYear(ref drp_Year);

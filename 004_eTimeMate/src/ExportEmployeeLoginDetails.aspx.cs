@@ -68,7 +68,7 @@ public partial class ExportEmployeeLoginDetails : System.Web.UI.Page
         DataSet ds = new DataSet();
         ds.Tables.Add(dtEmployeeOtherDetails);
 
-        eTimeMate_Library.CreateExcelFileClosedXML.CreateExcelDocument(ds, exportPath,"");
+        eTimeMate_Library.CreateExcelFileClosedXML.CreateExcelDocument(ds, exportPath,"", null);
 
         Response.Clear();
         Response.ContentType = "application/CSV";

@@ -1,0 +1,12 @@
+public partial class DeleteDeviceLogs {
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+    protected global::System.Web.UI.WebControls.DropDownList drp_Company;
+
+    protected global::Telerik.Web.UI.RadDatePicker dtp_FromDate;
+
+    protected global::Telerik.Web.UI.RadDatePicker dtp_ToDate;
+
+    protected global::System.Web.UI.WebControls.Label lbl_Message;
+}
