@@ -44,11 +44,11 @@
             <Items>
                 <telerik:RadMenuItem Value="Master" Text="Master">
                     <Items>
-                        <telerik:RadMenuItem Value="Category" Text="Category" />
+                        <telerik:RadMenuItem Value="Category" Text="Category" NavigateUrl="~/Categories.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ClassifiedMaster" Text="Classified Master" />
                         <telerik:RadMenuItem Value="Company" Text="Company" NavigateUrl="~/Companies.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DailyDetailReportForManager" Text="Daily Detail Report For Manager" />
-                        <telerik:RadMenuItem Value="DashBoard" Text="Dash Board" />
+                        <telerik:RadMenuItem Value="DashBoard" Text="Dash Board" NavigateUrl="~/DashBoard.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DashBoardWithAttStatus" Text="Dash Board With Att Status" />
                         <telerik:RadMenuItem Value="Department" Text="Department" />
                         <telerik:RadMenuItem Value="DepartmentsShift" Text="Departments Shift" />
@@ -80,7 +80,7 @@
                         <telerik:RadMenuItem Value="WebSMSSettingsPage" Text="Web SMS Settings Page" />
                         <telerik:RadMenuItem Value="WorkCode" Text="Work Code">
                             <Items>
-                                <telerik:RadMenuItem Value="CanteenMenuMaster" Text="Canteen Menu Master" />
+                                <telerik:RadMenuItem Value="CanteenMenuMaster" Text="Canteen Menu Master" NavigateUrl="~/CanteenMenuMaster.aspx" Target="contentFrame" />
                                 <telerik:RadMenuItem Value="CanteenTimingMaster" Text="Canteen Timing Master" />
                                 <telerik:RadMenuItem Value="WorkCodeCountReport" Text="Work Code Count Report" />
                             </Items>
@@ -92,17 +92,17 @@
                     <Items>
                         <telerik:RadMenuItem Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" />
                         <telerik:RadMenuItem Value="BlockUnblockUsersInDevice" Text="Block Unblock Users In Device" />
-                        <telerik:RadMenuItem Value="DeleteDeviceLogs" Text="Delete Device Logs" />
+                        <telerik:RadMenuItem Value="DeleteDeviceLogs" Text="Delete Device Logs" NavigateUrl="~/DeleteDeviceLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DeleteUserstoDevice" Text="Delete Usersto Device" />
                         <telerik:RadMenuItem Value="DeleteUserstoDeviceByDevicegroup" Text="Delete Usersto Device By Devicegroup" />
-                        <telerik:RadMenuItem Value="DeviceGroup" Text="Device Group" />
-                        <telerik:RadMenuItem Value="DeviceLogs" Text="Device Logs" />
-                        <telerik:RadMenuItem Value="DeviceLogsWithBlacklistedPhoto" Text="Device Logs With Blacklisted Photo" />
+                        <telerik:RadMenuItem Value="DeviceGroup" Text="Device Group" NavigateUrl="~/DeviceGroup.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="DeviceLogs" Text="Device Logs" NavigateUrl="~/EmployeesDeviceLogs.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="DeviceLogsWithBlacklistedPhoto" Text="Device Logs With Blacklisted Photo" NavigateUrl="~/DeviceLogsWithBlacklistedPhoto.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DeviceOfflineLogs" Text="Device Offline Logs" />
                         <telerik:RadMenuItem Value="DeviceOperationLogs" Text="Device Operation Logs" />
                         <telerik:RadMenuItem Value="DeviceTimeGroups" Text="Device Time Groups" />
-                        <telerik:RadMenuItem Value="Devices" Text="Devices" />
-                        <telerik:RadMenuItem Value="DownloadAttLogsByEmployeeCode" Text="Download Att Logs By Employee Code" />
+                        <telerik:RadMenuItem Value="Devices" Text="Devices" NavigateUrl="~/Devices.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="DownloadAttLogsByEmployeeCode" Text="Download Att Logs By Employee Code" NavigateUrl="~/DownloadDeviceLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeesDeviceLogsWithAttPhoto" Text="Employees Device Logs With Att Photo" />
                         <telerik:RadMenuItem Value="ImportDeviceLogs" Text="Import Device Logs" NavigateUrl="~/ImportDeviceLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="PhotoRegistrationOnDevice" Text="Photo Registration On Device" />
@@ -119,7 +119,7 @@
                         <telerik:RadMenuItem Value="AttendanceRegularize" Text="Attendance Regularize" />
                         <telerik:RadMenuItem Value="CreditEarnedLeave" Text="Credit Earned Leave" />
                         <telerik:RadMenuItem Value="EmployeeEarnCreditLeaveHistory" Text="Employee Earn Credit Leave History" />
-                        <telerik:RadMenuItem Value="EmployeeLOPReversalDetails" Text="Employee LOP Reversal Details" />
+                        <telerik:RadMenuItem Value="EmployeeLOPReversalDetails" Text="Employee LOP Reversal Details" NavigateUrl="~/EmployeeLOPReversalDetails.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeLeaveCreditHistory" Text="Employee Leave Credit History" />
                         <telerik:RadMenuItem Value="EmployeeLeaveManualEntry" Text="Employee Leave Manual Entry" NavigateUrl="~/EmployeeLeaveManualEntry.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeTransferHistory" Text="Employee Transfer History" />
@@ -135,11 +135,11 @@
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="ImportExport" Text="Import Export">
                     <Items>
-                        <telerik:RadMenuItem Value="ExportEmployeeDetails" Text="Export Employee Details" />
+                        <telerik:RadMenuItem Value="ExportEmployeeDetails" Text="Export Employee Details" NavigateUrl="~/ExportEmployeeDetails.aspx?ActionName=ExportEmployeeDetails&amp;Status=Working" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" />
-                        <telerik:RadMenuItem Value="ExportEmployeeLoginDetails" Text="Export Employee Login Details" />
+                        <telerik:RadMenuItem Value="ExportEmployeeLoginDetails" Text="Export Employee Login Details" NavigateUrl="~/ExportEmployeeLoginDetails.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ExportEmployeeManager" Text="Export Employee Manager" />
-                        <telerik:RadMenuItem Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
+                        <telerik:RadMenuItem Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" NavigateUrl="~/ExportEmployeeDetails.aspx?ActionName=ExportEmployeeOtherDetails" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ImportBlockUnblockUser" Text="Import Block Unblock User" />
                         <telerik:RadMenuItem Value="ImportDeviceDetails" Text="Import Device Details" />
                         <telerik:RadMenuItem Value="ImportEmployeeDetails" Text="Import Employee Details" />
@@ -200,8 +200,8 @@
                         <telerik:RadMenuItem Value="DataCollectorServicePage" Text="Data Collector Service Page" />
                         <telerik:RadMenuItem Value="DocumentTemplate" Text="Document Template" />
                         <telerik:RadMenuItem Value="ESSOptionSettings" Text="ESS Option Settings" />
-                        <telerik:RadMenuItem Value="EmployeeAnnuallyLeaveAccrual" Text="Employee Annually Leave Accrual" />
-                        <telerik:RadMenuItem Value="EmployeeESSLoginHistory" Text="Employee ESS Login History" />
+                        <telerik:RadMenuItem Value="EmployeeAnnuallyLeaveAccrual" Text="Employee Annually Leave Accrual" NavigateUrl="~/EmployeeAnnualLeaveAccrual.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="EmployeeESSLoginHistory" Text="Employee ESS Login History" NavigateUrl="~/EmployeeESSLoginHistory.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeSynchronization" Text="Employee Synchronization" />
                         <telerik:RadMenuItem Value="FetchControllerLogsPage" Text="Fetch Controller Logs Page" />
                         <telerik:RadMenuItem Value="MigrationFromThirdParty" Text="Migration From Third Party" />
@@ -236,7 +236,7 @@
             <Items>
                 <telerik:RadToolBarSplitButton Value="New" Text="New">
                     <Buttons>
-                        <telerik:RadToolBarButton Value="Category" Text="Category" />
+                        <telerik:RadToolBarButton Value="Category" Text="Category" NavigateUrl="~/Categories.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="Company" Text="Company" NavigateUrl="~/Companies.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="Department" Text="Department" />
                         <telerik:RadToolBarButton Value="LeaveType" Text="Leave Type" />
@@ -261,16 +261,16 @@
                 <telerik:RadToolBarSplitButton Value="DeviceManagement" Text="Device Management">
                     <Buttons>
                         <telerik:RadToolBarButton Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" />
-                        <telerik:RadToolBarButton Value="DeviceLogs" Text="Device Logs" />
-                        <telerik:RadToolBarButton Value="Devices" Text="Devices" />
+                        <telerik:RadToolBarButton Value="DeviceLogs" Text="Device Logs" NavigateUrl="~/EmployeesDeviceLogs.aspx" Target="contentFrame" />
+                        <telerik:RadToolBarButton Value="Devices" Text="Devices" NavigateUrl="~/Devices.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="UploadUserstoDevice" Text="Upload Usersto Device" />
                     </Buttons>
                 </telerik:RadToolBarSplitButton>
                 <telerik:RadToolBarSplitButton Value="Utilities" Text="Utilities">
                     <Buttons>
-                        <telerik:RadToolBarButton Value="ExportEmployeeDetails" Text="Export Employee Details" />
+                        <telerik:RadToolBarButton Value="ExportEmployeeDetails" Text="Export Employee Details" NavigateUrl="~/ExportEmployeeDetails.aspx?ActionName=ExportEmployeeDetails&amp;Status=Working" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" />
-                        <telerik:RadToolBarButton Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
+                        <telerik:RadToolBarButton Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" NavigateUrl="~/ExportEmployeeDetails.aspx?ActionName=ExportEmployeeOtherDetails" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="ImportEmployeeDetails" Text="Import Employee Details" />
                         <telerik:RadToolBarButton Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
                         <telerik:RadToolBarButton Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />

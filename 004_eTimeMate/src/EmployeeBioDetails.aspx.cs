@@ -53,7 +53,7 @@ public partial class EmployeeBioDetails : System.Web.UI.Page
         {
             strDeviceId = strDeviceId.Remove(strDeviceId.LastIndexOf(","));
 
-            strDeviceId = "DeviceId in (1," + strDeviceId + ")";
+            strDeviceId = "EmployeesBio.DeviceId in (1," + strDeviceId + ")";
 
             strWherecondition = strWherecondition + " and " + strDeviceId;
         }
