@@ -8,7 +8,7 @@
 <body>
     <form id="form1" runat="server">
         From <telerik:RadDatePicker ID="dtp_FromDate" runat="server" /> To <telerik:RadDatePicker ID="dtp_ToDate" runat="server" />
-        <asp:Button ID="btn_Drop" runat="server" Text="Drop" OnClick="btn_Drop_OnClick" OnClientClick="return confirm('Drop the monthly tables of this period?');" />
+        <asp:Button ID="btn_Drop" runat="server" Text="Remove Tables" OnClick="btn_Drop_OnClick" OnClientClick="return confirm('Drop the monthly tables of this period?');" />
         <asp:Label ID="lbl_Message" runat="server" />
     </form>
 </body>

@@ -527,7 +527,7 @@ public partial class EmployeesDeviceLogs : System.Web.UI.Page
         }
         if (!IsSaveUnauthorizeLogs)
         {
-            StrCondition1 += "  UserId<>'0'";
+            StrCondition1 += "  " + StrTableName + ".UserId<>'0'";
         }
         StrCondition2 += "  Devices.DeviceId>0";
 
@@ -771,7 +771,7 @@ public partial class EmployeesDeviceLogs : System.Web.UI.Page
         {
             StrCondition1 = StrCondition1 + " VerificationMode='" + drp_VerifyMode.SelectedValue.Replace("'", "''") + "' and ";
         }
-        StrCondition1 += "  UserId<>'0'";
+        StrCondition1 += "  " + StrTableName + ".UserId<>'0'";
         if (StrTableCondition1.EndsWith("and "))
         {
             StrTableCondition1 = StrTableCondition1.Remove(StrTableCondition1.LastIndexOf("and "));
