@@ -43,7 +43,6 @@ public class Part004ATests
     static int Row(Page page, string grid, string text)
     {
         var m = Regex.Match(page.Html, "<tr id=\"" + grid + "_ctl00_r(\\d+)\"(?:(?!</tr>).)*?" + Regex.Escape(text), RegexOptions.Singleline);
-        if (!m.Success) System.IO.File.WriteAllText("/tmp/h8/row_" + grid + ".html", page.Html);
         Assert.True(m.Success, text + " not in " + grid);
         return int.Parse(m.Groups[1].Value);
     }
