@@ -27,8 +27,8 @@ public partial class AddEditBranchDetails : System.Web.UI.Page
 
     private void LoadZone()
     {
-        ListDAL objListDAL = new ListDAL(changeDatabase: null, objSystemUser: (SystemUser)HttpContext.Current.Session["objSystemUser"]);
-        objListDAL.GetItems_ComboBox("Zone", drp_ZoneCode, "", false, "", isShowSelect: true, isShowAll: false);
+        ListDAL objListDAL = new ListDAL(tenant: null, objSystemUser: (SystemUser)HttpContext.Current.Session["objSystemUser"]);
+        objListDAL.GetItems_ComboBox("Zone", drp_ZoneCode, "", false, "", isNonetoAdd: true);
     } 
     protected void btn_Save_Click(object sender, EventArgs e)
     {
@@ -54,7 +54,7 @@ public partial class AddEditBranchDetails : System.Web.UI.Page
         ht.Add("BranchAddress", txt_Address.Text.Trim());
         ht.Add("BranchDescription", txt_Description.Text.Trim());
         ht.Add("ZoneId", drp_ZoneCode.SelectedValue);
-        BranchDAL objBranchDAL = new BranchDAL(changeDatabase: null, objSystemUser: (SystemUser)HttpContext.Current.Session["objSystemUser"]);
+        BranchDAL objBranchDAL = new BranchDAL(tenant: null, objSystemUser: (SystemUser)HttpContext.Current.Session["objSystemUser"]);
         string sMessage = objBranchDAL.AddorEditBranch(ht, sWhere);
         // Success is decided by the returned text: any message containing "success", in any case,
         // closes the dialog.
@@ -68,7 +68,7 @@ public partial class AddEditBranchDetails : System.Web.UI.Page
     }
     private void LoadBranchDetails(string BranchId)
     {
-        BranchDAL objBranchDAL = new BranchDAL(changeDatabase: null, objSystemUser: (SystemUser)HttpContext.Current.Session["objSystemUser"]);
+        BranchDAL objBranchDAL = new BranchDAL(tenant: null, objSystemUser: (SystemUser)HttpContext.Current.Session["objSystemUser"]);
         Branch objBranch = objBranchDAL.GetBranchDetails(Convert.ToInt32(BranchId));
         txt_BranchCode.Text = objBranch.BranchCode;
         txt_BranchName.Text = objBranch.BranchName;

@@ -21,7 +21,6 @@ using Telerik.Web;
 using Telerik.Web.UI.GridExcelBuilder;
 
 
-using eTimeMate_Library.CommonData;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
 using System.Data.SqlTypes;

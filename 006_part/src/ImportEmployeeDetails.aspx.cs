@@ -104,7 +104,7 @@ public partial class ImportEmployeeDetails : System.Web.UI.Page
         DataSet ds = new DataSet();
         ds.Tables.Add(dtExport);
 
-        CreateExcelFileClosedXML.CreateExcelDocument(ds, strFileNameWithPath);
+        CreateExcelFileClosedXML.CreateExcelDocument(ds, strFileNameWithPath, "", null);
 
 
         ExcelExportReportClass ExcelClass = new ExcelExportReportClass();
@@ -256,7 +256,7 @@ public partial class ImportEmployeeDetails : System.Web.UI.Page
 
             DataTable dtAllEmp = new DataTable();
 
-            _objDeviceDAL.getDataGridRecords("DeleteEmployeesPushDeviceBio", "EmployeeCodeInDevice='" + EmployeeCodeInDevice + "'", out dtAllEmp, "", 0, "");
+            _objDeviceDAL.getDataGridRecords("DeleteEmployeesPushDeviceBio", "EmployeeCodeInDevice='" + EmployeeCodeInDevice + "'", ref dtAllEmp, "", 0, "");
             
             foreach (DataRow dr in dtAllEmp.Rows)
             {

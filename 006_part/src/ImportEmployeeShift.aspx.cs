@@ -129,7 +129,7 @@ public class ImportEmployeeShift : System.Web.UI.Page, System.Web.SessionState.I
 
                         // The returned error text is ignored, so created counts every attempted
                         // assignment, whether or not it succeeded.
-                        objEmployeeShiftDAL.AssignEmployeeShift(objEmployeeShift);
+                        objEmployeeShiftDAL.AssignEmployeeShift(objEmployeeShift, "");
                         {
                             created += 1;
                         }

@@ -353,7 +353,7 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
 
                                     objEmployeeShift.LastModifiedDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
-                                    Error = objEmployeeShiftDAL.AssignEmployeeShift(objEmployeeShift);
+                                    Error = objEmployeeShiftDAL.AssignEmployeeShift(objEmployeeShift, "");
                                     if (!string.IsNullOrWhiteSpace(Error))
                                     {
                                         sbErrors.AppendLine(Error);

@@ -81,7 +81,7 @@ public partial class ImportHolidayList : System.Web.UI.Page
                             _HT.Add("RecordStatus", "1");
 
 
-                            _objHolidayDAL.ImportHoliday(_HT);
+                            _objHolidayDAL.ImportHoliday(_HT, "");
                         }
                     }
                     catch (Exception ex)
