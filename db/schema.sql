@@ -120,7 +120,11 @@ CREATE TABLE BiometricVerifyMode (
 
 CREATE TABLE Branch (
     BranchId int IDENTITY(1,1) NOT NULL,
-    BranchCode nvarchar(50) NULL
+    BranchCode nvarchar(50) NULL,
+    BranchName nvarchar(50) NULL,
+    BranchAddress nvarchar(500) NULL,
+    BranchDescription nvarchar(200) NULL,
+    ZoneId int NULL
 );
 
 CREATE TABLE Candidates (

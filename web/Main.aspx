@@ -75,7 +75,7 @@
                         <telerik:RadMenuItem Value="SMSLogs" Text="SMS Logs" NavigateUrl="~/SMSLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="Shift" Text="Shift" />
                         <telerik:RadMenuItem Value="ShiftGroup" Text="Shift Group" NavigateUrl="~/ShiftGroup.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="ShiftRoster" Text="Shift Roster" />
+                        <telerik:RadMenuItem Value="ShiftRoster" Text="Shift Roster" NavigateUrl="~/ShiftRoster.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="TriggerEmployeeManualSMS" Text="Trigger Employee Manual SMS" />
                         <telerik:RadMenuItem Value="WebSMSSettingsPage" Text="Web SMS Settings Page" />
                         <telerik:RadMenuItem Value="WorkCode" Text="Work Code">
@@ -85,7 +85,7 @@
                                 <telerik:RadMenuItem Value="WorkCodeCountReport" Text="Work Code Count Report" />
                             </Items>
                         </telerik:RadMenuItem>
-                        <telerik:RadMenuItem Value="Zones" Text="Zones" />
+                        <telerik:RadMenuItem Value="Zones" Text="Zones" NavigateUrl="~/ZoneMaster.aspx" Target="contentFrame" />
                     </Items>
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="DeviceManagement" Text="Device Management">
@@ -98,8 +98,8 @@
                         <telerik:RadMenuItem Value="DeviceGroup" Text="Device Group" />
                         <telerik:RadMenuItem Value="DeviceLogs" Text="Device Logs" />
                         <telerik:RadMenuItem Value="DeviceLogsWithBlacklistedPhoto" Text="Device Logs With Blacklisted Photo" />
-                        <telerik:RadMenuItem Value="DeviceOfflineLogs" Text="Device Offline Logs" />
-                        <telerik:RadMenuItem Value="DeviceOperationLogs" Text="Device Operation Logs" />
+                        <telerik:RadMenuItem Value="DeviceOfflineLogs" Text="Device Offline Logs" NavigateUrl="~/DeviceOfflineLogs.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="DeviceOperationLogs" Text="Device Operation Logs" NavigateUrl="~/DeviceOperationLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DeviceTimeGroups" Text="Device Time Groups" />
                         <telerik:RadMenuItem Value="Devices" Text="Devices" />
                         <telerik:RadMenuItem Value="DownloadAttLogsByEmployeeCode" Text="Download Att Logs By Employee Code" />
@@ -125,9 +125,9 @@
                         <telerik:RadMenuItem Value="EmployeeTransferHistory" Text="Employee Transfer History" />
                         <telerik:RadMenuItem Value="EmployeesCompOffEntry" Text="Employees Comp Off Entry" />
                         <telerik:RadMenuItem Value="EmployeesEarnedCompOff" Text="Employees Earned Comp Off" NavigateUrl="~/Grid_EmployeeCompOffEarned.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="EmployeesLeaveEntries" Text="Employees Leave Entries" />
+                        <telerik:RadMenuItem Value="EmployeesLeaveEntries" Text="Employees Leave Entries" NavigateUrl="~/EmployeesLeaveEntry.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeesOutDoorEntry" Text="Employees Out Door Entry" />
-                        <telerik:RadMenuItem Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" />
+                        <telerik:RadMenuItem Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" NavigateUrl="~/EmployeesRestrictedHolidayEntry.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="OverrideEmployeeLeaveBalance" Text="Override Employee Leave Balance" NavigateUrl="~/OverrideEmployeeLeaveBalance.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="PendingApprovals" Text="Pending Approvals" />
                         <telerik:RadMenuItem Value="PreserveEmployeeAttendance" Text="Preserve Employee Attendance" />
@@ -142,19 +142,19 @@
                         <telerik:RadMenuItem Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
                         <telerik:RadMenuItem Value="ImportBlockUnblockUser" Text="Import Block Unblock User" />
                         <telerik:RadMenuItem Value="ImportDeviceDetails" Text="Import Device Details" />
-                        <telerik:RadMenuItem Value="ImportEmployeeDetails" Text="Import Employee Details" />
+                        <telerik:RadMenuItem Value="ImportEmployeeDetails" Text="Import Employee Details" NavigateUrl="~/ImportEmployeeDetails.aspx?ActionName=ImportEmployeeDetails" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
-                        <telerik:RadMenuItem Value="ImportEmployeeLeaveEntries" Text="Import Employee Leave Entries" />
+                        <telerik:RadMenuItem Value="ImportEmployeeLeaveEntries" Text="Import Employee Leave Entries" NavigateUrl="~/ImportEmployeeLeaveEntries.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ImportEmployeeLoginDetails" Text="Import Employee Login Details" />
                         <telerik:RadMenuItem Value="ImportEmployeeManager" Text="Import Employee Manager" />
                         <telerik:RadMenuItem Value="ImportEmployeeManualEntries" Text="Import Employee Manual Entries" />
-                        <telerik:RadMenuItem Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />
+                        <telerik:RadMenuItem Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" NavigateUrl="~/ImportEmployeeDetails.aspx?ActionName=ImportEmployeeOtherDetails" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ImportEmployeeOutDoorEntries" Text="Import Employee Out Door Entries" />
                         <telerik:RadMenuItem Value="ImportEmployeePayslip" Text="Import Employee Payslip" />
                         <telerik:RadMenuItem Value="ImportEmployeePendingApproval" Text="Import Employee Pending Approval" NavigateUrl="~/ImportEmployeePendingApproval.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="ImportEmployeeSelectedDetails" Text="Import Employee Selected Details" />
-                        <telerik:RadMenuItem Value="ImportEmployeeShift" Text="Import Employee Shift" />
-                        <telerik:RadMenuItem Value="ImportEmployeeShiftMonthWise" Text="Import Employee Shift Month Wise" />
+                        <telerik:RadMenuItem Value="ImportEmployeeSelectedDetails" Text="Import Employee Selected Details" NavigateUrl="~/ImportEmployeeSelectedDetails.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="ImportEmployeeShift" Text="Import Employee Shift" NavigateUrl="~/ImportEmployeeShift.aspx" Target="contentFrame" />
+                        <telerik:RadMenuItem Value="ImportEmployeeShiftMonthWise" Text="Import Employee Shift Month Wise" NavigateUrl="~/ImportEmployeeShiftMonthWise.aspx" Target="contentFrame" />
                     </Items>
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="Reports" Text="Reports">
@@ -249,9 +249,9 @@
                     <Buttons>
                         <telerik:RadToolBarButton Value="DepartmentsShift" Text="Departments Shift" />
                         <telerik:RadToolBarButton Value="EmployeesCompOffEntry" Text="Employees Comp Off Entry" />
-                        <telerik:RadToolBarButton Value="EmployeesLeaveEntries" Text="Employees Leave Entries" />
+                        <telerik:RadToolBarButton Value="EmployeesLeaveEntries" Text="Employees Leave Entries" NavigateUrl="~/EmployeesLeaveEntry.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="EmployeesOutDoorEntry" Text="Employees Out Door Entry" />
-                        <telerik:RadToolBarButton Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" />
+                        <telerik:RadToolBarButton Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" NavigateUrl="~/EmployeesRestrictedHolidayEntry.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="EmployeesShift" Text="Employees Shift" />
                     </Buttons>
                 </telerik:RadToolBarSplitButton>
@@ -271,9 +271,9 @@
                         <telerik:RadToolBarButton Value="ExportEmployeeDetails" Text="Export Employee Details" />
                         <telerik:RadToolBarButton Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" />
                         <telerik:RadToolBarButton Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
-                        <telerik:RadToolBarButton Value="ImportEmployeeDetails" Text="Import Employee Details" />
+                        <telerik:RadToolBarButton Value="ImportEmployeeDetails" Text="Import Employee Details" NavigateUrl="~/ImportEmployeeDetails.aspx?ActionName=ImportEmployeeDetails" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
-                        <telerik:RadToolBarButton Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />
+                        <telerik:RadToolBarButton Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" NavigateUrl="~/ImportEmployeeDetails.aspx?ActionName=ImportEmployeeOtherDetails" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="ParallelDatabaseExport" Text="Parallel Database Export" NavigateUrl="~/ParallelDatabaseExportDetails.aspx" Target="contentFrame" />
                     </Buttons>
                 </telerik:RadToolBarSplitButton>
