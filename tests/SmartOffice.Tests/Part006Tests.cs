@@ -1,0 +1,249 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+
+// Issue 10, part 006: each job through the started site, signed in behind the licence check, on
+// rows made for the try (browser helpers of Part004BTests).
+[Collection("site")]
+public class Part006Tests
+{
+    readonly SiteFixture site;
+    public Part006Tests(SiteFixture site) { this.site = site; }
+
+    static object Sql(string sql, params object[] args)
+    {
+        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
+        {
+            c.Open();
+            var cmd = new SqlCommand(sql, c);
+            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+            return cmd.ExecuteScalar();
+        }
+    }
+
+    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
+
+    Part004BTests.Browser Admin() { return new Part004BTests.Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h10"), "Pass-1", true))); }
+
+    static string Alerts(Part004BTests.Page page)
+    {
+        return string.Join(" | ", Regex.Matches(page.Html, "class=\"rwDialogText\"[^>]*>(.*?)</div>", RegexOptions.Singleline)
+            .Cast<Match>().Select(m => HttpUtility.HtmlDecode(Regex.Replace(m.Groups[1].Value, "<[^>]+>", ""))));
+    }
+
+
+    /// <summary>An employee of the default company, department, category and location.</summary>
+    static int Employee(string code)
+    {
+        return Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender, ContactNo) " +
+            "values(@p0, @p1, @p2, 1, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code, code);
+    }
+
+    static Part004BTests.Page DeleteRow(Part004BTests.Browser b, Part004BTests.Page page, string grid, string text)
+    {
+        var m = Regex.Match(page.Html, "<tr id=\"" + grid + "_ctl00_r(\\d+)\"(?:(?!</tr>).)*?" + Regex.Escape(text), RegexOptions.Singleline);
+        Assert.True(m.Success, text + " not in " + grid);
+        string button = grid + "$ctl00$r" + m.Groups[1].Value + "$btn_DeleteColumn";
+        return b.Post(page, button + ".x=1", button + ".y=1");
+    }
+
+    static byte[] Csv(string text) { return Encoding.ASCII.GetBytes(text); }
+
+    [Fact]
+    public void Every_page_of_part_006_is_served()
+    {
+        using (var b = Admin())
+            foreach (var page in new[] { "ZoneMaster.aspx", "AddEditZoneDetails.aspx?ZoneId=0", "AddEditBranchDetails.aspx?BranchId=0",
+                "AddEditHolidayGroupDetails.aspx?HolidayGroupId=0", "ShiftRoster.aspx", "DeviceOfflineLogs.aspx", "DeviceOperationLogs.aspx",
+                "ExcellCellFormate.aspx", "AddEditExcellCellFormate.aspx?AttendanceCustomizeReportId=0", "AddEditMultiShiftGroup.aspx",
+                "EmployeesLeaveEntry.aspx", "EmployeesRestrictedHolidayEntry.aspx", "ImportEmployeeDetails.aspx?ActionName=ImportEmployeeDetails",
+                "ImportEmployeeSelectedDetails.aspx", "ImportEmployeeLeaveEntries.aspx", "ImportEmployeeShift.aspx", "ImportEmployeeShiftMonthWise.aspx",
+                "ImportHolidayList.aspx", "CheckMissedDeviceLogs.aspx", "SearchUserInDevices.aspx", "Support.aspx", "MainPage.aspx" })
+                b.Get(page);
+    }
+
+    // ---- masters ----
+
+    [Fact]
+    public void Zones_are_added_edited_listed_and_deleted_but_not_the_default_zone()
+    {
+        string code = SiteFixture.UniqueName("Z");
+        using (var b = Admin())
+        {
+            var saved = b.Post(b.Get("AddEditZoneDetails.aspx?ZoneId=0"), "txt_ZoneCode=" + code, "txt_ZoneName=" + code, "txt_Description=north", "btn_Save=Save");
+            Assert.Contains("CloseAndRebind();", saved.Html);
+            int zoneId = Convert.ToInt32(Sql("select ZoneId from Zones where ZoneCode=@p0", code));
+            Assert.Contains("already exists", Alerts(b.Post(b.Get("AddEditZoneDetails.aspx?ZoneId=0"), "txt_ZoneCode=" + code, "txt_ZoneName=" + code, "btn_Save=Save")));
+
+            var edit = b.Get("AddEditZoneDetails.aspx?ZoneId=" + zoneId);
+            Assert.Equal("north", Regex.Match(edit.Html, "<textarea[^>]*txt_Description[^>]*>\\s*(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value);
+            b.Post(edit, "txt_ZoneCode=" + code, "txt_ZoneName=" + code + "x", "txt_Description=south", "btn_Save=Save");
+            Assert.Equal("south", Convert.ToString(Sql("select ZoneDescription from Zones where ZoneId=@p0", zoneId)));
+
+            var list = b.Get("ZoneMaster.aspx");
+            Assert.Contains("Zone Deleted Successfully.", Alerts(DeleteRow(b, list, "Grid_Zone", code + "x")));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from Zones where ZoneId=@p0", zoneId)));
+            string defaultZone = Convert.ToString(Sql("select ZoneCode from Zones where ZoneId=1"));
+            Assert.Contains("Default Zone Cannot be deleted", Alerts(DeleteRow(b, b.Get("ZoneMaster.aspx"), "Grid_Zone", ">" + defaultZone + "<")));
+        }
+    }
+
+    [Fact]
+    public void A_branch_is_saved_in_its_zone_loaded_again_and_a_duplicate_code_is_refused()
+    {
+        string code = SiteFixture.UniqueName("B");
+        int zoneId = Id("insert into Zones(ZoneCode, ZoneName, ZoneDescription) values(@p0, @p0, 'z')", SiteFixture.UniqueName("Z"));
+        using (var b = Admin())
+        {
+            var saved = b.Post(b.Get("AddEditBranchDetails.aspx?BranchId=0"), "txt_BranchCode=" + code, "txt_BranchName=Head office",
+                "txt_Address=1 Main Road", "txt_Description=hq", "drp_ZoneCode=" + zoneId, "btn_Save=Save");
+            Assert.Contains("CloseAndRebind();", saved.Html);
+            int branchId = Convert.ToInt32(Sql("select BranchId from Branch where BranchCode=@p0 and ZoneId=@p1", code, zoneId));
+            var edit = b.Get("AddEditBranchDetails.aspx?BranchId=" + branchId);
+            Assert.Equal("Head office", edit.Input("txt_BranchName"));
+            Assert.Contains("value=\"" + zoneId + "\" selected", edit.Html.Replace("selected=\"selected\" value=\"" + zoneId + "\"", "value=\"" + zoneId + "\" selected"));
+            Assert.Contains("Branch Code is already exists", Alerts(b.Post(b.Get("AddEditBranchDetails.aspx?BranchId=0"), "txt_BranchCode=" + code, "txt_BranchName=Other", "drp_ZoneCode=" + zoneId, "btn_Save=Save")));
+            Assert.Contains("Please enter the Branch name.", Alerts(b.Post(b.Get("AddEditBranchDetails.aspx?BranchId=0"), "txt_BranchCode=" + code + "n", "txt_BranchName=", "btn_Save=Save")));
+        }
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from Branch where BranchCode=@p0", code)));
+    }
+
+    [Fact]
+    public void A_holiday_group_is_added_and_edited()
+    {
+        string code = SiteFixture.UniqueName("H");
+        using (var b = Admin())
+        {
+            Assert.Contains("CloseAndRebind();", b.Post(b.Get("AddEditHolidayGroupDetails.aspx?HolidayGroupId=0"), "txt_Name=" + code, "txt_ShortName=" + code, "txt_Description=first", "btn_Save=Save").Html);
+            int id = Convert.ToInt32(Sql("select HolidayGroupId from HolidayGroups where HolidayGroupCode=@p0", code));
+            var edit = b.Get("AddEditHolidayGroupDetails.aspx?HolidayGroupId=" + id);
+            Assert.Equal(code, edit.Input("txt_Name"));
+            Assert.Contains("CloseAndRebind();", b.Post(edit, "txt_Name=" + code, "txt_ShortName=" + code, "txt_Description=second", "btn_Save=Save").Html);
+            Assert.Equal("second", Convert.ToString(Sql("select Description from HolidayGroups where HolidayGroupId=@p0", id)));
+        }
+    }
+
+    [Fact]
+    public void Shift_rosters_are_listed_and_one_not_in_use_is_deleted()
+    {
+        string name = SiteFixture.UniqueName("R");
+        int id = Id("insert into ShiftRoster(ShiftRotationMasterName, SHIFTROTATIONTYPE) values(@p0, 'Weekly')", name);
+        using (var b = Admin())
+            Assert.Contains("Shift Roster Deleted Successfully.", Alerts(DeleteRow(b, b.Get("ShiftRoster.aspx"), "Grid_EmployeeShiftRoster", name)));
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from ShiftRoster where ShiftRotationMasterId=@p0", id)));
+    }
+
+    // ---- device history ----
+
+    [Fact]
+    public void Device_offline_and_operation_logs_are_listed()
+    {
+        string serial = SiteFixture.UniqueName("S");
+        Id("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, CompanyId, DeviceLocation) values(@p0, @p0, @p0, 'In Device', 'Smart3', 0, 1, 1)", serial);
+        Sql("insert into DeviceOfflineLogs(SerialNumber, PreviousOnline, CurrentOnline, OfflineMins) values(@p0, '2031-01-01 08:00', '2031-01-01 10:05', 125)", serial);
+        Sql("insert into DeviceOperationLogs(SerialNumber, DeviceOperationLogCode, DeviceOperationLogExecutedOn, SLogDescription, UserId, EnrollUserId) values(@p0, 0, '2031-01-01 09:00', 'power on', '1', '1')", serial);
+        using (var b = Admin())
+        {
+            Assert.Matches(Regex.Escape(serial) + "</td>.*?02:05</td>", b.Get("DeviceOfflineLogs.aspx").Html);
+            Assert.Contains("power on", b.Get("DeviceOperationLogs.aspx").Html);
+        }
+    }
+
+    // ---- leave entries ----
+
+    [Fact]
+    public void Leave_and_restricted_holiday_entries_are_listed_and_deleted()
+    {
+        string code = SiteFixture.UniqueName("L");
+        int emp = Employee(code);
+        string today = DateTime.Now.ToString("yyyy-MM-dd");
+        int leave = Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, LeaveDuration, IsApproved, IsAutoDeduct, Remarks) values(@p0, 3, @p1, @p1, 1, 1, 1, 0, 'h10')", emp, today);
+        int rh = Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, LeaveDuration, IsApproved, IsAutoDeduct, Remarks) values(@p0, 1, @p1, @p1, 1, 1, 1, 0, 'h10')", emp, today);
+        using (var b = Admin())
+        {
+            DeleteRow(b, b.Get("EmployeesLeaveEntry.aspx"), "Grid_EmployeeLeaveEntry", code);
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeLeaveEntryId=@p0", leave)));
+            Assert.Contains("Restricted Holiday Entry Deleted Successfully.", Alerts(DeleteRow(b, b.Get("EmployeesRestrictedHolidayEntry.aspx"), "Grid_EmployeeLeaveEntry", code)));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeLeaveEntryId=@p0", rh)));
+        }
+    }
+
+    // ---- imports ----
+
+    [Fact]
+    public void Holidays_are_imported_from_csv_and_an_unknown_company_is_reported()
+    {
+        string name = SiteFixture.UniqueName("Hol");
+        string group = SiteFixture.UniqueName("G");
+        using (var b = Admin())
+        {
+            string csv = "CompanySName,HolidayDate,HolidayName,HolidayType,HolidayGroupCode,Description\nAll,2031-08-15," + name + ",M," + group + ",national\nNoSuchCo,2031-08-16,x,M,,\n";
+            string alert = Alerts(b.PostFile(b.Get("ImportHolidayList.aspx"), "fleup_Path", "holidays.csv", Csv(csv), "btn_Import=Import"));
+            Assert.Contains("Total 1 Holiday Details Imported Successfully.", alert);
+            Assert.Contains("Company - NoSuchCo is no exists", alert);
+        }
+        Assert.Equal("Mandatory", Convert.ToString(Sql("select HolidayType from Holidays where HolidayName=@p0 and HolidayDate='2031-08-15'", name)));
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from HolidayGroups where HolidayGroupCode=@p0", group)));
+    }
+
+    [Fact]
+    public void Employee_shifts_are_imported_from_csv_and_a_bad_date_stops_the_import()
+    {
+        string code = SiteFixture.UniqueName("E");
+        int emp = Employee(code);
+        string shift = SiteFixture.UniqueName("S").Substring(0, 8);
+        int shiftId = Id("insert into Shifts(ShiftName, ShiftCode, BeginTime, EndTime, ShiftDuration, RecordStatus, IsNonUsableShift) values(@p0, @p0, '09:00', '18:00', 540, 1, 0)", shift);
+        using (var b = Admin())
+        {
+            Assert.Contains("yyyy-MM-dd", Alerts(b.PostFile(b.Get("ImportEmployeeShift.aspx"), "fleup_Path", "shift.csv", Csv("EmployeeCode,ShiftCode,StartDate,EndDate\n" + code + "," + shift + ",05-03-2031,2031-03-06\n"), "btn_Import=Import")));
+            var done = b.PostFile(b.Get("ImportEmployeeShift.aspx"), "fleup_Path", "shift.csv", Csv("EmployeeCode,ShiftCode,StartDate,EndDate\n" + code + "," + shift + ",2031-03-05,2031-03-06\n"), "btn_Import=Import");
+            Assert.Contains("Total 1Records Imported Successfully.", Alerts(done));
+        }
+        Assert.Equal(2, Convert.ToInt32(Sql("select count(*) from EmployeeShifts where EmployeeId=@p0 and ShiftId=@p1", emp, shiftId)));
+    }
+
+    [Fact]
+    public void Selected_employee_fields_are_exported_and_imported_from_csv()
+    {
+        string code = SiteFixture.UniqueName("E");
+        int emp = Employee(code);
+        using (var b = Admin())
+        {
+            var page = b.Get("ImportEmployeeSelectedDetails.aspx");
+            var export = b.Post(page, "lst_Fields=ContactNo", "drp_Status=All", "btn_Export=Export");
+            Assert.StartsWith("EmployeeCode,EmployeeName,ContactNo", export.Html);
+            Assert.Contains(code + ",Emp " + code + ",9000000001", export.Html);
+
+            string csv = "EmployeeCode,EmployeeName,ContactNo,FatherName\n" + code + ",Emp,9111111111,Ravi\nNOSUCH,x,1,y\n";
+            string alert = Alerts(b.PostFile(b.Get("ImportEmployeeSelectedDetails.aspx"), "fleup_Path", "selected.csv", Csv(csv), "btn_Import=Import"));
+            Assert.Contains("1 Employee(s) details updated successfully", alert);
+            Assert.Contains("NOSUCH", alert);
+        }
+        Assert.Equal("9111111111", Convert.ToString(Sql("select ContactNo from Employees where EmployeeId=@p0", emp)));
+        Assert.Equal("Ravi", Convert.ToString(Sql("select FatherName from Employees where EmployeeId=@p0", emp)));
+    }
+
+    // ---- tools ----
+
+    [Fact]
+    public void Missed_device_logs_are_the_punches_of_the_file_that_the_database_lacks()
+    {
+        string serial = SiteFixture.UniqueName("S");
+        int deviceId = Id("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, CompanyId) values(@p0, @p0, @p0, 'In Device', 'Smart3', 0, 1)", serial);
+        string user = new Random().Next(100000, 999999).ToString();
+        string day = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
+        // The page reads the DeviceLogs table (its view names no month table).
+        Sql("insert into DeviceLogs(DeviceId, UserId, LogDate, Direction) values(@p0, @p1, @p2, 'in')", deviceId, user, day + " 09:01");
+        string file = user + "\t" + day + " 09:01:00\t1\n" + user + "\t" + day + " 18:30:00\t1\n";
+        using (var b = Admin())
+        {
+            var result = b.PostFile(b.Get("CheckMissedDeviceLogs.aspx"), "fleup_Path", "device.txt", Csv(file), "drp_Device=" + deviceId, "btn_Import=Check");
+            Assert.Contains("EmployeeCode-" + user + ",LogDate=" + day + " 18:30:00", result.Html);
+            Assert.DoesNotContain("LogDate=" + day + " 09:01:00", result.Html);
+        }
+    }
+}
