@@ -131,7 +131,8 @@ public class Part006Tests
     public void Shift_rosters_are_listed_and_one_not_in_use_is_deleted()
     {
         string name = SiteFixture.UniqueName("R");
-        int id = Id("insert into ShiftRoster(ShiftRotationMasterName, SHIFTROTATIONTYPE) values(@p0, 'Weekly')", name);
+        int id = Convert.ToInt32(Sql("select coalesce(max(ShiftRotationMasterId), 0) + 1 from ShiftRoster"));
+        Sql("insert into ShiftRoster(ShiftRotationMasterId, ShiftRotationMasterName, SHIFTROTATIONTYPE) values(@p0, @p1, 'Weekly')", id, name);
         using (var b = Admin())
             Assert.Contains("Shift Roster Deleted Successfully.", Alerts(DeleteRow(b, b.Get("ShiftRoster.aspx"), "Grid_EmployeeShiftRoster", name)));
         Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from ShiftRoster where ShiftRotationMasterId=@p0", id)));
@@ -145,7 +146,7 @@ public class Part006Tests
         string serial = SiteFixture.UniqueName("S");
         Id("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, CompanyId, DeviceLocation) values(@p0, @p0, @p0, 'In Device', 'Smart3', 0, 1, 1)", serial);
         Sql("insert into DeviceOfflineLogs(SerialNumber, PreviousOnline, CurrentOnline, OfflineMins) values(@p0, '2031-01-01 08:00', '2031-01-01 10:05', 125)", serial);
-        Sql("insert into DeviceOperationLogs(SerialNumber, DeviceOperationLogCode, DeviceOperationLogExecutedOn, SLogDescription, UserId, EnrollUserId) values(@p0, 0, '2031-01-01 09:00', 'power on', '1', '1')", serial);
+        Sql("insert into DeviceOperationLogs(SerialNumber, DeviceOperationLogCode, DeviceOperationLogExecutedOn, SLogDescription, UserId, EnrollUserId) values(@p0, 35, '2031-01-01 09:00', 'power on', '1', '1')", serial);
         using (var b = Admin())
         {
             Assert.Matches(Regex.Escape(serial) + "</td>.*?02:05</td>", b.Get("DeviceOfflineLogs.aspx").Html);
@@ -203,7 +204,7 @@ public class Part006Tests
             var done = b.PostFile(b.Get("ImportEmployeeShift.aspx"), "fleup_Path", "shift.csv", Csv("EmployeeCode,ShiftCode,StartDate,EndDate\n" + code + "," + shift + ",2031-03-05,2031-03-06\n"), "btn_Import=Import");
             Assert.Contains("Total 1Records Imported Successfully.", Alerts(done));
         }
-        Assert.Equal(2, Convert.ToInt32(Sql("select count(*) from EmployeeShifts where EmployeeId=@p0 and ShiftId=@p1", emp, shiftId)));
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeShift where EmployeeId=@p0 and ShiftId=@p1 and Shiftdate='2031-03-05' and ToDate='2031-03-06'", emp, shiftId)));
     }
 
     [Fact]
@@ -211,10 +212,13 @@ public class Part006Tests
     {
         string code = SiteFixture.UniqueName("E");
         int emp = Employee(code);
+        // the export lists the employees of the employee view, which joins their location
+        int location = Id("insert into Locations(LocationCode, LocationName) values(@p0, @p0)", code);
+        Sql("update Employees set Location=@p0 where EmployeeId=@p1", location, emp);
         using (var b = Admin())
         {
             var page = b.Get("ImportEmployeeSelectedDetails.aspx");
-            var export = b.Post(page, "lst_Fields=ContactNo", "drp_Status=All", "btn_Export=Export");
+            var export = b.Post(page, "lst_Fields=ContactNo", "drp_Status=0", "btn_Export=Export");
             Assert.StartsWith("EmployeeCode,EmployeeName,ContactNo", export.Html);
             Assert.Contains(code + ",Emp " + code + ",9000000001", export.Html);
 

@@ -80,7 +80,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             DataTable dtRecords = new DataTable();
             string Whereclause = "";
-            if (!string.IsNullOrEmpty(Status) && Status != "All")
+            // "All" (the page's own list) or "0" (the All row that ListDAL adds) takes every status.
+            if (!string.IsNullOrEmpty(Status) && Status != "All" && Status != "0")
             {
                 Whereclause = "Employees.Status='" + Status.Replace("'", "''") + "'";
             }

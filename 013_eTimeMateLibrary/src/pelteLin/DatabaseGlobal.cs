@@ -25,7 +25,9 @@ namespace eTimeMate
 
         protected void ExecuteUpdateParametrizeCommand(String TableName, System.Collections.Hashtable objHashtable, Hashtable objFilterHashtable)
         {
-            if (objOleDbConnection.State == System.Data.ConnectionState.Closed || objOleDbConnection.State == System.Data.ConnectionState.Broken)
+            // On the SQL client (web application) there is no OleDb connection: the same statement
+            // runs there with the values bound as they are.
+            if (!(IsCloudApp || IsSQLClientApp) && (objOleDbConnection.State == System.Data.ConnectionState.Closed || objOleDbConnection.State == System.Data.ConnectionState.Broken))
             {
                 ConnctToDB("");
             }
@@ -52,6 +54,14 @@ namespace eTimeMate
             }
             sStatementParameter = sStatementParameter.Remove(sStatementParameter.LastIndexOf("and"));
 
+            if (IsCloudApp || IsSQLClientApp)
+            {
+                List<SqlParameter> parameters = new List<SqlParameter>();
+                foreach (DictionaryEntry de in objHashtable) parameters.Add(new SqlParameter("@" + de.Key.ToString(), de.Value ?? DBNull.Value));
+                foreach (DictionaryEntry de in objFilterHashtable) parameters.Add(new SqlParameter("@" + de.Key.ToString(), de.Value ?? DBNull.Value));
+                eTime_ExecuteParametrizeQuery_Cloud(sStatementParameter, parameters);
+                return;
+            }
             objOleDbCommand = new OleDbCommand(sStatementParameter, objOleDbConnection);
 
             foreach (DictionaryEntry de in objHashtable)
