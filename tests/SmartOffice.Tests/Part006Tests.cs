@@ -43,11 +43,17 @@ public class Part006Tests
             "values(@p0, @p1, @p2, 1, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code, code);
     }
 
-    static Part004BTests.Page DeleteRow(Part004BTests.Browser b, Part004BTests.Page page, string grid, string text)
+    /// <summary>Index N of the grid row (id ..._rN) that shows the text.</summary>
+    static string Row(Part004BTests.Page page, string grid, string text)
     {
         var m = Regex.Match(page.Html, "<tr id=\"" + grid + "_ctl00_r(\\d+)\"(?:(?!</tr>).)*?" + Regex.Escape(text), RegexOptions.Singleline);
         Assert.True(m.Success, text + " not in " + grid);
-        string button = grid + "$ctl00$r" + m.Groups[1].Value + "$btn_DeleteColumn";
+        return m.Groups[1].Value;
+    }
+
+    static Part004BTests.Page DeleteRow(Part004BTests.Browser b, Part004BTests.Page page, string grid, string text)
+    {
+        string button = grid + "$ctl00$r" + Row(page, grid, text) + "$btn_DeleteColumn";
         return b.Post(page, button + ".x=1", button + ".y=1");
     }
 
@@ -249,5 +255,54 @@ public class Part006Tests
             Assert.Contains("EmployeeCode-" + user + ",LogDate=" + day + " 18:30:00", result.Html);
             Assert.DoesNotContain("LogDate=" + day + " 09:01:00", result.Html);
         }
+    }
+
+    [Fact]
+    public void An_excel_cell_format_is_saved_listed_and_deleted()
+    {
+        string value = SiteFixture.UniqueName("Cell");
+        int report = Id("insert into CustomizeAttendanceReport(CustomizeAttendanceReportName) values(@p0)", SiteFixture.UniqueName("Rep"));
+        using (var b = Admin())
+        {
+            var saved = b.Post(b.Get("AddEditExcellCellFormate.aspx?AttendanceCustomizeReportId=0"), "drp_CustomizeAttendanceReportName=" + report,
+                "chk_IsHeader=on", "txt_RowNumber=2", "txt_CellNumber=3", "txt_CellValue=" + value, "txt_CellFontSize=4", "Chk_bold=on", "btn_Save=Save");
+            Assert.Contains("CloseAndRebind();", saved.Html);
+            // a font size under 8 is stored as 8
+            Assert.Equal("8", Convert.ToString(Sql("select CellFontSize from CustomizeAttendanceReport_HeaderFooter where CellValue=@p0 and CustomizeAttendanceReportId=@p1 and IsHeader=1 and Bold=1", value, report)));
+            var list = b.Get("ExcellCellFormate.aspx");
+            Assert.Matches("Header</td>.*?" + value, list.Html);
+            Assert.Contains("Excell Cell Formate Deleted Successfully.", Alerts(DeleteRow(b, list, "Grid_ExcellCellFormate", value)));
+        }
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from CustomizeAttendanceReport_HeaderFooter where CellValue=@p0", value)));
+    }
+
+    [Fact]
+    public void A_multi_shift_group_is_saved_with_the_selected_shifts()
+    {
+        string code = SiteFixture.UniqueName("M");
+        int shift = Id("insert into MultiShifts(MultiShiftName, MultiShiftCode, MultiShiftBeginTime, MultiShiftEndTime, RecordStatus, IsNonUsableMultiShift) values(@p0, @p0, '06:00', '14:00', 1, 0)", code);
+        using (var b = Admin())
+        {
+            var page = b.Get("AddEditMultiShiftGroup.aspx");
+            var saved = b.Post(page, "txt_MultiShiftGroupFullName=" + code, "txt_MultiShiftGroupCode=" + code, "Grid_MultiShift$sel=" + Row(page, "Grid_MultiShift", code), "btn_Save=Save");
+            Assert.Contains("MultiShiftGroup Saved Successfully.", Alerts(saved));
+        }
+        Assert.Equal("," + shift + ",", Convert.ToString(Sql("select ShiftIds from MultiShiftGroups where MultiShiftGroupSName=@p0", code)));
+    }
+
+    [Fact]
+    public void Leave_entries_import_reports_an_unknown_employee_and_a_bad_date_stops_it()
+    {
+        string code = SiteFixture.UniqueName("NoEmp");
+        using (var b = Admin())
+        {
+            const string header = "EmployeeCode,LeaveStatus,LeaveTypeCode,FromDate,ToDate,IsApproved,ContactNumber,Remarks,Session,IsAutoDeduct\n";
+            string bad = Alerts(b.PostFile(b.Get("ImportEmployeeLeaveEntries.aspx"), "fleup_Path", "leaves.csv", Csv(header + code + ",1,CL,05-03-2031,2031-03-05,true,1,r,All,false\n"), "btn_Import=Import"));
+            Assert.Contains("Total 0 Leaves Imported Successfully", bad);
+            Assert.Contains("yyyy-MM-dd", bad);
+            string unknown = Alerts(b.PostFile(b.Get("ImportEmployeeLeaveEntries.aspx"), "fleup_Path", "leaves.csv", Csv(header + code + ",1,CL,2031-03-05,2031-03-05,true,1,r,All,false\n"), "btn_Import=Import"));
+            Assert.Contains("Employee " + code + " is not exists", unknown);
+        }
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries e join Employees m on m.EmployeeId=e.EmployeeId where m.EmployeeCode=@p0", code)));
     }
 }
