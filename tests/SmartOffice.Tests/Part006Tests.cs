@@ -305,4 +305,36 @@ public class Part006Tests
         }
         Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries e join Employees m on m.EmployeeId=e.EmployeeId where m.EmployeeCode=@p0", code)));
     }
+
+    [Fact]
+    public void Searching_a_user_lists_the_devices_that_hold_the_employee()
+    {
+        string code = SiteFixture.UniqueName("U");
+        int emp = Employee(code);
+        string serial = SiteFixture.UniqueName("S");
+        int deviceId = Id("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, IsMEDevice, CompanyId) values(@p0, @p0, @p0, 'In Device', 'Smart3', 0, 0, 1)", serial);
+        Sql("insert into EmployeesBio(DeviceId, EmployeeCodeInDevice, EmployeeName) values(@p0, @p1, 'x')", deviceId, code);
+        using (var b = Admin())
+        {
+            var found = b.Post(b.Get("SearchUserInDevices.aspx"), "drp_EmployeeDeviceCode=" + emp, "btn_Filter=Search");
+            Assert.Contains(serial, found.Html);
+        }
+    }
+
+    [Fact]
+    public void Employees_are_imported_from_csv_and_a_wrong_header_is_refused()
+    {
+        string code = SiteFixture.UniqueName("I");
+        Sql("insert into Locations(LocationCode, LocationName) values(@p0, @p0)", code);
+        using (var b = Admin())
+        {
+            var wrong = b.PostFile(b.Get("ImportEmployeeDetails.aspx?ActionName=ImportEmployeeDetails"), "fleup_Path", "employees.csv", Csv("Code,Name\n1,x\n"), "btn_Import=Import");
+            Assert.Contains("Header is Not Correct.", Alerts(wrong));
+            string csv = "EmployeeCode,EmployeeName,DeviceCode,Company,Department,Location,Designation,Grade,Team,Category,EmploymentType,Gender,DOJ,DOC,DOB,RFID,UIDNo,PANNo,VoterIdNo,Status,DOR,HolidayGroup,ShiftGroupCode,ReportingManagerList\n" +
+                code + ",Imported One," + code + ",Default,Default," + code + ",Engineer,G1,T1,Default,Permanent,Male,2031-01-05,2031-07-05,1990-01-01,,,,,Working,,,,\n";
+            string alert = Alerts(b.PostFile(b.Get("ImportEmployeeDetails.aspx?ActionName=ImportEmployeeDetails"), "fleup_Path", "employees.csv", Csv(csv), "btn_Import=Import"));
+            Assert.True(alert.Contains("Total 1 Employees Imported Successfully."), alert);
+            Assert.Equal("Imported One", Convert.ToString(Sql("select EmployeeName from Employees where EmployeeCode=@p0", code)));
+        }
+    }
 }
