@@ -337,4 +337,25 @@ public class Part006Tests
             Assert.Equal("Imported One", Convert.ToString(Sql("select EmployeeName from Employees where EmployeeCode=@p0", code)));
         }
     }
+
+    [Fact]
+    public void A_month_of_shifts_is_imported_one_column_a_day()
+    {
+        string code = SiteFixture.UniqueName("E");
+        int emp = Employee(code);
+        int location = Id("insert into Locations(LocationCode, LocationName) values(@p0, @p0)", code);
+        Sql("update Employees set Location=@p0 where EmployeeId=@p1", location, emp);
+        string shift = SiteFixture.UniqueName("S").Substring(0, 8);
+        int shiftId = Id("insert into Shifts(ShiftName, ShiftCode, BeginTime, EndTime, ShiftDuration, RecordStatus, IsNonUsableShift) values(@p0, @p0, '09:00', '18:00', 540, 1, 0)", shift);
+        int year = DateTime.Now.Year + 1;
+        string csv = "EmployeeCode,EmployeeName,Location,01 Mon,02 Tue\n" + code + ",Emp," + code + "," + shift + ",\nNOSUCH,x," + code + "," + shift + ",\n";
+        using (var b = Admin())
+        {
+            var page = b.Get("ImportEmployeeShiftMonthWise.aspx");
+            string alert = Alerts(b.PostFile(page, "fleup_Path", "month.csv", Csv(csv), "drp_Month=03", "drp_Year=" + year, "btn_Import=Import"));
+            Assert.Contains("Total 1 Records Imported Successfully", alert);
+            Assert.Contains("EmployeeCode - NOSUCH is not exists", alert);
+        }
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeShift where EmployeeId=@p0 and ShiftId=@p1 and Shiftdate=@p2", emp, shiftId, year + "-03-01")));
+    }
 }
