@@ -9,8 +9,8 @@
     <form id="form1" runat="server">
         <telerik:RadWindowManager ID="RadWindowManager1" runat="server" />
         Leave Type <asp:DropDownList ID="drp_LeaveType" runat="server" /> Year <asp:DropDownList ID="drp_Year" runat="server" />
-        <asp:Button ID="btn_Fetch" runat="server" Text="Fetch" OnClick="btn_Fetch_Click" />
-        <asp:Button ID="btn_UpdateSelectedEmpLeaveBalance" runat="server" Text="Update Selected" OnClick="btn_UpdateSelectedEmpLeaveBalance_Click" />
+        <asp:Button ID="btn_Fetch" runat="server" Text="Show" OnClick="btn_Fetch_Click" />
+        <asp:Button ID="btn_UpdateSelectedEmpLeaveBalance" runat="server" Text="Recalculate Selected" OnClick="btn_UpdateSelectedEmpLeaveBalance_Click" />
         <telerik:RadGrid ID="Grid_DeviceCommand" runat="server" AutoGenerateColumns="false" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_DeviceCommand_NeedDataSource">
             <MasterTableView DataKeyNames="EmployeeId">

@@ -358,4 +358,20 @@ public class Part006Tests
         }
         Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeShift where EmployeeId=@p0 and ShiftId=@p1 and Shiftdate=@p2", emp, shiftId, year + "-03-01")));
     }
+
+    [Fact]
+    public void Employees_whose_leave_balance_differs_from_their_credits_are_listed()
+    {
+        string code = SiteFixture.UniqueName("E");
+        int emp = Employee(code);
+        string leaveCode = SiteFixture.UniqueName("LT").Substring(0, 8);
+        int leaveType = Id("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode, RecordStatus) values(@p0, @p0, 1)", leaveCode);
+        int year = DateTime.Now.Year;
+        Sql("insert into EmployeeLeaveManualEntry(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, Remarks, LeaveManualYear) values(@p0, @p1, @p2, @p2, 2, 'h10', @p3)", emp, leaveType, year + "-01-10", year);
+        using (var b = Admin())
+        {
+            var list = b.Post(b.Get("MismtachLeaveBalanceEmployees.aspx"), "drp_LeaveType=" + leaveType, "drp_Year=" + year, "btn_Fetch=Show");
+            Assert.Matches(Regex.Escape(code) + "</td>.*?" + Regex.Escape(leaveCode) + "</td>.*?2</td>", list.Html);
+        }
+    }
 }
