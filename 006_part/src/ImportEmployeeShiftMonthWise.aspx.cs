@@ -78,7 +78,7 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
         string EmployeeIds = "";
         EmployeeDAL objEmployeeDAL = new EmployeeDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
         DataGridDAL objDataGridDAL = new DataGridDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        string str = "select Employees.EmployeeId from EmployeeReportingManagers inner join Employees on EmployeeReportingManagers.EmployeeId=Employees.EmployeeId  where Status='Working' and userid=" + UserId;
+        string str = "select Employees.EmployeeId from EmployeeReportingManagers inner join Employees on EmployeeReportingManagers.EmployeeId=Employees.EmployeeId  where Status='Working' and EmployeeReportingManagers.userid=" + UserId;
         DataTable dtEmpList = new DataTable();
         dtEmpList = objDataGridDAL.getDataGridRecordsWithSQL(str, "");
         // A user with no working reportees in EmployeeReportingManagers gets every working

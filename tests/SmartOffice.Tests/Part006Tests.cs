@@ -352,6 +352,14 @@ public class Part006Tests
         using (var b = Admin())
         {
             var page = b.Get("ImportEmployeeShiftMonthWise.aspx");
+            // the template: one column a day of the month chosen, one row an employee
+            var template = b.Post(page, "drp_Month=02", "drp_Year=" + year, "btn_Export=Export Template");
+            Assert.Contains("window.location.href = 'Reports/ExcelExportReport.aspx'", template.Html);
+            var file = new System.IO.DirectoryInfo(System.IO.Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/FileUpload_PostedFile"))
+                .GetFiles("EmployeeShiftRegister_*.csv").OrderByDescending(f => f.LastWriteTimeUtc).First();
+            string[] lines = System.IO.File.ReadAllLines(file.FullName);
+            Assert.Equal(3 + DateTime.DaysInMonth(year, 2) + 1, lines[0].Split(',').Length);
+            Assert.Contains(lines, l => l.StartsWith(code + ",Emp " + code + "," + code + ","));
             string alert = Alerts(b.PostFile(page, "fleup_Path", "month.csv", Csv(csv), "drp_Month=03", "drp_Year=" + year, "btn_Import=Import"));
             Assert.Contains("Total 1 Records Imported Successfully", alert);
             Assert.Contains("EmployeeCode - NOSUCH is not exists", alert);
