@@ -382,4 +382,28 @@ public class Part006Tests
             Assert.Matches(Regex.Escape(code) + "</td>.*?" + Regex.Escape(leaveCode) + "</td>.*?2</td>", list.Html);
         }
     }
+
+    [Fact]
+    public void A_restricted_holiday_entry_is_edited_in_its_inline_form()
+    {
+        string code = SiteFixture.UniqueName("R");
+        int emp = Employee(code);
+        // a day of this attendance year that no other holiday is likely to hold (the form finds the holiday by date)
+        string day = new DateTime(DateTime.Now.Year, 1, 1).AddDays(new Random().Next(0, 364)).ToString("yyyy-MM-dd");
+        int holiday = Id("insert into Holidays(CompanyId, HolidayDate, HolidayName, HolidayType, RecordStatus, HolidayGroupId) values(0, @p0, @p1, 'Restricted', 1, 0)", day, code);
+        int entry = Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, LeaveDuration, IsApproved, IsAutoDeduct, Remarks) values(@p0, 1, @p1, @p1, 1, 1, 0, 0, 'h10')", emp, day);
+        using (var b = Admin())
+        {
+            var list = b.Get("EmployeesRestrictedHolidayEntry.aspx");
+            var edit = b.Post(list, "__EVENTTARGET=Grid_EmployeeLeaveEntry$ctl00$r" + Row(list, "Grid_EmployeeLeaveEntry", code) + "$EditButton");
+            string f = Regex.Match(edit.Html, "name=\"(Grid_EmployeeLeaveEntry\\$ctl00\\$e\\d+\\$)txt_EmployeeName\"").Groups[1].Value;
+            Assert.Equal("Emp " + code + "(" + code + ")", edit.Input(f + "txt_EmployeeName"));
+            Assert.Matches("<option selected=\"selected\" value=\"" + holiday + "\"|<option value=\"" + holiday + "\" selected", edit.Html);
+            // the save replaces the entry by a new assignment on the holiday's date
+            string alert = Alerts(b.Post(edit, f + "drp_Holiday=" + holiday, f + "chk_IsApproved=on", f + "txt_ApprovedBy=admin", f + "txt_Remarks=again", f + "btn_Save=Save"));
+            Assert.Contains("Restricted Holiday Assigned Successfully.", alert);
+        }
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeLeaveEntryId=@p0", entry)));
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=1 and Remarks='again' and IsApproved=1 and LeaveDate=@p1", emp, day)));
+    }
 }
