@@ -60,7 +60,7 @@ public class Part006Tests
     static byte[] Csv(string text) { return Encoding.ASCII.GetBytes(text); }
 
     [Fact]
-    public void Every_page_of_part_006_is_served()
+    public void Every_page_of_part_006_is_served_and_the_menu_links_them()
     {
         using (var b = Admin())
             foreach (var page in new[] { "ZoneMaster.aspx", "AddEditZoneDetails.aspx?ZoneId=0", "AddEditBranchDetails.aspx?BranchId=0",
@@ -70,6 +70,13 @@ public class Part006Tests
                 "ImportEmployeeSelectedDetails.aspx", "ImportEmployeeLeaveEntries.aspx", "ImportEmployeeShift.aspx", "ImportEmployeeShiftMonthWise.aspx",
                 "ImportHolidayList.aspx", "CheckMissedDeviceLogs.aspx", "SearchUserInDevices.aspx", "Support.aspx", "MainPage.aspx" })
                 b.Get(page);
+        // the main shell's menu opens them
+        using (var b = Admin())
+        {
+            string main = b.Get("Main.aspx").Html;
+            foreach (var page in new[] { "ZoneMaster.aspx", "ShiftRoster.aspx", "DeviceOfflineLogs.aspx", "EmployeesLeaveEntry.aspx", "ImportEmployeeShiftMonthWise.aspx" })
+                Assert.Contains(page, main);
+        }
     }
 
     // ---- masters ----
