@@ -1,4 +1,5 @@
 using System;
+using FKDataHS200;
 using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;

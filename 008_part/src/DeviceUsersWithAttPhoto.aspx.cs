@@ -615,9 +615,9 @@ public partial class DeviceUsersWithAttPhoto : System.Web.UI.Page
         byte[] abytComb = new byte[DestLen];
 
         // copy dest data.
-        Buffer.BlockCopy(abytDest, 0, abytComb, 0, abytDest.Length);
+        System.Buffer.BlockCopy(abytDest, 0, abytComb, 0, abytDest.Length);
 
-        Buffer.BlockCopy(abytSrc, 0, abytComb, abytDest.Length,
+        System.Buffer.BlockCopy(abytSrc, 0, abytComb, abytDest.Length,
                             abytSrc.Length);
 
         abytDest = abytComb;

@@ -8,8 +8,6 @@ using eTimeMate_Library.ClassObj;
 using System.Data;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library;
-using eTimeMate_Library.DAL;
-using SqlDataHelper;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Data.OleDb;

@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Security;
 
 using eTimeMate_Library.Data_Access_Layler;
 

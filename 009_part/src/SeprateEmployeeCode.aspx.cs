@@ -1,7 +1,5 @@
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.ClassObj.CustomClass;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.eTimeMate_Library;
 using log4net.Plugin;
 using System;
 using System.Web;

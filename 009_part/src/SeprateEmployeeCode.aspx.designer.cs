@@ -1,0 +1,6 @@
+public partial class SeprateEmployeeCode
+{
+    protected global::System.Web.UI.WebControls.Label lbl_Message;
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
