@@ -58,10 +58,10 @@
                         <telerik:RadMenuItem Value="EmployeeDeviceLogsDashBoard" Text="Employee Device Logs Dash Board" />
                         <telerik:RadMenuItem Value="EmployeeLeaveSummary" Text="Employee Leave Summary" />
                         <telerik:RadMenuItem Value="EmployeeShiftRegister" Text="Employee Shift Register" />
-                        <telerik:RadMenuItem Value="EmployeesShift" Text="Employees Shift" />
+                        <telerik:RadMenuItem Value="EmployeesShift" Text="Employees Shift" NavigateUrl="~/AssignEmployeeShift.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="HolidayGroup" Text="Holiday Group" />
                         <telerik:RadMenuItem Value="LeaveType" Text="Leave Type" />
-                        <telerik:RadMenuItem Value="Location" Text="Location" />
+                        <telerik:RadMenuItem Value="Location" Text="Location" NavigateUrl="~/Location.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="LocationGroup" Text="Location Group" />
                         <telerik:RadMenuItem Value="MasterSettings" Text="Master Settings" />
                         <telerik:RadMenuItem Value="MessageSettings" Text="Message Settings" NavigateUrl="~/MessageSettings.aspx" Target="contentFrame" />
@@ -76,12 +76,12 @@
                         <telerik:RadMenuItem Value="Shift" Text="Shift" />
                         <telerik:RadMenuItem Value="ShiftGroup" Text="Shift Group" NavigateUrl="~/ShiftGroup.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ShiftRoster" Text="Shift Roster" />
-                        <telerik:RadMenuItem Value="TriggerEmployeeManualSMS" Text="Trigger Employee Manual SMS" />
+                        <telerik:RadMenuItem Value="TriggerEmployeeManualSMS" Text="Trigger Employee Manual SMS" NavigateUrl="~/TriggerEmployeeManualSMS.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="WebSMSSettingsPage" Text="Web SMS Settings Page" />
                         <telerik:RadMenuItem Value="WorkCode" Text="Work Code">
                             <Items>
                                 <telerik:RadMenuItem Value="CanteenMenuMaster" Text="Canteen Menu Master" />
-                                <telerik:RadMenuItem Value="CanteenTimingMaster" Text="Canteen Timing Master" />
+                                <telerik:RadMenuItem Value="CanteenTimingMaster" Text="Canteen Timing Master" NavigateUrl="~/CanteenTimingMaster.aspx" Target="contentFrame" />
                                 <telerik:RadMenuItem Value="WorkCodeCountReport" Text="Work Code Count Report" />
                             </Items>
                         </telerik:RadMenuItem>
@@ -90,7 +90,7 @@
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="DeviceManagement" Text="Device Management">
                     <Items>
-                        <telerik:RadMenuItem Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" />
+                        <telerik:RadMenuItem Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" NavigateUrl="~/BiometricsDeviceCommands.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="BlockUnblockUsersInDevice" Text="Block Unblock Users In Device" />
                         <telerik:RadMenuItem Value="DeleteDeviceLogs" Text="Delete Device Logs" />
                         <telerik:RadMenuItem Value="DeleteUserstoDevice" Text="Delete Usersto Device" />
@@ -205,7 +205,7 @@
                         <telerik:RadMenuItem Value="EmployeeSynchronization" Text="Employee Synchronization" />
                         <telerik:RadMenuItem Value="FetchControllerLogsPage" Text="Fetch Controller Logs Page" />
                         <telerik:RadMenuItem Value="MigrationFromThirdParty" Text="Migration From Third Party" />
-                        <telerik:RadMenuItem Value="MobileMenuSettings" Text="Mobile Menu Settings" />
+                        <telerik:RadMenuItem Value="MobileMenuSettings" Text="Mobile Menu Settings" NavigateUrl="~/MobileMenuSettings.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ParallelAttendanceDataExport" Text="Parallel Attendance Data Export" />
                         <telerik:RadMenuItem Value="ParallelDatabaseExport" Text="Parallel Database Export" NavigateUrl="~/ParallelDatabaseExportDetails.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ParallelLogImport" Text="Parallel Log Import" />
@@ -215,16 +215,16 @@
                 <telerik:RadMenuItem Value="Admin" Text="Admin">
                     <Items>
                         <telerik:RadMenuItem Value="ChangePassword" Text="Change Password" NavigateUrl="~/ChangePassword.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="MailSettings" Text="Mail Settings" />
+                        <telerik:RadMenuItem Value="MailSettings" Text="Mail Settings" NavigateUrl="~/MailSettings.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="MemoSettings" Text="Memo Settings" NavigateUrl="~/MemoSettings.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="SystemUsers" Text="System Users" />
+                        <telerik:RadMenuItem Value="SystemUsers" Text="System Users" NavigateUrl="~/SystemUsers.aspx" Target="contentFrame" />
                     </Items>
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="Help" Text="Help">
                     <Items>
                         <telerik:RadMenuItem Value="AboutUs" Text="About Us" NavigateUrl="~/AboutUs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="AndriodIMEIValidation" Text="Andriod IMEI Validation" />
-                        <telerik:RadMenuItem Value="AppChangeLogs" Text="App Change Logs" />
+                        <telerik:RadMenuItem Value="AppChangeLogs" Text="App Change Logs" NavigateUrl="~/AppChangeLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EditLicenseKey" Text="Edit License Key" />
                         <telerik:RadMenuItem Value="UpdateCompoffBalance" Text="Update Compoff Balance" />
                     </Items>
@@ -242,7 +242,7 @@
                         <telerik:RadToolBarButton Value="LeaveType" Text="Leave Type" />
                         <telerik:RadToolBarButton Value="PublicHolidays" Text="Public Holidays" />
                         <telerik:RadToolBarButton Value="Shift" Text="Shift" />
-                        <telerik:RadToolBarButton Value="SystemUsers" Text="System Users" />
+                        <telerik:RadToolBarButton Value="SystemUsers" Text="System Users" NavigateUrl="~/SystemUsers.aspx" Target="contentFrame" />
                     </Buttons>
                 </telerik:RadToolBarSplitButton>
                 <telerik:RadToolBarSplitButton Value="Assign" Text="Assign">
@@ -252,7 +252,7 @@
                         <telerik:RadToolBarButton Value="EmployeesLeaveEntries" Text="Employees Leave Entries" />
                         <telerik:RadToolBarButton Value="EmployeesOutDoorEntry" Text="Employees Out Door Entry" />
                         <telerik:RadToolBarButton Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" />
-                        <telerik:RadToolBarButton Value="EmployeesShift" Text="Employees Shift" />
+                        <telerik:RadToolBarButton Value="EmployeesShift" Text="Employees Shift" NavigateUrl="~/AssignEmployeeShift.aspx" Target="contentFrame" />
                     </Buttons>
                 </telerik:RadToolBarSplitButton>
                 <telerik:RadToolBarButton Value="EmployeeDetails" Text="Employee Details" />
@@ -260,7 +260,7 @@
                 <telerik:RadToolBarButton Value="EmployeeAttendanceLogs" Text="Employee Attendance Logs" />
                 <telerik:RadToolBarSplitButton Value="DeviceManagement" Text="Device Management">
                     <Buttons>
-                        <telerik:RadToolBarButton Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" />
+                        <telerik:RadToolBarButton Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" NavigateUrl="~/BiometricsDeviceCommands.aspx" Target="contentFrame" />
                         <telerik:RadToolBarButton Value="DeviceLogs" Text="Device Logs" />
                         <telerik:RadToolBarButton Value="Devices" Text="Devices" />
                         <telerik:RadToolBarButton Value="UploadUserstoDevice" Text="Upload Usersto Device" />

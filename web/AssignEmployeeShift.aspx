@@ -1,0 +1,30 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="AssignEmployeeShift, Part009" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title>Assign Employee Shift</title>
+    <link href="Styles/Site.css" rel="stylesheet" type="text/css" />
+</head>
+<body>
+    <form id="form1" runat="server">
+        <telerik:RadWindowManager ID="RadWindowManager1" runat="server" />
+        Shift <asp:DropDownList ID="drp_Shift" runat="server" />
+        From <telerik:RadDatePicker ID="dtp_FromDate" runat="server" /> To <telerik:RadDatePicker ID="dtp_ToDate" runat="server" />
+        <asp:Button ID="btn_AssignEmployeeShift" runat="server" Text="Assign Employee Shift" OnClick="btn_AssignEmployeeShift_OnClick" />
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true"
+            OnNeedDataSource="Grid_Employee_NeedDataSource" >
+            <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
+            <MasterTableView DataKeyNames="EmployeeId">
+                <Columns>
+                    <telerik:GridClientSelectColumn UniqueName="SelectColumn" />
+                    <telerik:GridBoundColumn DataField="EmployeeId" UniqueName="EmployeeId" Display="false" />
+                    <telerik:GridBoundColumn DataField="EmployeeCode" UniqueName="EmployeeCode" HeaderText="Employee Code" />
+                    <telerik:GridBoundColumn DataField="EmployeeName" UniqueName="EmployeeName" HeaderText="Employee Name" />
+                    <telerik:GridBoundColumn DataField="CompanySName" UniqueName="CompanySName" HeaderText="Company" />
+                    <telerik:GridBoundColumn DataField="DepartmentSName" UniqueName="DepartmentSName" HeaderText="Department" />
+                </Columns>
+            </MasterTableView>
+        </telerik:RadGrid>
+    </form>
+</body>
+</html>
