@@ -1099,6 +1099,17 @@ CREATE TABLE LocationGroups (
     LocationIds varchar(50) NULL
 );
 
+-- Created by an early upgrade step (LoginDAL.3, in the try block that creates Designations first)
+-- with the first three columns; kept here because the Location master (009 Location.aspx,
+-- EmployeeDAL.AddLocation) reads and writes LocationFullAddress, which no step adds. eMail,
+-- LocationLattitude, LocationLongitude, Radius, IsActive and the rest are left to the steps.
+CREATE TABLE Locations (
+    LocationId int IDENTITY(1,1) NOT NULL,
+    LocationName varchar(50) NULL,
+    LocationCode varchar(50) NULL,
+    LocationFullAddress varchar(500) NULL
+);
+
 CREATE TABLE MailDetails (
     Email varchar(100) NULL,
     EnableSSL int NULL,

@@ -125,11 +125,11 @@ public partial class Location : System.Web.UI.Page
                 locationId = Convert.ToInt16(item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["LocationId"]);
             }
 
-            objLocation.AddLocation(locationId, ((TextBox)editFormItem.FindControl("txt_LocationName")).Text, ((TextBox)editFormItem.FindControl("txt_LocationCode")).Text,
+            string result = objLocation.AddLocation(locationId, ((TextBox)editFormItem.FindControl("txt_LocationName")).Text, ((TextBox)editFormItem.FindControl("txt_LocationCode")).Text,
                                     ((TextBox)editFormItem.FindControl("txt_LocationLattitude")).Text, ((TextBox)editFormItem.FindControl("txt_LocationLongitude")).Text, ((TextBox)editFormItem.FindControl("txt_Radius")).Text,
                                     ((TextBox)editFormItem.FindControl("txt_eMail")).Text, ((TextBox)editFormItem.FindControl("txt_LocationFullAddress")).Text, ((CheckBox)editFormItem.FindControl("chk_IsActive")).Checked ? 1 : 0);
 
-            MessageBox("Location Saved Successfully", "Failure");
+            MessageBox(result, "Failure");
 
         }
     }

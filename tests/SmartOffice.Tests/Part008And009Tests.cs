@@ -35,11 +35,16 @@ public class Part008And009Tests
     Browser Admin(out int userId) { userId = site.CreateUser(SiteFixture.UniqueName("h12"), "Pass-1", true); return new Browser(site, site.SignedIn(userId)); }
     Browser Admin() { int id; return Admin(out id); }
 
+    /// <summary>An employee of the default company, department and category, at a location of its own.</summary>
     static int Employee(string code)
     {
+        int location = Id("insert into Locations(LocationName, LocationCode, IsActive) values(@p0, @p0, 1)", "L" + code);
         return Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender, ContactNo) " +
-            "values(@p0, @p1, @p1, 1, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code);
+            "values(@p0, @p1, @p1, 1, 1, 1, @p2, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code, location);
     }
+
+    /// <summary>Posts as multipart (no size limit on the view state of large forms).</summary>
+    static Page PostLarge(Browser b, Page page, params string[] fields) { return b.PostFile(page, "none", "none.txt", new byte[0], fields); }
 
     /// <summary>Index N of the grid row (id ..._rN) that shows the text.</summary>
     static int Row(Page page, string grid, string text)
@@ -65,5 +70,198 @@ public class Part008And009Tests
                 "AddEmployeeTransfer.aspx", "BiometricsDeviceCommands.aspx", "SystemUsers.aspx", "TriggerEmployeeManualSMS.aspx",
                 "DeviceUsers.aspx?DeviceId=0&SerialNumber=X&DeviceModel=Smart3", "DeviceUsersWithAttPhoto.aspx?DeviceId=0&SerialNumber=X&DeviceModel=Smart3&DeviceSeries=" })
                 Assert.Contains("<form", b.Get(page).Html);
+    }
+
+    static Page Insert(Browser b, string page, string grid) { return b.Post(b.Get(page), "__EVENTTARGET=" + grid + "$ctl00$cmd$InitInsertButton"); }
+
+    static Page DeleteRow(Browser b, Page page, string grid, string text)
+    {
+        string button = grid + "$ctl00$r" + Row(page, grid, text) + "$btn_DeleteColumn";
+        return PostLarge(b, page, button + ".x=1", button + ".y=1");
+    }
+
+    [Fact]
+    public void Locations_are_added_edited_and_deleted_and_a_second_location_with_the_same_code_is_refused()
+    {
+        string n = SiteFixture.UniqueName("Loc"), code = SiteFixture.UniqueName("C");
+        const string g = "Grid_LocationsName", f = g + "$ctl00$ins$";
+        using (var b = Admin())
+        {
+            var saved = b.Post(Insert(b, "Location.aspx", g), f + "txt_LocationName=" + n, f + "txt_LocationCode=" + code, f + "txt_eMail=l@example.com",
+                f + "txt_LocationLattitude=12.9", f + "txt_LocationLongitude=77.6", f + "txt_Radius=100", f + "txt_LocationFullAddress=Street 1", f + "chk_IsActive=on", f + "btn_Save=Save");
+            Assert.Contains("Location Saved Successfully.", Alerts(saved));
+            int id = Convert.ToInt32(Sql("select LocationId from Locations where LocationName=@p0 and LocationCode=@p1 and Radius='100' and IsActive=1", n, code));
+
+            var list = b.Get("Location.aspx");
+            int r = Row(list, g, n);
+            var edit = b.Post(list, "__EVENTTARGET=" + g + "$ctl00$r" + r + "$EditButton");
+            string e = g + "$ctl00$e" + r + "$";
+            Assert.Contains("Street 1", edit.Html);
+            Assert.Contains("Location Saved Successfully.", Alerts(b.Post(edit, e + "txt_LocationName=" + n + "B", e + "txt_Radius=250", e + "btn_Save=Save")));
+            Assert.Equal("250", Convert.ToString(Sql("select Radius from Locations where LocationId=@p0", id)));
+
+            var twice = b.Post(Insert(b, "Location.aspx", g), f + "txt_LocationName=" + n + "X", f + "txt_LocationCode=" + code, f + "btn_Save=Save");
+            Assert.Contains("Location Code already exists.", Alerts(twice));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from Locations where LocationCode=@p0", code)));
+
+            Assert.Contains("Location Deleted Successfully.", Alerts(DeleteRow(b, b.Get("Location.aspx"), g, n + "B")));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from Locations where LocationId=@p0", id)));
+        }
+    }
+
+    [Fact]
+    public void A_canteen_menu_is_added_from_its_popup_and_a_canteen_timing_is_listed_and_deleted()
+    {
+        string n = SiteFixture.UniqueName("Menu");
+        using (var b = Admin())
+        {
+            var popup = b.Get("AddEditCanteenMenu.aspx?CanteenMenuId=0");
+            Assert.Contains("should be a valid number", Alerts(b.Post(popup, "txt_Name=" + n, "txt_Code=" + n, "txt_EmpContri=ten", "txt_EmprContri=5", "btn_Save=Save")), StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("CloseAndRebind();", b.Post(popup, "txt_Name=" + n, "txt_Code=" + n, "txt_EmpContri=10", "txt_EmprContri=5", "txt_WorkCode=7", "btn_Save=Save").Html);
+            int menuId = Convert.ToInt32(Sql("select CanteenMenuId from CanteenMenu where CanteenMenuName=@p0 and EmpContri=10 and EmprContri=5", n));
+            Assert.Contains("value=\"" + n + "\"", b.Get("AddEditCanteenMenu.aspx?CanteenMenuId=" + menuId).Html);
+
+            Sql("insert into CanteenTimings(CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, CanteenMenuId) values(@p0, 'L', '12:00', '14:00', @p1)", n + "T", menuId);
+            var list = b.Get("CanteenTimingMaster.aspx");
+            Assert.Contains(n + "T", list.Html);
+            Assert.Contains("Canteen Timing Deleted Successfully.", Alerts(DeleteRow(b, list, "Grid_Canteen", n + "T")));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from CanteenTimings where CanteenTimingName=@p0", n + "T")));
+        }
+    }
+
+    [Fact]
+    public void System_users_are_added_with_a_company_and_deleted_but_not_without_a_company_nor_oneself()
+    {
+        string n = SiteFixture.UniqueName("su");
+        const string g = "Grid_SystemUser", f = g + "$ctl00$ins$";
+        int me;
+        using (var b = Admin(out me))
+        {
+            var form = PostLarge(b, b.Get("SystemUsers.aspx"), "__EVENTTARGET=" + g + "$ctl00$cmd$InitInsertButton");
+            var fields = new List<string> { f + "txt_LoginName=" + n, f + "txt_Password=Secret-1", f + "txt_RoleName=Clerk", f + "btn_Save=Save" };
+            Assert.Contains("Please select at least one company.", Alerts(PostLarge(b, form, fields.ToArray())));
+            fields.AddRange(Regex.Matches(form.Html, "name=\"(" + Regex.Escape(f) + "chklst_Companies\\$\\d+)\" value=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value + "=" + m.Groups[2].Value));
+            Assert.Contains("Success", Alerts(PostLarge(b, form, fields.ToArray())));
+            int userId = Convert.ToInt32(Sql("select UserId from SystemUsers where LoginName=@p0 and RoleName='Clerk' and RecordStatus=1", n));
+            Assert.True(Convert.ToInt32(Sql("select count(*) from UserCompanies where UserId=@p0", userId)) > 0);
+
+            var list = b.Get("SystemUsers.aspx");
+            Assert.Contains("You cannot delete yourself.", Alerts(DeleteRow(b, list, g, ">" + me + "<")));
+            Assert.Contains("User Deleted Successfully.", Alerts(DeleteRow(b, b.Get("SystemUsers.aspx"), g, n)));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from SystemUsers where UserId=@p0 and RecordStatus=1", userId)));
+        }
+    }
+
+    [Fact]
+    public void Mail_settings_are_saved_and_the_test_mail_goes_to_that_SMTP_server()
+    {
+        using (var smtp = new SmtpStandIn())
+        using (var b = Admin())
+        {
+            var page = b.Get("MailSettings.aspx");
+            var saved = b.Post(page, "txt_SMTPServer=127.0.0.1", "txt_SMTPort=" + smtp.Port, "txt_UserName=office", "txt_Password=pw",
+                "txt_FromMailId=office@example.com", "txt_DisplayName=Office", "btn_Save=Save");
+            Assert.Contains("Mail Settings Updated Successfully.", Alerts(saved));
+            Assert.Equal("127.0.0.1", Convert.ToString(Sql("select SMTPHost from MailDetails")));
+            var sent = b.Post(b.Get("MailSettings.aspx"), "txt_ToeMailId=hr@example.com", "btn_Send=Send");
+            Assert.Contains("Mail Sent Successfully", Alerts(sent).Replace(".", ""));
+            Assert.Contains(smtp.Messages, m => m.Contains("hr@example.com") && m.Contains("Smart Office text Mail"));
+        }
+    }
+
+    [Fact]
+    public void A_manual_SMS_goes_to_each_selected_employee_through_the_SMS_gateway_setting()
+    {
+        string code = SiteFixture.UniqueName("M");
+        int emp = Employee(code);
+        Sql("update Employees set ContactNo='9111' where EmployeeId=@p0", emp);
+        using (var gateway = new Gateway())
+        using (var b = Admin())
+        {
+            Sql("update SMSSettings set SMSURL=@p0, UserName='u', SenderId=1, SMSPassword=@p1", gateway.Url + "?to=$$MobileNumber$$##text=$$MessageText$$", eTimeMate_Library.CommonFunction.Encrypt("p"));
+            try
+            {
+                var page = b.Get("TriggerEmployeeManualSMS.aspx");
+                string sel = "Grid_Employee$sel=" + Row(page, "Grid_Employee", code);
+                Assert.Contains("Please select at least one checkbox", Alerts(b.Post(page, sel, "btn_SendSMS=Send SMS")));
+                Assert.Contains("Please select at least one Employee.", Alerts(b.Post(page, "chk_Manual=on", "txt_ManualSMS=x", "btn_SendSMS=Send SMS")));
+                b.Post(page, sel, "chk_Manual=on", "txt_ManualSMS=Hello $$EmployeeCode$$", "btn_SendSMS=Send SMS");
+                Assert.Contains(gateway.Requests, q => q.Contains("to=9111") && q.Contains("Hello%20" + code));
+            }
+            finally { Sql("update SMSSettings set SMSURL=''"); }
+        }
+    }
+
+    // ---- stand-ins that keep what they receive ----
+
+    /// <summary>An SMTP server on 127.0.0.1 that accepts every message and keeps its envelope and data.</summary>
+    sealed class SmtpStandIn : IDisposable
+    {
+        // a port the page's Int16 port field takes
+        public readonly int Port = SiteFixture.Port + 2200;
+        readonly TcpListener listener;
+        public readonly List<string> Messages = new List<string>();
+
+        public SmtpStandIn()
+        {
+            listener = new TcpListener(IPAddress.Loopback, Port);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (var c = listener.AcceptTcpClient())
+                        using (var s = c.GetStream())
+                        using (var r = new System.IO.StreamReader(s))
+                        using (var w = new System.IO.StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" })
+                        {
+                            var text = new System.Text.StringBuilder();
+                            w.WriteLine("220 standin");
+                            for (string line; (line = r.ReadLine()) != null;)
+                            {
+                                text.AppendLine(line);
+                                if (line.StartsWith("DATA")) { w.WriteLine("354 go on"); for (string d; (d = r.ReadLine()) != null && d != ".";) text.AppendLine(d); }
+                                if (line.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
+                                w.WriteLine("250 OK");
+                            }
+                            lock (Messages) Messages.Add(text.ToString());
+                        }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() { listener.Stop(); }
+    }
+
+    /// <summary>The SMS gateway: answers "OK" and keeps each request's query string.</summary>
+    sealed class Gateway : IDisposable
+    {
+        readonly HttpListener listener = new HttpListener();
+        public readonly List<string> Requests = new List<string>();
+        public readonly string Url = "http://127.0.0.1:" + (SiteFixture.Port + 2100) + "/sms";
+
+        public Gateway()
+        {
+            listener.Prefixes.Add("http://127.0.0.1:" + (SiteFixture.Port + 2100) + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (listener.IsListening)
+                    {
+                        var ctx = listener.GetContext();
+                        lock (Requests) Requests.Add(ctx.Request.Url.Query);
+                        ctx.Response.OutputStream.Write(new byte[] { 79, 75 }, 0, 2);
+                        ctx.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() { listener.Stop(); }
     }
 }
