@@ -11,7 +11,7 @@
         From <telerik:RadDatePicker ID="dtp_FromDate" runat="server" /> To <telerik:RadDatePicker ID="dtp_ToDate" runat="server" />
         <asp:Button ID="btn_Filter" runat="server" Text="Filter" OnClick="btn_Filter_Click" />
         <asp:Button ID="btn_Refresh" runat="server" Text="Refresh" OnClick="RefreshDeviceCommands_click" />
-        <asp:Button ID="btn_DeleteSelected" runat="server" Text="Delete Selected" OnClick="DeleteSelectedRecords_click" OnClientClick="return confirm('Delete the selected commands?');" />
+        <asp:Button ID="btn_DeleteSelected" runat="server" Text="Remove Selected" OnClick="DeleteSelectedRecords_click" OnClientClick="return confirm('Remove the selected commands?');" />
         <telerik:RadGrid ID="Grid_DeviceCommand" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_DeviceCommand_NeedDataSource" OnItemCreated="RadGrid_ItemCreated" OnDeleteCommand="Grid_DeviceCommand_OnDeleteCommand"
             OnPageIndexChanged="Grid_DeviceCommand_PageIndexChanged">

@@ -192,6 +192,96 @@ public class Part008And009Tests
         }
     }
 
+    [Fact]
+    public void A_shift_is_assigned_to_the_selected_employees_for_the_date_range_and_not_without_one()
+    {
+        string code = SiteFixture.UniqueName("S");
+        int emp = Employee(code);
+        Sql("update Employees set StringCode='0', NumericCode=0 where EmployeeId=@p0", emp);   // first in the page's order
+        using (var b = Admin())
+        {
+            var page = b.Get("AssignEmployeeShift.aspx");
+            string[] form = { "drp_Shift=5", "dtp_FromDate=2026-02-02", "dtp_ToDate=2026-02-04", "btn_AssignEmployeeShift=Assign" };
+            Assert.Contains("Please select at least one", Alerts(b.Post(page, form)));
+            var done = b.Post(page, form.Concat(new[] { "Grid_Employee$sel=" + Row(page, "Grid_Employee", code) }).ToArray());
+            Assert.Contains("Assigned Successfully.", Alerts(done));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeShift where EmployeeId=@p0 and ShiftId=5", emp)));
+        }
+    }
+
+    [Fact]
+    public void Queued_device_commands_are_listed_by_date_and_the_selected_ones_deleted()
+    {
+        string serial = SiteFixture.UniqueName("SN");
+        Sql("insert into Devices(DeviceSName, SerialNumber) values(@p0, @p0)", serial);   // the list shows the commands of known devices
+        Sql("insert into DeviceCommands(Title, DeviceCommand, SerialNumber, Status, CreationDate, ExecutionDate) values('Reboot ' + @p0, 'REBOOT', @p0, 'Pending', @p1, '1900-01-01')", serial, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+        using (var b = Admin())
+        {
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
+            var list = b.Post(b.Get("BiometricsDeviceCommands.aspx"), "dtp_FromDate=" + today, "dtp_ToDate=" + today, "btn_Filter=Filter");
+            Assert.Contains("Reboot " + serial, list.Html);
+            var deleted = b.Post(list, "dtp_FromDate=" + today, "dtp_ToDate=" + today, "Grid_DeviceCommand$sel=" + Row(list, "Grid_DeviceCommand", serial), "btn_DeleteSelected=Remove Selected");
+            Assert.Contains("1 Device Commands Deleted Successfully.", Alerts(deleted));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from DeviceCommands where SerialNumber=@p0", serial)));
+        }
+    }
+
+    [Fact]
+    public void A_devices_users_are_listed_and_deleting_the_selected_ones_queues_the_devices_delete_command()
+    {
+        string code = SiteFixture.UniqueName("D");
+        int device = 20000 + new Random().Next(10000);
+        Employee(code);
+        Sql("insert into EmployeesBio(EmployeeCodeInDevice, DeviceId, Privilege, CardNumber, BioPassword, EmployeeName) values(@p0, @p1, 0, '778899', '', 'Dev name')", code, device);
+        using (var b = Admin())
+        {
+            var list = b.Get("DeviceUsers.aspx?DeviceId=" + device + "&SerialNumber=SN" + device + "&DeviceModel=Smart3");
+            Assert.Contains("778899", list.Html);
+            Assert.Contains("Emp " + code, list.Html);
+            var sent = b.Post(list, "Grid_Users$sel=" + Row(list, "Grid_Users", code), "__EVENTTARGET=Grid_Users$ctl00$cmd$lnk_Delete");
+            Assert.Contains("Command has been submitted to Device Successfully.", Alerts(sent));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from DeviceCommands where SerialNumber=@p0 and Status='Pending' and Title like '%' + @p1", "SN" + device, code)));
+        }
+    }
+
+    [Fact]
+    public void The_settings_pages_save_what_they_show()
+    {
+        string n = SiteFixture.UniqueName("set");
+        using (var b = Admin())
+        {
+            Assert.Contains("Reminder Settings Updated Successfully.", Alerts(b.Post(b.Get("ReportingManagerReminder.aspx"),
+                "txt_ReminderSubject=" + n, "txt_ReminderBody=Pending approvals", "txt_ReminderSignature=HR", "btn_Save=Save")));
+            Assert.Equal(n, Convert.ToString(Sql("select ManagerReminderSubject from ManagerReminderSettings")));
+            Assert.Contains("value=\"" + n + "\"", b.Get("ReportingManagerReminder.aspx").Html);
+
+            Assert.Contains("Vendor Details Changed Successfully.", Alerts(b.Post(b.Get("FooterDetails.aspx"), "txt_CompanyName=" + n, "btn_Save=Save")));
+            Assert.Contains("value=\"" + n + "\"", b.Get("FooterDetails.aspx").Html);
+
+            Assert.Equal("Updated Successfully.", Regex.Match(b.Post(b.Get("SeprateEmployeeCode.aspx"), "btn_FillBlankLocation=Fill").Html, "id=\"lbl_Message\">([^<]*)<").Groups[1].Value.TrimEnd('.') + ".");
+        }
+    }
+
+    [Fact]
+    public void Multi_shifts_are_assigned_to_a_department_for_each_day_and_deleted()
+    {
+        string n = SiteFixture.UniqueName("MS");
+        int shift = Id("insert into MultiShifts(MultiShiftCode, MultiShiftName, MultiShiftBeginTime, MultiShiftEndTime, RecordStatus) values(@p0, @p0, '09:00', '13:00', 1)", n);
+        const string g = "Grid_DepartmentMultiShift", f = g + "$ctl00$ins$";
+        using (var b = Admin())
+        {
+            var form = b.Post(b.Get("DepartmentsMultiShift.aspx"), "__EVENTTARGET=" + g + "$ctl00$cmd$InitInsertButton");
+            var fields = new List<string> { f + "drp_Department=1", f + "DTP_FromDate=2026-03-02", f + "DTP_ToDate=2026-03-03", f + "btn_Save=Save" };
+            for (int i = 1; i <= 9; i++) fields.Add(f + "drp_Shift" + i + "=" + shift);
+            Assert.Contains("Department Multi Shift Assigned Successfully.", Alerts(b.Post(form, fields.ToArray())));
+            Assert.Equal(2, Convert.ToInt32(Sql("select count(*) from MultiShiftDepartmentShift where DepartmentId=1 and MultiShiftId1=@p0 and MultiShiftId9=@p0", shift)));
+
+            var list = b.Get("DepartmentsMultiShift.aspx");
+            Assert.Contains("Department Multi Shift Deleted Successfully.", Alerts(DeleteRow(b, list, g, n)));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from MultiShiftDepartmentShift where MultiShiftId1=@p0", shift)));
+        }
+    }
+
     // ---- stand-ins that keep what they receive ----
 
     /// <summary>An SMTP server on 127.0.0.1 that accepts every message and keeps its envelope and data.</summary>
