@@ -39,8 +39,8 @@ public class Part008And009Tests
     static int Employee(string code)
     {
         int location = Id("insert into Locations(LocationName, LocationCode, IsActive) values(@p0, @p0, 1)", "L" + code);
-        return Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender, ContactNo) " +
-            "values(@p0, @p1, @p1, 1, 1, 1, @p2, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code, location);
+        return Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender, ContactNo, StringCode, NumericCode) " +
+            "values(@p0, @p1, @p1, 1, 1, 1, @p2, 1, 'Working', '2020-01-01', 'Male', '9000000001', '0', 0)", "Emp " + code, code, location);   // first in the employee lists' order
     }
 
     /// <summary>Posts as multipart (no size limit on the view state of large forms).</summary>
@@ -73,6 +73,19 @@ public class Part008And009Tests
     }
 
     static Page Insert(Browser b, string page, string grid) { return b.Post(b.Get(page), "__EVENTTARGET=" + grid + "$ctl00$cmd$InitInsertButton"); }
+
+    /// <summary>The list page on which the grid shows the text (follows the pager's Next link).</summary>
+    static Page PageWith(Browser b, string path, string text)
+    {
+        var page = b.Get(path);
+        for (int i = 0; i < 100 && !page.Html.Contains(text); i++)
+        {
+            var next = Regex.Match(page.Html, "__doPostBack\\(&#39;([^&]*\\$Next)&#39;");
+            if (!next.Success) break;
+            page = PostLarge(b, page, "__EVENTTARGET=" + next.Groups[1].Value);
+        }
+        return page;
+    }
 
     static Page DeleteRow(Browser b, Page page, string grid, string text)
     {
@@ -145,9 +158,8 @@ public class Part008And009Tests
             int userId = Convert.ToInt32(Sql("select UserId from SystemUsers where LoginName=@p0 and RoleName='Clerk' and RecordStatus=1", n));
             Assert.True(Convert.ToInt32(Sql("select count(*) from UserCompanies where UserId=@p0", userId)) > 0);
 
-            var list = b.Get("SystemUsers.aspx");
-            Assert.Contains("You cannot delete yourself.", Alerts(DeleteRow(b, list, g, ">" + me + "<")));
-            Assert.Contains("User Deleted Successfully.", Alerts(DeleteRow(b, b.Get("SystemUsers.aspx"), g, n)));
+            Assert.Contains("You cannot delete yourself.", Alerts(DeleteRow(b, PageWith(b, "SystemUsers.aspx", ">" + me + "<"), g, ">" + me + "<")));
+            Assert.Contains("User Deleted Successfully.", Alerts(DeleteRow(b, PageWith(b, "SystemUsers.aspx", n), g, n)));
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from SystemUsers where UserId=@p0 and RecordStatus=1", userId)));
         }
     }
@@ -197,7 +209,6 @@ public class Part008And009Tests
     {
         string code = SiteFixture.UniqueName("S");
         int emp = Employee(code);
-        Sql("update Employees set StringCode='0', NumericCode=0 where EmployeeId=@p0", emp);   // first in the page's order
         using (var b = Admin())
         {
             var page = b.Get("AssignEmployeeShift.aspx");
@@ -279,6 +290,69 @@ public class Part008And009Tests
             var list = b.Get("DepartmentsMultiShift.aspx");
             Assert.Contains("Department Multi Shift Deleted Successfully.", Alerts(DeleteRow(b, list, g, n)));
             Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from MultiShiftDepartmentShift where MultiShiftId1=@p0", shift)));
+        }
+    }
+
+    [Fact]
+    public void Selected_employees_get_a_project_for_the_date_range()
+    {
+        string code = SiteFixture.UniqueName("P");
+        int emp = Employee(code);
+        int project = Id("insert into AttProjects(ProjectCode, ProjectName) values(@p0, @p0)", "Prj " + code);
+        using (var b = Admin())
+        {
+            var page = b.Get("AssignEmployeeProject.aspx");
+            var done = b.Post(page, "drp_Project=" + project, "dtp_FromDate=2026-04-01", "dtp_ToDate=2026-04-30", "Grid_Employee$sel=" + Row(page, "Grid_Employee", code), "btn_AssignEmployeeProject=Assign");
+            Assert.Contains("Assigned Successfully.", Alerts(done));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeProjects where EmployeeId=@p0 and ProjectId=@p1", emp, project)));
+        }
+    }
+
+    [Fact]
+    public void An_employee_is_transferred_from_the_popup_and_the_transfer_is_recorded()
+    {
+        string code = SiteFixture.UniqueName("T");
+        int emp = Employee(code);
+        int location = Id("insert into Locations(LocationName, LocationCode, IsActive) values(@p0, @p0, 1)", "New " + code);
+        using (var b = Admin())
+        {
+            var found = b.Post(b.Get("AddEmployeeTransfer.aspx"), "cmb_Employees$text=" + code);
+            string option = Regex.Match(found.Html, "<option value=\"(\\d+)\" data-value=\"" + emp + "\"").Groups[1].Value;
+            var picked = b.Post(found, "cmb_Employees$text=" + code, "cmb_Employees=" + option);
+            var done = b.Post(picked, "cmb_Employees$text=" + code, "cmb_Employees=" + option, "cmb_Company=1", "cmb_Category=1", "cmb_Department=1",
+                "cmb_Location=" + location, "dtp_RadDatePicker=2026-05-01", "btn_Change=Transfer");
+            Assert.Contains("CloseAndRebind();", done.Html);
+            Assert.True(Convert.ToInt32(Sql("select count(*) from EmployeeTransfer where EmployeeId=@p0", emp)) > 0);
+            Assert.Equal(location.ToString(), Convert.ToString(Sql("select Location from Employees where EmployeeId=@p0", emp)));
+        }
+    }
+
+    [Fact]
+    public void Multi_shift_groups_are_listed_and_one_in_use_is_not_deleted()
+    {
+        string n = SiteFixture.UniqueName("G");
+        int group = Id("insert into MultiShiftGroups(MultiShiftGroupSName, MultiShiftGroupFName, ShiftIds) values(@p0, @p0, '1')", n);
+        int used = Id("insert into MultiShiftGroups(MultiShiftGroupSName, MultiShiftGroupFName, ShiftIds) values(@p0, @p0, '1')", n + "U");
+        Sql("update Employees set MultiShiftGroupId=@p0 where EmployeeId=@p1", used, Employee(SiteFixture.UniqueName("G")));
+        using (var b = Admin())
+        {
+            Assert.Contains("Employees exists in this MultiShiftGroup", Alerts(DeleteRow(b, b.Get("MultiShiftShiftGroup.aspx"), "Grid_EmployeeShiftGroup", n + "U")));
+            Assert.Contains("MultiShiftGroup Deleted Successfully.", Alerts(DeleteRow(b, b.Get("MultiShiftShiftGroup.aspx"), "Grid_EmployeeShiftGroup", ">" + n + "<")));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from MultiShiftGroups where MultiShiftGroupId=@p0", group)));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from MultiShiftGroups where MultiShiftGroupId=@p0", used)));
+        }
+    }
+
+    [Fact]
+    public void The_application_change_log_lists_the_entries_of_the_chosen_days()
+    {
+        string n = SiteFixture.UniqueName("chg");
+        Sql("insert into AppChangeLog(ChangeDate, Message, ModifiedBy, IPAddress) values('2026-01-15 10:00', @p0, 'admin', '127.0.0.1')", n);
+        using (var b = Admin())
+        {
+            var page = b.Get("AppChangeLogs.aspx");
+            Assert.Contains(n, b.Post(page, "dtp_FromDate=2026-01-15", "dtp_ToDate=2026-01-15", "btn_Filter=Filter").Html);
+            Assert.DoesNotContain(n, b.Post(page, "dtp_FromDate=2026-01-16", "dtp_ToDate=2026-01-20", "btn_Filter=Filter").Html);
         }
     }
 
