@@ -35,7 +35,7 @@
                     <telerik:GridBoundColumn DataField="IsPassword" UniqueName="IsPassword" HeaderText="Password" />
                     <telerik:GridBoundColumn DataField="CardNumber" UniqueName="CardNumber" HeaderText="Card Number" />
                     <telerik:GridBoundColumn DataField="SerialNumber" UniqueName="SerialNumber" HeaderText="Serial Number" />
-                    <telerik:GridBoundColumn DataField="SerialNumberWithUserId" UniqueName="SerialNumberWithUserId" Display="false" />
+                    <telerik:GridTemplateColumn UniqueName="SerialNumberWithUserId" Display="false"><ItemTemplate></ItemTemplate></telerik:GridTemplateColumn>
                 </Columns>
                 <EditFormSettings EditFormType="Template">
                     <FormTemplate>

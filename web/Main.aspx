@@ -99,7 +99,7 @@
                         <telerik:RadMenuItem Value="DeviceLogs" Text="Device Logs" />
                         <telerik:RadMenuItem Value="DeviceLogsWithBlacklistedPhoto" Text="Device Logs With Blacklisted Photo" />
                         <telerik:RadMenuItem Value="DeviceOfflineLogs" Text="Device Offline Logs" />
-                        <telerik:RadMenuItem Value="DeviceOperationLogs" Text="Device Operation Logs" />
+                        <telerik:RadMenuItem Value="DeviceOperationLogs" Text="Device Operation Logs" NavigateUrl="~/DeviceOperationLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DeviceTimeGroups" Text="Device Time Groups" />
                         <telerik:RadMenuItem Value="Devices" Text="Devices" />
                         <telerik:RadMenuItem Value="DownloadAttLogsByEmployeeCode" Text="Download Att Logs By Employee Code" />

@@ -67,7 +67,7 @@ public class Part008And009Tests
             foreach (var page in new[] { "Location.aspx", "CanteenTimingMaster.aspx", "AddEditCanteenMenu.aspx?CanteenMenuId=0", "MailSettings.aspx",
                 "FooterDetails.aspx", "ReportingManagerReminder.aspx", "SeprateEmployeeCode.aspx", "default2.aspx", "MultiShiftShiftGroup.aspx",
                 "AppChangeLogs.aspx", "MobileMenuSettings.aspx", "DepartmentsMultiShift.aspx", "AssignEmployeeShift.aspx", "AssignEmployeeProject.aspx",
-                "AddEmployeeTransfer.aspx", "BiometricsDeviceCommands.aspx", "SystemUsers.aspx", "TriggerEmployeeManualSMS.aspx",
+                "AddEmployeeTransfer.aspx", "BiometricsDeviceCommands.aspx", "DeviceOperationLogs.aspx", "SystemUsers.aspx", "TriggerEmployeeManualSMS.aspx",
                 "DeviceUsers.aspx?DeviceId=0&SerialNumber=X&DeviceModel=Smart3", "DeviceUsersWithAttPhoto.aspx?DeviceId=0&SerialNumber=X&DeviceModel=Smart3&DeviceSeries=" })
                 Assert.Contains("<form", b.Get(page).Html);
     }
@@ -243,12 +243,14 @@ public class Part008And009Tests
         string code = SiteFixture.UniqueName("D");
         int device = 20000 + new Random().Next(10000);
         Employee(code);
+        Sql("update Employees set DOB='1990-01-01', DOC='2020-01-01', DOR='3000-01-01' where EmployeeCodeInDevice=@p0", code);   // the photo page reads the dates
         Sql("insert into EmployeesBio(EmployeeCodeInDevice, DeviceId, Privilege, CardNumber, BioPassword, EmployeeName) values(@p0, @p1, 0, '778899', '', 'Dev name')", code, device);
         using (var b = Admin())
         {
             var list = b.Get("DeviceUsers.aspx?DeviceId=" + device + "&SerialNumber=SN" + device + "&DeviceModel=Smart3");
             Assert.Contains("778899", list.Html);
             Assert.Contains("Emp " + code, list.Html);
+            Assert.Contains("778899", b.Get("DeviceUsersWithAttPhoto.aspx?DeviceId=" + device + "&SerialNumber=SN" + device + "&DeviceModel=Smart3&DeviceSeries=").Html);
             var sent = b.Post(list, "Grid_Users$sel=" + Row(list, "Grid_Users", code), "__EVENTTARGET=Grid_Users$ctl00$cmd$lnk_Delete");
             Assert.Contains("Command has been submitted to Device Successfully.", Alerts(sent));
             Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from DeviceCommands where SerialNumber=@p0 and Status='Pending' and Title like '%' + @p1", "SN" + device, code)));
