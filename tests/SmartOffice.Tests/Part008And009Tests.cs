@@ -358,6 +358,26 @@ public class Part008And009Tests
         }
     }
 
+    [Fact]
+    public void A_punch_is_moved_and_approved_from_its_edit_popup()
+    {
+        string code = SiteFixture.UniqueName("E");
+        Employee(code);
+        Upgrade.UseTestDatabase();
+        if (Convert.ToInt32(Sql("select count(*) from information_schema.tables where table_name='DeviceLogs_7_2019'")) == 0)
+            new eTimeMate_Library.Data_Access_Layler.DeviceDAL(new eTimeMate_Library.ClassObj.TenantDbContext(), new eTimeMate_Library.ClassObj.SystemUser { IsAdmin = 1 }).CreateDeviceLogsTableSQLAndMSAccess("DeviceLogs_7_2019");
+        Sql("insert into DeviceLogs_7_2019(DeviceId, UserId, LogDate, Direction, AttDirection, WorkCode, IsApproved) values(1, @p0, '2019-07-10 09:00', 'in', 'in', '0', 0)", code);
+        using (var b = Admin())
+        {
+            var popup = b.Get("EditEmployeeDeviceLogs.aspx?UserId=" + code + "&LogDate=2019-07-10 09:00:00");
+            Assert.Contains("value=\"" + code + "\"", popup.Html);
+            var saved = b.Post(popup, "dtp_LogDate=2019-07-10 09:30", "drp_LogDirection=out", "mtxt_Workcode=3", "chk_IsApproved=on", "btn_Save=Save");
+            Assert.Contains("CloseAndRebind();", saved.Html);
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from DeviceLogs_7_2019 where UserId=@p0 and LogDate='2019-07-10 09:00'", code)));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from DeviceLogs_7_2019 where UserId=@p0 and LogDate='2019-07-10 09:30' and AttDirection='out' and IsApproved=1", code)));
+        }
+    }
+
     // ---- stand-ins that keep what they receive ----
 
     /// <summary>An SMTP server on 127.0.0.1 that accepts every message and keeps its envelope and data.</summary>
