@@ -52,7 +52,7 @@ public partial class AddEditDepartmentDetails : System.Web.UI.Page
     private void LoadDepartmentDetails(string DepartmentId)
     {
         DepartmentManagement objDepartmentManagement = new DepartmentManagement(null, System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        ClassObj.Department objDepartment = objDepartmentManagement.GetDepartmentDetails(Convert.ToInt32(DepartmentId));
+        eTimeMate_Library.ClassObj.Department objDepartment = objDepartmentManagement.GetDepartmentDetails(Convert.ToInt32(DepartmentId));
 
         txt_Name.Text = objDepartment.DepartmentFName;
         txt_ShortName.Text = objDepartment.DepartmentSName;

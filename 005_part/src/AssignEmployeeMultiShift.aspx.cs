@@ -1,7 +1,7 @@
-using pelteLin_Library;
-using pelteLin_Library.ClassObj;
-using pelteLin_Library.CommonTasks;
-using pelteLin_Library.Data_Access_Layler;
+using eTimeMate_Library;
+using eTimeMate_Library.ClassObj;
+// using eTimeMate_Library.CommonTasks;
+using eTimeMate_Library.Data_Access_Layler;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -44,6 +44,22 @@ public partial class CustomizeStatusCodeSettings : System.Web.UI.Page
         ViewState["objCustomizeStatusCodeDataTable"] = dtCustomizeStatusCode;
         dg_CustomizeStatusCode.Rebind();
     }
+    /// <summary>Stores each grid row (main status code, its custom text) through CustomizeStatusCodeDAL;
+    /// rows with no main code (added and left empty) are passed over.</summary>
+    private void SaveCustomizeSettings()
+    {
+        CustomizeStatusCodeDAL obj = new CustomizeStatusCodeDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        foreach (GridDataItem item in dg_CustomizeStatusCode.MasterTableView.Items)
+        {
+            string MainStatusCode = ((TextBox)item.FindControl("txt_MainStatusCode")).Text.Trim();
+            string CustomStatusCode = ((TextBox)item.FindControl("txt_CustomStatusCode")).Text.Trim();
+            if (MainStatusCode != "")
+            {
+                obj.UpdateStatusCode(MainStatusCode, CustomStatusCode);
+            }
+        }
+        ViewState["objCustomizeStatusCodeDataTable"] = null;
+    }
     private void MessageBox(string str)
     {
         string message = "alert('" + str + "')";

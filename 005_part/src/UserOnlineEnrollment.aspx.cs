@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using static eTimeMate_Library.ClassObj.DeviceSchedulingDetails;
+// using static eTimeMate_Library.ClassObj.DeviceSchedulingDetails;
 using Telerik.Web.UI;
 
 public partial class UserOnlineEnrollment : System.Web.UI.Page
@@ -20,7 +20,7 @@ public partial class UserOnlineEnrollment : System.Web.UI.Page
         if (!IsPostBack)
         {
             SystemUser objSystemUser = Session["objSystemUser"] as SystemUser;
-            bool IsAdmin = objSystemUser.IsAdmin; drp_FP.SelectedIndex = 0;
+            bool IsAdmin = Convert.ToBoolean(objSystemUser.IsAdmin); drp_FP.SelectedIndex = 0;
         }
     }
 
@@ -69,7 +69,7 @@ public partial class UserOnlineEnrollment : System.Web.UI.Page
             TimeOut = "300";
         }
 
-        int currStatus = CommonFunction.DateDiff(DateInterval.Second, LastCheckDate, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+        int currStatus = CommonFunction.DateDiff_int(DateInterval.Second, LastCheckDate, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
         if (currStatus > Convert.ToInt32(TimeOut))
         {
             return "offline";
