@@ -1249,6 +1249,23 @@ CREATE TABLE MultiShiftAttendanceLogs (
     ReportPunchRecords varchar(4000) NULL
 );
 
+CREATE TABLE MultiShiftEmployeeShift (
+    MultiShiftEmployeeShiftId int IDENTITY(1,1) NOT NULL,
+    EmployeeId int NULL,
+    Shiftdate datetime NULL,
+    ToDate datetime NULL,
+    LastModifiedBy varchar(255) NULL,
+    MultiShiftId1 int NULL,
+    MultiShiftId2 int NULL,
+    MultiShiftId3 int NULL,
+    MultiShiftId4 int NULL,
+    MultiShiftId5 int NULL,
+    MultiShiftId6 int NULL,
+    MultiShiftId7 int NULL,
+    MultiShiftId8 int NULL,
+    MultiShiftId9 int NULL
+);
+
 CREATE TABLE MultiShifts (
     MultiShiftId int IDENTITY(1,1) NOT NULL,
     IsNonUsableMultiShift int NULL,
