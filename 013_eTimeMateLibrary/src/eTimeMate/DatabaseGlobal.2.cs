@@ -302,7 +302,7 @@ namespace eTimeMate
         /// LEFT join, so bio rows with no matching employee are still returned, with null company
         /// and department.
         /// </summary>
-        public static string vw_EmployeesPushDeviceBios = "SELECT EmployeeBioId, EmployeesBio.EmployeeCodeInDevice,CompanyId,DepartmentId, Employees.EmployeeName as EmployeeDeviceName, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, DeviceId, RFIDIssuedNoOfTimes,IsUserBlock,QRCode FROM EmployeesBio Left JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
+        public static string vw_EmployeesPushDeviceBios = "SELECT EmployeeBioId, EmployeesBio.EmployeeCodeInDevice,CompanyId,DepartmentId, Employees.EmployeeName as EmployeeDeviceName, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, EmployeesBio.DeviceId, RFIDIssuedNoOfTimes,IsUserBlock,QRCode FROM EmployeesBio Left JOIN Employees ON EmployeesBio.EmployeeCodeInDevice = Employees.EmployeeCodeInDevice";
         public static string vw_DeleteEmployeesPushDeviceBios = "SELECT EmployeeCodeInDevice, EmployeesBio.EmployeeName as EmployeeDeviceName, Privilege, BioVersion, BioId, Bio, BioPassword, CardNumber, EmployeesBio.DeviceId,SerialNumber,DeviceModel,QRCode,Devices.DeviceId FROM EmployeesBio Inner JOIN Devices ON EmployeesBio.DeviceId = Devices.DeviceId";
 
         public static string vw_EmployeesPushUsersFP = "SELECT * from UsersFP";
