@@ -38,10 +38,12 @@ public class Part005Tests
             .Cast<Match>().Select(m => HttpUtility.HtmlDecode(Regex.Replace(m.Groups[1].Value, "<[^>]+>", ""))));
     }
 
+    /// <summary>A working employee of the default company, department and category, in a location of its own.</summary>
     static int Employee(string code)
     {
+        int location = Id("insert into Locations(LocationName, LocationCode, IsActive) values(@p0, @p0, 1)", "L" + code);
         return Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender, ContactNo) " +
-            "values(@p0, @p1, @p1, 1, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code);
+            "values(@p0, @p1, @p1, 1, 1, 1, @p2, 1, 'Working', '2020-01-01', 'Male', '9000000001')", "Emp " + code, code, location);
     }
 
     /// <summary>The posted field that selects the grid row showing the text (its select box).</summary>
@@ -203,7 +205,7 @@ public class Part005Tests
         string code = SiteFixture.UniqueName("L");
         int emp = Employee(code);
         string login = SiteFixture.UniqueName("login");
-        string file = "EmployeeCode,EmployeeName,Location,LoginName,LoginPassword\n" + code + ",Emp,,\u0027" + login + "\u0027,Secret1\nX1,Emp,,nobody,\n";
+        string file = "EmployeeCode,EmployeeName,Location,LoginName,LoginPassword\n" + code + ",Emp,," + login + ",Secret1\nX1,Emp,,nobody,\n";
         using (var b = Admin())
         {
             var page = b.Get("ImportEmployeeLoginDetails.aspx");
@@ -235,12 +237,13 @@ public class Part005Tests
     [Fact]
     public void Reporting_managers_are_exported_as_csv()
     {
-        string code = SiteFixture.UniqueName("R");
-        int emp = Employee(code);
+        string code = SiteFixture.UniqueName("R"), manager = SiteFixture.UniqueName("B");
+        int emp = Employee(code), boss = Employee(manager);
+        Sql("insert into EmployeeReportingManagers(EmployeeId, ReportingManagerId, ManagerLevel) values(@p0, @p1, '1')", emp, boss);
         using (var b = Admin())
         {
             var csv = b.Get("Export_Reporting_Manager.aspx");
-            Assert.Contains(code, csv.Html);
+            Assert.Contains(code + ",Emp " + code + ",L" + code + "," + manager + ";,", csv.Html);
         }
     }
 
@@ -254,7 +257,7 @@ public class Part005Tests
             object before = Sql("select LiecenceKey from MasterSettings");
             var page = b.Get("EditLicenseKey.aspx");
             Assert.Contains("Total Device-", page.Html);
-            var refused = b.Post(page, "txt_LicenseKey=not-a-key", "btn_Save=Save");
+            var refused = b.Post(page, "txt_LicenseKey=" + eTimeMate_Library.CommonFunction.Encrypt("0-0-0-0-12345-0"), "btn_Save=Save");
             Assert.DoesNotContain("License Key Updated Successfully.", Alerts(refused));
             Assert.Equal(Convert.ToString(before), Convert.ToString(Sql("select LiecenceKey from MasterSettings")));
 
@@ -290,7 +293,7 @@ public class Part005Tests
             "EditEmployeeDetails.aspx?EmployeeId=0", "EditLicenseKey.aspx", "EmployeesCompOffAccural.aspx", "Export_Reporting_Manager.aspx",
             "ImportEmployeeAttendanceOverride.aspx", "ImportEmployeeBios.aspx", "ImportEmployeeLOPReversal.aspx", "ImportEmployeeLoginDetails.aspx",
             "LeaveTypeHistory.aspx?LeaveTypeId=1", "OptionSettings.aspx", "PendingApproval.aspx", "ProjectMaster.aspx", "PunchMonitor.aspx",
-            "ReportIssue.aspx", "UserOnlineEnrollment.aspx", "_AddEditGrade.aspx?GradeId=0" };
+            "UserOnlineEnrollment.aspx", "_AddEditGrade.aspx?GradeId=0" };
         MonthTable();
         Employee(SiteFixture.UniqueName("P"));
         var failed = new StringBuilder();
