@@ -807,7 +807,21 @@ CREATE TABLE EmployeesAudit (
     ShiftType varchar(255) NULL,
     Status varchar(255) NULL,
     StringCode varchar(255) NULL,
-    Team varchar(255) NULL
+    Team varchar(255) NULL,
+    ContactNo varchar(255) NULL,
+    ExtensionNo varchar(255) NULL,
+    IsIgnoreIMEIValidation int NULL,
+    LastModifiedBy varchar(255) NULL,
+    Location varchar(255) NULL,
+    LocationGroupId int NULL,
+    MultiShiftGroupId int NULL,
+    OfficialMobile varchar(255) NULL,
+    OfficialPhone varchar(255) NULL,
+    PANNo varchar(50) NULL,
+    PersonaleMailID varchar(255) NULL,
+    PlaceOfBirth varchar(255) NULL,
+    UIDNo varchar(50) NULL,
+    VoterIdNo varchar(50) NULL
 );
 
 CREATE TABLE EmployeesBio (

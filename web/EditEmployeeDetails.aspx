@@ -36,11 +36,11 @@
             <tr><td>HolidayGroup</td><td><asp:DropDownList ID="drp_HolidayGroup" runat="server" /></td></tr>
             <tr><td>LocationGroup</td><td><asp:DropDownList ID="drp_LocationGroup" runat="server" /></td></tr>
             <tr><td>MultiShiftGroup</td><td><asp:DropDownList ID="drp_MultiShiftGroup" runat="server" /></td></tr>
-            <tr><td>Nationality</td><td><asp:DropDownList ID="drp_Nationality" runat="server" /></td></tr>
+            <tr><td>Nationality</td><td><asp:DropDownList ID="drp_Nationality" runat="server"><asp:ListItem Text="Indian" /><asp:ListItem Text="Other" /></asp:DropDownList></td></tr>
             <tr><td>ResignationReason</td><td><asp:DropDownList ID="drp_ResignationReason" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drp_ResignationReason_SelectedIndexChanged" /></td></tr>
             <tr><td>ShiftGroup</td><td><asp:DropDownList ID="drp_ShiftGroup" runat="server" /></td></tr>
             <tr><td>ShiftRoster</td><td><asp:DropDownList ID="drp_ShiftRoster" runat="server" /></td></tr>
-            <tr><td>ShiftType</td><td><asp:DropDownList ID="drp_ShiftType" runat="server" /></td></tr>
+            <tr><td>ShiftType</td><td><asp:DropDownList ID="drp_ShiftType" runat="server"><asp:ListItem Text="Single Shift in a Day" /><asp:ListItem Text="Multiple Shifts in a Day" /></asp:DropDownList></td></tr>
             <tr><td>Status</td><td><asp:DropDownList ID="drp_Status" runat="server" /></td></tr>
             <tr><td>Supervisors</td><td><asp:DropDownList ID="drp_Supervisors" runat="server" /></td></tr>
             <tr><td>SystemUsers</td><td><asp:DropDownList ID="drp_SystemUsers" runat="server" /></td></tr>

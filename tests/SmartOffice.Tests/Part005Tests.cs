@@ -247,6 +247,45 @@ public class Part005Tests
         }
     }
 
+    [Fact]
+    public void An_employee_is_added_in_the_employee_popup_and_a_missing_birth_date_is_refused()
+    {
+        string code = SiteFixture.UniqueName("N");
+        int location = Id("insert into Locations(LocationName, LocationCode, IsActive) values(@p0, @p0, 1)", "L" + code);
+        using (var b = Admin())
+        {
+            var form = b.Get("EditEmployeeDetails.aspx?EmployeeId=0");
+            var fields = new[] { "txt_EmpCode=" + code, "txt_EmpName=New " + code, "txt_DeviceCode=" + code, "DTP_DOJ=2024-02-01", "DTP_DOC=2024-08-01",
+                "rbtnlst_Gender=Female", "drp_EmployeeLocation=" + location, "drp_Status=Working", "btn_Save=Save" };
+            Assert.Contains("Please enter valid Date of Birth.", Alerts(b.Post(form, fields)));
+            var saved = b.Post(form, fields.Concat(new[] { "DTP_DOB=1990-03-04" }).ToArray());
+            Assert.True(saved.Html.Contains("CloseAndRebind();"), Alerts(saved));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from Employees where EmployeeCode=@p0 and EmployeeName=@p1 and Gender='Female' and Location=@p2 and RecordStatus=1", code, "New " + code, location)));
+        }
+    }
+
+    [Fact]
+    public void Lop_reversal_and_attendance_override_imports_report_an_unknown_employee_and_a_bad_date()
+    {
+        string nobody = SiteFixture.UniqueName("X");
+        using (var b = Admin())
+        {
+            var lop = b.PostFile(b.Get("ImportEmployeeLOPReversal.aspx"), "fleup_Path", "lop.csv",
+                Encoding.UTF8.GetBytes("EmployeeCode,EmployeeName,AttendanceDate,PayrollMonth,Status,Value\n" + nobody + ",N,2031-01-05,2031-01-01,A,1\n"), "btn_Import=Import");
+            Assert.Contains("Employee " + nobody + " is not exists", Alerts(lop));
+
+            var over = b.PostFile(b.Get("ImportEmployeeAttendanceOverride.aspx"), "fleup_Path", "override.csv",
+                Encoding.UTF8.GetBytes("EmployeeCode,AttendanceDate,ShiftCode,InTime,OutTime,Status\n" + nobody + ",2031-01-05,GS,09:00,18:00,P\n"), "btn_Import=Import");
+            Assert.Contains("Total 0  Entries Imported Successfully and below error occured", Alerts(over));
+            Assert.Contains("Employee " + nobody + " is not exists", Alerts(over));
+
+            var bad = b.PostFile(b.Get("ImportEmployeeAttendanceOverride.aspx"), "fleup_Path", "override.csv",
+                Encoding.UTF8.GetBytes("EmployeeCode,AttendanceDate,ShiftCode,InTime,OutTime,Status\n" + nobody + ",05/01/2031,GS,09:00,18:00,P\n"), "btn_Import=Import");
+            Assert.DoesNotContain("Imported Successfully", Alerts(bad));
+        }
+    }
+
+
     // ---- licence and support tools ----
 
     [Fact]
