@@ -50,7 +50,7 @@
                         <telerik:RadMenuItem Value="DailyDetailReportForManager" Text="Daily Detail Report For Manager" />
                         <telerik:RadMenuItem Value="DashBoard" Text="Dash Board" />
                         <telerik:RadMenuItem Value="DashBoardWithAttStatus" Text="Dash Board With Att Status" />
-                        <telerik:RadMenuItem Value="Department" Text="Department" />
+                        <telerik:RadMenuItem Value="Department" Text="Department" NavigateUrl="~/Departments.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DepartmentsShift" Text="Departments Shift" />
                         <telerik:RadMenuItem Value="EmployeeAttendanceLogs" Text="Employee Attendance Logs" />
                         <telerik:RadMenuItem Value="EmployeeAttendanceRegister" Text="Employee Attendance Register" />
@@ -67,10 +67,10 @@
                         <telerik:RadMenuItem Value="MessageSettings" Text="Message Settings" NavigateUrl="~/MessageSettings.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="MultiShift" Text="Multi Shift">
                             <Items>
-                                <telerik:RadMenuItem Value="EmployeeMultiShift" Text="Employee Multi Shift" />
+                                <telerik:RadMenuItem Value="EmployeeMultiShift" Text="Employee Multi Shift" NavigateUrl="~/AssignEmployeeMultiShift.aspx" Target="contentFrame" />
                             </Items>
                         </telerik:RadMenuItem>
-                        <telerik:RadMenuItem Value="OptionSettings" Text="Option Settings" />
+                        <telerik:RadMenuItem Value="OptionSettings" Text="Option Settings" NavigateUrl="~/OptionSettings.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="PublicHolidays" Text="Public Holidays" />
                         <telerik:RadMenuItem Value="SMSLogs" Text="SMS Logs" NavigateUrl="~/SMSLogs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="Shift" Text="Shift" />
@@ -91,7 +91,7 @@
                 <telerik:RadMenuItem Value="DeviceManagement" Text="Device Management">
                     <Items>
                         <telerik:RadMenuItem Value="BiometricsDeviceCommands" Text="Biometrics Device Commands" />
-                        <telerik:RadMenuItem Value="BlockUnblockUsersInDevice" Text="Block Unblock Users In Device" />
+                        <telerik:RadMenuItem Value="BlockUnblockUsersInDevice" Text="Block Unblock Users In Device" NavigateUrl="~/BlockUnblockUsersInDevice.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DeleteDeviceLogs" Text="Delete Device Logs" />
                         <telerik:RadMenuItem Value="DeleteUserstoDevice" Text="Delete Usersto Device" />
                         <telerik:RadMenuItem Value="DeleteUserstoDeviceByDevicegroup" Text="Delete Usersto Device By Devicegroup" />
@@ -110,7 +110,7 @@
                         <telerik:RadMenuItem Value="UploadUserTimeZone" Text="Upload User Time Zone" />
                         <telerik:RadMenuItem Value="UploadUserstoDevice" Text="Upload Usersto Device" />
                         <telerik:RadMenuItem Value="UploadUserstoDeviceByDevicegroup" Text="Upload Usersto Device By Devicegroup" />
-                        <telerik:RadMenuItem Value="UserOnlineEnrollment" Text="User Online Enrollment" />
+                        <telerik:RadMenuItem Value="UserOnlineEnrollment" Text="User Online Enrollment" NavigateUrl="~/UserOnlineEnrollment.aspx" Target="contentFrame" />
                     </Items>
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="LeaveManagement" Text="Leave Management">
@@ -123,13 +123,13 @@
                         <telerik:RadMenuItem Value="EmployeeLeaveCreditHistory" Text="Employee Leave Credit History" />
                         <telerik:RadMenuItem Value="EmployeeLeaveManualEntry" Text="Employee Leave Manual Entry" NavigateUrl="~/EmployeeLeaveManualEntry.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeTransferHistory" Text="Employee Transfer History" />
-                        <telerik:RadMenuItem Value="EmployeesCompOffEntry" Text="Employees Comp Off Entry" />
+                        <telerik:RadMenuItem Value="EmployeesCompOffEntry" Text="Employees Comp Off Entry" NavigateUrl="~/EmployeesCompOffAccural.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeesEarnedCompOff" Text="Employees Earned Comp Off" NavigateUrl="~/Grid_EmployeeCompOffEarned.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeesLeaveEntries" Text="Employees Leave Entries" />
                         <telerik:RadMenuItem Value="EmployeesOutDoorEntry" Text="Employees Out Door Entry" />
                         <telerik:RadMenuItem Value="EmployeesRestrictedHolidayEntry" Text="Employees Restricted Holiday Entry" />
                         <telerik:RadMenuItem Value="OverrideEmployeeLeaveBalance" Text="Override Employee Leave Balance" NavigateUrl="~/OverrideEmployeeLeaveBalance.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="PendingApprovals" Text="Pending Approvals" />
+                        <telerik:RadMenuItem Value="PendingApprovals" Text="Pending Approvals" NavigateUrl="~/PendingApproval.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="PreserveEmployeeAttendance" Text="Preserve Employee Attendance" />
                     </Items>
                 </telerik:RadMenuItem>
@@ -138,14 +138,14 @@
                         <telerik:RadMenuItem Value="ExportEmployeeDetails" Text="Export Employee Details" />
                         <telerik:RadMenuItem Value="ExportEmployeeLeaveBalance" Text="Export Employee Leave Balance" />
                         <telerik:RadMenuItem Value="ExportEmployeeLoginDetails" Text="Export Employee Login Details" />
-                        <telerik:RadMenuItem Value="ExportEmployeeManager" Text="Export Employee Manager" />
+                        <telerik:RadMenuItem Value="ExportEmployeeManager" Text="Export Employee Manager" NavigateUrl="~/Export_Reporting_Manager.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ExportEmployeeOtherDetails" Text="Export Employee Other Details" />
                         <telerik:RadMenuItem Value="ImportBlockUnblockUser" Text="Import Block Unblock User" />
                         <telerik:RadMenuItem Value="ImportDeviceDetails" Text="Import Device Details" />
                         <telerik:RadMenuItem Value="ImportEmployeeDetails" Text="Import Employee Details" />
                         <telerik:RadMenuItem Value="ImportEmployeeLeaveBalance" Text="Import Employee Leave Balance" />
                         <telerik:RadMenuItem Value="ImportEmployeeLeaveEntries" Text="Import Employee Leave Entries" />
-                        <telerik:RadMenuItem Value="ImportEmployeeLoginDetails" Text="Import Employee Login Details" />
+                        <telerik:RadMenuItem Value="ImportEmployeeLoginDetails" Text="Import Employee Login Details" NavigateUrl="~/ImportEmployeeLoginDetails.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="ImportEmployeeManager" Text="Import Employee Manager" />
                         <telerik:RadMenuItem Value="ImportEmployeeManualEntries" Text="Import Employee Manual Entries" />
                         <telerik:RadMenuItem Value="ImportEmployeeOtherDetails" Text="Import Employee Other Details" />
@@ -196,7 +196,7 @@
                     <Items>
                         <telerik:RadMenuItem Value="AttMonth" Text="Att Month" />
                         <telerik:RadMenuItem Value="AttRegularizeCutOff" Text="Att Regularize Cut Off" />
-                        <telerik:RadMenuItem Value="CustomizeStatusCodeSettings" Text="Customize Status Code Settings" />
+                        <telerik:RadMenuItem Value="CustomizeStatusCodeSettings" Text="Customize Status Code Settings" NavigateUrl="~/CustomizeStatusCodeSettings.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DataCollectorServicePage" Text="Data Collector Service Page" />
                         <telerik:RadMenuItem Value="DocumentTemplate" Text="Document Template" />
                         <telerik:RadMenuItem Value="ESSOptionSettings" Text="ESS Option Settings" />
@@ -225,11 +225,11 @@
                         <telerik:RadMenuItem Value="AboutUs" Text="About Us" NavigateUrl="~/AboutUs.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="AndriodIMEIValidation" Text="Andriod IMEI Validation" />
                         <telerik:RadMenuItem Value="AppChangeLogs" Text="App Change Logs" />
-                        <telerik:RadMenuItem Value="EditLicenseKey" Text="Edit License Key" />
+                        <telerik:RadMenuItem Value="EditLicenseKey" Text="Edit License Key" NavigateUrl="~/EditLicenseKey.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="UpdateCompoffBalance" Text="Update Compoff Balance" />
                     </Items>
                 </telerik:RadMenuItem>
-                <telerik:RadMenuItem Value="PunchMonitor" Text="Punch Monitor" />
+                <telerik:RadMenuItem Value="PunchMonitor" Text="Punch Monitor" NavigateUrl="~/PunchMonitor.aspx" Target="contentFrame" />
             </Items>
         </telerik:RadMenu>
         <telerik:RadToolBar ID="mainToolBar" runat="server">

@@ -323,8 +323,10 @@ public class Part005Tests
     }
 
 
+    /// <summary>Every page of the part answers an admin (the popups with their query string), and
+    /// Main.aspx's menu links the part's screens into the content frame.</summary>
     [Fact]
-    public void Pages_open()
+    public void The_part_s_pages_open_and_the_menu_links_its_screens()
     {
         var pages = new[] { "Departments.aspx", "AddEditDepartmentDetails.aspx?DepartmentId=1", "AddEditDeviceTimeGroups.aspx?DeviceTimeGroupId=0",
             "AddEditEmploymentType.aspx?EmploymentTypeId=0", "AddEditShiftGroupDetails.aspx?ShiftGroupId=0", "AssignEmployeeMultiShift.aspx",
@@ -347,5 +349,13 @@ public class Part005Tests
                 }
             }
         Assert.True(failed.Length == 0, failed.ToString());
+
+        using (var c = site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h9"), "Pass-1", true)))
+        {
+            string main = c.Get("Main.aspx").Html;
+            foreach (var p in new[] { "Departments", "AssignEmployeeMultiShift", "OptionSettings", "BlockUnblockUsersInDevice", "UserOnlineEnrollment",
+                "PendingApproval", "Export_Reporting_Manager", "ImportEmployeeLoginDetails", "CustomizeStatusCodeSettings", "EditLicenseKey", "PunchMonitor" })
+                Assert.Contains(p + ".aspx", main);
+        }
     }
 }
