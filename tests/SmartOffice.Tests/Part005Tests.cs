@@ -286,6 +286,23 @@ public class Part005Tests
     }
 
 
+    [Fact]
+    public void A_leave_type_history_lists_the_changes_of_that_leave_type_only()
+    {
+        string n = SiteFixture.UniqueName("LT");
+        int mine = Id("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode) values(@p0, @p0)", n);
+        int other = Id("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode) values(@p0, @p0)", n + "o");
+        Sql("insert into LeaveTypeHistory(LeaveTypeId, LeaveTypeDetails, UpdatedOn) values(@p0, 'Carry forward 10', getdate())", mine);
+        Sql("insert into LeaveTypeHistory(LeaveTypeId, LeaveTypeDetails, UpdatedOn) values(@p0, 'Carry forward 99', getdate())", other);
+        using (var b = Admin())
+        {
+            var page = b.Get("LeaveTypeHistory.aspx?LeaveTypeId=" + mine);
+            Assert.Contains("Carry forward 10", page.Html);
+            Assert.DoesNotContain("Carry forward 99", page.Html);
+        }
+    }
+
+
     // ---- licence and support tools ----
 
     [Fact]
