@@ -303,6 +303,31 @@ public class Part005Tests
     }
 
 
+    [Fact]
+    public void Pending_approvals_list_an_applied_leave_refuse_it_without_balance_and_approve_a_loss_of_pay_leave()
+    {
+        string code = SiteFixture.UniqueName("A");
+        int emp = Employee(code);
+        Sql("update Employees set DOR='3000-01-01' where EmployeeId=@p0", emp);   // not resigned
+        int leaveType = Id("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode) values(@p0, @p0)", "LT" + code);
+        Sql("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, LeaveApplicationStatus, ApplicableSession, AppliedDate, Remarks, LeaveAppliedBy) " +
+            "values(@p0, @p1, @p2, @p2, 1, 'Applied', 'Full Day', @p2, 'family', 'Self')", emp, leaveType, DateTime.Today);
+        using (var b = Admin())
+        {
+            var page = b.Get("PendingApproval.aspx");
+            Assert.Matches(Regex.Escape(code) + "(?:(?!</tr>).)*family", page.Html);
+            var approved = b.Post(page, Select(page, "Grid_PendingApproval", code), "btn_Approve=Approve");
+            Assert.Contains("Leave balance is not sufficient. Available balance is 0.", Alerts(approved));
+            Assert.Equal("Applied", Convert.ToString(Sql("select LeaveApplicationStatus from EmployeeLeaveEntries where EmployeeId=@p0", emp)));
+
+            Sql("update LeaveTypes set IsLossOfPay=1 where LeaveTypeId=@p0", leaveType);   // needs no balance
+            page = b.Get("PendingApproval.aspx");
+            Assert.Contains("Leave Updated Successfully.", Alerts(b.Post(page, Select(page, "Grid_PendingApproval", code), "btn_Approve=Approve")));
+            Assert.Equal("Approved", Convert.ToString(Sql("select LeaveApplicationStatus from EmployeeLeaveEntries where EmployeeId=@p0 and IsApproved=1", emp)));
+        }
+    }
+
+
     // ---- licence and support tools ----
 
     [Fact]
