@@ -22,7 +22,7 @@
             <td>Shift 9<br /><asp:DropDownList ID="drp_Shift9" runat="server" /></td>
         </tr></table>
         <asp:Button ID="btn_AssignEmployeeShift" runat="server" Text="Assign" OnClick="btn_AssignEmployeeShift_OnClick" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_Employee_NeedDataSource" OnItemCreated="RadGrid_ItemCreated" OnSortCommand="Grid_Employee_SortCommand">
             <MasterTableView DataKeyNames="EmployeeId">
                 <Columns>

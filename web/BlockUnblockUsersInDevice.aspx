@@ -32,7 +32,7 @@
             <telerik:RadPane ID="MiddlePane" runat="server">
                 <asp:Label ID="lbl_EmployeeDeviceCodes" runat="server" Text="Employee Device Codes (one a line)" />
                 <asp:TextBox ID="txt_EmployeeDeviceCodes" runat="server" TextMode="MultiLine" />
-                <telerik:RadGrid ID="Grid_Users" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true" OnNeedDataSource="Grid_Users_NeedDataSource" OnItemCreated="Grid_UIsers_ItemCreated">
+                <telerik:RadGrid ID="Grid_Users" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowMultiRowSelection="true" OnNeedDataSource="Grid_Users_NeedDataSource" OnItemCreated="Grid_UIsers_ItemCreated">
                     <MasterTableView DataKeyNames="EmployeeCodeInDevice">
                         <Columns>
                             <telerik:GridClientSelectColumn UniqueName="ClientSelectColumn" />

@@ -24,7 +24,7 @@
         <asp:Button ID="btn_Decline" runat="server" Text="Decline" OnClick="btn_Decline_Click" />
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
             <ContentTemplate>
-        <telerik:RadGrid ID="Grid_PendingApproval" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowCustomPaging="true" PageSize="50" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_PendingApproval" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowCustomPaging="true" PageSize="500" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_PendingApproval_NeedDataSource" OnPageIndexChanged="Grid_PendingApproval_PageIndexChanged">
             <MasterTableView>
                 <Columns>

@@ -28,7 +28,7 @@
                 <asp:Button ID="btn_Save" runat="server" Text="Save" OnClick="btn_Save_Click" />
             </ContentTemplate>
         </telerik:RadWindow>
-        <telerik:RadGrid ID="Grid_PunchMonitor" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_PunchMonitor" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_PunchMonitor_NeedDataSource" OnItemCreated="Grid_PunchMonitor_ItemCreated" OnItemCommand="Grid_PunchMonitor_ItemCommand" OnExportCellFormatting="Grid_PunchMonitor_ExportCellFormatting">
             <MasterTableView CommandItemDisplay="Top">
                 <CommandItemSettings ShowExportToExcelButton="true" ShowExportToCsvButton="true" ShowAddNewRecordButton="false" />

@@ -21,7 +21,7 @@
                 </Columns>
             </MasterTableView>
         </telerik:RadGrid>
-        <telerik:RadGrid ID="Grid_Users" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowCustomPaging="true" PageSize="50" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_Users" runat="server" AutoGenerateColumns="false" AllowPaging="true" AllowCustomPaging="true" PageSize="500" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_Users_NeedDataSource" OnItemCreated="Grid_Users_ItemCreated">
             <MasterTableView DataKeyNames="EmployeeCodeInDevice">
                 <Columns>
