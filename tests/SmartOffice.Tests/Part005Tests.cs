@@ -306,6 +306,7 @@ public class Part005Tests
     [Fact]
     public void Pending_approvals_list_an_applied_leave_refuse_it_without_balance_and_approve_a_loss_of_pay_leave()
     {
+        MonthTable();   // the list counts this month's regularizations from it
         string code = SiteFixture.UniqueName("A");
         int emp = Employee(code);
         Sql("update Employees set DOR='3000-01-01' where EmployeeId=@p0", emp);   // not resigned
