@@ -31,11 +31,19 @@
                     <asp:LinkButton ID="btnInitInsert" runat="server" Text="Add Employee Comp Off Accrual" OnClientClick="return ShowInsertForm();" />
                 </CommandItemTemplate>
                 <Columns>
+                    <telerik:GridTemplateColumn UniqueName="EditColumn" HeaderText="Edit">
+                        <ItemTemplate><asp:HyperLink ID="EditLink" runat="server" Text="Edit" /></ItemTemplate>
+                    </telerik:GridTemplateColumn>
                     <telerik:GridBoundColumn DataField="EmployeeCompOffRequestId" UniqueName="EmployeeCompOffRequestId" HeaderText="EmployeeCompOffRequestId" />
-                    <telerik:GridBoundColumn DataField="EmployeeCodeInDevice" UniqueName="EmployeeCodeInDevice" HeaderText="EmployeeCodeInDevice" />
+                    <telerik:GridBoundColumn DataField="EmployeeCode" UniqueName="EmployeeCode" HeaderText="EmployeeCode" />
                     <telerik:GridBoundColumn DataField="EmployeeName" UniqueName="EmployeeName" HeaderText="EmployeeName" />
-                    <telerik:GridBoundColumn DataField="LeaveDate" UniqueName="LeaveDate" HeaderText="LeaveDate" />
-                    <telerik:GridBoundColumn DataField="IsAutoDeduct" UniqueName="IsAutoDeduct" HeaderText="IsAutoDeduct" />
+                    <telerik:GridBoundColumn DataField="WOP_HPDate" UniqueName="WOP_HPDate" HeaderText="WOP_HPDate" />
+                    <telerik:GridBoundColumn DataField="Reason" UniqueName="Reason" HeaderText="Reason" />
+                    <telerik:GridBoundColumn DataField="IsApproved" UniqueName="IsApproved" HeaderText="IsApproved" />
+                    <%-- read by the delete command; the accrual view (vw_EmployeeCompOffAccrual) has no such fields --%>
+                    <telerik:GridTemplateColumn UniqueName="EmployeeCodeInDevice" Display="false" />
+                    <telerik:GridTemplateColumn UniqueName="LeaveDate" Display="false" />
+                    <telerik:GridTemplateColumn UniqueName="IsAutoDeduct" Display="false" />
                     <telerik:GridButtonColumn UniqueName="DeleteColumn" CommandName="Delete" ButtonType="ImageButton" ImageUrl="~/Images/Delete.png" Text="Remove" ConfirmText="Remove this entry?" />
                 </Columns>
             </MasterTableView>

@@ -329,6 +329,17 @@ public class Part005Tests
     }
 
 
+    [Fact]
+    public void Comp_off_accrual_requests_are_listed()
+    {
+        string code = SiteFixture.UniqueName("C");
+        int emp = Employee(code);
+        Sql("insert into EmployeeCompOffRequest(EmployeeId, WOP_HPDate, Reason, IsApproved) values(@p0, '2031-02-02', 'sunday shift', 0)", emp);
+        using (var b = Admin())
+            Assert.Matches(Regex.Escape(code) + "(?:(?!</tr>).)*sunday shift", b.Get("EmployeesCompOffAccural.aspx").Html);
+    }
+
+
     // ---- licence and support tools ----
 
     [Fact]
