@@ -815,7 +815,21 @@ CREATE TABLE EmployeesAudit (
     ShiftType varchar(255) NULL,
     Status varchar(255) NULL,
     StringCode varchar(255) NULL,
-    Team varchar(255) NULL
+    Team varchar(255) NULL,
+    ContactNo varchar(255) NULL,
+    ExtensionNo varchar(255) NULL,
+    IsIgnoreIMEIValidation int NULL,
+    LastModifiedBy varchar(255) NULL,
+    Location varchar(255) NULL,
+    LocationGroupId int NULL,
+    MultiShiftGroupId int NULL,
+    OfficialMobile varchar(255) NULL,
+    OfficialPhone varchar(255) NULL,
+    PANNo varchar(50) NULL,
+    PersonaleMailID varchar(255) NULL,
+    PlaceOfBirth varchar(255) NULL,
+    UIDNo varchar(50) NULL,
+    VoterIdNo varchar(50) NULL
 );
 
 CREATE TABLE EmployeesBio (
@@ -1279,6 +1293,23 @@ CREATE TABLE MultiShiftDepartmentShift (
     MultiShiftDepartmentShiftId int IDENTITY(1,1) NOT NULL,
     DepartmentId int NULL,
     Shiftdate datetime NULL,
+    MultiShiftId1 int NULL,
+    MultiShiftId2 int NULL,
+    MultiShiftId3 int NULL,
+    MultiShiftId4 int NULL,
+    MultiShiftId5 int NULL,
+    MultiShiftId6 int NULL,
+    MultiShiftId7 int NULL,
+    MultiShiftId8 int NULL,
+    MultiShiftId9 int NULL
+);
+
+CREATE TABLE MultiShiftEmployeeShift (
+    MultiShiftEmployeeShiftId int IDENTITY(1,1) NOT NULL,
+    EmployeeId int NULL,
+    Shiftdate datetime NULL,
+    ToDate datetime NULL,
+    LastModifiedBy varchar(255) NULL,
     MultiShiftId1 int NULL,
     MultiShiftId2 int NULL,
     MultiShiftId3 int NULL,
