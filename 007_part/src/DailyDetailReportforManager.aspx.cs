@@ -282,7 +282,7 @@ public class DailyDetailReportforManager : System.Web.UI.Page
                 FilterExpression = FilterExpression.Remove(FilterExpression.LastIndexOf("and"));
 
 
-            objEmployeeDAL1.GetEmployeeIdsDepartmentIds(FilterExpression, out EmployeeIds, out DepartmentIds, out CompanyIds, out EmployeeCodes);
+            objEmployeeDAL1.GetEmployeeIdsDepartmentIds(FilterExpression, ref EmployeeIds, ref DepartmentIds, ref EmployeeCodes, ref CompanyIds);
             array_EmployeesIdsDepartmentIds[0] = EmployeeIds.TrimEnd(',');
             array_EmployeesIdsDepartmentIds[1] = DepartmentIds.TrimEnd(',');
             array_EmployeesIdsDepartmentIds[2] = CompanyIds.TrimEnd(',');

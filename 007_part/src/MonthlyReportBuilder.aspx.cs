@@ -142,7 +142,7 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
             p_Filter = " AttendanceDate between #" + ((DateTime)dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and #" + ((DateTime)dtp_ToDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# order by AttendanceLogs.EmployeeId,AttendanceDate";
         }
         ReportBuilderDAL objReportBuilderDAL = new ReportBuilderDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        string GeneratedExceltFile = objReportBuilderDAL.GenerateReportBuilder(Convert.ToInt16(drp_CustomizeAttendanceReportName.SelectedValue), p_Filter, EmployeeFilterExpression, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value, EmployeeIds);
+        string GeneratedExceltFile = objReportBuilderDAL.GenerateReportBuilder(Convert.ToInt16(drp_CustomizeAttendanceReportName.SelectedValue), p_Filter, EmployeeFilterExpression, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value, EmployeeIds, false, "", System.Threading.CancellationToken.None);
 
         progress.CurrentOperationText = "Generating Report…Please Wait….";
         RadProgressContext.Current.OperationComplete = true;
