@@ -20,7 +20,6 @@ namespace Microsoft.Reporting.WebForms
         public ReportDataSource(string name) { Name = name; }
         public ReportDataSource(string name, object dataSourceValue) { Name = name; Value = dataSourceValue; }
         public ReportDataSource(string name, DataTable dataSourceValue) { Name = name; Value = dataSourceValue; }
-        public ReportDataSource(string name, IEnumerable dataSourceValue) { Name = name; Value = dataSourceValue; }
         public string Name { get; set; }
         public object Value { get; set; }
 
