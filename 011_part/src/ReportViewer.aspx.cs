@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 using eTimeMate_Library;
 using Telerik.Web.UI;
 
-public partial class Reports_ReportViewer : System.Web.UI.Page
+public partial class Reports_ExcelExportReport : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Reports_ReportViewer, Part011" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Reports_ExcelExportReport, Part011" %>
