@@ -47,7 +47,7 @@
                         <telerik:RadMenuItem Value="Category" Text="Category" />
                         <telerik:RadMenuItem Value="ClassifiedMaster" Text="Classified Master" />
                         <telerik:RadMenuItem Value="Company" Text="Company" NavigateUrl="~/Companies.aspx" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="DailyDetailReportForManager" Text="Daily Detail Report For Manager" />
+                        <telerik:RadMenuItem Value="DailyDetailReportForManager" Text="Daily Detail Report For Manager" NavigateUrl="~/Reports/DailyDetailReportforManager.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="DashBoard" Text="Dash Board" />
                         <telerik:RadMenuItem Value="DashBoardWithAttStatus" Text="Dash Board With Att Status" />
                         <telerik:RadMenuItem Value="Department" Text="Department" />
@@ -185,7 +185,7 @@
                                 <telerik:RadMenuItem Value="MonthlyCustomizeReport5Name" Text="Monthly Customize Report5 Name" />
                             </Items>
                         </telerik:RadMenuItem>
-                        <telerik:RadMenuItem Value="MonthlyReportBuilder" Text="Monthly Report Builder" />
+                        <telerik:RadMenuItem Value="MonthlyReportBuilder" Text="Monthly Report Builder" NavigateUrl="~/Reports/MonthlyReportBuilder.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="MultiWeekReport" Text="Multi Week Report" />
                         <telerik:RadMenuItem Value="RecalculateAttendance" Text="Recalculate Attendance" />
                         <telerik:RadMenuItem Value="WeeklyOffHolidayPresent" Text="Weekly Off Holiday Present" />
