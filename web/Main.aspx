@@ -189,7 +189,7 @@
                         <telerik:RadMenuItem Value="MultiWeekReport" Text="Multi Week Report" />
                         <telerik:RadMenuItem Value="RecalculateAttendance" Text="Recalculate Attendance" />
                         <telerik:RadMenuItem Value="WeeklyOffHolidayPresent" Text="Weekly Off Holiday Present" />
-                        <telerik:RadMenuItem Value="WelvaLiaReport" Text="Welva Lia Report" />
+                        <telerik:RadMenuItem Value="WelvaLiaReport" Text="Welva Lia Report" NavigateUrl="~/Reports/WelvaLiaReport.aspx" Target="contentFrame" />
                     </Items>
                 </telerik:RadMenuItem>
                 <telerik:RadMenuItem Value="Utilities" Text="Utilities">

@@ -490,7 +490,7 @@ public partial class Reports_WelvaLiaReport : System.Web.UI.Page
             FilterExpression = "EmployeeId in(" + (QueryEmployeeIds.Count > 0 ? string.Join(",", QueryEmployeeIds) : "0") + ")";
         }
         EmployeeDAL objEmployee = new EmployeeDAL(null, System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        objEmployee.GetEmployeeIdsDepartmentIds(FilterExpression, out strEmployeeIds, out strCategoryids, out strCompanyIds, out strDepartmentids);
+        objEmployee.GetEmployeeIdsDepartmentIds(FilterExpression, ref strEmployeeIds, ref strCategoryids, ref strCompanyIds, ref strDepartmentids);
         if (strCategoryids != "" && strCategoryids.EndsWith(","))
         {
             strCategoryids = strCategoryids.Remove(strCategoryids.LastIndexOf(","));
