@@ -11,7 +11,7 @@ using Telerik.Web.UI;
 using Microsoft.Reporting.WebForms;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
-using Attendance;
+using static eTimeMate_Library.Attendance;
 using eTimeMate_Library;
 using log4net;
 

@@ -1,5 +1,5 @@
 // Tables of the typed Attendance data set that the report pages of parts 007 and 010 fill and hand
-// to the report viewer (written for this build from those pages: each column a string, as they set it).
+// to the report viewer, written for this build from those pages (columns of the types the pages set).
 namespace eTimeMate_Library {
     public partial class Attendance {
 
@@ -7,8 +7,10 @@ namespace eTimeMate_Library {
         public partial class ReportHeaderFooterDataTable : global::System.Data.TypedTableBase<ReportHeaderFooterRow> {
             public ReportHeaderFooterDataTable() {
                 this.TableName = "ReportHeaderFooter";
-                foreach (string c in new string[] { "ReportName", "ReportFromDate", "ReportToDate", "LoginName" })
-                    this.Columns.Add(c, typeof(string));
+                this.Columns.Add("ReportName", typeof(string));
+                this.Columns.Add("ReportFromDate", typeof(string));
+                this.Columns.Add("ReportToDate", typeof(string));
+                this.Columns.Add("LoginName", typeof(string));
             }
             protected ReportHeaderFooterDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
             public ReportHeaderFooterRow this[int index] { get { return ((ReportHeaderFooterRow)(this.Rows[index])); } }
@@ -31,8 +33,34 @@ namespace eTimeMate_Library {
         public partial class EmployeeYearlySummaryDataTable : global::System.Data.TypedTableBase<EmployeeYearlySummaryRow> {
             public EmployeeYearlySummaryDataTable() {
                 this.TableName = "EmployeeYearlySummary";
-                foreach (string c in new string[] { "MonthName", "EmployeeCode", "EmployeeName", "Designation", "EmployementType", "Location", "Grade", "Team", "CategorySName", "CompanyFName", "CompanySName", "DepartmentSName", "CompanyLogo", "EmployeePhoto", "PayDays", "PresentCount", "AbsentCount", "HolidayCount", "HolidayPresentCount", "WeeklyOffCount", "WeeklyOffPresentCount", "PLLeaveCount", "CLLeaveCount", "SLLeaveCount", "RHOCount", "COFFCount", "OtherLeaveCount", "TotalLeaveCount" })
-                    this.Columns.Add(c, typeof(string));
+                this.Columns.Add("MonthName", typeof(string));
+                this.Columns.Add("EmployeeCode", typeof(string));
+                this.Columns.Add("EmployeeName", typeof(string));
+                this.Columns.Add("Designation", typeof(string));
+                this.Columns.Add("EmployementType", typeof(string));
+                this.Columns.Add("Location", typeof(string));
+                this.Columns.Add("Grade", typeof(string));
+                this.Columns.Add("Team", typeof(string));
+                this.Columns.Add("CategorySName", typeof(string));
+                this.Columns.Add("CompanyFName", typeof(string));
+                this.Columns.Add("CompanySName", typeof(string));
+                this.Columns.Add("DepartmentSName", typeof(string));
+                this.Columns.Add("CompanyLogo", typeof(string));
+                this.Columns.Add("EmployeePhoto", typeof(string));
+                this.Columns.Add("PayDays", typeof(string));
+                this.Columns.Add("PresentCount", typeof(string));
+                this.Columns.Add("AbsentCount", typeof(string));
+                this.Columns.Add("HolidayCount", typeof(string));
+                this.Columns.Add("HolidayPresentCount", typeof(string));
+                this.Columns.Add("WeeklyOffCount", typeof(string));
+                this.Columns.Add("WeeklyOffPresentCount", typeof(string));
+                this.Columns.Add("PLLeaveCount", typeof(string));
+                this.Columns.Add("CLLeaveCount", typeof(string));
+                this.Columns.Add("SLLeaveCount", typeof(string));
+                this.Columns.Add("RHOCount", typeof(string));
+                this.Columns.Add("COFFCount", typeof(string));
+                this.Columns.Add("OtherLeaveCount", typeof(string));
+                this.Columns.Add("TotalLeaveCount", typeof(string));
             }
             protected EmployeeYearlySummaryDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
             public EmployeeYearlySummaryRow this[int index] { get { return ((EmployeeYearlySummaryRow)(this.Rows[index])); } }
@@ -73,6 +101,102 @@ namespace eTimeMate_Library {
             public string COFFCount { get { return this["COFFCount"] as string; } set { this["COFFCount"] = value; } }
             public string OtherLeaveCount { get { return this["OtherLeaveCount"] as string; } set { this["OtherLeaveCount"] = value; } }
             public string TotalLeaveCount { get { return this["TotalLeaveCount"] as string; } set { this["TotalLeaveCount"] = value; } }
+        }
+
+        [global::System.Serializable]
+        public partial class MulitWeek_DataTableDataTable : global::System.Data.TypedTableBase<MulitWeek_DataTableRow> {
+            public MulitWeek_DataTableDataTable() {
+                this.TableName = "MulitWeek_DataTable";
+                this.Columns.Add("EmployeeCode", typeof(string));
+                this.Columns.Add("EmployeeName", typeof(string));
+                this.Columns.Add("StringCode", typeof(string));
+                this.Columns.Add("NumericCode", typeof(string));
+                this.Columns.Add("CompanySName", typeof(string));
+                this.Columns.Add("EmployementType", typeof(string));
+                this.Columns.Add("Location", typeof(string));
+                this.Columns.Add("DOJ", typeof(string));
+                this.Columns.Add("DOR", typeof(string));
+                this.Columns.Add("PresentCount1", typeof(double));
+                this.Columns.Add("AbsentCount1", typeof(double));
+                this.Columns.Add("LeaveCount1", typeof(double));
+                this.Columns.Add("HolidayHOPCount1", typeof(double));
+                this.Columns.Add("WeeklyOff_WOP_Count1", typeof(double));
+                this.Columns.Add("PresentCount2", typeof(double));
+                this.Columns.Add("AbsentCount2", typeof(double));
+                this.Columns.Add("LeaveCount2", typeof(double));
+                this.Columns.Add("HolidayHOPCount2", typeof(double));
+                this.Columns.Add("WeeklyOff_WOP_Count2", typeof(double));
+                this.Columns.Add("PresentCount3", typeof(double));
+                this.Columns.Add("AbsentCount3", typeof(double));
+                this.Columns.Add("LeaveCount3", typeof(double));
+                this.Columns.Add("HolidayHOPCount3", typeof(double));
+                this.Columns.Add("WeeklyOff_WOP_Count3", typeof(double));
+                this.Columns.Add("PresentCount4", typeof(double));
+                this.Columns.Add("AbsentCount4", typeof(double));
+                this.Columns.Add("LeaveCount4", typeof(double));
+                this.Columns.Add("HolidayHOPCount4", typeof(double));
+                this.Columns.Add("WeeklyOff_WOP_Count4", typeof(double));
+                this.Columns.Add("PresentCount5", typeof(double));
+                this.Columns.Add("AbsentCount5", typeof(double));
+                this.Columns.Add("LeaveCount5", typeof(double));
+                this.Columns.Add("HolidayHOPCount5", typeof(double));
+                this.Columns.Add("WeeklyOff_WOP_Count5", typeof(double));
+                this.Columns.Add("WODates1", typeof(string));
+                this.Columns.Add("WODates2", typeof(string));
+                this.Columns.Add("WODates3", typeof(string));
+                this.Columns.Add("WODates4", typeof(string));
+                this.Columns.Add("WODates5", typeof(string));
+            }
+            protected MulitWeek_DataTableDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+            public MulitWeek_DataTableRow this[int index] { get { return ((MulitWeek_DataTableRow)(this.Rows[index])); } }
+            public MulitWeek_DataTableRow NewMulitWeek_DataTableRow() { return ((MulitWeek_DataTableRow)(this.NewRow())); }
+            public void AddMulitWeek_DataTableRow(MulitWeek_DataTableRow row) { this.Rows.Add(row); }
+            protected override global::System.Data.DataTable CreateInstance() { return new MulitWeek_DataTableDataTable(); }
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) { return new MulitWeek_DataTableRow(builder); }
+            protected override global::System.Type GetRowType() { return typeof(MulitWeek_DataTableRow); }
+        }
+
+        public partial class MulitWeek_DataTableRow : global::System.Data.DataRow {
+            internal MulitWeek_DataTableRow(global::System.Data.DataRowBuilder rb) : base(rb) { }
+            public string EmployeeCode { get { return this["EmployeeCode"] as string; } set { this["EmployeeCode"] = value; } }
+            public string EmployeeName { get { return this["EmployeeName"] as string; } set { this["EmployeeName"] = value; } }
+            public string StringCode { get { return this["StringCode"] as string; } set { this["StringCode"] = value; } }
+            public string NumericCode { get { return this["NumericCode"] as string; } set { this["NumericCode"] = value; } }
+            public string CompanySName { get { return this["CompanySName"] as string; } set { this["CompanySName"] = value; } }
+            public string EmployementType { get { return this["EmployementType"] as string; } set { this["EmployementType"] = value; } }
+            public string Location { get { return this["Location"] as string; } set { this["Location"] = value; } }
+            public string DOJ { get { return this["DOJ"] as string; } set { this["DOJ"] = value; } }
+            public string DOR { get { return this["DOR"] as string; } set { this["DOR"] = value; } }
+            public double PresentCount1 { get { return (double)this["PresentCount1"]; } set { this["PresentCount1"] = value; } }
+            public double AbsentCount1 { get { return (double)this["AbsentCount1"]; } set { this["AbsentCount1"] = value; } }
+            public double LeaveCount1 { get { return (double)this["LeaveCount1"]; } set { this["LeaveCount1"] = value; } }
+            public double HolidayHOPCount1 { get { return (double)this["HolidayHOPCount1"]; } set { this["HolidayHOPCount1"] = value; } }
+            public double WeeklyOff_WOP_Count1 { get { return (double)this["WeeklyOff_WOP_Count1"]; } set { this["WeeklyOff_WOP_Count1"] = value; } }
+            public double PresentCount2 { get { return (double)this["PresentCount2"]; } set { this["PresentCount2"] = value; } }
+            public double AbsentCount2 { get { return (double)this["AbsentCount2"]; } set { this["AbsentCount2"] = value; } }
+            public double LeaveCount2 { get { return (double)this["LeaveCount2"]; } set { this["LeaveCount2"] = value; } }
+            public double HolidayHOPCount2 { get { return (double)this["HolidayHOPCount2"]; } set { this["HolidayHOPCount2"] = value; } }
+            public double WeeklyOff_WOP_Count2 { get { return (double)this["WeeklyOff_WOP_Count2"]; } set { this["WeeklyOff_WOP_Count2"] = value; } }
+            public double PresentCount3 { get { return (double)this["PresentCount3"]; } set { this["PresentCount3"] = value; } }
+            public double AbsentCount3 { get { return (double)this["AbsentCount3"]; } set { this["AbsentCount3"] = value; } }
+            public double LeaveCount3 { get { return (double)this["LeaveCount3"]; } set { this["LeaveCount3"] = value; } }
+            public double HolidayHOPCount3 { get { return (double)this["HolidayHOPCount3"]; } set { this["HolidayHOPCount3"] = value; } }
+            public double WeeklyOff_WOP_Count3 { get { return (double)this["WeeklyOff_WOP_Count3"]; } set { this["WeeklyOff_WOP_Count3"] = value; } }
+            public double PresentCount4 { get { return (double)this["PresentCount4"]; } set { this["PresentCount4"] = value; } }
+            public double AbsentCount4 { get { return (double)this["AbsentCount4"]; } set { this["AbsentCount4"] = value; } }
+            public double LeaveCount4 { get { return (double)this["LeaveCount4"]; } set { this["LeaveCount4"] = value; } }
+            public double HolidayHOPCount4 { get { return (double)this["HolidayHOPCount4"]; } set { this["HolidayHOPCount4"] = value; } }
+            public double WeeklyOff_WOP_Count4 { get { return (double)this["WeeklyOff_WOP_Count4"]; } set { this["WeeklyOff_WOP_Count4"] = value; } }
+            public double PresentCount5 { get { return (double)this["PresentCount5"]; } set { this["PresentCount5"] = value; } }
+            public double AbsentCount5 { get { return (double)this["AbsentCount5"]; } set { this["AbsentCount5"] = value; } }
+            public double LeaveCount5 { get { return (double)this["LeaveCount5"]; } set { this["LeaveCount5"] = value; } }
+            public double HolidayHOPCount5 { get { return (double)this["HolidayHOPCount5"]; } set { this["HolidayHOPCount5"] = value; } }
+            public double WeeklyOff_WOP_Count5 { get { return (double)this["WeeklyOff_WOP_Count5"]; } set { this["WeeklyOff_WOP_Count5"] = value; } }
+            public string WODates1 { get { return this["WODates1"] as string; } set { this["WODates1"] = value; } }
+            public string WODates2 { get { return this["WODates2"] as string; } set { this["WODates2"] = value; } }
+            public string WODates3 { get { return this["WODates3"] as string; } set { this["WODates3"] = value; } }
+            public string WODates4 { get { return this["WODates4"] as string; } set { this["WODates4"] = value; } }
+            public string WODates5 { get { return this["WODates5"] as string; } set { this["WODates5"] = value; } }
         }
     }
 }
