@@ -1,4 +1,4 @@
-using Attendance;
+using static eTimeMate_Library.Attendance;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
