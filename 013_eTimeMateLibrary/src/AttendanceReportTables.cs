@@ -104,6 +104,52 @@ namespace eTimeMate_Library {
         }
 
         [global::System.Serializable]
+        public partial class MonthlySummaryReportDataTable : global::System.Data.TypedTableBase<MonthlySummaryReportRow> {
+            public MonthlySummaryReportDataTable() {
+                this.TableName = "MonthlySummaryReport";
+                this.Columns.Add("EmployeeCode", typeof(string));
+                this.Columns.Add("StringCode", typeof(string));
+                this.Columns.Add("EmployeeName", typeof(string));
+                this.Columns.Add("Designation", typeof(string));
+                this.Columns.Add("EmployementType", typeof(string));
+                this.Columns.Add("Location", typeof(string));
+                this.Columns.Add("Grade", typeof(string));
+                this.Columns.Add("Team", typeof(string));
+                this.Columns.Add("CategorySName", typeof(string));
+                this.Columns.Add("CompanyFName", typeof(string));
+                this.Columns.Add("CompanySName", typeof(string));
+                this.Columns.Add("DepartmentSName", typeof(string));
+                this.Columns.Add("TypeName", typeof(string));
+                this.Columns.Add("TypeCount", typeof(string));
+            }
+            protected MonthlySummaryReportDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+            public MonthlySummaryReportRow this[int index] { get { return ((MonthlySummaryReportRow)(this.Rows[index])); } }
+            public MonthlySummaryReportRow NewMonthlySummaryReportRow() { return ((MonthlySummaryReportRow)(this.NewRow())); }
+            public void AddMonthlySummaryReportRow(MonthlySummaryReportRow row) { this.Rows.Add(row); }
+            protected override global::System.Data.DataTable CreateInstance() { return new MonthlySummaryReportDataTable(); }
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) { return new MonthlySummaryReportRow(builder); }
+            protected override global::System.Type GetRowType() { return typeof(MonthlySummaryReportRow); }
+        }
+
+        public partial class MonthlySummaryReportRow : global::System.Data.DataRow {
+            internal MonthlySummaryReportRow(global::System.Data.DataRowBuilder rb) : base(rb) { }
+            public string EmployeeCode { get { return this["EmployeeCode"] as string; } set { this["EmployeeCode"] = value; } }
+            public string StringCode { get { return this["StringCode"] as string; } set { this["StringCode"] = value; } }
+            public string EmployeeName { get { return this["EmployeeName"] as string; } set { this["EmployeeName"] = value; } }
+            public string Designation { get { return this["Designation"] as string; } set { this["Designation"] = value; } }
+            public string EmployementType { get { return this["EmployementType"] as string; } set { this["EmployementType"] = value; } }
+            public string Location { get { return this["Location"] as string; } set { this["Location"] = value; } }
+            public string Grade { get { return this["Grade"] as string; } set { this["Grade"] = value; } }
+            public string Team { get { return this["Team"] as string; } set { this["Team"] = value; } }
+            public string CategorySName { get { return this["CategorySName"] as string; } set { this["CategorySName"] = value; } }
+            public string CompanyFName { get { return this["CompanyFName"] as string; } set { this["CompanyFName"] = value; } }
+            public string CompanySName { get { return this["CompanySName"] as string; } set { this["CompanySName"] = value; } }
+            public string DepartmentSName { get { return this["DepartmentSName"] as string; } set { this["DepartmentSName"] = value; } }
+            public string TypeName { get { return this["TypeName"] as string; } set { this["TypeName"] = value; } }
+            public string TypeCount { get { return this["TypeCount"] as string; } set { this["TypeCount"] = value; } }
+        }
+
+        [global::System.Serializable]
         public partial class MulitWeek_DataTableDataTable : global::System.Data.TypedTableBase<MulitWeek_DataTableRow> {
             public MulitWeek_DataTableDataTable() {
                 this.TableName = "MulitWeek_DataTable";
