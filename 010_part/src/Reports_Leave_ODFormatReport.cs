@@ -160,7 +160,7 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 					exportString += (dr["ApplicableSession"].ToString() == "All" || dr["ApplicableSession"].ToString() == "" ? "WDAY" : dr["ApplicableSession"].ToString()) + ",";
 					int standard_hour_cfactor = 4;
 					int computed_unit_in_hour = 4;
-					int computed_unit_in_days = CommonFunction.DateDiff_int(DateInterval.day, dr["LeaveDate"].ToString(), dr["ToDate"].ToString()) + 1;
+					int computed_unit_in_days = CommonFunction.DateDiff_int(DateInterval.Day, dr["LeaveDate"].ToString(), dr["ToDate"].ToString()) + 1;
 					if (dr["ApplicableSession"].ToString() == "All" || dr["ApplicableSession"].ToString() == "")
 					{
 						standard_hour_cfactor = 8;
@@ -207,7 +207,7 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 					}
 					sb.AppendLine(exportString);
 				}
-				var TotalColumn = CommonFunction.DateDiff(DateInterval.day, dDay, (DateTime)ToDate);
+				var TotalColumn = CommonFunction.DateDiff(DateInterval.Day, dDay, (DateTime)ToDate);
 				CurrentColomn++;
 				int percent = (int)((CurrentColomn / TotalColumn) * 100);
 				if (percent > 100)

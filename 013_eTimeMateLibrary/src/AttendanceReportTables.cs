@@ -150,6 +150,24 @@ namespace eTimeMate_Library {
         }
 
         [global::System.Serializable]
+        public partial class EmployeeLeaveorOutDoorEntriesDataTable : global::System.Data.TypedTableBase<EmployeeLeaveorOutDoorEntriesRow> {
+            public EmployeeLeaveorOutDoorEntriesDataTable() {
+                this.TableName = "EmployeeLeaveorOutDoorEntries";
+            }
+            protected EmployeeLeaveorOutDoorEntriesDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+            public EmployeeLeaveorOutDoorEntriesRow this[int index] { get { return ((EmployeeLeaveorOutDoorEntriesRow)(this.Rows[index])); } }
+            public EmployeeLeaveorOutDoorEntriesRow NewEmployeeLeaveorOutDoorEntriesRow() { return ((EmployeeLeaveorOutDoorEntriesRow)(this.NewRow())); }
+            public void AddEmployeeLeaveorOutDoorEntriesRow(EmployeeLeaveorOutDoorEntriesRow row) { this.Rows.Add(row); }
+            protected override global::System.Data.DataTable CreateInstance() { return new EmployeeLeaveorOutDoorEntriesDataTable(); }
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) { return new EmployeeLeaveorOutDoorEntriesRow(builder); }
+            protected override global::System.Type GetRowType() { return typeof(EmployeeLeaveorOutDoorEntriesRow); }
+        }
+
+        public partial class EmployeeLeaveorOutDoorEntriesRow : global::System.Data.DataRow {
+            internal EmployeeLeaveorOutDoorEntriesRow(global::System.Data.DataRowBuilder rb) : base(rb) { }
+        }
+
+        [global::System.Serializable]
         public partial class MulitWeek_DataTableDataTable : global::System.Data.TypedTableBase<MulitWeek_DataTableRow> {
             public MulitWeek_DataTableDataTable() {
                 this.TableName = "MulitWeek_DataTable";
