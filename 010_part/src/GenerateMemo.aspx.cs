@@ -6,6 +6,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eTimeMate;
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using Microsoft.Reporting.WebForms;

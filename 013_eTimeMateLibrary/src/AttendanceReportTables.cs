@@ -168,6 +168,64 @@ namespace eTimeMate_Library {
         }
 
         [global::System.Serializable]
+        public partial class MemoDetailsDataTable : global::System.Data.TypedTableBase<MemoDetailsRow> {
+            public MemoDetailsDataTable() {
+                this.TableName = "MemoDetails";
+                this.Columns.Add("MemoDate", typeof(string));
+                this.Columns.Add("MemoSubject", typeof(string));
+                this.Columns.Add("MemoBody", typeof(string));
+                this.Columns.Add("MemoSignature", typeof(string));
+            }
+            protected MemoDetailsDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+            public MemoDetailsRow this[int index] { get { return ((MemoDetailsRow)(this.Rows[index])); } }
+            public MemoDetailsRow NewMemoDetailsRow() { return ((MemoDetailsRow)(this.NewRow())); }
+            public void AddMemoDetailsRow(MemoDetailsRow row) { this.Rows.Add(row); }
+            protected override global::System.Data.DataTable CreateInstance() { return new MemoDetailsDataTable(); }
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) { return new MemoDetailsRow(builder); }
+            protected override global::System.Type GetRowType() { return typeof(MemoDetailsRow); }
+        }
+
+        public partial class MemoDetailsRow : global::System.Data.DataRow {
+            internal MemoDetailsRow(global::System.Data.DataRowBuilder rb) : base(rb) { }
+            public string MemoDate { get { return this["MemoDate"] as string; } set { this["MemoDate"] = value; } }
+            public string MemoSubject { get { return this["MemoSubject"] as string; } set { this["MemoSubject"] = value; } }
+            public string MemoBody { get { return this["MemoBody"] as string; } set { this["MemoBody"] = value; } }
+            public string MemoSignature { get { return this["MemoSignature"] as string; } set { this["MemoSignature"] = value; } }
+        }
+
+        [global::System.Serializable]
+        public partial class ReportingManagerMemoDataTable : global::System.Data.TypedTableBase<ReportingManagerMemoRow> {
+            public ReportingManagerMemoDataTable() {
+                this.TableName = "ReportingManagerMemo";
+                this.Columns.Add("AttendanceDate", typeof(string));
+                this.Columns.Add("EmployeeCode", typeof(string));
+                this.Columns.Add("EmployeeName", typeof(string));
+                this.Columns.Add("CompanySName", typeof(string));
+                this.Columns.Add("DepartmentSName", typeof(string));
+                this.Columns.Add("LateBy", typeof(string));
+                this.Columns.Add("EarlyBy", typeof(string));
+            }
+            protected ReportingManagerMemoDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+            public ReportingManagerMemoRow this[int index] { get { return ((ReportingManagerMemoRow)(this.Rows[index])); } }
+            public ReportingManagerMemoRow NewReportingManagerMemoRow() { return ((ReportingManagerMemoRow)(this.NewRow())); }
+            public void AddReportingManagerMemoRow(ReportingManagerMemoRow row) { this.Rows.Add(row); }
+            protected override global::System.Data.DataTable CreateInstance() { return new ReportingManagerMemoDataTable(); }
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) { return new ReportingManagerMemoRow(builder); }
+            protected override global::System.Type GetRowType() { return typeof(ReportingManagerMemoRow); }
+        }
+
+        public partial class ReportingManagerMemoRow : global::System.Data.DataRow {
+            internal ReportingManagerMemoRow(global::System.Data.DataRowBuilder rb) : base(rb) { }
+            public string AttendanceDate { get { return this["AttendanceDate"] as string; } set { this["AttendanceDate"] = value; } }
+            public string EmployeeCode { get { return this["EmployeeCode"] as string; } set { this["EmployeeCode"] = value; } }
+            public string EmployeeName { get { return this["EmployeeName"] as string; } set { this["EmployeeName"] = value; } }
+            public string CompanySName { get { return this["CompanySName"] as string; } set { this["CompanySName"] = value; } }
+            public string DepartmentSName { get { return this["DepartmentSName"] as string; } set { this["DepartmentSName"] = value; } }
+            public string LateBy { get { return this["LateBy"] as string; } set { this["LateBy"] = value; } }
+            public string EarlyBy { get { return this["EarlyBy"] as string; } set { this["EarlyBy"] = value; } }
+        }
+
+        [global::System.Serializable]
         public partial class MulitWeek_DataTableDataTable : global::System.Data.TypedTableBase<MulitWeek_DataTableRow> {
             public MulitWeek_DataTableDataTable() {
                 this.TableName = "MulitWeek_DataTable";
