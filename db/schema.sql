@@ -486,7 +486,7 @@ CREATE TABLE Devices (
     IsRealTime int NULL,
     LastLogDownloadDate datetime NULL,
     LastPing datetime NULL,
-    MasterDeviceId int NULL,
+    MasterDeviceId int NULL CONSTRAINT DF_Devices_MasterDeviceId DEFAULT (0),
     OpStamp varchar(255) NULL,
     SerialNumber varchar(255) NULL,
     TimeOut varchar(50) NULL,

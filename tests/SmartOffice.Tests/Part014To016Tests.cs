@@ -235,7 +235,7 @@ public class Part014To016Tests
         Sql("insert into Projects(ProjectName, CustomerId, ProjectAdminId) values(@p0, @p1, 1)", SiteFixture.UniqueName("Prj"), customer);
         string jt = SiteFixture.UniqueName("JT");
         int jobTitle = Id("insert into JobTitles(JobTitleName, Description) values(@p0, 'j')", jt);
-        int vacancy = Id("insert into Vacancies(VacancyName, JobTitleId, HiringManagerId, NumberOfPosition, IsActive) values(@p0, @p1, 1, 1, 1)", SiteFixture.UniqueName("Vac"), jobTitle);
+        int vacancy = Id("insert into Vacancies(VacancyName, JobTitleId, HiringManagerId, NumberOfPosition, IsActive) values(@p0, @p1, @p2, 1, 1)", SiteFixture.UniqueName("Vac"), jobTitle, Employee(SiteFixture.UniqueName("E")));
         Sql("insert into Candidates(CandidateName, VacancyId, DateOfApplication) values(@p0, @p1, '2026-01-01')", SiteFixture.UniqueName("Cand"), vacancy);
         using (var b = Admin())
         {
