@@ -11,7 +11,7 @@
         <telerik:RadWindowManager ID="RadWindowManager1" runat="server" />
         <asp:Label ID="lbl_Employeecods" runat="server" />
         <asp:DropDownList ID="drp_SystemUser" runat="server" Visible="false" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_Employee_NeedDataSource" OnItemCreated="RadGrid_ItemCreated">
             <ClientSettings>
                 <Selecting AllowRowSelect="true" />
