@@ -16,9 +16,6 @@ namespace SmartOfficePayroll.Controllers
 
     using eTimeMate_Library.Data_Access_Layler;
     using eTimeMate_Library.ClassObj;
-    using eTimeMate_Library.Classes;
-    using SmartOfficePayroll.Utility;
-    using eTimeMate_Library.Utilities;
 
     public partial class ApplyController : Controller
     {

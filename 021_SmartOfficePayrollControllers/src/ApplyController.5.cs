@@ -2,7 +2,6 @@ using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using Kendo.Mvc.Extensions;
-using SmartOfficePayroll.Models;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using System.Configuration;
 using System.Data;
 using System.Collections;
 using System.Web;
-using SmartOffice_Web.Models;
 
 
 

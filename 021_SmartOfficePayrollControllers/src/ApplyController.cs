@@ -9,7 +9,6 @@ using System.Configuration;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Gloabal;
 using System.Collections;
 using System.Data;
 using log4net;
@@ -22,7 +21,7 @@ namespace SmartOfficePayroll.Controllers
     [SessionExpire]
 
 
-    public class ApplyController : Controller
+    public partial class ApplyController : Controller
     {
         // GET: Apply
         public ActionResult Index()

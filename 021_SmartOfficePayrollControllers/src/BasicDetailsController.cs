@@ -1,6 +1,5 @@
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Data_Access_Object;
 using log4net;
 using System;
 using System.Collections;

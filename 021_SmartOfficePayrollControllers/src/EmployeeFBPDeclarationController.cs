@@ -1,10 +1,7 @@
 using System;
 using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Common.BusinessObjects;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Help_Class;
-using HRMPayroll.Helpers;
 using Kendo.Mvc.UI;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
 using SmartOfficeStoreProcedureLibrary.Models;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Common.BusinessObjects;
 using eTimeMate_Library.Data_Access_Layler;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
 

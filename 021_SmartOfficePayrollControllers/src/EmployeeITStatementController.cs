@@ -3,16 +3,12 @@ using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using SmartOfficeStoreProcedureLibrary;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
-using SmartOfficeStoreProcedureLibrary.Models.Master;
-using SmartOfficeStoreProcedureLibrary.Models.Payroll;
 using System;
 using System.Data;
 using System.Text;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
-using SmartOfficePayroll.Reports.Payroll;
-using SmartOfficePayroll.Reports.Payroll.EmployeeITStatementTableAdapters;
 
 namespace SmartOfficePayroll.Controllers
 {

@@ -5,9 +5,6 @@ using Kendo.Mvc.UI;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System.Collections.Generic;
 using System.Linq;
-using pelteLin_Library.Data_Access_Layler;
-using SmartOfficePayroll.Models;
-using pelteLin_Library.ClassObj;
 
 namespace SmartOfficePayroll.Controllers
 {
@@ -183,7 +180,7 @@ namespace SmartOfficePayroll.Controllers
         }
 
         [HttpPost]
-        public JsonResult SubmitEmployeeHRADeclaration_Click(pelteLin_Library.ClassObj.EmployeeMonthlyRentPaid objEmployeeMonthlyRentPaid)
+        public JsonResult SubmitEmployeeHRADeclaration_Click(eTimeMate_Library.ClassObj.EmployeeMonthlyRentPaid objEmployeeMonthlyRentPaid)
         {
             EmployeeTDSExemptionManagement objEmployeeTDSExemptionManagement = new EmployeeTDSExemptionManagement();
             bool IsITDeclarationLocked = objEmployeeTDSExemptionManagement.IsITDeclarationLocked(objEmployeeMonthlyRentPaid.EmployeeId, objEmployeeMonthlyRentPaid.FinancialYear);

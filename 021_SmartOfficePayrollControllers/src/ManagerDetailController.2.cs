@@ -2,8 +2,6 @@ using Kendo.Mvc.Extensions;
 using Kendo.Mvc.UI;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using SmartOfficePayroll.Models;
-using SmartOfficePayroll.SmartOfficePayrollServiceReference;
 using System;
 using System.Collections;
 using System.Collections.Generic;

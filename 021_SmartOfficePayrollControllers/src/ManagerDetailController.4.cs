@@ -10,7 +10,6 @@ using Kendo.Mvc.Extensions;
 using Microsoft.Reporting.WebForms;
 using System.Security.Cryptography;
 using System.Net.Mail;
-using eTimeMate_Library.Shared_classes;
 using eTimeMate_Library;
 
 namespace SmartOfficePayroll.Controllers

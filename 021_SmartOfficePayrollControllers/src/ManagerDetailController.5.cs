@@ -9,15 +9,11 @@ using eTimeMate_Library.ClassObj;
 using System.Collections;
 using System.Configuration;
 using System.Net.Mail;
-using eTimeMate_Library.Property_Classes;
-using eTimeMate_Library.ESSClassObj.ESS_Settings_PropertyClasses;
 
-using SmartOfficePayroll.Models;
-using SmartOfficePayroll.ESSController;
 
 namespace SmartOfficePayroll.Controllers
 {
-    public class ManagerDetailController : Controller
+    public partial class ManagerDetailController : Controller
     {
         public ActionResult LeaveApproveDeclined(string LeaveTypeId, string eMail, string LeaveStatus, string Reason, string ContactNumber, string LoginName, string LoginPassword, string EmployeeId, string FromDate, string ToDate, string Status, string ApplicableSession, string ManagerId)
         {
