@@ -368,7 +368,7 @@ namespace eTimeMate_Library
         /// ignored), converted to the property's type; columns without a property, and DBNull
         /// values, are left out.
         /// </summary>
-        public static List<T> ConvertDataTable<T>(DataTable dt)
+        public static List<T> ConvertDataTable<T>(this DataTable dt)
         {
             List<T> list = new List<T>();
             if (dt == null)

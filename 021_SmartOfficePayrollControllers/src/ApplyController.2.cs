@@ -12,7 +12,6 @@ namespace SmartOfficePayroll.Controllers
     using System.Data.SqlClient;
     using System.Web.Mvc;
 
-    using Microsoft.Reporting.WebForms;
 
     using eTimeMate_Library.Data_Access_Layler;
     using eTimeMate_Library.ClassObj;

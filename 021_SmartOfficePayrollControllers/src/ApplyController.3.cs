@@ -60,18 +60,18 @@ namespace SmartOfficePayroll.Controllers
             string result;
             string strLogMessage;
             string[] ReportingManagersIds;
-            Employee objReportingManager;
+            Staff objReportingManager;
             string strMessage;
             string ServerName;
             string Internal_Url;
             string External_Url;
-            Maildetail objMaildetail2;
+            SMTPMailSetting objMaildetail2;
             string strSubject;
             string retmessage;
 
             string[] NotifierIds;
             string strMessage1;
-            Maildetail objMaildetail1;
+            SMTPMailSetting objMaildetail1;
             string subject;
             string retmessage1;
             bool result1;
@@ -478,7 +478,7 @@ namespace SmartOfficePayroll.Controllers
                                             if (id.Trim() != "")
                                             {
                                                 objReportingManager = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(id));
-                                                Employee empmanager = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(EmployeeId));
+                                                Staff empmanager = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(EmployeeId));
                                                 string LDays = "";
                                                 if (LeaveStatus == "1")
                                                 {

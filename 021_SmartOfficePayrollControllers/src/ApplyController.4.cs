@@ -19,7 +19,7 @@ namespace SmartOfficePayroll.Controllers
                 if (ModelState.IsValid == true)
                 {
                     EmployeeDAL EmployeeDAL = new EmployeeDAL();
-                    Employee objEmployee = new Employee();
+                    Staff objEmployee = new Staff();
                     objEmployee = EmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
                     
                     EmployeeLeaveEntryDAL EmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL();
@@ -145,7 +145,7 @@ namespace SmartOfficePayroll.Controllers
                     {
                         if (id.Trim() != "")
                         {
-                            Employee objToEmployee = EmployeeDAL.GetEmployeeDetails(Convert.ToInt16(id));
+                            Staff objToEmployee = EmployeeDAL.GetEmployeeDetails(Convert.ToInt16(id));
                             if (objToEmployee.Email != "" && Convert.ToBoolean(objToEmployee.IsRecieveNotification) == true)
                             {
                                 string msg = "";
@@ -200,7 +200,7 @@ namespace SmartOfficePayroll.Controllers
                                 }
 
                                 msg += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                                Maildetail mailsetting = SettingsDAL.GetMailSettingsDetails();
+                                SMTPMailSetting mailsetting = SettingsDAL.GetMailSettingsDetails();
                                 string mailSubject = "Vacation Plan From " + FromDate + " To " + ToDate;
 
                                 string strmailResponse = CommonFunction.SendmailString_Async(mailsetting.email, mailsetting.SMTPHost, Convert.ToInt16(mailsetting.Port), Convert.ToBoolean(mailsetting.EnableSSL), mailsetting.DisplayName, mailsetting.SMTPUserName, mailsetting.SMTPPassword, objToEmployee.Email, mailSubject, msg, true, false, "");
@@ -224,7 +224,7 @@ namespace SmartOfficePayroll.Controllers
                             msg += "<tr><td> Remarks</td><td>" + Remarks + "</td> </tr>";
                             msg += "</table>";
                             msg += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                            Maildetail mailsetting = SettingsDAL.GetMailSettingsDetails();
+                            SMTPMailSetting mailsetting = SettingsDAL.GetMailSettingsDetails();
                             string mailSubject = "Vacation Plan From " + FromDate + " To " + ToDate;
 
                             string strmailResponse = CommonFunction.SendmailString_Async(mailsetting.email, mailsetting.SMTPHost, Convert.ToInt16(mailsetting.Port), Convert.ToBoolean(mailsetting.EnableSSL), mailsetting.DisplayName, mailsetting.SMTPUserName, mailsetting.SMTPPassword, id, mailSubject, msg, true, false, "");
@@ -298,7 +298,7 @@ namespace SmartOfficePayroll.Controllers
                     {
                         if (id.Trim() != "")
                         {
-                            Employee objEmployee = EmployeeDAL.GetEmployeeDetails(Convert.ToInt16(id));
+                            Staff objEmployee = EmployeeDAL.GetEmployeeDetails(Convert.ToInt16(id));
 
                             if (objEmployee.Email != "" && Convert.ToBoolean(objEmployee.IsRecieveNotification) == true)
                             {
@@ -355,7 +355,7 @@ namespace SmartOfficePayroll.Controllers
 
                                 }
                                 msg += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                                Maildetail mailsetting = setDal.GetMailSettingsDetails();
+                                SMTPMailSetting mailsetting = setDal.GetMailSettingsDetails();
                                 string mailSubject = "Leave  Encashment";
                                 string strmailResponse = CommonFunction.SendmailString_Async(mailsetting.email, mailsetting.SMTPHost, Convert.ToInt16(mailsetting.Port), Convert.ToBoolean(mailsetting.EnableSSL), mailsetting.DisplayName, mailsetting.SMTPUserName, mailsetting.SMTPPassword, objEmployee.Email, mailSubject, msg, true, false, "");
                                 writeLog("Mail Status For Manager - " + objEmployee.Email + "--->" + strmailResponse, false);

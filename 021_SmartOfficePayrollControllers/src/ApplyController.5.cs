@@ -2,6 +2,7 @@ using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using Kendo.Mvc.Extensions;
+using SmartOfficePayroll.Models;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +37,7 @@ namespace SmartOfficePayroll.Controllers
                 string serverPath = System.AppDomain.CurrentDomain.BaseDirectory + "EmployeeLeaveAttachment\\";
 
                 eTimeMate_Library.Data_Access_Layler.SettingsDAL objSettings = new eTimeMate_Library.Data_Access_Layler.SettingsDAL();
-                bool IsCloud = objSettings.GetIsCloudApp();
+                bool IsCloud = objSettings.GetCloudApp();
                 if (IsCloud)
                 {
                     serverPath = objSettings.GetRootAllAccountAppFolder() + Session["DBName"].ToString() + "\\EmployeeLeaveAttachment\\";
@@ -60,7 +61,7 @@ namespace SmartOfficePayroll.Controllers
                 if (ModelState.IsValid)
                 {
                     EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-                    Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+                    Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
                     EmployeeLeaveEntryDAL objDAL = new EmployeeLeaveEntryDAL();
                     ESSEmployee employee = Session["objESSEmployee"] as ESSEmployee;
                     SettingsDAL objSettingsDAL = new SettingsDAL();
@@ -212,7 +213,7 @@ namespace SmartOfficePayroll.Controllers
                                 designation += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
 
 
-                                eTimeMate_Library.ClassObj.Maildetail objMaildetail = objSettingsDAL.GetMailSettingsDetails();
+                                eTimeMate_Library.ClassObj.SMTPMailSetting objMaildetail = objSettingsDAL.GetMailSettingsDetails();
                                 string subject = "Vacation Plan From " + FromDate + " To " + ToDate;
                                 string result = CommonFunction.SendmailString_Async(objMaildetail.email, objMaildetail.SMTPHost, (int)Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, NotifierMailId, subject, designation, true, false, isFileUploadedSuccessfully);
 
@@ -274,7 +275,7 @@ namespace SmartOfficePayroll.Controllers
 
                                 designation += "<table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><hr /><br /> Note: This is an auto-generated mail do not reply.</td></tr></table>";
 
-                                eTimeMate_Library.ClassObj.Maildetail objMaildetail = objSettingsDAL.GetMailSettingsDetails();
+                                eTimeMate_Library.ClassObj.SMTPMailSetting objMaildetail = objSettingsDAL.GetMailSettingsDetails();
 
                                 string sLeaveName = null;
                                 string subject = "";
@@ -366,7 +367,7 @@ namespace SmartOfficePayroll.Controllers
                                 designation += "<table align='center'><tr><td>Thank You</td></tr><tr><td>" + employee.EmployeeName + " - " + employee.EmployeeCode + "</td></tr></table>";
 
 
-                                eTimeMate_Library.ClassObj.Maildetail objMaildetail = objSettingsDAL.GetMailSettingsDetails();
+                                eTimeMate_Library.ClassObj.SMTPMailSetting objMaildetail = objSettingsDAL.GetMailSettingsDetails();
 
                                 string sLeaveName = null;
                                 string subject = "";
@@ -445,7 +446,7 @@ namespace SmartOfficePayroll.Controllers
             if (EmployeeId != "0")
             {
                 EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-                Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+                Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
                 employee = new ESSEmployee
                 {
                     EmployeeId = objEmployee.EmployeeId,
@@ -479,7 +480,7 @@ namespace SmartOfficePayroll.Controllers
             double count1 = 0;
 
             EmployeeLeaveEntryDAL objDAL = new EmployeeLeaveEntryDAL();
-            int AttendanceYear = objDAL.GetLeaveYearByDate(Convert.ToDateTime(FromDate));
+            int AttendanceYear = objDAL.GetLeaveYearAsPerFromDate(Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd"));
 
             balance = objDAL.getemployeeLeaveBalanceByLeaveTypeId(employee.EmployeeCode, LeaveTypeId, AttendanceYear.ToString());
             count1 = objDAL.GetEmployeeAppliedLeaveCountByLeaveYear(employee.EmployeeId.ToString(), LeaveTypeId.ToString(), AttendanceYear.ToString());
@@ -567,7 +568,7 @@ namespace SmartOfficePayroll.Controllers
 
             eTimeMate_Library.Data_Access_Layler.EmployeeLeaveEntryDAL objEmp = new eTimeMate_Library.Data_Access_Layler.EmployeeLeaveEntryDAL();
 
-            int AttendanceYear = objEmp.GetLeaveYearByDate(Convert.ToDateTime(FromDate));
+            int AttendanceYear = objEmp.GetLeaveYearAsPerFromDate(Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd"));
 
             string Balance = objEmp.getemployeeLeaveBalanceByLeaveTypeId(employee.EmployeeCode, LeaveTypeId, AttendanceYear.ToString());
 
@@ -622,7 +623,7 @@ namespace SmartOfficePayroll.Controllers
             if (EmployeeId != "0")
             {
                 EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-                Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+                Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
                 employee = new ESSEmployee
                 {
                     EmployeeId = objEmployee.EmployeeId,
@@ -634,7 +635,7 @@ namespace SmartOfficePayroll.Controllers
 
             eTimeMate_Library.Data_Access_Layler.EmployeeLeaveEntryDAL objEmp = new eTimeMate_Library.Data_Access_Layler.EmployeeLeaveEntryDAL();
 
-            int AttendanceYear = objEmp.GetLeaveYearByDate(Convert.ToDateTime(FromDate));
+            int AttendanceYear = objEmp.GetLeaveYearAsPerFromDate(Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd"));
 
             string Balance = objEmp.getemployeeLeaveBalanceByLeaveTypeId(employee.EmployeeCode, LeaveTypeId, AttendanceYear.ToString());
 

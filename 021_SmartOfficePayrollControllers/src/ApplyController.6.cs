@@ -84,7 +84,7 @@ namespace SmartOfficePayroll.Controllers
                     hstInput.Add("LastModifiedBy", objESSEmployee.LoginName);
                     hstInput.Add("Reason", Remarks);
                     EmployeeLeaveEntryDAL obj = new EmployeeLeaveEntryDAL();
-                    strResult = obj.AssignEmployeeCompOffRequest(hstInput, _errorMsg);
+                    strResult = obj.AssignEmployeeCompOffRequest(hstInput, 0, _errorMsg);
                     if (strResult.Contains("been locked"))
                         return Json(new { success = false, error = strResult });
 
@@ -93,7 +93,7 @@ namespace SmartOfficePayroll.Controllers
 
                         if (ReportingManagersMailIds.Trim() != "")
                         {
-                            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(ReportingManagersMailIds));
+                            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(ReportingManagersMailIds));
                             if (objEmployee.Email != "" && Convert.ToBoolean(objEmployee.IsRecieveNotification))
                             {
                                 string body = "";
@@ -151,7 +151,7 @@ namespace SmartOfficePayroll.Controllers
 
                                 }
                                 body += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                                Maildetail objMailDetails = objSettingsDAL.GetMailSettingsDetails();
+                                SMTPMailSetting objMailDetails = objSettingsDAL.GetMailSettingsDetails();
                                 string strSubject = "CompOff Accrual Request From " + datFromDate1.ToString("dd-MMM-yyyy") + " To " + datToDate1.ToString("dd-MMM-yyyy");
                                 var success = CommonFunction.SendmailString_Async(objMailDetails.email, objMailDetails.SMTPHost, Convert.ToInt16(objMailDetails.Port),
                                        Convert.ToBoolean(objMailDetails.EnableSSL), objMailDetails.DisplayName, objMailDetails.SMTPUserName, objMailDetails.SMTPPassword, objEmployee.Email, strSubject, body, true, false, "");
@@ -267,7 +267,7 @@ namespace SmartOfficePayroll.Controllers
 
                     if (strManagerId.Trim() != "")
                     {
-                        Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(strManagerId));
+                        Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(strManagerId));
                         if (objEmployee.Email != "")
                         {
                             string body = "";
@@ -334,7 +334,7 @@ namespace SmartOfficePayroll.Controllers
                             }
 
                             body += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                            Maildetail objMailDetails = objSettingsDAL.GetMailSettingsDetails();
+                            SMTPMailSetting objMailDetails = objSettingsDAL.GetMailSettingsDetails();
                             string strSubject = "OutDoor Plan From " + datFromDate.ToString("dd-MMM-yyyy") + " To " + datToDate.ToString("dd-MMM-yyyy");
                             var success = CommonFunction.SendmailString_Async(objMailDetails.email, objMailDetails.SMTPHost, Convert.ToInt16(objMailDetails.Port),
                                    Convert.ToBoolean(objMailDetails.EnableSSL), objMailDetails.DisplayName, objMailDetails.SMTPUserName, objMailDetails.SMTPPassword, objEmployee.Email, strSubject, body, true, false, "");

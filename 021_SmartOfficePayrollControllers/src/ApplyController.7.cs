@@ -36,7 +36,7 @@ namespace SmartOfficePayroll.Controllers
                     {
                         if (ManagersId.Trim() != "")
                         {
-                            eTimeMate_Library.ClassObj.Employee objEmployee = objEmployeeDal.GetEmployeeDetails(Convert.ToInt16(ManagersId));
+                            eTimeMate_Library.ClassObj.Staff objEmployee = objEmployeeDal.GetEmployeeDetails(Convert.ToInt16(ManagersId));
 
                             if (objEmployee.Email != "")
                             {
@@ -99,7 +99,7 @@ namespace SmartOfficePayroll.Controllers
                 {
                     if (ManagersId.Trim() != "")
                     {
-                        eTimeMate_Library.ClassObj.Employee objEmployee = objEmployeeDal.GetEmployeeDetails(Convert.ToInt16(ManagersId));
+                        eTimeMate_Library.ClassObj.Staff objEmployee = objEmployeeDal.GetEmployeeDetails(Convert.ToInt16(ManagersId));
 
                         if (objEmployee.Email != "")
                         {
@@ -237,7 +237,7 @@ namespace SmartOfficePayroll.Controllers
                 {
                     if (!string.IsNullOrWhiteSpace(ManagersId))
                     {
-                        Employee objEmployee = objEmployeeDal.GetEmployeeDetails(Convert.ToInt16(ManagersId));
+                        Staff objEmployee = objEmployeeDal.GetEmployeeDetails(Convert.ToInt16(ManagersId));
 
                         if (objEmployee.Email != "" && Convert.ToBoolean(objEmployee.IsRecieveNotification))
                         {

@@ -9,6 +9,7 @@ using System.Configuration;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
+using ClassObj = eTimeMate_Library.ClassObj;
 using System.Collections;
 using System.Data;
 using log4net;
@@ -172,7 +173,7 @@ namespace SmartOfficePayroll.Controllers
                     newEmployeeLeaveEntry.EmployeeIds = new ArrayList();
 
                     newEmployeeLeaveEntry.LeaveStatus = LeaveStatus;
-                    newEmployeeLeaveEntry.LeaveDuration = Convert.ToDecimal(0);
+                    newEmployeeLeaveEntry.LeaveDuration = Convert.ToInt32(0);
 
                     newEmployeeLeaveEntry.EmployeeCodes.Add(EmployeeId.ToString());
 
@@ -216,7 +217,7 @@ namespace SmartOfficePayroll.Controllers
                         {
                             if (string.IsNullOrWhiteSpace(ReportingManagers))
                                 continue;
-                            Employee oSendEmployee = oEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(ReportingManagers));
+                            Staff oSendEmployee = oEmployeeDAL.GetEmployeeDetails(Convert.ToInt16(ReportingManagers));
                             if (oSendEmployee.Email != "" && Convert.ToBoolean(oSendEmployee.IsRecieveNotification))
                             {
                                 string emailMessage = "";
@@ -241,7 +242,7 @@ namespace SmartOfficePayroll.Controllers
                                 emailMessage = emailMessage + " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
 
 
-                                Maildetail obj = oSettingsDAL.GetMailSettingsDetails();
+                                SMTPMailSetting obj = oSettingsDAL.GetMailSettingsDetails();
                                 string Subject = "Vacation Plan From " + FromDate + " To " + ToDate;
                                 string MessageSts = CommonFunction.SendmailString_Async(obj.email, obj.SMTPHost, Convert.ToInt16(obj.Port), Convert.ToBoolean(obj.EnableSSL), obj.DisplayName, obj.SMTPUserName, obj.SMTPPassword, oSendEmployee.Email, Subject, emailMessage, true, false, "");
                                 writeLog("Mail Status For Employee - " + oSendEmployee.Email + "--->" + MessageSts);

@@ -18,7 +18,7 @@ namespace SmartOfficePayroll.Controllers
         {
             ESSEmployee objLoginUser = Session["objESSEmployee"] as ESSEmployee;
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee;
+            Staff objEmployee;
             if (Id == 0)
             {
                  objEmployee = objEmployeeDAL.GetEmployeeDetails(objLoginUser.EmployeeId);
@@ -27,7 +27,7 @@ namespace SmartOfficePayroll.Controllers
             {
                  objEmployee = objEmployeeDAL.GetEmployeeDetails(Id);
             }
-            objEmployee.Designation = objEmployeeDAL.GetDesignationByDesignationId(objEmployee.Designation);
+            objEmployee.Designation = objEmployeeDAL.GetDesignationnByDesignationId(objEmployee.Designation);
             return View(objEmployee);
         }
 
@@ -43,7 +43,7 @@ namespace SmartOfficePayroll.Controllers
             htEstEmployee.Add("ResidentialAddress", objFormCollection["ResidentialAddress"]);
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
             objEmployeeDAL.UpdateEmployeeESS(htEstEmployee, "EmployeeId=" + objLoginUser.EmployeeId);
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(objLoginUser.EmployeeId);
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(objLoginUser.EmployeeId);
             ViewBag.Message = "Details Updated successfully";
             return View("EmployeeDetails", objEmployee);
         }

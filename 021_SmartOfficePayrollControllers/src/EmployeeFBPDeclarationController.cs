@@ -5,6 +5,7 @@ using eTimeMate_Library.Data_Access_Layler;
 using Kendo.Mvc.UI;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
 using SmartOfficeStoreProcedureLibrary.Models;
+using SmartOfficePayroll.Models;
 
 
 namespace SmartOfficePayroll.Controllers
@@ -13,7 +14,7 @@ namespace SmartOfficePayroll.Controllers
     {
         public ActionResult Index()
         {
-            ListDAL objListDAL = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement objListDAL = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
             ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
             ViewBag.FBPTypeList = objListDAL.GetSelectList("FBPType", "", "", "", false, false, false, "");
             var loggedUser = Session["objESSEmployee"] as ESSEmployee;

@@ -4,6 +4,7 @@ using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
+using ReportModel = SmartOfficeStoreProcedureLibrary.Models.ReportModel;
 
 namespace SmartOfficePayroll.Controllers
 {  
@@ -11,7 +12,7 @@ namespace SmartOfficePayroll.Controllers
     {
         public ActionResult Index()
         {
-            ListDAL objListDAL = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement objListDAL = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
             ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
             int TaxableYear = 0;
             if (System.DateTime.Now.Month > 3)
@@ -37,7 +38,7 @@ namespace SmartOfficePayroll.Controllers
             EmployeeDAL objEmpolewr = new EmployeeDAL();
             DateTime dtFromDate = Convert.ToDateTime(intTaxableYear.ToString() + "-04-01");
             DateTime dtTodate = Convert.ToDateTime((intTaxableYear + 1).ToString() + "-03-01");
-            ListDAL objListDAL = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement objListDAL = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
             ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
             ViewBag.EmployeeList = objListDAL.GetSelectList("Employees", "EmployeeId", "EmployeeName", "RecordStatus=1 and Status='Working'", false, false, false, "");
 

@@ -293,7 +293,7 @@ namespace SmartOfficePayroll.Controllers
             EmployeeLeaveEntry objEmployeeLeaveEntry = objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryDetails(Convert.ToInt32(EmployeeLeaveEntryId));
 
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(objEmployeeLeaveEntry.EmployeeId);
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(objEmployeeLeaveEntry.EmployeeId);
             string WorkFlowStatus = objEmployeeDAL.GetWorkFlowStatusForRequestForLeave(objEmployee.EmployeeId.ToString(), objEmployee.DepartmentId.ToString(), objEmployee.CompanyId.ToString(), objEmployee.Location.ToString(),
                 Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).ToString("yyyy-MM-dd"), Convert.ToDateTime(objEmployeeLeaveEntry.ToDate).ToString("yyyy-MM-dd"), objEmployeeLeaveEntry.LeaveTypeId.ToString());
             

@@ -5,6 +5,8 @@ using Kendo.Mvc.UI;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System.Collections.Generic;
 using System.Linq;
+using eTimeMate_Library.Data_Access_Layler;
+using SmartOfficePayroll.Models;
 
 namespace SmartOfficePayroll.Controllers
 {
@@ -17,12 +19,12 @@ namespace SmartOfficePayroll.Controllers
             ESSEmployee objESSEmployee = (Session["objESSEmployee"] as ESSEmployee);
             iEmployeeId = objESSEmployee.EmployeeId;
 
-            ListDAL objListDAL = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement objListDAL = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
 
             ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
 
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(iEmployeeId);
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(iEmployeeId);
 
             ViewBag.EmployeeId = objEmployee.EmployeeId;
             ViewBag.EmployeeCode = objEmployee.EmployeeCode;

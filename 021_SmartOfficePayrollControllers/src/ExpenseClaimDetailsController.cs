@@ -2,7 +2,6 @@ using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
 using Kendo.Mvc.Extensions;
 using Kendo.Mvc.UI;
-using Microsoft.Reporting.WebForms;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
 using System;
 using System.Collections.Generic;
@@ -21,7 +20,7 @@ namespace SmartOfficePayroll.Controllers
         {
             eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
 
-            ListDAL dal = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement dal = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
 
             ViewBag.ExpenseSubCategoryList = dal.GetSelectList("PRoll_ExpenseSubCategory", "ExpenseSubCategoryId", "ExpenseSubCategory", "", false, false, false, "");           
             ViewBag.SalaryMonthList = dal.GetSelectList("PRoll_Month", "PayrollMonth", "PayrollMonth", "", false, true, false, "");
@@ -50,7 +49,7 @@ namespace SmartOfficePayroll.Controllers
         {
             eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
 
-            ListDAL dal = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement dal = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
             ViewBag.ExpenseSubCategoryList = dal.GetSelectList("PRoll_ExpenseSubCategory", "ExpenseSubCategoryId", "ExpenseSubCategory", "", true, true, false, "");
             ViewBag.SalaryMonthList = dal.GetSelectList("PRoll_Month", "PayrollMonth", "PayrollMonth", "", false, false, false, "");
 
@@ -82,7 +81,7 @@ namespace SmartOfficePayroll.Controllers
         [HttpPost]
         public JsonResult GetExpenseSubCategory(int ExpenseCategoryId)
         {
-            ListDAL dal = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement dal = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
             string strFilterSql = "ExpenseCategoryId=" + ExpenseCategoryId;
             List<SelectListItem> ExpenseSubCategoryList = dal.GetSelectList("PRoll_ExpenseSubCategory","ExpenseSubCategoryId", "ExpenseSubCategory", strFilterSql,false, false, false,"");
 
@@ -105,7 +104,7 @@ namespace SmartOfficePayroll.Controllers
                 SettingsDAL objSettingsDAL = new SettingsDAL();
                 string appPhysicalPath = objSettingsDAL.GetSettingsScaler("MasterSettings", "AppPhysicalPath", "");
 
-                bool isCloudApp = objSettingsDAL.GetIsCloudApp();
+                bool isCloudApp = objSettingsDAL.GetCloudApp();
                 if (isCloudApp)
                 {
                     appPhysicalPath = objSettingsDAL.GetRootAllAccountAppFolder() + Session["DBName"];
@@ -123,7 +122,7 @@ namespace SmartOfficePayroll.Controllers
             SettingsDAL objSettingsDAL = new SettingsDAL();
             string AttchedFile = objSettingsDAL.GetSettingsScaler("MasterSettings", "AppPhysicalPath", "") + "/EmployeeInvoices/";
 
-            bool isCloudApp = objSettingsDAL.GetIsCloudApp();
+            bool isCloudApp = objSettingsDAL.GetCloudApp();
             if (isCloudApp)
             {
                 AttchedFile = objSettingsDAL.GetRootAllAccountAppFolder() + Session["DBName"]+"/EmployeeInvoices/";

@@ -18,7 +18,7 @@ namespace SmartOfficePayroll.Controllers
             eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
             string CurDesignation = "," + Convert.ToString(objESSEmployee.Designation).Replace("'", "''") + ",";
             string FBPStrCondition = "IsFBP='true' and IsProfSubmissionRequired='true' and (FBPType='Monthly' or FBPType='Yearly') and (ApplicableDesignation='0' or ApplicableDesignation like '%" + CurDesignation + "%')";
-            ListDAL objListDAL = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement objListDAL = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
             ViewBag.FBPReimbrusmentList = objListDAL.GetSelectList("PRoll_SalaryHeads", "SalaryHeadId", "SalaryHeadName", FBPStrCondition);
             return View();
         }
@@ -51,7 +51,7 @@ namespace SmartOfficePayroll.Controllers
                     SettingsDAL objSettingsDAL = new eTimeMate_Library.Data_Access_Layler.SettingsDAL();
                     string physicalFolderAppPath = objSettingsDAL.GetSettingsScaler("MasterSettings", "AppPhysicalPath", "");
 
-                    bool IsCloudApp = objSettingsDAL.GetIsCloudApp();
+                    bool IsCloudApp = objSettingsDAL.GetCloudApp();
 
                     if (IsCloudApp)
                     {
@@ -70,7 +70,7 @@ namespace SmartOfficePayroll.Controllers
             SettingsDAL objSettingsDAL = new eTimeMate_Library.Data_Access_Layler.SettingsDAL();
             string physicalFolderAppPath = objSettingsDAL.GetSettingsScaler("MasterSettings", "AppPhysicalPath", "") + "/EmployeeInvoices/";
 
-            bool IsCloudApp = objSettingsDAL.GetIsCloudApp();
+            bool IsCloudApp = objSettingsDAL.GetCloudApp();
 
             if (IsCloudApp)
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library;
+using eTimeMate_Library.Data_Access_Layler;
 
 namespace SmartOfficePayroll.Controllers
 {

@@ -2,6 +2,7 @@ using Kendo.Mvc.Extensions;
 using Kendo.Mvc.UI;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
+using SmartOfficePayroll.Models;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,7 +17,6 @@ using SmartOfficeStoreProcedureLibrary.Models;
 using System.Dynamic;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Microsoft.Reporting.WebForms;
 using Kendo.Mvc.UI;
 
 namespace SmartOfficePayroll.Controllers
@@ -141,7 +141,7 @@ namespace SmartOfficePayroll.Controllers
             ESSEmployee objSessionESSManager = Session["objESSEmployee"] as ESSEmployee;
 
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(EmployeeId);
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(EmployeeId);
             DateTime FromDate = Convert.ToDateTime(strFromDate);
             DateTime ToDate = Convert.ToDateTime(strtoDate);
             if (FromDate.Date > ToDate.Date)
@@ -222,7 +222,7 @@ namespace SmartOfficePayroll.Controllers
 
 
                 SettingsDAL objSettingsDAL = new SettingsDAL();
-                eTimeMate_Library.ClassObj.Maildetail objMail = objSettingsDAL.GetMailSettingsDetails();
+                eTimeMate_Library.ClassObj.SMTPMailSetting objMail = objSettingsDAL.GetMailSettingsDetails();
                 string strsendMailStatus = CommonFunction.SendmailString_Async(objMail.email, objMail.SMTPHost, Convert.ToInt16(objMail.Port), Convert.ToBoolean(objMail.EnableSSL), objMail.DisplayName, objMail.SMTPUserName, objMail.SMTPPassword, objEmployee.Email, ("OutDoor Application-" + (IsApproved ? "Approved" : "Declined")), mailText, true, false, "");
                 writeLog("Mail Status For Employee OutDoor- " + objEmployee.Email + "--->" + strsendMailStatus, false);
                 #endregion
@@ -355,7 +355,7 @@ namespace SmartOfficePayroll.Controllers
 
             string strLogoPath = AppDomain.CurrentDomain.BaseDirectory + @"EmployeeLeaveAttachment\" + AttchedFileName;
             SettingsDAL objSettingsDAL = new SettingsDAL();
-            bool IsCloudApp = objSettingsDAL.GetIsCloudApp();
+            bool IsCloudApp = objSettingsDAL.GetCloudApp();
 
             if (IsCloudApp == true)
             {
@@ -375,7 +375,7 @@ namespace SmartOfficePayroll.Controllers
             try
             {
                 EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL();
-                EmployeeLeaveEntry objEmpLeaveEntry = objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryDetails(EmployeeLeaveEntryId);
+                EmployeeLeaveEntry objEmpLeaveEntry = objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryDetails(Convert.ToInt32(EmployeeLeaveEntryId));
                 return Json(new { success = true, EmployeeLeaveEntry = objEmpLeaveEntry });
             }
             catch (Exception Ex)

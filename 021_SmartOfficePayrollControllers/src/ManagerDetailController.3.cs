@@ -5,7 +5,6 @@ namespace SmartOfficePayroll.Controllers
     using eTimeMate_Library.Data_Access_Layler;
     using Kendo.Mvc.UI;
     using log4net;
-    using Microsoft.Reporting.WebForms;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System;
@@ -28,7 +27,7 @@ namespace SmartOfficePayroll.Controllers
             log.Info(string.Format("Manager Leave Approved ManagerCode-{0},EmployeeId-{1},FromDate-{2},ToDate-{3},LeaveTypeId-{4},LeaveStatus-{5},ApplicableSession-{6},Remarks-{7},ManagerRemarks-{8}", objESSEmployee.EmployeeCode, EmployeeId, FromDate, ToDate, LeaveTypeId, LeaveStatus, ApplicableSession, Remarks, ManagerRemarks));
             EmployeeLeaveEntryDAL objSurvey = new EmployeeLeaveEntryDAL();
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
             DateTime startDate = Convert.ToDateTime(FromDate);
             DateTime endDate = Convert.ToDateTime(ToDate);
             SettingsDAL objDataProvider = new SettingsDAL();
@@ -149,7 +148,7 @@ namespace SmartOfficePayroll.Controllers
 
                     OutputData += "</table>";
                     OutputData += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                    Maildetail MailDetails = objDataProvider.GetMailSettingsDetails();
+                    SMTPMailSetting MailDetails = objDataProvider.GetMailSettingsDetails();
 
                     string MailStatus = CommonFunction.SendmailString_Async(MailDetails.email, MailDetails.SMTPHost, Convert.ToInt16(MailDetails.Port), Convert.ToBoolean(MailDetails.EnableSSL), MailDetails.DisplayName, MailDetails.SMTPUserName, MailDetails.SMTPPassword, objEmployee.Email, "Leave Application-" + (objShift.IsApproved == 1 ? "Approved" : "Declined"), OutputData, true, false, "");
 
@@ -282,7 +281,7 @@ namespace SmartOfficePayroll.Controllers
 
             var objESSEmployee = Session["objESSEmployee"] as ESSEmployee;
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
             EmployeeLeaveEntryDAL objSurvey = new EmployeeLeaveEntryDAL();
             EmployeeDAL Emp = new EmployeeDAL();
 
@@ -506,7 +505,7 @@ namespace SmartOfficePayroll.Controllers
 
 
             EmployeeLeaveEntryDAL objShift = new EmployeeLeaveEntryDAL();
-            objShift.AssignEmployeeCompOffRequest(AttFields, "");
+            objShift.AssignEmployeeCompOffRequest(AttFields, 0, "");
 
             return Json(new { success = true, ErrorMessage = "Employee Comp Off Accrual " + (IsApproved ? "Approved" : "Declined") + " Successfully." });
 

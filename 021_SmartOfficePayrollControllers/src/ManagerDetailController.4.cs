@@ -7,10 +7,10 @@ using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
 using Kendo.Mvc.UI;
 using Kendo.Mvc.Extensions;
-using Microsoft.Reporting.WebForms;
 using System.Security.Cryptography;
 using System.Net.Mail;
 using eTimeMate_Library;
+using SmartOfficePayroll.Models;
 
 namespace SmartOfficePayroll.Controllers
 {

@@ -10,6 +10,7 @@ using System.Collections;
 using System.Configuration;
 using System.Net.Mail;
 
+using SmartOfficePayroll.Models;
 
 namespace SmartOfficePayroll.Controllers
 {
@@ -26,7 +27,7 @@ namespace SmartOfficePayroll.Controllers
             string pass = CommonFunction.Encrypt(Request.QueryString["LoginPassword"].Replace("###", "&"));
 
             EmployeeDAL empDAL = new EmployeeDAL();
-            Employee objEmp = empDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+            Staff objEmp = empDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
 
             LeaveTypeDAL OBJLeaveTypeDAL = new LeaveTypeDAL();
             LeaveType OBJLeaveType = OBJLeaveTypeDAL.GetLeaveTypeDetails(Convert.ToInt32(LeaveTypeId));
@@ -119,7 +120,7 @@ namespace SmartOfficePayroll.Controllers
                 html = html + "<tr><td>Reason:</td><td>" + Reason + "</td></tr>";
                 html += "</table>";
                 html += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                Maildetail getMaildetail = obj.GetMailSettingsDetails();
+                SMTPMailSetting getMaildetail = obj.GetMailSettingsDetails();
 
 
                 CommonFunction.SendmailString_Async(getMaildetail.email, getMaildetail.SMTPHost, Convert.ToInt16(getMaildetail.Port), Convert.ToBoolean(getMaildetail.EnableSSL), getMaildetail.DisplayName, getMaildetail.SMTPUserName,
@@ -143,7 +144,7 @@ namespace SmartOfficePayroll.Controllers
                 EmployeeLeaveEntry objEmployeeLeaveEntry = new EmployeeLeaveEntry();
 
                 EmployeeDAL empDALs = new EmployeeDAL();
-                Employee objEmps = empDALs.GetEmployeeDetails(Convert.ToInt32(ManagerId));
+                Staff objEmps = empDALs.GetEmployeeDetails(Convert.ToInt32(ManagerId));
 
 
                 objEmployeeLeaveEntry.EmployeeCodes = new ArrayList();
@@ -195,7 +196,7 @@ namespace SmartOfficePayroll.Controllers
                 html += "</table>";
                 html += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
                 SettingsDAL objDal = new SettingsDAL();
-                Maildetail getMaildetail = objDal.GetMailSettingsDetails();
+                SMTPMailSetting getMaildetail = objDal.GetMailSettingsDetails();
 
 
                 CommonFunction.SendmailString_Async(getMaildetail.email, getMaildetail.SMTPHost, Convert.ToInt16(getMaildetail.Port), Convert.ToBoolean(getMaildetail.EnableSSL), getMaildetail.DisplayName, getMaildetail.SMTPUserName,

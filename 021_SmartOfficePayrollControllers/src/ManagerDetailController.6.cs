@@ -36,7 +36,7 @@ namespace SmartOfficePayroll.Controllers
 
             //Employee we need to send mail
             EmployeeDAL objEmployeeD = new EmployeeDAL();
-            Employee EmpobjD = objEmployeeD.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+            Staff EmpobjD = objEmployeeD.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
 
             if (objManager != null)
             {
@@ -94,9 +94,9 @@ namespace SmartOfficePayroll.Controllers
 
                 //Sending Mail
                 SettingsDAL objSettings = new SettingsDAL();
-                Maildetail objMail = objSettings.GetMailSettingsDetails();
+                SMTPMailSetting objMail = objSettings.GetMailSettingsDetails();
 
-                writeLog("OutDoorApprovedDeclined - After Maildetail", false);
+                writeLog("OutDoorApprovedDeclined - After SMTPMailSetting", false);
 
                 eTimeMate_Library.CommonFunction.SendmailString_Async(objMail.email, objMail.SMTPHost, Convert.ToInt16(objMail.Port), Convert.ToBoolean(objMail.EnableSSL), objMail.DisplayName, objMail.SMTPUserName, objMail.SMTPPassword, eMail, "OutDoor Application-" + Status, mailContent, true, false, "");
 
@@ -110,7 +110,7 @@ namespace SmartOfficePayroll.Controllers
             {
                 EmployeeSpecialEntryDAL objSplEntry = new EmployeeSpecialEntryDAL();
                 EmployeeDAL objEmployee = new EmployeeDAL();
-                Employee EmpobjM = objEmployee.GetEmployeeDetails(Convert.ToInt32(ManagerId));
+                Staff EmpobjM = objEmployee.GetEmployeeDetails(Convert.ToInt32(ManagerId));
                 Hashtable ht = new Hashtable();
 
                 ht.Add("BeginTime", BeginTime);
@@ -162,7 +162,7 @@ namespace SmartOfficePayroll.Controllers
 
                 //Sending Mail
                 SettingsDAL objSettings = new SettingsDAL();
-                Maildetail objMail = objSettings.GetMailSettingsDetails();
+                SMTPMailSetting objMail = objSettings.GetMailSettingsDetails();
 
                 writeLog("OutDoorApprovedDeclined - After Maildetail12", false);
 
@@ -201,9 +201,9 @@ namespace SmartOfficePayroll.Controllers
 
             //Common Operation
             SettingsDAL objSettingsDAL = new SettingsDAL();
-            Maildetail objMailDetail = objSettingsDAL.GetMailSettingsDetails();
+            SMTPMailSetting objMailDetail = objSettingsDAL.GetMailSettingsDetails();
             EmployeeDAL eDAL = new EmployeeDAL();
-            Employee objEmloyee = eDAL.GetEmployeeDetails(EmployeeId);
+            Staff objEmloyee = eDAL.GetEmployeeDetails(EmployeeId);
 
             string Status = "Approved";
 
@@ -238,7 +238,7 @@ namespace SmartOfficePayroll.Controllers
                 deviceLogTable.Add("Reason", "");
 
                 EmployeeLeaveEntryDAL objLeaveEntry = new EmployeeLeaveEntryDAL();
-                objLeaveEntry.AssignEmployeeCompOffRequest(deviceLogTable, "");
+                objLeaveEntry.AssignEmployeeCompOffRequest(deviceLogTable, 0, "");
 
                 //Sending Mail
                 eTimeMate_Library.CommonFunction.SendmailString_Async(objMailDetail.email, objMailDetail.SMTPHost, Convert.ToInt16(objMailDetail.Port), Convert.ToBoolean(objMailDetail.EnableSSL), objMailDetail.DisplayName, objMailDetail.SMTPUserName, objMailDetail.SMTPPassword, objEmloyee.Email, "CompOff Grant Application-" + Status, mailContent, true, false, "");
@@ -248,7 +248,7 @@ namespace SmartOfficePayroll.Controllers
             else if (ManagerId != null)
             {
                 EmployeeSpecialEntryDAL objSplEntry = new EmployeeSpecialEntryDAL();
-                Employee objEmloyee1 = eDAL.GetEmployeeDetails(Convert.ToInt32(ManagerId));
+                Staff objEmloyee1 = eDAL.GetEmployeeDetails(Convert.ToInt32(ManagerId));
 
                 Hashtable deviceLogTable = new Hashtable();
 
@@ -272,7 +272,7 @@ namespace SmartOfficePayroll.Controllers
                 deviceLogTable.Add("Reason", "");
 
                 EmployeeLeaveEntryDAL objLeaveEntry = new EmployeeLeaveEntryDAL();
-                objLeaveEntry.AssignEmployeeCompOffRequest(deviceLogTable, "");
+                objLeaveEntry.AssignEmployeeCompOffRequest(deviceLogTable, 0, "");
 
                 //Sending Mail
                 eTimeMate_Library.CommonFunction.SendmailString_Async(objMailDetail.email, objMailDetail.SMTPHost, Convert.ToInt16(objMailDetail.Port), Convert.ToBoolean(objMailDetail.EnableSSL), objMailDetail.DisplayName, objMailDetail.SMTPUserName, objMailDetail.SMTPPassword, objEmloyee.Email, "CompOff Grant Application-" + Status, mailContent, true, false, "");
@@ -302,9 +302,9 @@ namespace SmartOfficePayroll.Controllers
 
             //Common Operation
             SettingsDAL objSettingsDAL = new SettingsDAL();
-            Maildetail objMailDetail = objSettingsDAL.GetMailSettingsDetails();
+            SMTPMailSetting objMailDetail = objSettingsDAL.GetMailSettingsDetails();
             EmployeeDAL eDAL = new EmployeeDAL();
-            Employee objEmloyee = eDAL.GetEmployeeDetails(EmployeeId);
+            Staff objEmloyee = eDAL.GetEmployeeDetails(EmployeeId);
 
             string Status = "Approved";
 

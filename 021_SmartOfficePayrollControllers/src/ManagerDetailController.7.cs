@@ -27,9 +27,9 @@ namespace SmartOfficePayroll.Controllers
             etm.ESSEmployee essEmployee = new etm.ESSEmployee();
             loginDAL.ESSEmployeeLogin(logUserID, logUserPassword, ref essEmployee);
             SettingsDAL settingsDAL = new SettingsDAL();
-            etm.Maildetail mailsetting = settingsDAL.GetMailSettingsDetails();
+            etm.SMTPMailSetting mailsetting = settingsDAL.GetMailSettingsDetails();
             EmployeeDAL rsEmployee = new EmployeeDAL();
-            etm.Employee Rsempdetail = rsEmployee.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+            etm.Staff Rsempdetail = rsEmployee.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
             DateTime attdatevalue = Convert.ToDateTime(AttendanceDate);
             string dtqry = " AttendanceDate between #" + attdatevalue.ToString("yyyy-MM-dd") + "# and #" + attdatevalue.ToString("yyyy-MM-dd") + "# and Employees.EmployeeId=" + Convert.ToInt32(EmployeeId) + "  order by AttendanceLogs.EmployeeId,AttendanceDate";
             DataGridDAL dgDAL = new DataGridDAL();
@@ -110,7 +110,7 @@ namespace SmartOfficePayroll.Controllers
                 if (ManagerId > 0)
                 {
                     EmployeeSpecialEntryDAL objsObject = new EmployeeSpecialEntryDAL();
-                    etm.Employee Rsempdetailadmin = rsEmployee.GetEmployeeDetails(Convert.ToInt32(ManagerId));
+                    etm.Staff Rsempdetailadmin = rsEmployee.GetEmployeeDetails(Convert.ToInt32(ManagerId));
                     if (essEmployee != null)
                     {
                         AttendanceLogDAL attendancelogdal = new AttendanceLogDAL();
@@ -149,7 +149,7 @@ string NotifierMailIds = "")
                 if (ModelState.IsValid )
                 {  
                     EmployeeDAL EmployeeDAL = new EmployeeDAL();
-                    etm.Employee Rsempdetail = EmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+                    etm.Staff Rsempdetail = EmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
                   
                     EmployeeLeaveEntryDAL   objsObject = new EmployeeLeaveEntryDAL();
 
@@ -301,7 +301,7 @@ string NotifierMailIds = "")
                                     body += "</table>";
 
                                     body += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                                    etm.Maildetail mailsetting = _db.GetMailSettingsDetails(); string Subject = "Vacation Plan From " + FromDate + " To " + ToDate;
+                                    etm.SMTPMailSetting mailsetting = _db.GetMailSettingsDetails(); string Subject = "Vacation Plan From " + FromDate + " To " + ToDate;
                                     string res = CommonFunction.SendmailString_Async(mailsetting.email, mailsetting.SMTPHost, Int32.Parse(mailsetting.Port), bool.Parse(mailsetting.EnableSSL),
                                         mailsetting.DisplayName, mailsetting.SMTPUserName, mailsetting.SMTPPassword, mailid, Subject, body, true, false, noreplymailid);
 

@@ -7,8 +7,10 @@ using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using log4net;
+using eTimeMate_Library;
 using Kendo.Mvc.Extensions;
 using Kendo.Mvc.UI;
+using EmployeeLeaveEncashment = SmartOfficeStoreProcedureLibrary.Models.EmployeeLeaveEncashment;
 
 namespace SmartOfficePayroll.Controllers
 {

@@ -595,6 +595,12 @@ namespace eTimeMate_Library.ClassObj
         /// Defaults to false when not assigned.
         /// </summary>
         public bool IsCameFromAttendanceCalculation { get; set; }
+        // read by the self-service grids (021): the dates as dates, the approval as Yes/No, the attached file
+        private DateTime? _LeaveDateDateTime, _ToDateDateTime;
+        public DateTime LeaveDateDateTime { get => _LeaveDateDateTime ?? Convert.ToDateTime(LeaveDate); set => _LeaveDateDateTime = value; }
+        public DateTime ToDateDateTime { get => _ToDateDateTime ?? Convert.ToDateTime(ToDate); set => _ToDateDateTime = value; }
+        public string IsApprovedStr { get; set; }
+        public string AttachmentFileName { get; set; }
     }
     public class EmployeeOTApproved
     {
@@ -663,6 +669,10 @@ namespace eTimeMate_Library.ClassObj
 		public double LeaveEncashmentMaxEncash { get; set; }
 		public int IsLossOfPay { get; set; }
         public string LeaveTypeEffFrom { get; set; }
+        // the names the self-service controllers (021) read them under
+        public string LeaveTypeName => FullLeaveName;
+        public string LeaveTypeCode => ShortLeaveName;
+        public int IsAllowNegativeBalance => IsNegativeBalanceApplicable;
         /// <summary>
         /// Unset, this reads as DateTime.MinValue, which would sort before any real credit date.
         /// </summary>

@@ -19,6 +19,10 @@ namespace eTimeMate_Library.ClassObj
         public int IsApproved { get; set; }
         public string SpecialEntryDate { get; set; }
         public string ToDate { get; set; }
+        // read by the manager's OD grid (021): the dates as dates, the approval as Yes/No
+        public System.DateTime SpecialEntryDateDateTime => System.Convert.ToDateTime(SpecialEntryDate);
+        public System.DateTime ToDateDateTime => System.Convert.ToDateTime(ToDate);
+        public string IsApprovedStr { get; set; }
         public string BeginTime { get; set; }
         public string EndTime { get; set; }
         public string ApprovedBy { get; set; }

@@ -15,5 +15,11 @@ namespace eTimeMate_Library.ClassObj
         public string SenderEmailPassword { get; set; }
         public string DisplayName { get; set; }
         public string DomainName { get; set; }
+        // the names the payroll controllers (021) read them under
+        public string email => SenderEmail;
+        public string SMTPHost => HostName;
+        public string Port => SMTPPort;
+        public string SMTPUserName => SenderEmailUserName;
+        public string SMTPPassword => SenderEmailPassword;
     }
 }

@@ -133,5 +133,13 @@ namespace eTimeMate_Library.ClassObj
         public bool IsEmpFaceAvailable { get; set; }
         public bool IsLivenessdetected { get; set; }
         public bool IsEnableFacePunch { get; set; }
+
+        // the names the payroll controllers (021) read them under
+        public int EmployeeId => StaffId;
+        public string EmployeeCode => StaffCode;
+        public string EmployeeName => StaffName;
+        public int CategoryId => AttSettingId;
+        public int CompanyId => BranchId;
+        public int DepartmentId => DivisionId;
     }
 }

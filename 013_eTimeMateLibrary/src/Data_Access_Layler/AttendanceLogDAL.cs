@@ -24,7 +24,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         // Account name passed to the executors by the methods below; "" is the default account.
         private readonly string eTimeConnection = "";
 
-        public AttendanceLogDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public AttendanceLogDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

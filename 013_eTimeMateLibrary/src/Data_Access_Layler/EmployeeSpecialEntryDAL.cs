@@ -17,7 +17,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
         public
-        EmployeeSpecialEntryDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant) {
+        EmployeeSpecialEntryDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant) {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;
             objLoggingManagement = new LoggingDAL(tenant, objSystemUser);

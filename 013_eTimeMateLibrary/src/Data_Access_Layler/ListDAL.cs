@@ -14,7 +14,7 @@ namespace eTimeMate_Library.Data_Access_Layler
     {
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
-        public ListDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public ListDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

@@ -23,7 +23,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private HttpContext ctx;
         private MasterDetail objMasterDetail;
 
-        public LoginDAL(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public LoginDAL(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

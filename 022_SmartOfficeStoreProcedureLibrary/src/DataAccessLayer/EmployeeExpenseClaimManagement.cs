@@ -17,7 +17,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private readonly eTimeMate_Library.ClassObj.SystemUser objSessionSystemUser;
         AuditLogManagement objAuditLogManagement;
 
-        public EmployeeExpenseClaimManagement(eTimeMate_Library.ClassObj.TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public EmployeeExpenseClaimManagement(eTimeMate_Library.ClassObj.TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

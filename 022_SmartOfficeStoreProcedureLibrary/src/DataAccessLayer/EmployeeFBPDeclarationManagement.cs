@@ -17,7 +17,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
         private AuditLogManagement objAuditLogManagement;
-        public EmployeeFBPDeclarationManagement(TenantDbContext tenant, SystemUser objSystemUser)
+        public EmployeeFBPDeclarationManagement(TenantDbContext tenant = null, SystemUser objSystemUser = null)
             : base(tenant)
         {
             _tenantDbContext = tenant;

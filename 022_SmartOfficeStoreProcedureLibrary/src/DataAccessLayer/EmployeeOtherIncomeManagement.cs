@@ -17,7 +17,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
         AuditLogManagement objAuditLogManagement;
 
-        public EmployeeOtherIncomeManagement(TenantDbContext tenant, SystemUser objSystemUser)
+        public EmployeeOtherIncomeManagement(TenantDbContext tenant = null, SystemUser objSystemUser = null)
             : base(tenant)
         {
             _tenantDbContext = tenant;

@@ -12,7 +12,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private readonly eTimeMate_Library.ClassObj.TenantDbContext _tenantDbContext;
         private readonly eTimeMate_Library.ClassObj.SystemUser objSessionSystemUser;
 
-        public EmployeeTheoriticalAndActualFixedSalaryHeadManagement(eTimeMate_Library.ClassObj.TenantDbContext tenant, eTimeMate_Library.ClassObj.SystemUser objSystemUser) : base(tenant)
+        public EmployeeTheoriticalAndActualFixedSalaryHeadManagement(eTimeMate_Library.ClassObj.TenantDbContext tenant = null, eTimeMate_Library.ClassObj.SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

@@ -20,7 +20,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private readonly SystemUser objSessionSystemUser = null;
         AuditLogManagement objAuditLogManagement = null;
 
-        public FBPEmployeeProfSubmissionDetailsManagement(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public FBPEmployeeProfSubmissionDetailsManagement(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

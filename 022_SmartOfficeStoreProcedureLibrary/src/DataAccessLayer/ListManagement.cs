@@ -15,7 +15,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser = null;
         AuditLogManagement objAuditLogManagement;
-        public ListManagement(TenantDbContext tenant,SystemUser objSystemUser)
+        public ListManagement(TenantDbContext tenant = null, SystemUser objSystemUser = null)
           : base(tenant)
         {
             _tenantDbContext = tenant;
@@ -86,7 +86,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             return list;
         }
         #endregion
-        public List<SelectListItem> GetSelectList(string EntityName, string ValuefieldName, string TextfieldName, string FilterExpression, bool IsDistinct, bool isAllAdded = false, bool isNoneAdded = false, string OriginateFrom = "")
+        public List<SelectListItem> GetSelectList(string EntityName, string ValuefieldName, string TextfieldName, string FilterExpression, bool IsDistinct = false, bool isAllAdded = false, bool isNoneAdded = false, string OriginateFrom = "")
         {
             List<SelectListItem> objSelectListitems = GetSelectListItems(EntityName, ValuefieldName, TextfieldName, FilterExpression, IsDistinct, isAllAdded, isNoneAdded, OriginateFrom);
             return objSelectListitems;

@@ -16,7 +16,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private readonly TenantDbContext _tenantDbContext;
         private readonly SystemUser objSessionSystemUser;
         private AuditLogManagement objAuditLogManagement;
-        public PreviousEmploymentIncomesManagement(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public PreviousEmploymentIncomesManagement(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             objSessionSystemUser = objSystemUser;

@@ -17,7 +17,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private readonly SystemUser objSessionSystemUser;
         private AuditLogManagement objAuditLogManagement;
 
-        public TDSExemptionManagement(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
+        public TDSExemptionManagement(TenantDbContext tenant = null, SystemUser objSystemUser = null) : base(tenant)
         {
             _tenantDbContext = tenant;
             this.objSessionSystemUser = objSystemUser;

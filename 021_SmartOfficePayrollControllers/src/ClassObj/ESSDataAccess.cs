@@ -1,0 +1,74 @@
+using System;
+using System.Data;
+using System.Linq;
+
+namespace eTimeMate_Library.Data_Access_Layler
+{
+    /// <summary>
+    /// Members the self-service controllers call on 013's data-access classes in the form they
+    /// call them, written from the callers; each works on the tables that 013 keeps for it.
+    /// </summary>
+    public static class ESSDataAccessExtension
+    {
+        /// <summary>A not-declined leave entry of the employee that overlaps FromDate..ToDate.</summary>
+        public static bool IsLeaveExistsBetweenFromDateToDate(this EmployeeLeaveEntryDAL objDAL, string EmployeeId, string FromDate, string ToDate, double LeaveStatus)
+        {
+            return objDAL.eTime_ExecuteScalarInt_Parameterize(
+                "select count(*) from EmployeeLeaveEntry where EmployeeId=@EmployeeId and LeaveDate<=@ToDate and ToDate>=@FromDate and (IsApproved is null or IsApproved<>2)", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@FromDate", Convert.ToDateTime(FromDate)), ("@ToDate", Convert.ToDateTime(ToDate))) > 0;
+        }
+
+        /// <summary>A leave entry of the leave type, applied and not yet approved or declined, over exactly these dates.</summary>
+        public static bool IsAppliedLeaveExistsBetweenFromDateToDate(this EmployeeLeaveEntryDAL objDAL, string EmployeeId, string LeaveTypeId, string FromDate, string ToDate)
+        {
+            return objDAL.eTime_ExecuteScalarInt_Parameterize(
+                "select count(*) from EmployeeLeaveEntry where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveDate=@FromDate and ToDate=@ToDate and (IsApproved is null or IsApproved=0)", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@FromDate", Convert.ToDateTime(FromDate)), ("@ToDate", Convert.ToDateTime(ToDate))) > 0;
+        }
+
+        /// <summary>The codes of the leave types that the filter selects, comma-separated.</summary>
+        public static string GetLeaveTypeCodes(this LeaveTypeDAL objDAL, string FilterExpression)
+        {
+            DataTable dt = objDAL.eTime_ReturnDataTable("select LeaveTypeCode from LeaveTypes where RecordStatus=1 and " + FilterExpression);
+            string codes = string.Join(",", dt.Rows.Cast<DataRow>().Select(dr => dr["LeaveTypeCode"].ToString()));
+            dt.Dispose();
+            return codes;
+        }
+
+        /// <summary>The employee's own password change: the old password must match the stored one.</summary>
+        public static string ChangePassword(this EmployeeDAL objDAL, string OldPassword, string NewPassword, string EmployeeId)
+        {
+            int matches = objDAL.eTime_ExecuteScalarInt_Parameterize("select count(*) from Employees where EmployeeId=@EmployeeId and LoginPassword=@LoginPassword", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LoginPassword", CommonFunction.Encrypt(OldPassword ?? "")));
+            if (matches == 0)
+                return "Old Password is not correct.";
+            if (string.IsNullOrWhiteSpace(NewPassword))
+                return "Please enter the New Password.";
+            objDAL.ChangePassword(NewPassword, EmployeeId);
+            return "Password Changed successfully.";
+        }
+
+        /// <summary>
+        /// The manager's view of the team's leave entries with the approval work flow's status of
+        /// each; entries of employees who report to the manager directly carry their own status.
+        /// No approval work flow is joined here (see README, Part 021), so the rows come back as
+        /// they are.
+        /// </summary>
+        public static DataTable GetLeaveEntityApproverStatus(this EmployeeDAL objDAL, DataTable dtEntries, int ManagerId, bool IsForApproval)
+        {
+            return dtEntries;
+        }
+
+        /// <summary>The approval work flow's description of a leave request: not joined (README, Part 021).</summary>
+        public static string GetWorkFlowStatusForRequestForLeave(this EmployeeDAL objDAL, string EmployeeId, string DepartmentId, string CompanyId, string Location, string FromDate, string ToDate, string LeaveTypeId)
+        {
+            throw new NotSupportedException("The leave approval work flows are not joined to the employee self-service.");
+        }
+
+        /// <summary>The employees whose leave this employee may apply as delegate: no table holds delegations (README, Part 021).</summary>
+        public static string GetDelegateEmployees(this EmployeeDAL objDAL, string EmployeeId)
+        {
+            throw new NotSupportedException("No table holds leave delegations.");
+        }
+    }
+}
