@@ -852,14 +852,11 @@ CREATE TABLE EmployeeShift (
 
 CREATE TABLE EmployeesLeavesBalance (
     EmployeeId int NULL,
-    Employees varchar(255) NULL,
-    Gender varchar(100) NULL,
     IsLeaveCarryForwarded int NULL,
     LeaveBalance float NULL,
     LeaveLapse float NULL,
     LeaveTypeId int NULL,
-    LeaveYear int NULL,
-    Status varchar(255) NULL
+    LeaveYear int NULL
 );
 
 CREATE TABLE EmployeeSpecialEntries (

@@ -68,6 +68,10 @@ namespace ASP
              routeTemplate: "api/{controller}/{id}",
              defaults: new { id = RouteParameter.Optional }
                );
+                // The MVC controllers (021, the employee self-service), after the Web API routes so
+                // that "api/..." stays theirs; no default controller, so "/" stays Default.aspx.
+                System.Web.Mvc.RouteCollectionExtensions.MapRoute(RouteTable.Routes, "Default", "{controller}/{action}/{id}",
+                    new { action = "Index", id = System.Web.Mvc.UrlParameter.Optional });
                 // Removing every formatter and adding back only the JSON one makes the API always
                 // answer in JSON, whatever the client's Accept header asks for.
                 GlobalConfiguration.Configuration.Formatters.Clear();

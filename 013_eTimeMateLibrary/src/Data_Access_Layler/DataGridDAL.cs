@@ -1775,7 +1775,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string GetEmployeeAccessWiseFilterExpression(string FilterExpression, string AccountName = "")
         {
             string strFilterExpr = "";
-            if (DatabaseGlobal.IsWebApplication)
+            // a DataGridDAL() of a caller without a session user (the self-service) has no access filter
+            if (DatabaseGlobal.IsWebApplication && objSessionSystemUser != null)
             {
 
 

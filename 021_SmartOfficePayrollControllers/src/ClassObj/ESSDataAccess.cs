@@ -14,7 +14,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public static bool IsLeaveExistsBetweenFromDateToDate(this EmployeeLeaveEntryDAL objDAL, string EmployeeId, string FromDate, string ToDate, double LeaveStatus)
         {
             return objDAL.eTime_ExecuteScalarInt_Parameterize(
-                "select count(*) from EmployeeLeaveEntry where EmployeeId=@EmployeeId and LeaveDate<=@ToDate and ToDate>=@FromDate and (IsApproved is null or IsApproved<>2)", "",
+                "select count(*) from EmployeeLeaveEntries where EmployeeId=@EmployeeId and LeaveDate<=@ToDate and ToDate>=@FromDate and (IsApproved is null or IsApproved<>2)", "",
                 ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@FromDate", Convert.ToDateTime(FromDate)), ("@ToDate", Convert.ToDateTime(ToDate))) > 0;
         }
 
@@ -22,7 +22,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public static bool IsAppliedLeaveExistsBetweenFromDateToDate(this EmployeeLeaveEntryDAL objDAL, string EmployeeId, string LeaveTypeId, string FromDate, string ToDate)
         {
             return objDAL.eTime_ExecuteScalarInt_Parameterize(
-                "select count(*) from EmployeeLeaveEntry where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveDate=@FromDate and ToDate=@ToDate and (IsApproved is null or IsApproved=0)", "",
+                "select count(*) from EmployeeLeaveEntries where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and LeaveDate=@FromDate and ToDate=@ToDate and (IsApproved is null or IsApproved=0)", "",
                 ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@FromDate", Convert.ToDateTime(FromDate)), ("@ToDate", Convert.ToDateTime(ToDate))) > 0;
         }
 

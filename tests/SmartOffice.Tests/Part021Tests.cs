@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using Xunit;
+
+// Issue 16, part 021 (the employee self-service MVC controllers): each job through the started
+// site for employees made for the try, signed in behind the licence check (ESSSignIn.ashx below).
+[Collection("site")]
+public class Part021Tests
+{
+    readonly SiteFixture site;
+    static readonly int Year = DateTime.Now.Year;
+
+    public Part021Tests(SiteFixture site)
+    {
+        this.site = site;
+        File.WriteAllText(Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/ESSSignIn.ashx"),
+            "<%@ WebHandler Language=\"C#\" Class=\"TestESSSignInHandler, SmartOffice.Tests\" %>\n");
+    }
+
+    static object Sql(string sql, params object[] args)
+    {
+        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
+        {
+            c.Open();
+            var cmd = new SqlCommand(sql, c);
+            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+            return cmd.ExecuteScalar();
+        }
+    }
+
+    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
+
+    /// <summary>A working employee of company, department, category and location 1 with an ESS login (password Pass-1).</summary>
+    static (int Id, string Login) Employee(int? managerId = null)
+    {
+        string code = SiteFixture.UniqueName("e");
+        int id = Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, DOC, Gender, ContactNo, HolidayGroup, LoginName, LoginPassword) " +
+            "values(@p0, @p1, @p1, 1, 1, 1, 1, 1, 'Working', '2020-01-01', '2020-01-01', 'Male', '9000000001', 0, @p1, @p2)", "Emp " + code, code, eTimeMate_Library.CommonFunction.Encrypt("Pass-1"));
+        if (managerId != null)
+            Sql("insert into EmployeeReportingManagers(EmployeeId, ReportingManagerId, ManagerLevel) values(@p0, @p1, 'Primary')", id, managerId.Value);
+        return (id, code);
+    }
+
+    SiteClient SignedIn(string login)
+    {
+        var client = site.Anonymous();
+        var page = client.Get("ESSSignIn.ashx?LoginName=" + login);
+        Assert.True(page.Status == HttpStatusCode.OK, "ESSSignIn.ashx: " + page.Status + " " + page.Html);
+        return client;
+    }
+
+    static SitePage Post(SiteClient client, string path, Dictionary<string, string> fields)
+    {
+        return client.PostBack(new SitePage { Path = path, Html = "" }, null, fields);
+    }
+
+    /// <summary>A leave type for the employees' category with the given balance of the employee this year.</summary>
+    static int LeaveType(int employeeId, double balance)
+    {
+        string code = SiteFixture.UniqueName("L").Substring(0, 6);
+        int leaveTypeId = Id("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode, Gender, RecordStatus, YearlyLimit, CarryForwardLimit, IsAllowNegativeBalance, AvailFrom, AllotFrom) values(@p0, @p1, 'All', 1, '12', 0, 0, 'JoiningDate', 'JoiningDate')", "Leave " + code, code);
+        Sql("update Categories set ApplicableLeaves = coalesce(ApplicableLeaves, '') + ',' + @p0 where CategoryId=1", leaveTypeId.ToString());
+        Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance) values(@p0, @p1, @p2, @p3)", employeeId, leaveTypeId, Year, balance);
+        return leaveTypeId;
+    }
+
+    [Fact]
+    public void Sign_in_checks_the_licence_and_the_pages_send_a_missing_session_to_SessionExpired()
+    {
+        var emp = Employee();
+        var client = site.Anonymous();
+        Assert.Contains("Login Name", client.Get("MainPage/Index").Html);
+        var page = Post(client, "MainPage/Index", new Dictionary<string, string> { { "LoginName", emp.Login }, { "LoginPassword", "Pass-1" } });
+        Assert.Contains("License key is not valid", page.Html);
+        page = client.Get("Apply/ApplyLeave");
+        Assert.Contains("MainPage/SessionExpired", page.Location);
+    }
+
+    [Fact]
+    public void Holiday_list_shows_the_holidays_of_the_employees_company_for_the_year()
+    {
+        var emp = Employee();
+        string name = SiteFixture.UniqueName("Holiday ");
+        Sql("insert into Holidays(HolidayName, HolidayDate, HolidayType, CompanyId, HolidayGroupId, RecordStatus) values(@p0, @p1, 'Normal', 1, 0, 1)", name, new DateTime(Year, 3, 14));
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Holiday List", client.Get("HolidayList/Index").Html);
+        Assert.Contains(name, client.Get("HolidayList/IndexAsyc?Year=" + Year).Html);
+        Assert.DoesNotContain(name, client.Get("HolidayList/IndexAsyc?Year=" + (Year - 1)).Html);
+    }
+
+    [Fact]
+    public void Leave_balance_lists_the_employees_leave_types_with_their_balance()
+    {
+        var emp = Employee();
+        int leaveTypeId = LeaveType(emp.Id, 7.5);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Leave Balance", client.Get("LeaveBalanceSummary/Index").Html);
+        var json = client.Get("EmployeeLeaveEntry/EmployeeLeaveSummaryIndexAsyc?Year=" + Year).Html;
+        Assert.Matches("\"LeaveTypeId\":\"" + leaveTypeId + "\"[^}]*\"LeaveBalance\":\"7.5\"", json);
+    }
+
+    [Fact]
+    public void Leave_application_and_the_managers_approval()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Apply Leave", client.Get("Apply/ApplyLeave").Html);
+        string from = new DateTime(Year, 6, 2).ToString("yyyy-MM-dd"), to = new DateTime(Year, 6, 3).ToString("yyyy-MM-dd");
+        var leave = new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", from }, { "ToDate", to }, { "LeaveStatus", "1" },
+            { "LeaveBalance", "5" }, { "Remarks", "family" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } };
+        var page = Post(client, "Apply/ApplyLeave_Click", leave);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+
+        var boss = SignedIn(manager.Login);
+        var list = boss.Get("ManagerDetail/EmployeeLeaveEntryDetailsAsyc?LeaveTypeId=0&strFromDate=" + from + "&strToDate=" + to);
+        Assert.Contains(emp.Login, list.Html);
+        page = Post(boss, "ManagerDetail/EmployeeLeaveEntry_Click", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FromDate", from }, { "ToDate", to },
+            { "LeaveTypeId", leaveTypeId.ToString() }, { "LeaveStatus", "1" }, { "ApplicableSession", "All" }, { "Remarks", "family" }, { "ManagerRemarks", "ok" }, { "IsApproved", "true" } });
+        Assert.Equal(1, Convert.ToInt32(Sql("select max(IsApproved) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+    }
+
+    [Fact]
+    public void A_leave_over_the_balance_is_refused()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 1);
+        var client = SignedIn(emp.Login);
+        string from = new DateTime(Year, 7, 6).ToString("yyyy-MM-dd"), to = new DateTime(Year, 7, 10).ToString("yyyy-MM-dd");
+        var page = Post(client, "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", from }, { "ToDate", to },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "-4" }, { "Remarks", "trip" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        Assert.Contains("You do not have  balance for this leave type.", page.Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+    }
+}
+
+/// <summary>
+/// Test-only handler, placed only in the test copy of the site (ESSSignIn.ashx): signs the
+/// employee ?LoginName=... in to the self-service through its login (021's ESSEmployeeLogin) and
+/// puts it into Session["objESSEmployee"], behind the licence check without any key.
+/// </summary>
+public class TestESSSignInHandler : IHttpHandler, IRequiresSessionState
+{
+    public bool IsReusable { get { return false; } }
+
+    public void ProcessRequest(HttpContext context)
+    {
+        Assembly part021 = Assembly.Load("Part021");
+        object employee = Activator.CreateInstance(part021.GetType("eTimeMate_Library.ClassObj.ESSEmployee"));
+        object[] args = { new eTimeMate_Library.Data_Access_Layler.LoginDAL(), context.Request.QueryString["LoginName"], eTimeMate_Library.CommonFunction.Encrypt("Pass-1"), employee };
+        part021.GetType("eTimeMate_Library.Data_Access_Layler.ESSEmployeeLoginExtension").GetMethod("ESSEmployeeLogin").Invoke(null, args);
+        if (args[3] == null) throw new HttpException(404, "no employee login " + args[1]);
+        context.Session["objESSEmployee"] = args[3];
+        context.Response.ContentType = "text/plain";
+        context.Response.Write("signed in");
+    }
+}
