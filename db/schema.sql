@@ -564,7 +564,10 @@ CREATE TABLE EmployeeCompOffRequest (
 CREATE TABLE EmployeeDocuments (
     EmployeeDocumentId int IDENTITY(1,1) NOT NULL,
     EmployeeId int NULL,
-    UploadedDate datetime NULL
+    UploadedDate datetime NULL,
+    DocumentTitle varchar(255) NULL,
+    Extension varchar(20) NULL,
+    LastModifiedBy varchar(255) NULL
 );
 
 CREATE TABLE EmployeeEducationDetails (

@@ -16,7 +16,7 @@ namespace SmartOfficePayroll.Controllers
             DataGridDAL objDataGridWrapper = new DataGridDAL();
             string RecordsToFetch = "0";
             ESSEmployee objEmployee = Session["objESSEmployee"] as ESSEmployee;
-            System.Data.DataTable dt = objDataGridWrapper.getDataGridRecordsWithMaxRecords("EmployeeDocuments", "EmployeeId=" + objEmployee.EmployeeId, Convert.ToInt32(RecordsToFetch), "", "");
+            System.Data.DataTable dt = objDataGridWrapper.getDataGridRecordsWithMaxRecords("EmployeeDocuments", "EmployeeDocuments.EmployeeId=" + objEmployee.EmployeeId, Convert.ToInt32(RecordsToFetch), "", "");
 
             List<EmployeeDocument> listEmpDoc = new List<EmployeeDocument>();
             EmployeeDocument empDoc;

@@ -116,7 +116,7 @@ namespace SmartOfficePayroll.Controllers
             dtDataGrid.Dispose();
 
             var objRequestAttendance = new DeviceDAL();
-            DataTable dtRequest = objRequestAttendance.GetEmployeeAppliedAttOverrideEntry(objEmployee.EmployeeId.ToString(), Convert.ToDateTime(Date1), Convert.ToDateTime(Date2));
+            DataTable dtRequest = objRequestAttendance.GetEmployeeAppliedAttOverrideEntryESSForAllDate(objEmployee.EmployeeId.ToString(), Convert.ToDateTime(Date1), Convert.ToDateTime(Date2));
 
             foreach (DataRow dtRequestrow in dtRequest.Rows)
             {

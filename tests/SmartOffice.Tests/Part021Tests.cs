@@ -140,6 +140,70 @@ public class Part021Tests
         Assert.Contains("You do not have  balance for this leave type.", page.Html);
         Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
     }
+
+    [Fact]
+    public void My_leaves_lists_the_entries_and_an_applied_leave_is_cancelled()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var client = SignedIn(emp.Login);
+        string from = new DateTime(Year, 8, 3).ToString("yyyy-MM-dd");
+        Post(client, "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", from }, { "ToDate", from },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "errand" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        Assert.Contains("My Leave Entries", client.Get("EmployeeLeaveEntry/EmployeeLeaveEntry").Html);
+        Assert.Contains("\"LeaveDate\":\"03-Aug-" + Year, client.Get("EmployeeLeaveEntry/EmployeeLeaveEntryIndexAsyc?LeaveTypeId=0&LeaveYear=" + Year).Html);
+        Assert.Contains("Cancel Applied Leave", client.Get("EmployeeLeaveEntry/CancelEmployeeLeaveEntry").Html);
+        int entryId = Convert.ToInt32(Sql("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id));
+        Assert.Contains("\"EmployeeLeaveEntryId\":" + entryId, client.Get("EmployeeLeaveEntry/CancelEmployeeLeaveEntryIndexAsyc").Html);
+        Assert.Contains("\"IsDeleted\":true", client.Get("EmployeeLeaveEntry/Delete?EmployeeLeaveEntryId=" + entryId).Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+    }
+
+    [Fact]
+    public void Leave_credit_history_lists_the_credits_of_the_year()
+    {
+        var emp = Employee();
+        int leaveTypeId = LeaveType(emp.Id, 0);
+        Sql("insert into EmployeeLeaveCreditHistory(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, LeaveAllotYear) values(@p0, @p1, @p2, 'Monthly', 1.5, @p3)", emp.Id, leaveTypeId, new DateTime(Year, 2, 1), Year);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Leave Credit History", client.Get("EmployeeLeaveEntry/EmployeeLeaveCreditHistory").Html);
+        Assert.Matches("\"CreditedCycle\":\"Monthly\",\"Credited\":1.5", client.Get("EmployeeLeaveEntry/EmployeeLeaveCreditHistoryIndexAsyc?Year=" + Year).Html);
+    }
+
+    [Fact]
+    public void Own_details_are_updated_and_the_password_is_changed_only_with_the_old_one()
+    {
+        var emp = Employee();
+        var client = SignedIn(emp.Login);
+        Assert.Contains(emp.Login, client.Get("BasicDetails/EmployeeDetails").Html);
+        var page = Post(client, "BasicDetails/UpdateEmployeeDetails", new Dictionary<string, string> { { "ContactNo", "9111111111" }, { "OfficialMobile", "" },
+            { "PersonaleMailID", "me@example.org" }, { "PermanentAddress", "Main Road 1" }, { "ResidentialAddress", "Main Road 1" } });
+        Assert.Contains("Details Updated successfully", page.Html);
+        Assert.Equal("me@example.org", Sql("select PersonaleMailID from Employees where EmployeeId=@p0", emp.Id));
+
+        Assert.Contains("Change Password", client.Get("BasicDetails/ChangePassword").Html);
+        page = Post(client, "BasicDetails/ChangePassword_Click", new Dictionary<string, string> { { "txt_OldPassword", "wrong" }, { "txt_NewPassword", "Pass-2" }, { "txt_ConfirmPassword", "Pass-2" } });
+        Assert.Contains("Old Password is wrong.", page.Html);
+        page = Post(client, "BasicDetails/ChangePassword_Click", new Dictionary<string, string> { { "txt_OldPassword", "Pass-1" }, { "txt_NewPassword", "Pass-2" }, { "txt_ConfirmPassword", "Pass-2" } });
+        Assert.Contains("Password Changed successfully", page.Html);
+        Assert.Equal(eTimeMate_Library.CommonFunction.Encrypt("Pass-2"), Sql("select LoginPassword from Employees where EmployeeId=@p0", emp.Id));
+    }
+
+    [Fact]
+    public void Documents_list_the_employees_documents_and_download_one()
+    {
+        var emp = Employee();
+        string title = SiteFixture.UniqueName("Offer letter ");
+        int docId = Id("insert into EmployeeDocuments(EmployeeId, DocumentTitle, Extension, UploadedDate, LastModifiedBy) values(@p0, @p1, '.pdf', @p2, 'admin')", emp.Id, title, DateTime.Today);
+        string folder = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/documents");
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, docId + ".pdf"), "%PDF-1.4 " + title);
+        Sql("update MasterSettings set EmployeeDocumentRepository=@p0", folder);
+        var client = SignedIn(emp.Login);
+        Assert.Contains(title, client.Get("EmployeeDocumentManager/Index").Html);
+        Assert.Contains(title, client.Get("EmployeeDocumentManager/Download?EmployeeDocumentId=" + docId + "&Extension=.pdf").Html);
+    }
 }
 
 /// <summary>

@@ -26,7 +26,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strSelectQuery = G.LI_ESS_ExtendedLeaveType;
                     break;
                 case "LeaveTypeWithRHAndCOFF":
-                    strSelectQuery = hasFilter ? G.LI_LeaveTypeWithRHAndCOFF.Replace("order by LeaveTypeCode", "") + " and " + FilterExpression + " order by LeaveTypeCode" : G.LI_LeaveTypeWithRHAndCOFF;
+                    // a filter may carry its own order by (EmployeeLeaveEntry's does)
+                    strSelectQuery = hasFilter ? G.LI_LeaveTypeWithRHAndCOFF.Replace("order by LeaveTypeCode", "") + " and " + FilterExpression + (FilterExpression.IndexOf("order by", StringComparison.OrdinalIgnoreCase) >= 0 ? "" : " order by LeaveTypeCode") : G.LI_LeaveTypeWithRHAndCOFF;
                     break;
                 case "Shift":
                     strSelectQuery = G.LI_Shift + (hasFilter ? " and " + FilterExpression : "") + " and RecordStatus=1 order by ShiftCode";
