@@ -165,10 +165,10 @@ public class Part021Tests
     {
         var emp = Employee();
         int leaveTypeId = LeaveType(emp.Id, 0);
-        Sql("insert into EmployeeLeaveCreditHistory(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, LeaveAllotYear) values(@p0, @p1, @p2, 'Monthly', 1.5, @p3)", emp.Id, leaveTypeId, new DateTime(Year, 2, 1), Year);
+        Sql("insert into EmployeeLeaveCreditHistory(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, LeaveAllotYear) values(@p0, @p1, @p2, @p2, 1.5, @p3)", emp.Id, leaveTypeId, new DateTime(Year, 2, 1), Year);
         var client = SignedIn(emp.Login);
         Assert.Contains("Leave Credit History", client.Get("EmployeeLeaveEntry/EmployeeLeaveCreditHistory").Html);
-        Assert.Matches("\"CreditedCycle\":\"Monthly\",\"Credited\":1.5", client.Get("EmployeeLeaveEntry/EmployeeLeaveCreditHistoryIndexAsyc?Year=" + Year).Html);
+        Assert.Matches("\"LeaveTypeName\":\"" + Sql("select LeaveTypeName from LeaveTypes where LeaveTypeId=@p0", leaveTypeId) + "\".*\"Credited\":1.5", client.Get("EmployeeLeaveEntry/EmployeeLeaveCreditHistoryIndexAsyc?Year=" + Year).Html);
     }
 
     [Fact]

@@ -31,7 +31,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 Email = objStaff.Email,
                 ContactNo = objStaff.ContactNo,
                 LoginName = objStaff.LoginName,
-                LoginPassword = objStaff.LoginPassword,
+                LoginPassword = LoginPassword,   // as stored (encrypted); Staff holds it decrypted
                 Gender = objStaff.Gender,
                 Designation = objStaff.Designation,
                 DOJ = objStaff.DOJ,

@@ -54,7 +54,7 @@ namespace eTimeMate_Library.ClassObj
         public string LeaveTypeName { get; set; }
         public string LeaveTypeCode { get; set; }
         public DateTime CreditedDate { get; set; }
-        public string CreditedCycle { get; set; }
+        public DateTime CreditedCycle { get; set; }
         public double Credited { get; set; }
         public int LeaveAllotYear { get; set; }
     }
