@@ -203,7 +203,7 @@ namespace SmartOfficePayroll.Controllers
                         // one field.
                         dtbl.Rows.Add(dtr["DeviceLogId"], "Att Regularize Entry", "0", dtr["UserId"], strEmployeeName, System.Convert.ToDateTime(dtr["LogDate"]).ToString("dd-MMM-yyyy HH:mm:ss"),
                             System.Convert.ToDateTime(dtr["LogDate"]).ToString("dd-MMM-yyyy HH:mm:ss"), System.Convert.ToDateTime(dtr["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"),
-                            System.Convert.ToDateTime(dtr["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"), "", "", objAttendanceLogs.InTime, objAttendanceLogs.OutTime, (dtr["Remarks"] + "---" + dtr["LogRecordLocation"]),
+                            System.Convert.ToDateTime(dtr["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"), "", "", objAttendanceLogs.PunchInTime, objAttendanceLogs.PunchOutTime, (dtr["Remarks"] + "---" + dtr["LogRecordLocation"]),
                             "", "1900-01-01", "", '0', "");
                     }
 

@@ -204,6 +204,25 @@ public class Part021Tests
         Assert.Contains(title, client.Get("EmployeeDocumentManager/Index").Html);
         Assert.Contains(title, client.Get("EmployeeDocumentManager/Download?EmployeeDocumentId=" + docId + "&Extension=.pdf").Html);
     }
+
+    [Fact]
+    public void Out_door_request_reaches_the_managers_lists()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Apply Out Door", client.Get("Apply/ApplyOutDoor").Html);
+        string day = new DateTime(Year, 9, 7).ToString("yyyy-MM-dd");
+        var page = Post(client, "Apply/ApplyOutDoor_Click", new Dictionary<string, string> { { "strFromDate", day }, { "strtoDate", day }, { "Begintime", "10:00" },
+            { "Endtime", "13:00" }, { "OutDoorType", "Official" }, { "ReportingManagersMailIds", manager.Id.ToString() }, { "Remarks", "client visit" } });
+        Assert.Contains("OutDoor Entry Applied Successfully.", page.Html);
+
+        var boss = SignedIn(manager.Login);
+        Assert.Contains("Team Out Door Requests", boss.Get("ManagerDetail/EmployeeODEntryDetailsIndex").Html);
+        Assert.Contains(emp.Login, boss.Get("ManagerDetail/EmployeeODEntryDetailsIndexAsyc?strFromDate=" + day + "&strToDate=" + day).Html);
+        Assert.Contains("Team Requests To Be Approved", boss.Get("ManagerDetail/ManagerDetailsToBeApprovedIndex").Html);
+        Assert.Matches("\"ApplicationType\":\"OutDoorEntry\",\"EmployeeId\":\"" + emp.Id + "\"", boss.Get("ManagerDetail/ManagerDetailsToBeApprovedIndexAsyc?FromDate=" + day + "&ToDate=" + day).Html);
+    }
 }
 
 /// <summary>

@@ -26,6 +26,18 @@ namespace eTimeMate_Library.Data_Access_Layler
                 ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@FromDate", Convert.ToDateTime(FromDate)), ("@ToDate", Convert.ToDateTime(ToDate))) > 0;
         }
 
+        /// <summary>
+        /// Out-door entries waiting for approval of the employees (comma separated ids) starting
+        /// between FromDate and ToDate, with the employee's code and name (as GetEmployeeAppliedLeaveESS
+        /// for leave).
+        /// </summary>
+        public static DataTable GetEmployeeAppliedODEntryESS(this EmployeeSpecialEntryDAL objDAL, string EmployeeIds, string FromDate, string ToDate)
+        {
+            string Ids = string.Join(",", (EmployeeIds ?? "").Split(',').Where(id => id.Trim().Length > 0 && id.Trim().All(char.IsDigit)).Select(id => id.Trim()));
+            return objDAL.eTime_ExecuteDataTable_Parameterize("select EmployeeSpecialEntries.*, Employees.EmployeeCode, Employees.EmployeeName from EmployeeSpecialEntries inner join Employees on EmployeeSpecialEntries.EmployeeId=Employees.EmployeeId where EmployeeSpecialEntries.EmployeeId in (" + (Ids == "" ? "0" : Ids) + ") and ODApplicationStatus='Applied' and SpecialEntryDate between @FromDate and @ToDate and Employees.RecordStatus=1 order by SpecialEntryDate desc", "",
+                ("@FromDate", Convert.ToDateTime(FromDate).Date), ("@ToDate", Convert.ToDateTime(ToDate).Date));
+        }
+
         /// <summary>The codes of the leave types that the filter selects, comma-separated.</summary>
         public static string GetLeaveTypeCodes(this LeaveTypeDAL objDAL, string FilterExpression)
         {

@@ -32,36 +32,27 @@ namespace SmartOfficePayroll.Models
         public IResponseAjax(TSuccess success, TMessage message) : base(success, message) { }
     }
 
-    /// <summary>One request (leave, OD, comp-off, OT, regularization ...) waiting for the manager, a row of the manager's grid.</summary>
+    /// <summary>One request (leave, OD, regularization, override, OT ...) waiting for the manager: a row of the manager's grid, as the controller's table holds it (all text).</summary>
     public class ManagerAppliedEntries
     {
-        public string EntryType { get; set; }
-        public int EmployeeId { get; set; }
+        public string Id { get; set; }
+        public string ApplicationType { get; set; }
+        public string EmployeeId { get; set; }
         public string EmployeeCode { get; set; }
         public string EmployeeName { get; set; }
-        public int EmployeeLeaveEntryId { get; set; }
-        public int EmployeeSpecialEntryId { get; set; }
-        public int EmployeeOTApprovedId { get; set; }
-        public int PreserveEmployeeAttendanceId { get; set; }
-        public long DeviceLogId { get; set; }
-        public int LeaveTypeId { get; set; }
-        public string LeaveTypeCode { get; set; }
-        public string LeaveDate { get; set; }
-        public string ToDate { get; set; }
+        public string StrFromDate { get; set; }
+        public string StrToDate { get; set; }
+        public string StrControllerFromDate { get; set; }
+        public string StrControllerToDate { get; set; }
+        public string LeaveTypeName { get; set; }
         public string LeaveStatus { get; set; }
+        public string Begintime { get; set; }
+        public string EndTime { get; set; }
+        public string Remarks { get; set; }
         public string ApplicableSession { get; set; }
         public string AppliedDate { get; set; }
-        public string AttachmentFileName { get; set; }
-        public string SpecialEntryDate { get; set; }
-        public string BeginTime { get; set; }
-        public string EndTime { get; set; }
         public string OutDoorType { get; set; }
-        public string AttendanceDate { get; set; }
-        public string AttStatus { get; set; }
-        public string OverTime { get; set; }
-        public string LogDate { get; set; }
-        public string LogRecordLocation { get; set; }
-        public string UserId { get; set; }
-        public string Remarks { get; set; }
+        public string LeaveTypeId { get; set; }
+        public string AttachmentFileName { get; set; }
     }
 }
