@@ -223,6 +223,32 @@ public class Part021Tests
         Assert.Contains("Team Requests To Be Approved", boss.Get("ManagerDetail/ManagerDetailsToBeApprovedIndex").Html);
         Assert.Matches("\"ApplicationType\":\"OutDoorEntry\",\"EmployeeId\":\"" + emp.Id + "\"", boss.Get("ManagerDetail/ManagerDetailsToBeApprovedIndexAsyc?FromDate=" + day + "&ToDate=" + day).Html);
     }
+
+    [Fact]
+    public void Expense_claim_is_submitted_and_approved_by_the_manager()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int categoryId = Id("insert into PRoll_ExpenseCategory(ExpenseName) values('Travel')");
+        int subCategoryId = Id("insert into PRoll_ExpenseSubCategory(ExpenseCategoryId, ExpenseSubCategory, IsActive) values(@p0, @p1, 1)", categoryId, SiteFixture.UniqueName("Taxi "));
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Expense Claims", client.Get("ExpenseClaimDetails/Index").Html);
+        string invoice = SiteFixture.UniqueName("INV");
+        var page = Post(client, "ExpenseClaimDetails/SubmitExpenseClaim", new Dictionary<string, string> { { "ExpenseSubCategoryId", subCategoryId.ToString() }, { "InvoiceNumber", invoice },
+            { "InvoiceDate", new DateTime(Year, 5, 4).ToString("yyyy-MM-dd") }, { "Amount", "450" }, { "EmployeeRemarks", "airport" }, { "ModeOfPayment", "Cash" } });
+        Assert.Contains("Expense Claim applied Successfully.", page.Html);
+        Assert.Contains(invoice, client.Get("ExpenseClaimDetails/IndexAsyc?ExpenseSubCategoryId=" + subCategoryId).Html);
+        int claimId = Convert.ToInt32(Sql("select EmployeeExpenseClaimId from PRoll_EmployeeExpenseClaim where InvoiceNumber=@p0", invoice));
+
+        var boss = SignedIn(manager.Login);
+        Assert.Contains("Team Expense Claims", boss.Get("ExpenseClaimDetails/ManagerIndex").Html);
+        Assert.Contains(invoice, boss.Get("ExpenseClaimDetails/ManagerIndexAsyc?ExpenseSubCategoryId=" + subCategoryId).Html);
+        page = Post(boss, "ExpenseClaimDetails/SubmitManagerExpenseClaim", new Dictionary<string, string> { { "EmployeeExpenseClaimId", claimId.ToString() }, { "EmployeeId", emp.Id.ToString() },
+            { "ExpenseSubCategoryId", subCategoryId.ToString() }, { "PayrollMonth", new DateTime(Year, 5, 1).ToString("yyyy-MM-dd") }, { "InvoiceNumber", invoice }, { "Amount", "450" },
+            { "ModeOfPayment", "Cash" }, { "IsApproved", "true" }, { "ManagerRemarks", "ok" } });
+        Assert.Contains("Expense Claim Saved Successfully.", page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from PRoll_EmployeeExpenseClaim where EmployeeExpenseClaimId=@p0", claimId)));
+    }
 }
 
 /// <summary>
