@@ -49,7 +49,7 @@ namespace SmartOfficePayroll.Controllers
             EmployeeLeaveEntryDAL objBL = new EmployeeLeaveEntryDAL();
             Boolean isLeaveExists = objBL.IsAppliedLeaveExistsBetweenFromDateToDate(EmployeeId.ToString(), LeaveTypeId, Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd"), Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd"));
 
-            if (isLeaveExists)
+            if (!isLeaveExists)
             {
                 ViewBag.Message = "Applied Leave Entry does not Exist.";
                 return View();

@@ -249,6 +249,24 @@ public class Part021Tests
         Assert.Contains("Expense Claim Saved Successfully.", page.Html);
         Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from PRoll_EmployeeExpenseClaim where EmployeeExpenseClaimId=@p0", claimId)));
     }
+
+    [Fact]
+    public void Mail_link_approves_a_leave_only_with_an_employee_login()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        string day = new DateTime(Year, 10, 5).ToString("yyyy-MM-dd");
+        Post(SignedIn(emp.Login), "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", day }, { "ToDate", day },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "doctor" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        string link = "ManagerDetail/LeaveApproveDeclined?LeaveTypeId=" + leaveTypeId + "&eMail=&LeaveStatus=1&Reason=doctor&ContactNumber=&LoginName=" + manager.Login
+            + "&EmployeeId=" + emp.Id + "&FromDate=" + day + "&ToDate=" + day + "&Status=Approved&ApplicableSession=All&ManagerId=" + manager.Id + "&LoginPassword=";
+        var mail = site.Anonymous();
+        Assert.Contains("Invalid UserName and Password", mail.Get(link + "wrong").Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+        Assert.Contains("Leave has been Approved.", mail.Get(link + "Pass-1").Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+    }
 }
 
 /// <summary>
