@@ -874,8 +874,6 @@ CREATE TABLE EmployeeShift (
 
 CREATE TABLE EmployeesLeavesBalance (
     EmployeeId int NULL,
-    Employees varchar(255) NULL,
-    Gender varchar(100) NULL,
     IsLeaveCarryForwarded int NULL,
     LeaveBalance float NULL,
     LeaveLapse float NULL,

@@ -12,13 +12,9 @@ namespace SmartOfficePayroll.Controllers
     using System.Data.SqlClient;
     using System.Web.Mvc;
 
-    using Microsoft.Reporting.WebForms;
 
     using eTimeMate_Library.Data_Access_Layler;
     using eTimeMate_Library.ClassObj;
-    using eTimeMate_Library.Classes;
-    using SmartOfficePayroll.Utility;
-    using eTimeMate_Library.Utilities;
 
     public partial class ApplyController : Controller
     {

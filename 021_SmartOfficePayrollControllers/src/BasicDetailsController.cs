@@ -1,6 +1,5 @@
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Data_Access_Object;
 using log4net;
 using System;
 using System.Collections;
@@ -19,7 +18,7 @@ namespace SmartOfficePayroll.Controllers
         {
             ESSEmployee objLoginUser = Session["objESSEmployee"] as ESSEmployee;
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee;
+            Staff objEmployee;
             if (Id == 0)
             {
                  objEmployee = objEmployeeDAL.GetEmployeeDetails(objLoginUser.EmployeeId);
@@ -28,7 +27,7 @@ namespace SmartOfficePayroll.Controllers
             {
                  objEmployee = objEmployeeDAL.GetEmployeeDetails(Id);
             }
-            objEmployee.Designation = objEmployeeDAL.GetDesignationByDesignationId(objEmployee.Designation);
+            objEmployee.Designation = objEmployeeDAL.GetDesignationnByDesignationId(objEmployee.Designation);
             return View(objEmployee);
         }
 
@@ -44,7 +43,7 @@ namespace SmartOfficePayroll.Controllers
             htEstEmployee.Add("ResidentialAddress", objFormCollection["ResidentialAddress"]);
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
             objEmployeeDAL.UpdateEmployeeESS(htEstEmployee, "EmployeeId=" + objLoginUser.EmployeeId);
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(objLoginUser.EmployeeId);
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(objLoginUser.EmployeeId);
             ViewBag.Message = "Details Updated successfully";
             return View("EmployeeDetails", objEmployee);
         }

@@ -1,13 +1,11 @@
 using System;
 using System.Web.Mvc;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Common.BusinessObjects;
 using eTimeMate_Library.Data_Access_Layler;
-using eTimeMate_Library.Help_Class;
-using HRMPayroll.Helpers;
 using Kendo.Mvc.UI;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
 using SmartOfficeStoreProcedureLibrary.Models;
+using SmartOfficePayroll.Models;
 
 
 namespace SmartOfficePayroll.Controllers
@@ -16,7 +14,7 @@ namespace SmartOfficePayroll.Controllers
     {
         public ActionResult Index()
         {
-            ListDAL objListDAL = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement objListDAL = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
             ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
             ViewBag.FBPTypeList = objListDAL.GetSelectList("FBPType", "", "", "", false, false, false, "");
             var loggedUser = Session["objESSEmployee"] as ESSEmployee;

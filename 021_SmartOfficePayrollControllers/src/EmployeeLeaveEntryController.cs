@@ -116,7 +116,7 @@ namespace SmartOfficePayroll.Controllers
             dtDataGrid.Dispose();
 
             var objRequestAttendance = new DeviceDAL();
-            DataTable dtRequest = objRequestAttendance.GetEmployeeAppliedAttOverrideEntry(objEmployee.EmployeeId.ToString(), Convert.ToDateTime(Date1), Convert.ToDateTime(Date2));
+            DataTable dtRequest = objRequestAttendance.GetEmployeeAppliedAttOverrideEntryESSForAllDate(objEmployee.EmployeeId.ToString(), Convert.ToDateTime(Date1), Convert.ToDateTime(Date2));
 
             foreach (DataRow dtRequestrow in dtRequest.Rows)
             {
@@ -293,7 +293,7 @@ namespace SmartOfficePayroll.Controllers
             EmployeeLeaveEntry objEmployeeLeaveEntry = objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryDetails(Convert.ToInt32(EmployeeLeaveEntryId));
 
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(objEmployeeLeaveEntry.EmployeeId);
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(objEmployeeLeaveEntry.EmployeeId);
             string WorkFlowStatus = objEmployeeDAL.GetWorkFlowStatusForRequestForLeave(objEmployee.EmployeeId.ToString(), objEmployee.DepartmentId.ToString(), objEmployee.CompanyId.ToString(), objEmployee.Location.ToString(),
                 Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate).ToString("yyyy-MM-dd"), Convert.ToDateTime(objEmployeeLeaveEntry.ToDate).ToString("yyyy-MM-dd"), objEmployeeLeaveEntry.LeaveTypeId.ToString());
             

@@ -5,9 +5,8 @@ using Kendo.Mvc.UI;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System.Collections.Generic;
 using System.Linq;
-using pelteLin_Library.Data_Access_Layler;
+using eTimeMate_Library.Data_Access_Layler;
 using SmartOfficePayroll.Models;
-using pelteLin_Library.ClassObj;
 
 namespace SmartOfficePayroll.Controllers
 {
@@ -20,12 +19,12 @@ namespace SmartOfficePayroll.Controllers
             ESSEmployee objESSEmployee = (Session["objESSEmployee"] as ESSEmployee);
             iEmployeeId = objESSEmployee.EmployeeId;
 
-            ListDAL objListDAL = new ListDAL();
+            SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement objListDAL = new SmartOfficeStoreProcedureLibrary.DataAccessLayer.ListManagement();
 
             ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
 
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
-            Employee objEmployee = objEmployeeDAL.GetEmployeeDetails(iEmployeeId);
+            Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(iEmployeeId);
 
             ViewBag.EmployeeId = objEmployee.EmployeeId;
             ViewBag.EmployeeCode = objEmployee.EmployeeCode;
@@ -183,7 +182,7 @@ namespace SmartOfficePayroll.Controllers
         }
 
         [HttpPost]
-        public JsonResult SubmitEmployeeHRADeclaration_Click(pelteLin_Library.ClassObj.EmployeeMonthlyRentPaid objEmployeeMonthlyRentPaid)
+        public JsonResult SubmitEmployeeHRADeclaration_Click(eTimeMate_Library.ClassObj.EmployeeMonthlyRentPaid objEmployeeMonthlyRentPaid)
         {
             EmployeeTDSExemptionManagement objEmployeeTDSExemptionManagement = new EmployeeTDSExemptionManagement();
             bool IsITDeclarationLocked = objEmployeeTDSExemptionManagement.IsITDeclarationLocked(objEmployeeMonthlyRentPaid.EmployeeId, objEmployeeMonthlyRentPaid.FinancialYear);

@@ -7,11 +7,10 @@ using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
 using Kendo.Mvc.UI;
 using Kendo.Mvc.Extensions;
-using Microsoft.Reporting.WebForms;
 using System.Security.Cryptography;
 using System.Net.Mail;
-using eTimeMate_Library.Shared_classes;
 using eTimeMate_Library;
+using SmartOfficePayroll.Models;
 
 namespace SmartOfficePayroll.Controllers
 {
@@ -204,7 +203,7 @@ namespace SmartOfficePayroll.Controllers
                         // one field.
                         dtbl.Rows.Add(dtr["DeviceLogId"], "Att Regularize Entry", "0", dtr["UserId"], strEmployeeName, System.Convert.ToDateTime(dtr["LogDate"]).ToString("dd-MMM-yyyy HH:mm:ss"),
                             System.Convert.ToDateTime(dtr["LogDate"]).ToString("dd-MMM-yyyy HH:mm:ss"), System.Convert.ToDateTime(dtr["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"),
-                            System.Convert.ToDateTime(dtr["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"), "", "", objAttendanceLogs.InTime, objAttendanceLogs.OutTime, (dtr["Remarks"] + "---" + dtr["LogRecordLocation"]),
+                            System.Convert.ToDateTime(dtr["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"), "", "", objAttendanceLogs.PunchInTime, objAttendanceLogs.PunchOutTime, (dtr["Remarks"] + "---" + dtr["LogRecordLocation"]),
                             "", "1900-01-01", "", '0', "");
                     }
 

@@ -9,15 +9,12 @@ using eTimeMate_Library.ClassObj;
 using System.Collections;
 using System.Configuration;
 using System.Net.Mail;
-using eTimeMate_Library.Property_Classes;
-using eTimeMate_Library.ESSClassObj.ESS_Settings_PropertyClasses;
 
 using SmartOfficePayroll.Models;
-using SmartOfficePayroll.ESSController;
 
 namespace SmartOfficePayroll.Controllers
 {
-    public class ManagerDetailController : Controller
+    public partial class ManagerDetailController : Controller
     {
         public ActionResult LeaveApproveDeclined(string LeaveTypeId, string eMail, string LeaveStatus, string Reason, string ContactNumber, string LoginName, string LoginPassword, string EmployeeId, string FromDate, string ToDate, string Status, string ApplicableSession, string ManagerId)
         {
@@ -30,7 +27,7 @@ namespace SmartOfficePayroll.Controllers
             string pass = CommonFunction.Encrypt(Request.QueryString["LoginPassword"].Replace("###", "&"));
 
             EmployeeDAL empDAL = new EmployeeDAL();
-            Employee objEmp = empDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
+            Staff objEmp = empDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
 
             LeaveTypeDAL OBJLeaveTypeDAL = new LeaveTypeDAL();
             LeaveType OBJLeaveType = OBJLeaveTypeDAL.GetLeaveTypeDetails(Convert.ToInt32(LeaveTypeId));
@@ -52,7 +49,7 @@ namespace SmartOfficePayroll.Controllers
             EmployeeLeaveEntryDAL objBL = new EmployeeLeaveEntryDAL();
             Boolean isLeaveExists = objBL.IsAppliedLeaveExistsBetweenFromDateToDate(EmployeeId.ToString(), LeaveTypeId, Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd"), Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd"));
 
-            if (isLeaveExists)
+            if (!isLeaveExists)
             {
                 ViewBag.Message = "Applied Leave Entry does not Exist.";
                 return View();
@@ -123,7 +120,7 @@ namespace SmartOfficePayroll.Controllers
                 html = html + "<tr><td>Reason:</td><td>" + Reason + "</td></tr>";
                 html += "</table>";
                 html += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
-                Maildetail getMaildetail = obj.GetMailSettingsDetails();
+                SMTPMailSetting getMaildetail = obj.GetMailSettingsDetails();
 
 
                 CommonFunction.SendmailString_Async(getMaildetail.email, getMaildetail.SMTPHost, Convert.ToInt16(getMaildetail.Port), Convert.ToBoolean(getMaildetail.EnableSSL), getMaildetail.DisplayName, getMaildetail.SMTPUserName,
@@ -147,7 +144,7 @@ namespace SmartOfficePayroll.Controllers
                 EmployeeLeaveEntry objEmployeeLeaveEntry = new EmployeeLeaveEntry();
 
                 EmployeeDAL empDALs = new EmployeeDAL();
-                Employee objEmps = empDALs.GetEmployeeDetails(Convert.ToInt32(ManagerId));
+                Staff objEmps = empDALs.GetEmployeeDetails(Convert.ToInt32(ManagerId));
 
 
                 objEmployeeLeaveEntry.EmployeeCodes = new ArrayList();
@@ -199,7 +196,7 @@ namespace SmartOfficePayroll.Controllers
                 html += "</table>";
                 html += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
                 SettingsDAL objDal = new SettingsDAL();
-                Maildetail getMaildetail = objDal.GetMailSettingsDetails();
+                SMTPMailSetting getMaildetail = objDal.GetMailSettingsDetails();
 
 
                 CommonFunction.SendmailString_Async(getMaildetail.email, getMaildetail.SMTPHost, Convert.ToInt16(getMaildetail.Port), Convert.ToBoolean(getMaildetail.EnableSSL), getMaildetail.DisplayName, getMaildetail.SMTPUserName,

@@ -1,0 +1,292 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using Xunit;
+
+// Issue 16, part 021 (the employee self-service MVC controllers): each job through the started
+// site for employees made for the try, signed in behind the licence check (ESSSignIn.ashx below).
+[Collection("site")]
+public class Part021Tests
+{
+    readonly SiteFixture site;
+    static readonly int Year = DateTime.Now.Year;
+
+    public Part021Tests(SiteFixture site)
+    {
+        this.site = site;
+        File.WriteAllText(Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/ESSSignIn.ashx"),
+            "<%@ WebHandler Language=\"C#\" Class=\"TestESSSignInHandler, SmartOffice.Tests\" %>\n");
+    }
+
+    static object Sql(string sql, params object[] args)
+    {
+        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
+        {
+            c.Open();
+            var cmd = new SqlCommand(sql, c);
+            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+            return cmd.ExecuteScalar();
+        }
+    }
+
+    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
+
+    /// <summary>A working employee of company, department, category and location 1 with an ESS login (password Pass-1).</summary>
+    static (int Id, string Login) Employee(int? managerId = null)
+    {
+        string code = SiteFixture.UniqueName("e");
+        int id = Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, DOC, Gender, ContactNo, HolidayGroup, LoginName, LoginPassword) " +
+            "values(@p0, @p1, @p1, 1, 1, 1, 1, 1, 'Working', '2020-01-01', '2020-01-01', 'Male', '9000000001', 0, @p1, @p2)", "Emp " + code, code, eTimeMate_Library.CommonFunction.Encrypt("Pass-1"));
+        if (managerId != null)
+            Sql("insert into EmployeeReportingManagers(EmployeeId, ReportingManagerId, ManagerLevel) values(@p0, @p1, 'Primary')", id, managerId.Value);
+        return (id, code);
+    }
+
+    SiteClient SignedIn(string login)
+    {
+        var client = site.Anonymous();
+        var page = client.Get("ESSSignIn.ashx?LoginName=" + login);
+        Assert.True(page.Status == HttpStatusCode.OK, "ESSSignIn.ashx: " + page.Status + " " + page.Html);
+        return client;
+    }
+
+    static SitePage Post(SiteClient client, string path, Dictionary<string, string> fields)
+    {
+        return client.PostBack(new SitePage { Path = path, Html = "" }, null, fields);
+    }
+
+    /// <summary>A leave type for the employees' category with the given balance of the employee this year.</summary>
+    static int LeaveType(int employeeId, double balance)
+    {
+        string code = SiteFixture.UniqueName("L").Substring(0, 6);
+        int leaveTypeId = Id("insert into LeaveTypes(LeaveTypeName, LeaveTypeCode, Gender, RecordStatus, YearlyLimit, CarryForwardLimit, IsAllowNegativeBalance, AvailFrom, AllotFrom) values(@p0, @p1, 'All', 1, '12', 0, 0, 'JoiningDate', 'JoiningDate')", "Leave " + code, code);
+        Sql("update Categories set ApplicableLeaves = coalesce(ApplicableLeaves, '') + ',' + @p0 where CategoryId=1", leaveTypeId.ToString());
+        Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance) values(@p0, @p1, @p2, @p3)", employeeId, leaveTypeId, Year, balance);
+        return leaveTypeId;
+    }
+
+    [Fact]
+    public void Sign_in_checks_the_licence_and_the_pages_send_a_missing_session_to_SessionExpired()
+    {
+        var emp = Employee();
+        var client = site.Anonymous();
+        Assert.Contains("Login Name", client.Get("MainPage/Index").Html);
+        var page = Post(client, "MainPage/Index", new Dictionary<string, string> { { "LoginName", emp.Login }, { "LoginPassword", "Pass-1" } });
+        Assert.Contains("License key is not valid", page.Html);
+        page = client.Get("Apply/ApplyLeave");
+        Assert.Contains("MainPage/SessionExpired", page.Location);
+    }
+
+    [Fact]
+    public void Holiday_list_shows_the_holidays_of_the_employees_company_for_the_year()
+    {
+        var emp = Employee();
+        string name = SiteFixture.UniqueName("Holiday ");
+        Sql("insert into Holidays(HolidayName, HolidayDate, HolidayType, CompanyId, HolidayGroupId, RecordStatus) values(@p0, @p1, 'Normal', 1, 0, 1)", name, new DateTime(Year, 3, 14));
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Holiday List", client.Get("HolidayList/Index").Html);
+        Assert.Contains(name, client.Get("HolidayList/IndexAsyc?Year=" + Year).Html);
+        Assert.DoesNotContain(name, client.Get("HolidayList/IndexAsyc?Year=" + (Year - 1)).Html);
+    }
+
+    [Fact]
+    public void Leave_balance_lists_the_employees_leave_types_with_their_balance()
+    {
+        var emp = Employee();
+        int leaveTypeId = LeaveType(emp.Id, 7.5);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Leave Balance", client.Get("LeaveBalanceSummary/Index").Html);
+        var json = client.Get("EmployeeLeaveEntry/EmployeeLeaveSummaryIndexAsyc?Year=" + Year).Html;
+        Assert.Matches("\"LeaveTypeId\":\"" + leaveTypeId + "\"[^}]*\"LeaveBalance\":\"7.5\"", json);
+    }
+
+    [Fact]
+    public void Leave_application_and_the_managers_approval()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Apply Leave", client.Get("Apply/ApplyLeave").Html);
+        string from = new DateTime(Year, 6, 2).ToString("yyyy-MM-dd"), to = new DateTime(Year, 6, 3).ToString("yyyy-MM-dd");
+        var leave = new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", from }, { "ToDate", to }, { "LeaveStatus", "1" },
+            { "LeaveBalance", "5" }, { "Remarks", "family" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } };
+        var page = Post(client, "Apply/ApplyLeave_Click", leave);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+
+        var boss = SignedIn(manager.Login);
+        var list = boss.Get("ManagerDetail/EmployeeLeaveEntryDetailsAsyc?LeaveTypeId=0&strFromDate=" + from + "&strToDate=" + to);
+        Assert.Contains(emp.Login, list.Html);
+        page = Post(boss, "ManagerDetail/EmployeeLeaveEntry_Click", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FromDate", from }, { "ToDate", to },
+            { "LeaveTypeId", leaveTypeId.ToString() }, { "LeaveStatus", "1" }, { "ApplicableSession", "All" }, { "Remarks", "family" }, { "ManagerRemarks", "ok" }, { "IsApproved", "true" } });
+        Assert.Equal(1, Convert.ToInt32(Sql("select max(IsApproved) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+    }
+
+    [Fact]
+    public void A_leave_over_the_balance_is_refused()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 1);
+        var client = SignedIn(emp.Login);
+        string from = new DateTime(Year, 7, 6).ToString("yyyy-MM-dd"), to = new DateTime(Year, 7, 10).ToString("yyyy-MM-dd");
+        var page = Post(client, "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", from }, { "ToDate", to },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "-4" }, { "Remarks", "trip" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        Assert.Contains("You do not have  balance for this leave type.", page.Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+    }
+
+    [Fact]
+    public void My_leaves_lists_the_entries_and_an_applied_leave_is_cancelled()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var client = SignedIn(emp.Login);
+        string from = new DateTime(Year, 8, 3).ToString("yyyy-MM-dd");
+        Post(client, "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", from }, { "ToDate", from },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "errand" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        Assert.Contains("My Leave Entries", client.Get("EmployeeLeaveEntry/EmployeeLeaveEntry").Html);
+        Assert.Contains("\"LeaveDate\":\"03-Aug-" + Year, client.Get("EmployeeLeaveEntry/EmployeeLeaveEntryIndexAsyc?LeaveTypeId=0&LeaveYear=" + Year).Html);
+        Assert.Contains("Cancel Applied Leave", client.Get("EmployeeLeaveEntry/CancelEmployeeLeaveEntry").Html);
+        int entryId = Convert.ToInt32(Sql("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id));
+        Assert.Contains("\"EmployeeLeaveEntryId\":" + entryId, client.Get("EmployeeLeaveEntry/CancelEmployeeLeaveEntryIndexAsyc").Html);
+        Assert.Contains("\"IsDeleted\":true", client.Get("EmployeeLeaveEntry/Delete?EmployeeLeaveEntryId=" + entryId).Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+    }
+
+    [Fact]
+    public void Leave_credit_history_lists_the_credits_of_the_year()
+    {
+        var emp = Employee();
+        int leaveTypeId = LeaveType(emp.Id, 0);
+        Sql("insert into EmployeeLeaveCreditHistory(EmployeeId, LeaveTypeId, CreditedDate, CreditedCycle, Credited, LeaveAllotYear) values(@p0, @p1, @p2, @p2, 1.5, @p3)", emp.Id, leaveTypeId, new DateTime(Year, 2, 1), Year);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Leave Credit History", client.Get("EmployeeLeaveEntry/EmployeeLeaveCreditHistory").Html);
+        Assert.Matches("\"LeaveTypeName\":\"" + Sql("select LeaveTypeName from LeaveTypes where LeaveTypeId=@p0", leaveTypeId) + "\".*\"Credited\":1.5", client.Get("EmployeeLeaveEntry/EmployeeLeaveCreditHistoryIndexAsyc?Year=" + Year).Html);
+    }
+
+    [Fact]
+    public void Own_details_are_updated_and_the_password_is_changed_only_with_the_old_one()
+    {
+        var emp = Employee();
+        var client = SignedIn(emp.Login);
+        Assert.Contains(emp.Login, client.Get("BasicDetails/EmployeeDetails").Html);
+        var page = Post(client, "BasicDetails/UpdateEmployeeDetails", new Dictionary<string, string> { { "ContactNo", "9111111111" }, { "OfficialMobile", "" },
+            { "PersonaleMailID", "me@example.org" }, { "PermanentAddress", "Main Road 1" }, { "ResidentialAddress", "Main Road 1" } });
+        Assert.Contains("Details Updated successfully", page.Html);
+        Assert.Equal("me@example.org", Sql("select PersonaleMailID from Employees where EmployeeId=@p0", emp.Id));
+
+        Assert.Contains("Change Password", client.Get("BasicDetails/ChangePassword").Html);
+        page = Post(client, "BasicDetails/ChangePassword_Click", new Dictionary<string, string> { { "txt_OldPassword", "wrong" }, { "txt_NewPassword", "Pass-2" }, { "txt_ConfirmPassword", "Pass-2" } });
+        Assert.Contains("Old Password is wrong.", page.Html);
+        page = Post(client, "BasicDetails/ChangePassword_Click", new Dictionary<string, string> { { "txt_OldPassword", "Pass-1" }, { "txt_NewPassword", "Pass-2" }, { "txt_ConfirmPassword", "Pass-2" } });
+        Assert.Contains("Password Changed successfully", page.Html);
+        Assert.Equal(eTimeMate_Library.CommonFunction.Encrypt("Pass-2"), Sql("select LoginPassword from Employees where EmployeeId=@p0", emp.Id));
+    }
+
+    [Fact]
+    public void Documents_list_the_employees_documents_and_download_one()
+    {
+        var emp = Employee();
+        string title = SiteFixture.UniqueName("Offer letter ");
+        int docId = Id("insert into EmployeeDocuments(EmployeeId, DocumentTitle, Extension, UploadedDate, LastModifiedBy) values(@p0, @p1, '.pdf', @p2, 'admin')", emp.Id, title, DateTime.Today);
+        string folder = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/documents");
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, docId + ".pdf"), "%PDF-1.4 " + title);
+        Sql("update MasterSettings set EmployeeDocumentRepository=@p0", folder);
+        var client = SignedIn(emp.Login);
+        Assert.Contains(title, client.Get("EmployeeDocumentManager/Index").Html);
+        Assert.Contains(title, client.Get("EmployeeDocumentManager/Download?EmployeeDocumentId=" + docId + "&Extension=.pdf").Html);
+    }
+
+    [Fact]
+    public void Out_door_request_reaches_the_managers_lists()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Apply Out Door", client.Get("Apply/ApplyOutDoor").Html);
+        string day = new DateTime(Year, 9, 7).ToString("yyyy-MM-dd");
+        var page = Post(client, "Apply/ApplyOutDoor_Click", new Dictionary<string, string> { { "strFromDate", day }, { "strtoDate", day }, { "Begintime", "10:00" },
+            { "Endtime", "13:00" }, { "OutDoorType", "Official" }, { "ReportingManagersMailIds", manager.Id.ToString() }, { "Remarks", "client visit" } });
+        Assert.Contains("OutDoor Entry Applied Successfully.", page.Html);
+
+        var boss = SignedIn(manager.Login);
+        Assert.Contains("Team Out Door Requests", boss.Get("ManagerDetail/EmployeeODEntryDetailsIndex").Html);
+        Assert.Contains(emp.Login, boss.Get("ManagerDetail/EmployeeODEntryDetailsIndexAsyc?strFromDate=" + day + "&strToDate=" + day).Html);
+        Assert.Contains("Team Requests To Be Approved", boss.Get("ManagerDetail/ManagerDetailsToBeApprovedIndex").Html);
+        Assert.Matches("\"ApplicationType\":\"OutDoorEntry\",\"EmployeeId\":\"" + emp.Id + "\"", boss.Get("ManagerDetail/ManagerDetailsToBeApprovedIndexAsyc?FromDate=" + day + "&ToDate=" + day).Html);
+    }
+
+    [Fact]
+    public void Expense_claim_is_submitted_and_approved_by_the_manager()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int categoryId = Id("insert into PRoll_ExpenseCategory(ExpenseName) values('Travel')");
+        int subCategoryId = Id("insert into PRoll_ExpenseSubCategory(ExpenseCategoryId, ExpenseSubCategory, IsActive) values(@p0, @p1, 1)", categoryId, SiteFixture.UniqueName("Taxi "));
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Expense Claims", client.Get("ExpenseClaimDetails/Index").Html);
+        string invoice = SiteFixture.UniqueName("INV");
+        var page = Post(client, "ExpenseClaimDetails/SubmitExpenseClaim", new Dictionary<string, string> { { "ExpenseSubCategoryId", subCategoryId.ToString() }, { "InvoiceNumber", invoice },
+            { "InvoiceDate", new DateTime(Year, 5, 4).ToString("yyyy-MM-dd") }, { "Amount", "450" }, { "EmployeeRemarks", "airport" }, { "ModeOfPayment", "Cash" } });
+        Assert.Contains("Expense Claim applied Successfully.", page.Html);
+        Assert.Contains(invoice, client.Get("ExpenseClaimDetails/IndexAsyc?ExpenseSubCategoryId=" + subCategoryId).Html);
+        int claimId = Convert.ToInt32(Sql("select EmployeeExpenseClaimId from PRoll_EmployeeExpenseClaim where InvoiceNumber=@p0", invoice));
+
+        var boss = SignedIn(manager.Login);
+        Assert.Contains("Team Expense Claims", boss.Get("ExpenseClaimDetails/ManagerIndex").Html);
+        Assert.Contains(invoice, boss.Get("ExpenseClaimDetails/ManagerIndexAsyc?ExpenseSubCategoryId=" + subCategoryId).Html);
+        page = Post(boss, "ExpenseClaimDetails/SubmitManagerExpenseClaim", new Dictionary<string, string> { { "EmployeeExpenseClaimId", claimId.ToString() }, { "EmployeeId", emp.Id.ToString() },
+            { "ExpenseSubCategoryId", subCategoryId.ToString() }, { "PayrollMonth", new DateTime(Year, 5, 1).ToString("yyyy-MM-dd") }, { "InvoiceNumber", invoice }, { "Amount", "450" },
+            { "ModeOfPayment", "Cash" }, { "IsApproved", "true" }, { "ManagerRemarks", "ok" } });
+        Assert.Contains("Expense Claim Saved Successfully.", page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from PRoll_EmployeeExpenseClaim where EmployeeExpenseClaimId=@p0", claimId)));
+    }
+
+    [Fact]
+    public void Mail_link_approves_a_leave_only_with_an_employee_login()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        string day = new DateTime(Year, 10, 5).ToString("yyyy-MM-dd");
+        Post(SignedIn(emp.Login), "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", day }, { "ToDate", day },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "doctor" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        string link = "ManagerDetail/LeaveApproveDeclined?LeaveTypeId=" + leaveTypeId + "&eMail=&LeaveStatus=1&Reason=doctor&ContactNumber=&LoginName=" + manager.Login
+            + "&EmployeeId=" + emp.Id + "&FromDate=" + day + "&ToDate=" + day + "&Status=Approved&ApplicableSession=All&ManagerId=" + manager.Id + "&LoginPassword=";
+        var mail = site.Anonymous();
+        Assert.Contains("Invalid UserName and Password", mail.Get(link + "wrong").Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+        Assert.Contains("Leave has been Approved.", mail.Get(link + "Pass-1").Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+    }
+}
+
+/// <summary>
+/// Test-only handler, placed only in the test copy of the site (ESSSignIn.ashx): signs the
+/// employee ?LoginName=... in to the self-service through its login (021's ESSEmployeeLogin) and
+/// puts it into Session["objESSEmployee"], behind the licence check without any key.
+/// </summary>
+public class TestESSSignInHandler : IHttpHandler, IRequiresSessionState
+{
+    public bool IsReusable { get { return false; } }
+
+    public void ProcessRequest(HttpContext context)
+    {
+        Assembly part021 = Assembly.Load("Part021");
+        object employee = Activator.CreateInstance(part021.GetType("eTimeMate_Library.ClassObj.ESSEmployee"));
+        object[] args = { new eTimeMate_Library.Data_Access_Layler.LoginDAL(), context.Request.QueryString["LoginName"], eTimeMate_Library.CommonFunction.Encrypt("Pass-1"), employee };
+        part021.GetType("eTimeMate_Library.Data_Access_Layler.ESSEmployeeLoginExtension").GetMethod("ESSEmployeeLogin").Invoke(null, args);
+        if (args[3] == null) throw new HttpException(404, "no employee login " + args[1]);
+        context.Session["objESSEmployee"] = args[3];
+        context.Response.ContentType = "text/plain";
+        context.Response.Write("signed in");
+    }
+}
