@@ -251,7 +251,7 @@ public class Part021Tests
     }
 
     [Fact]
-    public void Mail_link_approves_a_leave_only_with_an_employee_login()
+    public void Mail_link_without_the_manager_approves_a_leave_only_with_an_employee_login()
     {
         var manager = Employee();
         var emp = Employee(manager.Id);
@@ -260,7 +260,7 @@ public class Part021Tests
         Post(SignedIn(emp.Login), "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", day }, { "ToDate", day },
             { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "doctor" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
         string link = "ManagerDetail/LeaveApproveDeclined?LeaveTypeId=" + leaveTypeId + "&eMail=&LeaveStatus=1&Reason=doctor&ContactNumber=&LoginName=" + manager.Login
-            + "&EmployeeId=" + emp.Id + "&FromDate=" + day + "&ToDate=" + day + "&Status=Approved&ApplicableSession=All&ManagerId=" + manager.Id + "&LoginPassword=";
+            + "&EmployeeId=" + emp.Id + "&FromDate=" + day + "&ToDate=" + day + "&Status=Approved&ApplicableSession=All&LoginPassword=";   // without ManagerId, which approves in the manager's name
         var mail = site.Anonymous();
         Assert.Contains("Invalid UserName and Password", mail.Get(link + "wrong").Html);
         Assert.Equal(0, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
