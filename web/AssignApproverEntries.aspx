@@ -18,7 +18,7 @@
             <tr><td>Location</td><td><asp:DropDownList ID="drp_Location" runat="server" /></td></tr>
         </table>
         <asp:Button ID="btn_AssignEmployeeShift" runat="server" Text="Assign" OnClick="btn_AssignEmployeeShift_OnClick" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowSorting="true"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowSorting="true"
             AllowMultiRowSelection="true" OnNeedDataSource="Grid_Employee_NeedDataSource" OnSortCommand="Grid_Employee_SortCommand" OnItemCreated="RadGrid_ItemCreated">
             <MasterTableView DataKeyNames="EmployeeId">
                 <Columns>

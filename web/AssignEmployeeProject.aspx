@@ -11,7 +11,7 @@
         Project <asp:DropDownList ID="drp_Project" runat="server" />
         From <telerik:RadDatePicker ID="dtp_FromDate" runat="server" /> To <telerik:RadDatePicker ID="dtp_ToDate" runat="server" />
         <asp:Button ID="btn_AssignEmployeeProject" runat="server" Text="Assign Employee Project" OnClick="btn_AssignEmployeeProject_Click" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_Employee_NeedDataSource" OnSortCommand="Grid_Employee_SortCommand" OnItemCreated="Grid_Employee_ItemCreated">
             <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
             <MasterTableView DataKeyNames="EmployeeId">

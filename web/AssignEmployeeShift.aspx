@@ -11,7 +11,7 @@
         Shift <asp:DropDownList ID="drp_Shift" runat="server" />
         From <telerik:RadDatePicker ID="dtp_FromDate" runat="server" /> To <telerik:RadDatePicker ID="dtp_ToDate" runat="server" />
         <asp:Button ID="btn_AssignEmployeeShift" runat="server" Text="Assign Employee Shift" OnClick="btn_AssignEmployeeShift_OnClick" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_Employee_NeedDataSource" >
             <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
             <MasterTableView DataKeyNames="EmployeeId">

@@ -18,7 +18,7 @@
             <tr><td>Remarks</td><td><asp:TextBox ID="txt_Remarks" runat="server" /></td></tr>
         </table>
         <asp:Button ID="btn_AssignEmployeeManualEntry" runat="server" Text="Assign Employee Manual Entry" OnClick="btn_AssignEmployeeManualEntry_OnClick" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowSorting="true" AllowCustomPaging="true"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowSorting="true" AllowCustomPaging="true"
             AllowMultiRowSelection="true" OnNeedDataSource="Grid_Employee_NeedDataSource" OnSortCommand="Grid_Employee_SortCommand">
             <MasterTableView DataKeyNames="EmployeeId,EmployeeCodeInDevice">
                 <Columns>

@@ -12,7 +12,7 @@
         Year <asp:DropDownList ID="drp_Year" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drp_Year_OnSelectedIndexChanged" />
         <asp:CheckBox ID="chk_CheckForthisYear" runat="server" Text="Check for this year" AutoPostBack="true" OnCheckedChanged="chk_CheckForthisYear_CheckedChanged" />
         <asp:Button ID="btn_CreditEmployeeLeaveEntry" runat="server" Text="Carry Forward" OnClick="btn_CreditEmployeeLeaveEntry_OnClick" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500"
             AllowMultiRowSelection="true" OnNeedDataSource="Grid_Employee_NeedDataSource" OnItemCreated="RadGrid_ItemCreated">
             <MasterTableView DataKeyNames="EmployeeId">
                 <Columns>

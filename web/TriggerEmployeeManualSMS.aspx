@@ -22,7 +22,7 @@
         Manual SMS <asp:TextBox ID="txt_ManualSMS" runat="server" TextMode="MultiLine" />
         <asp:TextBox ID="Tex_Note" runat="server" ReadOnly="true" />
         <asp:Button ID="btn_SendSMS" runat="server" Text="Send SMS" OnClick="btn_SendSMS_OnClick" />
-        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true"
+        <telerik:RadGrid ID="Grid_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="500" AllowMultiRowSelection="true"
             OnNeedDataSource="Grid_Employee_NeedDataSource" OnItemCreated="RadGrid_ItemCreated">
             <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
             <MasterTableView DataKeyNames="EmployeeId">

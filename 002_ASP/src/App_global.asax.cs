@@ -70,6 +70,8 @@ namespace ASP
                );
                 // The MVC controllers (021, the employee self-service), after the Web API routes so
                 // that "api/..." stays theirs; no default controller, so "/" stays Default.aspx.
+                // The devices' extension-less iclock URLs stay with their handlers (web.config).
+                RouteTable.Routes.Ignore("iclock/{*pathInfo}");
                 System.Web.Mvc.RouteCollectionExtensions.MapRoute(RouteTable.Routes, "Default", "{controller}/{action}/{id}",
                     new { action = "Index", id = System.Web.Mvc.UrlParameter.Optional });
                 // Removing every formatter and adding back only the JSON one makes the API always
