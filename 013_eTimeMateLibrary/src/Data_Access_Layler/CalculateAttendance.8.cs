@@ -386,9 +386,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 endTime = n2;
             }
 
-            // LogType is compared case-insensitively, so the synthetic "in" rows from
+            // AttDirection is compared case-insensitively, so the synthetic "in" rows from
             // IsOnSpecialOff are included.
-            DataRow FirstPunchOfTheDayRow = Employee_DeviceLogsDetails.Where(x => x["LogType"].ToString().ToLower() == "in" && (x.Field<DateTime>("LogDate") >= startTime && x.Field<DateTime>("LogDate") <= endTime)).OrderBy(x => x.Field<DateTime>("LogDate")).FirstOrDefault();
+            DataRow FirstPunchOfTheDayRow = Employee_DeviceLogsDetails.Where(x => x["AttDirection"].ToString().ToLower() == "in" && (x.Field<DateTime>("LogDate") >= startTime && x.Field<DateTime>("LogDate") <= endTime)).OrderBy(x => x.Field<DateTime>("LogDate")).FirstOrDefault();
             if (FirstPunchOfTheDayRow != null)
             {
                 // AutoShift_FirstPunch is only assigned when a punch is found, so with no match it
