@@ -23,5 +23,12 @@ namespace eTimeMate_Library
             // return empty table with same schema
             return sourceSchema.Clone();
         }
+
+        /// <summary>
+        /// DataTableExtensions.AsDataView (an unfiltered, unsorted view of the table) throws
+        /// PlatformNotSupportedException on Mono; this one, found first by the library's code,
+        /// gives the same view.
+        /// </summary>
+        public static DataView AsDataView(this DataTable table) => new DataView(table);
     }
 }
