@@ -49,6 +49,12 @@ public class ThirdPartyIntegrationTests
         });
 
         var saved = new Dictionary<string, object>();
+        // Mono: the first HttpUtility call in this process (the site tests' form parsing) starts
+        // System.Web's runtime, which swaps ConfigurationManager's config system for its own, one
+        // that doesn't read this test assembly's App.config; the client one is put back for the push.
+        var configSystem = typeof(ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        object formerConfigSystem = configSystem.GetValue(null);
+        configSystem.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
         try
         {
             foreach (string column in new[] { "APIURL", "APIPrivateKey", "DomainName", "client_id", "client_secret", "refresh_token", "APILoginName", "APIPassword", "IsUseEmployeeCode" })
@@ -85,6 +91,7 @@ public class ThirdPartyIntegrationTests
         }
         finally
         {
+            configSystem.SetValue(null, formerConfigSystem);
             listener.Stop();
             listener.Close();
             if (saved.Count > 0)
