@@ -2033,6 +2033,37 @@ CREATE TABLE PRoll_EmployeeTDSExemption (
     TDSExemptionId int NULL
 );
 
+CREATE TABLE Proll_EmployeeMonthlyRentPaid (
+    EmployeeMonthlyRentPaidId int IDENTITY(1,1) NOT NULL,
+    EmployeeId int NOT NULL,
+    RentPaidMonth datetime NOT NULL,
+    RentPaidAmount decimal(12,2) NOT NULL,
+    DeclaredAmount decimal(12,2) NOT NULL,
+    IsMetro bit NOT NULL,
+    LanlordName nvarchar(100) NULL,
+    LanlordPANNumber nvarchar(50) NULL,
+    LanlordAddress nvarchar(240) NULL,
+    LandLord1PANNo varchar(75) NULL,
+    LandLord1Name varchar(75) NULL,
+    LandLord2PANNo varchar(75) NULL,
+    LandLord2Name varchar(75) NULL,
+    LandLord3PANNo varchar(75) NULL,
+    LandLord3Name varchar(75) NULL
+);
+
+CREATE TABLE Proll_EmployeeYearlyRentPaid (
+    EmployeeId int NOT NULL,
+    FinancialYear int NOT NULL,
+    RentPaidAmount decimal(12,2) NULL,
+    DeclaredAmount decimal(12,2) NULL
+);
+
+CREATE TABLE Proll_ITDeclarationIsRelesedLock (
+    EmployeeId int NULL,
+    FinancialYear int NULL,
+    IsRelesedLock int NULL
+);
+
 CREATE TABLE PRoll_EmployeeTheoriticalFixedDeductionRates (
     EmployeeFixedDeductionRateId int NULL,
     EmployeeId int NULL,

@@ -6,6 +6,7 @@ using Kendo.Mvc.UI;
 using SmartOfficeStoreProcedureLibrary.DataAccessLayer;
 using SmartOfficeStoreProcedureLibrary.Models;
 using SmartOfficePayroll.Models;
+using EmployeeFBPDeclarationMonthly = SmartOfficeStoreProcedureLibrary.Models.EmployeeFBPDeclarationMonthly;
 
 
 namespace SmartOfficePayroll.Controllers

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Linq;
 using eTimeMate_Library.Data_Access_Layler;
 using SmartOfficePayroll.Models;
+using ESSEmployee = eTimeMate_Library.ClassObj.ESSEmployee;
+using Staff = eTimeMate_Library.ClassObj.Staff;
 
 namespace SmartOfficePayroll.Controllers
 {

@@ -267,6 +267,64 @@ public class Part021Tests
         Assert.Contains("Leave has been Approved.", mail.Get(link + "Pass-1").Html);
         Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
     }
+
+    [Fact]
+    public void TDS_declaration_is_listed_saved_and_refused_once_the_year_is_locked()
+    {
+        var emp = Employee();
+        string name = SiteFixture.UniqueName("80C ");
+        int exemptionId = Id("insert into PRoll_TDSExemption(ExemptionName, ExemptionCategory, MaxExemptionLimit) values(@p0, 'A. Chapter VI-A', 150000)", name);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("IT Declaration", client.Get("EmployeeTDSExemption/EmployeeITDeclaration").Html);
+        Assert.Contains(name, client.Get("EmployeeTDSExemption/EmployeeTDSExemptionIndexAsyc?EmployeeId=" + emp.Id + "&FinancialYear=" + Year).Html);
+        var line = new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() }, { "TDSExemptionId", exemptionId.ToString() },
+            { "DeclaredAmount", "42000" }, { "EmployeeTDSExemptionId", "0" } };
+        Assert.Contains("\"Success\":true", Post(client, "EmployeeTDSExemption/AdddEdit", line).Html);
+        Assert.Contains("\"DeclaredAmount\":42000", client.Get("EmployeeTDSExemption/EmployeeTDSExemptionIndexAsyc?EmployeeId=" + emp.Id + "&FinancialYear=" + Year).Html);
+
+        Sql("insert into Proll_ITDeclarationIsRelesedLock(EmployeeId, FinancialYear, IsRelesedLock) values(@p0, @p1, 1)", emp.Id, Year + 1);
+        line["FinancialYear"] = (Year + 1).ToString();
+        Assert.Contains("IT Declaration has been locked", Post(client, "EmployeeTDSExemption/AdddEdit", line).Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from PRoll_EmployeeTDSExemption where EmployeeId=@p0", emp.Id)));
+    }
+
+    [Fact]
+    public void HRA_declaration_saves_the_rent_of_each_month_and_the_year()
+    {
+        var emp = Employee();
+        var client = SignedIn(emp.Login);
+        var rent = new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() }, { "AprMonthRentPaidDeclaredAmount", "12000" },
+            { "AprMonthIsMetro", "true" }, { "JanMonthRentPaidDeclaredAmount", "13000" }, { "YearlyRentPaidDeclaredAmount", "150000" } };
+        Assert.Contains("HRA Declaration submitted successfully.", Post(client, "EmployeeTDSExemption/SubmitEmployeeHRADeclaration_Click", rent).Html);
+        Assert.Equal(12, Convert.ToInt32(Sql("select count(*) from Proll_EmployeeMonthlyRentPaid where EmployeeId=@p0", emp.Id)));
+        var json = Post(client, "EmployeeTDSExemption/EmployeeHRADeclaration", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() } }).Html;
+        Assert.Contains("\"AprMonthRentPaidDeclaredAmount\":12000", json);
+        Assert.Contains("\"AprMonthIsMetro\":true", json);
+        Assert.Contains("\"JanMonthRentPaidDeclaredAmount\":13000", json);
+        Assert.Contains("\"YearlyRentPaidDeclaredAmount\":150000", json);
+    }
+
+    [Fact]
+    public void FBP_declaration_page_loads_and_an_update_is_refused_for_a_locked_year()
+    {
+        var emp = Employee();
+        var client = SignedIn(emp.Login);
+        Assert.Contains("FBP Declaration", client.Get("EmployeeFBPDeclaration/Index").Html);
+        Sql("insert into Proll_ITDeclarationIsRelesedLock(EmployeeId, FinancialYear, IsRelesedLock) values(@p0, @p1, 1)", emp.Id, Year);
+        var page = Post(client, "EmployeeFBPDeclaration/Update", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "SalaryHeadIds", "1" },
+            { "AnnualEntitlements", "1000" }, { "DeclaredAmounts", "500" }, { "FinancialYear", Year.ToString() }, { "Remarks", "" } });
+        Assert.Contains("IT Declaration has been locked", page.Html);
+    }
+
+    [Fact]
+    public void IT_projection_page_offers_the_financial_years()
+    {
+        var emp = Employee();
+        var form = SignedIn(emp.Login).Get("EmployeeITProjection/Index");
+        Assert.Contains("IT Projection", form.Html);
+        Assert.Contains("<option", form.Html);
+        Assert.NotNull(form.Input("__RequestVerificationToken"));   // the computation itself stops at RepotManagement's DataTable.Merge (README, Part 021 notes)
+    }
 }
 
 /// <summary>
