@@ -2051,6 +2051,34 @@ CREATE TABLE Proll_EmployeeMonthlyRentPaid (
     LandLord3Name varchar(75) NULL
 );
 
+CREATE TABLE Proll_EmployeeShiftAllowance (
+    EmployeeShiftAllowanceId int IDENTITY(1,1) NOT NULL,
+    AttendanceDate datetime NULL,
+    EmployeeId int NULL,
+    ShiftId int NULL,
+    Present int NULL,
+    Remarks varchar(200) NULL,
+    ManagerRemarks varchar(200) NULL,
+    AppliedDate datetime NULL,
+    IsApproved int NULL,
+    ApprovedDate datetime NULL,
+    ApprovedBy varchar(50) NULL
+);
+
+CREATE TABLE EmployeeOTApproved (
+    EmployeeOTApprovedId int IDENTITY(1,1) NOT NULL,
+    AttendanceDate datetime NULL,
+    EmployeeId int NULL,
+    OverTime int NULL,
+    ActualOverTime int NULL,
+    AppliedDate datetime NULL,
+    Remarks varchar(200) NULL,
+    ManagerRemarks varchar(500) NULL,
+    IsApproved int NULL,
+    ApprovedDate datetime NULL,
+    ApprovedBy varchar(50) NULL
+);
+
 CREATE TABLE Proll_EmployeeYearlyRentPaid (
     EmployeeId int NOT NULL,
     FinancialYear int NOT NULL,

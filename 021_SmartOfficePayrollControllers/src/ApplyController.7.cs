@@ -28,7 +28,7 @@ namespace SmartOfficePayroll.Controllers
                     return Json(new { Success = false, Message = "AppliedOT should not be greater than ActualOT." });
                 }
                 eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL oAttendanceLog = new eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL();
-                var result = oAttendanceLog.AddEmployeeOTClaim(Convert.ToDateTime(AttendanceDate).ToString("yyyy-MM-dd"), objEmp.EmployeeId.ToString(), ActualOT, AppliedOT, Remarks);
+                var result = oAttendanceLog.AddEmployeeOTClaim(new EmployeeOTApproved { AttendanceDate = Convert.ToDateTime(Convert.ToDateTime(AttendanceDate).ToString("yyyy-MM-dd")), EmployeeId = objEmp.EmployeeId, ActualOverTime = ActualOT, OverTime = AppliedOT, AppliedDate = DateTime.Now, Remarks = Remarks, ManagerRemarks = "" });
                 if (result.Contains("Successfully"))
                 {
                     string[] ManagersEmailId = ReportingManagersMailIds.Split(',');

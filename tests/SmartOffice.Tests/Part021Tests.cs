@@ -325,6 +325,40 @@ public class Part021Tests
         Assert.Contains("<option", form.Html);
         Assert.NotNull(form.Input("__RequestVerificationToken"));   // the computation itself stops at RepotManagement's DataTable.Merge (README, Part 021 notes)
     }
+
+    [Fact]
+    public void OT_claim_and_shift_allowance_are_applied_and_an_OT_over_the_actual_is_refused()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Apply OT Claim", client.Get("Apply/AttrndanceRegularization").Html);
+        string day = new DateTime(Year, 4, 8).ToString("yyyy-MM-dd");
+        var ot = new Dictionary<string, string> { { "AttendanceDate", day }, { "ActualOT", "90" }, { "AppliedOT", "120" }, { "ReportingManagersMailIds", "" }, { "Remarks", "release" } };
+        Assert.Contains("AppliedOT should not be greater than ActualOT.", Post(client, "Apply/ApplyOTClaim_Click", ot).Html);
+        ot["AppliedOT"] = "60";
+        Assert.Contains("Entry Applied Successfully.", Post(client, "Apply/ApplyOTClaim_Click", ot).Html);
+        Assert.Equal(60, Convert.ToInt32(Sql("select OverTime from EmployeeOTApproved where EmployeeId=@p0 and IsApproved=0", emp.Id)));
+
+        var page = Post(client, "Apply/ApplyEmployeeShiftAllowanceClaim_Click", new Dictionary<string, string> { { "AttendanceDate", day }, { "ShiftId", "1" }, { "Present", "1" },
+            { "ReportingManagersMailIds", "" }, { "Remarks", "night shift" } });
+        Assert.Contains("\"Success\":true", page.Html);
+        Assert.Equal("night shift", Sql("select Remarks from Proll_EmployeeShiftAllowance where EmployeeId=@p0 and IsApproved=0", emp.Id));
+    }
+
+    [Fact]
+    public void Restricted_holiday_over_the_yearly_limit_is_refused()
+    {
+        var emp = Employee();
+        object limit = Sql("select max(RestrictedHolidayLimit) from MasterSettings");
+        for (int i = 0; i < (limit == DBNull.Value ? 5 : Convert.ToInt32(limit)); i++)
+            Sql("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, IsApproved) values(@p0, 1, @p1, 1)", emp.Id, new DateTime(Year, 1, 2 + i));
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Apply Restricted Holiday", client.Get("Apply/ApplyRestrictedHoliday").Html);
+        var page = Post(client, "Apply/ApplyRestrictedHoliday_OnClick", new Dictionary<string, string> { { "RestrcitedHoliday", "Festival (" + new DateTime(Year, 11, 2).ToString("yyyy-MM-dd") + ")" },
+            { "Remarks", "festival" }, { "ReportingManagersMailIds", "" } });
+        Assert.Contains("Restricted Holiday Limit Exceeded.", page.Html);
+    }
 }
 
 /// <summary>

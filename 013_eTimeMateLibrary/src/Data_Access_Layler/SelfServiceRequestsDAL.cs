@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using eTimeMate_Library.ClassObj;
+
+namespace eTimeMate_Library.Data_Access_Layler
+{
+    // Members the employee self-service requests (021 ApplyController) call and no file held,
+    // written from their callers and the tables 013's upgrade creates.
+    public partial class AttendanceLogDAL
+    {
+        /// <summary>A shift allowance claim for a day, waiting for the manager (IsApproved 0).</summary>
+        public string AddEmployeeShiftAllowance(string AttendanceDate, string EmployeeId, int ShiftId, decimal Present, string Remarks)
+        {
+            eTime_ExecuteParametrizeQuery_Cloud("insert into Proll_EmployeeShiftAllowance(AttendanceDate,EmployeeId,ShiftId,Present,Remarks,AppliedDate,IsApproved) " +
+                "values(@AttendanceDate,@EmployeeId,@ShiftId,@Present,@Remarks,@AppliedDate,0)", new List<SqlParameter> {
+                new SqlParameter("@AttendanceDate", Convert.ToDateTime(AttendanceDate)), new SqlParameter("@EmployeeId", Convert.ToInt32(EmployeeId)),
+                new SqlParameter("@ShiftId", ShiftId), new SqlParameter("@Present", Present), new SqlParameter("@Remarks", (object)Remarks ?? DBNull.Value),
+                new SqlParameter("@AppliedDate", DateTime.Now) });
+            return "Entry Applied Successfully.";
+        }
+    }
+
+    public partial class EmployeeLeaveEntryDAL
+    {
+        /// <summary>
+        /// "Restricted Holiday Limit Exceeded." when the employee already has as many entries of the
+        /// leave type in the leave date's year as MasterSettings.RestrictedHolidayLimit allows
+        /// (5 when unset, as SettingsDAL reads it); otherwise "".
+        /// </summary>
+        public string CheckRestrictedHolidayLimit(EmployeeLeaveEntry objEmployeeLeaveEntry)
+        {
+            DateTime day = Convert.ToDateTime(objEmployeeLeaveEntry.LeaveDate);
+            DataTable dt = eTime_ReturnDataTableAsync("", "select (select count(*) from EmployeeLeaveEntries where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId " +
+                "and LeaveDate>=@FromDate and LeaveDate<@ToDate) as Taken, (select max(RestrictedHolidayLimit) from MasterSettings) as HolidayLimit", new List<SqlParameter> {
+                new SqlParameter("@EmployeeId", Convert.ToInt32(objEmployeeLeaveEntry.EmployeeIds[0])), new SqlParameter("@LeaveTypeId", objEmployeeLeaveEntry.LeaveTypeId),
+                new SqlParameter("@FromDate", new DateTime(day.Year, 1, 1)), new SqlParameter("@ToDate", new DateTime(day.Year + 1, 1, 1)) }).GetAwaiter().GetResult();
+            int limit = dt.Rows[0]["HolidayLimit"] == DBNull.Value ? 5 : Convert.ToInt32(dt.Rows[0]["HolidayLimit"]);
+            return Convert.ToInt32(dt.Rows[0]["Taken"]) >= limit ? "Restricted Holiday Limit Exceeded." : "";
+        }
+    }
+}
