@@ -19,8 +19,9 @@ public class Part021Tests
     public Part021Tests(SiteFixture site)
     {
         this.site = site;
-        File.WriteAllText(Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/ESSSignIn.ashx"),
-            "<%@ WebHandler Language=\"C#\" Class=\"TestESSSignInHandler, SmartOffice.Tests\" %>\n");
+        // written once: each rewrite is a recompile, and after 15 the site restarts (sessions lost)
+        string handler = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/ESSSignIn.ashx"), text = "<%@ WebHandler Language=\"C#\" Class=\"TestESSSignInHandler, SmartOffice.Tests\" %>\n";
+        if (!File.Exists(handler) || File.ReadAllText(handler) != text) File.WriteAllText(handler, text);
     }
 
     static object Sql(string sql, params object[] args)
