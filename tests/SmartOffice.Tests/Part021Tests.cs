@@ -318,13 +318,18 @@ public class Part021Tests
     }
 
     [Fact]
-    public void IT_projection_page_offers_the_financial_years()
+    public void IT_projection_shows_the_employees_tax_computation_for_the_year()
     {
         var emp = Employee();
-        var form = SignedIn(emp.Login).Get("EmployeeITProjection/Index");
-        Assert.Contains("IT Projection", form.Html);
+        Sql("update Employees set DOB='1990-05-01' where EmployeeId=@p0", emp.Id);
+        var client = SignedIn(emp.Login);
+        var form = client.Get("EmployeeITProjection/Index");
         Assert.Contains("<option", form.Html);
-        Assert.NotNull(form.Input("__RequestVerificationToken"));   // the computation itself stops at RepotManagement's DataTable.Merge (README, Part 021 notes)
+        var page = Post(client, "EmployeeITProjection/EmployeeITProjectionClick", new Dictionary<string, string> { { "drp_FinancialYearList", Year.ToString() },
+            { "__RequestVerificationToken", form.Input("__RequestVerificationToken") } });
+        Assert.True(page.Status == HttpStatusCode.OK, page.Status + System.Text.RegularExpressions.Regex.Replace(page.Html, "(?s)^.*?<body", "").Substring(0, 3000));
+        Assert.Contains("Another year", page.Html);
+        Assert.Contains("1990", page.Html);   // the employee settings table (DOB)
     }
 
     [Fact]

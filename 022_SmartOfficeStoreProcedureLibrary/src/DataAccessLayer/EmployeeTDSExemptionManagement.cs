@@ -17,8 +17,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
     /// PRoll_TDSExemption), the rent paid month by month (Proll_EmployeeMonthlyRentPaid, one row a
     /// month dated on its first day) and for the year (Proll_EmployeeYearlyRentPaid), the yearly
     /// declaration lock (Proll_ITDeclarationIsRelesedLock, IsRelesedLock 1 = locked, as
-    /// ITDeclarationIsLockManagement sets it) and the IT projection (the IT computation of
-    /// ReportControllerManagement).
+    /// ITDeclarationIsLockManagement sets it) and the IT projection (RepotManagement's projection).
     /// </summary>
     public class EmployeeTDSExemptionManagement : DatabaseGlobal
     {
@@ -162,10 +161,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 "@EmployeeId", Convert.ToInt32(EmployeeId), "@FinancialYear", Convert.ToInt32(FinancialYear), "@RentPaidAmount", RentPaidAmount, "@DeclaredAmount", DeclaredAmount);
         }
 
-        /// <summary>The employee's tax computation for the financial year (Summary, Section80C, Chapter6A).</summary>
+        /// <summary>The employee's projected tax computation over the months (RepotManagement's projection data set).</summary>
         public DataSet GetEmployeeITProjection(int EmployeeId, DateTime FromDate, DateTime ToDate, int FinancialYear, bool IsProjection)
         {
-            return new ReportControllerManagement(_tenantDbContext, objSessionSystemUser).TDSBreakUpReport_EmployeeITComputation(EmployeeId.ToString(), FinancialYear);
+            return new RepotManagement(_tenantDbContext, objSessionSystemUser).EmployeeITcomputationReportProjection(EmployeeId, FromDate, ToDate, FinancialYear);
         }
     }
 }
