@@ -19,8 +19,9 @@ public class Part021Tests
     public Part021Tests(SiteFixture site)
     {
         this.site = site;
-        File.WriteAllText(Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/ESSSignIn.ashx"),
-            "<%@ WebHandler Language=\"C#\" Class=\"TestESSSignInHandler, SmartOffice.Tests\" %>\n");
+        // written once: each rewrite is a recompile, and after 15 the site restarts (sessions lost)
+        string handler = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/ESSSignIn.ashx"), text = "<%@ WebHandler Language=\"C#\" Class=\"TestESSSignInHandler, SmartOffice.Tests\" %>\n";
+        if (!File.Exists(handler) || File.ReadAllText(handler) != text) File.WriteAllText(handler, text);
     }
 
     static object Sql(string sql, params object[] args)
@@ -266,6 +267,103 @@ public class Part021Tests
         Assert.Equal(0, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
         Assert.Contains("Leave has been Approved.", mail.Get(link + "Pass-1").Html);
         Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+    }
+
+    [Fact]
+    public void TDS_declaration_is_listed_saved_and_refused_once_the_year_is_locked()
+    {
+        var emp = Employee();
+        string name = SiteFixture.UniqueName("80C ");
+        int exemptionId = Id("insert into PRoll_TDSExemption(ExemptionName, ExemptionCategory, MaxExemptionLimit) values(@p0, 'A. Chapter VI-A', 150000)", name);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("IT Declaration", client.Get("EmployeeTDSExemption/EmployeeITDeclaration").Html);
+        Assert.Contains(name, client.Get("EmployeeTDSExemption/EmployeeTDSExemptionIndexAsyc?EmployeeId=" + emp.Id + "&FinancialYear=" + Year).Html);
+        var line = new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() }, { "TDSExemptionId", exemptionId.ToString() },
+            { "DeclaredAmount", "42000" }, { "EmployeeTDSExemptionId", "0" } };
+        Assert.Contains("\"Success\":true", Post(client, "EmployeeTDSExemption/AdddEdit", line).Html);
+        Assert.Contains("\"DeclaredAmount\":42000", client.Get("EmployeeTDSExemption/EmployeeTDSExemptionIndexAsyc?EmployeeId=" + emp.Id + "&FinancialYear=" + Year).Html);
+
+        Sql("insert into Proll_ITDeclarationIsRelesedLock(EmployeeId, FinancialYear, IsRelesedLock) values(@p0, @p1, 1)", emp.Id, Year + 1);
+        line["FinancialYear"] = (Year + 1).ToString();
+        Assert.Contains("IT Declaration has been locked", Post(client, "EmployeeTDSExemption/AdddEdit", line).Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from PRoll_EmployeeTDSExemption where EmployeeId=@p0", emp.Id)));
+    }
+
+    [Fact]
+    public void HRA_declaration_saves_the_rent_of_each_month_and_the_year()
+    {
+        var emp = Employee();
+        var client = SignedIn(emp.Login);
+        var rent = new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() }, { "AprMonthRentPaidDeclaredAmount", "12000" },
+            { "AprMonthIsMetro", "true" }, { "JanMonthRentPaidDeclaredAmount", "13000" }, { "YearlyRentPaidDeclaredAmount", "150000" } };
+        Assert.Contains("HRA Declaration submitted successfully.", Post(client, "EmployeeTDSExemption/SubmitEmployeeHRADeclaration_Click", rent).Html);
+        Assert.Equal(12, Convert.ToInt32(Sql("select count(*) from Proll_EmployeeMonthlyRentPaid where EmployeeId=@p0", emp.Id)));
+        var json = Post(client, "EmployeeTDSExemption/EmployeeHRADeclaration", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() } }).Html;
+        Assert.Contains("\"AprMonthRentPaidDeclaredAmount\":12000", json);
+        Assert.Contains("\"AprMonthIsMetro\":true", json);
+        Assert.Contains("\"JanMonthRentPaidDeclaredAmount\":13000", json);
+        Assert.Contains("\"YearlyRentPaidDeclaredAmount\":150000", json);
+    }
+
+    [Fact]
+    public void FBP_declaration_page_loads_and_an_update_is_refused_for_a_locked_year()
+    {
+        var emp = Employee();
+        var client = SignedIn(emp.Login);
+        Assert.Contains("FBP Declaration", client.Get("EmployeeFBPDeclaration/Index").Html);
+        Sql("insert into Proll_ITDeclarationIsRelesedLock(EmployeeId, FinancialYear, IsRelesedLock) values(@p0, @p1, 1)", emp.Id, Year);
+        var page = Post(client, "EmployeeFBPDeclaration/Update", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "SalaryHeadIds", "1" },
+            { "AnnualEntitlements", "1000" }, { "DeclaredAmounts", "500" }, { "FinancialYear", Year.ToString() }, { "Remarks", "" } });
+        Assert.Contains("IT Declaration has been locked", page.Html);
+    }
+
+    [Fact]
+    public void IT_projection_shows_the_employees_tax_computation_for_the_year()
+    {
+        var emp = Employee();
+        Sql("update Employees set DOB='1990-05-01' where EmployeeId=@p0", emp.Id);
+        var client = SignedIn(emp.Login);
+        var form = client.Get("EmployeeITProjection/Index");
+        Assert.Contains("<option", form.Html);
+        var page = Post(client, "EmployeeITProjection/EmployeeITProjectionClick", new Dictionary<string, string> { { "drp_FinancialYearList", Year.ToString() },
+            { "__RequestVerificationToken", form.Input("__RequestVerificationToken") } });
+        Assert.True(page.Status == HttpStatusCode.OK, page.Status + System.Text.RegularExpressions.Regex.Replace(page.Html, "(?s)^.*?<body", "").Substring(0, 3000));
+        Assert.Contains("Another year", page.Html);
+        Assert.Contains("1990", page.Html);   // the employee settings table (DOB)
+    }
+
+    [Fact]
+    public void OT_claim_and_shift_allowance_are_applied_and_an_OT_over_the_actual_is_refused()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Apply OT Claim", client.Get("Apply/AttrndanceRegularization").Html);
+        string day = new DateTime(Year, 4, 8).ToString("yyyy-MM-dd");
+        var ot = new Dictionary<string, string> { { "AttendanceDate", day }, { "ActualOT", "90" }, { "AppliedOT", "120" }, { "ReportingManagersMailIds", "" }, { "Remarks", "release" } };
+        Assert.Contains("AppliedOT should not be greater than ActualOT.", Post(client, "Apply/ApplyOTClaim_Click", ot).Html);
+        ot["AppliedOT"] = "60";
+        Assert.Contains("Entry Applied Successfully.", Post(client, "Apply/ApplyOTClaim_Click", ot).Html);
+        Assert.Equal(60, Convert.ToInt32(Sql("select OverTime from EmployeeOTApproved where EmployeeId=@p0 and IsApproved=0", emp.Id)));
+
+        var page = Post(client, "Apply/ApplyEmployeeShiftAllowanceClaim_Click", new Dictionary<string, string> { { "AttendanceDate", day }, { "ShiftId", "1" }, { "Present", "1" },
+            { "ReportingManagersMailIds", "" }, { "Remarks", "night shift" } });
+        Assert.Contains("\"Success\":true", page.Html);
+        Assert.Equal("night shift", Sql("select Remarks from Proll_EmployeeShiftAllowance where EmployeeId=@p0 and IsApproved=0", emp.Id));
+    }
+
+    [Fact]
+    public void Restricted_holiday_over_the_yearly_limit_is_refused()
+    {
+        var emp = Employee();
+        object limit = Sql("select max(RestrictedHolidayLimit) from MasterSettings");
+        for (int i = 0; i < (limit == DBNull.Value ? 5 : Convert.ToInt32(limit)); i++)
+            Sql("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, IsApproved) values(@p0, 1, @p1, 1)", emp.Id, new DateTime(Year, 1, 2 + i));
+        var client = SignedIn(emp.Login);
+        Assert.Contains("Apply Restricted Holiday", client.Get("Apply/ApplyRestrictedHoliday").Html);
+        var page = Post(client, "Apply/ApplyRestrictedHoliday_OnClick", new Dictionary<string, string> { { "RestrcitedHoliday", "Festival (" + new DateTime(Year, 11, 2).ToString("yyyy-MM-dd") + ")" },
+            { "Remarks", "festival" }, { "ReportingManagersMailIds", "" } });
+        Assert.Contains("Restricted Holiday Limit Exceeded.", page.Html);
     }
 }
 
