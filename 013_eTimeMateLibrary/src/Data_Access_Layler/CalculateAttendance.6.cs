@@ -236,10 +236,11 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 if (App_Shift_ShiftScheduleType == "Static")
                 {
-                    // This keeps only punches outside the window from begin minus
-                    // PunchBeginDuration up to end plus PunchEndDuration. When no punch qualifies,
-                    // the result is an empty view, not a null one.
-                    var EmployeePunch = objAttCalculationPunchDataView.ToTable().AsEnumerable().Where(q => !(q.Field<DateTime>("LogDate") >= App_Shift_BeginTime.AddMinutes(-PunchBeginDuration) && q.Field<DateTime>("LogDate") < App_Shift_EndTime.AddMinutes(App_Shift_PunchEndDuration)));
+                    // This keeps only punches inside the window from begin minus
+                    // PunchBeginDuration up to end plus PunchEndDuration, the end included as in
+                    // the selection above. When no punch qualifies, the result is an empty view,
+                    // not a null one.
+                    var EmployeePunch = objAttCalculationPunchDataView.ToTable().AsEnumerable().Where(q => q.Field<DateTime>("LogDate") >= App_Shift_BeginTime.AddMinutes(-PunchBeginDuration) && q.Field<DateTime>("LogDate") <= App_Shift_EndTime.AddMinutes(App_Shift_PunchEndDuration));
                     if (EmployeePunch.Count() > 0)
                     {
                         objAttCalculationPunchDataView = EmployeePunch.CopyToDataTable().DefaultView;
@@ -282,9 +283,11 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     if (objAttCalculationPunchDataView.Count > 0)
                     {
-                        // The partial-day window is removed with the same begin and end allowances
-                        // as the shift window.
-                        EmployeePunch = objAttCalculationPunchDataView.ToTable().AsEnumerable().Where(q => !(q.Field<DateTime>("LogDate") >= App_Shift_PartialDayBeginTime.AddMinutes(-PunchBeginDuration) && q.Field<DateTime>("LogDate") < App_Shift_PartialDayEndTime.AddMinutes(App_Shift_PunchEndDuration)));
+                        // The punches are then kept from the shift begin minus the begin allowance
+                        // up to the shift end plus the end allowance worked out above, that is up
+                        // to where the next day's window starts. On a partial day isAttPartialDay
+                        // has already put the partial times into the shift begin and end.
+                        EmployeePunch = objAttCalculationPunchDataView.ToTable().AsEnumerable().Where(q => q.Field<DateTime>("LogDate") >= App_Shift_BeginTime.AddMinutes(-PunchBeginDuration) && q.Field<DateTime>("LogDate") < App_Shift_EndTime.AddMinutes(App_Shift_PunchEndDuration));
                         if (EmployeePunch.Count() > 0)
                         {
                             objAttCalculationPunchDataView = EmployeePunch.CopyToDataTable().DefaultView;
