@@ -18,7 +18,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string SQLQueryCreateTable = "";
             // The security predicates below need a TenantId column, so the RLS branch must create
             // the table with it before the policy is altered.
-            if (_tenantDbContext.IsUseSQLServerRLS)
+            if (_tenantDbContext != null && _tenantDbContext.IsUseSQLServerRLS)
             {
                 // TenantId is NOT NULL and defaults to dbo.fn_CurrentTenantId(), so inserts that
                 // omit it take the session's tenant. The key name strips "dbo."; for TableName
