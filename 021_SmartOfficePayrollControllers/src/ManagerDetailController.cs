@@ -352,14 +352,15 @@ namespace SmartOfficePayroll.Controllers
 
 
             log.Info("Manager Approve Decline AttRegularize before GetDeviceLogsDetailsByDeviceLogId");
-            DataTable dtDeviceLogs = objDeviceDAL.GetDeviceLogsDetailsByDeviceLogId(LogDate, DeviceLogId.ToString());
+            BiometricLogs dtDeviceLogs = objDeviceDAL.GetDeviceLogsDetailsByDeviceLogId(LogDate, DeviceLogId.ToString());
 
 
             log.Info("Manager Approve Decline AttRegularize before GetEmployeeDetailsByEmployeeCodeInDevice");
+            Staff objStaff = objEmployeeDAL.GetEmployeeDetailsByEmployeeCodeInDevice(dtDeviceLogs.EmployeeCodeInDevice);
 
             try
             {
-                objDeviceDAL.ApproveDeclineAttRegularization(LogDate, DeviceLogId, Remarks, IsApproved);
+                objDeviceDAL.ApproveDeclineAttRegularization(LogDate, DeviceLogId, IsApproved, objLogin.EmployeeCode, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), objStaff.StaffId.ToString());
             }
             catch (Exception ex)
             {
@@ -497,9 +498,9 @@ namespace SmartOfficePayroll.Controllers
             string appStatus = "";
             if (Convert.ToBoolean(IsApproved)) { appStatus = "Approved"; } else { appStatus = "Declined"; }
 
-            AttendanceLogs objAttendanceLogs = new AttendanceLogs
+            ProcessAttLogs objAttendanceLogs = new ProcessAttLogs
             {
-                AttendanceDate = AttendanceDate,
+                ProcessAttDate = AttendanceDate,
                 ToDate = ToDate,
                 EmployeeId = Convert.ToInt32(EmployeeId),
                 CategoryId = Convert.ToInt32(dt.Rows[0]["CategoryId"]),

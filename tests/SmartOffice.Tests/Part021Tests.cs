@@ -353,6 +353,20 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Manager_approves_a_shift_allowance_claim_of_the_team()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int claimId = Id("insert into Proll_EmployeeShiftAllowance(AttendanceDate, EmployeeId, ShiftId, Present, Remarks, AppliedDate, IsApproved) values(@p0, @p1, 1, 1, 'night', @p0, 0)", new DateTime(Year, 4, 9), emp.Id);
+        var boss = SignedIn(manager.Login);
+        Assert.Contains("Team Attendance Regularization", boss.Get("ManagerDetail/EmployeeDeviceLogsDetailsIndex").Html);
+        Assert.Contains("Team Leave Encashment Requests", boss.Get("ManagerDetail/EmployeeLeaveEncashmentIndex").Html);
+        var page = Post(boss, "ManagerDetail/ApproveDeclineEnployeeShiftAllowance", new Dictionary<string, string> { { "EmployeeShiftAllowanceId", claimId.ToString() }, { "ManagerRemarks", "ok" }, { "IsApproved", "1" } });
+        Assert.Contains("Shift Allowance Approved Successfully.", page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from Proll_EmployeeShiftAllowance where EmployeeShiftAllowanceId=@p0", claimId)));
+    }
+
+    [Fact]
     public void Restricted_holiday_over_the_yearly_limit_is_refused()
     {
         var emp = Employee();

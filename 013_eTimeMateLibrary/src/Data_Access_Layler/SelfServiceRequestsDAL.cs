@@ -20,6 +20,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                 new SqlParameter("@AppliedDate", DateTime.Now) });
             return "Entry Applied Successfully.";
         }
+
+        /// <summary>The manager's answer to a shift allowance claim: IsApproved 1 approved, 2 declined.</summary>
+        public void ApproveDeclinedEmployeeShiftAllowance(string EmployeeShiftAllowanceId, string ManagerRemarks, bool IsApproved)
+        {
+            eTime_ExecuteParametrizeQuery_Cloud("update Proll_EmployeeShiftAllowance set IsApproved=@IsApproved,ManagerRemarks=@ManagerRemarks,ApprovedDate=@ApprovedDate " +
+                "where EmployeeShiftAllowanceId=@Id", new List<SqlParameter> { new SqlParameter("@IsApproved", IsApproved ? 1 : 2),
+                new SqlParameter("@ManagerRemarks", (object)ManagerRemarks ?? DBNull.Value), new SqlParameter("@ApprovedDate", DateTime.Now), new SqlParameter("@Id", Convert.ToInt32(EmployeeShiftAllowanceId)) });
+        }
     }
 
     public partial class EmployeeLeaveEntryDAL

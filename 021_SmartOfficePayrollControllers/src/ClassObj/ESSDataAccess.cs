@@ -71,6 +71,15 @@ namespace eTimeMate_Library.Data_Access_Layler
             return dtEntries;
         }
 
+        /// <summary>
+        /// The manager's view of the team's attendance regularization requests with the approval
+        /// work flow's status of each: as for leave, no work flow is joined, the rows come back as they are.
+        /// </summary>
+        public static DataTable GetAttRegularizeEntityApproverStatus(this EmployeeDAL objDAL, DataTable dtEntries, int ManagerId)
+        {
+            return dtEntries;
+        }
+
         /// <summary>The approval work flow's description of a leave request: not joined (README, Part 021).</summary>
         public static string GetWorkFlowStatusForRequestForLeave(this EmployeeDAL objDAL, string EmployeeId, string DepartmentId, string CompanyId, string Location, string FromDate, string ToDate, string LeaveTypeId)
         {
