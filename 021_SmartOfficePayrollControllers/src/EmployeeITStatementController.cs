@@ -9,6 +9,8 @@ using System.Text;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
+using eTimeMate_Library;
+using ReportModel = SmartOfficeStoreProcedureLibrary.Models.ReportModel;
 
 namespace SmartOfficePayroll.Controllers
 {
@@ -16,7 +18,7 @@ namespace SmartOfficePayroll.Controllers
     {
         public ActionResult Index()
         {
-            ListDAL objListDAL = new ListDAL();
+            ListManagement objListDAL = new ListManagement();
             ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
             int year = 0;
             // The Indian financial year starts on 1 April, so from April onward the current
@@ -52,7 +54,7 @@ namespace SmartOfficePayroll.Controllers
             // not change the output. For 2023 this prints 2023 and 2024 on the statement.
             DateTime startdate = Convert.ToDateTime(intYear.ToString() + "-04-01");
             DateTime enddate = Convert.ToDateTime((intYear + 1).ToString() + "-03-01");
-            ListDAL objListDAL = new ListDAL();
+            ListManagement objListDAL = new ListManagement();
             ViewBag.FinancialYearList = objListDAL.GetSelectList("FinancialYear", "", "", "", false, false, false, "");
             ViewBag.EmployeeList = objListDAL.GetSelectList("Employees", "EmployeeId", "EmployeeName", "RecordStatus=1 and Status='Working'", false, false, false, "");
             // This is the raw dropdown text, kept as a string for the file name. A missing field
@@ -62,9 +64,9 @@ namespace SmartOfficePayroll.Controllers
             // The stored procedure's result sets are read by position. Tables 0 to 7 must keep
             // this order: employee, Chapter VI-A, non-Chapter VI-A, FBP, HRA, other income, house
             // property, 80TTA. Fewer tables makes ds.Tables[n] throw.
-            DataSet ds = objEmployeeTDSExemptionManagement.GetITStatementDataSet(Convert.ToInt16(objESSEmployee.EmployeeId), Convert.ToInt16(intYear));
-            DateTime FromDate = CommonFunction.GetFinancialYearBeginDateByYear(intYear);
-            DateTime ToDate = CommonFunction.GetFinancialYearEndDateByYear(intYear);
+            DataSet ds = new EmployeeITStatementManagent(null, null).GetITStatementDataSet(Convert.ToInt16(objESSEmployee.EmployeeId), Convert.ToInt16(intYear));
+            DateTime FromDate = CommonFunction.GetFinancialYearBeginDateByYear_DateTime(intYear);
+            DateTime ToDate = CommonFunction.GetFinancialYearEndDate_DateTimeByYear(intYear);
             string strFileName = "";
             // One row is expected. If there are several rows, strFileName ends up as the last
             // row's code. If there are none, the file name starts with "_EmployeeITStatement_".

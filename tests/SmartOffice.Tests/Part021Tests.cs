@@ -333,6 +333,18 @@ public class Part021Tests
     }
 
     [Fact]
+    public void IT_statement_is_downloaded_as_a_PDF_of_the_employees_declarations()
+    {
+        var emp = Employee();
+        Sql("update Employees set DOB='1990-05-01', PANNo='ABCDE1234F' where EmployeeId=@p0", emp.Id);
+        var client = SignedIn(emp.Login);
+        Assert.Contains("<option", client.Get("EmployeeITStatement/Index").Html);
+        var page = Post(client, "EmployeeITStatement/EmployeeITStatementClick", new Dictionary<string, string> { { "drp_FinancialYearList", Year.ToString() } });
+        Assert.StartsWith("%PDF", page.Html);
+        Assert.Contains("ABCDE1234F", page.Html);
+    }
+
+    [Fact]
     public void OT_claim_and_shift_allowance_are_applied_and_an_OT_over_the_actual_is_refused()
     {
         var manager = Employee();
