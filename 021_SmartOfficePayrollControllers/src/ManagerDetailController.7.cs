@@ -77,9 +77,10 @@ namespace SmartOfficePayroll.Controllers
             {
                 AppStatus = "Declined";
             }
-            etm.AttendanceLogs attendanceLog = new etm.AttendanceLogs()
+            etm.ProcessAttLogs attendanceLog = new etm.ProcessAttLogs()
             {
-                AttendanceDate = AttendanceDate,
+                ProcessAttDate = AttendanceDate,
+                ToDate = AttendanceDate,
                 EmployeeId = Convert.ToInt32(EmployeeId),
                 Status = stattext,
                 AttStatus = stattext,
@@ -302,7 +303,7 @@ string NotifierMailIds = "")
 
                                     body += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
                                     etm.SMTPMailSetting mailsetting = _db.GetMailSettingsDetails(); string Subject = "Vacation Plan From " + FromDate + " To " + ToDate;
-                                    string res = CommonFunction.SendmailString_Async(mailsetting.email, mailsetting.SMTPHost, Int32.Parse(mailsetting.Port), bool.Parse(mailsetting.EnableSSL),
+                                    string res = CommonFunction.SendmailString_Async(mailsetting.email, mailsetting.SMTPHost, Int32.Parse(mailsetting.Port), Convert.ToBoolean(mailsetting.EnableSSL),
                                         mailsetting.DisplayName, mailsetting.SMTPUserName, mailsetting.SMTPPassword, mailid, Subject, body, true, false, noreplymailid);
 
                                     writeLog("Mail Status For Notifier - " + mailid + "--->" + res, false);
@@ -342,12 +343,12 @@ string NotifierMailIds = "")
             
             string IsHolidayWeekOffExists = "";
             CategoryDAL categorydal = new CategoryDAL();
-            etm.Category objcategory = categorydal.GetCategoryDetails(categoryid);
+            etm.AttSettings objcategory = categorydal.GetCategoryDetails(categoryid);
             DataGridDAL dgDAL = new DataGridDAL();
             etm.ESSEmployee essEmployee = Session["objESSEmployee"] as etm.ESSEmployee;
 
             string strWHQry = "Holidays.CompanyId in(0," + essEmployee.CompanyId + ") and HolidayType='Mandatory'";
-            if (!string.IsNullOrEmpty(essEmployee.HolidayGroup) && essEmployee.HolidayGroup != "0")
+            if (essEmployee.HolidayGroup != 0)
             {
                 strWHQry = strWHQry + " and HolidayGroupId=" + essEmployee.HolidayGroup;
             }
@@ -364,19 +365,19 @@ string NotifierMailIds = "")
             for ( ;FromDate <= ToDate ; FromDate = FromDate.AddDays(1))
             {
 
-                if (Convert.ToBoolean(objcategory.IsWeeklyOff1))
+                if (Convert.ToBoolean(objcategory.IsWO1))
                 {
-                    string eachweeklyoff=objcategory.WeeklyOff1Day;
+                    string eachweeklyoff=objcategory.WO1Day;
                     if (FromDate.ToString("dddd").Equals(eachweeklyoff))
                     {
                         IsHolidayWeekOffExists = IsHolidayWeekOffExists + FromDate.ToString("dd-MMM-yyy") + " weekly off exist." + "</br>";
                     }
                 }
 
-                if (Convert.ToBoolean(objcategory.IsWeeklyOff2))
+                if (Convert.ToBoolean(objcategory.IsWO2))
                 {
-                    string objWeeklyOff1 = objcategory.WeeklyOff2Day;
-                    string objWeekoffList = objcategory.WeeklyOff2days;
+                    string objWeeklyOff1 = objcategory.WO2Day;
+                    string objWeekoffList = objcategory.WO2Days;
                     if (FromDate.DayOfWeek.ToString() == objWeeklyOff1 && objWeekoffList.Contains(GetDateForWeekDay(FromDate)))
                     {
                         IsHolidayWeekOffExists = IsHolidayWeekOffExists + FromDate.ToString("dd-MMM-yyy") + " weekly off exist." + "</br>";

@@ -379,6 +379,24 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Manager_applies_a_leave_for_an_employee_and_an_override_link_needs_calculated_attendance()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var boss = SignedIn(manager.Login);
+        Assert.Contains("Apply Leave for an Employee", boss.Get("ManagerDetail/ApplyEmployeeLeave").Html);
+        string day = new DateTime(Year, 7, 6).ToString("yyyy-MM-dd");
+        var page = Post(boss, "ManagerDetail/ApplyEmployeeLeave_Click", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "LeaveTypeId", leaveTypeId.ToString() },
+            { "FromDate", day }, { "ToDate", day }, { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "sick" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        Assert.Contains("Leave Applied Successfully.", page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+
+        page = site.Anonymous().Get("ManagerDetail/AttOverrideApprovedDeclined?EmployeeId=" + emp.Id + "&AttendanceDate=" + day + "&AttStatus=1&IsApproved=1&ManagerId=" + manager.Id + "&LoginName=" + manager.Login + "&LoginPassword=Pass-1");
+        Assert.Contains("Attendance is not yet Calculated for the selected Date.", page.Html);
+    }
+
+    [Fact]
     public void Restricted_holiday_over_the_yearly_limit_is_refused()
     {
         var emp = Employee();
