@@ -397,6 +397,16 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Filter_dates_run_from_the_attendance_lock_day_for_a_month()
+    {
+        int lockDay = Convert.ToInt32(Sql("select coalesce(max(AttendanceLockOn), 1) from MasterSettings"));
+        var now = DateTime.Now;
+        var from = now.Day >= lockDay ? new DateTime(now.Year, now.Month, lockDay) : new DateTime(now.Year, now.Month, 1).AddMonths(-1).AddDays(lockDay - 1);
+        var page = site.Anonymous().Get("api/FilterDate/GetFilterFromAndToDate?APIAccountName=");
+        Assert.Contains(from.ToString("yyyy-MM-dd") + "$" + from.AddMonths(1).ToString("yyyy-MM-dd"), page.Html);
+    }
+
+    [Fact]
     public void Restricted_holiday_over_the_yearly_limit_is_refused()
     {
         var emp = Employee();

@@ -42,7 +42,10 @@ namespace eTimeMate
 
         public static MasterDetail objMasterSettingsDetail;
 
-        readonly TenantDbContext Tenant;
+        TenantDbContext Tenant;
+
+        /// <summary>Points this object's later calls at another tenant (SettingsDAL.CreateOtherWindowSession), or back.</summary>
+        protected void UseTenant(TenantDbContext tenant) { Tenant = tenant; }
 
         /// <summary>
         /// Shorthands read by the DAL classes: the process-wide cloud and web switches, and the
