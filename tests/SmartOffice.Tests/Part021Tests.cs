@@ -365,6 +365,21 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Manager_approves_an_attendance_regularization_punch()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        Sql("update Employees set DOB='1990-05-01', DOR='2100-01-01' where EmployeeId=@p0", emp.Id);   // the device-code lookup reads both
+        Upgrade.UseTestDatabase();
+        try { new eTimeMate_Library.Data_Access_Layler.DeviceDAL(null, null).CreateDeviceLogsTableSQLAndMSAccess("DeviceLogs_4_2094"); } catch (Exception) { }
+        int logId = Id("insert into DeviceLogs_4_2094(DeviceId, UserId, LogDate, DownloadDate, Direction, AttDirection, WorkCode) values(1, @p0, '2094-04-07 09:05:00', '2094-04-07 09:05:00', 'in', 'in', '0')", emp.Login);
+        var boss = SignedIn(manager.Login);
+        var page = Post(boss, "ManagerDetail/ApproveDeclineAttRegularize", new Dictionary<string, string> { { "LogDate", "2094-04-07" }, { "DeviceLogId", logId.ToString() }, { "Remarks", "forgot card" }, { "IsApproved", "1" } });
+        Assert.True(page.Html.Contains("Attendance Reguralize Approved Successfully."), page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from DeviceLogs_4_2094 where DeviceLogId=@p0", logId)));
+    }
+
+    [Fact]
     public void Manager_approves_a_shift_allowance_claim_of_the_team()
     {
         var manager = Employee();
