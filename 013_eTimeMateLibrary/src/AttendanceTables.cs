@@ -247,6 +247,8 @@ namespace eTimeMate_Library {
             
             private global::System.Data.DataColumn columnOverTime;
             
+            private global::System.Data.DataColumn columnOverTimeE;
+            
             private global::System.Data.DataColumn columnStatus;
             
             private global::System.Data.DataColumn columnStatusCode;
@@ -458,6 +460,10 @@ namespace eTimeMate_Library {
                 }
             }
             
+            public global::System.Data.DataColumn OverTimeEColumn {
+                get { return this.columnOverTimeE; }
+            }
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             public global::System.Data.DataColumn StatusColumn {
@@ -588,6 +594,7 @@ namespace eTimeMate_Library {
                 this.columnLateBy = base.Columns["LateBy"];
                 this.columnEarlyBy = base.Columns["EarlyBy"];
                 this.columnOverTime = base.Columns["OverTime"];
+                this.columnOverTimeE = base.Columns["OverTimeE"];
                 this.columnStatus = base.Columns["Status"];
                 this.columnStatusCode = base.Columns["StatusCode"];
                 this.columnDetailedStatus = base.Columns["DetailedStatus"];
@@ -648,6 +655,8 @@ namespace eTimeMate_Library {
                 base.Columns.Add(this.columnEarlyBy);
                 this.columnOverTime = new global::System.Data.DataColumn("OverTime", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnOverTime);
+                this.columnOverTimeE = new global::System.Data.DataColumn("OverTimeE", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOverTimeE);
                 this.columnStatus = new global::System.Data.DataColumn("Status", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnStatus);
                 this.columnStatusCode = new global::System.Data.DataColumn("StatusCode", typeof(string), null, global::System.Data.MappingType.Element);
@@ -2853,6 +2862,11 @@ namespace eTimeMate_Library {
                 }
             }
             
+            
+            public string OverTimeE {
+                get { return ((string)(this[this.tableDailyAttendance.OverTimeEColumn])); }
+                set { this[this.tableDailyAttendance.OverTimeEColumn] = value; }
+            }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             public string Status {
