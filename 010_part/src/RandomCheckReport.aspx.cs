@@ -10,7 +10,7 @@ using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using Microsoft.Reporting.WebForms;
 using Telerik.Web.UI;
-using Attendance = eTimeMate_Library.Report.Attendance;
+using Attendance = eTimeMate_Library.Attendance;
 
 public partial class Reports_RandomCheckReport : System.Web.UI.Page
 {
@@ -526,7 +526,7 @@ public partial class Reports_RandomCheckReport : System.Web.UI.Page
 
         EmployeeDAL objEmployeeDAL = new EmployeeDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
         string regShiftIds = "";
-        objEmployeeDAL.GetEmployeeIdsDepartmentIds(Filter, out EmpIds, out DeptIds, out regShiftIds);
+        objEmployeeDAL.GetEmployeeIdsDepartmentIds(Filter, ref EmpIds, ref DeptIds, ref regShiftIds);
         // The data layer returns id lists that may end with a comma. The comma is removed so the
         // lists can be split and used in an "in (...)" clause.
         if (DeptIds != "" && DeptIds.EndsWith(","))
