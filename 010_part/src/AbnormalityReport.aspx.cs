@@ -426,7 +426,9 @@ public partial class Reports_AbnormalityReport : System.Web.UI.Page
         SystemUser objSystemUser = System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser;
 
         EmployeeDAL objEMpDAL = new EmployeeDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        bool IsSpecialCharacters = objEMpDAL.IsSpecialCharacterExists_Reports(txt_EmployeeCode.Text.Trim(), txt_EmployeeName.Text.Trim(), drp_Category.SelectedValue.ToString(), drp_Designation.SelectedValue.ToString(), drp_Location.SelectedValue.ToString(), drp_EmploymentType.SelectedValue.ToString());
+        // The check throws on a special character; past it there is none.
+        bool IsSpecialCharacters = false;
+        objEMpDAL.IsSpecialCharacterExists_Reports(txt_EmployeeCode.Text.Trim(), txt_EmployeeName.Text.Trim(), drp_Category.SelectedValue.ToString(), drp_Designation.SelectedValue.ToString(), drp_Location.SelectedValue.ToString(), drp_EmploymentType.SelectedValue.ToString());
 
         string[] array_EmployeesIdsDepartmentIds = new string[4];
         string Filter = "";
@@ -519,7 +521,7 @@ public partial class Reports_AbnormalityReport : System.Web.UI.Page
 
         Filter += "EmployeeId>0 ";
         EmployeeDAL objEmployeeDAL = new EmployeeDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        objEmployeeDAL.GetEmployeeIdsDepartmentIds(Filter, out EmployeeTypeCategoryIds, out DepartmentIds, out strCompanyIds, IsSpecialCharacters);
+        objEmployeeDAL.GetEmployeeIdsDepartmentIds(Filter, ref EmployeeTypeCategoryIds, ref DepartmentIds, ref strCompanyIds);
 
         if (DepartmentIds != "" && DepartmentIds.EndsWith(","))
         {

@@ -320,5 +320,41 @@ namespace eTimeMate_Library {
             public string WODates4 { get { return this["WODates4"] as string; } set { this["WODates4"] = value; } }
             public string WODates5 { get { return this["WODates5"] as string; } set { this["WODates5"] = value; } }
         }
+
+        // AbnormalityReport (010): one row an employee with the runs of the chosen abnormality; the page
+        // sorts the rows by StringCode,NumericCode, which it does not fill.
+        [global::System.Serializable]
+        public partial class ContinuousAbnormalityDataTable : global::System.Data.TypedTableBase<ContinuousAbnormalityRow> {
+            public ContinuousAbnormalityDataTable() {
+                this.TableName = "ContinuousAbnormality";
+                this.Columns.Add("EmployeeCode", typeof(string));
+                this.Columns.Add("EmployeeName", typeof(string));
+                this.Columns.Add("CompanyLogo", typeof(string));
+                this.Columns.Add("DepartmentSName", typeof(string));
+                this.Columns.Add("CompanyFName", typeof(string));
+                this.Columns.Add("AttendanceDate", typeof(string));
+                this.Columns.Add("NoOfTimes", typeof(string));
+                this.Columns.Add("StringCode", typeof(string));
+                this.Columns.Add("NumericCode", typeof(string));
+            }
+            protected ContinuousAbnormalityDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+            public ContinuousAbnormalityRow this[int index] { get { return ((ContinuousAbnormalityRow)(this.Rows[index])); } }
+            public ContinuousAbnormalityRow NewContinuousAbnormalityRow() { return ((ContinuousAbnormalityRow)(this.NewRow())); }
+            public void AddContinuousAbnormalityRow(ContinuousAbnormalityRow row) { this.Rows.Add(row); }
+            protected override global::System.Data.DataTable CreateInstance() { return new ContinuousAbnormalityDataTable(); }
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) { return new ContinuousAbnormalityRow(builder); }
+            protected override global::System.Type GetRowType() { return typeof(ContinuousAbnormalityRow); }
+        }
+
+        public partial class ContinuousAbnormalityRow : global::System.Data.DataRow {
+            internal ContinuousAbnormalityRow(global::System.Data.DataRowBuilder rb) : base(rb) { }
+            public string EmployeeCode { get { return this["EmployeeCode"] as string; } set { this["EmployeeCode"] = value; } }
+            public string EmployeeName { get { return this["EmployeeName"] as string; } set { this["EmployeeName"] = value; } }
+            public string CompanyLogo { get { return this["CompanyLogo"] as string; } set { this["CompanyLogo"] = value; } }
+            public string DepartmentSName { get { return this["DepartmentSName"] as string; } set { this["DepartmentSName"] = value; } }
+            public string CompanyFName { get { return this["CompanyFName"] as string; } set { this["CompanyFName"] = value; } }
+            public string AttendanceDate { get { return this["AttendanceDate"] as string; } set { this["AttendanceDate"] = value; } }
+            public string NoOfTimes { get { return this["NoOfTimes"] as string; } set { this["NoOfTimes"] = value; } }
+        }
     }
 }

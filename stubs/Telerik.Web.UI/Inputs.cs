@@ -19,9 +19,15 @@ namespace Telerik.Web.UI
         }
     }
 
-    /// <summary>A text box for numbers (the pages read and set its Text).</summary>
+    /// <summary>A text box for numbers (the pages read and set its Text, or its Value: the number, null when empty).</summary>
     public class RadNumericTextBox : RadTextBox
     {
+        public double? Value
+        {
+            get { double d; return double.TryParse(Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d) ? d : (double?)null; }
+            set { Text = value.HasValue ? value.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : ""; }
+        }
+
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute("inputmode", "decimal");
