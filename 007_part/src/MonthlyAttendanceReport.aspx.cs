@@ -13,8 +13,7 @@ using System.Linq;
 using System.Text;
 using System.Web.UI;
 
-using eTimeMate_Library.BusinessComponent;
-using static Attendance;
+using static eTimeMate_Library.Attendance;
 using System.Threading;
 
 public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
@@ -258,7 +257,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
         Attendance.DailyAttendanceDataTable objDailyAttendanceDataTable = new Attendance.DailyAttendanceDataTable();
         ReportBuilderDAL objReportBuilderDAL = new ReportBuilderDAL(null, Session["objSystemUser"] as SystemUser);
    
-        eTimeMate_Library.Attendance.DailyAttendanceDataTable objTempDailyAttendanceDataTable = objReportBuilderDAL.LoadDailyAttendanceDatatableDirectlyFromDB_UsingCTC("", strWhereExpression.Replace("Employees.", ""), EmployeeFilterExpression, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value, null, "");
+        eTimeMate_Library.Attendance.DailyAttendanceDataTable objTempDailyAttendanceDataTable = (eTimeMate_Library.Attendance.DailyAttendanceDataTable)objReportBuilderDAL.LoadDailyAttendanceDatatableDirectlyFromDB_UsingCTC("", strWhereExpression.Replace("Employees.", ""), EmployeeFilterExpression, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value, null, "");
         objDailyAttendanceDataTable.Merge(objTempDailyAttendanceDataTable);
 
         if (objDailyAttendanceDataTable.Rows.Count == 0)

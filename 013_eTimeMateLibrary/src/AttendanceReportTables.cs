@@ -109,6 +109,7 @@ namespace eTimeMate_Library {
                 this.TableName = "MonthlySummaryReport";
                 this.Columns.Add("EmployeeCode", typeof(string));
                 this.Columns.Add("StringCode", typeof(string));
+                this.Columns.Add("NumericCode", typeof(long)); // MonthlyAttendanceReport sorts the table by StringCode,NumericCode
                 this.Columns.Add("EmployeeName", typeof(string));
                 this.Columns.Add("Designation", typeof(string));
                 this.Columns.Add("EmployementType", typeof(string));
