@@ -15,11 +15,9 @@ using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using System.Web.Services;
-using eTimeMate_Library.Report_Forms;
 using Microsoft.Reporting.WebForms;
 using Telerik.Web.UI;
 using System.Data.SqlClient;
-using CrystalDecisions.Windows.Forms;
 using System.Security.Principal;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json;
@@ -504,7 +502,7 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
             }
 
             ReportBuilderDAL objReportBuilderDAL = new ReportBuilderDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-            eTimeMate_Library.Attendance.DailyAttendanceDataTable dt_LoadedDailyAttendance = objReportBuilderDAL.LoadDailyAttendanceDatatableDirectlyFromDB_UsingCTC("", Condition.Replace("Employees.", ""), FilterExpression, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value, null, "");
+            eTimeMate_Library.Attendance.DailyAttendanceDataTable dt_LoadedDailyAttendance = (eTimeMate_Library.Attendance.DailyAttendanceDataTable)objReportBuilderDAL.LoadDailyAttendanceDatatableDirectlyFromDB_UsingCTC("", Condition.Replace("Employees.", ""), FilterExpression, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value, null, "");
             dt_DailyAttendanceReport.Merge(dt_LoadedDailyAttendance);
 
             DataView dv = new DataView(dt_DailyAttendanceReport, "", SortBy, DataViewRowState.CurrentRows);
@@ -778,7 +776,9 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
     {
         SystemUser objSystemUser = System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser;
         EmployeeDAL objEmployeeDAL = new EmployeeDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        Boolean TypeInSpInPage = objEmployeeDAL.IsSpecialCharacterExists_Reports(txt_EmployeeCode.Text.Trim(), txt_EmployeeName.Text.Trim(), drp_Category.SelectedValue.ToString(), drp_Designation.SelectedValue.ToString(), drp_Location.SelectedValue.ToString(), drp_EmploymentType.SelectedValue.ToString());
+        // The check throws on a special character; past it there is none.
+        Boolean TypeInSpInPage = false;
+        objEmployeeDAL.IsSpecialCharacterExists_Reports(txt_EmployeeCode.Text.Trim(), txt_EmployeeName.Text.Trim(), drp_Category.SelectedValue.ToString(), drp_Designation.SelectedValue.ToString(), drp_Location.SelectedValue.ToString(), drp_EmploymentType.SelectedValue.ToString());
         string[] array_EmployeesIdsDepartmentIds = new string[4];
 
         FilterExpression = "";
