@@ -187,7 +187,7 @@
                         </telerik:RadMenuItem>
                         <telerik:RadMenuItem Value="MonthlyReportBuilder" Text="Monthly Report Builder" NavigateUrl="~/Reports/MonthlyReportBuilder.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="MultiWeekReport" Text="Multi Week Report" NavigateUrl="~/Reports/MultiWeekReport.aspx?ReportName=Multi Week Report" Target="contentFrame" />
-                        <telerik:RadMenuItem Value="RecalculateAttendance" Text="Recalculate Attendance" />
+                        <telerik:RadMenuItem Value="RecalculateAttendance" Text="Recalculate Attendance" NavigateUrl="~/Reports/RecalculateAttendance.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="WeeklyOffHolidayPresent" Text="Weekly Off Holiday Present" />
                         <telerik:RadMenuItem Value="WelvaLiaReport" Text="Welva Lia Report" NavigateUrl="~/Reports/WelvaLiaReport.aspx" Target="contentFrame" />
                     </Items>

@@ -7,11 +7,9 @@ using System.Web.UI.WebControls;
 using System.Data;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Common;
 using System.Data.SqlClient;
 using Telerik.Web.UI;
 using System.Web.UI.WebControls.WebParts;
-using eTimeMate_Library.DataAccessLayer_App_Code;
 using log4net;
 
 public partial class Reports_RecalculateAttendance : System.Web.UI.Page
