@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
@@ -15,18 +16,6 @@ public class Part004ATests
     readonly SiteFixture site;
     public Part004ATests(SiteFixture site) { this.site = site; }
 
-    static object Sql(string sql, params object[] args)
-    {
-        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
-        {
-            c.Open();
-            var cmd = new SqlCommand(sql, c);
-            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-            return cmd.ExecuteScalar();
-        }
-    }
-
-    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
     static int Count(string sql, params object[] args) { return Convert.ToInt32(Sql(sql, args)); }
 
     Browser Admin() { return new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h8"), "Pass-1", true))); }

@@ -23,7 +23,7 @@ public class Part004BTests
 
     // ---- helpers ----
 
-    static object Sql(string sql, params object[] args)
+    internal static object Sql(string sql, params object[] args)
     {
         using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
         {
@@ -34,7 +34,7 @@ public class Part004BTests
         }
     }
 
-    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
+    internal static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
 
     Browser Admin() { return new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("w8b"), "Pass-1", true))); }
 

@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
@@ -16,19 +17,6 @@ public class Part005Tests
 {
     readonly SiteFixture site;
     public Part005Tests(SiteFixture site) { this.site = site; }
-
-    static object Sql(string sql, params object[] args)
-    {
-        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
-        {
-            c.Open();
-            var cmd = new SqlCommand(sql, c);
-            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-            return cmd.ExecuteScalar();
-        }
-    }
-
-    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
 
     Browser Admin() { return new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h9"), "Pass-1", true))); }
 
@@ -285,7 +273,6 @@ public class Part005Tests
         }
     }
 
-
     [Fact]
     public void A_leave_type_history_lists_the_changes_of_that_leave_type_only()
     {
@@ -301,7 +288,6 @@ public class Part005Tests
             Assert.DoesNotContain("Carry forward 99", page.Html);
         }
     }
-
 
     [Fact]
     public void Pending_approvals_list_an_applied_leave_refuse_it_without_balance_and_approve_a_loss_of_pay_leave()
@@ -328,7 +314,6 @@ public class Part005Tests
         }
     }
 
-
     [Fact]
     public void Comp_off_accrual_requests_are_listed()
     {
@@ -338,7 +323,6 @@ public class Part005Tests
         using (var b = Admin())
             Assert.Matches(Regex.Escape(code) + "(?:(?!</tr>).)*sunday shift", b.Get("EmployeesCompOffAccural.aspx").Html);
     }
-
 
     // ---- licence and support tools ----
 
@@ -375,7 +359,6 @@ public class Part005Tests
             Assert.Matches(Regex.Escape(code) + "(?:(?!</tr>).)*07:13", page.Html);
         }
     }
-
 
     /// <summary>Every page of the part answers an admin (the popups with their query string), and
     /// Main.aspx's menu links the part's screens into the content frame.</summary>

@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Part004BTests;
 
 // Issue 10, part 006: each job through the started site, signed in behind the licence check, on
 // rows made for the try (browser helpers of Part004BTests).
@@ -14,19 +15,6 @@ public class Part006Tests
     readonly SiteFixture site;
     public Part006Tests(SiteFixture site) { this.site = site; }
 
-    static object Sql(string sql, params object[] args)
-    {
-        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
-        {
-            c.Open();
-            var cmd = new SqlCommand(sql, c);
-            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-            return cmd.ExecuteScalar();
-        }
-    }
-
-    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
-
     Part004BTests.Browser Admin() { return new Part004BTests.Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h10"), "Pass-1", true))); }
 
     static string Alerts(Part004BTests.Page page)
@@ -34,7 +22,6 @@ public class Part006Tests
         return string.Join(" | ", Regex.Matches(page.Html, "class=\"rwDialogText\"[^>]*>(.*?)</div>", RegexOptions.Singleline)
             .Cast<Match>().Select(m => HttpUtility.HtmlDecode(Regex.Replace(m.Groups[1].Value, "<[^>]+>", ""))));
     }
-
 
     /// <summary>An employee of the default company, department, category and location.</summary>
     static int Employee(string code)

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 using Xunit;
+using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
@@ -18,19 +19,6 @@ public class Part008And009Tests
 {
     readonly SiteFixture site;
     public Part008And009Tests(SiteFixture site) { this.site = site; }
-
-    static object Sql(string sql, params object[] args)
-    {
-        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
-        {
-            c.Open();
-            var cmd = new SqlCommand(sql, c);
-            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-            return cmd.ExecuteScalar();
-        }
-    }
-
-    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
 
     Browser Admin(out int userId) { userId = site.CreateUser(SiteFixture.UniqueName("h12"), "Pass-1", true); return new Browser(site, site.SignedIn(userId)); }
     Browser Admin() { int id; return Admin(out id); }

@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
@@ -18,19 +19,6 @@ public class Part014To016Tests
     public Part014To016Tests(SiteFixture site) { this.site = site; }
 
     // ---- helpers ----
-
-    static object Sql(string sql, params object[] args)
-    {
-        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
-        {
-            c.Open();
-            var cmd = new SqlCommand(sql, c);
-            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-            return cmd.ExecuteScalar();
-        }
-    }
-
-    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
 
     static int Count(string sql, params object[] args) { return Convert.ToInt32(Sql(sql, args)); }
 

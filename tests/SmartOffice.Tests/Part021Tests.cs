@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
 using Xunit;
+using static Part004BTests;
 
 // Issue 16, part 021 (the employee self-service MVC controllers): each job through the started
 // site for employees made for the try, signed in behind the licence check (ESSSignIn.ashx below).
@@ -23,19 +24,6 @@ public class Part021Tests
         string handler = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/ESSSignIn.ashx"), text = "<%@ WebHandler Language=\"C#\" Class=\"TestESSSignInHandler, SmartOffice.Tests\" %>\n";
         if (!File.Exists(handler) || File.ReadAllText(handler) != text) File.WriteAllText(handler, text);
     }
-
-    static object Sql(string sql, params object[] args)
-    {
-        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
-        {
-            c.Open();
-            var cmd = new SqlCommand(sql, c);
-            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-            return cmd.ExecuteScalar();
-        }
-    }
-
-    static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select @@IDENTITY", args)); }
 
     /// <summary>A working employee of company, department, category and location 1 with an ESS login (password Pass-1).</summary>
     static (int Id, string Login) Employee(int? managerId = null)
