@@ -451,7 +451,7 @@ public class Part004BTests
 
         public Page Post(Page page, params string[] fields)
         {
-            return Read(page.Path, http.PostAsync(site.Url(page.Path), new FormUrlEncodedContent(Fields(page, fields))).Result);
+            return Read(page.Path, http.PostAsync(site.Url(page.Path), SiteFixture.Form(Fields(page, fields))).Result);
         }
 
         public Page PostFile(Page page, string fileField, string fileName, byte[] content, params string[] fields)

@@ -130,7 +130,8 @@ public class Part005Tests
             var codes = b.Post(b.Get("CustomizeStatusCodeSettings.aspx"), "btn_AddRow=Add Row");
             var row = Regex.Matches(codes.Html, "name=\"(dg_CustomizeStatusCode[^\"]*txt_MainStatusCode)\"").Cast<Match>().Last().Groups[1].Value;
             b.Post(codes, row + "=P", row.Replace("txt_MainStatusCode", "txt_CustomStatusCode") + "=" + custom, "btn_Save=Save");
-            Assert.Equal(custom, Convert.ToString(Sql("select CustomStatusCode from CustomizeStatusCode where MainStatusCode='P'")));
+            try { Assert.Equal(custom, Convert.ToString(Sql("select CustomStatusCode from CustomizeStatusCode where MainStatusCode='P'"))); }
+            finally { Sql("delete from CustomizeStatusCode where CustomStatusCode=@p0", custom); }
 
             Assert.Contains("DepartmentCustomText", b.Get("CustomHeaderText.aspx").Html);
 

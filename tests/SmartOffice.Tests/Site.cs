@@ -68,6 +68,13 @@ public class SiteFixture : IDisposable
 
     public static string UniqueName(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
+    /// <summary>A urlencoded form body; Mono's FormUrlEncodedContent refuses bodies over 64K (large view states).</summary>
+    public static HttpContent Form(IEnumerable<KeyValuePair<string, string>> fields)
+    {
+        return new StringContent(string.Join("&", fields.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value))),
+            System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
+    }
+
     /// <summary>A client with its own cookies (its own session), not signed in.</summary>
     public SiteClient Anonymous() { return new SiteClient(this); }
 
@@ -189,7 +196,7 @@ public class SiteClient : IDisposable
             string name = page.NameOf(button);
             form[name] = page.Input(button) ?? "";
         }
-        return Read(page.Path, http.PostAsync(site.Url(page.Path), new FormUrlEncodedContent(form)).Result);
+        return Read(page.Path, http.PostAsync(site.Url(page.Path), SiteFixture.Form(form)).Result);
     }
 
     static SitePage Read(string path, HttpResponseMessage r)
