@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -392,6 +393,10 @@ public class Part003And012Tests
                 new[] { lines[0], lines[2], lines[3], lines[4], lines[5], lines[6], lines[10] });
         }
         finally { File.WriteAllText(file, before); }
+        // Mono's host may lose the first request that comes while the old application unloads: ask again
+        for (int i = 0; ; i++)
+            try { using (var h = new HttpClient { Timeout = TimeSpan.FromSeconds(60) }) { h.GetAsync(site.Url("Default.aspx")).Wait(); break; } }
+            catch (AggregateException) when (i < 4) { }
         // the application starts again on the file: the login page and a signed-in page answer
         Assert.Contains("<form", new Browser(site, site.Anonymous()).Get("Default.aspx").Html);
         using (var b = Admin()) Assert.Contains("Grid_HolidayGroup", b.Get("HolidayGroup.aspx").Html);

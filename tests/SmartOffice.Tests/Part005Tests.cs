@@ -131,7 +131,11 @@ public class Part005Tests
             var row = Regex.Matches(codes.Html, "name=\"(dg_CustomizeStatusCode[^\"]*txt_MainStatusCode)\"").Cast<Match>().Last().Groups[1].Value;
             b.Post(codes, row + "=P", row.Replace("txt_MainStatusCode", "txt_CustomStatusCode") + "=" + custom, "btn_Save=Save");
             try { Assert.Equal(custom, Convert.ToString(Sql("select CustomStatusCode from CustomizeStatusCode where MainStatusCode='P'"))); }
-            finally { Sql("delete from CustomizeStatusCode where CustomStatusCode=@p0", custom); }
+            finally   // the site caches the names: a save (of the rows left) drops the cache
+            {
+                Sql("delete from CustomizeStatusCode where CustomStatusCode=@p0", custom);
+                b.Post(b.Get("CustomizeStatusCodeSettings.aspx"), "btn_Save=Save");
+            }
 
             Assert.Contains("DepartmentCustomText", b.Get("CustomHeaderText.aspx").Html);
 

@@ -93,7 +93,7 @@ public class Part008And009Tests
             Assert.Contains("Location Saved Successfully.", Alerts(saved));
             int id = Convert.ToInt32(Sql("select LocationId from Locations where LocationName=@p0 and LocationCode=@p1 and Radius='100' and IsActive=1", n, code));
 
-            var list = b.Get("Location.aspx");
+            var list = PageWith(b, "Location.aspx", n);
             int r = Row(list, g, n);
             var edit = b.Post(list, "__EVENTTARGET=" + g + "$ctl00$r" + r + "$EditButton");
             string e = g + "$ctl00$e" + r + "$";
@@ -105,7 +105,7 @@ public class Part008And009Tests
             Assert.Contains("Location Code already exists.", Alerts(twice));
             Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from Locations where LocationCode=@p0", code)));
 
-            Assert.Contains("Location Deleted Successfully.", Alerts(DeleteRow(b, b.Get("Location.aspx"), g, n + "B")));
+            Assert.Contains("Location Deleted Successfully.", Alerts(DeleteRow(b, PageWith(b, "Location.aspx", n + "B"), g, n + "B")));
             Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from Locations where LocationId=@p0", id)));
         }
     }
