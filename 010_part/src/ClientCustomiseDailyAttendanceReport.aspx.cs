@@ -10,12 +10,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library;
-using Attendance;
+using static eTimeMate_Library.Attendance;
 using Telerik.Web.UI;
 using eTimeMate_Library.ClassObj;
 using System.Xml.Linq;
-using ReadWriteCsv;
-using Pool;
 
 public partial class Reports_ClientCustomiseDailyAttendanceReport : System.Web.UI.Page
 {

@@ -8,7 +8,8 @@ using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
 using Telerik.Web.UI;
 using System.Data;
-using eTimeMate_Library.Attendance;
+using static eTimeMate_Library.Attendance;
+using System.Collections;
 
 public partial class Reports_ExportAttendanceLogsReport : System.Web.UI.Page
 {
@@ -414,6 +415,35 @@ public partial class Reports_ExportAttendanceLogsReport : System.Web.UI.Page
         // close the dialog again.
         string script = "function f(){$find(\"" + MonthlyDialog.ClientID + "\").close(); Sys.Application.remove_load(f);}Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", script, true);
+    }
+    /// <summary>
+    /// Writes the grid's rows back as FieldN ("checked$value$header", N its SequenceHeader) with the
+    /// file format boxes into ExcelAttendanceLogs_Report. Returns an empty string on success and a
+    /// message to show otherwise.
+    /// </summary>
+    private string SaveCustomizeSettings()
+    {
+        Hashtable objHashtable = new Hashtable();
+        foreach (GridDataItem item in dg_SelectedFields.Items)
+        {
+            string ReportHeader = (item["ReportHeader"].FindControl("txt_ReportHeader") as RadTextBox).Text;
+            objHashtable.Add("Field" + item["SequenceHeader"].Text, (item.Selected ? "true" : "false") + "$" + item["ReportValue"].Text + "$" + ReportHeader);
+        }
+        objHashtable.Add("AttDateFormat", txt_AttendanceDate.Text);
+        objHashtable.Add("InDateTimeFormat", txt_InDateTimeFormat.Text);
+        objHashtable.Add("OutDateTimeFormat", txt_OutDateTimeFormat.Text);
+        objHashtable.Add("SlNoStartFrom", txt_SlNoStartFrom.Text);
+        objHashtable.Add("FileExtention", txt_FileExtension.Text);
+        objHashtable.Add("FieldSeprator", drp_Seprator.Text);
+        try
+        {
+            new SettingsDAL(null, Session["objSystemUser"] as SystemUser).UpdateSettings(objHashtable, "ExcelAttendanceLogs_Report");
+        }
+        catch (Exception ex)
+        {
+            return ex.Message;
+        }
+        return "";
     }
     /// <summary>
     /// SaveCustomizeSettings returns an empty string on success and a message to show otherwise.

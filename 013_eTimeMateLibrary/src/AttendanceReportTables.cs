@@ -357,5 +357,53 @@ namespace eTimeMate_Library {
             public string AttendanceDate { get { return this["AttendanceDate"] as string; } set { this["AttendanceDate"] = value; } }
             public string NoOfTimes { get { return this["NoOfTimes"] as string; } set { this["NoOfTimes"] = value; } }
         }
+        // Columns of the DailyAttendance table that the daily report pages set (010's
+        // ClientCustomiseDailyAttendanceReport) beyond the generated ones; ReportBuilderDAL's daily
+        // query selects the same names. Added by the generated InitClass.
+        public partial class DailyAttendanceDataTable {
+            void AddReportColumns() {
+                foreach (string name in new[] { "StringCode", "VoterIdNo", "PANNo", "UIDNo", "InDeviceLocation", "OutDeviceLocation", "ReportPunchRecords", "TotalDuration", "Remarks", "DeductedBreakDuration", "EarlyComing", "LateGoing" })
+                    this.Columns.Add(name, typeof(string));
+                this.Columns.Add("NumericCode", typeof(long));
+                this.Columns.Add("Present", typeof(double));
+                this.Columns.Add("Absent", typeof(double));
+                this.Columns.Add("WeeklyOff", typeof(int));
+                this.Columns.Add("Holiday", typeof(int));
+                this.Columns.Add("LateByNumeric", typeof(int));
+                this.Columns.Add("EarlyByNumeric", typeof(int));
+                this.Columns.Add("DeductedBreakDurationNumeric", typeof(int));
+                this.Columns.Add("TotalDiurationnumeric", typeof(int));
+                this.Columns.Add("DurationNumeric", typeof(int));
+                this.Columns.Add("OverTimeNumeric", typeof(int));
+                this.Columns.Add("ShiftDuration", typeof(int));
+            }
+        }
+
+        public partial class DailyAttendanceRow {
+            public string StringCode { get { return this["StringCode"] as string; } set { this["StringCode"] = value; } }
+            public string VoterIdNo { get { return this["VoterIdNo"] as string; } set { this["VoterIdNo"] = value; } }
+            public string PANNo { get { return this["PANNo"] as string; } set { this["PANNo"] = value; } }
+            public string UIDNo { get { return this["UIDNo"] as string; } set { this["UIDNo"] = value; } }
+            public string InDeviceLocation { get { return this["InDeviceLocation"] as string; } set { this["InDeviceLocation"] = value; } }
+            public string OutDeviceLocation { get { return this["OutDeviceLocation"] as string; } set { this["OutDeviceLocation"] = value; } }
+            public string ReportPunchRecords { get { return this["ReportPunchRecords"] as string; } set { this["ReportPunchRecords"] = value; } }
+            public string TotalDuration { get { return this["TotalDuration"] as string; } set { this["TotalDuration"] = value; } }
+            public string Remarks { get { return this["Remarks"] as string; } set { this["Remarks"] = value; } }
+            public string DeductedBreakDuration { get { return this["DeductedBreakDuration"] as string; } set { this["DeductedBreakDuration"] = value; } }
+            public string EarlyComing { get { return this["EarlyComing"] as string; } set { this["EarlyComing"] = value; } }
+            public string LateGoing { get { return this["LateGoing"] as string; } set { this["LateGoing"] = value; } }
+            public long NumericCode { get { return (long)this["NumericCode"]; } set { this["NumericCode"] = value; } }
+            public double Present { get { return (double)this["Present"]; } set { this["Present"] = value; } }
+            public double Absent { get { return (double)this["Absent"]; } set { this["Absent"] = value; } }
+            public int WeeklyOff { get { return (int)this["WeeklyOff"]; } set { this["WeeklyOff"] = value; } }
+            public int Holiday { get { return (int)this["Holiday"]; } set { this["Holiday"] = value; } }
+            public int LateByNumeric { get { return (int)this["LateByNumeric"]; } set { this["LateByNumeric"] = value; } }
+            public int EarlyByNumeric { get { return (int)this["EarlyByNumeric"]; } set { this["EarlyByNumeric"] = value; } }
+            public int DeductedBreakDurationNumeric { get { return (int)this["DeductedBreakDurationNumeric"]; } set { this["DeductedBreakDurationNumeric"] = value; } }
+            public int TotalDiurationnumeric { get { return (int)this["TotalDiurationnumeric"]; } set { this["TotalDiurationnumeric"] = value; } }
+            public int DurationNumeric { get { return (int)this["DurationNumeric"]; } set { this["DurationNumeric"] = value; } }
+            public int OverTimeNumeric { get { return (int)this["OverTimeNumeric"]; } set { this["OverTimeNumeric"] = value; } }
+            public int ShiftDuration { get { return (int)this["ShiftDuration"]; } set { this["ShiftDuration"] = value; } }
+        }
     }
 }

@@ -675,6 +675,7 @@ namespace eTimeMate_Library {
                 base.Columns.Add(this.columnPunchRecords);
                 this.columnCompanyLogo = new global::System.Data.DataColumn("CompanyLogo", typeof(byte[]), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCompanyLogo);
+                this.AddReportColumns();
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
