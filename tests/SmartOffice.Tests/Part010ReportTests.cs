@@ -81,6 +81,19 @@ public class Part010ReportTests : IDisposable
     }
 
     [Fact]
+    public void The_client_customised_daily_report_refuses_a_future_to_date_and_a_filter_matching_nobody()
+    {
+        using (var b = Admin())
+        {
+            var page = b.Get("Reports/ClientCustomiseDailyAttendanceReport.aspx?ReportType=Daily Indiviual Attendance");
+            Func<DateTime, string, string> generate = (to, code) => Message(b.Post(page, "dtp_FromDate=" + Day.ToString("yyyy-MM-dd"), "dtp_ToDate=" + to.ToString("yyyy-MM-dd"),
+                "chk_FilterEmployee=on", "txt_EmployeeCode=" + code, "chk_IsExcat=on", "btn_Generate=Generate"));
+            Assert.Equal("To Date should not be greater than Current Date.", generate(DateTime.Today.AddDays(1), "x"));
+            Assert.Equal("No Employee exists.", generate(Day, "none" + tag));
+        }
+    }
+
+    [Fact]
     public void The_attendance_export_format_is_listed_and_saved_with_the_chosen_fields_and_formats()
     {
         // The one settings row (shared): kept and put back, or made for the try and removed.
