@@ -1019,7 +1019,7 @@ CREATE TABLE faq (
 CREATE TABLE GeoDistance (
     Company varchar(200) NULL,
     Department varchar(255) NULL,
-    Distance int NULL,
+    Distance decimal(18,2) NULL,
     EmployeeCode varchar(255) NULL,
     EmployeeName varchar(255) NULL,
     InCordinate varchar(255) NULL,

@@ -357,5 +357,45 @@ namespace eTimeMate_Library {
             public string AttendanceDate { get { return this["AttendanceDate"] as string; } set { this["AttendanceDate"] = value; } }
             public string NoOfTimes { get { return this["NoOfTimes"] as string; } set { this["NoOfTimes"] = value; } }
         }
+
+        [global::System.Serializable]
+        public partial class GeoDistanceDataTable : global::System.Data.TypedTableBase<GeoDistanceRow> {
+            public GeoDistanceDataTable() {
+                this.TableName = "GeoDistance";
+                this.Columns.Add("EmployeeCode", typeof(string));
+                this.Columns.Add("EmployeeName", typeof(string));
+                this.Columns.Add("Company", typeof(string));
+                this.Columns.Add("Department", typeof(string));
+                this.Columns.Add("InCordinate", typeof(string));
+                this.Columns.Add("InLocation", typeof(string));
+                this.Columns.Add("InPunch", typeof(string));
+                this.Columns.Add("OutCordinate", typeof(string));
+                this.Columns.Add("OutLocation", typeof(string));
+                this.Columns.Add("OutPunch", typeof(string));
+                this.Columns.Add("Distance", typeof(string));
+            }
+            protected GeoDistanceDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+            public GeoDistanceRow this[int index] { get { return ((GeoDistanceRow)(this.Rows[index])); } }
+            public GeoDistanceRow NewGeoDistanceRow() { return ((GeoDistanceRow)(this.NewRow())); }
+            public void AddGeoDistanceRow(GeoDistanceRow row) { this.Rows.Add(row); }
+            protected override global::System.Data.DataTable CreateInstance() { return new GeoDistanceDataTable(); }
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) { return new GeoDistanceRow(builder); }
+            protected override global::System.Type GetRowType() { return typeof(GeoDistanceRow); }
+        }
+
+        public partial class GeoDistanceRow : global::System.Data.DataRow {
+            internal GeoDistanceRow(global::System.Data.DataRowBuilder rb) : base(rb) { }
+            public string EmployeeCode { get { return this["EmployeeCode"] as string; } set { this["EmployeeCode"] = value; } }
+            public string EmployeeName { get { return this["EmployeeName"] as string; } set { this["EmployeeName"] = value; } }
+            public string Company { get { return this["Company"] as string; } set { this["Company"] = value; } }
+            public string Department { get { return this["Department"] as string; } set { this["Department"] = value; } }
+            public string InCordinate { get { return this["InCordinate"] as string; } set { this["InCordinate"] = value; } }
+            public string InLocation { get { return this["InLocation"] as string; } set { this["InLocation"] = value; } }
+            public string InPunch { get { return this["InPunch"] as string; } set { this["InPunch"] = value; } }
+            public string OutCordinate { get { return this["OutCordinate"] as string; } set { this["OutCordinate"] = value; } }
+            public string OutLocation { get { return this["OutLocation"] as string; } set { this["OutLocation"] = value; } }
+            public string OutPunch { get { return this["OutPunch"] as string; } set { this["OutPunch"] = value; } }
+            public string Distance { get { return this["Distance"] as string; } set { this["Distance"] = value; } }
+        }
     }
 }
