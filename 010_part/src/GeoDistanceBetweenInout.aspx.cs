@@ -287,7 +287,8 @@ public partial class GeoDistanceBetweenInout : System.Web.UI.Page
         }
 
         DataGridDAL DataGridDAL = new DataGridDAL((TenantDbContext)null, Session["objSystemUser"] as SystemUser);
-        dt = DataGridDAL.getDataGridRecords("GeoDistance", strWhereClause, dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd"), dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd"), "");
+        // No dates: GeoDistance is one table, and with dates DataGridDAL reads it again for each month of them (each row twice).
+        dt = DataGridDAL.getDataGridRecords("GeoDistance", strWhereClause);
 
         double i = 0;
         progress.SecondaryPercent = 0;

@@ -41,6 +41,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             DataTable objDataTable = new DataTable();
 
             string sSQL = string.Empty;
+            // 010's MonthlyAttendanceReportWithBranchZone: the attendance logs, whose view joins Zones and gives ZoneCode.
+            if (EntityName == "AttendanceLogsWithZone") EntityName = "AttendanceLogs";
             switch (EntityName)
             {
                 case "HRMS_Project":
