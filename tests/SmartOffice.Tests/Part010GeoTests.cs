@@ -56,6 +56,35 @@ public class Part010GeoTests : IDisposable
         return table;
     }
 
+    /// <summary>Day's attendance row of the employee as the calculation writes it: present 09:00-18:00 in the general shift (5).</summary>
+    void PresentOnDay(int employee)
+    {
+        object single = Sql("select IsSingleAttTable from MasterSettings");
+        string table = single is DBNull || !Convert.ToBoolean(single) ? "AttendanceLogs_" + Day.ToString("M_yyyy") : "AttendanceLogs";
+        if (Convert.ToInt32(Sql("select count(*) from INFORMATION_SCHEMA.TABLES where TABLE_NAME=@p0", table)) == 0)
+            new AttendanceLogDAL(new TenantDbContext(), new SystemUser { IsAdmin = 1 }).CreateSQLServerTable(table, "");
+        undo.Add(() => Sql("delete from " + table + " where EmployeeId=@p0", employee));
+        Sql("insert into " + table + "(LeaveTypeId, AttendanceDate, EmployeeId, InDeviceId, OutDeviceId, ShiftId, Present, Absent, Status, StatusCode, WeeklyOff, Holiday, IsOnLeave, IsOnCompOff, IsOnRestrictedHoliday, IsonSpecialOff, LeaveStatus, LeaveStatus2, " +
+            "LateBy, EarlyBy, DailyLateLOP, DailyEarlyLOP, OverTime, OverTimeE, OverTime1, OverTime2, OverTime3, P1Duration, P2Duration, MissedOutPunch, InTime, OutTime, BeginTime, EndTime, PunchRecords, ReportPunchRecords, Duration, TotalDuration, TotalDurationInHHMM, OverTimeHHMM, LateGoingInHHMM, EarlyComingInHHMM) " +
+            "values(0, @p0, @p1, 4, 4, 5, 1, 0, 'Present', 'P', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '09:00', '18:00', '09:00', '18:00', '09:00:in,18:00:out,', '09:00,18:00', 540, 540, '09:00', '00:00', '00:00', '00:00')",
+            Day, employee);
+    }
+
+    /// <summary>The reports read the general shift (5) whole; the seeded row leaves its numeric settings empty: 0 for the test, empty again after it.</summary>
+    void GeneralShiftFilled()
+    {
+        var empty = new List<string>();
+        using (var c = new System.Data.SqlClient.SqlConnection(DatabaseFixture.ConnectionString))
+        {
+            c.Open();
+            using (var r = new System.Data.SqlClient.SqlCommand("select COLUMN_NAME from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME='Shifts' and DATA_TYPE in ('int','smallint','bigint','bit','float','decimal','numeric')", c).ExecuteReader())
+                while (r.Read()) empty.Add(r.GetString(0));
+        }
+        empty = empty.Where(column => Convert.ToInt32(Sql("select count(*) from Shifts where ShiftId=5 and " + column + " is null")) == 1).ToList();
+        foreach (var column in empty) Sql("update Shifts set " + column + "=0 where ShiftId=5");
+        undo.Add(() => { foreach (var column in empty) Sql("update Shifts set " + column + "=null where ShiftId=5"); });
+    }
+
     static string Message(Page page) => HttpUtility.HtmlDecode(Regex.Match(page.Html, "<span id=\"lbl_Message\">(.*?)</span>", RegexOptions.Singleline).Groups[1].Value);
 
     /// <summary>The viewer's cell of the data source's row that holds the text, in the named column.</summary>
@@ -88,6 +117,29 @@ public class Part010GeoTests : IDisposable
             Assert.Equal("1.08", Cell(viewer, "GeoDistance", code, "Distance"));
             Assert.Equal("12.9716,77.5946", Cell(viewer, "GeoDistance", code, "InCordinate"));
             Assert.Equal("Gate B", Cell(viewer, "GeoDistance", code, "OutLocation"));
+        }
+    }
+
+    [Fact]
+    public void The_monthly_branch_and_zone_report_gives_the_employees_zone_and_present_day_to_the_viewer()
+    {
+        var (employee, code) = Employee();
+        int zone = Id("insert into Zones(ZoneCode, ZoneName, ZoneDescription) values(@p0, @p0, 'z')", "Z" + tag);
+        int company = Id("insert into Companies(CompanySName, CompanyFName, ZoneId, RecordStatus) values(@p0, @p0, @p1, 1)", "GeoCo" + tag, zone);
+        undo.Add(() => Sql("delete from Zones where ZoneId=@p0", zone));
+        undo.Add(() => Sql("delete from Companies where CompanyId=@p0", company));
+        Sql("update Employees set CompanyId=@p0 where EmployeeId=@p1", company, employee);
+        PresentOnDay(employee);
+        GeneralShiftFilled();
+        using (var b = Admin())
+        {
+            var done = b.Post(b.Get("Reports/MonthlyAttendanceReportWithBranchZone.aspx"), "dtp_FromDate=" + Day.ToString("yyyy-MM-dd"), "dtp_ToDate=" + Day.ToString("yyyy-MM-dd"),
+                "drp_GroupBy=Zone Wise", "drp_SortBy=Employee Code", "chk_FilterEmployee=on", "txt_EmployeeCode=" + code, "chk_IsExcat=on", "rbtn_ReportFormat=PDF", "btn_Generate=Generate");
+            Assert.True(done.Html.Contains("window.open('ReportViewer.aspx'"), Message(done));
+            var viewer = b.Get("Reports/ReportViewer.aspx");
+            Assert.Contains("Monthly_DetailedReportWithBranchZone", viewer.Html);
+            Assert.Equal("Z" + tag, Cell(viewer, "WorkDuration", code, "ZoneCode"));
+            Assert.Equal("1", Cell(viewer, "WorkDuration", code, "PresentCount"));
         }
     }
 }
