@@ -142,4 +142,37 @@ public class Part010GeoTests : IDisposable
             Assert.Equal("1", Cell(viewer, "WorkDuration", code, "PresentCount"));
         }
     }
+
+    [Fact]
+    public void The_device_log_export_writes_the_chosen_fields_of_the_employees_punches_in_the_saved_format()
+    {
+        var (employee, code) = Employee();
+        Punches(code, 9, 18);
+        // The saved export format (ExcelDeviceLogs_Report, one row of ten fields selected$column$header$format$prefix); none on a fresh database.
+        var fields = Enumerable.Range(1, 10).Select(i => "Field" + i).ToArray();
+        var saved = Convert.ToInt32(Sql("select count(*) from ExcelDeviceLogs_Report")) == 0 ? null : fields.Select(f => Sql("select " + f + " from ExcelDeviceLogs_Report")).ToArray();
+        if (saved == null) Sql("insert into ExcelDeviceLogs_Report(Field1) values('')");
+        undo.Add(() =>
+        {
+            if (saved == null) Sql("delete from ExcelDeviceLogs_Report");
+            else for (int i = 0; i < fields.Length; i++) Sql("update ExcelDeviceLogs_Report set " + fields[i] + "=@p0", saved[i]);
+        });
+        var format = new[] { "True$SerialNumber$No$3$0", "True$EmployeeCode$Code$$", "True$LogDate$Punch$yyyy-MM-dd HH:mm$", "True$AttDirection$Way$IN$OUT", "False$EmployeeName$Name$$",
+            "False$DeviceSName$Device$$", "False$DownloadDate$Downloaded$$", "False$CompanySName$Company$$", "False$DepartmentSName$Department$$", "False$WorkCode$Work Code$$" };
+        for (int i = 0; i < fields.Length; i++) Sql("update ExcelDeviceLogs_Report set " + fields[i] + "=@p0", format[i]);
+        using (var b = Admin())
+        {
+            var page = b.Get("Reports/ExportDeviceLogsReport.aspx");
+            // as a browser posts the form: its text boxes and the rows checked by the saved format
+            var given = new[] { "dtp_FromDate=" + Day.ToString("yyyy-MM-dd"), "dtp_ToDate=" + Day.ToString("yyyy-MM-dd"), "chk_FilterEmployee=on", "txt_EmployeeCode=" + code, "chk_IsExcat=on", "btn_Generate=Generate" };
+            var posted = Regex.Matches(page.Html, "<input\\b[^>]*type=\"text\"[^>]*>").Cast<Match>()
+                .Select(m => HttpUtility.HtmlDecode(Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value) + "=" + HttpUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value))
+                .Where(f => !given.Any(g => g.Split('=')[0] == f.Split('=')[0]))
+                .Concat(Regex.Matches(page.Html, "<input type=\"checkbox\" class=\"rgSelectBox\"[^>]*value=\"(\\d+)\"[^>]*checked").Cast<Match>().Select(m => "dg_SelectedFields$sel=" + m.Groups[1].Value))
+                .Concat(given).ToArray();
+            var csv = b.Post(page, posted).Html.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string day = Day.ToString("yyyy-MM-dd");
+            Assert.Equal(new[] { "No,Code,Punch,Way", "001," + code + "," + day + " 09:00,IN", "002," + code + "," + day + " 18:00,OUT" }, csv);
+        }
+    }
 }

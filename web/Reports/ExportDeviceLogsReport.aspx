@@ -48,6 +48,8 @@
                     </table>
                     <telerik:RadGrid ID="dg_SelectedFields" runat="server" AutoGenerateColumns="false" AllowMultiRowSelection="true"
                         OnNeedDataSource="dg_SelectedFields_NeedDataSource" OnItemDataBound="dg_SelectedFields_ItemDataBound">
+                        <%-- the chosen rows (SelectedItems) are the fields exported: row selection posts them back --%>
+                        <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
                         <MasterTableView>
                             <Columns>
                                 <telerik:GridTemplateColumn UniqueName="chk_Check" HeaderText="Export"><ItemTemplate><asp:CheckBox ID="chk_Transfer" runat="server" /></ItemTemplate></telerik:GridTemplateColumn>
