@@ -8,9 +8,9 @@ using Telerik;
 using Telerik.Web.UI;
 using System.Data;
 using System.Security.Cryptography;
-using pelteLin_Library.Data_Access_Layler;
-using pelteLin_Library;
-using pelteLin_Library.ClassObj;
+using eTimeMate_Library.Data_Access_Layler;
+using eTimeMate_Library;
+using eTimeMate_Library.ClassObj;
 using Microsoft.Reporting.WebForms;
 using System.Web.Mail;
 using System.Text.RegularExpressions;
@@ -287,7 +287,8 @@ public partial class GeoDistanceBetweenInout : System.Web.UI.Page
         }
 
         DataGridDAL DataGridDAL = new DataGridDAL((TenantDbContext)null, Session["objSystemUser"] as SystemUser);
-        dt = DataGridDAL.getDataGridRecords("GeoDistance", strWhereClause, dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd"), dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd"), "");
+        // No dates: GeoDistance is one table, and with dates DataGridDAL reads it again for each month of them (each row twice).
+        dt = DataGridDAL.getDataGridRecords("GeoDistance", strWhereClause);
 
         double i = 0;
         progress.SecondaryPercent = 0;
