@@ -1604,7 +1604,7 @@ CREATE TABLE Proll_dependencies (
 CREATE TABLE PRoll_EmployeeActualDeductionSalaryHeads (
     ActualDeductionAmount float NULL,
     EmployeeId int NULL,
-    SalaryHeadAmount float NULL,
+    SalaryHeadAmount decimal(18,2) NULL,
     SalaryHeadId int NULL,
     SalaryMonthYear datetime NULL
 );
@@ -1613,7 +1613,7 @@ CREATE TABLE PRoll_EmployeeActualEarningSalaryHeads (
     ActualEarningAmount float NULL,
     EmployeeId int NULL,
     RoundLength varchar(255) NULL,
-    SalaryHeadAmount float NULL,
+    SalaryHeadAmount decimal(18,2) NULL,
     SalaryHeadId int NULL,
     SalaryMonthYear datetime NULL
 );

@@ -422,6 +422,27 @@ public class Part021Tests
             { "Remarks", "festival" }, { "ReportingManagersMailIds", "" } });
         Assert.Contains("Restricted Holiday Limit Exceeded.", page.Html);
     }
+
+    [Fact]
+    public void YTD_summary_sums_the_salary_heads_and_additional_earnings_of_published_months()
+    {
+        var emp = Employee();
+        var may = new DateTime(2093, 5, 1);   // financial year 2093, a month no other test publishes
+        int monthId = Id("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, SalaryCalendayDays, IsAttendanceLocked, IsPublishPayslip) values(@p0, @p0, @p1, 31, 0, 1)", may, may.AddDays(30));
+        try
+        {
+            string head = SiteFixture.UniqueName("Basic "), bonus = SiteFixture.UniqueName("Bonus ");
+            Sql("insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId, SalaryHeadId, SalaryHeadAmount, SalaryMonthYear) values(@p0, @p1, 25000.5, @p2)", emp.Id, Id("insert into PRoll_SalaryHeads(SalaryHeadName, IsEarning) values(@p0, 1)", head), may);
+            Sql("insert into PRoll_ActualEmployeeAdditionalEarning(EmployeeId, AdditionalEarningId, Amount, SalaryMonthYear) values(@p0, @p1, 1200, @p2)", emp.Id, Id("insert into PRoll_AdditionalEarning(AdditionalEarningName) values(@p0)", bonus), may);
+            var client = SignedIn(emp.Login);
+            Assert.Contains("YTD Summary", client.Get("EmployeeYTDSummary/Index").Html);
+            var json = client.Get("EmployeeYTDSummary/IndexAsycEarning?FinancialYear=2093").Html;
+            Assert.Matches("\"SalaryHeadName\":\"" + head + "\",\"TotalAmount\":25000.50?,\"Month1TotalAmount\":0(.00)?,\"Month2TotalAmount\":25000.5", json);
+            Assert.Matches("\"SalaryHeadName\":\"" + bonus + "\",\"TotalAmount\":1200", json);
+            Assert.DoesNotContain(head, client.Get("EmployeeYTDSummary/IndexAsycDeduction?FinancialYear=2093").Html);
+        }
+        finally { Sql("delete from PRoll_Month where PayrollMonthId=@p0", monthId); }
+    }
 }
 
 /// <summary>
