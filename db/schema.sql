@@ -2908,7 +2908,7 @@ INSERT INTO Devices (DeviceId, DeviceSName, DeviceFName, IsNonUsableDevice, IsME
 SET IDENTITY_INSERT Devices OFF;
 -- Leave types 1-5: restricted holiday, comp off, casual, privilege and sick leave (flags used by id).
 SET IDENTITY_INSERT LeaveTypes ON;
-INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus) VALUES (1, 'RHO', 'Restricted Holiday', 1, 0, 0, 0, 0, 1);
+INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus, Gender, CarryForwardLimit, IsAllowNegativeBalance) VALUES (1, 'RHO', 'Restricted Holiday', 1, 0, 0, 0, 0, 1, 'All', 0, 0);
 INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus) VALUES (2, 'COFF', 'Comp Off', 0, 1, 0, 0, 0, 1);
 INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus) VALUES (3, 'CL', 'Casual Leave', 0, 0, 1, 0, 0, 1);
 INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus) VALUES (4, 'PL', 'Privilege Leave', 0, 0, 0, 1, 0, 1);

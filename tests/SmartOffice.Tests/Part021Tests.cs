@@ -315,7 +315,7 @@ public class Part021Tests
         Assert.Contains("<option", form.Html);
         var page = Post(client, "EmployeeITProjection/EmployeeITProjectionClick", new Dictionary<string, string> { { "drp_FinancialYearList", Year.ToString() },
             { "__RequestVerificationToken", form.Input("__RequestVerificationToken") } });
-        Assert.True(page.Status == HttpStatusCode.OK, page.Status + System.Text.RegularExpressions.Regex.Replace(page.Html, "(?s)^.*?<body", "").Substring(0, 3000));
+        Assert.True(page.Status == HttpStatusCode.OK, page.Status + page.Html);
         Assert.Contains("Another year", page.Html);
         Assert.Contains("1990", page.Html);   // the employee settings table (DOB)
     }
@@ -442,6 +442,27 @@ public class Part021Tests
             Assert.DoesNotContain(head, client.Get("EmployeeYTDSummary/IndexAsycDeduction?FinancialYear=2093").Html);
         }
         finally { Sql("delete from PRoll_Month where PayrollMonthId=@p0", monthId); }
+    }
+
+    [Fact]
+    public void Comp_off_is_applied_against_an_approved_present_day_and_a_grant_needs_attendance()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        DateTime worked = new DateTime(Year, 3, 1), day = new DateTime(Year, 3, 4);
+        Sql("insert into EmployeeCompOffRequest(EmployeeId, WOP_HPDate, LeaveStatus, IsApproved, IsLapse, IsApplied, IsLeaveTaken, Reason) values(@p0, @p1, 1, 1, 0, 0, 0, 'sunday')", emp.Id, worked);
+        Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance) values(@p0, 2, @p1, 1)", emp.Id, Year);
+        var client = SignedIn(emp.Login);
+        Assert.Contains(worked.ToString("dd MMM yyyy"), client.Get("Apply/ApplyCompOff").Html);
+        var page = Post(client, "Apply/ApplyCompOff_Click", new Dictionary<string, string> { { "LeaveTypeId", "2" }, { "LeaveTypeName", "Comp Off" }, { "FromDate", day.ToString("yyyy-MM-dd") },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "1" }, { "Remarks", "rest" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() }, { "WOP_HPDate", worked.ToString("dd MMM yyyy") } });
+        Assert.Contains("CompOff Applied Successfully.", page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=2 and LeaveDate=@p1", emp.Id, day)));
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApplied from EmployeeCompOffRequest where EmployeeId=@p0", emp.Id)));
+
+        Assert.Contains("Apply Comp Off Grant", client.Get("Apply/ApplyCompOffGrant").Html);
+        page = Post(client, "Apply/ApplyCompOffGrant_Click", new Dictionary<string, string> { { "strFromDate", "2093-03-01" }, { "strToDate", "2093-03-01" }, { "Remarks", "sunday" }, { "checkedReportingManagerIds", "" } });
+        Assert.Contains("No Attendance Records Found between these days.", page.Html);
     }
 }
 

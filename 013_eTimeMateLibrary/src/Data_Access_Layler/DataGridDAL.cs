@@ -280,7 +280,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
                 case "AttendanceLogs":
                     FilterExpression = GetEmployeeAccessWiseFilterExpression(FilterExpression, AccountName);
-                    if (DatabaseGlobal.IsWebApplication)
+                    if (DatabaseGlobal.IsWebApplication && objSessionSystemUser != null)   // none in the self-service, as in GetEmployeeAccessWiseFilterExpression
                     {
                         isComplsFree = objSessionSystemUser.IsComplnFreeLogin;
                     }
