@@ -187,6 +187,8 @@ namespace SmartOfficePayroll.Controllers
             htRecord.Add("ApprovedDeclinedDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             htRecord.Add("ManagerRemarks", ManagerRemarks);
             EmployeeSpecialEntryDAL objEmployeeSpecialEntryDAL = new EmployeeSpecialEntryDAL();
+            htRecord.Add("EmployeeSpecialEntryId", objEmployeeSpecialEntryDAL.eTime_ExecuteScalarInt_Parameterize("select max(EmployeeSpecialEntryId) from EmployeeSpecialEntries where EmployeeId=@EmployeeId and SpecialEntryDate=@FromDate and ToDate=@ToDate and BeginTime=@BeginTime and EndTime=@EndTime", "",
+                ("@EmployeeId", EmployeeId), ("@FromDate", FromDate.Date), ("@ToDate", ToDate.Date), ("@BeginTime", Begintime), ("@EndTime", Endtime)));   // the entry approved, which the method reads by its id
             objEmployeeSpecialEntryDAL.AssignEmployeeSpecialEntry(htRecord, strRetMsg);
 
             Task.Factory.StartNew(() =>

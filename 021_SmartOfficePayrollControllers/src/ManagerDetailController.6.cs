@@ -72,6 +72,8 @@ namespace SmartOfficePayroll.Controllers
 
                 writeLog("OutDoorApprovedDeclined - After Fill Hashtable",false);
 
+                ht.Add("EmployeeSpecialEntryId", objSplEntry.eTime_ExecuteScalarInt_Parameterize("select max(EmployeeSpecialEntryId) from EmployeeSpecialEntries where EmployeeId=@EmployeeId and SpecialEntryDate=@FromDate and ToDate=@ToDate and BeginTime=@BeginTime and EndTime=@EndTime", "",
+                    ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@FromDate", Convert.ToDateTime(FromDate).Date), ("@ToDate", Convert.ToDateTime(ToDate).Date), ("@BeginTime", BeginTime), ("@EndTime", EndTime)));   // the entry approved, which the method reads by its id
                 objSplEntry.AssignEmployeeSpecialEntry(ht, "");
 
                 writeLog("OutDoorApprovedDeclined - After AssignEmployeeSpecialEntry", false);
@@ -140,6 +142,8 @@ namespace SmartOfficePayroll.Controllers
 
                 writeLog("OutDoorApprovedDeclined - After Fill Hashtable12", false);
 
+                ht.Add("EmployeeSpecialEntryId", objSplEntry.eTime_ExecuteScalarInt_Parameterize("select max(EmployeeSpecialEntryId) from EmployeeSpecialEntries where EmployeeId=@EmployeeId and SpecialEntryDate=@FromDate and ToDate=@ToDate and BeginTime=@BeginTime and EndTime=@EndTime", "",
+                    ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@FromDate", Convert.ToDateTime(FromDate).Date), ("@ToDate", Convert.ToDateTime(ToDate).Date), ("@BeginTime", BeginTime), ("@EndTime", EndTime)));   // the entry approved, which the method reads by its id
                 objSplEntry.AssignEmployeeSpecialEntry(ht, "");
 
                 writeLog("OutDoorApprovedDeclined - After AssignEmployeeSpecialEntry12", false);

@@ -464,6 +464,24 @@ public class Part021Tests
         page = Post(client, "Apply/ApplyCompOffGrant_Click", new Dictionary<string, string> { { "strFromDate", "2093-03-01" }, { "strToDate", "2093-03-01" }, { "Remarks", "sunday" }, { "checkedReportingManagerIds", "" } });
         Assert.Contains("No Attendance Records Found between these days.", page.Html);
     }
+
+    [Fact]
+    public void Out_door_request_is_approved_by_the_manager_and_declined_by_the_mail_link()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        string day = new DateTime(Year, 9, 14).ToString("yyyy-MM-dd");
+        var od = new Dictionary<string, string> { { "strFromDate", day }, { "strtoDate", day }, { "Begintime", "10:00" }, { "Endtime", "13:00" }, { "OutDoorType", "Official" }, { "Remarks", "visit" } };
+        Post(SignedIn(emp.Login), "Apply/ApplyOutDoor_Click", new Dictionary<string, string>(od) { { "ReportingManagersMailIds", manager.Id.ToString() } });
+        var page = Post(SignedIn(manager.Login), "ManagerDetail/OutDoorEntry_Click", new Dictionary<string, string>(od) { { "EmployeeId", emp.Id.ToString() }, { "AppliedDate", day }, { "IsApproved", "true" }, { "ManagerRemarks", "ok" } });
+        Assert.Contains("OutDoor Updated Successfully.", page.Html);
+        Assert.Equal("Approved", Sql("select max(ODApplicationStatus) from EmployeeSpecialEntries where EmployeeId=@p0 and IsApproved=1 having count(*)=1", emp.Id));
+
+        page = site.Anonymous().Get("ManagerDetail/OutDoorApprovedDeclined?eMail=&Duration=3&Remarks=visit&BeginTime=10:00&EndTime=13:00&LoginName=" + manager.Login + "&LoginPassword=Pass-1&EmployeeId=" + emp.Id
+            + "&FromDate=" + day + "&ToDate=" + day + "&Status=Declined&ApplicableSession=All&OutDoorType=Official&ManagerId=" + manager.Id);
+        Assert.Contains("Out Door Entry has been Declined", page.Html);
+        Assert.Equal("Declined", Sql("select max(ODApplicationStatus) from EmployeeSpecialEntries where EmployeeId=@p0 and IsApproved=0 having count(*)=1", emp.Id));
+    }
 }
 
 /// <summary>
