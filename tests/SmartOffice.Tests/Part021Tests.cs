@@ -482,6 +482,21 @@ public class Part021Tests
         Assert.Contains("Out Door Entry has been Declined", page.Html);
         Assert.Equal("Declined", Sql("select max(ODApplicationStatus) from EmployeeSpecialEntries where EmployeeId=@p0 and IsApproved=0 having count(*)=1", emp.Id));
     }
+
+    [Fact]
+    public void Manager_lists_the_teams_leave_encashment_requests_and_approves_one()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 10);
+        int requestId = Id("insert into EmpLeaveEncashRequest(LeaveTypeId, EmployeeId, LeaveYear, LeaveEncash, AppliedDate, EmployeeRemarks, ApplicationStatus) values(@p0, @p1, @p2, 4, @p3, 'cash', 'Applied')", leaveTypeId, emp.Id, Year, DateTime.Today);
+        var boss = SignedIn(manager.Login);
+        Assert.Matches("\"EmpLeaveEncashRequestId\":" + requestId + ",\"LeaveEncash\":4,\"ApplicationStatus\":\"Applied\"", boss.Get("ManagerDetail/EmployeeLeaveEncashmentDetailsIndexAsyc").Html);
+        var page = Post(boss, "ManagerDetail/ApproveDeclineEnployeeLeaveEncashment", new Dictionary<string, string> { { "EmpLeaveEncashRequestId", requestId.ToString() }, { "ManagerRemarks", "ok" }, { "IsApproved", "1" } });
+        Assert.Contains("Approved Successfully.", page.Html);
+        Assert.Equal("Approved", Sql("select ApplicationStatus from EmpLeaveEncashRequest where EmpLeaveEncashRequestId=@p0", requestId));
+        Assert.Equal(6, Convert.ToDouble(Sql("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+    }
 }
 
 /// <summary>

@@ -43,5 +43,8 @@ namespace SmartOfficeStoreProcedureLibrary.Models
         public string PayMonthStr { get; set; }
         public string ReferMonthStr { get; set; }
         public int LeaveYear { get; set; }
+        public int EmpLeaveEncashRequestId { get; set; }
+        public decimal LeaveEncash { get; set; }
+        public string ApplicationStatus { get; set; }
     }
 }
