@@ -2169,7 +2169,7 @@ CREATE TABLE PRoll_ExpenseSubCategoryApplicability (
 CREATE TABLE PRoll_FBPEmployeeProfSubmissionDetails (
     AttchedFileName varchar(255) NULL,
     EmployeeId int NULL,
-    FBPEmployeeProfSubmissionId int NULL,
+    FBPEmployeeProfSubmissionId int IDENTITY(1,1) NOT NULL,
     InvoiceDate datetime NULL,
     InvoiceNumber varchar(255) NULL,
     IsApproved int NULL,

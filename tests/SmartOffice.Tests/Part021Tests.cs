@@ -497,6 +497,26 @@ public class Part021Tests
         Assert.Equal("Approved", Sql("select ApplicationStatus from EmpLeaveEncashRequest where EmpLeaveEncashRequestId=@p0", requestId));
         Assert.Equal(6, Convert.ToDouble(Sql("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
     }
+
+    [Fact]
+    public void FBP_proof_is_submitted_listed_and_deleted()
+    {
+        var emp = Employee();
+        string head = SiteFixture.UniqueName("Fuel ");
+        int headId = Id("insert into PRoll_SalaryHeads(SalaryHeadName, IsEarning, IsFBP, IsProfSubmissionRequired, FBPType, ApplicableDesignation) values(@p0, 1, 1, 1, 'Monthly', '0')", head);
+        var client = SignedIn(emp.Login);
+        Assert.Contains(head, client.Get("FBPEmployeeProfSubmissionDetails/Index").Html);
+        string invoice = SiteFixture.UniqueName("F");
+        var page = Post(client, "FBPEmployeeProfSubmissionDetails/SubmitEmployeeFBPProff", new Dictionary<string, string> { { "SalaryHeadId", headId.ToString() }, { "InvoiceNumber", invoice },
+            { "InvoiceDate", new DateTime(Year, 5, 10).ToString("yyyy-MM-dd") }, { "SubmittedProffAmount", "1500" }, { "Remarks", "fuel bill" } });
+        Assert.Contains("FBP Submitted Successfully.", page.Html);
+        var json = client.Get("FBPEmployeeProfSubmissionDetails/IndexAsyc?SalaryHeadId=" + headId).Html;
+        Assert.Contains("\"InvoiceNumber\":\"" + invoice + "\"", json);
+        int proofId = Convert.ToInt32(Sql("select FBPEmployeeProfSubmissionId from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceNumber=@p0", invoice));
+        Assert.Contains("\"FBPEmployeeProfSubmissionId\":" + proofId, json);
+        Assert.Contains("\"success\":true", client.Get("FBPEmployeeProfSubmissionDetails/Delete?FBPEmployeeProfSubmissionId=" + proofId).Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceNumber=@p0", invoice)));
+    }
 }
 
 /// <summary>
