@@ -176,8 +176,7 @@ namespace SmartOfficePayroll.Controllers
             ViewBag.LeaveTypeList = objListDAL.GetItems_SelectListItem("ESS_ExtendedLeaveType", "", false, "", false, false); 
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
             string strEmpIds = objEmployeeDAL.GetDelegateEmployees(intEmpId.EmployeeId.ToString());
-            // The delegable ids are placed straight into an "in (...)" clause, so an empty list
-            // from GetDelegateEmployees produces "in ()", which SQL Server rejects.
+            // The delegable ids are placed straight into an "in (...)" clause ("0" when there are none).
             ViewBag.EmployeeList = objListDAL.GetItems_SelectListItemStaticItem("Employees", "Employeeid in (" + strEmpIds + ")", false, true);
             List<SelectListItem> getManagers = new List<SelectListItem>();
             if (intEmpId.ReportingManagers != null)

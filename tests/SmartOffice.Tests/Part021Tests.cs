@@ -517,6 +517,23 @@ public class Part021Tests
         Assert.Contains("\"success\":true", client.Get("FBPEmployeeProfSubmissionDetails/Delete?FBPEmployeeProfSubmissionId=" + proofId).Html);
         Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceNumber=@p0", invoice)));
     }
+
+    [Fact]
+    public void Delegate_applies_a_leave_for_an_employee_who_delegated_to_them()
+    {
+        var emp = Employee();
+        var deputy = Employee();
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var client = SignedIn(deputy.Login);
+        Assert.DoesNotContain(emp.Login, client.Get("Apply/ApplyDelegateLeave").Html);
+        Sql("insert into EmployeesDelegate(EmployeeId, DelagateEmployeeId, FromDate, ToDate) values(@p0, @p1, @p2, @p3)", emp.Id, deputy.Id, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30));
+        Assert.Contains(emp.Login, client.Get("Apply/ApplyDelegateLeave").Html);
+        string day = new DateTime(Year, 11, 9).ToString("yyyy-MM-dd");
+        var page = Post(client, "Apply/ApplyDelegateLeave_Click", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", day }, { "ToDate", day },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "away" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", "" } });
+        Assert.Contains("Leave Applied Successfully.", page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+    }
 }
 
 /// <summary>

@@ -86,10 +86,17 @@ namespace eTimeMate_Library.Data_Access_Layler
             throw new NotSupportedException("The leave approval work flows are not joined to the employee self-service.");
         }
 
-        /// <summary>The employees whose leave this employee may apply as delegate: no table holds delegations (README, Part 021).</summary>
+        /// <summary>
+        /// The employees whose leave this employee may apply as delegate: those who delegated to the
+        /// employee (EmployeesDelegate.DelagateEmployeeId) for a period that holds today; comma
+        /// separated ids for the callers' "in (...)", "0" when there are none.
+        /// </summary>
         public static string GetDelegateEmployees(this EmployeeDAL objDAL, string EmployeeId)
         {
-            throw new NotSupportedException("No table holds leave delegations.");
+            DataTable dt = objDAL.eTime_ExecuteDataTable_Parameterize("select EmployeeId from EmployeesDelegate where DelagateEmployeeId=@EmployeeId and FromDate<=@Today and ToDate>=@Today", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@Today", DateTime.Today));
+            string ids = string.Join(",", dt.Rows.Cast<DataRow>().Select(r => r["EmployeeId"].ToString()));
+            return ids == "" ? "0" : ids;
         }
     }
 }
