@@ -534,6 +534,23 @@ public class Part021Tests
         Assert.Contains("Leave Applied Successfully.", page.Html);
         Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
     }
+
+    [Fact]
+    public void Leave_approver_description_gives_each_work_flow_level_its_status()
+    {
+        var manager = Employee();
+        var head = Employee();
+        var emp = Employee(manager.Id);
+        int department = Id("insert into Departments(DepartmentFName, DepartmentSName, RecordStatus) values(@p0, @p0, 1)", SiteFixture.UniqueName("D"));
+        Sql("update Employees set DepartmentId=@p0 where EmployeeId=@p1", department, emp.Id);
+        Sql("insert into EntriesWorkFlow(WorkFlowName, DepartmentId, CompanyId, Location, EntityType, EmployeeIds) values('two levels', @p0, 0, '0', 'Leave', @p1)", department, "," + head.Id + ",");
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var day = new DateTime(Year, 12, 7);
+        int entryId = Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, IsApproved) values(@p0, @p1, @p2, @p2, 1, 0)", emp.Id, leaveTypeId, day);
+        Sql("insert into EmployeeLeaveApprovers(EmployeeId, LeaveTypeId, FromDate, ToDate, IsApproved, ManagerId, LastModifiedDate) values(@p0, @p1, @p2, @p2, 1, @p3, @p4)", emp.Id, leaveTypeId, day, head.Id, DateTime.Now);
+        var json = SignedIn(emp.Login).Get("EmployeeLeaveEntry/GetLeaveAproverDescription?EmployeeLeaveEntryId=" + entryId).Html;
+        Assert.Contains("\"Description\":\"Emp " + head.Login + ": Approved; Emp " + manager.Login + ": Pending\"", json);
+    }
 }
 
 /// <summary>

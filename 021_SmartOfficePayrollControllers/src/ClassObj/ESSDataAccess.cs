@@ -80,10 +80,31 @@ namespace eTimeMate_Library.Data_Access_Layler
             return dtEntries;
         }
 
-        /// <summary>The approval work flow's description of a leave request: not joined (README, Part 021).</summary>
+        /// <summary>
+        /// The approval work flow's description of a leave request, level by level as 013's
+        /// EmployeeDAL.ApproveMultiApprovalEmployeeLeaveEntry counts the levels: the EntriesWorkFlow
+        /// rows of the employee's department, company and location (0: any), and the reporting
+        /// managers when no row holds them. Each level reads "approvers: Approved/Declined/Pending"
+        /// by the latest EmployeeLeaveApprovers row of one of its approvers; empty without a work flow.
+        /// </summary>
         public static string GetWorkFlowStatusForRequestForLeave(this EmployeeDAL objDAL, string EmployeeId, string DepartmentId, string CompanyId, string Location, string FromDate, string ToDate, string LeaveTypeId)
         {
-            throw new NotSupportedException("The leave approval work flows are not joined to the employee self-service.");
+            var levels = objDAL.eTime_ExecuteDataTable_Parameterize("select EmployeeIds from EntriesWorkFlow where DepartmentId in (0, @DepartmentId) and CompanyId in (0, @CompanyId) and Location in ('0', @Location)", "",
+                ("@DepartmentId", Convert.ToInt32(DepartmentId)), ("@CompanyId", Convert.ToInt32(CompanyId)), ("@Location", Location ?? "")).Rows.Cast<DataRow>().Select(r => r["EmployeeIds"].ToString()).ToList();
+            if (levels.Count == 0)
+                return "";
+            string managers = "," + string.Concat(objDAL.eTime_ExecuteDataTable_Parameterize("select ReportingManagerId from EmployeeReportingManagers where EmployeeId=@EmployeeId", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId))).Rows.Cast<DataRow>().Select(r => r["ReportingManagerId"] + ","));
+            if (managers != "," && !levels.Any(ids => ids.Contains(managers)))
+                levels.Add(managers);
+            var approvals = objDAL.eTime_ExecuteDataTable_Parameterize("select ManagerId, IsApproved from EmployeeLeaveApprovers where EmployeeId=@EmployeeId and LeaveTypeId=@LeaveTypeId and FromDate=@FromDate and ToDate=@ToDate order by LastModifiedDate desc", "",
+                ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@LeaveTypeId", Convert.ToInt32(LeaveTypeId)), ("@FromDate", Convert.ToDateTime(FromDate)), ("@ToDate", Convert.ToDateTime(ToDate))).Rows.Cast<DataRow>().ToList();
+            return string.Join("; ", levels.Select(ids =>
+            {
+                DataRow approval = approvals.FirstOrDefault(r => ids.Contains("," + r["ManagerId"] + ","));
+                string names = string.Join(", ", ids.Split(',').Where(id => id.Trim() != "").Select(id => objDAL.GetEmployeeDetails(Convert.ToInt32(id)).EmployeeName));
+                return names + ": " + (approval == null ? "Pending" : Convert.ToInt32(approval["IsApproved"]) == 1 ? "Approved" : "Declined");
+            }));
         }
 
         /// <summary>
