@@ -416,8 +416,10 @@ public class Part021Tests
         object limit = Sql("select max(RestrictedHolidayLimit) from MasterSettings");
         for (int i = 0; i < (limit == DBNull.Value ? 5 : Convert.ToInt32(limit)); i++)
             Sql("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, IsApproved) values(@p0, 1, @p1, 1)", emp.Id, new DateTime(Year, 1, 2 + i));
+        string festival = SiteFixture.UniqueName("Fest");
+        Sql("insert into Holidays(HolidayName, HolidayDate, HolidayType, CompanyId, HolidayGroupId, RecordStatus) values(@p0, @p1, 'Restricted', 1, 0, 1)", festival, new DateTime(Year, 11, 2));
         var client = SignedIn(emp.Login);
-        Assert.Contains("Apply Restricted Holiday", client.Get("Apply/ApplyRestrictedHoliday").Html);
+        Assert.Contains("<option>" + festival + "(02 Nov " + Year + ")</option>", client.Get("Apply/ApplyRestrictedHoliday").Html);   // posted as the action reads it
         var page = Post(client, "Apply/ApplyRestrictedHoliday_OnClick", new Dictionary<string, string> { { "RestrcitedHoliday", "Festival (" + new DateTime(Year, 11, 2).ToString("yyyy-MM-dd") + ")" },
             { "Remarks", "festival" }, { "ReportingManagersMailIds", "" } });
         Assert.Contains("Restricted Holiday Limit Exceeded.", page.Html);
