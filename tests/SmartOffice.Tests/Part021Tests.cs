@@ -315,7 +315,7 @@ public class Part021Tests
         Assert.Contains("<option", form.Html);
         var page = Post(client, "EmployeeITProjection/EmployeeITProjectionClick", new Dictionary<string, string> { { "drp_FinancialYearList", Year.ToString() },
             { "__RequestVerificationToken", form.Input("__RequestVerificationToken") } });
-        Assert.True(page.Status == HttpStatusCode.OK, page.Status + System.Text.RegularExpressions.Regex.Replace(page.Html, "(?s)^.*?<body", "").Substring(0, 3000));
+        Assert.True(page.Status == HttpStatusCode.OK, page.Status + page.Html);
         Assert.Contains("Another year", page.Html);
         Assert.Contains("1990", page.Html);   // the employee settings table (DOB)
     }
@@ -416,11 +416,142 @@ public class Part021Tests
         object limit = Sql("select max(RestrictedHolidayLimit) from MasterSettings");
         for (int i = 0; i < (limit == DBNull.Value ? 5 : Convert.ToInt32(limit)); i++)
             Sql("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, IsApproved) values(@p0, 1, @p1, 1)", emp.Id, new DateTime(Year, 1, 2 + i));
+        string festival = SiteFixture.UniqueName("Fest");
+        Sql("insert into Holidays(HolidayName, HolidayDate, HolidayType, CompanyId, HolidayGroupId, RecordStatus) values(@p0, @p1, 'Restricted', 1, 0, 1)", festival, new DateTime(Year, 11, 2));
         var client = SignedIn(emp.Login);
-        Assert.Contains("Apply Restricted Holiday", client.Get("Apply/ApplyRestrictedHoliday").Html);
+        Assert.Contains("<option>" + festival + "(02 Nov " + Year + ")</option>", client.Get("Apply/ApplyRestrictedHoliday").Html);   // posted as the action reads it
         var page = Post(client, "Apply/ApplyRestrictedHoliday_OnClick", new Dictionary<string, string> { { "RestrcitedHoliday", "Festival (" + new DateTime(Year, 11, 2).ToString("yyyy-MM-dd") + ")" },
             { "Remarks", "festival" }, { "ReportingManagersMailIds", "" } });
         Assert.Contains("Restricted Holiday Limit Exceeded.", page.Html);
+    }
+
+    [Fact]
+    public void YTD_summary_sums_the_salary_heads_and_additional_earnings_of_published_months()
+    {
+        var emp = Employee();
+        var may = new DateTime(2093, 5, 1);   // financial year 2093, a month no other test publishes
+        int monthId = Id("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, SalaryCalendayDays, IsAttendanceLocked, IsPublishPayslip) values(@p0, @p0, @p1, 31, 0, 1)", may, may.AddDays(30));
+        try
+        {
+            string head = SiteFixture.UniqueName("Basic "), bonus = SiteFixture.UniqueName("Bonus ");
+            Sql("insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId, SalaryHeadId, SalaryHeadAmount, SalaryMonthYear) values(@p0, @p1, 25000.5, @p2)", emp.Id, Id("insert into PRoll_SalaryHeads(SalaryHeadName, IsEarning) values(@p0, 1)", head), may);
+            Sql("insert into PRoll_ActualEmployeeAdditionalEarning(EmployeeId, AdditionalEarningId, Amount, SalaryMonthYear) values(@p0, @p1, 1200, @p2)", emp.Id, Id("insert into PRoll_AdditionalEarning(AdditionalEarningName) values(@p0)", bonus), may);
+            var client = SignedIn(emp.Login);
+            Assert.Contains("YTD Summary", client.Get("EmployeeYTDSummary/Index").Html);
+            var json = client.Get("EmployeeYTDSummary/IndexAsycEarning?FinancialYear=2093").Html;
+            Assert.Matches("\"SalaryHeadName\":\"" + head + "\",\"TotalAmount\":25000.50?,\"Month1TotalAmount\":0(.00)?,\"Month2TotalAmount\":25000.5", json);
+            Assert.Matches("\"SalaryHeadName\":\"" + bonus + "\",\"TotalAmount\":1200", json);
+            Assert.DoesNotContain(head, client.Get("EmployeeYTDSummary/IndexAsycDeduction?FinancialYear=2093").Html);
+        }
+        finally { Sql("delete from PRoll_Month where PayrollMonthId=@p0", monthId); }
+    }
+
+    [Fact]
+    public void Comp_off_is_applied_against_an_approved_present_day_and_a_grant_needs_attendance()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        DateTime worked = new DateTime(Year, 3, 1), day = new DateTime(Year, 3, 4);
+        Sql("insert into EmployeeCompOffRequest(EmployeeId, WOP_HPDate, LeaveStatus, IsApproved, IsLapse, IsApplied, IsLeaveTaken, Reason) values(@p0, @p1, 1, 1, 0, 0, 0, 'sunday')", emp.Id, worked);
+        Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance) values(@p0, 2, @p1, 1)", emp.Id, Year);
+        var client = SignedIn(emp.Login);
+        Assert.Contains(worked.ToString("dd MMM yyyy"), client.Get("Apply/ApplyCompOff").Html);
+        var page = Post(client, "Apply/ApplyCompOff_Click", new Dictionary<string, string> { { "LeaveTypeId", "2" }, { "LeaveTypeName", "Comp Off" }, { "FromDate", day.ToString("yyyy-MM-dd") },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "1" }, { "Remarks", "rest" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() }, { "WOP_HPDate", worked.ToString("dd MMM yyyy") } });
+        Assert.Contains("CompOff Applied Successfully.", page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=2 and LeaveDate=@p1", emp.Id, day)));
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApplied from EmployeeCompOffRequest where EmployeeId=@p0", emp.Id)));
+
+        Assert.Contains("Apply Comp Off Grant", client.Get("Apply/ApplyCompOffGrant").Html);
+        page = Post(client, "Apply/ApplyCompOffGrant_Click", new Dictionary<string, string> { { "strFromDate", "2093-03-01" }, { "strToDate", "2093-03-01" }, { "Remarks", "sunday" }, { "checkedReportingManagerIds", "" } });
+        Assert.Contains("No Attendance Records Found between these days.", page.Html);
+    }
+
+    [Fact]
+    public void Out_door_request_is_approved_by_the_manager_and_declined_by_the_mail_link()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        string day = new DateTime(Year, 9, 14).ToString("yyyy-MM-dd");
+        var od = new Dictionary<string, string> { { "strFromDate", day }, { "strtoDate", day }, { "Begintime", "10:00" }, { "Endtime", "13:00" }, { "OutDoorType", "Official" }, { "Remarks", "visit" } };
+        Post(SignedIn(emp.Login), "Apply/ApplyOutDoor_Click", new Dictionary<string, string>(od) { { "ReportingManagersMailIds", manager.Id.ToString() } });
+        var page = Post(SignedIn(manager.Login), "ManagerDetail/OutDoorEntry_Click", new Dictionary<string, string>(od) { { "EmployeeId", emp.Id.ToString() }, { "AppliedDate", day }, { "IsApproved", "true" }, { "ManagerRemarks", "ok" } });
+        Assert.Contains("OutDoor Updated Successfully.", page.Html);
+        Assert.Equal("Approved", Sql("select max(ODApplicationStatus) from EmployeeSpecialEntries where EmployeeId=@p0 and IsApproved=1 having count(*)=1", emp.Id));
+
+        page = site.Anonymous().Get("ManagerDetail/OutDoorApprovedDeclined?eMail=&Duration=3&Remarks=visit&BeginTime=10:00&EndTime=13:00&LoginName=" + manager.Login + "&LoginPassword=Pass-1&EmployeeId=" + emp.Id
+            + "&FromDate=" + day + "&ToDate=" + day + "&Status=Declined&ApplicableSession=All&OutDoorType=Official&ManagerId=" + manager.Id);
+        Assert.Contains("Out Door Entry has been Declined", page.Html);
+        Assert.Equal("Declined", Sql("select max(ODApplicationStatus) from EmployeeSpecialEntries where EmployeeId=@p0 and IsApproved=0 having count(*)=1", emp.Id));
+    }
+
+    [Fact]
+    public void Manager_lists_the_teams_leave_encashment_requests_and_approves_one()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 10);
+        int requestId = Id("insert into EmpLeaveEncashRequest(LeaveTypeId, EmployeeId, LeaveYear, LeaveEncash, AppliedDate, EmployeeRemarks, ApplicationStatus) values(@p0, @p1, @p2, 4, @p3, 'cash', 'Applied')", leaveTypeId, emp.Id, Year, DateTime.Today);
+        var boss = SignedIn(manager.Login);
+        Assert.Matches("\"EmpLeaveEncashRequestId\":" + requestId + ",\"LeaveEncash\":4,\"ApplicationStatus\":\"Applied\"", boss.Get("ManagerDetail/EmployeeLeaveEncashmentDetailsIndexAsyc").Html);
+        var page = Post(boss, "ManagerDetail/ApproveDeclineEnployeeLeaveEncashment", new Dictionary<string, string> { { "EmpLeaveEncashRequestId", requestId.ToString() }, { "ManagerRemarks", "ok" }, { "IsApproved", "1" } });
+        Assert.Contains("Approved Successfully.", page.Html);
+        Assert.Equal("Approved", Sql("select ApplicationStatus from EmpLeaveEncashRequest where EmpLeaveEncashRequestId=@p0", requestId));
+        Assert.Equal(6, Convert.ToDouble(Sql("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+    }
+
+    [Fact]
+    public void FBP_proof_is_submitted_listed_and_deleted()
+    {
+        var emp = Employee();
+        string head = SiteFixture.UniqueName("Fuel ");
+        int headId = Id("insert into PRoll_SalaryHeads(SalaryHeadName, IsEarning, IsFBP, IsProfSubmissionRequired, FBPType, ApplicableDesignation) values(@p0, 1, 1, 1, 'Monthly', '0')", head);
+        var client = SignedIn(emp.Login);
+        Assert.Contains(head, client.Get("FBPEmployeeProfSubmissionDetails/Index").Html);
+        string invoice = SiteFixture.UniqueName("F");
+        var page = Post(client, "FBPEmployeeProfSubmissionDetails/SubmitEmployeeFBPProff", new Dictionary<string, string> { { "SalaryHeadId", headId.ToString() }, { "InvoiceNumber", invoice },
+            { "InvoiceDate", new DateTime(Year, 5, 10).ToString("yyyy-MM-dd") }, { "SubmittedProffAmount", "1500" }, { "Remarks", "fuel bill" } });
+        Assert.Contains("FBP Submitted Successfully.", page.Html);
+        var json = client.Get("FBPEmployeeProfSubmissionDetails/IndexAsyc?SalaryHeadId=" + headId).Html;
+        Assert.Contains("\"InvoiceNumber\":\"" + invoice + "\"", json);
+        int proofId = Convert.ToInt32(Sql("select FBPEmployeeProfSubmissionId from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceNumber=@p0", invoice));
+        Assert.Contains("\"FBPEmployeeProfSubmissionId\":" + proofId, json);
+        Assert.Contains("\"success\":true", client.Get("FBPEmployeeProfSubmissionDetails/Delete?FBPEmployeeProfSubmissionId=" + proofId).Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceNumber=@p0", invoice)));
+    }
+
+    [Fact]
+    public void Delegate_applies_a_leave_for_an_employee_who_delegated_to_them()
+    {
+        var emp = Employee();
+        var deputy = Employee();
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var client = SignedIn(deputy.Login);
+        Assert.DoesNotContain(emp.Login, client.Get("Apply/ApplyDelegateLeave").Html);
+        Sql("insert into EmployeesDelegate(EmployeeId, DelagateEmployeeId, FromDate, ToDate) values(@p0, @p1, @p2, @p3)", emp.Id, deputy.Id, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30));
+        Assert.Contains(emp.Login, client.Get("Apply/ApplyDelegateLeave").Html);
+        string day = new DateTime(Year, 11, 9).ToString("yyyy-MM-dd");
+        var page = Post(client, "Apply/ApplyDelegateLeave_Click", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", day }, { "ToDate", day },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "away" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", "" } });
+        Assert.Contains("Leave Applied Successfully.", page.Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+    }
+
+    [Fact]
+    public void Leave_approver_description_gives_each_work_flow_level_its_status()
+    {
+        var manager = Employee();
+        var head = Employee();
+        var emp = Employee(manager.Id);
+        int department = Id("insert into Departments(DepartmentFName, DepartmentSName, RecordStatus) values(@p0, @p0, 1)", SiteFixture.UniqueName("D"));
+        Sql("update Employees set DepartmentId=@p0 where EmployeeId=@p1", department, emp.Id);
+        Sql("insert into EntriesWorkFlow(WorkFlowName, DepartmentId, CompanyId, Location, EntityType, EmployeeIds) values('two levels', @p0, 0, '0', 'Leave', @p1)", department, "," + head.Id + ",");
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var day = new DateTime(Year, 12, 7);
+        int entryId = Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, IsApproved) values(@p0, @p1, @p2, @p2, 1, 0)", emp.Id, leaveTypeId, day);
+        Sql("insert into EmployeeLeaveApprovers(EmployeeId, LeaveTypeId, FromDate, ToDate, IsApproved, ManagerId, LastModifiedDate) values(@p0, @p1, @p2, @p2, 1, @p3, @p4)", emp.Id, leaveTypeId, day, head.Id, DateTime.Now);
+        var json = SignedIn(emp.Login).Get("EmployeeLeaveEntry/GetLeaveAproverDescription?EmployeeLeaveEntryId=" + entryId).Html;
+        Assert.Contains("\"Description\":\"Emp " + head.Login + ": Approved; Emp " + manager.Login + ": Pending\"", json);
     }
 }
 
