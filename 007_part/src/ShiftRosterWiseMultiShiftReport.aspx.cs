@@ -8,7 +8,7 @@ using Telerik.Web.UI.Upload;
 using eTimeMate_Library;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
-using Attendance;
+using static eTimeMate_Library.Attendance;
 using System.Net;
 
 public partial class Reports_ShiftRosterWiseMultiShiftReport : System.Web.UI.Page

@@ -1,0 +1,37 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Reports_MultiShiftMonthlyReport, Part010" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title>Multi Shift Monthly Report</title>
+    <link href="../Styles/Site.css" rel="stylesheet" type="text/css" />
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
+        <telerik:RadWindow ID="MonthlyDialog" runat="server" Title="Multi Shift Monthly Report" />
+        <fieldset>
+            <legend>Multi Shift Monthly Report</legend>
+            <table>
+                <tr><td>From Date</td><td><telerik:RadDatePicker ID="dtp_FromDate" runat="server" /></td></tr>
+                <tr><td>To Date</td><td><telerik:RadDatePicker ID="dtp_ToDate" runat="server" /></td></tr>
+                <tr><td>Shifts Shown</td><td><asp:DropDownList ID="drp_ShowNoShifts" runat="server"><asp:ListItem Text="2" Value="2" /><asp:ListItem Text="3" Value="3" /><asp:ListItem Text="4" Value="4" /><asp:ListItem Text="5" Value="5" /><asp:ListItem Text="6" Value="6" /><asp:ListItem Text="7" Value="7" /><asp:ListItem Text="8" Value="8" /><asp:ListItem Text="9" Value="9" /></asp:DropDownList></td></tr>
+                <tr><td colspan="2"><asp:CheckBox ID="chk_FilterEmployee" runat="server" Text="Filter Employee" /></td></tr>
+                <tr><td><asp:Label ID="lbl_EmployeeCode" runat="server" /></td><td><asp:TextBox ID="txt_EmployeeCode" runat="server" /> <asp:CheckBox ID="chk_IsExcat" runat="server" Text="Exact" /></td></tr>
+                <tr><td><asp:Label ID="lbl_EmployeeName" runat="server" /></td><td><asp:TextBox ID="txt_EmployeeName" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lbl_EmployeeCategory" runat="server" /></td><td><asp:DropDownList ID="drp_Category" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lbl_EmployeeDesignation" runat="server" /></td><td><asp:DropDownList ID="drp_Designation" runat="server" /></td></tr>
+                <tr><td>Location</td><td><asp:DropDownList ID="drp_Location" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lbl_EmploymentType" runat="server" /></td><td><asp:DropDownList ID="drp_EmploymentType" runat="server" /></td></tr>
+                <tr><td><asp:CheckBox ID="chk_IsFilterCompany" runat="server" /></td><td><asp:ListBox ID="lst_company" runat="server" SelectionMode="Multiple" /><asp:HiddenField ID="hdn_Companies" runat="server" /></td></tr>
+                <tr><td><asp:CheckBox ID="chk_IsFilterDepartment" runat="server" /></td><td><asp:ListBox ID="lst_Department" runat="server" SelectionMode="Multiple" /><asp:HiddenField ID="hdn_Departments" runat="server" /></td></tr>
+                <tr><td>Group By</td><td><asp:DropDownList ID="drp_GroupBy" runat="server"><asp:ListItem Text="Employee Wise" Value="Employee Wise" /><asp:ListItem Text="Department Wise" Value="Department Wise" /><asp:ListItem Text="Company Wise" Value="Company Wise" /></asp:DropDownList></td></tr>
+                <tr><td colspan="2"><asp:CheckBox ID="chk_IsRecalculateAttendance" runat="server" Text="Recalculate Attendance" /></td></tr>
+                <tr><td>Format</td><td><asp:RadioButtonList ID="rbtn_ReportFormat" runat="server" RepeatDirection="Horizontal"><asp:ListItem Text="PDF" Value="PDF" Selected="True" /><asp:ListItem Text="Excel" Value="Excel" /></asp:RadioButtonList></td></tr>
+            </table>
+            <asp:Button ID="btn_Generate" runat="server" Text="Generate" OnClick="btn_Generate_Click" />
+            <telerik:RadButton ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_Click" />
+            <asp:Label ID="lbl_Message" runat="server" />
+        </fieldset>
+    </form>
+</body>
+</html>
