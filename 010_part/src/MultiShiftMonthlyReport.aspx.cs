@@ -187,6 +187,13 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
         objGlobalReportViewerClass.RpEmploymentTypeHeaderText = RpEmploymentTypeHeaderText;
         ReportParameter RpDesignationHeaderText = new ReportParameter("RpDesignationHeaderText", ConfigurationManager.AppSettings["DesignationCustomText"]);
         objGlobalReportViewerClass.RpDesignationHeaderText = RpDesignationHeaderText;
+        // The viewer reads the report from the session, as the other report pages store it.
+        Session["ReportDataSource1Name"] = objGlobalReportViewerClass.ReportDataSource1.Name;
+        Session["ReportDataSource1Value"] = objGlobalReportViewerClass.ReportDataSource1.Value;
+        Session["ReportDataSource2Name"] = objGlobalReportViewerClass.ReportDataSource2.Name;
+        Session["ReportDataSource2Value"] = objGlobalReportViewerClass.ReportDataSource2.Value;
+        Session["ReportName"] = ReportName;
+        Session["objReportParameter"] = reportParameterObj;
         OpenWindow();
     }
     void OpenWindow()

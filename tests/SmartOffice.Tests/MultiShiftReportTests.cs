@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using eTimeMate_Library.ClassObj;
+using eTimeMate_Library.Data_Access_Layler;
+using Xunit;
+using static Part004BTests;
+
+// Issue 11, the multi-shift reports of parts 007 and 010: an employee who works a morning (09:00-13:00)
+// and an afternoon (14:00-18:00) multi shift punches at a device of the test; each report page
+// recalculates the day (CalculateAttendance_MultiShift) and hands its rows to the report viewer.
+[Collection("site")]
+public class MultiShiftReportTests : IDisposable
+{
+    readonly SiteFixture site;
+    readonly List<Action> undo = new List<Action>();
+    static readonly DateTime Day = DateTime.Today.AddDays(-1);
+    readonly string code = "92" + new Random().Next(100000, 999999);
+    int morning, afternoon;
+
+    public MultiShiftReportTests(SiteFixture site) { this.site = site; }
+
+    public void Dispose() { for (int i = undo.Count - 1; i >= 0; i--) try { undo[i](); } catch { } }
+
+    /// <summary>The employee (multiple shifts a day) with the morning shift in slot 1 and the afternoon one in slots 2-9 for Day,
+    /// punched in at 09:10 and 14:00 and out at 13:00 and 18:00.</summary>
+    int Employee()
+    {
+        int department = Id("insert into Departments(DepartmentFName, DepartmentSName, RecordStatus) values(@p0, @p0, 1)", "MS" + code);
+        undo.Add(() => Sql("delete from Departments where DepartmentId=@p0", department));
+        int employee = Id("insert into Employees(EmployeeName,EmployeeCode,EmployeeCodeInDevice,StringCode,NumericCode,CompanyId,DepartmentId,CategoryId,Status,Gender,DOJ,DOR,DOC,DOB," +
+            "Designation,Grade,Team,EmployementType,Location,ShiftType,ShiftRotationMasterId,ReportTo,RecordStatus) " +
+            "values(@p0,@p1,@p1,'',@p1,1,@p2,1,'Working','Male','1900-01-01','3000-01-01','1900-01-01','1900-01-01','0','0','0','0','0','Multiple Shifts in a Day',0,-1,1)",
+            "Multi " + code, code, department);
+        undo.Add(() => Sql("delete from Employees where EmployeeId=@p0", employee));
+        undo.Add(() => Sql("delete from MultiShiftAttendanceLogs where EmployeeId=@p0", employee));
+        morning = Id("insert into MultiShifts(MultiShiftName, MultiShiftCode, MultiShiftBeginTime, MultiShiftEndTime, RecordStatus, IsNonUsableMultiShift) values(@p0, @p0, '09:00', '13:00', 1, 0)", "M" + code);
+        afternoon = Id("insert into MultiShifts(MultiShiftName, MultiShiftCode, MultiShiftBeginTime, MultiShiftEndTime, RecordStatus, IsNonUsableMultiShift) values(@p0, @p0, '14:00', '18:00', 1, 0)", "A" + code);
+        undo.Add(() => Sql("delete from MultiShifts where MultiShiftId in (@p0, @p1)", morning, afternoon));
+        Sql("insert into MultiShiftEmployeeShift(EmployeeId, Shiftdate, ToDate, MultiShiftId1, MultiShiftId2, MultiShiftId3, MultiShiftId4, MultiShiftId5, MultiShiftId6, MultiShiftId7, MultiShiftId8, MultiShiftId9) " +
+            "values(@p0, @p1, @p1, @p2, @p3, @p3, @p3, @p3, @p3, @p3, @p3, @p3)", employee, Day, morning, afternoon);
+        undo.Add(() => Sql("delete from MultiShiftEmployeeShift where EmployeeId=@p0", employee));
+
+        Sql("insert into Devices(DeviceFName,DeviceSName,SerialNumber,DeviceDirection,DeviceType,ConnectionType,DeviceLocation,CompanyId,IsMEDevice,IsNonUsableDevice,DeviceModel,LastPing) " +
+            "values(@p0,@p0,@p0,'System Direction(In\\Out Device)','Attendance','Push','0',1,0,0,'Smart3',@p1)", "MSD" + code, DateTime.Now);
+        int device = Convert.ToInt32(Sql("select DeviceId from Devices where SerialNumber=@p0", "MSD" + code));
+        undo.Add(() => Sql("delete from Devices where DeviceId=@p0", device));
+        foreach (var at in new[] { Day.AddHours(9).AddMinutes(10), Day.AddHours(13), Day.AddHours(14), Day.AddHours(18) })
+        {
+            var log = new StringBuilder(device + "," + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "," + code + "," + at.ToString("yyyy-MM-dd HH:mm:ss") + ",in,in,,0,1,0,0,1,0,0\r\n");
+            Assert.True(new DeviceDAL(new TenantDbContext(), new SystemUser { IsAdmin = 1 }).AddPushDeviceLogs(log, at.ToString("yyyy-MM-dd"), device.ToString(), "0"));
+        }
+        undo.Add(() => Sql("delete from DeviceLogs_" + Day.ToString("M_yyyy") + " where UserId=@p0", code));
+        return employee;
+    }
+
+    Browser Admin() => new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("ms"), "Pass-1", true)));
+
+    /// <summary>Posts the report page for the employee and Day with "Recalculate Attendance", then reads the viewer's rows of the data source.</summary>
+    List<Dictionary<string, string>> Report(Browser b, string url, string source, params string[] fields)
+    {
+        var done = b.Post(b.Get(url), new[] { "dtp_FromDate=" + Day.ToString("yyyy-MM-dd"), "dtp_ToDate=" + Day.ToString("yyyy-MM-dd"), "chk_FilterEmployee=on",
+            "txt_EmployeeCode=" + code, "chk_IsExcat=on", "chk_IsRecalculateAttendance=on", "drp_GroupBy=Employee Wise", "rbtn_ReportFormat=PDF", "btn_Generate=Generate" }.Concat(fields).ToArray());
+        Assert.True(done.Html.Contains("window.open('ReportViewer.aspx'"), HttpUtility.HtmlDecode(Regex.Match(done.Html, "<span id=\"lbl_Message\">(.*?)</span>", RegexOptions.Singleline).Groups[1].Value));
+        string table = Regex.Match(b.Get("Reports/ReportViewer.aspx").Html, "data-source=\"" + source + "\".*?</table>", RegexOptions.Singleline).Value;
+        var columns = Regex.Matches(Regex.Match(table, "<thead>.*?</thead>").Value, "<th>(.*?)</th>").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+        return Regex.Matches(table, "<tr><td>.*?</tr>").Cast<Match>()
+            .Select(r => Regex.Matches(r.Value, "<td>(.*?)</td>").Cast<Match>().Select((m, i) => new { c = columns[i], v = HttpUtility.HtmlDecode(m.Groups[1].Value) }).ToDictionary(x => x.c, x => x.v))
+            .Where(r => r.Values.Contains(code)).ToList();
+    }
+
+    [Fact]
+    public void The_daily_report_recalculates_each_shift_of_the_day_from_its_punches()
+    {
+        Employee();
+        using (var b = Admin())
+        {
+            var rows = Report(b, "Reports/MultiShiftDailyAttendanceReport.aspx", "DailyAttendanceMultiShift_Main", "drp_ReportType=Daily Attendance Report");
+            Assert.Equal(9, rows.Count);
+            var m = rows.Single(r => r["MultiShiftCode"] == "M" + code);
+            Assert.Equal("P 09:10 13:00 230 10 0", string.Join(" ", new[] { "MultiShiftStatusCode", "MultiShiftIdInTime", "MultiShiftIdOutTime", "MultiShiftIdDuration", "MultiShiftIdLateBy", "MultiShiftIdEarlyBy" }.Select(c => m[c])));
+            Assert.All(rows.Where(r => r != m), r => Assert.Equal("A" + code + " P 14:00 18:00", r["MultiShiftCode"] + " " + r["MultiShiftStatusCode"] + " " + r["MultiShiftIdInTime"] + " " + r["MultiShiftIdOutTime"]));
+        }
+    }
+
+    [Fact]
+    public void The_monthly_report_shows_each_shifts_day_and_an_employee_without_multi_shifts_is_refused()
+    {
+        Employee();
+        using (var b = Admin())
+        {
+            var rows = Report(b, "Reports/MultiShiftMonthlyReport.aspx", "MonthlyMultiShiftBasicReport", "drp_ShowNoShifts=2");
+            Assert.Equal(new[] { "M" + code + " P 09:10 13:00", "A" + code + " P 14:00 18:00" }, rows.Select(r => r["Day1ShiftCode"] + " " + r["Day1Status"] + " " + r["Day1InTime"] + " " + r["Day1OutTime"]));
+            Assert.Equal(Day.ToString("dd-MMM"), rows[0]["Day1"]);
+
+            var refused = b.Post(b.Get("Reports/MultiShiftMonthlyReport.aspx"), "chk_FilterEmployee=on", "txt_EmployeeCode=none" + code, "chk_IsExcat=on", "drp_ShowNoShifts=2", "btn_Generate=Generate");
+            Assert.Contains("No Employee exists", refused.Html);
+        }
+    }
+
+    [Fact]
+    public void The_present_absent_count_counts_the_present_shifts_of_the_day()
+    {
+        Employee();
+        using (var b = Admin())
+        {
+            var row = Report(b, "Reports/MultiShiftPresentAbsentCountReport.aspx?ReportType=" + Uri.EscapeDataString("Present\\Absent Count – Daily"), "MultiShiftDailyAttendance_PresentCount").Single();
+            Assert.Equal(Day.ToString("dd-MMM-yyyy"), row["AttendanceDate"]);
+            // The page counts slot k while the employee's slot count is above k: 9 slots, 8 of them counted.
+            Assert.Equal("8 of 9", row["PresentCount"] + " of " + row["TotalCount"]);
+        }
+    }
+
+    [Fact]
+    public void The_shift_group_report_gives_each_shift_of_the_group_its_attended_days_and_percent()
+    {
+        int employee = Employee();
+        int group = Id("insert into MultiShiftGroups(MultiShiftGroupSName, MultiShiftGroupFName, Description, ShiftIds) values(@p0, @p0, '', @p1)", "G" + code, "," + morning + "," + afternoon + ",");
+        undo.Add(() => Sql("delete from MultiShiftGroups where MultiShiftGroupId=@p0", group));
+        Sql("update Employees set MultiShiftGroupId=@p0 where EmployeeId=@p1", group, employee);
+        using (var b = Admin())
+        {
+            var row = Report(b, "Reports/ShiftRosterWiseMultiShiftReport.aspx", "ShiftGroupWise_DailyAttendanceReport").Single();
+            Assert.Equal("G" + code + " M" + code + " 1 100% A" + code + " 1 100% 1", string.Join(" ", new[] { "ShiftGroupName", "MultiShift1", "Multishift1Attended", "MultiShiftPresentPercent1",
+                "MultiShift2", "Multishift2Attended", "MultiShiftPresentPercent2", "Multishift1Total" }.Select(c => row[c])));
+        }
+    }
+}
