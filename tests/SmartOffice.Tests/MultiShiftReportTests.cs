@@ -26,15 +26,17 @@ public class MultiShiftReportTests : IDisposable
     public void Dispose() { for (int i = undo.Count - 1; i >= 0; i--) try { undo[i](); } catch { } }
 
     /// <summary>The employee (multiple shifts a day) with the morning shift in slot 1 and the afternoon one in slots 2-9 for Day,
-    /// punched in at 09:10 and 14:00 and out at 13:00 and 18:00.</summary>
-    int Employee()
+    /// punched in at 09:10 and 14:00 and out at 13:00 and 18:00 (or at the given hours).</summary>
+    int Employee(params double[] hours)
     {
         int department = Id("insert into Departments(DepartmentFName, DepartmentSName, RecordStatus) values(@p0, @p0, 1)", "MS" + code);
         undo.Add(() => Sql("delete from Departments where DepartmentId=@p0", department));
+        var none = new DeviceDAL(new TenantDbContext(), new SystemUser { IsAdmin = 1 });
         int employee = Id("insert into Employees(EmployeeName,EmployeeCode,EmployeeCodeInDevice,StringCode,NumericCode,CompanyId,DepartmentId,CategoryId,Status,Gender,DOJ,DOR,DOC,DOB," +
             "Designation,Grade,Team,EmployementType,Location,ShiftType,ShiftRotationMasterId,ReportTo,RecordStatus) " +
-            "values(@p0,@p1,@p1,'',@p1,1,@p2,1,'Working','Male','1900-01-01','3000-01-01','1900-01-01','1900-01-01','0','0','0','0','0','Multiple Shifts in a Day',0,-1,1)",
-            "Multi " + code, code, department);
+            "values(@p0,@p1,@p1,'',@p1,1,@p2,1,'Working','Male','1900-01-01','3000-01-01','1900-01-01','1900-01-01',@p3,@p4,@p5,@p6,@p7,'Multiple Shifts in a Day',0,-1,1)",
+            "Multi " + code, code, department, none.GetNoneDesignationId().ToString(), none.GetNoneGradeId().ToString(), none.GetNoneTeamId().ToString(),
+            none.GetNoneEmploymentTypeId().ToString(), none.GetNoneLocationId().ToString());
         undo.Add(() => Sql("delete from Employees where EmployeeId=@p0", employee));
         undo.Add(() => Sql("delete from MultiShiftAttendanceLogs where EmployeeId=@p0", employee));
         morning = Id("insert into MultiShifts(MultiShiftName, MultiShiftCode, MultiShiftBeginTime, MultiShiftEndTime, RecordStatus, IsNonUsableMultiShift) values(@p0, @p0, '09:00', '13:00', 1, 0)", "M" + code);
@@ -48,7 +50,7 @@ public class MultiShiftReportTests : IDisposable
             "values(@p0,@p0,@p0,'System Direction(In\\Out Device)','Attendance','Push','0',1,0,0,'Smart3',@p1)", "MSD" + code, DateTime.Now);
         int device = Convert.ToInt32(Sql("select DeviceId from Devices where SerialNumber=@p0", "MSD" + code));
         undo.Add(() => Sql("delete from Devices where DeviceId=@p0", device));
-        foreach (var at in new[] { Day.AddHours(9).AddMinutes(10), Day.AddHours(13), Day.AddHours(14), Day.AddHours(18) })
+        foreach (var at in (hours.Length > 0 ? hours : new[] { 9 + 10 / 60.0, 13, 14, 18 }).Select(h => Day.AddMinutes(Math.Round(h * 60))))
         {
             var log = new StringBuilder(device + "," + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "," + code + "," + at.ToString("yyyy-MM-dd HH:mm:ss") + ",in,in,,0,1,0,0,1,0,0\r\n");
             Assert.True(new DeviceDAL(new TenantDbContext(), new SystemUser { IsAdmin = 1 }).AddPushDeviceLogs(log, at.ToString("yyyy-MM-dd"), device.ToString(), "0"));
@@ -67,8 +69,8 @@ public class MultiShiftReportTests : IDisposable
         Assert.True(done.Html.Contains("window.open('ReportViewer.aspx'"), HttpUtility.HtmlDecode(Regex.Match(done.Html, "<span id=\"lbl_Message\">(.*?)</span>", RegexOptions.Singleline).Groups[1].Value));
         string table = Regex.Match(b.Get("Reports/ReportViewer.aspx").Html, "data-source=\"" + source + "\".*?</table>", RegexOptions.Singleline).Value;
         var columns = Regex.Matches(Regex.Match(table, "<thead>.*?</thead>").Value, "<th>(.*?)</th>").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
-        return Regex.Matches(table, "<tr><td>.*?</tr>").Cast<Match>()
-            .Select(r => Regex.Matches(r.Value, "<td>(.*?)</td>").Cast<Match>().Select((m, i) => new { c = columns[i], v = HttpUtility.HtmlDecode(m.Groups[1].Value) }).ToDictionary(x => x.c, x => x.v))
+        return Regex.Matches(table, "<tr><td>.*?</tr>", RegexOptions.Singleline).Cast<Match>()
+            .Select(r => Regex.Matches(r.Value, "<td>(.*?)</td>", RegexOptions.Singleline).Cast<Match>().Select((m, i) => new { c = columns[i], v = HttpUtility.HtmlDecode(m.Groups[1].Value) }).ToDictionary(x => x.c, x => x.v))
             .Where(r => r.Values.Contains(code)).ToList();
     }
 
@@ -83,6 +85,25 @@ public class MultiShiftReportTests : IDisposable
             var m = rows.Single(r => r["MultiShiftCode"] == "M" + code);
             Assert.Equal("P 09:10 13:00 230 10 0", string.Join(" ", new[] { "MultiShiftStatusCode", "MultiShiftIdInTime", "MultiShiftIdOutTime", "MultiShiftIdDuration", "MultiShiftIdLateBy", "MultiShiftIdEarlyBy" }.Select(c => m[c])));
             Assert.All(rows.Where(r => r != m), r => Assert.Equal("A" + code + " P 14:00 18:00", r["MultiShiftCode"] + " " + r["MultiShiftStatusCode"] + " " + r["MultiShiftIdInTime"] + " " + r["MultiShiftIdOutTime"]));
+
+            var detailed = Report(b, "Reports/MultiShiftDailyAttendanceReport.aspx", "DailyAttendanceMultiShift", "drp_ReportType=Daily Attendance Detailed Report").Single();
+            Assert.Equal("M" + code + " P MSD" + code + " A" + code + " P", string.Join(" ", new[] { "MultiShiftCode1", "MultiShift1StatusCode", "MultiShiftId1InDeviceName", "MultiShiftCode9", "MultiShift9StatusCode" }.Select(c => detailed[c])));
+            var basic = Report(b, "Reports/MultiShiftDailyAttendanceReport.aspx", "DailyAttendanceMultiShiftBasic", "drp_ReportType=Daily Attendance Basic Report").Single();
+            Assert.Contains("(InTime)09:10", basic["MultiShiftId1Description"]);
+            Assert.Contains("(Status)Present", basic["MultiShiftId2Description"]);
+        }
+    }
+
+    [Fact]
+    public void A_shift_without_its_out_punch_or_without_punches_is_absent_at_the_absent_device()
+    {
+        Employee(9.5);
+        using (var b = Admin())
+        {
+            var day = Report(b, "Reports/MultiShiftDailyAttendanceReport.aspx", "DailyAttendanceMultiShift", "drp_ReportType=Daily Attendance Detailed Report").Single();
+            Assert.Equal("A Missed Out Punch 09:30 MSD" + code + " Absent Device 30", string.Join(" ", new[] { "MultiShift1StatusCode", "MultiShift1Remarks", "MultiShiftId1InTime",
+                "MultiShiftId1InDeviceName", "MultiShiftId1OutDeviceName", "MultiShiftId1LateBy" }.Select(c => day[c])));
+            Assert.Equal("A  Absent Device Absent Device", string.Join(" ", new[] { "MultiShift2StatusCode", "MultiShiftId2InTime", "MultiShiftId2InDeviceName", "MultiShiftId2OutDeviceName" }.Select(c => day[c])));
         }
     }
 
@@ -102,7 +123,7 @@ public class MultiShiftReportTests : IDisposable
     }
 
     [Fact]
-    public void The_present_absent_count_counts_the_present_shifts_of_the_day()
+    public void The_present_absent_counts_count_the_present_shifts_by_day_week_and_month()
     {
         Employee();
         using (var b = Admin())
@@ -111,6 +132,13 @@ public class MultiShiftReportTests : IDisposable
             Assert.Equal(Day.ToString("dd-MMM-yyyy"), row["AttendanceDate"]);
             // The page counts slot k while the employee's slot count is above k: 9 slots, 8 of them counted.
             Assert.Equal("8 of 9", row["PresentCount"] + " of " + row["TotalCount"]);
+
+            // weekly and monthly: every shift of the master (all nine slots present) counted on a working day
+            var week = Report(b, "Reports/MultiShiftPresentAbsentCountReport.aspx?ReportType=" + Uri.EscapeDataString("Present\\Absent Count – Weekly"), "MultiShiftWeeklyAttendance_PresentCount").Single();
+            Assert.Equal(Day.ToString("dddd"), week["Day1"]);
+            Assert.True(week["Day1PresentCount"] == week["Day1TotalCount"] && week["TotalWeekPresentCount"] == week["Day1TotalCount"] && int.Parse(week["Day1TotalCount"]) >= 2, string.Join(",", week));
+            var month = Report(b, "Reports/MultiShiftPresentAbsentCountReport.aspx?ReportType=" + Uri.EscapeDataString("Present\\Absent Count – Monthly"), "MultiShiftMonthlyAttendance_PresentCountDataTable").Single();
+            Assert.Equal(Day.ToString("dd-MMM") + " " + week["Day1TotalCount"] + " " + week["Day1TotalCount"], month["Day1"] + " " + month["Day1PresentCount"] + " " + month["Day1Total"]);
         }
     }
 

@@ -17,16 +17,19 @@ namespace eTimeMate_Library.Data_Access_Layler
     /// (MultiShiftEmployeeShift, the latest one), else the department's row for the day
     /// (MultiShiftDepartmentShift). Each punch of the day (DeviceLogs_M_yyyy, by the employee's
     /// EmployeeCodeInDevice) belongs to the slot(s) whose shift time is nearest to it; a slot's first
-    /// punch is its in, its last (when there are two or more) its out: both give "P", else "A".
+    /// punch is its in, its last (when there are two or more) its out: both give "P", else "A"; a
+    /// missing in or out punch is written as the "Absent Device", as the single-shift calculation does.
     /// Leaves, holidays and weekly offs are not worked out (their columns are written as 0).
     /// </summary>
     public class CalculateAttendance_MultiShift : DatabaseGlobal
     {
         private readonly DataTable MultiShifts;
         private readonly DataTable DepartmentMultiShifts;
+        private readonly int AbsentDevice;
 
         public CalculateAttendance_MultiShift(string FromDate, string ToDate, string DepartmentIds, string EmployeeIds, TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
         {
+            AbsentDevice = eTime_ExecuteScalarInt("select DeviceId from Devices where DeviceSName='Absent Device'", "");
             MultiShifts = Table("select MultiShiftId, MultiShiftCode, MultiShiftBeginTime, MultiShiftEndTime from MultiShifts", new List<SqlParameter>());
             DepartmentMultiShifts = Table("select * from MultiShiftDepartmentShift where Shiftdate between @From and @To",
                 new List<SqlParameter> { new SqlParameter("@From", Convert.ToDateTime(FromDate).Date), new SqlParameter("@To", Convert.ToDateTime(ToDate).Date) });
@@ -125,7 +128,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 columns.AddRange(new[] { id, p + "PunchRecords", id + "InTime", id + "InDeviceId", id + "OutTime", id + "OutDeviceId", id + "Duration", id + "LateBy", id + "EarlyBy",
                     p + "Remarks", p + "StatusCode", p + "DetailedStatusCode", p + "Status", p + "DetailedStatus" });
                 values.AddRange(new object[] { shifts[k].Item1["MultiShiftId"], string.Join(",", mine.Select(r => Convert.ToDateTime(r["LogDate"]).ToString("HH:mm"))),
-                    inTime?.ToString("HH:mm"), first?["DeviceId"], outTime?.ToString("HH:mm"), last?["DeviceId"],
+                    inTime?.ToString("HH:mm"), first?["DeviceId"] ?? AbsentDevice, outTime?.ToString("HH:mm"), last?["DeviceId"] ?? AbsentDevice,
                     present ? (int)(outTime.Value - inTime.Value).TotalMinutes : 0,
                     inTime > begin ? (int)(inTime.Value - begin).TotalMinutes : 0,
                     present && outTime < end ? (int)(end - outTime.Value).TotalMinutes : 0,

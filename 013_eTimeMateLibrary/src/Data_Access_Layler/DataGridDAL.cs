@@ -331,6 +331,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 case "MultiShiftAttendanceLogs_AttClaculation":
                     sSQL = vw_MultiShiftAttendanceLogs_AttCalculation;
                     break;
+                case "MultiShiftAttendanceLogs":
+                    sSQL = vw_MultiShiftAttendanceLogs;
+                    break;
                 case "MultiShift":
                     sSQL = vw_MultiShift;
                     break;
