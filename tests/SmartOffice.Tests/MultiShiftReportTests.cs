@@ -20,6 +20,8 @@ public class MultiShiftReportTests : IDisposable
     static readonly DateTime Day = DateTime.Today.AddDays(-1);
     readonly string code = "92" + new Random().Next(100000, 999999);
     int morning, afternoon;
+    Page generated;
+    string[] posted;
 
     public MultiShiftReportTests(SiteFixture site) { this.site = site; }
 
@@ -64,7 +66,7 @@ public class MultiShiftReportTests : IDisposable
     /// <summary>Posts the report page for the employee and Day with "Recalculate Attendance", then reads the viewer's rows of the data source.</summary>
     List<Dictionary<string, string>> Report(Browser b, string url, string source, params string[] fields)
     {
-        var done = b.Post(b.Get(url), new[] { "dtp_FromDate=" + Day.ToString("yyyy-MM-dd"), "dtp_ToDate=" + Day.ToString("yyyy-MM-dd"), "chk_FilterEmployee=on",
+        var done = generated = b.Post(b.Get(url), posted = new[] { "dtp_FromDate=" + Day.ToString("yyyy-MM-dd"), "dtp_ToDate=" + Day.ToString("yyyy-MM-dd"), "chk_FilterEmployee=on",
             "txt_EmployeeCode=" + code, "chk_IsExcat=on", "chk_IsRecalculateAttendance=on", "drp_GroupBy=Employee Wise", "rbtn_ReportFormat=PDF", "btn_Generate=Generate" }.Concat(fields).ToArray());
         Assert.True(done.Html.Contains("window.open('ReportViewer.aspx'"), HttpUtility.HtmlDecode(Regex.Match(done.Html, "<span id=\"lbl_Message\">(.*?)</span>", RegexOptions.Singleline).Groups[1].Value));
         string table = Regex.Match(b.Get("Reports/ReportViewer.aspx").Html, "data-source=\"" + source + "\".*?</table>", RegexOptions.Singleline).Value;
@@ -143,17 +145,29 @@ public class MultiShiftReportTests : IDisposable
     }
 
     [Fact]
-    public void The_shift_group_report_gives_each_shift_of_the_group_its_attended_days_and_percent()
+    public void The_shift_group_report_gives_each_shift_its_attended_days_and_percent_and_texts_those_at_or_below_the_percent()
     {
         int employee = Employee();
         int group = Id("insert into MultiShiftGroups(MultiShiftGroupSName, MultiShiftGroupFName, Description, ShiftIds) values(@p0, @p0, '', @p1)", "G" + code, "," + morning + "," + afternoon + ",");
         undo.Add(() => Sql("delete from MultiShiftGroups where MultiShiftGroupId=@p0", group));
-        Sql("update Employees set MultiShiftGroupId=@p0 where EmployeeId=@p1", group, employee);
+        Sql("update Employees set MultiShiftGroupId=@p0, ContactNo='9000000002' where EmployeeId=@p1", group, employee);
+        using (var gateway = new Gateway("Status=0, sent"))
         using (var b = Admin())
         {
-            var row = Report(b, "Reports/ShiftRosterWiseMultiShiftReport.aspx", "ShiftGroupWise_DailyAttendanceReport").Single();
+            // at or below 100 percent: the employee's two shifts are queued for the SMS
+            var row = Report(b, "Reports/ShiftRosterWiseMultiShiftReport.aspx", "ShiftGroupWise_DailyAttendanceReport", "chk_PresentPercetage=on", "txt_PresentPercent=100").Single();
             Assert.Equal("G" + code + " M" + code + " 1 100% A" + code + " 1 100% 1", string.Join(" ", new[] { "ShiftGroupName", "MultiShift1", "Multishift1Attended", "MultiShiftPresentPercent1",
                 "MultiShift2", "Multishift2Attended", "MultiShiftPresentPercent2", "Multishift1Total" }.Select(c => row[c])));
+
+            if (Convert.ToInt32(Sql("select count(*) from SMSSettings")) == 0) { Sql("insert into SMSSettings(IsSMSRequired) values(0)"); undo.Add(() => Sql("delete from SMSSettings")); }
+            var before = new[] { "SMSURL", "UserName", "SenderId", "SMSPassword" }.Select(c => Sql("select " + c + " from SMSSettings")).ToArray();
+            undo.Add(() => Sql("update SMSSettings set SMSURL=@p0, UserName=@p1, SenderId=@p2, SMSPassword=@p3", before));
+            Sql("update SMSSettings set SMSURL=@p0, UserName='u', SenderId=1, SMSPassword=@p1", gateway.Url + "?to=$$MobileNumber$$##text=$$MessageText$$", eTimeMate_Library.CommonFunction.Encrypt("p"));
+            // the form as the browser posts it again, with the text and the send button
+            b.Post(generated, posted.Where(f => !f.StartsWith("btn_") && !f.StartsWith("chk_IsRecalc")).Concat(new[] { "txt_SMSText=$$EmployeeCode$$ below in $$Subjects$$", "btn_Send=Send SMS" }).ToArray());
+            Assert.Equal("?to=9000000002&text=" + code + " below in M" + code + ",A" + code, Uri.UnescapeDataString(gateway.Requests.Single()));
         }
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from MessageLogs where EmployeeCode=@p0", code)));
+        Sql("delete from MessageLogs where EmployeeCode=@p0", code);
     }
 }

@@ -482,7 +482,7 @@ public class Part004BTests
     }
 
     /// <summary>The SMS gateway: answers each request with the given text and keeps the query strings.</summary>
-    sealed class Gateway : IDisposable
+    internal sealed class Gateway : IDisposable
     {
         readonly HttpListener listener = new HttpListener();
         public readonly List<string> Requests = new List<string>();
