@@ -321,8 +321,8 @@ public class Part008And009Tests
     public void Multi_shift_groups_are_listed_and_one_in_use_is_not_deleted()
     {
         string n = SiteFixture.UniqueName("G");
-        int group = Id("insert into MultiShiftGroups(MultiShiftGroupSName, MultiShiftGroupFName, ShiftIds) values(@p0, @p0, '1')", n);
-        int used = Id("insert into MultiShiftGroups(MultiShiftGroupSName, MultiShiftGroupFName, ShiftIds) values(@p0, @p0, '1')", n + "U");
+        int group = Id("insert into MultiShiftGroups(MultiShiftGroupSName, MultiShiftGroupFName, ShiftIds) values(@p0, @p0, ',1,')", n);
+        int used = Id("insert into MultiShiftGroups(MultiShiftGroupSName, MultiShiftGroupFName, ShiftIds) values(@p0, @p0, ',1,')", n + "U");
         Sql("update Employees set MultiShiftGroupId=@p0 where EmployeeId=@p1", used, Employee(SiteFixture.UniqueName("G")));
         using (var b = Admin())
         {
