@@ -500,12 +500,13 @@ namespace SmartOfficePayroll.Controllers
             }
 
             AttFields.Add("Remarks", ManagerRemarks);
+            AttFields.Add("ManagerRemarks", ManagerRemarks);   // the name the method reads for a decision
             AttFields.Add("LastModifiedBy", objESSEmployee.EmployeeCode);
             AttFields.Add("Reason", ManagerRemarks);
 
 
             EmployeeLeaveEntryDAL objShift = new EmployeeLeaveEntryDAL();
-            objShift.AssignEmployeeCompOffRequest(AttFields, 0, "");
+            objShift.AssignEmployeeCompOffRequest(AttFields, objShift.GetEmployeeCompOffRequestIdByEmployeeIdAndWOP_HPDate(EmployeeId.ToString(), WOP_HPDate), "");   // the request decided, which the method updates by its id
 
             return Json(new { success = true, ErrorMessage = "Employee Comp Off Accrual " + (IsApproved ? "Approved" : "Declined") + " Successfully." });
 

@@ -242,7 +242,7 @@ namespace SmartOfficePayroll.Controllers
                 deviceLogTable.Add("Reason", "");
 
                 EmployeeLeaveEntryDAL objLeaveEntry = new EmployeeLeaveEntryDAL();
-                objLeaveEntry.AssignEmployeeCompOffRequest(deviceLogTable, 0, "");
+                objLeaveEntry.AssignEmployeeCompOffRequest(deviceLogTable, objLeaveEntry.GetEmployeeCompOffRequestIdByEmployeeIdAndWOP_HPDate(EmployeeId.ToString(), WOP_HPDate), "");   // the request decided, by its id
 
                 //Sending Mail
                 eTimeMate_Library.CommonFunction.SendmailString_Async(objMailDetail.email, objMailDetail.SMTPHost, Convert.ToInt16(objMailDetail.Port), Convert.ToBoolean(objMailDetail.EnableSSL), objMailDetail.DisplayName, objMailDetail.SMTPUserName, objMailDetail.SMTPPassword, objEmloyee.Email, "CompOff Grant Application-" + Status, mailContent, true, false, "");
@@ -276,7 +276,7 @@ namespace SmartOfficePayroll.Controllers
                 deviceLogTable.Add("Reason", "");
 
                 EmployeeLeaveEntryDAL objLeaveEntry = new EmployeeLeaveEntryDAL();
-                objLeaveEntry.AssignEmployeeCompOffRequest(deviceLogTable, 0, "");
+                objLeaveEntry.AssignEmployeeCompOffRequest(deviceLogTable, objLeaveEntry.GetEmployeeCompOffRequestIdByEmployeeIdAndWOP_HPDate(EmployeeId.ToString(), WOP_HPDate), "");   // the request decided, by its id
 
                 //Sending Mail
                 eTimeMate_Library.CommonFunction.SendmailString_Async(objMailDetail.email, objMailDetail.SMTPHost, Convert.ToInt16(objMailDetail.Port), Convert.ToBoolean(objMailDetail.EnableSSL), objMailDetail.DisplayName, objMailDetail.SMTPUserName, objMailDetail.SMTPPassword, objEmloyee.Email, "CompOff Grant Application-" + Status, mailContent, true, false, "");

@@ -13,5 +13,6 @@ namespace eTimeMate_Library.ClassObj
         public int IsApproved { get; set; }
         public string ApprovedBy { get; set; }
         public string Remarks { get; set; }
+        public string CompOff { get; set; }   // the day's comp-off from attendance, which the manager's list adds
     }
 }

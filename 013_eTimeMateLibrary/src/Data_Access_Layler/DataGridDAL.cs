@@ -691,6 +691,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 case "ApprovalWorkFlow":
                     strSQL = vw_ApprovalWorkFlow;
                     break;
+                case "EmployeeCompOffGrantRequest":   // the self-service manager's list of comp-off grant requests
                 case "EmployeeCompOffAccrual":
                     FilterExpression = GetEmployeeAccessWiseFilterExpression(FilterExpression, AccountName);
                     strSQL = vw_EmployeeCompOffAccrual;
