@@ -468,6 +468,30 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Manager_lists_the_teams_comp_off_grant_requests_approves_one_and_declines_one_by_the_mail_link()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        DateTime worked = new DateTime(Year, 2, 7);
+        Sql("insert into EmployeeCompOffRequest(EmployeeId, LeaveTypeId, WOP_HPDate, LeaveStatus, LeaveDuration, IsApproved, ApprovedBy, Remarks, Reason) values(@p0, 2, @p1, 1, 0, 0, '', 'sunday', 'sunday')", emp.Id, worked);
+        Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance) values(@p0, 2, @p1, 0)", emp.Id, Year);
+        var boss = SignedIn(manager.Login);
+        Assert.Contains("Team Comp Off Grant Requests", boss.Get("ManagerDetail/EmployeeCompOffAccrualDetailsIndex").Html);
+        Assert.Contains("\"EmployeeId\":" + emp.Id + ",", boss.Get("ManagerDetail/EmployeeCompOffAccrualDetailsIndexAsyc?strFromDate=" + worked.ToString("yyyy-MM-dd") + "&strToDate=" + worked.ToString("yyyy-MM-dd")).Html);
+        var page = Post(boss, "ManagerDetail/EmployeeCompOffAccrual_Click", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "WOP_HPDate", worked.ToString("yyyy-MM-dd") },
+            { "IsApproved", "true" }, { "LeaveStatus", "1" }, { "ManagerRemarks", "granted" } });
+        Assert.Contains("Employee Comp Off Accrual Approved Successfully.", page.Html);
+        Assert.Equal("granted", Sql("select max(ManagerRemarks) from EmployeeCompOffRequest where EmployeeId=@p0 and IsApproved=1 having count(*)=1", emp.Id));
+        Assert.Equal(1, Convert.ToDouble(Sql("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=@p0 and LeaveTypeId=2 and LeaveYear=@p1", emp.Id, Year)));
+
+        Sql("insert into EmployeeCompOffRequest(EmployeeId, LeaveTypeId, WOP_HPDate, LeaveStatus, IsApproved) values(@p0, 2, @p1, 1, 0)", emp.Id, worked.AddDays(1));
+        page = site.Anonymous().Get("ManagerDetail/EmployeeCompOffAccrualApprovedDeclined?EmployeeId=" + emp.Id + "&WOP_HPDate=" + worked.AddDays(1).ToString("yyyy-MM-dd")
+            + "&IsApproved=false&LeaveStatus=1&ManagerId=" + manager.Id + "&LoginName=" + manager.Login + "&LoginPassword=Pass-1");
+        Assert.Contains("CompOff Grant has been Declined.", page.Html);
+        Assert.Equal(2, Convert.ToInt32(Sql("select IsApproved from EmployeeCompOffRequest where EmployeeId=@p0 and WOP_HPDate=@p1", emp.Id, worked.AddDays(1))));
+    }
+
+    [Fact]
     public void Out_door_request_is_approved_by_the_manager_and_declined_by_the_mail_link()
     {
         var manager = Employee();
