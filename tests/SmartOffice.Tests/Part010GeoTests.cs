@@ -148,15 +148,10 @@ public class Part010GeoTests : IDisposable
     {
         var (employee, code) = Employee();
         Punches(code, 9, 18);
-        // The saved export format (ExcelDeviceLogs_Report, one row of ten fields selected$column$header$format$prefix); none on a fresh database.
+        // The saved export format (ExcelDeviceLogs_Report, the seeded row of ten fields selected$column$header$format$prefix): put back afterwards.
         var fields = Enumerable.Range(1, 10).Select(i => "Field" + i).ToArray();
-        var saved = Convert.ToInt32(Sql("select count(*) from ExcelDeviceLogs_Report")) == 0 ? null : fields.Select(f => Sql("select " + f + " from ExcelDeviceLogs_Report")).ToArray();
-        if (saved == null) Sql("insert into ExcelDeviceLogs_Report(Field1) values('')");
-        undo.Add(() =>
-        {
-            if (saved == null) Sql("delete from ExcelDeviceLogs_Report");
-            else for (int i = 0; i < fields.Length; i++) Sql("update ExcelDeviceLogs_Report set " + fields[i] + "=@p0", saved[i]);
-        });
+        var saved = fields.Select(f => Sql("select " + f + " from ExcelDeviceLogs_Report")).ToArray();
+        undo.Add(() => { for (int i = 0; i < fields.Length; i++) Sql("update ExcelDeviceLogs_Report set " + fields[i] + "=@p0", saved[i]); });
         var format = new[] { "True$SerialNumber$No$3$0", "True$EmployeeCode$Code$$", "True$LogDate$Punch$yyyy-MM-dd HH:mm$", "True$AttDirection$Way$IN$OUT", "False$EmployeeName$Name$$",
             "False$DeviceSName$Device$$", "False$DownloadDate$Downloaded$$", "False$CompanySName$Company$$", "False$DepartmentSName$Department$$", "False$WorkCode$Work Code$$" };
         for (int i = 0; i < fields.Length; i++) Sql("update ExcelDeviceLogs_Report set " + fields[i] + "=@p0", format[i]);

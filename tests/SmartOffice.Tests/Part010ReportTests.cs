@@ -96,7 +96,7 @@ public class Part010ReportTests : IDisposable
     [Fact]
     public void The_attendance_export_format_is_listed_and_saved_with_the_chosen_fields_and_formats()
     {
-        // The one settings row (shared): kept and put back, or made for the try and removed.
+        // The seeded settings row (shared): kept and put back.
         var saved = new Dictionary<string, object>();
         using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
         {
@@ -104,11 +104,9 @@ public class Part010ReportTests : IDisposable
             using (var r = new SqlCommand("select * from ExcelAttendanceLogs_Report", c).ExecuteReader())
                 if (r.Read()) for (int i = 0; i < r.FieldCount; i++) saved[r.GetName(i)] = r.GetValue(i);
         }
-        if (saved.Count == 0) Sql("insert into ExcelAttendanceLogs_Report(Field1) values('')");
         try
         {
             Sql("update ExcelAttendanceLogs_Report set Field1='true$EmployeeCode$Emp Code', Field2='false$EmployeeName$Name'");
-            for (int n = 3; n <= 33; n++) Sql("update ExcelAttendanceLogs_Report set Field" + n + "=@p0", "false$F" + n + "$F" + n);
             using (var b = Admin())
             {
                 var page = b.Get("Reports/ExportAttendanceLogsReport.aspx");
@@ -123,8 +121,7 @@ public class Part010ReportTests : IDisposable
         }
         finally
         {
-            if (saved.Count == 0) Sql("delete from ExcelAttendanceLogs_Report");
-            else foreach (var column in saved) Sql("update ExcelAttendanceLogs_Report set " + column.Key + "=@p0", column.Value);
+            foreach (var column in saved) Sql("update ExcelAttendanceLogs_Report set " + column.Key + "=@p0", column.Value);
         }
     }
 }
