@@ -23,7 +23,7 @@
             </MasterTableView>
         </telerik:RadGrid>
         </td><td valign="top">
-        <telerik:RadGrid ID="Grid_Users" runat="server" AutoGenerateColumns="false" AllowMultiRowSelection="true" PageSize="50" AllowFilteringByColumn="true"
+        <telerik:RadGrid ID="Grid_Users" runat="server" AutoGenerateColumns="false" AllowMultiRowSelection="true" AllowPaging="true" PageSize="50" AllowFilteringByColumn="true"
             OnNeedDataSource="Grid_Users_NeedDataSource" OnItemCreated="Grid_Users_ItemCreated" OnPageIndexChanged="Grid_Users_PageIndexChanged">
             <ClientSettings><Selecting AllowRowSelect="true" /></ClientSettings>
             <MasterTableView DataKeyNames="EmployeeCode">

@@ -384,6 +384,9 @@ public class Part014To016Tests
         {
             Assert.Matches("href=\"[^\"]*PhotoRegistrationOnDevice.aspx\" target=\"contentFrame\"", b.Get("Main.aspx").Html);
             var page = b.Get("PhotoRegistrationOnDevice.aspx");
+            // the list reads the page size's count of employees (top 50 first): the pager's 800
+            var size = Regex.Match(page.Html, "<select name=\"(Grid_Users[^\"]*PageSizeComboBox)\"(?:(?!</select>).)*?<option value=\"(\\d+)\" data-value=\"800\"", RegexOptions.Singleline);
+            page = b.Post(page, "__EVENTTARGET=" + size.Groups[1].Value, size.Groups[1].Value + "=" + size.Groups[2].Value);
             Assert.Contains(serial, page.Html);
             Assert.Contains(code, page.Html);
             var done = b.Post(page, "Grid_Device$sel=" + Row(page, "Grid_Device", serial), "Grid_Users$sel=" + Row(page, "Grid_Users", code),
