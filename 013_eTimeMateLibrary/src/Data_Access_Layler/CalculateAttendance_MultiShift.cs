@@ -3,7 +3,6 @@ using eTimeMate_Library.ClassObj;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 
 namespace eTimeMate_Library.Data_Access_Layler
@@ -30,9 +29,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         public CalculateAttendance_MultiShift(string FromDate, string ToDate, string DepartmentIds, string EmployeeIds, TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
         {
             AbsentDevice = eTime_ExecuteScalarInt("select DeviceId from Devices where DeviceSName='Absent Device'", "");
-            MultiShifts = Table("select MultiShiftId, MultiShiftCode, MultiShiftBeginTime, MultiShiftEndTime from MultiShifts", new List<SqlParameter>());
-            DepartmentMultiShifts = Table("select * from MultiShiftDepartmentShift where Shiftdate between @From and @To",
-                new List<SqlParameter> { new SqlParameter("@From", Convert.ToDateTime(FromDate).Date), new SqlParameter("@To", Convert.ToDateTime(ToDate).Date) });
+            MultiShifts = eTime_ExecuteDataTable_Parameterize("select MultiShiftId, MultiShiftCode, MultiShiftBeginTime, MultiShiftEndTime from MultiShifts", "");
+            DepartmentMultiShifts = eTime_ExecuteDataTable_Parameterize("select * from MultiShiftDepartmentShift where Shiftdate between @From and @To", "",
+                ("@From", Convert.ToDateTime(FromDate).Date), ("@To", Convert.ToDateTime(ToDate).Date));
             // only the departments of the calculation
             HashSet<string> departments = new HashSet<string>((DepartmentIds ?? "").Split(',').Select(d => d.Trim()).Where(d => d != ""));
             foreach (DataRow row in DepartmentMultiShifts.Select().Where(r => !departments.Contains(r["DepartmentId"].ToString())))
@@ -41,29 +40,22 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
         }
 
-        private DataTable Table(string sql, List<SqlParameter> parameters)
-        {
-            return eTime_ReturnDataTableAsync("", sql, parameters).GetAwaiter().GetResult();
-        }
-
         /// <summary>Recalculates the employee's days from FromDate to ToDate (dates of "yyyy-MM-dd HH:mm" texts).</summary>
         public void CalculateEmployeeAttendance(string FromDate, string ToDate, string EmployeeId)
         {
             int employeeId = Convert.ToInt32(EmployeeId);
             DateTime from = Convert.ToDateTime(FromDate).Date, to = Convert.ToDateTime(ToDate).Date;
-            DataTable employee = Table("select EmployeeCodeInDevice, DepartmentId from Employees where EmployeeId=@EmployeeId",
-                new List<SqlParameter> { new SqlParameter("@EmployeeId", employeeId) });
+            DataTable employee = eTime_ExecuteDataTable_Parameterize("select EmployeeCodeInDevice, DepartmentId from Employees where EmployeeId=@EmployeeId", "", ("@EmployeeId", employeeId));
             if (employee.Rows.Count == 0) return;
             string userId = employee.Rows[0]["EmployeeCodeInDevice"].ToString().Trim();
             string departmentId = employee.Rows[0]["DepartmentId"].ToString();
-            DataTable assignments = Table("select * from MultiShiftEmployeeShift where EmployeeId=@EmployeeId and Shiftdate<=@To and (ToDate is null or ToDate>=@From) order by MultiShiftEmployeeShiftId",
-                new List<SqlParameter> { new SqlParameter("@EmployeeId", employeeId), new SqlParameter("@From", from), new SqlParameter("@To", to) });
+            DataTable assignments = eTime_ExecuteDataTable_Parameterize("select * from MultiShiftEmployeeShift where EmployeeId=@EmployeeId and Shiftdate<=@To and (ToDate is null or ToDate>=@From) order by MultiShiftEmployeeShiftId", "",
+                ("@EmployeeId", employeeId), ("@From", from), ("@To", to));
             DataTable punches = Punches(userId, from, to);
 
             for (DateTime day = from; day <= to; day = day.AddDays(1))
             {
-                eTime_ExecuteParametrizeQuery_Cloud("delete from MultiShiftAttendanceLogs where EmployeeId=@EmployeeId and AttendanceDate=@Day",
-                    new List<SqlParameter> { new SqlParameter("@EmployeeId", employeeId), new SqlParameter("@Day", day) });
+                eTime_ExecuteNonQuery_Parameterize("delete from MultiShiftAttendanceLogs where EmployeeId=@EmployeeId and AttendanceDate=@Day", "", ("@EmployeeId", employeeId), ("@Day", day));
                 DataRow slots = assignments.Select().LastOrDefault(a => Convert.ToDateTime(a["Shiftdate"]).Date <= day && (a["ToDate"] == DBNull.Value || Convert.ToDateTime(a["ToDate"]).Date >= day))
                     ?? DepartmentMultiShifts.Select().LastOrDefault(d => d["DepartmentId"].ToString() == departmentId && Convert.ToDateTime(d["Shiftdate"]).Date == day);
                 if (slots == null) continue;
@@ -78,9 +70,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             for (DateTime month = new DateTime(from.Year, from.Month, 1); month <= to; month = month.AddMonths(1))
             {
                 string table = "DeviceLogs_" + month.ToString("M_yyyy");
-                if (Table("select TABLE_NAME from INFORMATION_SCHEMA.TABLES where TABLE_NAME=@Table", new List<SqlParameter> { new SqlParameter("@Table", table) }).Rows.Count == 0) continue;
-                punches.Merge(Table("select LogDate, DeviceId from " + table + " where LTRIM(RTRIM(UserId))=@UserId and LogDate between @From and @To and (IsApproved is null or IsApproved=1)",
-                    new List<SqlParameter> { new SqlParameter("@UserId", userId), new SqlParameter("@From", from), new SqlParameter("@To", to.AddDays(1).AddSeconds(-1)) }));
+                if (eTime_ExecuteScalarInt_Parameterize("select count(*) from INFORMATION_SCHEMA.TABLES where TABLE_NAME=@Table", "", ("@Table", table)) == 0) continue;
+                punches.Merge(eTime_ExecuteDataTable_Parameterize("select LogDate, DeviceId from " + table + " where LTRIM(RTRIM(UserId))=@UserId and LogDate between @From and @To and (IsApproved is null or IsApproved=1)", "",
+                    ("@UserId", userId), ("@From", from), ("@To", to.AddDays(1).AddSeconds(-1))));
             }
             if (punches.Columns.Count == 0)
             {
@@ -135,8 +127,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     first != null && !present ? "Missed Out Punch" : "",
                     present ? "P" : "A", present ? "P" : "A", present ? "Present" : "Absent", present ? "Present" : "Absent" });
             }
-            var parameters = columns.Select((c, i) => new SqlParameter("@" + c, values[i] ?? DBNull.Value)).ToList();
-            eTime_ExecuteParametrizeQuery_Cloud("insert into MultiShiftAttendanceLogs (" + string.Join(",", columns) + ") values (@" + string.Join(",@", columns) + ")", parameters);
+            eTime_ExecuteNonQuery_Parameterize("insert into MultiShiftAttendanceLogs (" + string.Join(",", columns) + ") values (@" + string.Join(",@", columns) + ")", "",
+                columns.Select((c, i) => ("@" + c, values[i])).ToArray());
         }
 
         private static TimeSpan TimeOfDay(object value)

@@ -1,9 +1,7 @@
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
@@ -20,15 +18,13 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// <summary>The usable multi shifts (the rows of vw_MultiShift).</summary>
         public int GetMultiShiftCount()
         {
-            return Convert.ToInt32(eTime_ReturnDataTableAsync("", "select count(*) from MultiShifts where RecordStatus=1 and IsNonUsableMultiShift=0", new List<SqlParameter>())
-                .GetAwaiter().GetResult().Rows[0][0]);
+            return eTime_ExecuteScalarInt_Parameterize("select count(*) from MultiShifts where RecordStatus=1 and IsNonUsableMultiShift=0", "");
         }
 
         /// <summary>The slots (MultiShiftId1..9) that hold a shift in the employee's latest multi-shift assignment; 0 without one.</summary>
         public int GetMultiShiftCountByEmployeeId(int EmployeeId)
         {
-            DataTable dt = eTime_ReturnDataTableAsync("", "select * from MultiShiftEmployeeShift where EmployeeId=@EmployeeId order by MultiShiftEmployeeShiftId desc",
-                new List<SqlParameter> { new SqlParameter("@EmployeeId", EmployeeId) }).GetAwaiter().GetResult();
+            DataTable dt = eTime_ExecuteDataTable_Parameterize("select * from MultiShiftEmployeeShift where EmployeeId=@EmployeeId order by MultiShiftEmployeeShiftId desc", "", ("@EmployeeId", EmployeeId));
             int count = 0;
             if (dt.Rows.Count > 0)
             {
