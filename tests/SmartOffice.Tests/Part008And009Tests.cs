@@ -31,9 +31,6 @@ public class Part008And009Tests
             "values(@p0, @p1, @p1, 1, 1, 1, @p2, 1, 'Working', '2020-01-01', 'Male', '9000000001', '0', 0)", "Emp " + code, code, location);   // first in the employee lists' order
     }
 
-    /// <summary>Posts as multipart (no size limit on the view state of large forms).</summary>
-    static Page PostLarge(Browser b, Page page, params string[] fields) { return b.PostFile(page, "none", "none.txt", new byte[0], fields); }
-
     /// <summary>Index N of the grid row (id ..._rN) that shows the text.</summary>
     static int Row(Page page, string grid, string text)
     {
@@ -70,7 +67,7 @@ public class Part008And009Tests
         {
             var next = Regex.Match(page.Html, "__doPostBack\\(&#39;([^&]*\\$Next)&#39;");
             if (!next.Success) break;
-            page = PostLarge(b, page, "__EVENTTARGET=" + next.Groups[1].Value);
+            page = b.Post(page, "__EVENTTARGET=" + next.Groups[1].Value);
         }
         return page;
     }
@@ -78,7 +75,7 @@ public class Part008And009Tests
     static Page DeleteRow(Browser b, Page page, string grid, string text)
     {
         string button = grid + "$ctl00$r" + Row(page, grid, text) + "$btn_DeleteColumn";
-        return PostLarge(b, page, button + ".x=1", button + ".y=1");
+        return b.Post(page, button + ".x=1", button + ".y=1");
     }
 
     [Fact]
@@ -138,11 +135,11 @@ public class Part008And009Tests
         int me;
         using (var b = Admin(out me))
         {
-            var form = PostLarge(b, b.Get("SystemUsers.aspx"), "__EVENTTARGET=" + g + "$ctl00$cmd$InitInsertButton");
+            var form = b.Post(b.Get("SystemUsers.aspx"), "__EVENTTARGET=" + g + "$ctl00$cmd$InitInsertButton");
             var fields = new List<string> { f + "txt_LoginName=" + n, f + "txt_Password=Secret-1", f + "txt_RoleName=Clerk", f + "btn_Save=Save" };
-            Assert.Contains("Please select at least one company.", Alerts(PostLarge(b, form, fields.ToArray())));
+            Assert.Contains("Please select at least one company.", Alerts(b.Post(form, fields.ToArray())));
             fields.AddRange(Regex.Matches(form.Html, "name=\"(" + Regex.Escape(f) + "chklst_Companies\\$\\d+)\" value=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value + "=" + m.Groups[2].Value));
-            Assert.Contains("Success", Alerts(PostLarge(b, form, fields.ToArray())));
+            Assert.Contains("Success", Alerts(b.Post(form, fields.ToArray())));
             int userId = Convert.ToInt32(Sql("select UserId from SystemUsers where LoginName=@p0 and RoleName='Clerk' and RecordStatus=1", n));
             Assert.True(Convert.ToInt32(Sql("select count(*) from UserCompanies where UserId=@p0", userId)) > 0);
 
