@@ -240,6 +240,7 @@ public class Part004ATests
             var done = b.Post(page, "Grid_Employee$sel=" + Row(page, "Grid_Employee", code), "txt_WorkFlowName=" + flow, "drp_EntityType=Leave", "btn_AssignEmployeeShift=Assign");
             Assert.Contains("Approver Assigned Successfully.", Alerts(done));
             Assert.Equal("," + emp + ",", Convert.ToString(Sql("select EmployeeIds from EntriesWorkFlow where WorkFlowName=@p0 and EntityType='Leave'", flow)));
+            Sql("delete from EntriesWorkFlow where WorkFlowName=@p0", flow); // a work flow for every department would reach other tests' leaves
 
             string query = "EmployeeBioDetails.aspx?EmployeeId=" + emp + "&EmployeeCode=" + code + "&EmployeeCodeInDevice=" + code;
             var bio = b.Get(query);
