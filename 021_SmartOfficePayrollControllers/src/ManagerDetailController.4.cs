@@ -235,6 +235,19 @@ namespace SmartOfficePayroll.Controllers
 
                     #endregion Emp OT Approved
 
+                    #region Emp Shift Allowance
+
+                    // Shift allowance claims of direct reports, as the OT claims: the present count
+                    // goes into the OutDoorType column, and the id is what the approval takes.
+                    foreach (DataRow dtr in new AttendanceLogDAL().GetEmployeeAppliedShiftAllowanceEntryESSForAllDate(strReportingEmployees, datFromDate, datToDate).Rows)
+                    {
+                        dtbl.Rows.Add(dtr["EmployeeShiftAllowanceId"], "Shift Allowance", dtr["EmployeeId"], dtr["EmployeeCode"], dtr["EmployeeName"], System.Convert.ToDateTime(dtr["AttendanceDate"]).ToString("dd-MMM-yyyy"),
+                            System.Convert.ToDateTime(dtr["AttendanceDate"]).ToString("dd-MMM-yyyy"), System.Convert.ToDateTime(dtr["AttendanceDate"]).ToString("yyyy-MM-dd"), System.Convert.ToDateTime(dtr["AttendanceDate"]).ToString("yyyy-MM-dd"),
+                            "", "", "", "", dtr["Remarks"], "", "", dtr["Present"], '0', "");
+                    }
+
+                    #endregion Emp Shift Allowance
+
                     if (dtblLeave != null) { dtblLeave.Dispose(); }
                     if (dtblSpecialEntry != null) { dtblSpecialEntry.Dispose(); }
                     if (dtblDeviceLog != null) { dtblDeviceLog.Dispose(); }

@@ -6,8 +6,8 @@ using eTimeMate_Library.ClassObj;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    // Members the employee self-service requests (021 ApplyController) call and no file held,
-    // written from their callers and the tables 013's upgrade creates.
+    // Members the employee self-service requests (021 ApplyController, ManagerDetailController)
+    // call or need and no file held, written from their callers and the tables 013's upgrade creates.
     public partial class AttendanceLogDAL
     {
         /// <summary>A shift allowance claim for a day, waiting for the manager (IsApproved 0).</summary>
@@ -27,6 +27,26 @@ namespace eTimeMate_Library.Data_Access_Layler
             eTime_ExecuteParametrizeQuery_Cloud("update Proll_EmployeeShiftAllowance set IsApproved=@IsApproved,ManagerRemarks=@ManagerRemarks,ApprovedDate=@ApprovedDate " +
                 "where EmployeeShiftAllowanceId=@Id", new List<SqlParameter> { new SqlParameter("@IsApproved", IsApproved ? 1 : 2),
                 new SqlParameter("@ManagerRemarks", (object)ManagerRemarks ?? DBNull.Value), new SqlParameter("@ApprovedDate", DateTime.Now), new SqlParameter("@Id", Convert.ToInt32(EmployeeShiftAllowanceId)) });
+        }
+
+        /// <summary>
+        /// The claims still waiting (IsApproved 0) of the employees (comma separated ids) from
+        /// FromDate to ToDate, for the manager's list, whose approval takes the claim's id.
+        /// </summary>
+        public DataTable GetEmployeeAppliedShiftAllowanceEntryESSForAllDate(string EmployeeIds, DateTime FromDate, DateTime ToDate)
+        {
+            var parameters = new List<SqlParameter> { new SqlParameter("@FromDate", FromDate.Date), new SqlParameter("@ToDate", ToDate.Date.AddDays(1)) };
+            var names = new List<string>();
+            foreach (string id in (EmployeeIds ?? "").Split(','))
+            {
+                if (id.Trim() == "") continue;
+                names.Add("@EmployeeId" + names.Count);
+                parameters.Add(new SqlParameter(names[names.Count - 1], Convert.ToInt32(id)));
+            }
+            if (names.Count == 0) return new DataTable();
+            return eTime_ReturnDataTableAsync("", "select EmployeeShiftAllowanceId, Employees.EmployeeId, EmployeeCode, EmployeeName, AttendanceDate, Present, Proll_EmployeeShiftAllowance.Remarks " +
+                "from Proll_EmployeeShiftAllowance inner join Employees on Proll_EmployeeShiftAllowance.EmployeeId = Employees.EmployeeId where IsApproved=0 " +
+                "and AttendanceDate>=@FromDate and AttendanceDate<@ToDate and Employees.EmployeeId in (" + string.Join(",", names) + ")", parameters).GetAwaiter().GetResult();
         }
     }
 
