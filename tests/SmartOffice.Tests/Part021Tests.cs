@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.SessionState;
 using Xunit;
@@ -57,6 +59,81 @@ public class Part021Tests
         Sql("update Categories set ApplicableLeaves = coalesce(ApplicableLeaves, '') + ',' + @p0 where CategoryId=1", leaveTypeId.ToString());
         Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance) values(@p0, @p1, @p2, @p3)", employeeId, leaveTypeId, Year, balance);
         return leaveTypeId;
+    }
+
+    /// <summary>The employee's calculated attendance of today: present, with the over time given (minutes), at a location of its own (the attendance views join it).</summary>
+    static void Attendance(int employeeId, int overTime)
+    {
+        Sql("update Employees set Location=@p0 where EmployeeId=@p1", Id("insert into Locations(LocationName, LocationCode, IsActive) values(@p0, @p0, 1)", SiteFixture.UniqueName("L")), employeeId);
+        object single = Sql("select IsSingleAttTable from MasterSettings");
+        string table = single != DBNull.Value && Convert.ToBoolean(single) ? "AttendanceLogs" : "AttendanceLogs_" + DateTime.Today.ToString("M_yyyy");
+        if (Convert.ToInt32(Sql("select count(*) from INFORMATION_SCHEMA.TABLES where TABLE_NAME=@p0", table)) == 0)
+        {
+            Upgrade.UseTestDatabase();
+            new eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL(null, null).CreateSQLServerTable(table, "");
+        }
+        Sql("insert into " + table + "(AttendanceDate, EmployeeId, ShiftId, InDeviceId, OutDeviceId, Present, Absent, Status, StatusCode, WeeklyOff, Holiday, IsOnLeave, IsonSpecialOff, LeaveStatus, LeaveStatus2, " +
+            "LateBy, EarlyBy, DailyLateLOP, DailyEarlyLOP, OverTime, OverTimeE, MissedOutPunch, PunchRecords, Duration, TotalDuration, ComplinFreeTotalDuration) " +
+            "values(@p0, @p1, 5, 1, 1, 1, 0, 'P', 'P', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, @p2, @p2, 0, '', 480, 480, 480)", DateTime.Today, employeeId, overTime);
+    }
+
+    /// <summary>Follows the page's link with the text.</summary>
+    static SitePage Follow(SiteClient client, SitePage page, string text)
+    {
+        var link = Regex.Match(page.Html, "<a href=\"([^\"]*)\">" + Regex.Escape(text) + "</a>");
+        Assert.True(link.Success, "no link " + text);
+        var next = client.Get(HttpUtility.HtmlDecode(link.Groups[1].Value));
+        Assert.True(next.Status == HttpStatusCode.OK, text + ": " + next.Status + " " + next.Html);
+        return next;
+    }
+
+    /// <summary>Follows the self-service nav's link with the text.</summary>
+    static SitePage Nav(SiteClient client, string text) { return Follow(client, client.Get("MainPage/Home"), text); }
+
+    /// <summary>The address of the action that the page's script calls.</summary>
+    static string Call(SitePage page, string action)
+    {
+        var url = Regex.Match(page.Html, "'(/[^'?]*/" + action + ")[?']");
+        Assert.True(url.Success, "the page calls no " + action);
+        return url.Groups[1].Value;
+    }
+
+    /// <summary>The page's form that posts to the action (postForm), with the fields that the browser posts as the page renders them.</summary>
+    static (string Url, Dictionary<string, string> Fields) FormOf(SitePage page, string action)
+    {
+        var form = Regex.Match(page.Html, "<form [^>]*postForm\\(this, '([^']*/" + action + ")'\\)[^>]*>(.*?)</form>", RegexOptions.Singleline);
+        Assert.True(form.Success, "no form posts to " + action);
+        var fields = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(form.Groups[2].Value, "<input\\b[^>]*>|<select\\b.*?</select>", RegexOptions.Singleline))
+        {
+            string name = Attribute(m.Value, "name"), type = Attribute(m.Value, "type");
+            if (name == null || type == "submit" || type == "radio" && !m.Value.Contains(" checked")) continue;
+            if (!m.Value.StartsWith("<select")) { fields[name] = Attribute(m.Value, "value") ?? ""; continue; }
+            var options = Regex.Matches(m.Value, "<option[^>]*>[^<]*</option>").Cast<Match>().ToList();
+            var chosen = options.FirstOrDefault(o => o.Value.Substring(0, o.Value.IndexOf('>')).Contains("selected")) ?? options.FirstOrDefault();
+            fields[name] = chosen == null ? "" : Attribute(chosen.Value, "value") ?? HttpUtility.HtmlDecode(Regex.Match(chosen.Value, ">([^<]*)<").Groups[1].Value);
+        }
+        return (form.Groups[1].Value, fields);
+    }
+
+    static string Attribute(string tag, string name)
+    {
+        var m = Regex.Match(tag.Substring(0, tag.IndexOf('>')), "\\s" + name + "=\"([^\"]*)\"");
+        return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+    }
+
+    static Dictionary<string, string> Pick(Dictionary<string, string> fields, params string[] names) { return names.ToDictionary(n => n, n => fields[n]); }
+
+    /// <summary>A value of a JSON answer.</summary>
+    static string Value(string json, string name) { return Regex.Match(json, "\"" + name + "\":\"?([^\",}]*)").Groups[1].Value; }
+
+    /// <summary>The row (JSON) of the employee's request of that kind in the team requests page's grid, read as its script reads it.</summary>
+    static string Request(SiteClient client, SitePage page, string kind, int employeeId)
+    {
+        string json = client.Get(Call(page, "ManagerDetailsToBeApprovedIndexAsyc") + "?FromDate=" + page.Input("FromDate") + "&ToDate=" + page.Input("ToDate")).Html;
+        var row = Regex.Match(json, "\\{[^{}]*\"ApplicationType\":\"" + kind + "\",\"EmployeeId\":\"" + employeeId + "\"[^{}]*\\}");
+        Assert.True(row.Success, kind + " not listed: " + json);
+        return row.Value;
     }
 
     [Fact]
@@ -117,17 +194,49 @@ public class Part021Tests
     }
 
     [Fact]
-    public void A_leave_over_the_balance_is_refused()
+    public void Apply_leave_takes_the_balance_from_ChangeDaysAndBalance_and_a_leave_beyond_it_is_refused()
     {
         var manager = Employee();
         var emp = Employee(manager.Id);
         int leaveTypeId = LeaveType(emp.Id, 1);
         var client = SignedIn(emp.Login);
-        string from = new DateTime(Year, 7, 6).ToString("yyyy-MM-dd"), to = new DateTime(Year, 7, 10).ToString("yyyy-MM-dd");
-        var page = Post(client, "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", from }, { "ToDate", to },
-            { "LeaveStatus", "1" }, { "LeaveBalance", "-4" }, { "Remarks", "trip" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
-        Assert.Contains("You do not have  balance for this leave type.", page.Html);
+        var page = Nav(client, "Apply Leave");
+        var form = FormOf(page, "ApplyLeave_Click");
+        form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
+        form.Fields["FromDate"] = new DateTime(Year, 7, 6).ToString("yyyy-MM-dd");
+        form.Fields["ToDate"] = new DateTime(Year, 7, 8).ToString("yyyy-MM-dd");
+        form.Fields["Remarks"] = "trip";
+        // the page's script on a change of type, dates or leave
+        form.Fields["LeaveBalance"] = Value(Post(client, Call(page, "ChangeDaysAndBalance"), Pick(form.Fields, "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
+        Assert.Equal("-2", form.Fields["LeaveBalance"]);
+        Assert.Contains("You do not have  balance for this leave type.", Post(client, form.Url, form.Fields).Html);
         Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
+    }
+
+    [Fact]
+    public void Apply_page_leads_to_a_leave_for_an_employee_with_the_employees_balance()
+    {
+        var emp = Employee();
+        var clerk = Employee();
+        int leaveTypeId = LeaveType(emp.Id, 1);
+        var client = SignedIn(clerk.Login);
+        var page = Follow(client, Nav(client, "Apply"), "Apply Leave for an Employee");
+        var form = FormOf(page, "ApplyEmployeeLeave_Click");
+        Assert.StartsWith("/Apply/", form.Url);
+        form.Fields["EmployeeId"] = emp.Id.ToString();
+        form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
+        form.Fields["FromDate"] = form.Fields["ToDate"] = new DateTime(Year, 8, 3).ToString("yyyy-MM-dd");
+        form.Fields["Remarks"] = "sick";
+        string balance = Call(page, "ChangeDelegateDaysAndBalance");
+        form.Fields["LeaveBalance"] = Value(Post(client, balance, Pick(form.Fields, "EmployeeId", "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
+        Assert.Equal("0", form.Fields["LeaveBalance"]);
+        Assert.Contains("Leave Applied Successfully.", Post(client, form.Url, form.Fields).Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+
+        form.Fields["FromDate"] = new DateTime(Year, 8, 4).ToString("yyyy-MM-dd");
+        form.Fields["ToDate"] = new DateTime(Year, 8, 5).ToString("yyyy-MM-dd");
+        form.Fields["LeaveBalance"] = Value(Post(client, balance, Pick(form.Fields, "EmployeeId", "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
+        Assert.Contains("You do not have  balance for this leave type.", Post(client, form.Url, form.Fields).Html);
     }
 
     [Fact]
@@ -333,23 +442,57 @@ public class Part021Tests
     }
 
     [Fact]
-    public void OT_claim_and_shift_allowance_are_applied_and_an_OT_over_the_actual_is_refused()
+    public void OT_claim_is_applied_from_its_page_up_to_the_days_over_time_and_approved_from_the_team_requests()
     {
         var manager = Employee();
         var emp = Employee(manager.Id);
+        Attendance(emp.Id, 90);
         var client = SignedIn(emp.Login);
-        Assert.Contains("Apply OT Claim", client.Get("Apply/AttrndanceRegularization").Html);
-        string day = new DateTime(Year, 4, 8).ToString("yyyy-MM-dd");
-        var ot = new Dictionary<string, string> { { "AttendanceDate", day }, { "ActualOT", "90" }, { "AppliedOT", "120" }, { "ReportingManagersMailIds", "" }, { "Remarks", "release" } };
-        Assert.Contains("AppliedOT should not be greater than ActualOT.", Post(client, "Apply/ApplyOTClaim_Click", ot).Html);
-        ot["AppliedOT"] = "60";
-        Assert.Contains("Entry Applied Successfully.", Post(client, "Apply/ApplyOTClaim_Click", ot).Html);
-        Assert.Equal(60, Convert.ToInt32(Sql("select OverTime from EmployeeOTApproved where EmployeeId=@p0 and IsApproved=0", emp.Id)));
+        var page = Nav(client, "OT Claim");
+        var form = FormOf(page, "ApplyOTClaim_Click");
+        form.Fields["AttendanceDate"] = DateTime.Today.ToString("yyyy-MM-dd");
+        form.Fields["ActualOT"] = Value(Post(client, Call(page, "CheckActualOT"), Pick(form.Fields, "AttendanceDate")).Html, "OTHours");
+        Assert.Equal("90", form.Fields["ActualOT"]);
+        form.Fields["AppliedOT"] = "120";
+        form.Fields["Remarks"] = "release";
+        Assert.Contains("AppliedOT should not be greater than ActualOT.", Post(client, form.Url, form.Fields).Html);
+        form.Fields["AppliedOT"] = "60";
+        Assert.Contains("Entry Applied Successfully.", Post(client, form.Url, form.Fields).Html);
 
-        var page = Post(client, "Apply/ApplyEmployeeShiftAllowanceClaim_Click", new Dictionary<string, string> { { "AttendanceDate", day }, { "ShiftId", "1" }, { "Present", "1" },
-            { "ReportingManagersMailIds", "" }, { "Remarks", "night shift" } });
-        Assert.Contains("\"Success\":true", page.Html);
-        Assert.Equal("night shift", Sql("select Remarks from Proll_EmployeeShiftAllowance where EmployeeId=@p0 and IsApproved=0", emp.Id));
+        var boss = SignedIn(manager.Login);
+        var requests = Nav(boss, "Team Requests To Be Approved");
+        string row = Request(boss, requests, "OT Claim", emp.Id);
+        var approval = FormOf(requests, "ApproveDeclineOTClaim");
+        approval.Fields["AttendanceDate"] = Value(row, "StrControllerFromDate");
+        approval.Fields["EmployeeId"] = Value(row, "EmployeeId");
+        approval.Fields["Remarks"] = "ok";
+        Assert.Contains("Approved Successfully.", Post(boss, approval.Url, approval.Fields).Html);
+        Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from EmployeeOTApproved where EmployeeId=@p0 and OverTime=60", emp.Id)));
+    }
+
+    [Fact]
+    public void Shift_allowance_is_applied_from_its_page_and_approved_from_the_team_requests()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        Attendance(emp.Id, 0);
+        var client = SignedIn(emp.Login);
+        var page = Nav(client, "Shift Allowance");
+        var form = FormOf(page, "ApplyEmployeeShiftAllowanceClaim_Click");
+        form.Fields["AttendanceDate"] = DateTime.Today.ToString("yyyy-MM-dd");
+        form.Fields["Present"] = Value(Post(client, Call(page, "CheckActualShiftAllowance"), Pick(form.Fields, "AttendanceDate")).Html, "Count");
+        Assert.Equal("1", form.Fields["Present"]);
+        form.Fields["Remarks"] = "night shift";
+        Assert.Contains("Shift Allowance Entry Applied Successfully.", Post(client, form.Url, form.Fields).Html);
+
+        var boss = SignedIn(manager.Login);
+        var requests = Nav(boss, "Team Requests To Be Approved");
+        string row = Request(boss, requests, "Shift Allowance", emp.Id);
+        var approval = FormOf(requests, "ApproveDeclineEnployeeShiftAllowance");
+        approval.Fields["EmployeeShiftAllowanceId"] = Value(row, "Id");
+        approval.Fields["ManagerRemarks"] = "ok";
+        Assert.Contains("Shift Allowance Approved Successfully.", Post(boss, approval.Url, approval.Fields).Html);
+        Assert.Equal("night shift", Sql("select Remarks from Proll_EmployeeShiftAllowance where EmployeeId=@p0 and IsApproved=1 and ShiftId=@p1", emp.Id, Convert.ToInt32(form.Fields["ShiftId"])));
     }
 
     [Fact]
@@ -365,20 +508,6 @@ public class Part021Tests
         var page = Post(boss, "ManagerDetail/ApproveDeclineAttRegularize", new Dictionary<string, string> { { "LogDate", "2094-04-07" }, { "DeviceLogId", logId.ToString() }, { "Remarks", "forgot card" }, { "IsApproved", "1" } });
         Assert.True(page.Html.Contains("Attendance Reguralize Approved Successfully."), page.Html);
         Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from DeviceLogs_4_2094 where DeviceLogId=@p0", logId)));
-    }
-
-    [Fact]
-    public void Manager_approves_a_shift_allowance_claim_of_the_team()
-    {
-        var manager = Employee();
-        var emp = Employee(manager.Id);
-        int claimId = Id("insert into Proll_EmployeeShiftAllowance(AttendanceDate, EmployeeId, ShiftId, Present, Remarks, AppliedDate, IsApproved) values(@p0, @p1, 1, 1, 'night', @p0, 0)", new DateTime(Year, 4, 9), emp.Id);
-        var boss = SignedIn(manager.Login);
-        Assert.Contains("Team Attendance Regularization", boss.Get("ManagerDetail/EmployeeDeviceLogsDetailsIndex").Html);
-        Assert.Contains("Team Leave Encashment Requests", boss.Get("ManagerDetail/EmployeeLeaveEncashmentIndex").Html);
-        var page = Post(boss, "ManagerDetail/ApproveDeclineEnployeeShiftAllowance", new Dictionary<string, string> { { "EmployeeShiftAllowanceId", claimId.ToString() }, { "ManagerRemarks", "ok" }, { "IsApproved", "1" } });
-        Assert.Contains("Shift Allowance Approved Successfully.", page.Html);
-        Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from Proll_EmployeeShiftAllowance where EmployeeShiftAllowanceId=@p0", claimId)));
     }
 
     [Fact]
@@ -510,18 +639,44 @@ public class Part021Tests
     }
 
     [Fact]
-    public void Manager_lists_the_teams_leave_encashment_requests_and_approves_one()
+    public void Leave_encashment_is_applied_from_its_page_and_approved_from_the_managers_list()
     {
         var manager = Employee();
         var emp = Employee(manager.Id);
         int leaveTypeId = LeaveType(emp.Id, 10);
-        int requestId = Id("insert into EmpLeaveEncashRequest(LeaveTypeId, EmployeeId, LeaveYear, LeaveEncash, AppliedDate, EmployeeRemarks, ApplicationStatus) values(@p0, @p1, @p2, 4, @p3, 'cash', 'Applied')", leaveTypeId, emp.Id, Year, DateTime.Today);
+        Sql("update LeaveTypes set IsLeaveEncashment=1, LeaveEncashmentMinBalance=1, LeaveEncashmentMaxEncash=5 where LeaveTypeId=@p0", leaveTypeId);
+        Sql("update Categories set ApplicableLeavesforEncash = coalesce(ApplicableLeavesforEncash, '') + ',' + @p0 where CategoryId=1", leaveTypeId.ToString());
+        var client = SignedIn(emp.Login);
+        var page = Nav(client, "Leave Encashment");
+        var form = FormOf(page, "ApplyEmployeeLeaveEncash_Click");
+        Assert.Equal(Year.ToString(), form.Fields["LeaveYear"]);
+        Assert.Contains("<option value=\"" + leaveTypeId + "\">", page.Html);
+        form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
+        form.Fields["ActualLeaveBalance"] = Value(Post(client, Call(page, "CheckActualLeaveBalanceForLeaveEncashment"), Pick(form.Fields, "LeaveTypeId", "LeaveYear")).Html, "Balance");
+        Assert.Equal("10", form.Fields["ActualLeaveBalance"]);
+        form.Fields["EncashLeaveBalance"] = "4";
+        form.Fields["EmployeeRemarks"] = "cash";
+        Assert.Contains("Leave Encashment Applied Successfully.", Post(client, form.Url, form.Fields).Html);
+        int requestId = Convert.ToInt32(Sql("select EmpLeaveEncashRequestId from EmpLeaveEncashRequest where EmployeeId=@p0", emp.Id));
+
         var boss = SignedIn(manager.Login);
-        Assert.Matches("\"EmpLeaveEncashRequestId\":" + requestId + ",\"LeaveEncash\":4,\"ApplicationStatus\":\"Applied\"", boss.Get("ManagerDetail/EmployeeLeaveEncashmentDetailsIndexAsyc").Html);
-        var page = Post(boss, "ManagerDetail/ApproveDeclineEnployeeLeaveEncashment", new Dictionary<string, string> { { "EmpLeaveEncashRequestId", requestId.ToString() }, { "ManagerRemarks", "ok" }, { "IsApproved", "1" } });
-        Assert.Contains("Approved Successfully.", page.Html);
+        var list = Nav(boss, "Team Leave Encashment Requests");
+        Assert.Matches("\"EmpLeaveEncashRequestId\":" + requestId + ",\"LeaveEncash\":4,\"ApplicationStatus\":\"Applied\"", boss.Get(Call(list, "EmployeeLeaveEncashmentDetailsIndexAsyc")).Html);
+        var approval = FormOf(list, "ApproveDeclineEnployeeLeaveEncashment");
+        approval.Fields["EmpLeaveEncashRequestId"] = requestId.ToString();
+        approval.Fields["ManagerRemarks"] = "ok";
+        Assert.Contains("Approved Successfully.", Post(boss, approval.Url, approval.Fields).Html);
         Assert.Equal("Approved", Sql("select ApplicationStatus from EmpLeaveEncashRequest where EmpLeaveEncashRequestId=@p0", requestId));
         Assert.Equal(6, Convert.ToDouble(Sql("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+    }
+
+    [Fact]
+    public void The_nav_links_the_managers_lists_the_team_members_leave_and_the_IT_statement()
+    {
+        var boss = SignedIn(Employee().Login);
+        foreach (var link in new[] { "Team Comp Off Grant Requests", "Team Leave Encashment Requests", "Team Attendance Regularization", "IT Statement" })
+            Assert.Contains("<h2>" + link + "</h2>", Nav(boss, link).Html);
+        Assert.StartsWith("/ManagerDetail/", FormOf(Nav(boss, "Apply Leave for a Team Member"), "ApplyEmployeeLeave_Click").Url);
     }
 
     [Fact]
