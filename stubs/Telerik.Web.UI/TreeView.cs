@@ -30,6 +30,8 @@ namespace Telerik.Web.UI
         [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RadTreeNodeCollection Nodes { get { return _nodes; } }
 
+        internal RadTreeNodeCollection Owner { get; set; }
+
         internal object Save() { return new object[] { Text, Value, Checked, Expanded, _nodes.Select(n => n.Save()).ToArray() }; }
 
         internal static RadTreeNode Load(object state)
@@ -41,7 +43,27 @@ namespace Telerik.Web.UI
         }
     }
 
-    public class RadTreeNodeCollection : Collection<RadTreeNode> { }
+    /// <summary>A node stands in one collection: adding one that a collection holds moves it (to the end of
+    /// this one when it is already here), as System.Web's TreeNodeCollection does.</summary>
+    public class RadTreeNodeCollection : Collection<RadTreeNode>
+    {
+        protected override void InsertItem(int index, RadTreeNode item)
+        {
+            var owner = item.Owner;
+            if (owner != null)
+            {
+                int at = owner.IndexOf(item);
+                owner.RemoveAt(at);
+                if (owner == this && at < index) index--;
+            }
+            item.Owner = this;
+            base.InsertItem(index, item);
+        }
+
+        protected override void RemoveItem(int index) { this[index].Owner = null; base.RemoveItem(index); }
+
+        protected override void ClearItems() { foreach (var n in this) n.Owner = null; base.ClearItems(); }
+    }
 
     [ParseChildren(true), PersistChildren(false)]
     public class RadTreeView : WebControl, IPostBackDataHandler

@@ -149,6 +149,45 @@ public class Part008And009Tests
         }
     }
 
+    /// <summary>The fields under the prefix as a browser posts them: text boxes, and the checked boxes but the first one labelled off.</summary>
+    static List<string> Form(Page page, string prefix, string off)
+    {
+        var fields = new List<string>();
+        foreach (Match m in Regex.Matches(page.Html, "<input\\b([^>]*)>(?:<label for=\"[^\"]*\">([^<]*)</label>)?"))
+        {
+            Func<string, string> at = n => { var a = Regex.Match(m.Groups[1].Value, "\\b" + n + "=\"([^\"]*)\""); return a.Success ? HttpUtility.HtmlDecode(a.Groups[1].Value) : null; };
+            if (at("name") == null || !at("name").StartsWith(prefix)) continue;
+            if (at("type") == "text" || at("type") == "password") fields.Add(at("name") + "=" + at("value"));
+            else if (at("type") == "checkbox" && at("checked") != null)
+            {
+                if (HttpUtility.HtmlDecode(m.Groups[2].Value) == off) off = null;
+                else fields.Add(at("name") + "=" + (at("value") ?? "on"));
+            }
+        }
+        return fields;
+    }
+
+    [Fact]
+    public void A_system_users_permission_tree_is_drawn_once_and_its_save_keeps_each_permission_once_and_drops_a_removed_one()
+    {
+        string n = SiteFixture.UniqueName("su");
+        const string g = "Grid_SystemUser";
+        int user = site.CreateUser(n, "Pass-1", false, 2, 4);
+        Sql("insert into UserCompanies(UserId, CompanyId) values(@p0, 1)", user);
+        using (var b = Admin())
+        {
+            var list = PageWith(b, "SystemUsers.aspx", n);
+            int r = Row(list, g, n);
+            var edit = b.Post(list, "__EVENTTARGET=" + g + "$ctl00$r" + r + "$EditButton");
+            Assert.Single(Regex.Matches(edit.Html, ">Permissions</label>").Cast<Match>());
+            var fields = Form(edit, g + "$ctl00$e" + r + "$", Convert.ToString(Sql("select Permission from Permissions where PermissionId=4")));
+            fields.Add(g + "$ctl00$e" + r + "$btn_Save=Save");
+            Assert.Contains("User Saved Successfully.", Alerts(b.Post(edit, fields.ToArray())));
+        }
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from UserPermissions where UserId=@p0", user)));
+        Assert.Equal(2, Convert.ToInt32(Sql("select PermissionId from UserPermissions where UserId=@p0", user)));
+    }
+
     [Fact]
     public void Mail_settings_are_saved_and_the_test_mail_goes_to_that_SMTP_server()
     {
