@@ -44,7 +44,7 @@ public class Part005Tests
     }
 
     /// <summary>A device log table for the current month, as the device listener makes it.</summary>
-    static void MonthTable()
+    internal static void MonthTable()
     {
         string t = "DeviceLogs_" + DateTime.Now.ToString("M_yyyy");
         if (Convert.ToInt32(Sql("select count(*) from information_schema.tables where table_name=@p0", t)) == 0)
@@ -224,6 +224,24 @@ public class Part005Tests
             Assert.Contains("Imported Successfully", Alerts(done));
             Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeesBio where EmployeeCodeInDevice=@p0 and DeviceId=@p1", code, device)));
             Assert.Equal("QUJDREVG", Convert.ToString(Sql("select FingerPrint from UsersFP where EmployeeCodeInDevice=@p0 and FID=3", code)));
+        }
+    }
+
+    [Fact]
+    public void Biometric_templates_are_exported_for_the_device_of_the_employees_last_punch()
+    {
+        string code = SiteFixture.UniqueName("7"), serial = SiteFixture.UniqueName("SB");
+        Employee(code);
+        // the export reads every employee, each with an employment type and a location as the employee page saves them
+        Sql("update Employees set EmployementType='0' where EmployementType is null or EmployementType=''; update Employees set Location='0' where Location is null");
+        int device = Id("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceModel, IsNonUsableDevice, IsMEDevice, CompanyId) values(@p0, @p0, @p0, 'Smart3', 0, 0, 1)", serial);
+        Sql("insert into UsersFP(EmployeeCodeInDevice, DeviceId, FID, BioType, FingerPrint) values(@p0, @p1, 3, 'FP', 'QUJDREVG')", code, device);
+        MonthTable();
+        Sql("insert into DeviceLogs_" + DateTime.Now.ToString("M_yyyy") + "(DeviceId, UserId, LogDate, Direction) values(@p0, @p1, @p2, 'in')", device, code, DateTime.Now.ToString("yyyy-MM-dd 00:01"));
+        using (var b = Admin())
+        {
+            var csv = b.PostFile(b.Get("ImportEmployeeBios.aspx"), "fleup_Path", "", new byte[0], "btn_Export=Export");
+            Assert.Contains(code + ",Emp " + code + ",3,FP," + serial + ",QUJDREVG,L" + code + ",", csv.Html);
         }
     }
 

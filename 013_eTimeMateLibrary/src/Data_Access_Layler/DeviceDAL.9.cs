@@ -52,7 +52,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     for (; start >= last6monthDate; start = start.AddMonths(-1))
                     {
                         string deviceLogsTable = "DeviceLogs_" + start.ToString("M_yyyy");
-                        selectsql = "SELECT DeviceId FROM " + deviceLogsTable + " WHERE UserId='" + EscapeSqlText(EmployeeCodeInDevice) + "' AND IsNonUsableDevice=0 and IsMEDevice=0 order by LogDate Desc";
+                        selectsql = "SELECT DeviceId FROM " + deviceLogsTable + " WHERE UserId='" + EscapeSqlText(EmployeeCodeInDevice) + "' AND DeviceId in (SELECT DeviceId FROM Devices WHERE IsNonUsableDevice=0 and IsMEDevice=0) order by LogDate Desc";
 
                         // The try/catch variant is used because a month's DeviceLogs table may not
                         // exist. Such a month reads as 0 and the search moves on to the previous
