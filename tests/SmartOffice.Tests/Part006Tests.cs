@@ -238,9 +238,9 @@ public class Part006Tests
         string serial = SiteFixture.UniqueName("S");
         int deviceId = Id("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, CompanyId) values(@p0, @p0, @p0, 'In Device', 'Smart3', 0, 1)", serial);
         string user = new Random().Next(100000, 999999).ToString();
-        string day = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
-        // The page reads the DeviceLogs table (its view names no month table).
-        Sql("insert into DeviceLogs(DeviceId, UserId, LogDate, Direction) values(@p0, @p1, @p2, 'in')", deviceId, user, day + " 09:01");
+        string day = DateTime.Now.ToString("yyyy-MM-dd");
+        Part005Tests.MonthTable();   // the month's table, where the collector stores punches
+        Sql("insert into DeviceLogs_" + DateTime.Now.ToString("M_yyyy") + "(DeviceId, UserId, LogDate, Direction) values(@p0, @p1, @p2, 'in')", deviceId, user, day + " 09:01");
         string file = user + "\t" + day + " 09:01:00\t1\n" + user + "\t" + day + " 18:30:00\t1\n";
         using (var b = Admin())
         {

@@ -556,6 +556,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                         FilterExpression = FilterExpr.Replace("DeviceLogs", FromMonthYear);
 
                     }
+                    else if (EntityName == "CheckDeviceLogs")
+                    {
+                        string FromMonthYear = "DeviceLogs" + "_" + FilterFromDate.Month.ToString() + "_" + FilterFromDate.Year.ToString();
+
+                        sSQL = vw_CheckDeviceLogs.Replace("DeviceLogs", FromMonthYear);
+                        FilterExpression = FilterExpr.Replace("DeviceLogs", FromMonthYear);
+                    }
                     else if (EntityName == "AttendanceLogs" && !showData)
                     {
                         int FromDatMonth = FilterFromDate.Month;
