@@ -33,7 +33,7 @@
                 </table>
                 <asp:Button ID="btn_TestConnection" runat="server" ClientIDMode="Static" Text="Test Connection" OnClick="btn_TestConnection_OnClick" />
                 <asp:Button ID="btn_Save" runat="server" ClientIDMode="Static" Text="Save" OnClick="btn_Save_OnClick" />
-                <asp:Button ID="btn_Fetch" runat="server" ClientIDMode="Static" Text="Fetch Logs" OnClick="btn_Fetch_Click" />
+                <asp:Button ID="btn_Fetch" runat="server" ClientIDMode="Static" Text="Get Logs" OnClick="btn_Fetch_Click" />
                 <asp:Button ID="btn_Close" runat="server" ClientIDMode="Static" Text="Close" OnClick="btn_Close_OnClick" />
                 <br /><asp:Label ID="lbl_Message" runat="server" ClientIDMode="Static" />
             </ContentTemplate>

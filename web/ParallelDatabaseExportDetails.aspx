@@ -58,7 +58,7 @@
                         <tr><td>Reserved Field 3</td><td><asp:TextBox ID="txt_ReservedField3" runat="server" /> Value <asp:TextBox ID="txt_ReservedField3Value" runat="server" /></td></tr>
                         </table>
                         <telerik:RadButton ID="btn_TestConnection" runat="server" Text="Test Connection" OnClick="btn_TestConnection_OnClick" />
-                        <telerik:RadButton ID="btn_CreateIndex" runat="server" Text="Create Index" OnClick="btn_CreateIndex_OnClick" />
+                        <telerik:RadButton ID="btn_CreateIndex" runat="server" Text="Add Index" OnClick="btn_CreateIndex_OnClick" />
                         <telerik:RadButton ID="btn_Save" runat="server" Text="Save" OnClick="btn_Save_OnClick" />
                         <telerik:RadButton ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_OnClick" />
                         <asp:Button ID="btn_ShowData" runat="server" Text="Show Data" OnClick="btn_ShowData_Click" />

@@ -37,7 +37,7 @@ public class Part003And012Tests
     /// <summary>The form as a browser posts it: hidden fields, text inputs, checked boxes and
     /// selected options, then the given name=value pairs (they replace; "name=" with a checkbox's
     /// name unchecks it).</summary>
-    static string[] Form(Page page, params string[] fields)
+    internal static string[] Form(Page page, params string[] fields)
     {
         var f = new List<KeyValuePair<string, string>>();
         foreach (Match m in Regex.Matches(page.Html, "<input\\b[^>]*>", RegexOptions.IgnoreCase))
@@ -70,6 +70,9 @@ public class Part003And012Tests
         Assert.True(m.Success, id + " not on " + page.Path);
         return Attr(m.Value, "name");
     }
+
+    /// <summary>The button as a browser posts it: its name and its rendered text.</summary>
+    static string Click(Page page, string id) { return Name(page, id) + "=" + page.Input(Name(page, id)); }
 
     static int Row(Page page, string grid, string text)
     {
@@ -306,13 +309,13 @@ public class Part003And012Tests
             int emp = Employee(code), year = DateTime.Now.Year;
             const string balance = "select count(*) from EmployeesLeavesBalance where EmployeeId=@p0 and LeaveYear=@p1 and LeaveTypeId=(select coalesce(max(LeaveTypeId), 0) from LeaveTypes where IsCoffLeave=1)";
             var page = b.Get("UpdateCompoffBalance.aspx");
-            Assert.Contains("Entries Updated successfully.", b.Post(page, Form(page, "txt_EmployeeCode=" + code, "btn_Credit=x")).Html);
+            Assert.Contains("Entries Updated successfully.", b.Post(page, Form(page, "txt_EmployeeCode=" + code, Click(page, "btn_Credit"))).Html);
             Assert.Equal(1, Count(balance, emp, year));   // the comp-off balance row of the year, recomputed
 
             Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveBalance, LeaveYear) values(@p0, 2, -1, @p1)", emp, year);
-            var negative = b.Post(page, Form(page, "btn_CreditNegetiveCoff=x"));
+            var negative = b.Post(page, Form(page, Click(page, "btn_CreditNegetiveCoff")));
             Assert.True(int.Parse(Regex.Match(negative.Html, "(\\d+) Entries Updated successfully.").Groups[1].Value) >= 1, negative.Html);
-            Assert.Contains("MigrateMasterValues Updated successfully.", b.Post(page, Form(page, "btn_MigrateMasterValues=x")).Html);
+            Assert.Contains("MigrateMasterValues Updated successfully.", b.Post(page, Form(page, Click(page, "btn_MigrateMasterValues"))).Html);
         }
     }
 
@@ -327,7 +330,19 @@ public class Part003And012Tests
                 Name(page, "txt_Password") + "=p", Name(page, "btn_Save") + "=Save"));
             Assert.Contains("Parallel Database Export Settings Saved Successfully.", saved.Html);
             Assert.Equal(server, Convert.ToString(Sql("select DatabaseServer from FetchControllerLogs")));
-            // Test Connection and Fetch Logs open an OleDbConnection, which Mono does not implement (README)
+            // Test Connection and Get Logs open an OleDbConnection, which Mono does not implement (README)
+        }
+    }
+
+    [Fact]
+    public void The_controller_log_page_s_get_logs_button_passes_the_request_screen()
+    {
+        // Get Logs opens an OleDbConnection, whose finalizer ends the host on Mono (README): the
+        // button, as the page renders it, goes to the screen that Global.asax puts before each post.
+        using (var b = Admin())
+        {
+            var page = b.Get("FetchControllerLogsPage.aspx");
+            Assert.False(eTimeMate_Library.RequestInspector.IsMalicious(Click(page, "btn_Fetch"), "fetchcontrollerlogspage.aspx"));
         }
     }
 

@@ -171,10 +171,11 @@ public class Part004ATests
         using (var b = Admin())
         {
             var assign = b.Get("AssignEmployeesDeviceLogs.aspx");
-            Assert.Contains("Please select at least one Employee.", Alerts(b.Post(assign, "dtp_FromDate=" + today, "dtp_ToDate=" + today, "dtp_Time=07:45", "btn_AssignEmployeeManualEntry=Assign")));
-            Assert.Contains("From Date cannot be greater than ToDate", Alerts(b.Post(assign, "dtp_FromDate=" + today, "dtp_ToDate=2001-01-01", "dtp_Time=07:45", "btn_AssignEmployeeManualEntry=Assign")));
+            string button = "btn_AssignEmployeeManualEntry=" + assign.Input("btn_AssignEmployeeManualEntry");
+            Assert.Contains("Please select at least one Employee.", Alerts(b.Post(assign, "dtp_FromDate=" + today, "dtp_ToDate=" + today, "dtp_Time=07:45", button)));
+            Assert.Contains("From Date cannot be greater than ToDate", Alerts(b.Post(assign, "dtp_FromDate=" + today, "dtp_ToDate=2001-01-01", "dtp_Time=07:45", button)));
             var done = b.Post(assign, "Grid_Employee$sel=" + Row(assign, "Grid_Employee", code), "drp_Device=" + Option(assign, "drp_Device", serial), "drp_Direction=in", "dtp_FromDate=" + today, "dtp_ToDate=" + today,
-                "dtp_Time=07:45", "mtxt_Workcode=0", "txt_Remarks=forgot card", "btn_AssignEmployeeManualEntry=Assign");
+                "dtp_Time=07:45", "mtxt_Workcode=0", "txt_Remarks=forgot card", button);
             Assert.Contains("Manual Entry Assigned Successfully.", Alerts(done));
             Assert.Equal(1, Count("select count(*) from " + table + " where UserId=@p0 and LogDate=@p1", code, today + " 07:45"));
 

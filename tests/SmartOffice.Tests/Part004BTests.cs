@@ -341,25 +341,29 @@ public class Part004BTests
     // ---- parallel database export (a PostgreSQL database of its own) ----
 
     [Fact]
-    public void Parallel_export_to_postgresql_tests_the_connection_creates_the_unique_index_and_saves()
+    public void Parallel_export_to_postgresql_tests_the_connection_adds_the_unique_index_and_saves()
     {
         string table = SiteFixture.UniqueName("punches_").ToLower(), code = "emp_" + table.Substring(8);
         Psql("postgres", "SELECT 'CREATE DATABASE smartoffice_parallel OWNER smartoffice' WHERE NOT EXISTS (SELECT FROM pg_database WHERE datname = 'smartoffice_parallel')\\gexec");
         Psql("smartoffice_parallel", "CREATE TABLE " + table + " (" + code + " varchar(20), log_datetime timestamp, device_id varchar(20)); ALTER TABLE " + table + " OWNER TO smartoffice;");
         var fields = new[] { "drp_DatabaseType=PostgreSQL", "txt_DatabaseServer=127.0.0.1", "txt_DatabaseName=smartoffice_parallel", "txt_UserName=smartoffice",
             "txt_PortNumber=5432", "txt_TableName=" + table, "txt_EmployeeCodeInDevice=" + code, "chk_IsEmpDeviceCodeUnique=on",
-            "txt_LogDateTime=log_datetime", "chk_IsLogDateTimeUnique=on", "txt_DeviceId=device_id", "btn_Save=Save" };
+            "txt_LogDateTime=log_datetime", "chk_IsLogDateTimeUnique=on", "txt_DeviceId=device_id" };
         using (var b = Admin())
         {
-            var refused = b.Post(b.Get("ParallelDatabaseExportDetails.aspx"), fields.Concat(new[] { "txt_Password=wrong" }).ToArray());
+            var refused = b.Post(b.Get("ParallelDatabaseExportDetails.aspx"), fields.Concat(new[] { "txt_Password=wrong", "btn_Save=Save" }).ToArray());
             Assert.Contains("password authentication failed", Alerts(refused));
             Assert.NotEqual(table, Convert.ToString(Sql("select TableNameMappedField from ParallelDatabaseExportDetails")));
 
-            var saved = b.Post(b.Get("ParallelDatabaseExportDetails.aspx"), fields.Concat(new[] { "txt_Password=smartoffice" }).ToArray());
-            Assert.Contains("Parallel Database Export Settings Saved Successfully.", Alerts(saved));
+            var form = b.Get("ParallelDatabaseExportDetails.aspx");
+            var index = b.Post(form, fields.Concat(new[] { "txt_Password=smartoffice", "btn_CreateIndex=" + form.Input("btn_CreateIndex") }).ToArray());
+            Assert.Contains("Index Created Successfully", Alerts(index));
+            Assert.Contains("ix_" + code + "_log_datetime", Psql("smartoffice_parallel", "select lower(indexname) from pg_indexes where tablename = '" + table + "';"));
+
+            var saved = b.Post(b.Get("ParallelDatabaseExportDetails.aspx"), fields.Concat(new[] { "txt_Password=smartoffice", "btn_Save=Save" }).ToArray());
+            Assert.Contains("Parallel Database Export Settings Saved Successfully.", Alerts(saved));   // the index is there already
         }
         Assert.Equal("PostgreSQL|" + table + "|" + code + "|log_datetime", Convert.ToString(Sql("select DatabaseType + '|' + TableNameMappedField + '|' + EmployeeCodeMappedField + '|' + LogDateTimeMappedField from ParallelDatabaseExportDetails")));
-        Assert.Contains("ix_" + code + "_log_datetime", Psql("smartoffice_parallel", "select lower(indexname) from pg_indexes where tablename = '" + table + "';"));
     }
 
     static string Psql(string db, string sql)
