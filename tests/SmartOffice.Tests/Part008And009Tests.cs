@@ -197,7 +197,7 @@ public class Part008And009Tests
         using (var b = Admin())
         {
             var page = b.Get("AssignEmployeeShift.aspx");
-            string[] form = { "drp_Shift=5", "dtp_FromDate=2026-02-02", "dtp_ToDate=2026-02-04", "btn_AssignEmployeeShift=Assign" };
+            string[] form = { "drp_Shift=5", "dtp_FromDate=2026-02-02", "dtp_ToDate=2026-02-04", "btn_AssignEmployeeShift=" + page.Input("btn_AssignEmployeeShift") };
             Assert.Contains("Please select at least one", Alerts(b.Post(page, form)));
             var done = b.Post(page, form.Concat(new[] { "Grid_Employee$sel=" + Row(page, "Grid_Employee", code) }).ToArray());
             Assert.Contains("Assigned Successfully.", Alerts(done));
@@ -253,10 +253,12 @@ public class Part008And009Tests
             Assert.Equal(n, Convert.ToString(Sql("select ManagerReminderSubject from ManagerReminderSettings")));
             Assert.Contains("value=\"" + n + "\"", b.Get("ReportingManagerReminder.aspx").Html);
 
-            Assert.Contains("Vendor Details Changed Successfully.", Alerts(b.Post(b.Get("FooterDetails.aspx"), "txt_CompanyName=" + n, "btn_Save=Save")));
+            var footer = b.Get("FooterDetails.aspx");   // its web site and contact links are posted back with the form
+            Assert.Contains("Vendor Details Changed Successfully.", Alerts(b.Post(footer, Part003And012Tests.Form(footer, "txt_CompanyName=" + n, "btn_Save=" + footer.Input("btn_Save")))));
             Assert.Contains("value=\"" + n + "\"", b.Get("FooterDetails.aspx").Html);
 
-            Assert.Equal("Updated Successfully.", Regex.Match(b.Post(b.Get("SeprateEmployeeCode.aspx"), "btn_FillBlankLocation=Fill").Html, "id=\"lbl_Message\">([^<]*)<").Groups[1].Value.TrimEnd('.') + ".");
+            var tools = b.Get("SeprateEmployeeCode.aspx");
+            Assert.Equal("Updated Successfully.", Regex.Match(b.Post(tools, "btn_FillBlankLocation=" + tools.Input("btn_FillBlankLocation")).Html, "id=\"lbl_Message\">([^<]*)<").Groups[1].Value.TrimEnd('.') + ".");
         }
     }
 
@@ -289,7 +291,7 @@ public class Part008And009Tests
         using (var b = Admin())
         {
             var page = b.Get("AssignEmployeeProject.aspx");
-            var done = b.Post(page, "drp_Project=" + project, "dtp_FromDate=2026-04-01", "dtp_ToDate=2026-04-30", "Grid_Employee$sel=" + Row(page, "Grid_Employee", code), "btn_AssignEmployeeProject=Assign");
+            var done = b.Post(page, "drp_Project=" + project, "dtp_FromDate=2026-04-01", "dtp_ToDate=2026-04-30", "Grid_Employee$sel=" + Row(page, "Grid_Employee", code), "btn_AssignEmployeeProject=" + page.Input("btn_AssignEmployeeProject"));
             Assert.Contains("Assigned Successfully.", Alerts(done));
             Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeProjects where EmployeeId=@p0 and ProjectId=@p1", emp, project)));
         }
