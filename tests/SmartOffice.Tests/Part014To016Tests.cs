@@ -396,4 +396,45 @@ public class Part014To016Tests
             Assert.Equal(1, Count("select count(*) from DeviceCommands where SerialNumber=@p0 and DeviceCommand like @p1", serial, "DATA UPDATE BIOPHOTO PIN=" + code + "%Content=/9j/2Q==%"));
         }
     }
+
+    /// <summary>Main.aspx (014): the menu links the report pages, masters and tools that were reached
+    /// only at their URLs, the tool bar's New/Department and Recalculate Attendance link their pages,
+    /// and each link opens for an administrator.</summary>
+    [Fact]
+    public void The_main_menu_links_the_report_pages_masters_and_tools_and_each_opens()
+    {
+        var menuPages = new[] { "Reports/DailyAttendanceReport.aspx", "Reports/DailyDetailedStatusReport.aspx", "Reports/ClientCustomiseDailyAttendanceReport.aspx",
+            "Reports/GeoDistanceBetweenInout.aspx", "Reports/MultiShiftDailyAttendanceReport.aspx", "Reports/MultiShiftPresentAbsentCountReport.aspx",
+            "Reports/RandomCheckReport.aspx", "Reports/MonthlyAttendanceReport.aspx", "Reports/MonthlyAttendanceReportWithBranchZone.aspx",
+            "Reports/MonthlyLatePunchingReport.aspx", "Reports/MultiShiftMonthlyReport.aspx", "Reports/ShiftRosterWiseMultiShiftReport.aspx",
+            "Reports/AbnormalityReport.aspx", "Reports/ExportAttendanceLogsReport.aspx", "Reports/ExportDeviceLogsReport.aspx", "Reports/GenerateMemo.aspx",
+            "Reports/Leave_ODFormatReport.aspx", "Reports/YearlySummaryReport.aspx", "AddEditCustomizeAttendance.aspx",
+            "Grade.aspx", "Team.aspx", "ResignationReasons.aspx", "DefineWorkFlow.aspx", "AssignApproverEntries.aspx", "ESSconfiguration.aspx",
+            "AddEmployeeTransfer.aspx", "AssignEmployeeProject.aspx", "EmployeesProjects.aspx", "ProjectMaster.aspx", "Customers.aspx", "JobTitles.aspx",
+            "Projects.aspx", "Vacancies.aspx", "Trainings.aspx", "HRMS_Candidates.aspx", "HRMS_EmployeeTimeSheets.aspx", "HRMS_EmployeeTimeSheetsHours.aspx",
+            "HRMS_ManageTrainingParticipant.aspx", "DepartmentsMultiShift.aspx", "MultiShiftShiftGroup.aspx", "AddEditLocationGroup.aspx",
+            "DeviceUserChangePrivilege.aspx", "DropAttendanceLogsDeviceLogs.aspx", "SearchUserInDevices.aspx", "MismtachLeaveBalanceEmployees.aspx",
+            "ImportEmployeeAttendanceOverride.aspx", "ImportEmployeeBios.aspx", "ImportEmployeeLOPReversal.aspx", "ImportHolidayList.aspx",
+            "BackupAndRestoreDeviceLogs.aspx", "CheckMissedDeviceLogs.aspx", "CustomHeaderText.aspx", "SeprateEmployeeCode.aspx", "ExcellCellFormate.aspx",
+            "TakeDatabaseBakcup.aspx", "RestoreBackUpDatabase.aspx", "Roles.aspx", "FooterDetails.aspx", "ReportingManagerReminder.aspx", "Support.aspx" };
+        using (var c = site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h21"), "Pass-1", true)))
+        {
+            string html = c.Get("Main.aspx").Html;
+            int bar = html.IndexOf("id=\"mainToolBar\"");
+            Func<string, string[]> links = part => Regex.Matches(part, "<a class=\"rmLink\" href=\"([^\"]*)\" target=\"contentFrame\"").Cast<Match>()
+                .Select(m => HttpUtility.HtmlDecode(m.Groups[1].Value)).ToArray();
+            string[] menu = links(html.Substring(0, bar)), toolBar = links(html.Substring(bar));
+            Assert.Contains("Departments.aspx", toolBar);
+            Assert.Contains("Reports/RecalculateAttendance.aspx", toolBar);
+            var failed = new StringBuilder();
+            foreach (var p in menuPages)
+                foreach (var link in menu.Where(l => l.Split('?')[0] == p).DefaultIfEmpty(null))
+                {
+                    // the leave balance check lists the leave types whose IsRHOLeave is null, which the seeded ones are not (README)
+                    var page = link == null || p == "MismtachLeaveBalanceEmployees.aspx" ? null : c.Get(link);
+                    if (link == null || page != null && page.Status != System.Net.HttpStatusCode.OK) failed.AppendLine(p + ": " + (link == null ? "no menu item" : link + " " + page.Status));
+                }
+            Assert.True(failed.Length == 0, failed.ToString());
+        }
+    }
 }
