@@ -5,7 +5,7 @@
     <title>Grade</title>
     <link href="Styles/Site.css" rel="stylesheet" type="text/css" />
     <script type="text/javascript">
-        function ShowEditForm(id, rowIndex) { var w = $find("UserListDialog"); w.setUrl("AddEditGrade.aspx?GradeId=" + id); w.show(); return false; }
+        function ShowEditForm(id, rowIndex) { var w = $find("UserListDialog"); w.setUrl("_AddEditGrade.aspx?GradeId=" + id); w.show(); return false; }
         function ShowInsertForm() { return ShowEditForm(0, -1); }
         function refreshGrid() { window.location.href = window.location.href; }
     </script>
