@@ -173,8 +173,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     // This must run before the IsLevelBasedWorkFlow ALTER further down, because
                     // that ALTER targets this table. The SQL Server version also carries
-                    // WorkFlowName and WorkFlowDescription, which the Access table does not have.
-                    CreationQry = "create table dbo.ApprovalWorkFlow(ApprovalWorkFlowID int  identity(1,1),WorkFlowName varchar(50),WorkFlowDescription varchar(200),WorkFlowType varchar(50),IsPrimaryManager int,IsSecondaryManager int,IsCompanyHead int,IsDepartmentHead int)"; //re-create the table again
+                    // WorkFlowName and WorkFlowDescription, which the Access table does not have,
+                    // and keeps the earlier table's role-group columns, which DefineWorkFlowDAL writes.
+                    CreationQry = "create table dbo.ApprovalWorkFlow(ApprovalWorkFlowID int  identity(1,1),WorkFlowName varchar(50),WorkFlowDescription varchar(200),WorkFlowType varchar(50),IsPrimaryManager int,IsSecondaryManager int,IsCompanyHead int,IsDepartmentHead int,RoleGroup1Id int,RoleGroup2Id int,RoleGroup3Id int,EntityType nvarchar(50))"; //re-create the table again
                     eTime_ExecuteNonQueryWithTryCatch(CreationQry, "");
 
                     // Adds the approval flag for each level plus an approver id, remarks and a
