@@ -37,7 +37,7 @@ public class Part003And012Tests
     /// <summary>The form as a browser posts it: hidden fields, text inputs, checked boxes and
     /// selected options, then the given name=value pairs (they replace; "name=" with a checkbox's
     /// name unchecks it).</summary>
-    static string[] Form(Page page, params string[] fields)
+    internal static string[] Form(Page page, params string[] fields)
     {
         var f = new List<KeyValuePair<string, string>>();
         foreach (Match m in Regex.Matches(page.Html, "<input\\b[^>]*>", RegexOptions.IgnoreCase))
@@ -141,6 +141,25 @@ public class Part003And012Tests
             var months = b.Get("AttendanceMonth.aspx");
             DeleteRow(b, months, "Grid_AttMonth", ">" + month + "<");
             Assert.Equal(0, Count("select count(*) from PRoll_Month where PayrollMonthId=@p0", month));
+        }
+    }
+
+    [Fact]
+    public void An_attendance_month_is_added_and_edited_in_the_popup_its_list_opens()
+    {
+        using (var b = Admin())
+        {
+            string url = PopupUrl(b.Get("AttendanceMonth.aspx"));
+            var add = b.Get(url + "0");
+            Assert.Contains("CloseAndRebind();", b.Post(add, Form(add, "dtp_PayrollMonth=2093-04", "dtp_PayrollBeginDate=2093-03-26", "dtp_PayrollEndDate=2093-04-25",
+                "txt_SalaryCalendayDays=31", "chk_IsAttendanceLocked=on", "lst_Company=0", "btn_Save=" + add.Input("btn_Save"))).Html);
+            int id = Count("select PayrollMonthId from PRoll_Month where PayrollMonth='2093-04-01'");
+            var edit = b.Get(url + id);
+            Assert.Equal("2093-03-26", edit.Input("dtp_PayrollBeginDate"));
+            Assert.Contains("CloseAndRebind();", b.Post(edit, Form(edit, "dtp_PayrollEndDate=2093-04-24", "btn_Save=" + edit.Input("btn_Save"))).Html);
+            Assert.Contains(">" + id + "<", b.Get("AttendanceMonth.aspx").Html);
+            Assert.Equal(1, Count("select count(*) from PRoll_Month where PayrollMonthId=@p0 and PayrollEndDate='2093-04-24' and IsAttendanceLocked=1 and CompanyIds=',0,'", id));
+            Sql("delete from PRoll_Month where PayrollMonthId=@p0", id);
         }
     }
 

@@ -74,7 +74,7 @@ public class Part004BTests
             .Cast<Match>().Select(m => HttpUtility.HtmlDecode(Regex.Replace(m.Groups[1].Value, "<[^>]+>", ""))));
     }
 
-    // ---- masters that list and delete (add/edit are popups of other parts) ----
+    // ---- masters that list and delete (their add/edit popups: below) ----
 
     [Fact]
     public void Grades_teams_reasons_companies_and_shift_groups_list_their_rows_and_delete_one()
@@ -135,6 +135,53 @@ public class Part004BTests
             var cutOffs = b.Get("ShiftRegularizeCutOff.aspx");
             Assert.Matches(Regex.Escape(company) + "</td><td>21</td><td>20</td><td>25</td>", cutOffs.Html);
         }
+    }
+
+    // ---- the add/edit popups that the list pages open ----
+
+    /// <summary>The popup that the list page's ShowEditForm opens (the row's id goes at its end).</summary>
+    internal static string PopupUrl(Page list) { return Regex.Match(list.Html, "setUrl\\(\"([^\"]+)\"").Groups[1].Value; }
+
+    [Fact]
+    public void Grades_teams_and_resignation_reasons_are_added_and_edited_in_the_popups_their_lists_open()
+    {
+        var cases = new[]
+        {
+            new { List = "Grade.aspx", Name = "txt_GradeName", Code = "txt_GradeCode", Id = "select GradeId from Grade where GradeName=@p0" },
+            new { List = "Team.aspx", Name = "txt_TeamName", Code = "txt_TeamCode", Id = "select TeamId from Team where TeamName=@p0" },
+            new { List = "ResignationReasons.aspx", Name = "txt_Reason", Code = "txt_Description", Id = "select ResignationReasonId from ResignationReason where Reason=@p0" },
+        };
+        using (var b = Admin())
+            foreach (var c in cases)
+            {
+                string n = SiteFixture.UniqueName("w21"), url = PopupUrl(b.Get(c.List));
+                var add = b.Get(url + "0");
+                Assert.Contains("CloseAndRebind();", b.Post(add, c.Name + "=" + n, c.Code + "=c" + n, "btn_Save=" + add.Input("btn_Save")).Html);
+                var edit = b.Get(url + Convert.ToInt32(Sql(c.Id, n)));
+                Assert.Equal("c" + n, edit.Input(c.Code));
+                Assert.Contains("CloseAndRebind();", b.Post(edit, c.Name + "=" + n + "x", c.Code + "=c" + n, "btn_Save=" + edit.Input("btn_Save")).Html);
+                Assert.Contains(n + "x", b.Get(c.List).Html);
+            }
+    }
+
+    [Fact]
+    public void A_work_flow_is_added_and_edited_in_the_popup_its_list_opens()
+    {
+        string n = SiteFixture.UniqueName("w21");
+        using (var b = Admin())
+        {
+            string url = PopupUrl(b.Get("DefineWorkFlow.aspx"));
+            var add = b.Get(url + "0");
+            Assert.Contains("CloseAndRebind();", b.Post(add, "txt_WorkFlowName=" + n, "txt_WorkFlowDescription=two levels", "drp_EntityType=Leave",
+                "drp_RoleGroup1=-1", "drp_RoleGroup2=0", "drp_RoleGroup3=0", "btn_Save=" + add.Input("btn_Save")).Html);
+            var edit = b.Get(url + Convert.ToInt32(Sql("select ApprovalWorkFlowId from ApprovalWorkFlow where WorkFlowName=@p0", n)));
+            Assert.Equal("two levels", edit.Input("txt_WorkFlowDescription"));
+            Assert.Contains("CloseAndRebind();", b.Post(edit, "txt_WorkFlowName=" + n, "txt_WorkFlowDescription=one level", "drp_EntityType=OD",
+                "drp_RoleGroup1=-1", "drp_RoleGroup2=0", "drp_RoleGroup3=0", "btn_Save=" + edit.Input("btn_Save")).Html);
+            Assert.Contains("one level", b.Get("DefineWorkFlow.aspx").Html);
+        }
+        Assert.Equal("OD", Convert.ToString(Sql("select EntityType from ApprovalWorkFlow where WorkFlowName=@p0", n)));
+        Assert.Equal(-1, Convert.ToInt32(Sql("select RoleGroup1Id from ApprovalWorkFlow where WorkFlowName=@p0", n)));
     }
 
     // ---- roles ----
@@ -341,7 +388,7 @@ public class Part004BTests
     // ---- parallel database export (a PostgreSQL database of its own) ----
 
     [Fact]
-    public void Parallel_export_to_postgresql_tests_the_connection_creates_the_unique_index_and_saves()
+    public void Parallel_export_to_postgresql_tests_the_connection_creates_the_unique_index_saves_and_shows_the_table()
     {
         string table = SiteFixture.UniqueName("punches_").ToLower(), code = "emp_" + table.Substring(8);
         Psql("postgres", "SELECT 'CREATE DATABASE smartoffice_parallel OWNER smartoffice' WHERE NOT EXISTS (SELECT FROM pg_database WHERE datname = 'smartoffice_parallel')\\gexec");
@@ -357,6 +404,11 @@ public class Part004BTests
 
             var saved = b.Post(b.Get("ParallelDatabaseExportDetails.aspx"), fields.Concat(new[] { "txt_Password=smartoffice" }).ToArray());
             Assert.Contains("Parallel Database Export Settings Saved Successfully.", Alerts(saved));
+
+            Psql("smartoffice_parallel", "INSERT INTO " + table + " VALUES ('E" + table.Substring(8) + "', '2031-03-05 09:01', 'dev1');");
+            var page = b.Get("ParallelDatabaseExportDetails.aspx");
+            Assert.Contains("window.open('DisplayParallelLogData.aspx'", b.Post(page, Part003And012Tests.Form(page, "btn_ShowData=" + page.Input("btn_ShowData"))).Html);
+            Assert.Contains("E" + table.Substring(8), b.Get("DisplayParallelLogData.aspx").Html);
         }
         Assert.Equal("PostgreSQL|" + table + "|" + code + "|log_datetime", Convert.ToString(Sql("select DatabaseType + '|' + TableNameMappedField + '|' + EmployeeCodeMappedField + '|' + LogDateTimeMappedField from ParallelDatabaseExportDetails")));
         Assert.Contains("ix_" + code + "_log_datetime", Psql("smartoffice_parallel", "select lower(indexname) from pg_indexes where tablename = '" + table + "';"));
