@@ -381,9 +381,10 @@ public class Part006Tests
     {
         string code = SiteFixture.UniqueName("R");
         int emp = Employee(code);
-        // a day of this attendance year that no other holiday is likely to hold (the form finds the holiday by date)
+        // a day of this attendance year that no other holiday holds (the form finds the holiday by date)
         // and no other test's leave or attendance day (10 August to 3 September)
-        string day = new DateTime(DateTime.Now.Year, 8, 10).AddDays(new Random().Next(0, 25)).ToString("yyyy-MM-dd");
+        string day = Enumerable.Range(0, 25).Select(d => new DateTime(DateTime.Now.Year, 8, 10).AddDays(d).ToString("yyyy-MM-dd"))
+            .First(d => Convert.ToInt32(Sql("select count(*) from Holidays where HolidayDate=@p0", d)) == 0);
         int holiday = Id("insert into Holidays(CompanyId, HolidayDate, HolidayName, HolidayType, RecordStatus, HolidayGroupId) values(0, @p0, @p1, 'Restricted', 1, 0)", day, code);
         int entry = Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, LeaveDuration, IsApproved, IsAutoDeduct, Remarks) values(@p0, 1, @p1, @p1, 1, 1, 0, 0, 'h10')", emp, day);
         using (var b = Admin())
