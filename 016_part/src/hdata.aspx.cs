@@ -1011,7 +1011,7 @@ public void GetStringAnd1stBinaryFromBSCommBuffer(Byte[] abytBSComm,
             return;
         }
         abytBinary = new byte[lenBinary];
-        Buffer.BlockCopy(abytBSComm, ixBin + 4, abytBinary, 0, lenBinary);
+        System.Buffer.BlockCopy(abytBSComm, ixBin + 4, abytBinary, 0, lenBinary);
 
     }
     catch
@@ -1120,7 +1120,7 @@ public bool SaveCmdResultLogData(string asTransId, string asDevId, byte[] abytCm
                     Byte[] bytOneLog = new Byte[sizeOneLog];
                     for (Int32 i1 = 0; i1 < cntLog; i1++)
                     {
-                        Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneLog, bytOneLog, 0, sizeOneLog);
+                        System.Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneLog, bytOneLog, 0, sizeOneLog);
                         FKDataHS101.GLog objLog = new FKDataHS101.GLog(bytOneLog);
                         string sUserId = Convert.ToString(objLog.UserId);
                         string sIoMode = FKDataHS101.GLog.GetInOutModeString((int)objLog.IoMode);
@@ -1209,7 +1209,7 @@ public bool SaveCmdResultLogData(string asTransId, string asDevId, byte[] abytCm
                     Byte[] bytOneLog = new Byte[sizeOneLog];
                     for (Int32 i1 = 0; i1 < cntLog; i1++)
                     {
-                        Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneLog, bytOneLog, 0, sizeOneLog);
+                        System.Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneLog, bytOneLog, 0, sizeOneLog);
                         FKDataHS102.GLog objLog = new FKDataHS102.GLog(bytOneLog);
                         string sUserId = objLog.GetUserID();
                         string sIoMode = FKDataHS102.GLog.GetInOutModeString(objLog.IoMode);
@@ -1297,7 +1297,7 @@ public bool SaveCmdResultLogData(string asTransId, string asDevId, byte[] abytCm
                     Byte[] bytOneLog = new Byte[sizeOneLog];
                     for (Int32 i1 = 0; i1 < cntLog; i1++)
                     {
-                        Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneLog, bytOneLog, 0, sizeOneLog);
+                        System.Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneLog, bytOneLog, 0, sizeOneLog);
                         FKDataHS100.GLog objLog = new FKDataHS100.GLog(bytOneLog);
                         string sUserId = Convert.ToString(objLog.UserId);
                         string sIoMode = FKDataHS100.GLog.GetInOutModeString((int)objLog.IoMode);
@@ -1387,7 +1387,7 @@ public bool SaveCmdResultLogData(string asTransId, string asDevId, byte[] abytCm
                     Byte[] bytOneLog = new Byte[sizeOneLog];
                     for (Int32 i1 = 0; i1 < cntLog; i1++)
                     {
-                        Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneLog, bytOneLog, 0, sizeOneLog);
+                        System.Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneLog, bytOneLog, 0, sizeOneLog);
                         FKDataHS200.GLog objLog = new FKDataHS200.GLog(bytOneLog);
                         string sUserId = Convert.ToString(objLog.UserId);
                         string sIoMode = FKDataHS200.GLog.GetInOutModeString((int)objLog.IoMode);
@@ -1570,7 +1570,7 @@ public bool SaveCmdResultLogData(string asTransId, string asDevId, byte[] abytCm
                     Byte[] bytOneUserId = new Byte[sizeOneUserId];
                 for (Int32 i1 = 0; i1 < cntUserId; i1++)
                 {
-                    Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneUserId, bytOneUserId, 0, sizeOneUserId);
+                    System.Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneUserId, bytOneUserId, 0, sizeOneUserId);
                     FKDataHS101.UserIdInfo objUserIdInfo = new FKDataHS101.UserIdInfo(bytOneUserId);
                     string sUserId = Convert.ToString(objUserIdInfo.UserId);
                         string EmployeeCodeInDevice = objUserIdInfo.UserId.ToString();
@@ -1597,7 +1597,7 @@ public bool SaveCmdResultLogData(string asTransId, string asDevId, byte[] abytCm
                     Byte[] bytOneUserId = new Byte[sizeOneUserId];
                     for (Int32 i1 = 0; i1 < cntUserId; i1++)
                     {
-                        Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneUserId, bytOneUserId, 0, sizeOneUserId);
+                        System.Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneUserId, bytOneUserId, 0, sizeOneUserId);
                     FKDataHS102.UserIdInfo objUserIdInfo = new FKDataHS102.UserIdInfo(bytOneUserId);
                     string EmployeeCodeInDevice = objUserIdInfo.GetUserID();
                     string sUserId = EmployeeCodeInDevice;
@@ -1630,7 +1630,7 @@ public bool SaveCmdResultLogData(string asTransId, string asDevId, byte[] abytCm
                 for (Int32 i1 = 0; i1 < cntUserId; i1++)
                 {
                     WriteLogFile("Enter in Loop ");
-                    Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneUserId, bytOneUserId, 0, sizeOneUserId);
+                    System.Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneUserId, bytOneUserId, 0, sizeOneUserId);
                     FKDataHS100.UserIdInfo objUserIdInfo = new FKDataHS100.UserIdInfo(bytOneUserId);
                         string EmployeeCodeInDevice = Convert.ToString( objUserIdInfo.UserId);
                         string sUserId = EmployeeCodeInDevice;
@@ -1658,7 +1658,7 @@ public bool SaveCmdResultLogData(string asTransId, string asDevId, byte[] abytCm
                     Byte[] bytOneUserId = new Byte[sizeOneUserId];
                 for (Int32 i1 = 0; i1 < cntUserId; i1++)
                 {
-                    Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneUserId, bytOneUserId, 0, sizeOneUserId);
+                    System.Buffer.BlockCopy(abytCmdResultRecPart, i1 * sizeOneUserId, bytOneUserId, 0, sizeOneUserId);
                     FKDataHS200.UserIdInfo objUserIdInfo = new FKDataHS200.UserIdInfo(bytOneUserId);
                         string EmployeeCodeInDevice = Convert.ToString( objUserIdInfo.UserId);
                         string sUserId = EmployeeCodeInDevice;
