@@ -111,7 +111,7 @@ namespace WindowsService1
                 // Commands are queued only for devices whose last ping is at most 2 minutes away.
                 // A null or unparsable LastPing falls back to 1900-01-01, so that device is
                 // skipped.
-                if (CommonFunction.DateDiff_int(DateInterval.Minute, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), dtLastPing.ToString("yyyy-MM-dd HH:mm:ss")) <= 2)
+                if (CommonFunction.DateDiff_int(DateInterval.Minute, dtLastPing.ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) <= 2)
                 {
                     htbl.Add("Title", strTitle);
                     htbl.Add("DeviceCommand", strDeviceCommand);

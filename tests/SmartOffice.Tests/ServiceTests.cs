@@ -243,6 +243,22 @@ public class ServiceTests : IDisposable
         }
     }
 
+    [Fact]
+    public void SchedulerService_queues_the_daily_reset_command_only_for_devices_seen_within_two_minutes()
+    {
+        string seen = "SVC020R" + tag, gone = "SVC020G" + tag;
+        AddDevice(seen, "Smart3");
+        Exec("update Devices set LastPing=@p0 where DeviceId=@p1", DateTime.Now.AddHours(-3), AddDevice(gone, "Smart3"));
+        undo.Add(() => Exec("delete from DeviceCommands where SerialNumber in (@p0,@p1)", seen, gone));
+        QuietScheduler();
+        SetRow("DataCollectorService", "", ("IsResetCommand", 1), ("ResetCommandScheduleTime", "00:00"), ("ResetCommandLastRun", DateTime.Today.AddDays(-3)));
+
+        WithoutWebMode(() => Call(new WindowsService1.Service1(), "timer1_Elapsed", null, null));
+
+        Assert.Equal("CHECK", Scalar<string>("select DeviceCommand from DeviceCommands where SerialNumber=@p0 and Status='Pending'", seen));
+        Assert.Equal(0, Scalar<int>("select count(*) from DeviceCommands where SerialNumber=@p0", gone));
+    }
+
     // ---------- helpers ----------
 
     /// <summary>The scheduler's jobs that the test does not look at are switched off (restored afterwards).</summary>
