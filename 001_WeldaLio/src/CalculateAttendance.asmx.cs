@@ -126,7 +126,7 @@ public class WebApiController : System.Web.Http.ApiController
         string strEmployeesIds = array_EmployeesIdsDepartmentIds[0];
         string strDepartmentIds = array_EmployeesIdsDepartmentIds[1];
 
-        CalculateAttendance objCalculateAttendance = new CalculateAttendance(FromDate, ToDate, strDepartmentIds, strEmployeesIds, "WebAPI", array_EmployeesIdsDepartmentIds[2], "", null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        CalculateAttendance objCalculateAttendance = new CalculateAttendance(FromDate, ToDate, strDepartmentIds, strEmployeesIds, "WebAPI", array_EmployeesIdsDepartmentIds[2], "", null, new SystemUser() { IsAdmin = 1 });
         DateTime DayCount;
 
         foreach (string strEmployeeId in strEmployeesIds.Split(','))

@@ -46,7 +46,7 @@ public class WebService : System.Web.Services.WebService
     [WebMethod]
     public DataTable GetCompanyList()
     {
-        ListDAL objListDAL = new ListDAL(null, null);
+        ListDAL objListDAL = new ListDAL(null, new SystemUser() { IsAdmin = 1 });
 
         DataTable CompanyDataTable = objListDAL.GetItems_ListBox_DataTable("Company", true, "", "", "");
 
@@ -144,7 +144,7 @@ public class WebService : System.Web.Services.WebService
         string EmployeesIds = array_EmployeesIdsDepartmentIds[0];
         string DepartmentsIds = array_EmployeesIdsDepartmentIds[1];
 
-        CalculateAttendance objCalculateAttendance = new CalculateAttendance(FromDate, ToDate, DepartmentsIds, EmployeesIds, "WebService",array_EmployeesIdsDepartmentIds[2],"", null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        CalculateAttendance objCalculateAttendance = new CalculateAttendance(FromDate, ToDate, DepartmentsIds, EmployeesIds, "WebService",array_EmployeesIdsDepartmentIds[2],"", null, new SystemUser() { IsAdmin = 1 });
 
         foreach (string EmployeeId in EmployeesIds.Split(','))
         {
