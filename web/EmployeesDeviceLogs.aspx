@@ -17,7 +17,7 @@
         </telerik:RadWindowManager>
         <asp:HiddenField ID="hdn_IsAllowUpdateDeviceLogs" runat="server" />
         Month <asp:DropDownList ID="drp_Month" runat="server" /> Year <asp:DropDownList ID="drp_Year" runat="server" />
-        Verify Mode <asp:DropDownList ID="drp_VerifyMode" runat="server" />
+        Verify Mode <asp:DropDownList ID="drp_VerifyMode" runat="server" AppendDataBoundItems="true"><asp:ListItem Text="All" Value="1000" /></asp:DropDownList>
         <asp:Button ID="btn_Go" runat="server" Text="Go" OnClick="btn_Go_OnClick" />
         <telerik:RadGrid ID="Grid_EmployeeDeviceLogs" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowCustomPaging="true"
             OnNeedDataSource="Grid_EmployeeDeviceLogs_NeedDataSource" OnItemCommand="Grid_EmployeeDeviceLogs_OnItemCommand"

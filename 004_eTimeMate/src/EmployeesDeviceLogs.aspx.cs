@@ -23,6 +23,7 @@ public partial class EmployeesDeviceLogs : System.Web.UI.Page
 
             eTimeMate_Library.CommonFunction.LoadMonth(ref drp_Month);
             eTimeMate_Library.CommonFunction.LoadYear(ref drp_Year);
+            LoadVerifyMode();
 
             drp_Month.SelectedValue = DateTime.Now.Month.ToString().PadLeft(2, '0');
 

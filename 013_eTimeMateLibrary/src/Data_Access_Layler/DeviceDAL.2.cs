@@ -121,6 +121,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 strCommand = "alter table " + TableName + " Add MatchingScore varchar(50)";
                 eTime_ExecuteNonQueryWithTryCatch(strCommand);
 
+                strCommand = "alter table " + TableName + " Add FTPUploadOn datetime";
+                eTime_ExecuteNonQueryWithTryCatch(strCommand);
+
                 strCommand = "alter table " + TableName + " Add IsAttPhotoExists int";
                 eTime_ExecuteNonQueryWithTryCatch(strCommand);
             }

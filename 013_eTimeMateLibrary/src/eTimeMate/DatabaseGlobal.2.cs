@@ -724,7 +724,7 @@ namespace eTimeMate
         /// Only employees whose team id matches a Team row are listed.
         /// </summary>
         public static string LI_Supervisors = "Select EmployeeId as Id, EmployeeCode as Name From Employees inner join team on Employees.team=team.teamid";
-        public static string LI_VerifyMode = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees";
+        public static string LI_VerifyMode = "Select VerifyModeValue as Id, VerifyModeText as Name From BiometricVerifyMode";
         public static string LI_PayRollMonth = "SELECT PayrollMonthId as Id, right(convert(varchar(10),PayrollMonth,103),7) as Name FROM PRoll_Month order by PayrollMonth desc";
         public static string LI_LocationGroup = "Select LocationGroupId as Id, LocationGroupCode as Name From LocationGroups order by LocationGroupCode";
         public static string LI_ResignationReason = "Select ResignationReasonId as Id, Reason as Name From ResignationReason order by Reason";
