@@ -12,10 +12,15 @@
         <telerik:RadFormDecorator ID="FormDecorator1" runat="server" />
         <asp:Label ID="Label1" runat="server" Text="Company" /> <asp:DropDownList ID="drp_Company" runat="server" />
         <asp:DropDownList ID="drp_Status" runat="server">
-            <asp:ListItem Text="PresentValue" /><asp:ListItem Text="AbsentValue" /><asp:ListItem Text="LateInMinutes" /><asp:ListItem Text="EarlyOutMinutes" />
+            <asp:ListItem Text="Present" Value="Present" /><asp:ListItem Text="Absent" Value="Absent" /><asp:ListItem Text="Late In" Value="LateBy" /><asp:ListItem Text="Early Out" Value="EarlyBy" />
         </asp:DropDownList>
         <asp:Button ID="btn_Filter" runat="server" Text="Filter" OnClick="btn_Filter_Click" />
-        <telerik:RadHtmlChart ID="RadHtmlChart1" runat="server" />
+        <telerik:RadHtmlChart ID="RadHtmlChart1" runat="server">
+            <PlotArea>
+                <Series><telerik:ColumnSeries Name="Employees" DataFieldY="Count" /></Series>
+                <XAxis DataLabelsField="DepartmentSName" />
+            </PlotArea>
+        </telerik:RadHtmlChart>
     </form>
 </body>
 </html>
