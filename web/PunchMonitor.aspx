@@ -12,7 +12,7 @@
         Date <telerik:RadDatePicker ID="dtp_LogDate" runat="server" />
         Company <asp:DropDownList ID="drp_Company" runat="server" />
         Department <asp:DropDownList ID="drp_Department" runat="server" />
-        Status <asp:DropDownList ID="drp_Status" runat="server"><asp:ListItem Text="All" Value="All" /><asp:ListItem Text="Present" Value="Present" /><asp:ListItem Text="Absent" Value="Absent" /></asp:DropDownList>
+        Status <asp:DropDownList ID="drp_Status" runat="server"><asp:ListItem Text="All" Value="All" /><asp:ListItem Text="Present" Value="Present" /><asp:ListItem Text="Absent" Value="Not Present" /></asp:DropDownList>
         <asp:Button ID="btn_ShowRecords" runat="server" Text="Show" OnClick="btn_ShowRecords_Click" />
         <telerik:RadHtmlChart ID="ColumnSeries1" runat="server">
             <PlotArea>
