@@ -11,7 +11,7 @@
         <asp:Timer ID="Timer1" runat="server" Interval="30000" Enabled="false" OnTick="Timer1_Tick" />
         <div class="card">Today's punches: <asp:Label ID="spn_TotalTodayPunch" runat="server" ClientIDMode="Static" /></div>
         <div class="card">Today's high-temperature punches: <asp:Label ID="spn_TotalTodayHighTempPunch" runat="server" ClientIDMode="Static" /></div>
-        <asp:CheckBox ID="chk_ShowOnlyHighTemperature" runat="server" Text="Show only high temperature" AutoPostBack="true" />
+        <asp:CheckBox ID="chk_ShowOnlyHighTemperature" runat="server" Text="Show only high temperature" AutoPostBack="true" OnCheckedChanged="Timer1_Tick" />
         <telerik:RadGrid ID="Grid_EmployeeDeviceLogs" runat="server" AutoGenerateColumns="false" OnNeedDataSource="Grid_EmployeeDeviceLogs_NeedDataSource">
             <MasterTableView>
                 <Columns>
