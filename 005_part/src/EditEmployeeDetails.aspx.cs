@@ -441,7 +441,7 @@ public partial class EditEmployeeDetails : System.Web.UI.Page
                     objEmployeeDAL.UpdateEmployeeDeviceCode(lbl_OldDeviceCode.Text, txt_DeviceCode.Text);
                 }
             }
-            string strOutFilePath = strPhotoRepository + "\\" + txt_EmpCode.Text + ".jpg";
+            string strOutFilePath = Path.Combine(strPhotoRepository, txt_EmpCode.Text + ".jpg");
             if (dlFileName.UploadedFiles.Count> 0)
             { 
                 Stream originalFile = dlFileName.UploadedFiles[0].InputStream;
