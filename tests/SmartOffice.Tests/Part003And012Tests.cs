@@ -388,16 +388,23 @@ public class Part003And012Tests
         Upgrade.UseTestDatabase();
         string table = "DeviceLogs_" + DateTime.Now.ToString("M_yyyy");
         try { new eTimeMate_Library.Data_Access_Layler.DeviceDAL(null, null).CreateDeviceLogsTableSQLAndMSAccess(table); } catch (Exception) { }
-        string code = SiteFixture.UniqueName("L");
+        string code = SiteFixture.UniqueName("L"), normal = SiteFixture.UniqueName("L");
         Employee(code);
+        Employee(normal);
         int device = Id("insert into Devices(DeviceSName, DeviceFName, SerialNumber) values(@p0, @p0, @p0)", code);
         Sql("insert into " + table + "(DeviceId, UserId, LogDate, Direction, Temperature, TemperatureState) values(@p0, @p1, @p2, 'in', 39.1, 2)", device, code, DateTime.Now);
+        Sql("insert into " + table + "(DeviceId, UserId, LogDate, Direction, Temperature, TemperatureState) values(@p0, @p1, @p2, 'in', 36.6, 1)", device, normal, DateTime.Now);
         int today = Count("select count(*) from " + table + " where LogDate>=@p0", DateTime.Today);
         using (var b = Admin())
         {
             var page = b.Get("EmployeeDeviceLogsDashBoard.aspx");
             Assert.Contains("id=\"spn_TotalTodayPunch\">" + today + "<", page.Html);
             Assert.Contains(">" + code + "<", page.Html);
+            Assert.Contains(">" + normal + "<", page.Html);
+            // ticking "Show only high temperature" lists the high-temperature punches at once
+            var high = b.Post(page, Form(page, "__EVENTTARGET=chk_ShowOnlyHighTemperature", "chk_ShowOnlyHighTemperature=on"));
+            Assert.Contains(">" + code + "<", high.Html);
+            Assert.DoesNotContain(">" + normal + "<", high.Html);
         }
     }
 

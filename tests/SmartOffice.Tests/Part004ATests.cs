@@ -163,7 +163,7 @@ public class Part004ATests
         string code = "00" + SiteFixture.UniqueName("h8");
         int company = Id("insert into Companies(CompanyFName, CompanySName, RecordStatus, IsDefaultCompany) values(@p0, @p0, 1, 0)", code);
         int emp = Employee(code);
-        Sql("update Employees set CompanyId=@p0 where EmployeeId=@p1", company, emp);
+        Sql("update Employees set CompanyId=@p0, DOR='3000-01-01' where EmployeeId=@p1", company, emp);
         string today = DateTime.Now.ToString("yyyy-MM-dd");
         string table = "DeviceLogs_" + DateTime.Now.ToString("M_yyyy");
         string serial = SiteFixture.UniqueName("SN");
@@ -179,8 +179,10 @@ public class Part004ATests
             Assert.Contains("Manual Entry Assigned Successfully.", Alerts(done));
             Assert.Equal(1, Count("select count(*) from " + table + " where UserId=@p0 and LogDate=@p1", code, today + " 07:45"));
 
-            // EmployeesDeviceLogs opens for the month; its rows stay empty here (README, Part 004 A-E notes).
-            b.Post(b.Get("EmployeesDeviceLogs.aspx"), "drp_Month=" + DateTime.Now.ToString("MM"), "drp_Year=" + DateTime.Now.Year, "btn_Go=Go");
+            // EmployeesDeviceLogs lists the month's punches, of all verify modes or of one (BiometricVerifyMode)
+            var logs = b.Get("EmployeesDeviceLogs.aspx");
+            Assert.DoesNotContain(code, b.Post(logs, "drp_Month=" + DateTime.Now.ToString("MM"), "drp_Year=" + DateTime.Now.Year, "drp_VerifyMode=" + Option(logs, "drp_VerifyMode", "face"), "btn_Go=Go").Html);
+            Assert.Contains(code, b.Post(logs, "drp_Month=" + DateTime.Now.ToString("MM"), "drp_Year=" + DateTime.Now.Year, "drp_VerifyMode=" + Option(logs, "drp_VerifyMode", "All"), "btn_Go=Go").Html);
 
             var delete = b.Get("DeleteDeviceLogs.aspx");
             Assert.Contains("Logs Deleted Successfully.", b.Post(delete, "drp_Company=" + company, "dtp_FromDate=" + today, "dtp_ToDate=" + today, "btn_Generate=Remove Logs").Html);
@@ -283,8 +285,33 @@ public class Part004ATests
             Assert.Contains(code, b.Get("EmployeeESSLoginHistory.aspx").Html);
             Assert.Contains(serial, b.Get("DeviceUserChangePrivilege.aspx").Html);
             Assert.Contains(serial, b.Get("DeviceLogsWithBlacklistedPhoto.aspx").Html);
+        }
+    }
+
+    [Fact]
+    public void The_dashboard_charts_the_employees_of_the_chosen_status_by_department()
+    {
+        string code = SiteFixture.UniqueName("D");
+        int emp = Employee(code);
+        int dept = Id("insert into Departments(DepartmentFName, DepartmentSName, RecordStatus) values(@p0, @p0, 1)", "Dept " + code);
+        Sql("update Employees set DepartmentId=@p0 where EmployeeId=@p1", dept, emp);
+        string table = "AttendanceLogs_" + DateTime.Today.ToString("M_yyyy");
+        if (Count("select count(*) from information_schema.tables where table_name=@p0", table) == 0)
+        {
+            Upgrade.UseTestDatabase();
+            new eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL(null, null).CreateSQLServerTable(table, "");
+        }
+        Sql("insert into " + table + "(AttendanceDate, EmployeeId, ShiftId, InDeviceId, OutDeviceId, Present, Absent, Status, StatusCode, WeeklyOff, Holiday, IsOnLeave, IsonSpecialOff, LeaveStatus, LeaveStatus2, " +
+            "LateBy, EarlyBy, DailyLateLOP, DailyEarlyLOP, OverTime, OverTimeE, MissedOutPunch, PunchRecords, Duration, TotalDuration, ComplinFreeTotalDuration) " +
+            "values(@p0, @p1, 5, @p2, @p2, 0, 1, 'A', 'A', 0, 0, 0, 0, 0, 0, 25, 0, 0, 0, 0, 0, 0, '', 0, 0, 0)", DateTime.Today, emp, Device(SiteFixture.UniqueName("SN")));
+        using (var b = Admin())
+        {
             var board = b.Get("DashBoard.aspx");
-            Assert.Contains("RadHtmlChart1", b.Post(board, "drp_Company=1", "drp_Status=PresentValue", "btn_Filter=Filter").Html);
+            Assert.DoesNotContain("Dept " + code, board.Html);   // opens on Present
+            var absent = b.Post(board, "drp_Company=" + Option(board, "drp_Company", "All"), "drp_Status=" + Option(board, "drp_Status", "Absent"), "btn_Filter=Filter");
+            Assert.Matches("Dept " + code + "</td><td><div[^>]*></div> 1<", absent.Html);   // one bar: the department's one absent employee
+            var late = b.Post(absent, "drp_Company=0", "drp_Status=" + Option(board, "drp_Status", "Late In"), "btn_Filter=Filter");
+            Assert.Matches("Dept " + code + "</td><td><div[^>]*></div> 1<", late.Html);
         }
     }
 

@@ -276,6 +276,29 @@ public class Part005Tests
     }
 
     [Fact]
+    public void An_employee_s_photo_is_saved_where_the_pages_show_it()
+    {
+        string code = SiteFixture.UniqueName("P");
+        int location = Id("insert into Locations(LocationName, LocationCode, IsActive) values(@p0, @p0, 1)", "L" + code);
+        byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAAECAIAAAAmkwkpAAAAEElEQVR4nGP4z8AARwzEcQCukw/x0F8jngAAAABJRU5ErkJggg==");
+        // the upgrade step SetRepositariesDBPath points the photo folder at the application's own; the tests ran it in their process, the site runs it in the site's
+        object repository = Sql("select EmployeePhotoRepository from MasterSettings");
+        Sql("update MasterSettings set EmployeePhotoRepository=@p0", System.IO.Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/") + "Employee Photos");
+        try
+        {
+            using (var b = Admin())
+            {
+                var form = b.Get("EditEmployeeDetails.aspx?EmployeeId=0");
+                var saved = b.PostFile(form, "dlFileName", "me.png", png, Part003And012Tests.Form(form, "txt_EmpCode=" + code, "txt_EmpName=Photo " + code, "txt_DeviceCode=" + code,
+                    "DTP_DOJ=2024-02-01", "DTP_DOC=2024-08-01", "DTP_DOB=1990-03-04", "rbtnlst_Gender=Male", "drp_EmployeeLocation=" + location, "drp_Status=Working", "btn_Save=" + form.Input("btn_Save")));
+                Assert.True(saved.Html.Contains("CloseAndRebind();"), Alerts(saved));
+                Assert.Equal(HttpStatusCode.OK, b.Get("Employee%20Photos/" + code + ".jpg").Status);   // the URL the employee pages show
+            }
+        }
+        finally { Sql("update MasterSettings set EmployeePhotoRepository=@p0", repository); }
+    }
+
+    [Fact]
     public void Lop_reversal_and_attendance_override_imports_report_an_unknown_employee_and_a_bad_date()
     {
         string nobody = SiteFixture.UniqueName("X");
@@ -372,14 +395,21 @@ public class Part005Tests
     public void The_punch_monitor_shows_todays_last_punch_of_an_employee()
     {
         MonthTable();
-        string code = SiteFixture.UniqueName("6");
+        string code = SiteFixture.UniqueName("6"), away = SiteFixture.UniqueName("6");
         int emp = Employee(code);
+        int dept = Id("insert into Departments(DepartmentFName, DepartmentSName, RecordStatus) values(@p0, @p0, 1)", SiteFixture.UniqueName("D"));
+        Sql("update Employees set DepartmentId=@p0 where EmployeeId in (@p1, @p2)", dept, emp, Employee(away));
         string table = "DeviceLogs_" + DateTime.Now.ToString("M_yyyy");
         Sql("insert into " + table + "(DeviceId, UserId, LogDate, Direction, DownloadDate) values(1, @p0, @p1, 'in', @p1)", code, DateTime.Today.AddHours(7).AddMinutes(13));
         using (var b = Admin())
         {
             var page = b.Get("PunchMonitor.aspx");
             Assert.Matches(Regex.Escape(code) + "(?:(?!</tr>).)*07:13", page.Html);
+            // the status "Absent" lists the department's employees without a punch that day
+            string absent = Regex.Match(page.Html, "<option value=\"([^\"]*)\">Absent</option>").Groups[1].Value;
+            var list = b.Post(page, Part003And012Tests.Form(page, "drp_Department=" + dept, "drp_Status=" + absent, "btn_ShowRecords=" + page.Input("btn_ShowRecords")));
+            Assert.Matches(Regex.Escape(away) + "(?:(?!</tr>).)*Not Present", list.Html);
+            Assert.DoesNotContain(code, list.Html);
         }
     }
 
