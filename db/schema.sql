@@ -3024,12 +3024,14 @@ SET IDENTITY_INSERT Roles OFF;
 INSERT INTO SMSSettings (AppStatus, IsSMSRequired) VALUES (0, 0);
 -- Shifts 1-4 are the special shifts the attendance code uses by id and code (1 WO weekly off,
 -- 2 FS fixed shift, 3 NS no shift, 4 H holiday); 5 is the general shift (GS), which cannot be deleted.
+-- The settings are those AddEditshiftDetails saves for a shift without breaks, grace or partial day
+-- (the calculation, the shift form and the monthly reports convert them without a null check).
 SET IDENTITY_INSERT Shifts ON;
-INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus) VALUES (1, 'WO', 'Weekly Off', '00:00', '00:00', 0, 0, 0, '00:00', '00:00', '00:00', '00:00', 1, 0, 1);
-INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus) VALUES (2, 'FS', 'Fixed Shift', '00:00', '00:00', 0, 0, 0, '00:00', '00:00', '00:00', '00:00', 1, 0, 1);
-INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus) VALUES (3, 'NS', 'No Shift', '00:00', '00:00', 0, 0, 0, '00:00', '00:00', '00:00', '00:00', 1, 0, 1);
-INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus) VALUES (4, 'H', 'Holiday', '00:00', '00:00', 0, 0, 0, '00:00', '00:00', '00:00', '00:00', 1, 0, 1);
-INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus) VALUES (5, 'GS', 'General Shift', '09:00', '18:00', 540, 0, 0, '00:00', '00:00', '00:00', '00:00', 0, 1, 1);
+INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus, Break1Duration, Break2Duration, ShiftType, PunchBeginDuration, PunchEndDuration, IsPunchBeginDuration, IsPunchEndDuration, IsGraceTimeApplicable, GraceTime, IsPartialDayApplicable, PartialDay, PartialDayBeginTime, PartialDayEndTime, FlexiShiftDuration, FlexiShiftBreakDuration, IsFlexiShiftEndNextDay, FlexiShiftNextDayEndTime, IsPartialDay2Applicable, PartialDay2, HalfDay2Days) VALUES (1, 'WO', 'Weekly Off', '00:00', '00:00', 0, 0, 0, '00:00', '00:00', '00:00', '00:00', 1, 0, 1, 0, 0, 'Shift', 0, 0, 0, 0, 0, '0', 0, 'Sunday', '00:00', '00:00', 0, 0, 0, '00:00', 0, 'Sunday', '');
+INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus, Break1Duration, Break2Duration, ShiftType, PunchBeginDuration, PunchEndDuration, IsPunchBeginDuration, IsPunchEndDuration, IsGraceTimeApplicable, GraceTime, IsPartialDayApplicable, PartialDay, PartialDayBeginTime, PartialDayEndTime, FlexiShiftDuration, FlexiShiftBreakDuration, IsFlexiShiftEndNextDay, FlexiShiftNextDayEndTime, IsPartialDay2Applicable, PartialDay2, HalfDay2Days) VALUES (2, 'FS', 'Fixed Shift', '00:00', '00:00', 0, 0, 0, '00:00', '00:00', '00:00', '00:00', 1, 0, 1, 0, 0, 'Shift', 0, 0, 0, 0, 0, '0', 0, 'Sunday', '00:00', '00:00', 0, 0, 0, '00:00', 0, 'Sunday', '');
+INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus, Break1Duration, Break2Duration, ShiftType, PunchBeginDuration, PunchEndDuration, IsPunchBeginDuration, IsPunchEndDuration, IsGraceTimeApplicable, GraceTime, IsPartialDayApplicable, PartialDay, PartialDayBeginTime, PartialDayEndTime, FlexiShiftDuration, FlexiShiftBreakDuration, IsFlexiShiftEndNextDay, FlexiShiftNextDayEndTime, IsPartialDay2Applicable, PartialDay2, HalfDay2Days) VALUES (3, 'NS', 'No Shift', '00:00', '00:00', 0, 0, 0, '00:00', '00:00', '00:00', '00:00', 1, 0, 1, 0, 0, 'Shift', 0, 0, 0, 0, 0, '0', 0, 'Sunday', '00:00', '00:00', 0, 0, 0, '00:00', 0, 'Sunday', '');
+INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus, Break1Duration, Break2Duration, ShiftType, PunchBeginDuration, PunchEndDuration, IsPunchBeginDuration, IsPunchEndDuration, IsGraceTimeApplicable, GraceTime, IsPartialDayApplicable, PartialDay, PartialDayBeginTime, PartialDayEndTime, FlexiShiftDuration, FlexiShiftBreakDuration, IsFlexiShiftEndNextDay, FlexiShiftNextDayEndTime, IsPartialDay2Applicable, PartialDay2, HalfDay2Days) VALUES (4, 'H', 'Holiday', '00:00', '00:00', 0, 0, 0, '00:00', '00:00', '00:00', '00:00', 1, 0, 1, 0, 0, 'Shift', 0, 0, 0, 0, 0, '0', 0, 'Sunday', '00:00', '00:00', 0, 0, 0, '00:00', 0, 'Sunday', '');
+INSERT INTO Shifts (ShiftId, ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus, Break1Duration, Break2Duration, ShiftType, PunchBeginDuration, PunchEndDuration, IsPunchBeginDuration, IsPunchEndDuration, IsGraceTimeApplicable, GraceTime, IsPartialDayApplicable, PartialDay, PartialDayBeginTime, PartialDayEndTime, FlexiShiftDuration, FlexiShiftBreakDuration, IsFlexiShiftEndNextDay, FlexiShiftNextDayEndTime, IsPartialDay2Applicable, PartialDay2, HalfDay2Days) VALUES (5, 'GS', 'General Shift', '09:00', '18:00', 540, 0, 0, '00:00', '00:00', '00:00', '00:00', 0, 1, 1, 0, 0, 'Shift', 0, 0, 0, 0, 0, '0', 0, 'Sunday', '00:00', '00:00', 0, 0, 0, '00:00', 0, 'Sunday', '');
 SET IDENTITY_INSERT Shifts OFF;
 -- Devices 1-5 are the virtual devices the attendance code uses by id and name (1 leave, 2 special
 -- off, 3 absent, 4 system entry, 5 ME device); real devices start at 6.
@@ -3041,12 +3043,15 @@ INSERT INTO Devices (DeviceId, DeviceSName, DeviceFName, IsNonUsableDevice, IsME
 INSERT INTO Devices (DeviceId, DeviceSName, DeviceFName, IsNonUsableDevice, IsMEDevice) VALUES (5, 'ME Device', 'ME Device', 0, 1);
 SET IDENTITY_INSERT Devices OFF;
 -- Leave types 1-5: restricted holiday, comp off, casual, privilege and sick leave (flags used by id).
+-- IsRHOLeave is empty but on type 1, as the upgrade step that adds the flags leaves it (the ESS and
+-- leave balance lists take `IsRHOLeave is null`); LastLeaveCreditedOn 3000-01-01 is the date that the
+-- leave credit reads for an empty one (not yet credited).
 SET IDENTITY_INSERT LeaveTypes ON;
-INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus, Gender, CarryForwardLimit, IsAllowNegativeBalance) VALUES (1, 'RHO', 'Restricted Holiday', 1, 0, 0, 0, 0, 1, 'All', 0, 0);
-INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus) VALUES (2, 'COFF', 'Comp Off', 0, 1, 0, 0, 0, 1);
-INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus) VALUES (3, 'CL', 'Casual Leave', 0, 0, 1, 0, 0, 1);
-INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus) VALUES (4, 'PL', 'Privilege Leave', 0, 0, 0, 1, 0, 1);
-INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus) VALUES (5, 'SL', 'Sick Leave', 0, 0, 0, 0, 1, 1);
+INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus, Gender, CarryForwardLimit, IsAllowNegativeBalance, IsLossOfPay, LastLeaveCreditedOn) VALUES (1, 'RHO', 'Restricted Holiday', 1, 0, 0, 0, 0, 1, 'All', 0, 0, 0, '3000-01-01');
+INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus, Gender, CarryForwardLimit, IsAllowNegativeBalance, IsLossOfPay, LastLeaveCreditedOn) VALUES (2, 'COFF', 'Comp Off', NULL, 1, 0, 0, 0, 1, 'All', 0, 0, 0, '3000-01-01');
+INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus, Gender, CarryForwardLimit, IsAllowNegativeBalance, IsLossOfPay, LastLeaveCreditedOn) VALUES (3, 'CL', 'Casual Leave', NULL, 0, 1, 0, 0, 1, 'All', 0, 0, 0, '3000-01-01');
+INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus, Gender, CarryForwardLimit, IsAllowNegativeBalance, IsLossOfPay, LastLeaveCreditedOn) VALUES (4, 'PL', 'Privilege Leave', NULL, 0, 0, 1, 0, 1, 'All', 0, 0, 0, '3000-01-01');
+INSERT INTO LeaveTypes (LeaveTypeId, LeaveTypeCode, LeaveTypeName, IsRHOLeave, IsCoffLeave, IsCLLeave, IsPLLeave, IsSLLeave, RecordStatus, Gender, CarryForwardLimit, IsAllowNegativeBalance, IsLossOfPay, LastLeaveCreditedOn) VALUES (5, 'SL', 'Sick Leave', NULL, 0, 0, 0, 1, 1, 'All', 0, 0, 0, '3000-01-01');
 SET IDENTITY_INSERT LeaveTypes OFF;
 -- Default company, department and category (id 1).
 SET IDENTITY_INSERT Companies ON;
@@ -3055,6 +3060,29 @@ SET IDENTITY_INSERT Companies OFF;
 SET IDENTITY_INSERT Departments ON;
 INSERT INTO Departments (DepartmentId, DepartmentSName, DepartmentFName, Description, IsDefaultDepartment, RecordStatus) VALUES (1, 'Default', 'Default', '', 1, 1);
 SET IDENTITY_INSERT Departments OFF;
+-- The 'None' location, which the code looks up by code (DeviceDAL.GetNoneLocationId, the employee APIs).
+SET IDENTITY_INSERT Locations ON;
+INSERT INTO Locations (LocationId, LocationCode, LocationName) VALUES (1, 'None', 'None');
+SET IDENTITY_INSERT Locations OFF;
+-- The device operation log types 0-32, made here as LoginDAL.4 makes them: its 8.1 block creates the
+-- table empty, and the 8.2 block seeds these rows only when its own create succeeds. With the table
+-- made here both creates fail; the 8.1 block's ClutureTimeZoneId is then added (empty) by a later step.
+CREATE TABLE DeviceOperationLogTypes (OperationLogTypeId int IDENTITY(1,1) NOT NULL, OperationLogTypeCode int NULL, OperationLogTypeName nvarchar(255) NULL);
+INSERT INTO DeviceOperationLogTypes (OperationLogTypeCode, OperationLogTypeName) VALUES
+(0, 'Power On'), (1, 'Power Off'), (2, 'The Authentication is Failed'), (3, 'Alarm'),
+(4, 'Enter into the Main Menu'), (5, 'Change The Setting'), (6, 'Enroll a FingerPrint'),
+(7, 'Enroll a Password'), (8, 'Enroll a HID Card'), (9, 'Delete a User'),
+(10, 'Delete a FingerPrint'), (11, 'Delete a Password'), (12, 'Delete a RFID Card'),
+(13, 'Clear the Data'), (14, 'Create a MF Card'), (15, 'Enroll a MF Card'),
+(16, 'Register  a MF Card'), (17, 'Delete The Registration of MF Card'),
+(18, 'Clear the MF Cards Content'), (19, 'Move The Enroll Data into Card'),
+(20, 'Coyp The Data in The Card to The Machine'), (21, 'Set The Time'), (22, 'Factory Setting'),
+(23, 'Delete The In And Out Record'), (24, 'Clear The Administrator Privilege'),
+(25, 'Modify The Setting of Access Control Group'),
+(26, 'Modify The Setting Of User Access Control'),
+(27, 'Modify The Time Field Of Access Control'),
+(28, 'Modify The Setting Of Unclock Combination'), (29, 'Unclock'), (30, 'Enroll a User'),
+(31, 'Change The Finger Prints Attribute'), (32, 'Duress Alarm');
 -- The category values are the ones EmployeeDAL uses for a category created during an import.
 SET IDENTITY_INSERT Categories ON;
 INSERT INTO Categories (CategoryId, CategoryName, CategorySName, OTFormula, MinOT, IsMaxOT, MaxOT, IsConsiderFirstAndLastPunch, GraceTimeForLateComing, GracetimeForEarlyGoing, IsNeglectLastInPunch, IsWeeklyOff1, WeeklyOff1Day, IsWeeklyOff2, WeeklyOff2Day, WeeklyOff2days, IsConsiderEarlyComingPunch, IsConsiderLateGoingPunch, IsDeductBreakHourFromD, IsCHalfForLessD, CHalfForLessDMins, IsCAbsentDisLessThan, CAbsentDisLessThanMins, IsCHalfForLessD_P, CHalfForLessDMins_P, IsCAbsentDisLessThan_P, CAbsentDisLessThanMins_P, IsPrefixMarkWOAndHAbsent, IsSuffixMarkWOAndHAbsent, IsBothMarkWOAndHAbsent, IsMark, AbsentType, LateDay, IsMarkHalfDay_LateBy, MarkHalfDay_LateByMins, IsMarkHalfDay_EarlyGoing, MarkHalfDay_EarlyGoing, RecordStatus, ForSinglePunch, ConsiderWP_HPInOT, IsDefaultCategory) VALUES (1, 'Default', 'Default', 'Total Duration - Shift Hours', 10, 0, 20, 0, 10, 20, 0, 0, 'Saturday', 0, 'Sunday', '1,2,3,4,5,', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'Half Day', 3, 0, 0, 0, 0, 1, 'In punch + 1 mins', 0, 1);

@@ -312,8 +312,6 @@ public class Part004ATests
         string code = "00" + SiteFixture.UniqueName("h8");
         int emp = Employee(code);
         int year = DateTime.Now.Year - 1;
-        // The seeded leave types hold no carry-forward settings; the page reads them for the chosen type.
-        Sql("update LeaveTypes set CarryForwardLimit=coalesce(CarryForwardLimit, 0), IsAllowNegativeBalance=coalesce(IsAllowNegativeBalance, 0), Gender=coalesce(Gender, 'All')");
         Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance, IsLeaveCarryForwarded) values(@p0, 3, @p1, 4, 0)", emp, year);
         using (var b = Admin())
         {

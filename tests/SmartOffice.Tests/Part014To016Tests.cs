@@ -430,8 +430,7 @@ public class Part014To016Tests
             foreach (var p in menuPages)
                 foreach (var link in menu.Where(l => l.Split('?')[0] == p).DefaultIfEmpty(null))
                 {
-                    // the leave balance check lists the leave types whose IsRHOLeave is null, which the seeded ones are not (README)
-                    var page = link == null || p == "MismtachLeaveBalanceEmployees.aspx" ? null : c.Get(link);
+                    var page = link == null ? null : c.Get(link);
                     if (link == null || page != null && page.Status != System.Net.HttpStatusCode.OK) failed.AppendLine(p + ": " + (link == null ? "no menu item" : link + " " + page.Status));
                 }
             Assert.True(failed.Length == 0, failed.ToString());

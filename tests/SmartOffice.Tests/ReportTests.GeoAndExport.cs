@@ -43,7 +43,6 @@ public partial class ReportTests
         undo.Add(() => Sql("delete from Companies where CompanyId=@p0", company));
         Sql("update Employees set CompanyId=@p0 where EmployeeId=@p1", company, employee);
         PresentOnDay(employee);
-        GeneralShiftFilled();
         using (var b = User(true))
         {
             var done = b.Post(b.Get("Reports/MonthlyAttendanceReportWithBranchZone.aspx"), "dtp_FromDate=" + Day.ToString("yyyy-MM-dd"), "dtp_ToDate=" + Day.ToString("yyyy-MM-dd"),
