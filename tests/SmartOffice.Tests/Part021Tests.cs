@@ -584,7 +584,9 @@ public class Part021Tests
         Sql("insert into EmployeeCompOffRequest(EmployeeId, WOP_HPDate, LeaveStatus, IsApproved, IsLapse, IsApplied, IsLeaveTaken, Reason) values(@p0, @p1, 1, 1, 0, 0, 0, 'sunday')", emp.Id, worked);
         Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance) values(@p0, 2, @p1, 1)", emp.Id, Year);
         var client = SignedIn(emp.Login);
-        Assert.Contains(worked.ToString("dd MMM yyyy"), client.Get("Apply/ApplyCompOff").Html);
+        string form = client.Get("Apply/ApplyCompOff").Html;
+        Assert.Contains(worked.ToString("dd MMM yyyy"), form);
+        Assert.Contains("<option value=\"2\">Comp Off</option>", form);   // the seeded type, from the form's own list
         var page = Post(client, "Apply/ApplyCompOff_Click", new Dictionary<string, string> { { "LeaveTypeId", "2" }, { "LeaveTypeName", "Comp Off" }, { "FromDate", day.ToString("yyyy-MM-dd") },
             { "LeaveStatus", "1" }, { "LeaveBalance", "1" }, { "Remarks", "rest" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() }, { "WOP_HPDate", worked.ToString("dd MMM yyyy") } });
         Assert.Contains("CompOff Applied Successfully.", page.Html);
