@@ -434,7 +434,8 @@ CREATE TABLE DeviceLog (
 
 -- The punch columns that the device-log views (vw_DeviceLogs) and the services read from the base
 -- table as from its monthly copies (DeviceDAL's DeviceLogsColumns); UserId is the device code, text
--- there too. The columns the upgrade steps add are left to them.
+-- there too. The columns the upgrade steps add are left to them. Duration: the attendance view
+-- vw_AttCalculation_DeviceLogsDetails selects it.
 CREATE TABLE DeviceLogs (
     DeviceLogId int IDENTITY(1,1) NOT NULL,
     AttDirection varchar(10) NULL,
@@ -448,7 +449,8 @@ CREATE TABLE DeviceLogs (
     WorkCode nvarchar(255) NULL,
     VerificationMode nvarchar(255) NULL,
     SMSFlag int NULL,
-    Remarks nvarchar(2000) NULL
+    Remarks nvarchar(2000) NULL,
+    Duration float NULL
 );
 
 CREATE TABLE DeviceOfflineLogs (
@@ -704,6 +706,8 @@ CREATE TABLE EmployeePreviousEmployment (
     ToDate datetime NULL
 );
 
+-- No UserId here: the reporting-manager queries join EmployeeReportingManagers to Employees and
+-- name its UserId without a table.
 CREATE TABLE Employees (
     EmployeeId int IDENTITY(1,1) NOT NULL,
     BloodGroup varchar(200) NULL,
@@ -771,7 +775,6 @@ CREATE TABLE Employees (
     StringCode varchar(255) NULL,
     Team varchar(255) NULL,
     UIDNo varchar(50) NULL,
-    UserId int NULL,
     VoterIdNo varchar(50) NULL,
     WorkPlace varchar(255) NULL
 );
@@ -829,7 +832,9 @@ CREATE TABLE EmployeesAudit (
     PersonaleMailID varchar(255) NULL,
     PlaceOfBirth varchar(255) NULL,
     UIDNo varchar(50) NULL,
-    VoterIdNo varchar(50) NULL
+    VoterIdNo varchar(50) NULL,
+    IsSendApproveDeclineSMS int NULL,
+    ReportingManagerId int NULL
 );
 
 CREATE TABLE EmployeesBio (
@@ -1215,6 +1220,7 @@ CREATE TABLE MasterSettings (
     IsUsePushDataCollectorService int NULL,
     IsValidateEmpcodeByLocation int NULL,
     IsvisitsAutoApproval int NULL,
+    IsWorkerProcess int NULL,
     LastBackUpDate datetime NULL,
     LiecenceKey varchar(1000) NULL,
     MemoAbsentSubject varchar(255) NULL,
@@ -2854,7 +2860,7 @@ CREATE TABLE SMSSettings (
     SenderId int NULL,
     SMSPassword varchar(255) NULL,
     SMSURL varchar(255) NULL,
-    SuccessStatusValue float NULL,
+    SuccessStatusValue varchar(255) NULL,
     UserName varchar(255) NULL
 );
 
@@ -3013,13 +3019,19 @@ CREATE TABLE WhiteListDevices (
 );
 
 -- MasterSettings: one row. The upgrade chain starts from this version. Licence and trial columns stay NULL.
-INSERT INTO MasterSettings (Version, IsDeviceCodeSame, IsFixedShift, IsAutoShift, IsAutoBackUp, AttendanceYearStartOn) VALUES ('Smart Office Suite 7.0', 0, 0, 0, 0, '01-Jan');
+INSERT INTO MasterSettings (Version, IsDeviceCodeSame, IsFixedShift, IsAutoShift, IsAutoBackUp, AttendanceYearStartOn, IsWorkerProcess) VALUES ('Smart Office Suite 7.0', 0, 0, 0, 0, '01-Jan', 1);
 -- Roles: role 1 is the Super Admin role, which RolesDAL neither modifies nor deletes and no step
 -- inserts. The table is made here as the upgrade step makes it (that step's create is then skipped).
 CREATE TABLE Roles (RoleId int IDENTITY(1,1) NOT NULL, RoleName varchar(50) NULL, Remarks varchar(500) NULL);
 SET IDENTITY_INSERT Roles ON;
 INSERT INTO Roles (RoleId, RoleName, Remarks) VALUES (1, 'Super Admin', '');
 SET IDENTITY_INSERT Roles OFF;
+-- DeviceGroups: made here as the upgrade step makes it, with IsDefaultDeviceGroup, which the group
+-- delete reads and no step adds; group 1 is the default group, as the steps name it.
+CREATE TABLE DeviceGroups (DeviceGroupId int IDENTITY(1,1) NOT NULL, DeviceGroupName varchar(50) NULL, Description varchar(250) NULL, IsDefaultDeviceGroup int NULL);
+SET IDENTITY_INSERT DeviceGroups ON;
+INSERT INTO DeviceGroups (DeviceGroupId, DeviceGroupName, Description, IsDefaultDeviceGroup) VALUES (1, 'DefaultGroup', 'DefaultGroup', 1);
+SET IDENTITY_INSERT DeviceGroups OFF;
 -- SMSSettings: one row; AppStatus 1 would mark the application as blocked.
 INSERT INTO SMSSettings (AppStatus, IsSMSRequired) VALUES (0, 0);
 -- Shifts 1-4 are the special shifts the attendance code uses by id and code (1 WO weekly off,
