@@ -282,7 +282,7 @@ public class WebApi1Controller : ApiController
                     strDeviceIds = strDeviceIds.Remove(strDeviceIds.LastIndexOf(","));
                 }
             }
-            strWhere = strWhere + " and SerialNumber in (" + strDeviceIds + ")";
+            strWhere = strWhere + " and DeviceCommands.SerialNumber in (" + strDeviceIds + ")";
         }
         
         DataTable tbl = objDataGrid.getDataGridRecords("DeviceCommand", strWhere, "", "", "");
