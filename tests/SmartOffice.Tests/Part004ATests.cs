@@ -92,10 +92,6 @@ public class Part004ATests
     public void Device_groups_and_employment_statuses_are_added_edited_and_deleted_in_the_grid()
     {
         string n = SiteFixture.UniqueName("G");
-        // DeleteDeviceGroup reads DeviceGroups.IsDefaultDeviceGroup, which only LoginDAL's
-        // InsertColumnToExistingTableMicrosoftAsync adds, a step that no upgrade path calls.
-        if (Count("select count(*) from information_schema.columns where table_name='DeviceGroups' and column_name='IsDefaultDeviceGroup'") == 0)
-            Sql("alter table DeviceGroups add IsDefaultDeviceGroup int");
         using (var b = Admin())
         {
             var form = b.Post(b.Get("DeviceGroup.aspx"), "__EVENTTARGET=Grid_DeviceGroup$ctl00$cmd$InitInsertButton");
@@ -276,7 +272,6 @@ public class Part004ATests
         int device = Device(serial);
         Sql("insert into DeviceUserChangePrivilege(DeviceId, UserId, PreviousPrivilege, NewPrivilege, ModifiedDate, LastModifiedBy) values(@p0, 42, 'User', 'Admin', getdate(), 'device')", device);
         string photos = System.IO.Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/BlackListedEmployeeAttendancePhoto");
-        System.IO.Directory.CreateDirectory(photos);
         System.IO.File.WriteAllBytes(System.IO.Path.Combine(photos, DateTime.Now.ToString("yyyyMMdd") + "071500-" + serial + ".jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
         using (var b = Admin())
         {
