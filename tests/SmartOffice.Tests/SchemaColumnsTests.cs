@@ -15,8 +15,9 @@ public class SchemaColumnsTests : IDisposable
 {
     readonly SiteFixture site;
     readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromMinutes(5) };
+    readonly object formerKey = Sql("select APIKey from MasterSettings");
     public SchemaColumnsTests(SiteFixture site) { this.site = site; }
-    public void Dispose() { http.Dispose(); }
+    public void Dispose() { Sql("update MasterSettings set APIKey=@p0", formerKey ?? DBNull.Value); http.Dispose(); }
 
     string Call(HttpMethod method, string path, string body = null, string type = "text/plain")
     {
@@ -25,7 +26,7 @@ public class SchemaColumnsTests : IDisposable
         using (var r = http.SendAsync(request).Result) return (int)r.StatusCode + " " + r.Content.ReadAsStringAsync().Result;
     }
 
-    static string ApiKey()
+    string ApiKey()
     {
         string key = SiteFixture.UniqueName("K");
         Sql("update MasterSettings set APIKey=@p0", key);
