@@ -137,7 +137,6 @@ public partial class ReportTests
         Punches(code);
         Sql("insert into EmployeeShift(EmployeeId, ShiftDate, ToDate, ShiftId, IsApproved) values(@p0, @p1, @p1, 5, 1)", employee, Day);
         undo.Add(() => Sql("delete from EmployeeShift where EmployeeId=@p0", employee));
-        GeneralShiftFilled();
         object key = Sql("select APIKey from MasterSettings");
         Sql("update MasterSettings set APIKey=@p0", "K" + tag);
         undo.Add(() => Sql("update MasterSettings set APIKey=@p0", key));
