@@ -586,7 +586,7 @@ public class Part021Tests
         var client = SignedIn(emp.Login);
         string form = client.Get("Apply/ApplyCompOff").Html;
         Assert.Contains(worked.ToString("dd MMM yyyy"), form);
-        Assert.Contains("<option value=\"2\">Comp Off</option>", form);   // the seeded type, from the form's own list
+        Assert.Contains("<option value=\"2\">Comp Off-COFF</option>", form);   // the seeded type, from the form's own list
         var page = Post(client, "Apply/ApplyCompOff_Click", new Dictionary<string, string> { { "LeaveTypeId", "2" }, { "LeaveTypeName", "Comp Off" }, { "FromDate", day.ToString("yyyy-MM-dd") },
             { "LeaveStatus", "1" }, { "LeaveBalance", "1" }, { "Remarks", "rest" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() }, { "WOP_HPDate", worked.ToString("dd MMM yyyy") } });
         Assert.Contains("CompOff Applied Successfully.", page.Html);

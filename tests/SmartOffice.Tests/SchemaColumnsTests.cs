@@ -65,7 +65,7 @@ public class SchemaColumnsTests : IDisposable
 
         // a manager (system user) of one employee: the lists join EmployeeReportingManagers to Employees on UserId
         string code = SiteFixture.UniqueName("M");
-        int employee = Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, RecordStatus, Status, DOJ, Gender) values(@p0, @p0, @p0, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male')", code);
+        int employee = Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender) values(@p0, @p0, @p0, 1, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male')", code);
         int user = site.CreateUser(code, "Pass-1", false);
         Sql("insert into EmployeeReportingManagers(EmployeeId, ReportingManagerId, UserId) values(@p0, 0, @p1)", employee, user);
         Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, IsApproved, Remarks) values(@p0, 3, '2025-03-03', '2025-03-03', 1, 0, 'x')", employee);
