@@ -710,11 +710,16 @@ public class Part021Tests
         var client = SignedIn(deputy.Login);
         Assert.DoesNotContain(emp.Login, client.Get("Apply/ApplyDelegateLeave").Html);
         Sql("insert into EmployeesDelegate(EmployeeId, DelagateEmployeeId, FromDate, ToDate) values(@p0, @p1, @p2, @p3)", emp.Id, deputy.Id, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30));
-        Assert.Contains(emp.Login, client.Get("Apply/ApplyDelegateLeave").Html);
-        string day = new DateTime(Year, 11, 9).ToString("yyyy-MM-dd");
-        var page = Post(client, "Apply/ApplyDelegateLeave_Click", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", day }, { "ToDate", day },
-            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "away" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", "" } });
-        Assert.Contains("Leave Applied Successfully.", page.Html);
+        var page = client.Get("Apply/ApplyDelegateLeave");
+        Assert.Contains(emp.Login, page.Html);
+        var form = FormOf(page, "ApplyDelegateLeave_Click");
+        form.Fields["EmployeeId"] = emp.Id.ToString();
+        form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
+        form.Fields["FromDate"] = form.Fields["ToDate"] = new DateTime(Year, 11, 9).ToString("yyyy-MM-dd");
+        form.Fields["Remarks"] = "away";
+        form.Fields["LeaveBalance"] = Value(Post(client, Call(page, "ChangeDelegateDaysAndBalance"), Pick(form.Fields, "EmployeeId", "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
+        Assert.Equal("4", form.Fields["LeaveBalance"]);
+        Assert.Contains("Leave Applied Successfully.", Post(client, form.Url, form.Fields).Html);
         Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
     }
 
