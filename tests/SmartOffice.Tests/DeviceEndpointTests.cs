@@ -168,14 +168,16 @@ public class DeviceEndpointTests : IDisposable
             return r.Content.ReadAsStringAsync().Result;
     }
 
-    string Soap(string service, string method, string ns, params (string Name, string Value)[] args)
+    string Soap(string service, string method, string ns, params (string Name, string Value)[] args) { return Soap(http, site.Url(service), method, ns, args); }
+
+    internal static string Soap(HttpClient http, string url, string method, string ns, params (string Name, string Value)[] args)
     {
         string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
             "<" + method + " xmlns=\"" + ns + "\">" + string.Concat(args.Select(a => "<" + a.Name + ">" + WebUtility.HtmlEncode(a.Value) + "</" + a.Name + ">")) +
             "</" + method + "></soap:Body></soap:Envelope>";
         var content = new StringContent(xml, Encoding.UTF8, "text/xml");
         content.Headers.Add("SOAPAction", "\"" + ns + method + "\"");
-        using (var r = http.PostAsync(site.Url(service), content).Result)
+        using (var r = http.PostAsync(url, content).Result)
         {
             string answer = r.Content.ReadAsStringAsync().Result;
             Assert.True(r.StatusCode == HttpStatusCode.OK, answer);

@@ -133,36 +133,20 @@ public partial class ReportTests
     [Fact]
     public void The_integration_APIs_recalculate_the_punched_day_and_list_the_companies()
     {
-        var (employee, department, code) = Employee();
-        Punches(code);
-        Sql("insert into EmployeeShift(EmployeeId, ShiftDate, ToDate, ShiftId, IsApproved) values(@p0, @p1, @p1, 5, 1)", employee, Day);
-        undo.Add(() => Sql("delete from EmployeeShift where EmployeeId=@p0", employee));
+        var (employee, _) = PunchedOnTheGeneralShift();
         object key = Sql("select APIKey from MasterSettings");
         Sql("update MasterSettings set APIKey=@p0", "K" + tag);
         undo.Add(() => Sql("update MasterSettings set APIKey=@p0", key));
         string day = Day.ToString("yyyy-MM-dd"), row = "select concat(StatusCode,' ',InTime,' ',OutTime,' ',LastAttendanceCalculatedFrom) from " + AttendanceTable() + " where EmployeeId=@p0 and AttendanceDate=@p1";
         using (var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromMinutes(10) })
         {
-            Assert.Contains("<AutoRecalculateAttendanceResult>true<", Soap(http, "AutoRecalculateAttendance", "<APIKey>K" + tag + "</APIKey><FromDate>" + day + "</FromDate><ToDate>" + day + "</ToDate>"));
+            Assert.Contains("<AutoRecalculateAttendanceResult>true<", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "AutoRecalculateAttendance", "http://tempuri.org/", ("APIKey", "K" + tag), ("FromDate", day), ("ToDate", day)));
             Assert.Equal("P 09:00:00 18:00:00 WebService", Convert.ToString(Sql(row, employee, Day)));
             Sql("delete from " + AttendanceTable() + " where EmployeeId=@p0", employee);
             var answer = http.PostAsync(site.Url("api/WebApi/AutoRecalculateAttendance?APIKey=K" + tag + "&FromDate=" + day + "&ToDate=" + day), new System.Net.Http.StringContent("")).Result;
             Assert.True(answer.IsSuccessStatusCode, answer.Content.ReadAsStringAsync().Result);
             Assert.Equal("P 09:00:00 18:00:00 WebAPI", Convert.ToString(Sql(row, employee, Day)));
-            Assert.Contains("<Id>1</Id><Name>" + Sql("select CompanySName from Companies where CompanyId=1") + "</Name>", Soap(http, "GetCompanyList", ""));
-        }
-    }
-
-    string Soap(System.Net.Http.HttpClient http, string method, string args)
-    {
-        var content = new System.Net.Http.StringContent("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><" + method +
-            " xmlns=\"http://tempuri.org/\">" + args + "</" + method + "></soap:Body></soap:Envelope>", System.Text.Encoding.UTF8, "text/xml");
-        content.Headers.Add("SOAPAction", "\"http://tempuri.org/" + method + "\"");
-        using (var r = http.PostAsync(site.Url("webservice.asmx"), content).Result)
-        {
-            string answer = r.Content.ReadAsStringAsync().Result;
-            Assert.True(r.StatusCode == HttpStatusCode.OK, answer);
-            return answer;
+            Assert.Contains("<Id>1</Id><Name>" + Sql("select CompanySName from Companies where CompanyId=1") + "</Name>", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "GetCompanyList", "http://tempuri.org/"));
         }
     }
 }

@@ -1,9 +1,8 @@
 using System;
-using System.Data.SqlClient;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
-using Browser = Part004BTests.Browser;
+using static Part004BTests;
 
 // Issue 20: the seed rows of db/schema.sql, read by the pages as a fresh database holds them (no test fills them first).
 [Collection("site")]
@@ -12,17 +11,6 @@ public class SeedRowsTests
     readonly SiteFixture site;
 
     public SeedRowsTests(SiteFixture site) { this.site = site; }
-
-    static void Sql(string sql, string s)
-    {
-        using (var c = new SqlConnection(DatabaseFixture.ConnectionString))
-        {
-            c.Open();
-            var cmd = new SqlCommand(sql, c);
-            cmd.Parameters.AddWithValue("@s", s);
-            cmd.ExecuteNonQuery();
-        }
-    }
 
     Browser Admin() => new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h20"), "Pass-1", true)));
 
@@ -45,7 +33,7 @@ public class SeedRowsTests
             foreach (var code in new[] { "COFF", "CL", "PL", "SL" })
                 Assert.Matches("<option [^>]*value=\"\\d+\">" + code + "</option>", list);
             string emp = SiteFixture.UniqueName("L");
-            Sql("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, DOB, DOC, DOR, Gender) values(@s, @s, @s, 1, 1, 1, 1, 1, 'Working', '2020-01-01', '1990-01-01', '2020-01-01', '3000-01-01', 'Male')", emp);
+            Sql("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, DOB, DOC, DOR, Gender) values(@p0, @p0, @p0, 1, 1, 1, 1, 1, 'Working', '2020-01-01', '1990-01-01', '2020-01-01', '3000-01-01', 'Male')", emp);
             var import = b.PostFile(b.Get("ImportEmployeeLeaveEntries.aspx"), "fleup_Path", "leaves.csv", Encoding.ASCII.GetBytes(
                 "EmployeeCode,LeaveStatus,LeaveTypeCode,FromDate,ToDate,IsApproved,ContactNumber,Remarks,Session,IsAutoDeduct\n" + emp + ",1,PL,2031-03-06,2031-03-06,true,1,r,All,false\n"), "btn_Import=Import");
             Assert.Contains("Leave balance is not sufficient Available balance is 0 for EmployeeCode - " + emp, import.Html);
@@ -56,8 +44,8 @@ public class SeedRowsTests
     public void A_devices_power_on_is_listed_with_its_operation_type()
     {
         string serial = SiteFixture.UniqueName("S");
-        Sql("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, CompanyId, DeviceLocation) values(@s, @s, @s, 'In Device', 'Smart3', 0, 1, 1);" +
-            "insert into DeviceOperationLogs(SerialNumber, DeviceOperationLogCode, DeviceOperationLogExecutedOn, SLogDescription, UserId, EnrollUserId) values(@s, 0, '2031-01-01 09:00', '', '1', '1')", serial);
+        Sql("insert into Devices(DeviceFName, DeviceSName, SerialNumber, DeviceDirection, DeviceModel, IsNonUsableDevice, CompanyId, DeviceLocation) values(@p0, @p0, @p0, 'In Device', 'Smart3', 0, 1, 1);" +
+            "insert into DeviceOperationLogs(SerialNumber, DeviceOperationLogCode, DeviceOperationLogExecutedOn, SLogDescription, UserId, EnrollUserId) values(@p0, 0, '2031-01-01 09:00', '', '1', '1')", serial);
         using (var b = Admin())
             Assert.Matches(Regex.Escape(serial) + "</td>.*?Power On</td>", b.Get("DeviceOperationLogs.aspx").Html);
     }
