@@ -637,13 +637,13 @@ public class WebApiController : System.Web.Http.ApiController
             DataTable dt1 = new DataTable();
             if (!string.IsNullOrWhiteSpace(strEmployeeIDsByL))
             {
-                dt1 = objEmployeeLeaveEntery.GetEmployeeAppliedLeaveBwFromToDate(strEmployeeIDsByL, FromDate.ToString("yyyy-MM-dd"), ToDate.ToString("yyyy-MM-dd"), "", 0);
+                dt1 = objEmployeeLeaveEntery.GetEmployeeAppliedLeaveBwFromToDate("Employees.EmployeeId in (" + strEmployeeIDsByL.TrimEnd(',') + ")", FromDate.ToString("yyyy-MM-dd"), ToDate.ToString("yyyy-MM-dd"), "", 0);
             }
             if (!string.IsNullOrWhiteSpace(strDeviceIds))
             {                           
                 DateTime BeginDate = Convert.ToDateTime(FromDate);
                 DateTime EndDate = Convert.ToDateTime(ToDate);
-                dtIris= objDevice.GetEmployeeAppliedAttRegularizeEntry(strDeviceIds, BeginDate, EndDate, "", 0);
+                dtIris= objDevice.GetEmployeeAppliedAttRegularizeEntry("EmployeeCodeInDevice in (" + strDeviceIds.TrimEnd(',') + ")", BeginDate, EndDate, "", 0);
             }
 
             foreach (DataRow dr in dt1.Rows)

@@ -68,11 +68,17 @@ public class SchemaColumnsTests : IDisposable
         int employee = Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender) values(@p0, @p0, @p0, 1, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male')", code);
         int user = site.CreateUser(code, "Pass-1", false);
         Sql("insert into EmployeeReportingManagers(EmployeeId, ReportingManagerId, UserId) values(@p0, 0, @p1)", employee, user);
-        Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, IsApproved, Remarks) values(@p0, 3, '2025-03-03', '2025-03-03', 1, 0, 'x')", employee);
+        Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, IsApproved, Remarks, LeaveApplicationStatus) values(@p0, 3, '2025-03-03', '2025-03-03', 1, 0, 'x', 'Applied')", employee);
+        Upgrade.UseTestDatabase();   // a regularization punch waiting (IsApproved 0) in the month's table
+        if (Convert.ToInt32(Sql("select count(*) from information_schema.tables where table_name='DeviceLogs_3_2025'")) == 0)
+            new eTimeMate_Library.Data_Access_Layler.DeviceDAL(new eTimeMate_Library.ClassObj.TenantDbContext(), new eTimeMate_Library.ClassObj.SystemUser { IsAdmin = 1 }).CreateDeviceLogsTableSQLAndMSAccess("DeviceLogs_3_2025");
+        Sql("insert into DeviceLogs_3_2025(DeviceId, UserId, LogDate, Direction, AttDirection, WorkCode, IsApproved) values(1, @p0, '2025-03-04 09:00', 'in', 'in', '0', 0)", code);
         string q = "?IsAdmin=false&FromDate=2025-03-01&ToDate=2025-03-31&UserId=" + user + "&EmployeeCode=" + code + "&EmployeeName=";
         Assert.Contains("\"EmployeeCode\":\"" + code + "\"", Call(HttpMethod.Post, "api/WebApi/GetAllLeaveEntries" + q + "&LeaveTypeId=3", ""));
         Assert.StartsWith("200 [", Call(HttpMethod.Post, "api/WebApi/GetAttRegularizationEnrties" + q, ""));
-        Assert.StartsWith("200 [", Call(HttpMethod.Post, "api/WebApi/GetPendingApproval" + q, ""));
+        string pending = Call(HttpMethod.Post, "api/WebApi/GetPendingApproval" + q, "");
+        Assert.Contains("\"ApplicationType\":\"Leave Regularize\",\"EmployeeId\":\"" + employee + "\"", pending);
+        Assert.Contains("\"ApplicationType\":\"Attendance Regularize\",\"EmployeeId\":\"" + employee + "\"", pending);
     }
 
     [Fact]
