@@ -104,7 +104,21 @@ public class WebService : System.Web.Services.WebService
             return "API key is not correct";
         }
 
-        return "";
+        Hashtable objInputs = new Hashtable();
+        objInputs.Add("EmployeeId", new EmployeeDAL().GetEmployeeIdByEmployeeCode(EmployeeCode));
+        objInputs.Add("SpecialEntryDate", FromDate);
+        objInputs.Add("ToDate", ToDate);
+        objInputs.Add("BeginTime", BeginTime);
+        objInputs.Add("EndTime", EndTime);
+        objInputs.Add("Duration", eTimeMate_Library.CommonFunction.DateDiff(eTimeMate_Library.DateInterval.Minute, BeginTime, EndTime));
+        objInputs.Add("IsApproved", IsApproved);
+        objInputs.Add("ApprovedBy", ApprovedBy);
+        objInputs.Add("Remarks", Remarks);
+        objInputs.Add("ApplicableSession", "All");
+        objInputs.Add("OutDoorType", OutDoorType);
+        objInputs.Add("ODApplicationStatus", IsApproved == 1 ? "Approved" : "Applied");
+        objInputs.Add("AppliedDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+        return new EmployeeSpecialEntryDAL().AssignEmployeeSpecialEntry(objInputs, "");
     }
 
     public string[] GetEmployeesIdsDepartmentIds()

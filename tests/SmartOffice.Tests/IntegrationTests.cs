@@ -149,4 +149,22 @@ public partial class ReportTests
             Assert.Contains("<Id>1</Id><Name>" + Sql("select CompanySName from Companies where CompanyId=1") + "</Name>", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "GetCompanyList", "http://tempuri.org/"));
         }
     }
+
+    [Fact]
+    public void The_integration_API_assigns_an_out_door_entry()
+    {
+        var (employee, _, code) = Employee();
+        object key = Sql("select APIKey from MasterSettings");
+        Sql("update MasterSettings set APIKey=@p0", "K" + tag);
+        undo.Add(() => Sql("update MasterSettings set APIKey=@p0", key));
+        undo.Add(() => Sql("delete from EmployeeSpecialEntries where EmployeeId=@p0", employee));
+        var entry = new[] { ("APIKey", "K" + tag), ("EmployeeCode", code), ("FromDate", Day.ToString("yyyy-MM-dd")), ("ToDate", Day.ToString("yyyy-MM-dd")), ("BeginTime", "10:00"),
+            ("EndTime", "12:30"), ("IsApproved", "0"), ("ApprovedBy", ""), ("OutDoorType", "Official"), ("Remarks", "client visit") };
+        using (var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromMinutes(5) })
+        {
+            Assert.Contains("<AssignEmployeeOutDoorEntriesResult />", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "AssignEmployeeOutDoorEntries", "http://tempuri.org/", entry));
+            Assert.Equal("10:00 12:30 150 Official Applied client visit", Convert.ToString(Sql("select concat(BeginTime,' ',EndTime,' ',Duration,' ',OutDoorType,' ',ODApplicationStatus,' ',Remarks) from EmployeeSpecialEntries where EmployeeId=@p0 and SpecialEntryDate=@p1", employee, Day)));
+            Assert.Contains(">Duplicate Entry for the Selected Date and Time<", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "AssignEmployeeOutDoorEntries", "http://tempuri.org/", entry));
+        }
+    }
 }
