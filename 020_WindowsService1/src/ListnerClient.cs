@@ -557,7 +557,18 @@ namespace WindowsService1
                 AddStaffBioData_IndigoFace(asDevId, abytRequest, ctx);
                 return;
             }
-
+            JObject o = JObject.Parse(GetStringFromBSCommBuffer(abytRequest));
+            string mEnrollNumber = o["user_id"].ToString().Trim();
+            System.Data.DataTable dtTemplates = SeprateBioInfo(abytRequest, asDevId, mEnrollNumber, ctx);
+            DataRow drPassword = dtTemplates.Select("FID='10'").FirstOrDefault();
+            DataRow drCard = dtTemplates.Select("FID='11'").FirstOrDefault();
+            string mPrivilege = o["user_privilege"].ToString().Trim() == "USER" ? "0" : "1";
+            Biometric objBiometric = new DeviceDAL().GetDeviceDetailsbySerialNumber(asDevId, "");
+            foreach (DataRow dr in dtTemplates.Select("FID<>'10' and FID<>'11'"))
+            {
+                AddUsersBio(mEnrollNumber, o["user_name"].ToString().Trim(), drPassword == null ? "" : drPassword["ParsedValue"].ToString(), drCard == null ? "" : drCard["ParsedValue"].ToString(), " ", Convert.ToInt16(mPrivilege),
+                Convert.ToInt32(dr["FID"]), dr["Templates"].ToString(), objBiometric.BiometricId.ToString(), "1900-0-0", "1900-0-0");
+            }
         }
 
         private System.Data.DataTable SeprateBioInfo(byte[] bytCmdResult, string asDevId, string mUserId, HttpListenerContext ctx)

@@ -142,19 +142,8 @@ public class ServiceTests : IDisposable
             Call(service, "OnStart", new object[] { new string[0] });
             try
             {
-                // The FK "hdata" protocol: JSON in a length-prefixed buffer, the request in headers.
-                var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + "/hdata.aspx");
-                request.Method = "POST";
-                request.Headers["request_code"] = "realtime_glog";
-                request.Headers["dev_id"] = serial;
-                request.Headers["trans_id"] = "1";
-                request.Headers["blk_no"] = "0";
                 byte[] body = BSComm("{\"user_id\":\"" + pin + "\",\"io_time\":\"" + logDate.ToString("yyyyMMddHHmmss") + "\",\"verify_mode\":\"1\",\"io_mode\":\"0\"}");
-                request.Headers["blk_len"] = body.Length.ToString();
-                request.ContentType = "application/octet-stream";
-                using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
-                using (var response = (HttpWebResponse)request.GetResponse())
-                    Assert.Equal("OK", response.Headers["response_code"]);
+                Assert.Equal("OK", PostHdata(port, serial, "realtime_glog", body));
 
                 Assert.Equal(1, Scalar<int>("select count(*) from DeviceLogs_" + logDate.ToString("M_yyyy") + " where UserId=@p0 and LogDate=@p1 and DeviceId=@p2", pin, logDate, deviceId));
             }
@@ -163,6 +152,30 @@ public class ServiceTests : IDisposable
                 Call(service, "OnStop");
             }
         });
+    }
+
+    [Fact]
+    public void SchedulerService_listener_stores_an_FK_devices_realtime_enrolment()
+    {
+        int port = FreePort();
+        SetRow("MasterSettings2", "", ("WebServerIP", "127.0.0.1"), ("WebServerPort", port.ToString()));
+        string serial = "SVC020F" + tag, pin = "88" + tag;
+        int deviceId = AddDevice(serial, "Smart2");
+        undo.Add(() => Exec("delete from EmployeesBio where DeviceId=@p0", deviceId));
+        // the user's JSON, then each template (BIN_1: finger 0) as a length-prefixed block
+        byte[] template = { 7, 8, 9 };
+        byte[] body = BSComm("{\"user_id\":\"" + pin + "\",\"user_name\":\"Enrol " + tag + "\",\"user_privilege\":\"USER\",\"enroll_data_array\":[{\"backup_number\":0,\"enroll_data\":\"BIN_1\"}]}")
+            .Concat(BitConverter.GetBytes(template.Length)).Concat(template).ToArray();
+
+        WithoutWebMode(() =>
+        {
+            var service = new WindowsService1.Service1();
+            Call(service, "OnStart", new object[] { new string[0] });
+            try { Assert.Equal("OK", PostHdata(port, serial, "realtime_enroll_data", body)); }
+            finally { Call(service, "OnStop"); }
+        });
+        // the template's bytes as "7$8$9$" (ConvertBytesToString's AppendLine leaves Mono's "\n" after each)
+        Assert.Equal("Enrol " + tag + " 0 0 7$8$9$", Scalar<string>("select concat(EmployeeName,' ',Privilege,' ',BioId,' ',Bio) from EmployeesBio where EmployeeCodeInDevice=@p0 and DeviceId=@p1", pin, deviceId)?.Replace("\n", ""));
     }
 
     [Fact]
@@ -318,6 +331,21 @@ public class ServiceTests : IDisposable
         int port = ((IPEndPoint)l.LocalEndpoint).Port;
         l.Stop();
         return port;
+    }
+
+    /// <summary>The FK "hdata" protocol: JSON in a length-prefixed buffer, the request in headers; returns the response_code.</summary>
+    static string PostHdata(int port, string serial, string requestCode, byte[] body)
+    {
+        var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + "/hdata.aspx");
+        request.Method = "POST";
+        request.Headers["request_code"] = requestCode;
+        request.Headers["dev_id"] = serial;
+        request.Headers["trans_id"] = "1";
+        request.Headers["blk_no"] = "0";
+        request.Headers["blk_len"] = body.Length.ToString();
+        request.ContentType = "application/octet-stream";
+        using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+        using (var response = (HttpWebResponse)request.GetResponse()) return response.Headers["response_code"];
     }
 
     static byte[] BSComm(string text)
