@@ -30,8 +30,9 @@ fi
 # 3. ASP.NET host and web server
 # Folders the code writes into without making them and reads back file by file (EmployeeAttendancePhoto/
 # and "Employee Photos/" ship in web/): git keeps no empty folder, and any placeholder there would be
-# read as a device's user file or a blacklisted photo.
-mkdir -p "$WEB/EmployeeBio" "$WEB/BlackListedEmployeeAttendancePhoto"
+# read as a device's punch or user file or a blacklisted photo. The site's collector reads DeviceLogs/
+# before EmployeeBio/ and stops on a missing one.
+mkdir -p "$WEB/DeviceLogs" "$WEB/EmployeeBio" "$WEB/BlackListedEmployeeAttendancePhoto"
 if [ -f "$RUN/fastcgi.pid" ] && kill -0 "$(cat "$RUN/fastcgi.pid")" 2>/dev/null; then
   echo "fastcgi-mono-server4 already running (pid $(cat "$RUN/fastcgi.pid"))"
 else

@@ -108,11 +108,14 @@ public class SchemaColumnsTests : IDisposable
     {
         string serial = SiteFixture.UniqueName("ZK");
         int device = Device(serial);
-        string root = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site");
+        string root = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site"), tick = Path.Combine(root, "CollectorTick.ashx");
+        if (!File.Exists(tick)) File.WriteAllText(tick, "<%@ WebHandler Language=\"C#\" Class=\"TestCollectorTickHandler, SmartOffice.Tests\" %>\n");
         try
         {
             Assert.Equal("200 OK", Call(HttpMethod.Post, "iclock/cdata?SN=" + serial + "&table=OPERLOG&OpStamp=9", "USER PIN=7\tName=Seven\tPri=0\tPasswd=\tCard=\tGrp=1\tTZ=0000000000000000\n"));
             Assert.Single(Directory.GetFiles(Path.Combine(root, "EmployeeBio"), "9_" + device + "_*"));
+            Assert.Equal("200 ", Call(HttpMethod.Get, "CollectorTick.ashx"));   // the site's collector, on the folders start.sh made
+            Assert.Equal("Seven", Convert.ToString(Sql("select EmployeeName from EmployeesBio where DeviceId=@p0 and EmployeeCodeInDevice='7'", device)));
 
             string photo = DateTime.Now.ToString("yyyyMMddHHmmss") + "-" + device + ".jpg";
             byte[] body = Encoding.ASCII.GetBytes("PIN=" + photo + "\nSN=" + serial + "\nsize=3\nCMD=uploadphoto\0").Concat(new byte[] { 0xFF, 0xD8, 0xFF }).ToArray();
@@ -121,6 +124,16 @@ public class SchemaColumnsTests : IDisposable
                 Assert.Equal("200 ok", (int)r.StatusCode + " " + r.Content.ReadAsStringAsync().Result);
             Assert.True(File.Exists(Path.Combine(root, "EmployeeAttendancePhoto", photo)));
         }
-        finally { Sql("delete from Devices where DeviceId=@p0", device); }
+        finally { Sql("delete from Devices where DeviceId=@p0", device); Sql("delete from EmployeesBio where DeviceId=@p0", device); }
     }
+}
+
+/// <summary>
+/// Test-only: one tick of the site's own collector (013 PushDataCollector_Service's 10 s timer, which
+/// Global.asax starts with IsRunPushService), in the site's process on its web root.
+/// </summary>
+public class TestCollectorTickHandler : IHttpHandler
+{
+    public bool IsReusable { get { return false; } }
+    public void ProcessRequest(HttpContext context) { new eTimeMate_Library.Data_Access_Layler.PushDataCollector_Service().timer1_Elapsed(null, null); }
 }

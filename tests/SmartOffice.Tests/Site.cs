@@ -107,7 +107,7 @@ public class SiteFixture : IDisposable
         Directory.CreateDirectory(to);
         foreach (var f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
         foreach (var d in Directory.GetDirectories(from))
-            if (Path.GetFileName(d) != "App_Data") CopyDirectory(d, Path.Combine(to, Path.GetFileName(d)));
+            if (Path.GetFileName(d) != "App_Data" && Path.GetFileName(d) != "DeviceLogs") CopyDirectory(d, Path.Combine(to, Path.GetFileName(d)));   // DeviceLogs/: start.sh makes it, as on a fresh site
     }
 }
 
