@@ -68,11 +68,17 @@ public class SchemaColumnsTests : IDisposable
         int employee = Id("insert into Employees(EmployeeName, EmployeeCode, EmployeeCodeInDevice, CompanyId, DepartmentId, CategoryId, Location, RecordStatus, Status, DOJ, Gender) values(@p0, @p0, @p0, 1, 1, 1, 1, 1, 'Working', '2020-01-01', 'Male')", code);
         int user = site.CreateUser(code, "Pass-1", false);
         Sql("insert into EmployeeReportingManagers(EmployeeId, ReportingManagerId, UserId) values(@p0, 0, @p1)", employee, user);
-        Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, IsApproved, Remarks) values(@p0, 3, '2025-03-03', '2025-03-03', 1, 0, 'x')", employee);
+        Id("insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, IsApproved, Remarks, LeaveApplicationStatus) values(@p0, 3, '2025-03-03', '2025-03-03', 1, 0, 'x', 'Applied')", employee);
+        Upgrade.UseTestDatabase();   // a regularization punch waiting (IsApproved 0) in the month's table
+        if (Convert.ToInt32(Sql("select count(*) from information_schema.tables where table_name='DeviceLogs_3_2025'")) == 0)
+            new eTimeMate_Library.Data_Access_Layler.DeviceDAL(new eTimeMate_Library.ClassObj.TenantDbContext(), new eTimeMate_Library.ClassObj.SystemUser { IsAdmin = 1 }).CreateDeviceLogsTableSQLAndMSAccess("DeviceLogs_3_2025");
+        Sql("insert into DeviceLogs_3_2025(DeviceId, UserId, LogDate, Direction, AttDirection, WorkCode, IsApproved) values(1, @p0, '2025-03-04 09:00', 'in', 'in', '0', 0)", code);
         string q = "?IsAdmin=false&FromDate=2025-03-01&ToDate=2025-03-31&UserId=" + user + "&EmployeeCode=" + code + "&EmployeeName=";
         Assert.Contains("\"EmployeeCode\":\"" + code + "\"", Call(HttpMethod.Post, "api/WebApi/GetAllLeaveEntries" + q + "&LeaveTypeId=3", ""));
         Assert.StartsWith("200 [", Call(HttpMethod.Post, "api/WebApi/GetAttRegularizationEnrties" + q, ""));
-        Assert.StartsWith("200 [", Call(HttpMethod.Post, "api/WebApi/GetPendingApproval" + q, ""));
+        string pending = Call(HttpMethod.Post, "api/WebApi/GetPendingApproval" + q, "");
+        Assert.Contains("\"ApplicationType\":\"Leave Regularize\",\"EmployeeId\":\"" + employee + "\"", pending);
+        Assert.Contains("\"ApplicationType\":\"Attendance Regularize\",\"EmployeeId\":\"" + employee + "\"", pending);
     }
 
     [Fact]
@@ -102,11 +108,14 @@ public class SchemaColumnsTests : IDisposable
     {
         string serial = SiteFixture.UniqueName("ZK");
         int device = Device(serial);
-        string root = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site");
+        string root = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site"), tick = Path.Combine(root, "CollectorTick.ashx");
+        if (!File.Exists(tick)) File.WriteAllText(tick, "<%@ WebHandler Language=\"C#\" Class=\"TestCollectorTickHandler, SmartOffice.Tests\" %>\n");
         try
         {
             Assert.Equal("200 OK", Call(HttpMethod.Post, "iclock/cdata?SN=" + serial + "&table=OPERLOG&OpStamp=9", "USER PIN=7\tName=Seven\tPri=0\tPasswd=\tCard=\tGrp=1\tTZ=0000000000000000\n"));
             Assert.Single(Directory.GetFiles(Path.Combine(root, "EmployeeBio"), "9_" + device + "_*"));
+            Assert.Equal("200 ", Call(HttpMethod.Get, "CollectorTick.ashx"));   // the site's collector, on the folders start.sh made
+            Assert.Equal("Seven", Convert.ToString(Sql("select EmployeeName from EmployeesBio where DeviceId=@p0 and EmployeeCodeInDevice='7'", device)));
 
             string photo = DateTime.Now.ToString("yyyyMMddHHmmss") + "-" + device + ".jpg";
             byte[] body = Encoding.ASCII.GetBytes("PIN=" + photo + "\nSN=" + serial + "\nsize=3\nCMD=uploadphoto\0").Concat(new byte[] { 0xFF, 0xD8, 0xFF }).ToArray();
@@ -115,6 +124,16 @@ public class SchemaColumnsTests : IDisposable
                 Assert.Equal("200 ok", (int)r.StatusCode + " " + r.Content.ReadAsStringAsync().Result);
             Assert.True(File.Exists(Path.Combine(root, "EmployeeAttendancePhoto", photo)));
         }
-        finally { Sql("delete from Devices where DeviceId=@p0", device); }
+        finally { Sql("delete from Devices where DeviceId=@p0", device); Sql("delete from EmployeesBio where DeviceId=@p0", device); }
     }
+}
+
+/// <summary>
+/// Test-only: one tick of the site's own collector (013 PushDataCollector_Service's 10 s timer, which
+/// Global.asax starts with IsRunPushService), in the site's process on its web root.
+/// </summary>
+public class TestCollectorTickHandler : IHttpHandler
+{
+    public bool IsReusable { get { return false; } }
+    public void ProcessRequest(HttpContext context) { new eTimeMate_Library.Data_Access_Layler.PushDataCollector_Service().timer1_Elapsed(null, null); }
 }
