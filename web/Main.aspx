@@ -59,7 +59,7 @@
                         <telerik:RadMenuItem Value="DepartmentsShift" Text="Departments Shift" NavigateUrl="~/AssignDepartmentShift.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeAttendanceLogs" Text="Employee Attendance Logs" />
                         <telerik:RadMenuItem Value="EmployeeAttendanceRegister" Text="Employee Attendance Register" />
-                        <telerik:RadMenuItem Value="EmployeeDetails" Text="Employee Details" />
+                        <telerik:RadMenuItem Value="EmployeeDetails" Text="Employee Details" NavigateUrl="~/EditEmployeeDetails.aspx?EmployeeId=0" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeDeviceLogsDashBoard" Text="Employee Device Logs Dash Board" NavigateUrl="~/EmployeeDeviceLogsDashBoard.aspx" Target="contentFrame" />
                         <telerik:RadMenuItem Value="EmployeeLeaveSummary" Text="Employee Leave Summary" />
                         <telerik:RadMenuItem Value="EmployeeProjects" Text="Employee Projects" NavigateUrl="~/EmployeesProjects.aspx" Target="contentFrame" />
@@ -316,7 +316,7 @@
                         <telerik:RadToolBarButton Value="EmployeesShift" Text="Employees Shift" NavigateUrl="~/AssignEmployeeShift.aspx" Target="contentFrame" />
                     </Buttons>
                 </telerik:RadToolBarSplitButton>
-                <telerik:RadToolBarButton Value="EmployeeDetails" Text="Employee Details" />
+                <telerik:RadToolBarButton Value="EmployeeDetails" Text="Employee Details" NavigateUrl="~/EditEmployeeDetails.aspx?EmployeeId=0" Target="contentFrame" />
                 <telerik:RadToolBarButton Value="EmployeeAttendanceRegister" Text="Employee Attendance Register" />
                 <telerik:RadToolBarButton Value="EmployeeAttendanceLogs" Text="Employee Attendance Logs" />
                 <telerik:RadToolBarSplitButton Value="DeviceManagement" Text="Device Management">
