@@ -459,7 +459,7 @@ public partial class EditEmployeeDetails : System.Web.UI.Page
             }
             try
             {
-                PCB_Photo.ImageUrl = "~/Employee Photos/" + txt_EmpCode.Text + ".jpg?time="+ System.DateTime.Now.ToString();
+                PCB_Photo.ImageUrl = ResolveUrl("~/Employee Photos/") + txt_EmpCode.Text + ".jpg?time="+ System.DateTime.Now.ToString();
             }
             catch (Exception ex)
             {
@@ -585,11 +585,11 @@ public partial class EditEmployeeDetails : System.Web.UI.Page
         {
             SettingsDAL objSettingsDAL = new SettingsDAL((TenantDbContext)null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
              objSettingsDAL.GetSettingsScaler("mastersettings", "EmployeePhotoRepository","");            
-            PCB_Photo.ImageUrl = "~/Employee Photos/" + txt_EmpCode.Text + ".jpg?time=" + System.DateTime.Now.ToString();
+            PCB_Photo.ImageUrl = ResolveUrl("~/Employee Photos/") + txt_EmpCode.Text + ".jpg?time=" + System.DateTime.Now.ToString();
         }
         catch(Exception ex)
         {
-            PCB_Photo.ImageUrl = "~/Employee Photos/noPhoto.jpg?time=" + System.DateTime.Now.ToString();
+            PCB_Photo.ImageUrl = ResolveUrl("~/Employee Photos/noPhoto.jpg") + "?time=" + System.DateTime.Now.ToString();
         }
         writeMessage("Fetch Data 7");
         var tuple = objEmployeeDAL.GetEmployeeReportingManagerIds(objEmployee.StaffId.ToString());
