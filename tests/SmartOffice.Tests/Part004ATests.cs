@@ -151,6 +151,30 @@ public class Part004ATests
         }
     }
 
+    [Fact]
+    public void A_device_is_added_and_edited_in_the_popup_its_list_opens_and_a_duplicate_is_refused()
+    {
+        string serial = SiteFixture.UniqueName("SN");
+        using (var b = Admin())
+        {
+            string url = PopupUrl(b.Get("Devices.aspx"));   // New: ShowEditForm(0)
+            var add = b.Get(url + "0");
+            Func<string, Page> save = name => b.Post(add, Part003And012Tests.Form(add, "txt_DeviceSName=" + name, "txt_DeviceFName=Gate " + serial, "txt_SerialNumber=" + serial,
+                "drp_ConnectionType=TCP / IP", "txt_IpAddress=127.0.0.1", "drp_DeviceDirection=In Device", "btn_Save=" + add.Input("btn_Save")));
+            var saved = save(serial);
+            Assert.True(saved.Html.Contains("CloseAndRebind();"), Alerts(saved));
+            int id = Convert.ToInt32(Sql("select DeviceId from Devices where SerialNumber=@p0", serial));
+            Assert.Contains("Device SerialNumber is already exists", Alerts(save(serial + "b")));
+
+            Assert.Contains("ShowEditForm('" + id + "'", HttpUtility.HtmlDecode(b.Get("Devices.aspx").Html));   // the row's Edit
+            var edit = b.Get(url + id);
+            Assert.Equal("Gate " + serial, edit.Input("txt_DeviceFName"));
+            Assert.Contains("CloseAndRebind();", b.Post(edit, Part003And012Tests.Form(edit, "drp_DeviceDirection=Out Device", "btn_Save=" + edit.Input("btn_Save"))).Html);
+            Assert.Equal("Out Device", Convert.ToString(Sql("select DeviceDirection from Devices where DeviceId=@p0", id)));
+        }
+        Sql("delete from Devices where SerialNumber=@p0", serial);
+    }
+
     // ---- punches ----
 
     [Fact]

@@ -292,7 +292,9 @@ public class Part005Tests
                 var saved = b.PostFile(form, "dlFileName", "me.png", png, Part003And012Tests.Form(form, "txt_EmpCode=" + code, "txt_EmpName=Photo " + code, "txt_DeviceCode=" + code,
                     "DTP_DOJ=2024-02-01", "DTP_DOC=2024-08-01", "DTP_DOB=1990-03-04", "rbtnlst_Gender=Male", "drp_EmployeeLocation=" + location, "drp_Status=Working", "btn_Save=" + form.Input("btn_Save")));
                 Assert.True(saved.Html.Contains("CloseAndRebind();"), Alerts(saved));
-                Assert.Equal(HttpStatusCode.OK, b.Get("Employee%20Photos/" + code + ".jpg").Status);   // the URL the employee pages show
+                Func<Page, HttpStatusCode> photo = p => b.Get(HttpUtility.HtmlDecode(Regex.Match(p.Html, "<img[^>]*id=\"PCB_Photo\"[^>]*src=\"([^\"]*)\"").Groups[1].Value)).Status;
+                Assert.Equal(HttpStatusCode.OK, photo(saved));   // the img that the page shows, after the save and on opening the employee
+                Assert.Equal(HttpStatusCode.OK, photo(b.Get("EditEmployeeDetails.aspx?EmployeeId=" + Sql("select EmployeeId from Employees where EmployeeCode=@p0", code))));
             }
         }
         finally { Sql("update MasterSettings set EmployeePhotoRepository=@p0", repository); }

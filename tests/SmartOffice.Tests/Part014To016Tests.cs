@@ -399,7 +399,7 @@ public class Part014To016Tests
 
     /// <summary>Main.aspx (014): the menu links the report pages, masters and tools that were reached
     /// only at their URLs, the tool bar's New/Department and Recalculate Attendance link their pages,
-    /// and each link opens for an administrator.</summary>
+    /// Employee Details (menu and tool bar) opens a new employee's form, and each link opens for an administrator.</summary>
     [Fact]
     public void The_main_menu_links_the_report_pages_masters_and_tools_and_each_opens()
     {
@@ -416,7 +416,8 @@ public class Part014To016Tests
             "DeviceUserChangePrivilege.aspx", "DropAttendanceLogsDeviceLogs.aspx", "SearchUserInDevices.aspx", "MismtachLeaveBalanceEmployees.aspx",
             "ImportEmployeeAttendanceOverride.aspx", "ImportEmployeeBios.aspx", "ImportEmployeeLOPReversal.aspx", "ImportHolidayList.aspx",
             "BackupAndRestoreDeviceLogs.aspx", "CheckMissedDeviceLogs.aspx", "CustomHeaderText.aspx", "SeprateEmployeeCode.aspx", "ExcellCellFormate.aspx",
-            "TakeDatabaseBakcup.aspx", "RestoreBackUpDatabase.aspx", "Roles.aspx", "FooterDetails.aspx", "ReportingManagerReminder.aspx", "Support.aspx" };
+            "TakeDatabaseBakcup.aspx", "RestoreBackUpDatabase.aspx", "Roles.aspx", "FooterDetails.aspx", "ReportingManagerReminder.aspx", "Support.aspx",
+            "EditEmployeeDetails.aspx" };
         using (var c = site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h21"), "Pass-1", true)))
         {
             string html = c.Get("Main.aspx").Html;
@@ -426,6 +427,8 @@ public class Part014To016Tests
             string[] menu = links(html.Substring(0, bar)), toolBar = links(html.Substring(bar));
             Assert.Contains("Departments.aspx", toolBar);
             Assert.Contains("Reports/RecalculateAttendance.aspx", toolBar);
+            Assert.Contains("EditEmployeeDetails.aspx?EmployeeId=0", menu);   // Employee Details: a new employee
+            Assert.Contains("EditEmployeeDetails.aspx?EmployeeId=0", toolBar);
             var failed = new StringBuilder();
             foreach (var p in menuPages)
                 foreach (var link in menu.Where(l => l.Split('?')[0] == p).DefaultIfEmpty(null))
