@@ -57,6 +57,7 @@ public partial class SeprateEmployeeCode : System.Web.UI.Page
 
     protected void btn_FillBlankLocation_Click(object sender, EventArgs e)
     {
+        new SettingsDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser).ExecuteNonQuery("UPDATE Employees SET Location=(Select LocationId from Locations Where LocationCode='None') WHERE Location=0  OR Location='' OR Location is null");
         lbl_Message.Text = "Updated Successfully..";
     }
 
