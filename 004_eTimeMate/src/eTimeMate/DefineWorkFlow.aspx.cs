@@ -58,6 +58,8 @@ namespace eTimeMate
             Telerik.Web.UI.GridDataItem dataItem =
                 (e.CommandSource as System.Web.UI.WebControls.ImageButton).NamingContainer as Telerik.Web.UI.GridDataItem;
             string ApprovalWorkFlowId = dataItem["ApprovalWorkFlowId"].Text;
+            MessageBox(new DefineWorkFlowDAL().DeleteWorkFlow(Convert.ToInt32(ApprovalWorkFlowId)));
+            Grid_DefineWorkFlow.Rebind();
         }
 
         private void MessageBox(string str, string InformationIcon = "Failure")
