@@ -81,9 +81,9 @@ public partial class EmployeesCompOffAccural : System.Web.UI.Page
             return;
         }
 
-        eTimeMate_Library.Data_Access_Layler.EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new eTimeMate_Library.Data_Access_Layler.EmployeeLeaveEntryDAL((eTimeMate_Library.ClassObj.TenantDbContext)null, HttpContext.Current.Session["objSystemUser"] as eTimeMate_Library.ClassObj.SystemUser);
+        string strMessage = new eTimeMate_Library.Data_Access_Layler.EmployeeDAL((eTimeMate_Library.ClassObj.TenantDbContext)null, HttpContext.Current.Session["objSystemUser"] as eTimeMate_Library.ClassObj.SystemUser).DeleteCompoffRequest(Convert.ToInt32(compOffAccrualRequestId));
 
-        MessageBox("Employee Leave Entry Deleted Successfully.", "Failure");
+        MessageBox(strMessage != "" ? strMessage : "Employee Leave Entry Deleted Successfully.", "Failure");
 
         Grid_EmployeeCompOffAccrual.Rebind();
     }
