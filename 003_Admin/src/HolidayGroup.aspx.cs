@@ -86,8 +86,7 @@ public partial class HolidayGroup : Page, System.Web.SessionState.IRequiresSessi
         GridDataItem dataItem = (GridDataItem)(e.CommandSource as ImageButton).NamingContainer;
         string HolidayGroupId = dataItem["HolidayGroupId"].Text.ToString();
         HolidayGroupDAL objHolidayGroupDAL = new HolidayGroupDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        objHolidayGroupDAL.DeleteHolidayGroup(Convert.ToInt32(HolidayGroupId));
-        MessageBox("Holiday Group Deleted Successfully.", "Failure");
+        MessageBox(objHolidayGroupDAL.DeleteHolidayGroup(Convert.ToInt32(HolidayGroupId)), "Failure");
         Grid_HolidayGroup.Rebind();
     }
 
