@@ -227,7 +227,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     SelectQuery = "Select count(*)  from " + TableName + " where  IsApproved=0 and LogDate between '" + FromDate.ToString("yyyy-MM-dd") + "  00:00' and '" + ToDate.ToString("yyyy-MM-dd") + " 23:59'";
                 }
-                RowCount = RowCount + eTime_ExecuteScalarInt(SelectQuery, AccountName);
+                try
+                {
+                    RowCount = RowCount + eTime_ExecuteScalarInt(SelectQuery, AccountName);
+                }
+                catch (Exception ex) { }
                 dtM1 = dtM1.AddMonths(1);
             }
             return RowCount;
