@@ -1387,7 +1387,7 @@ namespace eTimeMate_Library
         }
 
         /// <summary>
-        /// Fills the list with the years from 2010 to next year, text and value alike.
+        /// Fills the list with the years from 2010 to next year, text and value alike, the current year selected.
         /// </summary>
         public static void LoadYear(ref DropDownList YearList)
         {
@@ -1396,6 +1396,7 @@ namespace eTimeMate_Library
             {
                 YearList.Items.Add(new ListItem(year.ToString(), year.ToString()));
             }
+            YearList.SelectedValue = DateTime.Now.Year.ToString();
         }
 
         /// <summary>
