@@ -133,6 +133,10 @@ public class Part003And012Tests
             var groups = b.Get("HolidayGroup.aspx");
             Assert.Contains("Holiday Group Deleted Successfully.", Alerts(DeleteRow(b, groups, "Grid_HolidayGroup", g)));
             Assert.Equal(0, Count("select count(*) from HolidayGroups where HolidayGroupCode=@p0", g));
+            string kept = g + "k";   // a group given to a working employee stays
+            Sql("update Employees set HolidayGroup=@p0 where EmployeeId=@p1", Id("insert into HolidayGroups(HolidayGroupCode, HolidayGroupName, Description) values(@p0, @p0, 'd')", kept), Employee(kept));
+            Assert.Contains("Employees exists in this Holiday Group, You can not delete", Alerts(DeleteRow(b, b.Get("HolidayGroup.aspx"), "Grid_HolidayGroup", kept)));
+            Assert.Equal(1, Count("select count(*) from HolidayGroups where HolidayGroupCode=@p0", kept));
 
             string sh = SiteFixture.UniqueName("S");
             Id("insert into Shifts(ShiftCode, ShiftName, BeginTime, EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus) values(@p0, @p0, '09:00', '18:00', 0, 0, 1)", sh);

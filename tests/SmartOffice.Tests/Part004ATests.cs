@@ -175,10 +175,10 @@ public class Part004ATests
             Assert.Contains("Manual Entry Assigned Successfully.", Alerts(done));
             Assert.Equal(1, Count("select count(*) from " + table + " where UserId=@p0 and LogDate=@p1", code, today + " 07:45"));
 
-            // EmployeesDeviceLogs lists the month's punches, of all verify modes or of one (BiometricVerifyMode)
+            // EmployeesDeviceLogs opens on this month and year and lists the month's punches, of all verify modes or of one (BiometricVerifyMode)
             var logs = b.Get("EmployeesDeviceLogs.aspx");
+            Assert.Contains(code, b.Post(logs, Part003And012Tests.Form(logs, "btn_Go=Go")).Html);
             Assert.DoesNotContain(code, b.Post(logs, "drp_Month=" + DateTime.Now.ToString("MM"), "drp_Year=" + DateTime.Now.Year, "drp_VerifyMode=" + Option(logs, "drp_VerifyMode", "face"), "btn_Go=Go").Html);
-            Assert.Contains(code, b.Post(logs, "drp_Month=" + DateTime.Now.ToString("MM"), "drp_Year=" + DateTime.Now.Year, "drp_VerifyMode=" + Option(logs, "drp_VerifyMode", "All"), "btn_Go=Go").Html);
 
             var delete = b.Get("DeleteDeviceLogs.aspx");
             Assert.Contains("Logs Deleted Successfully.", b.Post(delete, "drp_Company=" + company, "dtp_FromDate=" + today, "dtp_ToDate=" + today, "btn_Generate=Remove Logs").Html);

@@ -122,7 +122,7 @@ public class Part004BTests
     }
 
     [Fact]
-    public void Approval_workflows_and_shift_regularize_cut_offs_are_listed()
+    public void Approval_workflows_and_shift_regularize_cut_offs_are_listed_and_a_work_flow_deleted()
     {
         string n = SiteFixture.UniqueName("w8b");
         Sql("insert into ApprovalWorkFlow(WorkFlowName, WorkFlowDescription) values(@p0, 'two levels')", n);
@@ -131,7 +131,8 @@ public class Part004BTests
         Sql("insert into ShiftRegularizeCutOff(FromDay, ToDay, CutOffDay, IsValid, CompanyId) values(21, 20, 25, 1, @p0)", companyId);
         using (var b = Admin())
         {
-            Assert.Contains(n, b.Get("DefineWorkFlow.aspx").Html);
+            Assert.Contains("Work Flow Deleted Successfully.", Alerts(DeleteRow(b, b.Get("DefineWorkFlow.aspx"), "Grid_DefineWorkFlow", n)));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from ApprovalWorkFlow where WorkFlowName=@p0", n)));
             var cutOffs = b.Get("ShiftRegularizeCutOff.aspx");
             Assert.Matches(Regex.Escape(company) + "</td><td>21</td><td>20</td><td>25</td>", cutOffs.Html);
         }

@@ -338,7 +338,6 @@ public class Part005Tests
     [Fact]
     public void Pending_approvals_list_an_applied_leave_refuse_it_without_balance_and_approve_a_loss_of_pay_leave()
     {
-        MonthTable();   // the list counts this month's regularizations from it
         string code = SiteFixture.UniqueName("A");
         int emp = Employee(code);
         Sql("update Employees set DOR='3000-01-01' where EmployeeId=@p0", emp);   // not resigned
@@ -357,17 +356,25 @@ public class Part005Tests
             page = b.Get("PendingApproval.aspx");
             Assert.Contains("Leave Updated Successfully.", Alerts(b.Post(page, Select(page, "Grid_PendingApproval", code), "btn_Approve=Approve")));
             Assert.Equal("Approved", Convert.ToString(Sql("select LeaveApplicationStatus from EmployeeLeaveEntries where EmployeeId=@p0 and IsApproved=1", emp)));
+
+            page = b.Get("PendingApproval.aspx");   // a month without a punch has no log table
+            Assert.DoesNotMatch(Regex.Escape(code) + "(?:(?!</tr>).)*family", b.Post(page, Part003And012Tests.Form(page, "dtp_FromDate=2001-02-01", "dtp_ToDate=2001-02-28", "btn_Filter=" + page.Input("btn_Filter"))).Html);
         }
     }
 
     [Fact]
-    public void Comp_off_accrual_requests_are_listed()
+    public void Comp_off_accrual_requests_are_listed_and_one_deleted()
     {
         string code = SiteFixture.UniqueName("C");
         int emp = Employee(code);
-        Sql("insert into EmployeeCompOffRequest(EmployeeId, WOP_HPDate, Reason, IsApproved) values(@p0, '2031-02-02', 'sunday shift', 0)", emp);
+        int request = Id("insert into EmployeeCompOffRequest(EmployeeId, WOP_HPDate, Reason, IsApproved) values(@p0, '2031-02-02', 'sunday shift', 0)", emp);
         using (var b = Admin())
-            Assert.Matches(Regex.Escape(code) + "(?:(?!</tr>).)*sunday shift", b.Get("EmployeesCompOffAccural.aspx").Html);
+        {
+            var list = b.Get("EmployeesCompOffAccural.aspx");
+            Assert.Matches(Regex.Escape(code) + "(?:(?!</tr>).)*sunday shift", list.Html);
+            Assert.Contains("Employee Leave Entry Deleted Successfully.", Alerts(DeleteRow(b, list, "Grid_EmployeeCompOffAccrual", code)));
+            Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeCompOffRequest where EmployeeCompOffRequestId=@p0", request)));
+        }
     }
 
     // ---- licence and support tools ----

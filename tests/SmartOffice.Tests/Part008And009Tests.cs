@@ -296,8 +296,11 @@ public class Part008And009Tests
             Assert.Contains("Vendor Details Changed Successfully.", Alerts(b.Post(footer, Part003And012Tests.Form(footer, "txt_CompanyName=" + n, "btn_Save=" + footer.Input("btn_Save")))));
             Assert.Contains("value=\"" + n + "\"", b.Get("FooterDetails.aspx").Html);
 
+            int blank = Employee(n);   // Fill Blank Location gives an employee without one the None location
+            Sql("update Employees set Location=null where EmployeeId=@p0", blank);
             var tools = b.Get("SeprateEmployeeCode.aspx");
             Assert.Equal("Updated Successfully.", Regex.Match(b.Post(tools, "btn_FillBlankLocation=" + tools.Input("btn_FillBlankLocation")).Html, "id=\"lbl_Message\">([^<]*)<").Groups[1].Value.TrimEnd('.') + ".");
+            Assert.Equal(Convert.ToString(Sql("select LocationId from Locations where LocationCode='None'")), Convert.ToString(Sql("select Location from Employees where EmployeeId=@p0", blank)));
         }
     }
 
