@@ -51,6 +51,7 @@
         <asp:RadioButtonList ID="rbtn_GenerateType" runat="server" RepeatDirection="Horizontal">
             <asp:ListItem Text="Individual" Value="Individual" Selected="True" />
             <asp:ListItem Text="Summary" Value="Summary" />
+            <asp:ListItem Text="Reporting Manager" Value="ReportingManager" />
         </asp:RadioButtonList>
         <asp:Button ID="btn_GenerateMemo" runat="server" Text="Generate Memo" OnClick="btn_Generate_OnClick" />
         <asp:Button ID="btn_SendMail" runat="server" Text="Send Mail" OnClick="btn_SendMail_OnClick" />
