@@ -109,7 +109,7 @@ WHERE
             DateTime dtFromDate = Convert.ToDateTime(FromDate);
             DateTime dtToDate = Convert.ToDateTime(ToDate);
             FromDate = dtFromDate.ToString("yyyy-MM-dd HH:mm:ss");
-            ToDate = dtToDate.ToString("yyyy-MM-dd HH:mm:ss");
+            ToDate = dtToDate.ToString("yyyy-MM-dd") + " 23:59:59";
 
             string LogTable = "DeviceLogs_" + dtFromDate.ToString("M_yyyy");
 
