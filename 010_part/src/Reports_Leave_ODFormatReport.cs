@@ -167,19 +167,19 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 					}
 					exportString += standard_hour_cfactor.ToString() + ",";
 					computed_unit_in_hour = computed_unit_in_days * standard_hour_cfactor;
-					exportString += standard_hour_cfactor.ToString() + ",";
 					exportString += computed_unit_in_hour.ToString() + ",";
 					exportString += computed_unit_in_days.ToString() + ",";
 					exportString += "DAYS,";
 					string reason = "";
+					string expected_return_date = Convert.ToDateTime(dr["ToDate"]).AddDays(1).ToString("d/MMM/yyyy") + ",";
 					if (Convert.ToBoolean(dr["IsApproved"]))
 					{
-						exportString += computed_unit_in_hour.ToString() + ",";
+						exportString += computed_unit_in_hour.ToString() + "," + expected_return_date;
 						exportString += "AUTH,";
 					}
 					else
 					{
-						exportString += "0,";
+						exportString += "0," + expected_return_date;
 						exportString += "Not AUTH,";
 						reason = dr["Reason"].ToString() + ",";
 					}
