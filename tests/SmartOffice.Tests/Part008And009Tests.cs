@@ -407,7 +407,7 @@ public class Part008And009Tests
     // ---- stand-ins that keep what they receive ----
 
     /// <summary>An SMTP server on 127.0.0.1 that accepts every message and keeps its envelope and data.</summary>
-    sealed class SmtpStandIn : IDisposable
+    internal sealed class SmtpStandIn : IDisposable
     {
         // a port the page's Int16 port field takes
         public readonly int Port = SiteFixture.Port + 2200;
