@@ -418,6 +418,56 @@ public class Part004BTests
         Assert.Equal("PostgreSQL|" + table + "|" + code + "|log_datetime", Convert.ToString(Sql("select DatabaseType + '|' + TableNameMappedField + '|' + EmployeeCodeMappedField + '|' + LogDateTimeMappedField from ParallelDatabaseExportDetails")));
     }
 
+    [Fact]
+    public void Parallel_export_to_sql_server_saves_the_log_and_download_date_columns_and_the_collector_copies_a_punch_into_them()
+    {
+        // the target database behind the stand-in, made as the README says: start-db.sh with STANDIN_DB and the table's script
+        string target = DatabaseFixture.DatabaseName + "_" + SiteFixture.UniqueName("export"), script = Path.GetTempFileName(), pin = new Random().Next(100000, 999999).ToString();
+        string site = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/services", target);
+        File.WriteAllText(script, "CREATE TABLE punches (emp_code varchar(20), log_date datetime, log_datetime datetime, download_date datetime)");
+        var start = new ProcessStartInfo("bash", Path.Combine(DatabaseFixture.RepoRoot, "stubs/SqlServerStandIn/start-db.sh") + " " + script) { UseShellExecute = false, RedirectStandardOutput = true };
+        start.EnvironmentVariables["STANDIN_DB"] = target;
+        using (var p = Process.Start(start)) Assert.Contains("1 batch(es) applied", p.StandardOutput.ReadToEnd());
+        try
+        {
+            var fields = new[] { "chk_IsParallelDatabaseExport=on", "drp_DatabaseType=SQL Server", "drp_AuthenticationType=SQL Server Authentication",
+                "txt_DatabaseServer=127.0.0.1,1433", "txt_DatabaseName=" + target, "txt_UserName=smartoffice", "txt_Password=smartoffice", "txt_TableName=punches",
+                "txt_EmployeeCodeInDevice=emp_code", "chk_IsEmpDeviceCodeUnique=on", "txt_LogDateTime=log_datetime", "chk_IsLogDateTimeUnique=on",
+                "txt_LogDate=log_date", "txt_DownloadDate=download_date", "btn_Save=Save" };
+            using (var b = Admin())
+            {
+                // the boxes show the saved mapping: the fields not mapped here are emptied, as a user does
+                var page = b.Get("ParallelDatabaseExportDetails.aspx");
+                var emptied = Regex.Matches(page.Html, "<input [^>]*name=\"(txt_\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value + "=").Where(f => !fields.Any(x => x.StartsWith(f)));
+                Assert.Contains("Parallel Database Export Settings Saved Successfully.", Alerts(b.Post(page, emptied.Concat(fields).ToArray())));
+            }
+
+            // 018 stores a device's punch file of the site and copies the punch into the target table
+            Directory.CreateDirectory(Path.Combine(site, "DeviceLogs"));
+            File.Copy(Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/DatabaseSettings.txt"), Path.Combine(site, "DatabaseSettings.txt"));
+            int device = Id("insert into Devices(DeviceFName,DeviceSName,SerialNumber,DeviceDirection,DeviceType,ConnectionType,DeviceLocation,CompanyId,IsMEDevice,IsNonUsableDevice,DeviceModel) " +
+                "values(@p0,@p0,@p0,'System Direction(In\\Out Device)','Attendance','Push','0',1,0,0,'Smart3')", "PDE" + pin);
+            DateTime at = DateTime.Today.AddHours(8);
+            File.WriteAllText(Path.Combine(site, "DeviceLogs", device + "_1_" + at.ToString("yyyy-MM-dd HH-mm-ss") + "_" + DateTime.Now.Ticks),
+                device + "," + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "," + pin + "," + at.ToString("yyyy-MM-dd HH:mm:ss") + ",in,in,0,0,1,0,0,1,0,0\r\n");
+            File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "WebPath.txt", site + Environment.NewLine);
+            var service = new PushDataCollectorService.SmartOffice_PushDataCollectorService();
+            ServiceTests.Call(service, "OnStart", new object[] { new string[0] });
+            try { ServiceTests.WaitUntil(() => Psql(target, "select 1 from punches;").Trim() == "1", 120); }
+            finally { ServiceTests.Call(service, "OnStop"); }
+            Assert.StartsWith(pin + "|" + at.ToString("yyyy-MM-dd") + " 00:00:00|" + at.ToString("yyyy-MM-dd HH:mm:ss") + "|" + DateTime.Today.ToString("yyyy-MM-dd"),
+                Psql(target, "select emp_code || '|' || log_date || '|' || log_datetime || '|' || download_date from punches;"));
+            Sql("delete from Devices where DeviceId=@p0", device);
+        }
+        finally
+        {
+            Sql("update ParallelDatabaseExportDetails set IsParallelDatabaseExport=0");
+            Psql("postgres", "DROP DATABASE \"" + target + "\" WITH (FORCE);");
+            if (Directory.Exists(site)) Directory.Delete(site, true);
+            File.Delete(script);
+        }
+    }
+
     static string Psql(string db, string sql)
     {
         var psi = new ProcessStartInfo("su", "postgres -c \"psql -d " + db + " -At\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };

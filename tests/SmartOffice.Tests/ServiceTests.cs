@@ -285,7 +285,7 @@ public class ServiceTests : IDisposable
         finally { eTimeMate.DatabaseGlobal.IsWebApplication = web; }
     }
 
-    static object Call(object target, string method, params object[] args)
+    internal static object Call(object target, string method, params object[] args)
     {
         var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
         try { return m.Invoke(target, args); }
@@ -301,7 +301,7 @@ public class ServiceTests : IDisposable
         return path;
     }
 
-    static void WaitUntil(Func<bool> done, int seconds)
+    internal static void WaitUntil(Func<bool> done, int seconds)
     {
         var end = DateTime.Now.AddSeconds(seconds);
         while (!done())
