@@ -207,6 +207,31 @@ public class Part006Tests
     }
 
     [Fact]
+    public void The_import_pages_file_format_links_answer_the_header_lines_and_the_shift_format_imports_with_a_row_added()
+    {
+        var headers = new[] {
+            ("ImportEmployeeDetails.aspx?ActionName=ImportEmployeeDetails", "EmployeeCode,EmployeeName,DeviceCode,Company,Department,Location,Designation,Grade,Team,Category,EmploymentType,Gender,DOJ,DOC,DOB,RFID,UIDNo,PANNo,VoterIdNo,Status,DOR,HolidayGroup,ShiftGroupCode,ReportingManagerList"),
+            ("ImportEmployeeDetails.aspx?ActionName=ImportEmployeeOtherDetails", "EmployeeCode,FatherName,MotherName,ResidentialAddress,PermanentAddress,ContactNo,Email,DOB,PlaceOfBirth,Nomenee1,Nomenee2,Remarks,BloodGroup"),
+            ("ImportEmployeeLeaveEntries.aspx", "EmployeeCode,LeaveStatus,LeaveTypeCode,FromDate,ToDate,IsApproved,ContactNumber,Remarks,IsAutoDeduct,ApplicableSession"),
+            ("ImportEmployeeShift.aspx", "EmployeeCode,ShiftCode,StartDate,EndDate") };
+        string code = SiteFixture.UniqueName("E"), shift = SiteFixture.UniqueName("S").Substring(0, 8), format = null;
+        int emp = Employee(code);
+        int shiftId = Id("insert into Shifts(ShiftName, ShiftCode, BeginTime, EndTime, ShiftDuration, RecordStatus, IsNonUsableShift) values(@p0, @p0, '09:00', '18:00', 540, 1, 0)", shift);
+        using (var b = Admin())
+        {
+            foreach (var (page, header) in headers)
+            {
+                string href = HttpUtility.HtmlDecode(Regex.Match(b.Get(page).Html, "<a id=\"lnk_FileFormat\"[^>]*href=\"([^\"]*)\"").Groups[1].Value);
+                format = b.Get(href).Html;
+                Assert.Equal(header + "\r\n", format);
+            }
+            var done = b.PostFile(b.Get("ImportEmployeeShift.aspx"), "fleup_Path", "EmployeeShift.csv", Csv(format + code + "," + shift + ",2031-04-07,2031-04-08\r\n"), "btn_Import=Import");
+            Assert.Contains("Total 1Records Imported Successfully.", Alerts(done));
+        }
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeShift where EmployeeId=@p0 and ShiftId=@p1 and Shiftdate='2031-04-07' and ToDate='2031-04-08'", emp, shiftId)));
+    }
+
+    [Fact]
     public void Selected_employee_fields_are_exported_and_imported_from_csv()
     {
         string code = SiteFixture.UniqueName("E");
