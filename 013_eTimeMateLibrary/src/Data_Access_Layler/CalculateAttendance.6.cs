@@ -205,10 +205,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
                 else
                 {
-                    // In the normal mode, only logs inside the shift begin and end window are
-                    // taken, sorted by time. Then punches that are too close together are removed.
-                    DataTable dt = Employee_DeviceLogsDetails.Where(q => q.Field<DateTime>("LogDate") >= App_Shift_BeginTime
-                                    && q.Field<DateTime>("LogDate") <= App_Shift_EndTime)
+                    // In the normal mode, a static shift takes the logs from its begin minus the
+                    // begin allowance on (the static window below cuts their end), any other shift
+                    // the logs inside its begin and end, sorted by time. Then punches that are too
+                    // close together are removed.
+                    DataTable dt = Employee_DeviceLogsDetails.Where(q => App_Shift_ShiftScheduleType == "Static" ? q.Field<DateTime>("LogDate") >= App_Shift_BeginTime.AddMinutes(-App_Shift_PunchBeginDuration)
+                                    : q.Field<DateTime>("LogDate") >= App_Shift_BeginTime && q.Field<DateTime>("LogDate") <= App_Shift_EndTime)
                                     .OrderBy(q => q.Field<DateTime>("LogDate")).ToList().CopyToDataTableOrEmpty(Master_DeviceLogsDetails);
                     objAttCalculationPunchDataView = new DataView(dt);
                     objAttCalculationPunchDataView.AllowDelete = true;
@@ -236,11 +238,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 if (App_Shift_ShiftScheduleType == "Static")
                 {
-                    // This keeps only punches inside the window from begin minus
-                    // PunchBeginDuration up to end plus PunchEndDuration, the end included as in
-                    // the selection above. When no punch qualifies, the result is an empty view,
-                    // not a null one.
-                    var EmployeePunch = objAttCalculationPunchDataView.ToTable().AsEnumerable().Where(q => q.Field<DateTime>("LogDate") >= App_Shift_BeginTime.AddMinutes(-PunchBeginDuration) && q.Field<DateTime>("LogDate") <= App_Shift_EndTime.AddMinutes(App_Shift_PunchEndDuration));
+                    // This keeps only punches from begin minus PunchBeginDuration on; they are cut
+                    // below at end plus PunchEndDuration, worked out there when the shift sets none.
+                    // When no punch qualifies, the result is an empty view, not a null one.
+                    var EmployeePunch = objAttCalculationPunchDataView.ToTable().AsEnumerable().Where(q => q.Field<DateTime>("LogDate") >= App_Shift_BeginTime.AddMinutes(-PunchBeginDuration));
                     if (EmployeePunch.Count() > 0)
                     {
                         objAttCalculationPunchDataView = EmployeePunch.CopyToDataTable().DefaultView;
