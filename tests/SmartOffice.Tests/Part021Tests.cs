@@ -528,6 +528,37 @@ public class Part021Tests
         Assert.Contains("Attendance is not yet Calculated for the selected Date.", page.Html);
     }
 
+    /// <summary>A present day calculated from punches (the menu's recalculation page, for a department of the employee's own) is
+    /// overridden to a half day from the team requests list's Att Override row; no page files the request: its row is written (issue 26.2).</summary>
+    [Fact]
+    public void Manager_overrides_a_calculated_day_from_the_team_requests()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        string day = DateTime.Today.ToString("yyyy-MM-dd"), table = "AttendanceLogs_" + DateTime.Today.ToString("M_yyyy"), device = "26" + emp.Id;   // the calculation takes numeric device codes only
+        Sql("update Employees set DepartmentId=@p0, EmployeeCodeInDevice=@p2, ShiftType='Single Shift in a Day', DOR='3000-01-01' where EmployeeId=@p1", Id("insert into Departments(DepartmentFName, DepartmentSName, RecordStatus) values(@p0, @p0, 1)", emp.Login), emp.Id, device);
+        Sql("insert into EmployeeShift(EmployeeId, ShiftDate, ToDate, ShiftId, IsApproved) values(@p0, @p1, @p1, 5, 1)", emp.Id, day);   // the general shift, as ReportTests give it
+        new eTimeMate_Library.Data_Access_Layler.DeviceDAL(null, null).AddPushDeviceLogs(new System.Text.StringBuilder(string.Concat(new[] { "09:00:00,in,in", "18:00:00,out,out" }.Select(p => "5," + day + " 09:05," + device + "," + day + " " + p + ",,0,1,0,0,1,0,0\r\n"))), day, "5", "0");
+        using (var admin = new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h26"), "Pass-1", true))))
+        {
+            var page = admin.Get("Reports/RecalculateAttendance.aspx");
+            admin.Post(page, ReportTests.Checked(page, "lst_Department", emp.Login), "dtp_FromDate=" + day, "dtp_ToDate=" + day, "btn_Calculate=Calculate");
+        }
+        Assert.Equal("P 09:00:00 18:00:00", Sql("select concat(StatusCode,' ',InTime,' ',OutTime) from " + table + " where EmployeeId=@p0", emp.Id));
+        Sql("insert into PreserveEmployeeAttendance(AttendanceDate, ToDate, EmployeeId, Remarks, AttStatus, AppStatus) values(@p0, @p0, @p1, 'left at noon', 'Half Day', 'Applied')", day, emp.Id);
+
+        var boss = SignedIn(manager.Login);
+        var requests = Nav(boss, "Team Requests To Be Approved");
+        string row = Request(boss, requests, "Att Override", emp.Id);
+        var approval = FormOf(requests, "ApproveDeclineAttendanceOverride");
+        approval.Fields["EmployeeId"] = Value(row, "EmployeeId");
+        approval.Fields["AttendanceDate"] = Value(row, "StrControllerFromDate");
+        approval.Fields["ToDate"] = Value(row, "StrControllerToDate");
+        approval.Fields["AttStatus"] = Value(row, "OutDoorType");
+        Assert.Contains("Approved Successfully.", Post(boss, approval.Url, approval.Fields).Html);
+        Assert.Equal("½P 0.5", Sql("select concat(StatusCode,' ',Present) from " + table + " where EmployeeId=@p0", emp.Id));
+    }
+
     [Fact]
     public void Filter_dates_run_from_the_attendance_lock_day_for_a_month()
     {
