@@ -361,8 +361,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     // Finds the first override whose FD..TD range includes this day, with both
                     // ends inclusive. If several overlap, only the first in table order counts.
-                    DataRow dRcurrentDateOverride = Employee_EmployeeOverrideAttendance.Where(p => Convert.ToDateTime(p["FDAttendanceDate"]) <= Convert.ToDateTime(FomDateDateTime)
-                    && Convert.ToDateTime(FomDateDateTime) <= Convert.ToDateTime(p["TDAttendanceDate"])).FirstOrDefault();
+                    DataRow dRcurrentDateOverride = Employee_EmployeeOverrideAttendance.Where(p => Convert.ToDateTime(p["AttendanceDate"]) <= Convert.ToDateTime(FomDateDateTime)
+                    && Convert.ToDateTime(FomDateDateTime) <= Convert.ToDateTime(p["ToDate"])).FirstOrDefault();
 
 
                     DataRow dREmployee = dr;
