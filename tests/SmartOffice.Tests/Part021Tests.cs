@@ -539,11 +539,9 @@ public class Part021Tests
         Sql("update Employees set DepartmentId=@p0, EmployeeCodeInDevice=@p2, ShiftType='Single Shift in a Day', DOR='3000-01-01' where EmployeeId=@p1", Id("insert into Departments(DepartmentFName, DepartmentSName, RecordStatus) values(@p0, @p0, 1)", emp.Login), emp.Id, device);
         Sql("insert into EmployeeShift(EmployeeId, ShiftDate, ToDate, ShiftId, IsApproved) values(@p0, @p1, @p1, 5, 1)", emp.Id, day);   // the general shift, as ReportTests give it
         new eTimeMate_Library.Data_Access_Layler.DeviceDAL(null, null).AddPushDeviceLogs(new System.Text.StringBuilder(string.Concat(new[] { "09:00:00,in,in", "18:00:00,out,out" }.Select(p => "5," + day + " 09:05," + device + "," + day + " " + p + ",,0,1,0,0,1,0,0\r\n"))), day, "5", "0");
-        using (var admin = new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h26"), "Pass-1", true))))
-        {
-            var page = admin.Get("Reports/RecalculateAttendance.aspx");
-            admin.Post(page, ReportTests.Checked(page, "lst_Department", emp.Login), "dtp_FromDate=" + day, "dtp_ToDate=" + day, "btn_Calculate=Calculate");
-        }
+        var admin = new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h26"), "Pass-1", true)));
+        Action<string> recalculate = from => { var page = admin.Get("Reports/RecalculateAttendance.aspx"); admin.Post(page, ReportTests.Checked(page, "lst_Department", emp.Login), "dtp_FromDate=" + from, "dtp_ToDate=" + day, "btn_Calculate=Calculate"); };
+        recalculate(day);
         Assert.Equal("P 09:00:00 18:00:00", Sql("select concat(StatusCode,' ',InTime,' ',OutTime) from " + table + " where EmployeeId=@p0", emp.Id));
         Sql("insert into PreserveEmployeeAttendance(AttendanceDate, ToDate, EmployeeId, Remarks, AttStatus, AppStatus) values(@p0, @p0, @p1, 'left at noon', 'Half Day', 'Applied')", day, emp.Id);
 
@@ -557,6 +555,11 @@ public class Part021Tests
         approval.Fields["AttStatus"] = Value(row, "OutDoorType");
         Assert.Contains("Approved Successfully.", Post(boss, approval.Url, approval.Fields).Html);
         Assert.Equal("½P 0.5", Sql("select concat(StatusCode,' ',Present) from " + table + " where EmployeeId=@p0", emp.Id));
+        DateTime before = DateTime.Today.AddDays(-1);   // a recalculation over the overridden day keeps it and works out the others
+        recalculate(before.ToString("yyyy-MM-dd"));
+        admin.Dispose();
+        Assert.Equal("½P 0.5", Sql("select concat(StatusCode,' ',Present) from " + table + " where EmployeeId=@p0 and AttendanceDate=@p1", emp.Id, day));
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from AttendanceLogs_" + before.ToString("M_yyyy") + " where EmployeeId=@p0 and AttendanceDate=@p1", emp.Id, before)));
     }
 
     [Fact]
