@@ -41,24 +41,10 @@ public partial class AddEditDeviceDetails : System.Web.UI.Page
         string result = objDeviceDAL.AddorEditDevice(htable, OldDeviceDirection, strWhereCon);
         if (!result.ToLower().Contains("success"))
         {
-            MessageBox(result, "Failure");
+            RadWindowManager1.RadAlert(result, 400, 40, "Device Details", "");
             return;
         }
         ClientScript.RegisterStartupScript(this.GetType(), "script", "CloseAndRebind();", true);
-    }
-
-    private void MessageBox(string str, string InformationIcon = "Failure")
-    {
-        if (str.Contains("Success"))
-        {
-            InformationIcon = "Success";
-        }
-        if (InformationIcon == "Failure")
-        {
-            RadWindowManager1.RadAlert(str, 400, 40, "Device Details", "");
-        }
-        else
-            RadWindowManager1.RadAlert(str, 400, 40, "Device Details", "", "Images//success.png");
     }
 
     // A connection type or direction that the lists lack (the device import's "Tcp\IP", a device without one) selects none.
