@@ -3019,7 +3019,8 @@ CREATE TABLE WhiteListDevices (
 );
 
 -- MasterSettings: one row. The upgrade chain starts from this version. Licence and trial columns stay NULL.
-INSERT INTO MasterSettings (Version, IsDeviceCodeSame, IsFixedShift, IsAutoShift, IsAutoBackUp, AttendanceYearStartOn, IsWorkerProcess) VALUES ('Smart Office Suite 7.0', 0, 0, 0, 0, '01-Jan', 1);
+-- PunchBeginDuration: the minutes before a shift's begin whose punches count, for a shift without its own.
+INSERT INTO MasterSettings (Version, IsDeviceCodeSame, IsFixedShift, IsAutoShift, IsAutoBackUp, AttendanceYearStartOn, IsWorkerProcess, PunchBeginDuration) VALUES ('Smart Office Suite 7.0', 0, 0, 0, 0, '01-Jan', 1, 60);
 -- Roles: role 1 is the Super Admin role, which RolesDAL neither modifies nor deletes and no step
 -- inserts. The table is made here as the upgrade step makes it (that step's create is then skipped).
 CREATE TABLE Roles (RoleId int IDENTITY(1,1) NOT NULL, RoleName varchar(50) NULL, Remarks varchar(500) NULL);
