@@ -17,9 +17,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         public void IsOnSpecialOff(eTimeMate_Library.ClassObj.ProcessAttLogs objAttendanceLogs)
         {
 
-            // AttDate is compared as text, so it must already be in yyyy-MM-dd form to match the
-            // processing date.
-            DataRow[] objDataRows = Employee_EmployeeSpecialDetails.Where(x => x["AttDate"].ToString() == Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).ToString("yyyy-MM-dd")).ToArray();
+            // The rows whose SpecialEntryDate..ToDate covers the processing date.
+            DataRow[] objDataRows = Employee_EmployeeSpecialDetails.Where(x => x["ToDate"] != DBNull.Value && Convert.ToDateTime(x["SpecialEntryDate"]).Date <= Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).Date && Convert.ToDateTime(x["ToDate"]).Date >= Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).Date).ToArray();
 
             if (objDataRows != null && objDataRows.Length > 0)
             {
