@@ -129,6 +129,10 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 		}
 		StringBuilder sb = new StringBuilder();
 		sb.AppendLine(exportString);
+		// An entry of several days is selected on each of its days: it is written once, and the OD
+		// rows are numbered through the whole file.
+		HashSet<string> writtenEntryIds = new HashSet<string>();
+		int cnt = 0;
 		for (DateTime dDay = FromDate; dDay <= (DateTime)ToDate; dDay = dDay.AddDays(1))
 		{
 
@@ -142,9 +146,12 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 				filterString = "Employees.EmployeeId in(" + tmpstrEmployeeIds + ") and (SpecialEntryDate <= #" + dDay.ToString("yyyy-MM-dd") + "# and ToDate>=#" + dDay.ToString("yyyy-MM-dd") + "#)  order by Employees.EmployeeId,SpecialEntryDate";
 				dtEmployeeAttendanceSummary = objDataGridDAL.getDataGridRecords("EmployeeSpecialEntry", filterString, "", "", "");
 			}
-			int cnt = 0;
 			foreach (DataRow dr in dtEmployeeAttendanceSummary.Rows)
 			{
+				if (!writtenEntryIds.Add(dr[exportType.Equals("leave uploading format") ? "EmployeeLeaveEntryId" : "EmployeeSpecialEntryId"].ToString()))
+				{
+					continue;
+				}
 				cnt++;
 				exportString = "";
 				if (exportType.Equals("leave uploading format"))
