@@ -167,4 +167,22 @@ public partial class ReportTests
             Assert.Contains(">Duplicate Entry for the Selected Date and Time<", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "AssignEmployeeOutDoorEntries", "http://tempuri.org/", entry));
         }
     }
+
+    /// <summary>The recalculation over a day with an approved out-door entry (issue 31.2).</summary>
+    [Fact]
+    public void The_recalculation_works_out_a_day_with_an_approved_out_door_entry()
+    {
+        var (employee, department) = PunchedOnTheGeneralShift();
+        object key = Sql("select APIKey from MasterSettings");
+        Sql("update MasterSettings set APIKey=@p0", "K" + tag);
+        undo.Add(() => Sql("update MasterSettings set APIKey=@p0", key));
+        undo.Add(() => Sql("delete from EmployeeSpecialEntries where EmployeeId=@p0", employee));
+        using (var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromMinutes(5) })
+            Assert.Contains("<AssignEmployeeOutDoorEntriesResult />", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "AssignEmployeeOutDoorEntries", "http://tempuri.org/", ("APIKey", "K" + tag),
+                ("EmployeeCode", Convert.ToString(Sql("select EmployeeCode from Employees where EmployeeId=@p0", employee))), ("FromDate", Day.ToString("yyyy-MM-dd")), ("ToDate", Day.ToString("yyyy-MM-dd")),
+                ("BeginTime", "14:00"), ("EndTime", "15:30"), ("IsApproved", "1"), ("ApprovedBy", "boss"), ("OutDoorType", "Official"), ("Remarks", "client visit")));
+        using (var b = User(true))
+            Assert.StartsWith("Attendance Recalculated Successfully for Employees Count- 1.", Message(Recalculate(b, department, Day, Day, "Reports/RecalculateAttendance.aspx")));
+        Assert.Equal("P 09:00:00 18:00:00 1 09:00:00(in),14:00:00(in),15:30:00(out),18:00:00(out),", Convert.ToString(Sql("select concat(StatusCode,' ',InTime,' ',OutTime,' ',IsonSpecialOff,' ',PunchRecords) from " + AttendanceTable() + " where EmployeeId=@p0 and AttendanceDate=@p1", employee, Day)));
+    }
 }
