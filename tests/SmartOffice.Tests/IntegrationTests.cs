@@ -130,13 +130,19 @@ public class ThirdPartyIntegrationTests
 // (webservice.asmx and api/WebApi), on the started site: the employee and punches of ReportTests.
 public partial class ReportTests
 {
+    /// <summary>MasterSettings.APIKey is "K" + tag for the test, and back to its value after it.</summary>
+    void UseApiKey()
+    {
+        object key = Sql("select APIKey from MasterSettings");
+        Sql("update MasterSettings set APIKey=@p0", "K" + tag);
+        undo.Add(() => Sql("update MasterSettings set APIKey=@p0", key));
+    }
+
     [Fact]
     public void The_integration_APIs_recalculate_the_punched_day_and_list_the_companies()
     {
         var (employee, _) = PunchedOnTheGeneralShift();
-        object key = Sql("select APIKey from MasterSettings");
-        Sql("update MasterSettings set APIKey=@p0", "K" + tag);
-        undo.Add(() => Sql("update MasterSettings set APIKey=@p0", key));
+        UseApiKey();
         string day = Day.ToString("yyyy-MM-dd"), row = "select concat(StatusCode,' ',InTime,' ',OutTime,' ',LastAttendanceCalculatedFrom) from " + AttendanceTable() + " where EmployeeId=@p0 and AttendanceDate=@p1";
         using (var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromMinutes(10) })
         {
@@ -154,9 +160,7 @@ public partial class ReportTests
     public void The_integration_API_assigns_an_out_door_entry()
     {
         var (employee, _, code) = Employee();
-        object key = Sql("select APIKey from MasterSettings");
-        Sql("update MasterSettings set APIKey=@p0", "K" + tag);
-        undo.Add(() => Sql("update MasterSettings set APIKey=@p0", key));
+        UseApiKey();
         undo.Add(() => Sql("delete from EmployeeSpecialEntries where EmployeeId=@p0", employee));
         var entry = new[] { ("APIKey", "K" + tag), ("EmployeeCode", code), ("FromDate", Day.ToString("yyyy-MM-dd")), ("ToDate", Day.ToString("yyyy-MM-dd")), ("BeginTime", "10:00"),
             ("EndTime", "12:30"), ("IsApproved", "0"), ("ApprovedBy", ""), ("OutDoorType", "Official"), ("Remarks", "client visit") };
@@ -173,9 +177,7 @@ public partial class ReportTests
     public void The_recalculation_works_out_a_day_with_an_approved_out_door_entry()
     {
         var (employee, department) = PunchedOnTheGeneralShift();
-        object key = Sql("select APIKey from MasterSettings");
-        Sql("update MasterSettings set APIKey=@p0", "K" + tag);
-        undo.Add(() => Sql("update MasterSettings set APIKey=@p0", key));
+        UseApiKey();
         undo.Add(() => Sql("delete from EmployeeSpecialEntries where EmployeeId=@p0", employee));
         using (var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromMinutes(5) })
             Assert.Contains("<AssignEmployeeOutDoorEntriesResult />", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "AssignEmployeeOutDoorEntries", "http://tempuri.org/", ("APIKey", "K" + tag),
