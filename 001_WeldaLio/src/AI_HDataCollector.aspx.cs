@@ -718,7 +718,10 @@ public class AI_HdataCollector : System.Web.UI.Page, IHttpHandler
             if (!Syle.Contains("-"))
             {
                 Syle = Syle.Substring(0, 4) + "-" + Syle.Substring(4, 2) + "-" + Syle.Substring(6, 2);
-                Eyle = Eyle.Substring(0, 4) + "-" + Eyle.Substring(4, 2) + "-" + Eyle.Substring(6, 2);
+                if (!Eyle.Contains("-"))
+                {
+                    Eyle = Eyle.Substring(0, 4) + "-" + Eyle.Substring(4, 2) + "-" + Eyle.Substring(6, 2);
+                }
             }
             try
             {
@@ -838,6 +841,7 @@ public class AI_HdataCollector : System.Web.UI.Page, IHttpHandler
             sbl.AppendLine(Finger.Replace("$$FPPIN$$", userId).
                        Replace("$$FID$$", "12").
                        Replace("$$TMP$$", FaceData)
+                       .Replace("$$RealTime$$", BioSchDeleleFlag)
                        );
         }
 
@@ -846,6 +850,7 @@ public class AI_HdataCollector : System.Web.UI.Page, IHttpHandler
             sbl.AppendLine(Finger.Replace("$$FPPIN$$", userId).
                        Replace("$$FID$$", "15").
                        Replace("$$TMP$$", PhotoData)
+                       .Replace("$$RealTime$$", BioSchDeleleFlag)
                        );
         }
 
@@ -1204,8 +1209,9 @@ public class AI_HdataCollector : System.Web.UI.Page, IHttpHandler
         ctx.Response.ContentType = "application/octet-stream";
         if (!string.IsNullOrWhiteSpace(JsonStr))
         {
-            ctx.Response.AddHeader("Content-Length", Convert.ToString(JsonStr.Length));
-            ctx.Response.Write(JsonStr);
+            byte[] abytJson = Encoding.UTF8.GetBytes(JsonStr);
+            ctx.Response.AddHeader("Content-Length", Convert.ToString(abytJson.Length));
+            ctx.Response.BinaryWrite(abytJson);
         }
         ctx.Response.Flush();
     }
