@@ -697,9 +697,10 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
                     strStartValidStr = strStartValidStr.Substring(0, 4) + "-" +
                                        strStartValidStr.Substring(4, 2) + "-" +
                                        strStartValidStr.Substring(6, 2);
-                    strEndValidStr = strEndValidStr.Substring(0, 4) + "-" +
-                                     strEndValidStr.Substring(4, 2) + "-" +
-                                     strEndValidStr.Substring(6, 2);
+                    if (!strEndValidStr.Contains("-"))
+                        strEndValidStr = strEndValidStr.Substring(0, 4) + "-" +
+                                         strEndValidStr.Substring(4, 2) + "-" +
+                                         strEndValidStr.Substring(6, 2);
                 }
                 try
                 {
@@ -805,14 +806,16 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
                 if (!string.IsNullOrWhiteSpace(strFaceTemplate))
                 {
                     sb.AppendLine(_FinterPrintPackNew.Replace("$$FPPIN$$", sStaffBiometricCode)
-                        .Replace("$$FID$$", "12").Replace("$$TMP$$", strFaceTemplate));
+                        .Replace("$$FID$$", "12").Replace("$$TMP$$", strFaceTemplate)
+                        .Replace("$$RealTime$$", strSide));
                 }
 
 
                 if (!string.IsNullOrWhiteSpace(strPhotoTemplate))
                 {
                     sb.AppendLine(_FinterPrintPackNew.Replace("$$FPPIN$$", sStaffBiometricCode)
-                        .Replace("$$FID$$", "15").Replace("$$TMP$$", strPhotoTemplate));
+                        .Replace("$$FID$$", "15").Replace("$$TMP$$", strPhotoTemplate)
+                        .Replace("$$RealTime$$", strSide));
                 }
                 strLatestLogFileName = cmdportIndex + "_" + objBiometric.BiometricId + "_"
                                        + DateTime.Now.ToString("yyyyMMddHHmmssfffffff");
@@ -1008,8 +1011,9 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
         if (!string.IsNullOrWhiteSpace(JsonStr))
         {
 
-            ctx.Response.AddHeader("Content-Length", Convert.ToString(JsonStr.Length));
-            await ctx.Response.Output.WriteAsync(JsonStr);
+            var abytJson = Encoding.UTF8.GetBytes(JsonStr);
+            ctx.Response.AddHeader("Content-Length", Convert.ToString(abytJson.Length));
+            await ctx.Response.OutputStream.WriteAsync(abytJson, 0, abytJson.Length);
         }
         await ctx.Response.Output.FlushAsync();
     }
