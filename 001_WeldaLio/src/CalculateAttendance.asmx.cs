@@ -233,7 +233,7 @@ public class WebApiController : System.Web.Http.ApiController
         string DesignationId = objEmployeeDAL.GetDesignationIdByDesignationCode(Designation);
         Grade = objEmployeeDAL.GetGradeIdByGradeCode("None");
         Team = objEmployeeDAL.GetTeamIdByTeamCode("None");
-        EmployementType = objEmployeeDAL.GetEmploymentTypeByEmploymentType("None");
+        EmployementType = objEmployeeDAL.GetEmploymentTypeByEmploymentType(EmployementType);
 
         DOC = "1900-01-01"; //default
         DOJ = "1900-01-01";//default
