@@ -116,8 +116,15 @@ public class CardRegCallbackController : ApiController
                                 Replace("$$ValidToDate$$", "1900-01-01").
                                 Replace("$$QrCode$$", "");
         bodydata.AppendLine(finalDataPkt);
-        string fileName = "9999" + "_" + BiometricId + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + ".txt";
+        DateTime fileStamp = DateTime.Now;
+        string fileName = "9999" + "_" + BiometricId + "_" + fileStamp.ToString("yyyyMMddHHmmssfffffff") + ".txt";
         string filePath = AppDomain.CurrentDomain.BaseDirectory + @"EmployeeBio\" + fileName;
+        while (System.IO.File.Exists(filePath))
+        {
+            fileStamp = fileStamp.AddTicks(1);
+            fileName = "9999" + "_" + BiometricId + "_" + fileStamp.ToString("yyyyMMddHHmmssfffffff") + ".txt";
+            filePath = AppDomain.CurrentDomain.BaseDirectory + @"EmployeeBio\" + fileName;
+        }
         System.IO.File.WriteAllText(filePath, bodydata.ToString());
     }
     private static string CleanField(string value)
