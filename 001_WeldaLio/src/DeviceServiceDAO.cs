@@ -99,7 +99,7 @@ public class DeviceServiceDAO
         try
         {
 
-            dataList = GetCommandListExample(deviceInfo);
+            dataList = new List<DeviceCommandInfo01>();
 
         }
         catch (Exception e)
