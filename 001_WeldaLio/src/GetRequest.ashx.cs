@@ -59,7 +59,7 @@ public class GetRequestHandler : System.Web.UI.Page, System.Web.IHttpHandler
                     wDeviceVersion = wSplitDeviceInfo[2].ToString();
                     wdeviceTime = wSplitDeviceInfo[3].ToString();
                     wdevicePlatForm = wSplitDeviceInfo[4].ToString();
-                    if (wSplitDeviceInfo.Length >= 7)
+                    if (wSplitDeviceInfo.Length >= 9)
                     {
                         deviceIP = wSplitDeviceInfo[8].ToString();
                     }
