@@ -65,8 +65,10 @@ public class TaskResultController : ApiController
             Biometric objBiometric = DeviceDAL.GetDeviceDetailsbySerialNumberTaskResult(deviceKey, "");
             string sBiometricCommandType = DeviceDAL.GetDeviceCommandByDeviceCommandId(commandId);
 
+            string sDeleteCommandTitle = "";
             if (sBiometricCommandType == "person/delete")
             {
+                sDeleteCommandTitle = DeviceDAL.GetHysoonDeviceCommandTitleByDeviceCommandId(commandId);
                 bool bRemove = DeviceDAL.IsDeleteCommandAfterExecutionByDeviceCommandId(commandId);
                 if (bRemove)
                 {
@@ -104,7 +106,7 @@ public class TaskResultController : ApiController
                                 String sUserName = jsonPersonData["name"].ToString();
                                 String sCard = jsonPersonData["idcardNum"].ToString();
 
-                                String sQRCode = jsonResponse["qrCode"] == null ? "" : jsonResponse["qrCode"].ToString();
+                                String sQRCode = jsonPersonData["qrCode"] == null ? "" : jsonPersonData["qrCode"].ToString();
                                 objStringBuilder.AppendLine(sUserId + "\t" + sUserName + "\t" + sCard + "\t" + sQRCode);
 
 
@@ -227,9 +229,9 @@ public class TaskResultController : ApiController
                         String sUserName = json["name"].ToString();
                         String sCard = json["idcardNum"].ToString();
 
-                        String sQRCode = jsonResponse["qrCode"] == null ? "" : jsonResponse["qrCode"].ToString();
+                        String sQRCode = json["qrCode"] == null ? "" : json["qrCode"].ToString();
 
-                        String sPassword = jsonResponse["password"] == null ? "" : jsonResponse["password"].ToString();
+                        String sPassword = json["password"] == null ? "" : json["password"].ToString();
 
                         StringBuilder objStringBuilder = new StringBuilder();
                         objStringBuilder.AppendLine(sUserId + "\t" + sUserName + "\t" + sCard + "\t" + sQRCode + "\t" + sPassword);
@@ -345,7 +347,7 @@ public class TaskResultController : ApiController
 
                 else if (sBiometricCommandType.Equals("person/delete"))
                 {
-                    string sCommandTitle = DeviceDAL.GetHysoonDeviceCommandTitleByDeviceCommandId(commandId);
+                    string sCommandTitle = sDeleteCommandTitle;
                     string Title = sCommandTitle.Replace("Delete User ", "");
                     DeviceDAL.DeleteEmployeeBioDetails(Title, deviceKey);
                 }
@@ -742,6 +744,10 @@ public class TaskResultController : ApiController
                 }
             }
         }
+        if (string.IsNullOrEmpty(eventtime))
+        {
+            return;
+        }
         string sFName = objBiometric.BiometricId + "_9999_" + Convert.ToDateTime(eventtime).ToString("yyyy-MM-dd HH-mm-ss") + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfffffff");
         if (!System.IO.Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + "DeviceLogs"))
         {
@@ -766,7 +772,7 @@ public class TaskResultController : ApiController
             string is_admin = string.Empty;
             string IsFace = "No";
 
-            JArray objJArray = JArray.Parse(responsedata);
+            JArray objJArray = JArray.Parse(JObject.Parse(responsedata)["personInfos"].ToString());
             DataTable dt = new DataTable();
             dt.Columns.Add("idd", typeof(string));
             dt.Columns.Add("name", typeof(string));
