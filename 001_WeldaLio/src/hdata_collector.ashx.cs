@@ -444,7 +444,7 @@ public class HdataCollector : Page, IHttpHandler
             sLogTime = jobjRequest["log_time"].ToString();
             if (sLogTime.Length == 0)
             {
-                var response1 = Response;
+                var response1 = ctx.Response;
                 response1.AddHeader("response_code", "ERROR_INVALID_LIB_NAME");
                 response1.ContentType = "application/octet-stream";
                 response1.AddHeader("Content-Length", Convert.ToString(0));
@@ -499,7 +499,7 @@ public class HdataCollector : Page, IHttpHandler
                 {
                 }
             }
-            var response = Response;
+            var response = ctx.Response;
             response.AddHeader("response_code", "OK");
             response.ContentType = "application/octet-stream";
             response.AddHeader("Content-Length", Convert.ToString(0));
@@ -507,7 +507,7 @@ public class HdataCollector : Page, IHttpHandler
         }
         catch (Exception)
         {
-            Response.Close();
+            ctx.Response.Close();
             return;
         }
 
@@ -524,7 +524,7 @@ public class HdataCollector : Page, IHttpHandler
             GetStringAnd1stBinaryFromBSCommBuffer(bytRequest, out sRequest, out abytParam);
             if (sRequest.Length == 0)
             {
-                Response.Close();
+                ctx.Response.Close();
                 return;
             }
 
@@ -533,7 +533,7 @@ public class HdataCollector : Page, IHttpHandler
             sFKBinDataLib = jobjRequest["fk_bin_data_lib"].ToString();
             if (sFKBinDataLib.Length == 0)
             {
-                var response1 = Response;
+                var response1 = ctx.Response;
                 response1.AddHeader("response_code", "ERROR_INVALID_LIB_NAME");
                 response1.ContentType = "application/octet-stream";
                 response1.AddHeader("Content-Length", Convert.ToString(0));
@@ -562,7 +562,7 @@ public class HdataCollector : Page, IHttpHandler
         catch (Exception ex)
         {
             WriteLogFile(ex.Message, ctx);
-            Response.Close();
+            ctx.Response.Close();
         }
     }
 
