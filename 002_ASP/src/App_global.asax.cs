@@ -140,13 +140,19 @@ namespace ASP
               string CurUrl = HttpContext.Current.Request.Url.AbsolutePath.ToLower();
             // Clock-device uploads (iclock, hdata, aidata) and every /api/ path skip
             // RequestInspector, so only ordinary page requests are screened. The match is on
-            // substrings of the lower-cased path, so any page whose path contains one of these
-            // words also skips screening.
-            if (!CurUrl.Contains("iclock") && !CurUrl.Contains("hdata") && !CurUrl.Contains("aidata") && !CurUrl.Contains("/api/"))
+            // the first segment of the app-relative path, without path info.
+            if (!IsExemptPath(HttpContext.Current.Request))
             {
                 RequestInspector.BeginRequest(HttpContext.Current);
             }
 
+        }
+
+        private static bool IsExemptPath(HttpRequest request)
+        {
+            string[] segments = request.AppRelativeCurrentExecutionFilePath.ToLower().TrimStart('~', '/').Split('/');
+            string first = System.IO.Path.GetFileNameWithoutExtension(segments[0]);
+            return first == "iclock" || first == "hdata" || first == "aidata" || (segments[0] == "api" && segments.Length > 1);
         }
 
         void Application_Error(object sender, EventArgs e)
