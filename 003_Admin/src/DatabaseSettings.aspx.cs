@@ -100,7 +100,7 @@ public partial class DatabaseSettings : System.Web.UI.Page
         string OracleServiceName = txt_ServiceName.Text;
         string IsPasswordProtected = "false";
         string DatabasePasswordt = "";
-        string ConnectionBySID = "true";
+        string ConnectionBySID = chk_IsSQLClientApp.Checked.ToString().ToLower();
         string filepath = Server.MapPath("DatabaseSettings.txt");
         string[] lines = { DatabaseType, DatabaseServer, ConnectionPath, DatabaseName, AThentication, DatabaseUserName, DatabasePassword, OracleServiceName, IsPasswordProtected, DatabasePasswordt, ConnectionBySID };
         System.IO.File.WriteAllLines(filepath, lines);
@@ -181,7 +181,7 @@ public partial class DatabaseSettings : System.Web.UI.Page
         bool IsConnectionBySID = false;
         if (System.Configuration.ConfigurationManager.AppSettings["IsConnectionBySID"] != null)
         {
-            IsConnectionBySID = Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["IsConnectionBySID"] != null ? true : false);
+            IsConnectionBySID = Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["IsConnectionBySID"]);
         }
         if (DatabaseType == "MS Access")
         {
