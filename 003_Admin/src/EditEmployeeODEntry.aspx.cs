@@ -73,7 +73,7 @@ public partial class EditEmployeeODEntry : System.Web.UI.Page, System.Web.Sessio
             else
             {
                 DateTime PreviousMonth = DateTime.Now.AddMonths(-1);
-                LockDate = Convert.ToDateTime(PreviousMonth.Year + "-" + PreviousMonth.Month + "-" + day);
+                LockDate = new DateTime(PreviousMonth.Year, PreviousMonth.Month, Math.Min(day, DateTime.DaysInMonth(PreviousMonth.Year, PreviousMonth.Month)));
             }
             if (DTP_FromDate.SelectedDate <= LockDate)
             {
@@ -81,7 +81,7 @@ public partial class EditEmployeeODEntry : System.Web.UI.Page, System.Web.Sessio
                 return;
             }
         }
-        double duration = CommonFunction.DateDiff(DateInterval.Minute, dtp_BeginTime.SelectedDate.Value, Dtp_EndTime.SelectedDate.Value);
+        double duration = (dtp_BeginTime.SelectedDate.HasValue && Dtp_EndTime.SelectedDate.HasValue) ? CommonFunction.DateDiff(DateInterval.Minute, dtp_BeginTime.SelectedDate.Value, Dtp_EndTime.SelectedDate.Value) : 0;
         
         if (duration == 0 && drp_OutDoorType.Text!= "Out of Station")
         {
@@ -98,8 +98,8 @@ public partial class EditEmployeeODEntry : System.Web.UI.Page, System.Web.Sessio
         string EntryDate = Convert.ToDateTime(employeeSpecialEntry.AppliedDate).ToString("yyyy-MM-dd HH:mm");
         objInputs = new Hashtable();
         objInputs.Add("EmployeeSpecialEntryId", EmployeeSpecialEntryId);
-        objInputs.Add("BeginTime", dtp_BeginTime.SelectedTime.Value.ToString());
-        objInputs.Add("EndTime", Dtp_EndTime.SelectedTime.Value.ToString());
+        objInputs.Add("BeginTime", Convert.ToString(dtp_BeginTime.SelectedTime ?? TimeSpan.Zero));
+        objInputs.Add("EndTime", Convert.ToString(Dtp_EndTime.SelectedTime ?? TimeSpan.Zero));
         objInputs.Add("Duration", duration.ToString());
         objInputs.Add("EmployeeId", lbl_EmployeeId.Text);
         objInputs.Add("SpecialEntryDate", startDate.ToString("yyyy-MM-dd"));
