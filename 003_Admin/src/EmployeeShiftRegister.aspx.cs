@@ -118,6 +118,10 @@ public partial class EmployeeShiftRegister : System.Web.UI.Page, System.Web.Sess
         {
             strEmployeeIds = strEmployeeIds.Remove(strEmployeeIds.LastIndexOf(","));
         }
+        if (string.IsNullOrWhiteSpace(strEmployeeIds))
+        {
+            strEmployeeIds = "0";
+        }
 
         string strWhereCond = "EmployeeId in (" + strEmployeeIds + ")";
         string strWhereCondShift = "  ShiftDate between #" + FromDate + "# and #" + ToDate + "#";
@@ -266,17 +270,21 @@ public partial class EmployeeShiftRegister : System.Web.UI.Page, System.Web.Sess
         switch (e.CommandName)
         {
             case RadGrid.ExportToExcelCommandName:
+                this.IsExporting = true;
                 Grid_EmployeeShiftRegister.ExportSettings.OpenInNewWindow = true;
                 Grid_EmployeeShiftRegister.ExportSettings.ExportOnlyData = true;
                 Grid_EmployeeShiftRegister.MasterTableView.ExportToExcel();
                 break;
             case RadGrid.ExportToWordCommandName:
+                this.IsExporting = true;
                 Grid_EmployeeShiftRegister.MasterTableView.ExportToWord();
                 break;
             case RadGrid.ExportToCsvCommandName:
+                this.IsExporting = true;
                 Grid_EmployeeShiftRegister.MasterTableView.ExportToCSV();
                 break;
             case RadGrid.ExportToPdfCommandName:
+                this.IsExporting = true;
                 Grid_EmployeeShiftRegister.MasterTableView.ExportToPdf();
                 break;
         }
@@ -363,7 +371,7 @@ public partial class EmployeeShiftRegister : System.Web.UI.Page, System.Web.Sess
 
         if (!Convert.ToBoolean(oSystemUser1.IsAdmin) && !string.IsNullOrWhiteSpace(oSystemUser1.strCompanyIds))
         {
-            strCondition += " Employees.CompanyId in (" + oSystemUser1.strCompanyIds + ") and";
+            strCondition += " Employees.CompanyId in (" + oSystemUser1.strCompanyIds + ") and ";
         }
         if (!Convert.ToBoolean(oSystemUser1.IsAdmin) && !string.IsNullOrWhiteSpace(oSystemUser1.LocationIds))
         {
