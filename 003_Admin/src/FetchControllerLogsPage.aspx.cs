@@ -29,7 +29,7 @@ public partial class FetchControllerLogsPage : System.Web.UI.Page
         try
         {
 
-            ConnectToDB();
+            ConnectToDB().Dispose();
             MessageBox("Connection established successfully.", "Failure");
         }
         catch (Exception exc)
@@ -177,6 +177,10 @@ public partial class FetchControllerLogsPage : System.Web.UI.Page
             {
                 strCon = "Provider=SQLOLEDB;Data Source=" + objFetchControllerLogs.DatabaseServer + ";Initial Catalog=" + objFetchControllerLogs.DatabaseName + ";User ID=" + objFetchControllerLogs.UserName + ";Password=" + objFetchControllerLogs.DatabasePassword + ";";
             }
+        }
+        else if (drp_DatabaseType.Text == "Oracle")
+        {
+            strCon = "Provider=MSDAORA.1;Data Source=" + "(DESCRIPTION = (ADDRESS_LIST = (ADDRESS = (PROTOCOL = TCP)(HOST = " + objFetchControllerLogs.DatabaseServer + ")(PORT = " + txt_PortNumber.Text + ")))(CONNECT_DATA = (SERVER = DEDICATED)(SERVICE_NAME = " + txt_ServiceName.Text + "))); User Id =" + objFetchControllerLogs.UserName + "; Password = " + objFetchControllerLogs.DatabasePassword + ";";
         }
 
         OleDbConnection objConnection = new OleDbConnection(strCon);
