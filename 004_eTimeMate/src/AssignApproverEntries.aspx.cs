@@ -151,7 +151,7 @@ public partial class AssignApproverEntries : System.Web.UI.Page
         foreach (GridDataItem item in Grid_Employee.SelectedItems)
         {
             counter = counter + 1;
-            int EmployeeId = Convert.ToInt16(item.GetDataKeyValue("EmployeeId"));
+            int EmployeeId = Convert.ToInt32(item.GetDataKeyValue("EmployeeId"));
             EmployeeIds = EmployeeIds + EmployeeId + ",";
         }
         if (EmployeeIds.Trim() != "")
