@@ -112,7 +112,7 @@ public partial class AssignEmployeesDeviceLogs : System.Web.UI.Page
         }
         if (Convert.ToString(e.CommandArgument) == "EmployeeCode" && SortExpression != "")
         {
-            string strcc = "EmployeeId>0 order by " + SortExpression;
+            string strcc = "order by " + SortExpression;
             PopulateDataGrid(strcc);
             return;
         }
@@ -133,7 +133,7 @@ public partial class AssignEmployeesDeviceLogs : System.Web.UI.Page
             {
                 asc = " desc";
             }
-            string strcc = "EmployeeId>0 order by " + sortColumn + asc;
+            string strcc = "order by " + sortColumn + asc;
             PopulateDataGrid(strcc);
         }
 
@@ -183,12 +183,12 @@ public partial class AssignEmployeesDeviceLogs : System.Web.UI.Page
 
             if (DateTime.Now.Day >= AttLockOn)
             {
-                AttendanceDate = Convert.ToDateTime(DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + AttLockOn);
+                AttendanceDate = Convert.ToDateTime(DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + Math.Min(AttLockOn, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month)));
             }
             else
             {
                 DateTime previousMonth = DateTime.Now.AddMonths(-1);
-                AttendanceDate = Convert.ToDateTime(previousMonth.Year + "-" + previousMonth.Month + "-" + AttLockOn);
+                AttendanceDate = Convert.ToDateTime(previousMonth.Year + "-" + previousMonth.Month + "-" + Math.Min(AttLockOn, DateTime.DaysInMonth(previousMonth.Year, previousMonth.Month)));
             }
             if (dtp_FromDate.SelectedDate <= AttendanceDate)
             {
