@@ -39,6 +39,11 @@ public partial class DownloadAttLogsByEmployeeCode : System.Web.UI.Page
             Serials = Serials + SerialNumber + ",";
         }
         DeviceManagementOperationDAL objOprations = new DeviceManagementOperationDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        if (!dtp_FromDate.SelectedDate.HasValue || !dtp_ToDate.SelectedDate.HasValue)
+        {
+            MessageBox("Please select From Date and To Date.");
+            return;
+        }
         string ResultStatus = objOprations.DownloadLogsBySpecificDate(dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd"),dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd"), Serials, "");
         MessageBox(ResultStatus); 
     }
