@@ -104,6 +104,10 @@ public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page
             {
                 dtbl = foundRows.CopyToDataTable();
             }
+            else
+            {
+                dtbl = dtbl.Clone();
+            }
         }
 
         dtbl.Columns.Add("TotalCredited", typeof(double));
@@ -317,7 +321,7 @@ public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page
             return;
         }
 
-        PopulateDataGrid();
+        Grid_Employee.Rebind();
         MessageBox("Employee Leave Carry Forwarded successfully.", "Success");
     }
 
