@@ -278,15 +278,17 @@ public partial class EmployeesDeviceLogs : System.Web.UI.Page
         string strFileName = drp_Year.SelectedValue + "-" + drp_Month.SelectedValue + "-01";
 
         string csvFileName = "EmployeeDeviceLogs_" + Convert.ToDateTime(strFileName).ToString("M_yyyy") + ".csv";
-        if (File.Exists(Server.MapPath(@"~/FileUpload_PostedFile//") + csvFileName))
+        string serverCsvFilePath = Server.MapPath(@"~/FileUpload_PostedFile//") + Guid.NewGuid().ToString("N") + "_" + csvFileName;
+        if (File.Exists(serverCsvFilePath))
         {
-            File.Delete(Server.MapPath(@"~/FileUpload_PostedFile//") + csvFileName);
+            File.Delete(serverCsvFilePath);
         }
-        File.WriteAllText(Server.MapPath(@"~/FileUpload_PostedFile//") + csvFileName, sb.ToString());
+        File.WriteAllText(serverCsvFilePath, sb.ToString());
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"" + csvFileName + "\"");
-        Response.WriteFile(Server.MapPath(@"~/FileUpload_PostedFile//") + csvFileName);
+        Response.WriteFile(serverCsvFilePath, true);
+        File.Delete(serverCsvFilePath);
         Response.End();
         MessageBox("Employee Attendance Regularize Exported Successfully.", "Failure");
     }
@@ -595,11 +597,11 @@ public partial class EmployeesDeviceLogs : System.Web.UI.Page
             }
             if (StrQuery.Contains("where"))
             {
-                StrQuery = StrQuery + " and DeviceId=5 ";
+                StrQuery = StrQuery + " and Devices.DeviceId=5 ";
             }
             else
             {
-                StrQuery = StrQuery + " where DeviceId=5 ";
+                StrQuery = StrQuery + " where Devices.DeviceId=5 ";
             }
         }
         else
