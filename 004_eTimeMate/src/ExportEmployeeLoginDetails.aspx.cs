@@ -42,17 +42,20 @@ public partial class ExportEmployeeLoginDetails : System.Web.UI.Page
 
         string[] lstDataInCSVArray = strDataInCSV.Split('\n');
 
-        if (File.Exists(Server.MapPath("FileUpload_PostedFile//") + "EmployeeLoginDetails.csv"))
+        string strFilePath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeLoginDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+
+        if (File.Exists(strFilePath))
         {
-            File.Delete(Server.MapPath("FileUpload_PostedFile//") + "EmployeeLoginDetails.csv");
+            File.Delete(strFilePath);
         }
 
-        File.WriteAllText(Server.MapPath("FileUpload_PostedFile//") + "EmployeeLoginDetails.csv", strDataInCSV);
+        File.WriteAllText(strFilePath, strDataInCSV);
 
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeLoginDetails.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeLoginDetails.csv");
+        Response.WriteFile(strFilePath, true);
+        File.Delete(strFilePath);
         Response.End();
     }
 
