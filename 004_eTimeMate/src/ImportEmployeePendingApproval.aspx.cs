@@ -27,6 +27,7 @@ public partial class ImportEmployeePendingApproval : System.Web.UI.Page
         {
             WriteLog(ex.Message);
             WriteLog(ex.StackTrace);
+            MessageBox("Import failed: " + ex.Message);
         }
     }
 
@@ -36,7 +37,7 @@ public partial class ImportEmployeePendingApproval : System.Web.UI.Page
 
     protected void btn_Close_OnClick(object sender, System.EventArgs e)
     {
-        string sMyScript = @"function f(){$find(""" + ImportDialog.ClientID + @""").close(); ";
+        string sMyScript = @"function f(){$find(""" + ImportDialog.ClientID + @""").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(Page, Page.GetType(), "ShowRadWindow", sMyScript, true);
     }
 
@@ -105,7 +106,7 @@ public partial class ImportEmployeePendingApproval : System.Web.UI.Page
                         return;
                     }
 
-                    ContactOrderObject.Rows.Add(ApplicationType, EmployeeCode, StrFromDate, StrToDate, LeaveStatus, LeaveTypeName, LeaveAppliedBy, Remarks, LeaveType, EmployeeName);
+                    ContactOrderObject.Rows.Add(ApplicationType, EmployeeCode, StrFromDate, StrToDate, LeaveStatus, Remarks, LeaveType, LeaveAppliedBy, LeaveTypeName, EmployeeName);
                 }
 
 

@@ -379,7 +379,7 @@ public class Part004BTests
             Assert.Contains("Format should be yyyy-MM-dd line 1", Alerts(bad));
 
             string csv = "ApplicationType,EmployeeCode,EmployeeName,FromDate,ToDate,LeaveType,LeaveStatus,LeaveTypeName,LeaveAppliedBy,Remarks\n" +
-                "Attendance Regularize," + code + ",Emp,2031-03-04 09:15,2031-03-04,in,All,x,admin,forgot card\n";
+                "Attendance Regularize," + code + ",Emp,2031-03-04 09:15,2031-03-04,x,All,in,admin,forgot card\n";
             var done = b.PostFile(b.Get("ImportEmployeePendingApproval.aspx"), "fleup_Path", "approvals.csv", Encoding.ASCII.GetBytes(csv), "btn_Import=Import");
             Assert.Contains("Total 1 Entries Approved Successfully.", Alerts(done));
         }
