@@ -63,7 +63,7 @@ public partial class MessageSettings : System.Web.UI.Page
         htUpdateValues.Add("LateByText", txt_LateByText.Text.Trim());
         htUpdateValues.Add("EarlyByText", txt_EarlyByText.Text.Trim());
 
-        htUpdateValues.Add("SMSPassword", CommonFunction.Encrypt("smart"));
+        htUpdateValues.Add("SMSPassword", objSettingsDAL.GetSMSSettingsDetails("").SMSPassword);
         htUpdateValues.Add("SuccessStatusValue", txt_SuccessStatus.Text);
 
 
