@@ -66,7 +66,8 @@ public partial class ParallelDatabaseExportDetails : System.Web.UI.Page
 
             if (drp_DatabaseType.Text.Equals("MY SQL"))
             {
-                MySqlConnection myConnection = ConnectToDBMySQL();
+                using (MySqlConnection myConnection = ConnectToDBMySQL())
+                {
                 string qry = "SELECT 1 FROM INFORMATION_SCHEMA.STATISTICS WHERE TABLE_SCHEMA = @schema " +
                              " AND TABLE_NAME = @table " +
                              "  AND INDEX_NAME = @index";
@@ -90,6 +91,7 @@ public partial class ParallelDatabaseExportDetails : System.Web.UI.Page
                         }
                     }
                 }
+                }
             }
             else if (drp_DatabaseType.Text.Equals("PostgreSQL"))
             {
@@ -106,7 +108,7 @@ public partial class ParallelDatabaseExportDetails : System.Web.UI.Page
                             return "Index with name '" + indexName + "' already exists.";
                         }
                     }
-                    qry = "CREATE INDEX " + QuoteIdentifier(indexName, "\"", "\"") + " ON " + QuoteIdentifier(txt_TableName.Text, "\"", "\"") + " (" + QuoteColumnList(fields.ConvertAll(f => f.ToLower()), "\"", "\"") + ")";
+                    qry = "CREATE INDEX " + QuoteIdentifier(indexName.ToLower(), "\"", "\"") + " ON " + QuoteIdentifier(txt_TableName.Text.ToLower(), "\"", "\"") + " (" + QuoteColumnList(fields.ConvertAll(f => f.ToLower()), "\"", "\"") + ")";
                     using (NpgsqlCommand cmd = new NpgsqlCommand(qry, pgConnection))
                     {
                         cmd.ExecuteNonQuery();
@@ -115,7 +117,8 @@ public partial class ParallelDatabaseExportDetails : System.Web.UI.Page
             }
             else if (drp_DatabaseType.Text.Equals("SQL Server"))
             {
-                SqlConnection mySQlconn = ConnectToDB_SqLClient();
+                using (SqlConnection mySQlconn = ConnectToDB_SqLClient())
+                {
                 string qry = "SELECT 1 FROM sys.indexes i " +
                              "JOIN sys.objects o ON i.object_id = o.object_id " +
                              "WHERE i.name = @index " +
@@ -138,14 +141,16 @@ public partial class ParallelDatabaseExportDetails : System.Web.UI.Page
                 {
                     cmd.ExecuteNonQuery();
                 }
+                }
             }
             else
             {
-                OleDbConnection myConnection = ConnectToDB();
+                using (OleDbConnection myConnection = ConnectToDB())
+                {
                 string qryCheckIndexOracle = "SELECT 1 FROM USER_INDEXES WHERE INDEX_NAME = ?";
                 using (OleDbCommand checkCmd = new OleDbCommand(qryCheckIndexOracle, myConnection))
                 {
-                    checkCmd.Parameters.AddWithValue("?", indexName);
+                    checkCmd.Parameters.AddWithValue("?", indexName.ToUpperInvariant());
                     object exists = checkCmd.ExecuteScalar();
                     if (exists != null)
                     {
@@ -157,6 +162,7 @@ public partial class ParallelDatabaseExportDetails : System.Web.UI.Page
                 using (OleDbCommand cmd = new OleDbCommand(cmdText, myConnection))
                 {
                     cmd.ExecuteNonQuery();
+                }
                 }
             }
         }
@@ -200,19 +206,19 @@ public partial class ParallelDatabaseExportDetails : System.Web.UI.Page
         {
             if (drp_DatabaseType.Text.Equals("MY SQL"))
             {
-                ConnectToDBMySQL();
+                ConnectToDBMySQL().Dispose();
             }
             else if (drp_DatabaseType.Text.Equals("PostgreSQL"))
             {
-                ConnectToDBPostgreSQL();
+                ConnectToDBPostgreSQL().Dispose();
             }
             else if (drp_DatabaseType.Text.Equals("SQL Server"))
             {
-                ConnectToDB_SqLClient();
+                ConnectToDB_SqLClient().Dispose();
             }
             else
             {
-                ConnectToDB();
+                ConnectToDB().Dispose();
             }
 
             return "Connection established successfully.";
