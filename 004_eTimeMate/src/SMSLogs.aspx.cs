@@ -102,7 +102,7 @@ public partial class SMSLogs : System.Web.UI.Page
 
 
             string APIURL =
-objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", SMSPassword).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", EmployeeContactNumber).Replace("$$MessageText$$", MessageText)
+objSMSSettings.SMSURL.Replace("$$UserName$$", HttpUtility.UrlEncode(objSMSSettings.UserName)).Replace("$$Password$$", HttpUtility.UrlEncode(SMSPassword)).Replace("$$SenderId$$", HttpUtility.UrlEncode(objSMSSettings.SenderId)).Replace("$$MobileNumber$$", HttpUtility.UrlEncode(EmployeeContactNumber)).Replace("$$MessageText$$", HttpUtility.UrlEncode(HttpUtility.HtmlDecode(MessageText)))
 .Replace("##", "&");
 
             WebClient client = new WebClient();
