@@ -50,15 +50,15 @@ public partial class BlockUnblockUsersInDevice : System.Web.UI.Page
             // see it.
             if (Convert.ToBoolean(ObjSystemUser.IsAdmin) == false)
             {
+                // Visibility is reset once before the loop, so permission 331 anywhere in the
+                // list shows the box.
+                lbl_EmployeeDeviceCodes.Visible = false;
+                txt_EmployeeDeviceCodes.Visible = false;
+
                 foreach (int i in ObjSystemUser.PermissionIds)
                 {
                     short permissionId = (short)i;
 
-
-                    // Visibility is reset on every permission, so only the last permission in the
-                    // list decides. If 331 is not last, the box ends up hidden again.
-                    lbl_EmployeeDeviceCodes.Visible = false;
-                    txt_EmployeeDeviceCodes.Visible = false;
 
                     switch (permissionId)
                     {
@@ -568,9 +568,9 @@ public partial class BlockUnblockUsersInDevice : System.Web.UI.Page
 
         if (!string.IsNullOrWhiteSpace(txt_EmployeeDeviceCodes.Text))
         {
-            // Splitting on '\n' alone leaves a trailing '\r' on lines that came in with Windows
-            // line endings. That '\r' is passed into the device command unchanged.
-            arrEmployeesCodeInDevice = txt_EmployeeDeviceCodes.Text.Split('\n');
+            // Lines are split on '\n' and any '\r' from Windows line endings is trimmed from
+            // each code before it is passed into the device command.
+            arrEmployeesCodeInDevice = txt_EmployeeDeviceCodes.Text.Split('\n').Select(c => c.Trim('\r')).ToArray();
         }
 
 
