@@ -269,7 +269,8 @@ public partial class _Default : System.Web.UI.Page, System.Web.SessionState.IReq
         {
             bool includecaptcha = ConfigurationManager.AppSettings["IsIncludeCaptcha"] != null && Convert.ToBoolean(ConfigurationManager.AppSettings["IsIncludeCaptcha"]);
             WebFormsCaptcha1.Visible = lbl_EnterCaptcha.Visible = txt_CaptchaCode.Visible = includecaptcha;
-            lbl_error2.Text = (ex.Message + System.Environment.NewLine + ex.StackTrace);
+            writeMessage(ex.Message + System.Environment.NewLine + ex.StackTrace);
+            lbl_error2.Text = "Login failed. Please try again.";
         }
     }
 
