@@ -14,6 +14,8 @@ using eTimeMate_Library;
 
 public partial class ImportEmployeeAttendanceOverride : System.Web.UI.Page
 {
+    private string OverrideError = "";
+
     #region PageLoadEvents
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -61,8 +63,16 @@ public partial class ImportEmployeeAttendanceOverride : System.Web.UI.Page
                     }
                     else
                     {
+                        OverrideError = "";
                         OverrideAttendanceEntry(row[0].Trim(), row[1].Trim(), row[2].Trim(), row[3].Trim(), row[4].Trim(), row[5].Trim());
-                        Count++;
+                        if (OverrideError == "")
+                        {
+                            Count++;
+                        }
+                        else
+                        {
+                            RequiredFieldErrorString.AppendLine(OverrideError);
+                        }
                     }
                 }
             }
@@ -93,6 +103,7 @@ public partial class ImportEmployeeAttendanceOverride : System.Web.UI.Page
         eTimeMate_Library.ClassObj.Shift ShiftObj = ShiftDALObj.GetShiftDetails(Convert.ToInt32(ShiftId), "");
         if (ShiftObj.ShiftId == 0)
         {
+            OverrideError = "Shift " + ShiftCode + " is not exists for Employee " + EmployeeCode + " on " + AttendanceDate;
             return;
         }
         string ShiftBeginTime = AttendanceDate + " " + ShiftObj.BeginTime;
@@ -110,6 +121,7 @@ public partial class ImportEmployeeAttendanceOverride : System.Web.UI.Page
         {
             if (InTime == "00:00" || OutTime == "00:00")
             {
+                OverrideError = "In/Out time is required for Employee " + EmployeeCode + " on " + AttendanceDate;
                 return;
             }
         }
@@ -255,6 +267,7 @@ public partial class ImportEmployeeAttendanceOverride : System.Web.UI.Page
         if (objProcessAttLogs.StatusCode != "P" && objProcessAttLogs.StatusCode != "A" && objProcessAttLogs.StatusCode != "½P")
         {
             MessageBox("Possible Status code for Attendance Override is P,A,½P");
+            OverrideError = "Invalid Status code " + StatusCode + " for Employee " + EmployeeCode + " on " + AttendanceDate;
             return;
         }
 
@@ -344,7 +357,7 @@ public partial class ImportEmployeeAttendanceOverride : System.Web.UI.Page
     }
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        String script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        String script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         //adding the script at the end of the page
         ScriptManager.RegisterStartupScript(Page, Page.GetType(), "ShowRadWindow", script, true);
     }
