@@ -48,6 +48,10 @@ public partial class ImportEmployeeBios : System.Web.UI.Page
                     if (!string.IsNullOrWhiteSpace(row) && !row.Contains("EmployeeCode"))
                     {
                         var columns = row.Replace("\r", "").Replace("\n", "").Split(',');
+                        if (columns.Length < 6)
+                        {
+                            continue;
+                        }
                         string DeviceId = "";
                         var drs = Dt_Device.Select("SerialNumber='" + columns[4].Replace("'", "''") + "'");
                         DataRow dr = drs.FirstOrDefault();
@@ -98,7 +102,7 @@ public partial class ImportEmployeeBios : System.Web.UI.Page
 
     protected void btn_Close_Click(object sender, EventArgs e)
     {
-        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(this.Page, Page.GetType(), "ShowRadWindow", script, true);
     }
 
