@@ -131,7 +131,7 @@ public partial class ImportEmployeeLOPReversal : System.Web.UI.Page
 
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(Page, Page.GetType(), "ShowRadWindow", script, true);
     }
 }
