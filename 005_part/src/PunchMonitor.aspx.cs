@@ -69,8 +69,9 @@ public partial class PunchMonitor : System.Web.UI.Page
         // outside the range. The date literals use the # delimiters of a DataTable-style filter,
         // whose form is set by getDataGridRecords.
         strFilter = " LogDate between #" + dtp_LogDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 00:00# and #" + dtp_LogDate.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59# and ";
-        // When no employee passes the filters, EmployeeIds is empty and the clause becomes "in()".
-        strFilter += " EmployeeId in(" + EmployeeIds + ")";
+        // When no employee passes the filters, EmployeeIds is empty and the clause becomes "in(0)",
+        // which matches no employee since ids are above 0.
+        strFilter += " EmployeeId in(" + (EmployeeIds == "" ? "0" : EmployeeIds) + ")";
         strFilter += " and DeviceLogId>0 Order By LogDate Desc";
         DeviceDAL objDeviceDAL = new DeviceDAL((TenantDbContext)null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
         // Punch logs live in one table per month, named with month and year as in
