@@ -221,8 +221,19 @@ public partial class EmployeesRestrictedHolidayEntry : System.Web.UI.Page
         objEmployeeLeaveEntry.ApplicableSession = "All";
         objEmployeeLeaveEntry.LastModifiedDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
         eTimeMate_Library.Data_Access_Layler.EmployeeLeaveEntryDAL EmployeeLeaveEntryDAL = new eTimeMate_Library.Data_Access_Layler.EmployeeLeaveEntryDAL(null, HttpContext.Current.Session["objSystemUser"] as eTimeMate_Library.ClassObj.SystemUser);
+        eTimeMate_Library.ClassObj.EmployeeLeaveEntry objOriginalEntry = EmployeeLeaveEntryId > 0 ? EmployeeLeaveEntryDAL.GetEmployeeLeaveEntryDetails(Convert.ToInt32(EmployeeLeaveEntryId)) : null;
         EmployeeLeaveEntryDAL.DeleteEmployeeLeaveEntry(EmployeeLeaveEntryId);
         string strMessage = EmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryForFinalcialYear(objEmployeeLeaveEntry, "", "");
+        if (objOriginalEntry != null && !strMessage.Contains("Success"))
+        {
+            objEmployeeLeaveEntry.LeaveDate = Convert.ToDateTime(objOriginalEntry.LeaveDate).ToString("yyyy-MM-dd");
+            objEmployeeLeaveEntry.ToDate = objEmployeeLeaveEntry.LeaveDate;
+            objEmployeeLeaveEntry.IsApproved = objOriginalEntry.IsApproved;
+            objEmployeeLeaveEntry.ApprovedBy = objOriginalEntry.ApprovedBy;
+            objEmployeeLeaveEntry.Remarks = objOriginalEntry.Remarks;
+            objEmployeeLeaveEntry.Reason = objOriginalEntry.Reason;
+            EmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryForFinalcialYear(objEmployeeLeaveEntry, "", "");
+        }
         strMessage = strMessage.Replace(Environment.NewLine, ".</br>");
         strMessage = strMessage.Replace("No more leaves are available for this leave type", "does not have any restricted holiday balance");
         strMessage = strMessage.Replace("Leave Assigned Successfully", "Restricted Holiday Assigned Successfully");
