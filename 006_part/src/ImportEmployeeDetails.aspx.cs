@@ -238,7 +238,7 @@ public partial class ImportEmployeeDetails : System.Web.UI.Page
                 }
 
 
-                MessageBox("Total " + dtbl.Rows.Count + " Employees Imported Successfully.");
+                MessageBox("Total " + iDetailsInserted + " Employees Imported Successfully.");
         }
 
         #endregion
@@ -281,7 +281,7 @@ public partial class ImportEmployeeDetails : System.Web.UI.Page
     }
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        String script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        String script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", script, true);
     }
 }
