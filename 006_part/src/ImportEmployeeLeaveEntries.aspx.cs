@@ -36,8 +36,8 @@ public class ImportEmployeeLeaveEntries : System.Web.UI.Page
         if (fleup_Path.UploadedFiles.Count > 0)
         {
             Telerik.Web.UI.UploadedFile File = fleup_Path.UploadedFiles[0];
-            File.SaveAs(Server.MapPath("FileUpload_PostedFile//" + File.GetName()), true);
-            string ImportFilePath = Server.MapPath("FileUpload_PostedFile//" + File.GetName());
+            File.SaveAs(Server.MapPath("FileUpload_PostedFile//" + System.IO.Path.GetFileName(File.GetName())), true);
+            string ImportFilePath = Server.MapPath("FileUpload_PostedFile//" + System.IO.Path.GetFileName(File.GetName()));
 
             EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL(null, HttpContext.Current.Session["objSystemUser"] as eTimeMate_Library.ClassObj.SystemUser);
             var result = objEmployeeLeaveEntryDAL.ImportEmpoyeeLeaveEntries(ImportFilePath, objSystemUser.LoginName, IsAutoDeduct);
