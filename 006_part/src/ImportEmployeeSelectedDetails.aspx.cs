@@ -222,7 +222,7 @@ public partial class ImportEmployeeSelectedDetails : System.Web.UI.Page
     }
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        string scriptString = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        string scriptString = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);}; Sys.Application.add_load(f);";
 
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", scriptString, true);
     }
