@@ -71,6 +71,7 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
         {
             WriteLog(ex.Message);
             WriteLog(ex.StackTrace);
+            MessageBox(ex.Message);
         }
     }
     private string GetEmployeeIds(int UserId)
@@ -137,13 +138,13 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
         DataTable applicableEmployeeDataTable = new DataTable();
         string EmployeeIds = GetEmployeeIds(objSystemUser.UserId);
         // GetEmployeeIds already trims the trailing comma. If it returns an empty string, the
-        // filter becomes "EmployeeId in ()".
+        // filter becomes "EmployeeId in (0)", which matches no employee.
         if (EmployeeIds.EndsWith(","))
         {
             EmployeeIds = EmployeeIds.Remove(EmployeeIds.LastIndexOf(","));
         }
         string FilterCondition;
-        FilterCondition = "EmployeeId in (" + EmployeeIds + ")";
+        FilterCondition = "EmployeeId in (" + (EmployeeIds == "" ? "0" : EmployeeIds) + ")";
 
         dtemployees = objDataGridDAL.getDataGridRecords("Employee", FilterCondition);
         DataTable dtshifts = objDataGridDAL.getDataGridRecords("Shift");
@@ -174,7 +175,7 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
             DateTime sdate = Convert.ToDateTime(startdate);
             DateTime edate = Convert.ToDateTime(enddate);
             DataTable dt_schdule = new DataTable();
-            string str_schdule = "Select EmployeeShift.*,ShiftCode  from EmployeeShift  inner join Shifts on EmployeeShift.ShiftId=Shifts.ShiftId where EmployeeId=" + EmployeeId + " and (ShiftDate between #" + sdate.ToString("yyyy-MM-dd") + " 00:00:00# and #" + edate.ToString("yyyy-MM-dd") + " 23:59:59# or ToDate between #" + sdate.ToString("yyyy-MM-dd") + " 00:0:00# and #" + edate.ToString("yyyy-MM-dd") + " 23:59:59#)";
+            string str_schdule = "Select EmployeeShift.*,ShiftCode  from EmployeeShift  inner join Shifts on EmployeeShift.ShiftId=Shifts.ShiftId where EmployeeId=" + EmployeeId + " and (ShiftDate <= #" + edate.ToString("yyyy-MM-dd") + " 23:59:59# and ToDate >= #" + sdate.ToString("yyyy-MM-dd") + " 00:00:00#)";
             DataGridDAL objDataGridDAL1 = new DataGridDAL(null, System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser);
             dt_schdule = objDataGridDAL1.getDataGridRecordsWithSQL(str_schdule);
             // The cursor only advances inside the EmployeeId check. Ids come from a DataRow's
@@ -184,8 +185,8 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
                 if (EmployeeId != "")
                 {
                     // Each day takes the first shift row whose ShiftDate-to-ToDate range covers
-                    // it; the schedule query also keeps assignments that only overlap the month at
-                    // one end. A day with no covering row writes an empty cell, so every data line
+                    // it; the schedule query keeps every assignment that overlaps the month. A day
+                    // with no covering row writes an empty cell, so every data line
                     // has one column per day.
                     DataRow rowsh = dt_schdule.Select("ShiftDate<='" + Convert.ToDateTime(sdate).ToString("yyyy-MM-dd") + "' and ToDate>='" + Convert.ToDateTime(sdate).ToString("yyyy-MM-dd") + "' and EmployeeId=" + EmployeeId).FirstOrDefault();
                     if (rowsh != null)
@@ -292,7 +293,7 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
                         string Error = "";
                         // Columns 0 to 2 are code, name and location, so days start at index 3. A
                         // data row with fewer cells than the header throws IndexOutOfRange, which
-                        // the click handler catches, ending the import without a message.
+                        // the click handler catches, ending the import with the exception message.
                         for (int iCount = 3; iCount < ColLst.Count; iCount++)
                         {
 
@@ -318,6 +319,17 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
                                 // "none" would also be assigned by the block below.
                                 if (Scode.ToLower() == "none")
                                 {
+                                    AttMonthDAL objAttMonthDALNone = new AttMonthDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+                                    if (objAttMonthDALNone.IsAttendanceLockedByEmployeeId(dateval1, dateval2, Convert.ToInt32(EmpId)))
+                                    {
+                                        MessageBox("Attendance has been locked for the given date range");
+                                        return;
+                                    }
+                                    if (objAttMonthDALNone.IsShiftRegisterLocked(dateval1, dateval2, EmpId.ToString()))
+                                    {
+                                        MessageBox("Shift/WO has been locked for the given date range");
+                                        return;
+                                    }
                                     objEmployeeShiftDAL.DeleteEmployeeShiftByDateEmployeeId(EmpId.ToString(), dateval1);
                                 }
                                 if (shiftId != 0)
@@ -412,9 +424,9 @@ public class ImportEmployeeShiftMonthWise : System.Web.UI.Page, System.Web.Sessi
 
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        // The script only declares f and never calls it, so this registration does not close the
+        // The script declares f and runs it once when the client application loads, closing the
         // dialog.
-        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
 
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", script, true);
     }
