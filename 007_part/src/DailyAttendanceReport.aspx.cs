@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Data;
 using System.Linq;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Collections.Generic;
 using System.Web.Profile;
@@ -322,6 +323,8 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
                 if (!string.IsNullOrWhiteSpace(TempId))
                 {
 
+                    NewCondition = NewCondition + TempId + ",";
+                    ConditionCOunt = ConditionCOunt + 1;
                     if (ConditionCOunt == 5000 || i == TempsIds.Length)
                     {
                         NewCondition = NewCondition.Remove(NewCondition.LastIndexOf(","));
@@ -329,8 +332,6 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
                         ConditionCOunt = 0;
                         NewCondition = "";
                     }
-                    NewCondition = NewCondition + TempId + ",";
-                    ConditionCOunt = ConditionCOunt + 1;
                 }
 
             }
@@ -875,9 +876,9 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
                 }
                 if (!string.IsNullOrWhiteSpace(ZoneIds))
                 {
-                    FilterExpression += "Zones.ZoneId in (";
+                    FilterExpression += "Employees.CompanyId in (select CompanyId from Companies where ZoneId in (";
                     FilterExpression += ZoneIds;
-                    FilterExpression += "0) and ";
+                    FilterExpression += "0)) and ";
                 }
             }
 
@@ -926,7 +927,21 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
         else
         {
 
-            array_EmployeesIdsDepartmentIds[0] = new string(Request.QueryString["EmployeeIds"].ToString().Where(ch => char.IsDigit(ch) || ch == ',').ToArray());
+            FilterExpression = "Employees.EmployeeId in (" + new string(Request.QueryString["EmployeeIds"].ToString().Where(ch => char.IsDigit(ch) || ch == ',').ToArray()).Trim(',') + ")";
+            SettingsDAL objSettingsDAL = new SettingsDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+            if (objSettingsDAL.GetSettingsScalerBool("MasterSettings", "IsCheckManagerLogin", ""))
+            {
+                DataGridDAL DataGridDAL = new DataGridDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+                DataTable dt_EmpId = DataGridDAL.getDataGridRecordsWithSQL("select EmployeeId from EmployeeReportingManagers  where userid=" + objSystemUser.UserId, "");
+                string str_EmpIds = string.Join(",", dt_EmpId.Rows.Cast<DataRow>().Select(dr => dr["EmployeeId"].ToString()));
+                if (!string.IsNullOrWhiteSpace(str_EmpIds))
+                {
+                    FilterExpression += " and Employees.EmployeeId in (" + str_EmpIds + ")";
+                }
+            }
+            FilterExpression = objEmployeeDAL.GetSystemUserfilterExpression(FilterExpression, false);
+            objEmployeeDAL.GetEmployeeIdsDepartmentIds(FilterExpression, ref EmployeeIds, ref DepartmentIds, ref EmployeeCodeInDevices, ref CompanyIds);
+            array_EmployeesIdsDepartmentIds[0] = EmployeeIds.TrimEnd(',');
             array_EmployeesIdsDepartmentIds[1] = "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,24,25,26,27,28,29,30";
         }
         return array_EmployeesIdsDepartmentIds;
@@ -1040,6 +1055,13 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
         lbl_Message.Text = str;
     }
 
+    private static string CsvField(string value)
+    {
+        if (value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0)
+            return value;
+        return "\"" + value.Replace("\"", "\"\"") + "\"";
+    }
+
     public void ExportToExcel()
     {
         DataGridDAL DataGridDAL = new DataGridDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
@@ -1130,7 +1152,11 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
                         {
                             if (item != null && !string.IsNullOrWhiteSpace(item))
                             {
-                                dt_Punchrecords.Add(Convert.ToDateTime(item.Replace("(in)", "").Replace("(out)", "").Replace("()", "").Replace("ME","")));
+                                DateTime PunchTime;
+                                if (DateTime.TryParse(Regex.Replace(item.Replace("(in)", "").Replace("(out)", "").Replace("()", "").Replace("ME", ""), @"\([^)]*\)", ""), out PunchTime))
+                                {
+                                    dt_Punchrecords.Add(PunchTime);
+                                }
                             }
                         }
                         if (Break1 && !string.IsNullOrWhiteSpace(breakbegin) && !string.IsNullOrWhiteSpace(breakend))
@@ -1152,7 +1178,7 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
 
                         }
 
-                        newLine = EmpId + "," + EmpName + "," + EmpNum + "," + DeptName + "," + Convert.ToDateTime(AttendanceDate).ToString("dd-MM-yy") + "," + AttendanceDate.ToString("dddd") + "," + DayType + "," + Intime + "," + Break + "," + Break2 + "," + OutTime + "," + Resume;
+                        newLine = CsvField(EmpId) + "," + CsvField(EmpName) + "," + CsvField(EmpNum) + "," + CsvField(DeptName) + "," + Convert.ToDateTime(AttendanceDate).ToString("dd-MM-yy") + "," + AttendanceDate.ToString("dddd") + "," + DayType + "," + Intime + "," + Break + "," + Break2 + "," + OutTime + "," + CsvField(LeaveType) + "," + Resume;
                         lines.Add(newLine);
                     }
                     i++;
@@ -1165,15 +1191,16 @@ public partial class Reports_DailyAttendanceReport : System.Web.UI.Page
 
 
 
-        if (System.IO.File.Exists(Server.MapPath("~/FileUpload_PostedFile/DailyAttendanceReport.csv")))
+        string CsvPath = "~/FileUpload_PostedFile/DailyAttendanceReport_" + Session.SessionID + ".csv";
+        if (System.IO.File.Exists(Server.MapPath(CsvPath)))
         {
-            System.IO.File.Delete(Server.MapPath("~/FileUpload_PostedFile/DailyAttendanceReport.csv"));
+            System.IO.File.Delete(Server.MapPath(CsvPath));
         }
 
-        System.IO.File.WriteAllLines(Server.MapPath("~/FileUpload_PostedFile/DailyAttendanceReport.csv"), lines);
+        System.IO.File.WriteAllLines(Server.MapPath(CsvPath), lines);
         btn_Generate.Enabled = true;
         ExcelExportReportClass objExcelExportReportClass = new ExcelExportReportClass();
-        objExcelExportReportClass.ExcelFilePath = "~/FileUpload_PostedFile/DailyAttendanceReport.csv";
+        objExcelExportReportClass.ExcelFilePath = CsvPath;
         objExcelExportReportClass.ExcelFileName = "DailyAttendanceReport.csv";
         Session["objExcelExportReportClass"] = objExcelExportReportClass;
         OpenNewWindow();
