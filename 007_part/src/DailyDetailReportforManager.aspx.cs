@@ -137,7 +137,7 @@ public class DailyDetailReportforManager : System.Web.UI.Page
 
             string StatusCode = Convert.ToBoolean(row["IsonSpecialOff"]) == true ? row["StatusCode"].ToString() + "(OD)" : row["StatusCode"].ToString();
 
-            sb.AppendLine(AttendanceDate + "," + EmployeeCode + "," + EmployeeName + ","
+            sb.AppendLine(AttendanceDate + "," + EmployeeCode + "," + (EmployeeName.Contains(",") ? "\"" + EmployeeName.Replace("\"", "\"\"") + "\"" : EmployeeName) + ","
                 + ShiftCode + "," + BeginTime + "," + EndTime + ","
                 + InTime + "," + OutTime + "," + TotalDurationInHHMM + ","
                 + LateGoingInHHMM + "," + EarlyComingInHHMM + "," + OverTimeHHMM + ","
@@ -252,6 +252,11 @@ public class DailyDetailReportforManager : System.Web.UI.Page
            
 
             SystemUser objSystemUser = Session["objSystemUser"] as eTimeMate_Library.ClassObj.SystemUser;
+            if (objSystemUser == null)
+            {
+                Response.Redirect("~/Default.aspx");
+                return array_EmployeesIdsDepartmentIds;
+            }
             string strcomselect3 = "select EmployeeId from EmployeeReportingManagers " + 
               " where userid="+objSystemUser.UserId;
             DataTable dt1 = new DataTable();
@@ -290,7 +295,16 @@ public class DailyDetailReportforManager : System.Web.UI.Page
         }
         else
         {
-            array_EmployeesIdsDepartmentIds[0] = GetNumericIds(Request.QueryString["EmployeeIds"].ToString());
+            SystemUser objManagerUser = Session["objSystemUser"] as eTimeMate_Library.ClassObj.SystemUser;
+            if (objManagerUser == null)
+            {
+                Response.Redirect("~/Default.aspx");
+                return array_EmployeesIdsDepartmentIds;
+            }
+            DataGridDAL objManagerDataGridDAL = new DataGridDAL(null, objManagerUser);
+            DataTable dt_ManagedEmployees = objManagerDataGridDAL.getDataGridRecordsWithSQL("select EmployeeId from EmployeeReportingManagers where userid=" + objManagerUser.UserId, "");
+            HashSet<string> managedEmployeeIds = new HashSet<string>(dt_ManagedEmployees.Rows.Cast<DataRow>().Select(r => r["EmployeeId"].ToString().Trim()));
+            array_EmployeesIdsDepartmentIds[0] = string.Join(",", GetNumericIds(Request.QueryString["EmployeeIds"].ToString()).Split(',').Where(id => managedEmployeeIds.Contains(id)));
             array_EmployeesIdsDepartmentIds[1] = "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,24,25,26,27,28,29,30";
         }
         return array_EmployeesIdsDepartmentIds;
