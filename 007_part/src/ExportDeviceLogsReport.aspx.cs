@@ -265,7 +265,7 @@ public partial class Reports_ExportDeviceLogsReport : System.Web.UI.Page
                 {
                     if (strFormat.Split(',')[j] != "")
                     {
-                        strValue += intCount.ToString().PadLeft(Convert.ToInt32(strFormat.Split(',')[j]), Convert.ToChar(strPrefixText.Split(',')[j])) + ",";
+                        strValue += intCount.ToString().PadLeft(Convert.ToInt32(strFormat.Split(',')[j]), GetPadChar(strPrefixText.Split(',')[j])) + ",";
                     }
                     else
                     {
@@ -300,7 +300,7 @@ public partial class Reports_ExportDeviceLogsReport : System.Web.UI.Page
                 {
                     if (strFormat.Split(',')[j] != "")
                     {
-                        strValue += s[strReportValue.Split(',')[j]].ToString().PadLeft(Convert.ToInt32(strFormat.Split(',')[j]), Convert.ToChar(strPrefixText.Split(',')[j])) + ",";
+                        strValue += s[strReportValue.Split(',')[j]].ToString().PadLeft(Convert.ToInt32(strFormat.Split(',')[j]), GetPadChar(strPrefixText.Split(',')[j])) + ",";
                     }
                     else
                     {
@@ -326,7 +326,7 @@ public partial class Reports_ExportDeviceLogsReport : System.Web.UI.Page
         }
         dsShiftRoaster.Dispose();
         dt.Dispose();
-        strmergeValue = strmergeValue.Replace(",", FieldSeprator);
+        strmergeValue = sb.Replace(",", FieldSeprator).ToString();
 
         string FileName = FilePrefixText + dateFormat + "." + FileExtension;
         string exportFolder = Path.GetFullPath(Server.MapPath("~/FileUpload_PostedFile//"));
@@ -546,6 +546,11 @@ public partial class Reports_ExportDeviceLogsReport : System.Web.UI.Page
     private void MessageBox(string str)
     {
         lbl_Message.Text = str;
+    }
+
+    private static char GetPadChar(string text)
+    {
+        return text == "" ? ' ' : Convert.ToChar(text);
     }
     #endregion
 
