@@ -10,6 +10,7 @@ using Telerik.Web.UI;
 using System.Data.SqlClient;
 using System.Data;
 using System.Configuration;
+using System.Web.Security;
 
 public class FilterEmployees : System.Web.UI.Page
 {
@@ -70,7 +71,7 @@ public class FilterEmployees : System.Web.UI.Page
                 break;
         }
 
-        if (e.CommandArgument == (object)"EmployeeCode" && SortExpression != "")
+        if (Convert.ToString(e.CommandArgument) == "EmployeeCode" && SortExpression != "")
         {
             string FilterExpression = "EmployeeId>0 order by " + SortExpression;
             PopulateDataGrid(FilterExpression);
@@ -168,6 +169,9 @@ public class FilterEmployees : System.Web.UI.Page
             MessageBox("Please select at least one Employee.", "Failure");
             return;
         }
+        string targetPage = VirtualPathUtility.ToAbsolute(VirtualPathUtility.Combine(Request.CurrentExecutionFilePath, path.Split('?')[0]));
+        if (!UrlAuthorizationModule.CheckUrlAccessForPrincipal(targetPage, User, Request.HttpMethod))
+            throw new HttpException(403, "Access denied.");
         Server.Transfer(path);
     }
 
