@@ -224,6 +224,8 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
                 j = j + 1;
                 if (!string.IsNullOrWhiteSpace(item))
                 {
+                    items = items + item+",";
+                    i=i+1;
                     if (i ==5000||j== EmployeeIdsArray.Length)
                     {
                         items = items.Remove(items.LastIndexOf(","));
@@ -231,8 +233,6 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
                         i = 0;
                         items = "";
                     }
-                    items = items + item+",";
-                    i=i+1;
                 }
             }
             strWhereExpression = strWhereExpression.Remove(strWhereExpression.LastIndexOf(" or "));
@@ -355,23 +355,23 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
             strReportFileName = "MonthlyCustomizeReport1Name";
         }
 
-        if (Request.QueryString["ReportType"].Equals("MonthlyCustomizeReport1Name"))
+        if (Request.QueryString["ReportType"] == "MonthlyCustomizeReport1Name")
         {
             strReportFileName = "MonthlyCustomizeReport1Name";
         }
-        else if (Request.QueryString["ReportType"].Equals("MonthlyCustomizeReport2Name"))
+        else if (Request.QueryString["ReportType"] == "MonthlyCustomizeReport2Name")
         {
             strReportFileName = "MonthlyCustomizeReport2Name";
         }
-        else if (Request.QueryString["ReportType"].Equals("MonthlyCustomizeReport3Name"))
+        else if (Request.QueryString["ReportType"] == "MonthlyCustomizeReport3Name")
         {
             strReportFileName = "MonthlyCustomizeReport3Name";
         }
-        else if (Request.QueryString["ReportType"].Equals("MonthlyCustomizeReport4Name"))
+        else if (Request.QueryString["ReportType"] == "MonthlyCustomizeReport4Name")
         {
             strReportFileName = "MonthlyCustomizeReport4Name";
         }
-        else if (Request.QueryString["ReportType"].Equals("MonthlyCustomizeReport5Name"))
+        else if (Request.QueryString["ReportType"] == "MonthlyCustomizeReport5Name")
         {
             strReportFileName = "MonthlyCustomizeReport5Name";
         }
@@ -1005,7 +1005,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
                     var JoinedEmployees = 0;
                     var daysFromJoining = CommonFunction.DateDiff_int(DateInterval.Day, doj, dtp_ToDate.SelectedDate.Value.ToString("yyyy-MM-dd"));
                     if (daysFromJoining + 1 < TotalDays)
-                        EmployeeTotalDays = (daysFromJoining + 1);
+                        EmployeeTotalDays = TotalDays;
                     else
                         EmployeeTotalDays = TotalDays;
 
@@ -1152,17 +1152,18 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
         }
 
 
-        if (File.Exists(Server.MapPath("~/FileUpload_PostedFile/MonthlyAttendance.csv")))
+        string CsvFilePath = "~/FileUpload_PostedFile/MonthlyAttendance_" + Guid.NewGuid().ToString("N") + ".csv";
+        if (File.Exists(Server.MapPath(CsvFilePath)))
         {
-            File.Delete(Server.MapPath("~/FileUpload_PostedFile/MonthlyAttendance.csv"));
+            File.Delete(Server.MapPath(CsvFilePath));
         }
 
-        File.WriteAllText(Server.MapPath("~/FileUpload_PostedFile/MonthlyAttendance.csv"), sb.ToString());
+        File.WriteAllText(Server.MapPath(CsvFilePath), sb.ToString());
 
         btn_Generate.Enabled = true;
 
         var objExcelExportReportClass = new ExcelExportReportClass();
-        objExcelExportReportClass.ExcelFilePath = "~/FileUpload_PostedFile/MonthlyAttendance.csv";
+        objExcelExportReportClass.ExcelFilePath = CsvFilePath;
         objExcelExportReportClass.ExcelFileName = "MonthlyAttendance.csv";
         Session["objExcelExportReportClass"] = objExcelExportReportClass;
 
@@ -1262,7 +1263,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
                 LastDeleteCommandTriggerOn = "1900-01-01";
             }
 
-            DateTime fp = FirstPunchCameForEmployee(empcodeindevice, Convert.ToDateTime(doj));
+            DateTime fp = FirstPunchCameForEmployee(item["EmployeeCodeInDevice"].ToString(), Convert.ToDateTime(doj));
 
             if (fp.Year == 1900)
             {
@@ -1294,7 +1295,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
 
             str = "";
             str = str + empcodeindevice + "," +
-                            item["EmployeeName"].ToString() + "," +
+                            item["EmployeeName"].ToString().Replace(",", "") + "," +
                             item["CompanySName"].ToString() + "," +//Region
                             item["LocationName"].ToString() + "," +//Loc
                             Convert.ToDateTime(doj).ToString("dd-MMM-yyyy") + "," +//DOJ
@@ -1489,9 +1490,9 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
                 }
                 if (!string.IsNullOrWhiteSpace(CheckedZone))
                 {
-                    EmployeeFilterExpression += "Zones.ZoneId in (";
+                    EmployeeFilterExpression += "Employees.CompanyId in (select CompanyId from Companies where ZoneId in (";
                     EmployeeFilterExpression += CheckedZone;
-                    EmployeeFilterExpression += "0) and ";
+                    EmployeeFilterExpression += "0)) and ";
                 }
             }
 
@@ -1559,6 +1560,15 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
             }
             strEmployeeCodes = strEmployeeCodes.Remove(strEmployeeCodes.LastIndexOf(","));
             EmployeeFilterExpression = "EmployeeCode In (" + strEmployeeCodes + ")";
+        }
+        if ((txt_EmployeeCode.Text.Contains(",") || !string.IsNullOrEmpty(Request.QueryString["EmployeeIds"])) && !Convert.ToBoolean(objSystemUser.IsAdmin))
+        {
+            if (!string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
+                EmployeeFilterExpression += " and (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + "))";
+            if (!string.IsNullOrWhiteSpace(objSystemUser.strCompanyIds))
+                EmployeeFilterExpression += " and (Employees.CompanyId in (" + objSystemUser.strCompanyIds + "))";
+            if (!string.IsNullOrWhiteSpace(objSystemUser.LocationIds))
+                EmployeeFilterExpression += " and (Employees.Location in (" + objSystemUser.LocationIds + "))";
         }
 
         //Here "EmployeeFilterExpression" will filter the rows from Employee table
