@@ -239,6 +239,10 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
                         FilterExp += strDepartmentId;
                         FilterExp += "0) and ";
                     }
+                    else if (Convert.ToBoolean(objSystemUser.IsAdmin) == false && objSystemUser.DepartmentIds != "")
+                    {
+                        FilterExp += " (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + ")) and ";
+                    }
                 }
                 else
                 {
@@ -264,9 +268,9 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
                     }
                     if (!String.IsNullOrWhiteSpace(strZoneId))
                     {
-                        FilterExp += "Zones.ZoneId in (";
+                        FilterExp += "Employees.CompanyId in (select CompanyId from Companies where ZoneId in (";
                         FilterExp += strZoneId;
-                        FilterExp += "0) and ";
+                        FilterExp += "0)) and ";
                     }
                 }
                 //...Company filters
@@ -286,6 +290,10 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
                         FilterExp += "Employees.CompanyId in (";
                         FilterExp += strCompanyId;
                         FilterExp += "0) and ";
+                    }
+                    else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
+                    {
+                        FilterExp += " (Employees.CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
                     }
                 }
                 else
@@ -307,7 +315,10 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
                 }
                 //..End -Location....
                 //Include the employees who resigned after or on from-date
-                FilterExp += " DOR>=#" + ((DateTime)dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and ";
+                if (dtp_FromDate.SelectedDate != null)
+                {
+                    FilterExp += " DOR>=#" + ((DateTime)dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and ";
+                }
 
                 if (FilterExp != "")
                 {
@@ -335,6 +346,21 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
                     }
                 }
                 FilterExp = "EmployeeId in(" + QueryEmployeeIds.TrimEnd(',') + ")";
+                if (!Convert.ToBoolean(objSystemUser.IsAdmin))
+                {
+                    if (objSystemUser.DepartmentIds != "")
+                    {
+                        FilterExp += " and (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + "))";
+                    }
+                    if (objSystemUser.strCompanyIds != "")
+                    {
+                        FilterExp += " and (Employees.CompanyId in (" + objSystemUser.strCompanyIds + "))";
+                    }
+                    if (!string.IsNullOrWhiteSpace(objSystemUser.LocationIds))
+                    {
+                        FilterExp += " and (Employees.Location in (" + objSystemUser.LocationIds + "))";
+                    }
+                }
 
             }
             #endregion
