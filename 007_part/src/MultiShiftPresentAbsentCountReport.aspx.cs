@@ -372,12 +372,12 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                 {
                     int PresentCount = 0;
 
-                    if (shiftCount > 1)
+                    if (shiftCount >= 1)
                     {
                         if (dr["MultiShift1StatusCode"].ToString() == "P")
                             PresentCount++;
                     }
-                    if (shiftCount > 2)
+                    if (shiftCount >= 2)
                     {
                         foreach (DataRow dr1 in multiShift2.Rows)
                         {
@@ -385,7 +385,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                                 PresentCount++;
                         }
                     }
-                    if (shiftCount > 3)
+                    if (shiftCount >= 3)
                     {
                         foreach (DataRow dr2 in multiShift3.Rows)
                         {
@@ -393,7 +393,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                                 PresentCount++;
                         }
                     }
-                    if (shiftCount > 4)
+                    if (shiftCount >= 4)
                     {
                         foreach (DataRow dr3 in multiShift4.Rows)
                         {
@@ -401,7 +401,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                                 PresentCount++;
                         }
                     }
-                    if (shiftCount > 5)
+                    if (shiftCount >= 5)
                     {
                         foreach (DataRow dr4 in multiShift5.Rows)
                         {
@@ -409,7 +409,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                                 PresentCount++;
                         }
                     }
-                    if (shiftCount > 6)
+                    if (shiftCount >= 6)
                     {
                         foreach (DataRow dr5 in multiShift6.Rows)
                         {
@@ -417,7 +417,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                                 PresentCount++;
                         }
                     }
-                    if (shiftCount > 7)
+                    if (shiftCount >= 7)
                     {
                         foreach (DataRow dr6 in multiShift7.Rows)
                         {
@@ -425,7 +425,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                                 PresentCount++;
                         }
                     }
-                    if (shiftCount > 8)
+                    if (shiftCount >= 8)
                     {
                         foreach (DataRow dr7 in multiShift8.Rows)
                         {
@@ -433,7 +433,7 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                                 PresentCount++;
                         }
                     }
-                    if (shiftCount > 9)
+                    if (shiftCount >= 9)
                     {
                         foreach (DataRow dr8 in multiShift9.Rows)
                         {
@@ -514,10 +514,10 @@ public partial class Reports_MultiShiftPresentAbsentCountReport : System.Web.UI.
                     double TotalCount = 0;
                     double PresentCount = 0;
                     
-                    // The loop reads drAtts[i] for every day in the range. It expects one log row
-                    // per day, sorted by date by the filter's order by, so that day i lines up
-                    // with row i.
-                    for (int i = 0, days = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value.Date, dtp_ToDate.SelectedDate.Value.Date)); i <= days; i++)
+                    // The loop reads drAtts[i] for each day in the range that has a row. It expects
+                    // one log row per day, sorted by date by the filter's order by, so that day i
+                    // lines up with row i.
+                    for (int i = 0, days = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Day, dtp_FromDate.SelectedDate.Value.Date, dtp_ToDate.SelectedDate.Value.Date)); i <= days && i < drAtts.Length; i++)
                     {
                         double SubPresentCount = 0;
                         double SubTotalCount = 0;

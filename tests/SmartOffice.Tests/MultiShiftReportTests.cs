@@ -132,8 +132,8 @@ public class MultiShiftReportTests : IDisposable
         {
             var row = Report(b, "Reports/MultiShiftPresentAbsentCountReport.aspx?ReportType=" + Uri.EscapeDataString("Present\\Absent Count – Daily"), "MultiShiftDailyAttendance_PresentCount").Single();
             Assert.Equal(Day.ToString("dd-MMM-yyyy"), row["AttendanceDate"]);
-            // The page counts slot k while the employee's slot count is above k: 9 slots, 8 of them counted.
-            Assert.Equal("8 of 9", row["PresentCount"] + " of " + row["TotalCount"]);
+            // every slot up to the employee's slot count is counted: 9 slots, all 9 present
+            Assert.Equal("9 of 9", row["PresentCount"] + " of " + row["TotalCount"]);
 
             // weekly and monthly: every shift of the master (all nine slots present) counted on a working day
             var week = Report(b, "Reports/MultiShiftPresentAbsentCountReport.aspx?ReportType=" + Uri.EscapeDataString("Present\\Absent Count – Weekly"), "MultiShiftWeeklyAttendance_PresentCount").Single();
