@@ -195,7 +195,7 @@ public partial class Reports_ReportViewer : System.Web.UI.Page
                     else
                     {
                         // Ensure compatible schemas (same columns & types)
-                        foreach (DataColumn col in partTable.Columns)
+                        foreach (DataColumn col in partTable.Columns.Cast<DataColumn>().ToList())
                         {
                             if (mergedTable.Columns.Contains(col.ColumnName))
                             {
@@ -203,34 +203,41 @@ public partial class Reports_ReportViewer : System.Web.UI.Page
                                 {
                                     // If types differ, convert the values to the merged column's type
                                     Type targetType = mergedTable.Columns[col.ColumnName].DataType;
+                                    object[] convertedValues = new object[partTable.Rows.Count];
+                                    int rowIndex = -1;
                                     foreach (DataRow row in partTable.Rows)
                                     {
                                         var val = row[col.ColumnName];
+                                        rowIndex++;
                                         // Empty cells are kept as DBNull so they are not passed to
                                         // Convert.ChangeType.
                                         if (val == null || val == DBNull.Value)
                                         {
-                                            row[col.ColumnName] = DBNull.Value;
+                                            convertedValues[rowIndex] = DBNull.Value;
                                         }
                                         else
                                         {
                                             try
                                             {
-                                                row[col.ColumnName] = Convert.ChangeType(val, targetType);
+                                                convertedValues[rowIndex] = Convert.ChangeType(val, targetType);
                                             }
                                             catch
                                             {
                                                 // fallback to string conversion
-                                                row[col.ColumnName] = val.ToString();
+                                                convertedValues[rowIndex] = val.ToString();
                                                 // ensure merged table also string
-                                                mergedTable.Columns[col.ColumnName].DataType = typeof(string);
+                                                if (targetType != typeof(string))
+                                                {
+                                                    ReplaceColumn(mergedTable, col.ColumnName, typeof(string), null);
+                                                    targetType = typeof(string);
+                                                }
                                             }
                                         }
                                     }
-                                    // After the values are converted, the part's column takes the
-                                    // merged column's type, so the Merge below sees matching
-                                    // types.
-                                    col.DataType = mergedTable.Columns[col.ColumnName].DataType;
+                                    // After the values are converted, the part's column is replaced
+                                    // by one of the merged column's type, so the Merge below sees
+                                    // matching types.
+                                    ReplaceColumn(partTable, col.ColumnName, targetType, convertedValues);
                                 }
                             }
                         }
@@ -262,6 +269,37 @@ public partial class Reports_ReportViewer : System.Web.UI.Page
         Session.Remove("ReportKey");
 
         return objGlobalReportViewerClass;
+    }
+
+    /// <summary>
+    /// Replaces a column with one of the given type at the same position. Values come from the
+    /// array when given, otherwise from the old column; string columns get each value as text.
+    /// </summary>
+    private static void ReplaceColumn(DataTable table, string columnName, Type newType, object[] values)
+    {
+        DataColumn oldCol = table.Columns[columnName];
+        int ordinal = oldCol.Ordinal;
+        DataColumn newCol = new DataColumn(columnName + "_converted", newType);
+        table.Columns.Add(newCol);
+        for (int r = 0; r < table.Rows.Count; r++)
+        {
+            object val = values != null ? values[r] : table.Rows[r][oldCol];
+            if (val == null || val == DBNull.Value)
+            {
+                table.Rows[r][newCol] = DBNull.Value;
+            }
+            else if (newType == typeof(string))
+            {
+                table.Rows[r][newCol] = val.ToString();
+            }
+            else
+            {
+                table.Rows[r][newCol] = val;
+            }
+        }
+        table.Columns.Remove(oldCol);
+        newCol.ColumnName = columnName;
+        newCol.SetOrdinal(ordinal);
     }
 
     protected void Page_Load(object sender, EventArgs e)
