@@ -490,7 +490,7 @@ public partial class DeviceUsers : System.Web.UI.Page
                 {
                     index = 1;
                 }
-                else if (DetailedPrivilege == "Administrator")
+                else if (DetailedPrivilege == "Administrator" || DetailedPrivilege == "2" || DetailedPrivilege == "14" || DetailedPrivilege == "192")
                 {
                     index = 1;
                 }
