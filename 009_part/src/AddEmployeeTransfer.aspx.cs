@@ -80,7 +80,7 @@ public partial class AddEmployeeTransfer : System.Web.UI.Page
         cmb_Company.SelectedValue = objStaff.BranchId.ToString();
         cmb_Department.SelectedValue = objStaff.DivisionId.ToString();
         cmb_Designation.SelectedValue = objStaff.Designation;
-        if(cmb_Location.SelectedValue==objStaff.Location)
+        if(cmb_Location.Items.FindByValue(objStaff.Location)!=null)
         { cmb_Location.SelectedValue = objStaff.Location; }
     }
     private void LoadCategory()
