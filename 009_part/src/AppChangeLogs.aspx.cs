@@ -26,6 +26,12 @@ public partial class AppChangeLogs : System.Web.UI.Page
     #endregion
     private void PopulateGrid()
     {
+        if (!dtp_FromDate.SelectedDate.HasValue || !dtp_ToDate.SelectedDate.HasValue)
+        {
+            Grid_AppChangeLog.DataSource = new object[0];
+            ClientScript.RegisterStartupScript(GetType(), "DateRequired", "alert('Please select both From and To dates.');", true);
+            return;
+        }
         DataGridDAL dataCont = new DataGridDAL(null, System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser);
         // The range runs from 00:00:00 on the From date to 23:59:59 on the To date, so equal dates
         // cover one whole day. Dates use # delimiters, and the ORDER BY rides inside the criteria
