@@ -184,6 +184,10 @@ public partial class DepartmentsMultiShift : System.Web.UI.Page
         System.DateTime EndDate;
         StartDate = DTP_FromDate.SelectedDate.Value.Date;
         EndDate = DTP_ToDate.SelectedDate.Value.Date;
+        if (MultiShiftDepartmentShiftId > 0)
+        {
+            new DepartmentMultiShiftDAL(null, objSystemUser).DeleteDepartmentMultiShift(MultiShiftDepartmentShiftId);
+        }
         for (StartDate = DTP_FromDate.SelectedDate.Value.Date; StartDate <= DTP_ToDate.SelectedDate.Value.Date; StartDate = StartDate.AddDays(1))
         {
             htRecord = new Hashtable();
