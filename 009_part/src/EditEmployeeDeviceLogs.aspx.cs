@@ -94,7 +94,7 @@ public partial class EditEmployeeDeviceLogs : System.Web.UI.Page
             else
             {
                 DateTime previousMonth = DateTime.Now.AddMonths(-1);
-                AttendanceLockOnDateValue = Convert.ToDateTime(previousMonth.Year + "-" + previousMonth.Month + "-" + (AttendanceLockOnDate));
+                AttendanceLockOnDateValue = Convert.ToDateTime(previousMonth.Year + "-" + previousMonth.Month + "-" + Math.Min(AttendanceLockOnDate, DateTime.DaysInMonth(previousMonth.Year, previousMonth.Month)));
             }
            
             if (dtp_LogDate.SelectedDate <= AttendanceLockOnDateValue)
