@@ -485,11 +485,18 @@ public class TriggerEmployeeManualSMS : System.Web.UI.Page
             // "&", so query separators survive the template storage. Only the message text is
             // escaped with Uri.EscapeDataString.
             string url = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", eTimeMate_Library.CommonFunction.Decrypt(objSMSSettings.SMSPassword)).Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", MobileNumber).Replace("$$MessageText$$", Uri.EscapeDataString(MessageText)).Replace("##", "&");
-            using (WebClient webClient = new WebClient())
+            try
             {
-                // The gateway reply is not inspected here, so a refusal shows up only as an
-                // exception from the request.
-                webClient.DownloadString(url);
+                using (WebClient webClient = new WebClient())
+                {
+                    // The gateway reply is not inspected here, so a refusal shows up only as an
+                    // exception from the request.
+                    webClient.DownloadString(url);
+                }
+            }
+            catch (Exception ex)
+            {
+                objErrorStringBuilder.AppendLine("Error occured-" + ex.Message + " for Employee-" + EmployeeCode);
             }
         }
     }
