@@ -377,7 +377,7 @@ public partial class Reports_ClientCustomiseDailyAttendanceReport : System.Web.U
             // employee was in before the shift began, for example in at 08:45 with a 09:00 start
             // gives "00:15". Zero or a negative value shows "00:00". LateGoing is the mirror case:
             // minutes out after the shift end.
-            double EarlyComing = CommonFunction.DateDiff(DateInterval.Minute, drow.InTime.Replace("(SE)", ""), drow.BeginTime);
+            double EarlyComing = drow.InTime.Replace("(SE)", "") != "00:00" ? CommonFunction.DateDiff(DateInterval.Minute, drow.InTime.Replace("(SE)", ""), drow.BeginTime) : 0;
             double LateComing = CommonFunction.DateDiff(DateInterval.Minute, drow.EndTime, drow.OutTime.Replace("(SE)", ""));
             if (EarlyComing > 0)
                 drow.EarlyComing = ConvertMinuteToProperFormat(EarlyComing);
@@ -391,8 +391,8 @@ public partial class Reports_ClientCustomiseDailyAttendanceReport : System.Web.U
             drow.TotalDiurationnumeric = Convert.ToInt16(_TotalDurationNumeric);
             drow.DurationNumeric = Convert.ToInt16(dr["Duration"]);
             drow.OverTimeNumeric = Convert.ToInt16(dr["OverTime"]);
-            drow.BeginTime = dr["BeginTime"].ToString();
-            drow.EndTime = dr["EndTime"].ToString();
+            drow.BeginTime = IsPartialDay ? dr["PartialDayBeginTime"].ToString() : dr["BeginTime"].ToString();
+            drow.EndTime = IsPartialDay ? dr["PartialDayEndTime"].ToString() : dr["EndTime"].ToString();
             // Shift length is computed only for present days. An end time earlier than the begin
             // time is taken to fall on the next day: a shift from 22:00 to 06:00 adds a day to the
             // end and gives 480 minutes.
@@ -1010,7 +1010,7 @@ public partial class Reports_ClientCustomiseDailyAttendanceReport : System.Web.U
                         }
                     }
 
-                    line = actEmpno + "," + badgename + "," + empno + "," + dept + "," + Convert.ToDateTime(date).ToString("dd-MM-yy") + "," + date.ToString("dddd") + "," + wkDay + "," + intime + "," + breakin + "," + resumein + "," + outTime + "," + breakout;
+                    line = actEmpno + "," + badgename + "," + empno + "," + dept + "," + Convert.ToDateTime(date).ToString("dd-MM-yy") + "," + date.ToString("dddd") + "," + wkDay + "," + intime + "," + breakin + "," + resumein + "," + outTime + "," + leaveType + "," + breakout;
                     allLines.Add(line);
                 }
                 count++;
@@ -1022,18 +1022,19 @@ public partial class Reports_ClientCustomiseDailyAttendanceReport : System.Web.U
         }
 
 
-        // The file path is fixed. Any existing file is deleted and then rewritten, and
+        // The file path is fixed per session. Any existing file is deleted and then rewritten, and
         // ExcelExportReport.aspx is pointed at that path through Session.
-        if (System.IO.File.Exists(Server.MapPath("~/FileUpload_PostedFile/DailyAttendanceReport.csv")))
+        string csvPath = "~/FileUpload_PostedFile/DailyAttendanceReport_" + Session.SessionID + ".csv";
+        if (System.IO.File.Exists(Server.MapPath(csvPath)))
         {
-            System.IO.File.Delete(Server.MapPath("~/FileUpload_PostedFile/DailyAttendanceReport.csv"));
+            System.IO.File.Delete(Server.MapPath(csvPath));
 
         }
-        System.IO.File.WriteAllLines(Server.MapPath("~/FileUpload_PostedFile/DailyAttendanceReport.csv"), allLines);
+        System.IO.File.WriteAllLines(Server.MapPath(csvPath), allLines);
 
         btn_Generate.Enabled = true;
         ExcelExportReportClass objExcelExportReportClass = new ExcelExportReportClass();
-        objExcelExportReportClass.ExcelFilePath = "~/FileUpload_PostedFile/DailyAttendanceReport.csv";
+        objExcelExportReportClass.ExcelFilePath = csvPath;
         objExcelExportReportClass.ExcelFileName = "DailyAttendanceReport.csv";
         Session["objExcelExportReportClass"] = objExcelExportReportClass;
 
