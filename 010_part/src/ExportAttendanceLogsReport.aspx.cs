@@ -274,7 +274,7 @@ public partial class Reports_ExportAttendanceLogsReport : System.Web.UI.Page
             string DepartmentIdsString = "";
             // Ids from the ticked departments are joined with a trailing comma, then "0" is added
             // as the last item. For example, 3 and 7 give "in (3,7,0)". If nothing is ticked, no
-            // department clause is added at all.
+            // clause for ticked departments is added.
             List<int> valuesDepartments = lst_Department.Items.ToList().Where(checkedItem => checkedItem.Checked).Select(checkedItem => Convert.ToInt32(checkedItem.Value)).ToList();
             foreach (int attendanceStatusId in valuesDepartments) { DepartmentIdsString += attendanceStatusId.ToString() + ","; }
             if (!String.IsNullOrWhiteSpace(DepartmentIdsString))
@@ -284,7 +284,7 @@ public partial class Reports_ExportAttendanceLogsReport : System.Web.UI.Page
                 FilterExpression += "0) and ";
             }
         }
-        else if (Convert.ToBoolean(objSystemUser.IsAdmin) == false && String.IsNullOrWhiteSpace(objSystemUser.DepartmentIds) == false)
+        if (Convert.ToBoolean(objSystemUser.IsAdmin) == false && String.IsNullOrWhiteSpace(objSystemUser.DepartmentIds) == false)
         {
             // The user's DepartmentIds string is inserted as is and must already be a
             // comma-separated list of numbers.
@@ -292,7 +292,7 @@ public partial class Reports_ExportAttendanceLogsReport : System.Web.UI.Page
         }
 
 
-        // Same pattern as departments: ticked companies plus a closing 0, or the user's own
+        // Same pattern as departments: ticked companies plus a closing 0, and the user's own
         // companies when they are not an admin.
         if (chk_IsCustomFilter.Checked)
         {
@@ -306,7 +306,7 @@ public partial class Reports_ExportAttendanceLogsReport : System.Web.UI.Page
                 FilterExpression += "0) and ";
             }
         }
-        else if (Convert.ToBoolean(objSystemUser.IsAdmin) == false && objSystemUser.strCompanyIds != "")
+        if (Convert.ToBoolean(objSystemUser.IsAdmin) == false && objSystemUser.strCompanyIds != "")
         {
             FilterExpression += " (CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
         }
