@@ -52,7 +52,7 @@ public partial class Reports_GenerateMemo : System.Web.UI.Page
         // The same day is passed as both the start and end of the range, so only one date's logs
         // come back.
         DataTable objDataTable = objDataGridDAL.getDataGridRecordsWithMaxRecords("AttendanceLogs", str2,
-            Convert.ToInt32(str1), dtp_Date.SelectedDate.Value.ToString("yyyy-MM-dd"), dtp_Date.SelectedDate.Value.ToString("yyyy-MM-dd"), "", "");
+            Convert.ToInt32(str1), (dtp_Date.SelectedDate ?? DateTime.Now.Date).ToString("yyyy-MM-dd"), (dtp_Date.SelectedDate ?? DateTime.Now.Date).ToString("yyyy-MM-dd"), "", "");
 
         Grid_Employee.DataSource = objDataTable;
     }
