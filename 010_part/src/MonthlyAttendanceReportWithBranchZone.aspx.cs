@@ -68,8 +68,6 @@ public partial class Reports_MonthlyAttendanceReportWithBranchZone : System.Web.
         DataTable objAttendanceLogsDataTable;
 
         SystemUser objSystemUser = Session["objSystemUser"] as SystemUser;
-        string[] array_EmployeesIdsDepartmentIds = GetEmployeesIdsDepartmentIds();
-        string EmployeesIds = array_EmployeesIdsDepartmentIds[0];
         if (dtp_FromDate.SelectedDate == null)
         {
             MessageBox("Please Select FromDate.");
@@ -80,6 +78,8 @@ public partial class Reports_MonthlyAttendanceReportWithBranchZone : System.Web.
             MessageBox("Please select ToDate.");
             return;
         }
+        string[] array_EmployeesIdsDepartmentIds = GetEmployeesIdsDepartmentIds();
+        string EmployeesIds = array_EmployeesIdsDepartmentIds[0];
         if (EmployeesIds == "" || EmployeesIds == null)
         {
             MessageBox("No Employee exists.");
@@ -755,12 +755,9 @@ public partial class Reports_MonthlyAttendanceReportWithBranchZone : System.Web.
                 EmployeesselectClause = EmployeesselectClause + KeepIdListCharacters(this.hdn_Zone.Value);
                 EmployeesselectClause = EmployeesselectClause + "0) and ";
             }
-            else
+            if (Convert.ToBoolean(objSystemUser.IsAdmin) == false && objSystemUser.strCompanyIds != "")
             {
-                if (Convert.ToBoolean(objSystemUser.IsAdmin) == false && objSystemUser.strCompanyIds != "")
-                {
-                    EmployeesselectClause = EmployeesselectClause + " (CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
-                }
+                EmployeesselectClause = EmployeesselectClause + " (CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
             }
             EmployeesselectClause = EmployeesselectClause + " DOR>=#" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and ";
 
