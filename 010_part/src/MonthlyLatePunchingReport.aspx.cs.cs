@@ -344,6 +344,10 @@ public partial class Reports_MonthlyLatePunchingReport : System.Web.UI.Page
         {
             Session["RpDesignationHeaderText"] = objGlobalReportViewerClass.RpDesignationHeaderText;
         }
+        if (objGlobalReportViewerClass.RpLatePunchTimeDiffText != null)
+        {
+            Session["RpLatePunchTimeDiffText"] = objGlobalReportViewerClass.RpLatePunchTimeDiffText;
+        }
 
     }
 
@@ -481,8 +485,8 @@ public partial class Reports_MonthlyLatePunchingReport : System.Web.UI.Page
                 EmployeeFilterExpression += " EmployeeId>0) and ";
             }
 
-            // Checked departments replace the user's own department scope; if the box is on but
-            // nothing is checked, no department limit is added at all.
+            // Checked departments narrow the list; a non-admin always stays within their own
+            // department scope.
             if (chk_IsCustomFilter.Checked == true)
             {
                 isUseEmployeeFilter = true;
@@ -506,13 +510,13 @@ public partial class Reports_MonthlyLatePunchingReport : System.Web.UI.Page
                     EmployeeFilterExpression += "0) and ";
                 }
             }
-            else if (!Convert.ToBoolean(ObjSystemUser.IsAdmin) && !String.IsNullOrWhiteSpace(ObjSystemUser.DepartmentIds))
+            if (!Convert.ToBoolean(ObjSystemUser.IsAdmin) && !String.IsNullOrWhiteSpace(ObjSystemUser.DepartmentIds))
             {
                 EmployeeFilterExpression = EmployeeFilterExpression + " (Employees.DepartmentId in (" + ObjSystemUser.DepartmentIds + ")) and ";
             }
 
-            // Companies follow the same rule as departments: checked items replace the user's
-            // company scope, and none checked means no company limit.
+            // Companies follow the same rule as departments: checked items narrow the list, and a
+            // non-admin always stays within their company scope.
             if (chk_IsCustomFilter.Checked == true)
             {
                 isUseEmployeeFilter = true;
@@ -534,7 +538,7 @@ public partial class Reports_MonthlyLatePunchingReport : System.Web.UI.Page
                 }
             }
 
-            else if (!Convert.ToBoolean(ObjSystemUser.IsAdmin) && ObjSystemUser.strCompanyIds != "")
+            if (!Convert.ToBoolean(ObjSystemUser.IsAdmin) && ObjSystemUser.strCompanyIds != "")
             {
                 EmployeeFilterExpression = EmployeeFilterExpression + " (Employees.CompanyId in (" + ObjSystemUser.strCompanyIds + ")) and ";
             }
