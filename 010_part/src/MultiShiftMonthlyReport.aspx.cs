@@ -236,8 +236,11 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                 // number as returned by GetEmployeesIdsDepartmentIdsforMultishift.
                 System.Data.DataRow[] EmployeeRow = AttendancelogsDT.Select("EmployeeId=" + EmpId);
                 // CopyToDataTable throws InvalidOperationException when the array is empty, so an
-                // employee with no log row in this shift table for the range aborts the whole
-                // report.
+                // employee with no log row in this shift table for the range is skipped.
+                if (EmployeeRow.Length == 0)
+                {
+                    continue;
+                }
                 System.Data.DataTable EmployeeDateTable = EmployeeRow.CopyToDataTable();
                 // Code and name come from the first log row, so every log row is expected to carry
                 // the same employee columns.
@@ -269,6 +272,10 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                 DayCounter = 1;
                 Attendance.MonthlyMultiShiftBasicReportRow dr1 = MonthlyReportMultiShiftbasicDataTableObj.NewMonthlyMultiShiftBasicReportRow();
                 System.Data.DataRow[] EmployeeRow1 = AttendancelogsDT1.Select("EmployeeId=" + EmpId);
+                if (EmployeeRow1.Length == 0)
+                {
+                    continue;
+                }
                 System.Data.DataTable EmployeeDateTable1 = EmployeeRow1.CopyToDataTable();
                 dr1.EmployeeCode = EmployeeDateTable1.Rows[0]["EmployeeCode"].ToString();
                 dr1.EmployeeName = EmployeeDateTable1.Rows[0]["EmployeeName"].ToString();
@@ -283,13 +290,17 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                 }
                 MonthlyReportMultiShiftbasicDataTableObj.AddMonthlyMultiShiftBasicReportRow(dr1);
                 /* for 3rd Shift */
-                if (SelectedShiftLength > 2 && SelectedShiftLength <= 3)
+                if (SelectedShiftLength > 2)
                 {
                     FromDateDateTime = dtp_FromDate.SelectedDate.Value.Date;
                     ToDateDateTime = dtp_ToDate.SelectedDate.Value.Date;
                     DayCounter = 1;
                     Attendance.MonthlyMultiShiftBasicReportRow dr2 = MonthlyReportMultiShiftbasicDataTableObj.NewMonthlyMultiShiftBasicReportRow();
                     System.Data.DataRow[] EmployeeRow2 = AttendancelogsDT2.Select("EmployeeId=" + EmpId);
+                    if (EmployeeRow2.Length == 0)
+                    {
+                        continue;
+                    }
                     System.Data.DataTable EmployeeDateTable2 = EmployeeRow2.CopyToDataTable();
                     dr2.EmployeeCode = EmployeeDateTable2.Rows[0]["EmployeeCode"].ToString();
                     dr2.EmployeeName = EmployeeDateTable2.Rows[0]["EmployeeName"].ToString();
@@ -306,13 +317,17 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                     MonthlyReportMultiShiftbasicDataTableObj.AddMonthlyMultiShiftBasicReportRow(dr2);
                 }
                 /* for 4th shift */
-                if (SelectedShiftLength > 3 && SelectedShiftLength <= 4)
+                if (SelectedShiftLength > 3)
                 {
                     FromDateDateTime = dtp_FromDate.SelectedDate.Value.Date;
                     ToDateDateTime = dtp_ToDate.SelectedDate.Value.Date;
                     DayCounter = 1;
                     Attendance.MonthlyMultiShiftBasicReportRow dr3 = MonthlyReportMultiShiftbasicDataTableObj.NewMonthlyMultiShiftBasicReportRow();
                     System.Data.DataRow[] EmployeeRow3 = AttendancelogsDT3.Select("EmployeeId=" + EmpId);
+                    if (EmployeeRow3.Length == 0)
+                    {
+                        continue;
+                    }
                     System.Data.DataTable EmployeeDateTable3 = EmployeeRow3.CopyToDataTable();
                     dr3.EmployeeCode = EmployeeDateTable3.Rows[0]["EmployeeCode"].ToString();
                     dr3.EmployeeName = EmployeeDateTable3.Rows[0]["EmployeeName"].ToString();
@@ -329,13 +344,17 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                     MonthlyReportMultiShiftbasicDataTableObj.AddMonthlyMultiShiftBasicReportRow(dr3);
                 }
                 /* for 5th shift */
-                if (SelectedShiftLength > 4 && SelectedShiftLength <= 5)
+                if (SelectedShiftLength > 4)
                 {
                     FromDateDateTime = dtp_FromDate.SelectedDate.Value.Date;
                     ToDateDateTime = dtp_ToDate.SelectedDate.Value.Date;
                     DayCounter = 1;
                     Attendance.MonthlyMultiShiftBasicReportRow dr4 = MonthlyReportMultiShiftbasicDataTableObj.NewMonthlyMultiShiftBasicReportRow();
                     System.Data.DataRow[] EmployeeRow4 = AttendancelogsDT4.Select("EmployeeId=" + EmpId);
+                    if (EmployeeRow4.Length == 0)
+                    {
+                        continue;
+                    }
                     System.Data.DataTable EmployeeDateTable4 = EmployeeRow4.CopyToDataTable();
                     dr4.EmployeeCode = EmployeeDateTable4.Rows[0]["EmployeeCode"].ToString();
                     dr4.EmployeeName = EmployeeDateTable4.Rows[0]["EmployeeName"].ToString();
@@ -352,13 +371,17 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                     MonthlyReportMultiShiftbasicDataTableObj.AddMonthlyMultiShiftBasicReportRow(dr4);
                 }
                 /* for 6th shift */
-                if (SelectedShiftLength > 5 && SelectedShiftLength <= 6)
+                if (SelectedShiftLength > 5)
                 {
                     FromDateDateTime = dtp_FromDate.SelectedDate.Value.Date;
                     ToDateDateTime = dtp_ToDate.SelectedDate.Value.Date;
                     DayCounter = 1;
                     Attendance.MonthlyMultiShiftBasicReportRow dr5 = MonthlyReportMultiShiftbasicDataTableObj.NewMonthlyMultiShiftBasicReportRow();
                     System.Data.DataRow[] EmployeeRow5 = AttendancelogsDT5.Select("EmployeeId=" + EmpId);
+                    if (EmployeeRow5.Length == 0)
+                    {
+                        continue;
+                    }
                     System.Data.DataTable EmployeeDateTable5 = EmployeeRow5.CopyToDataTable();
                     dr5.EmployeeCode = EmployeeDateTable5.Rows[0]["EmployeeCode"].ToString();
                     dr5.EmployeeName = EmployeeDateTable5.Rows[0]["EmployeeName"].ToString();
@@ -375,13 +398,17 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                     MonthlyReportMultiShiftbasicDataTableObj.AddMonthlyMultiShiftBasicReportRow(dr5);
                 }
                 /* for 7th shift */
-                if (SelectedShiftLength > 6 && SelectedShiftLength <= 7)
+                if (SelectedShiftLength > 6)
                 {
                     FromDateDateTime = dtp_FromDate.SelectedDate.Value.Date;
                     ToDateDateTime = dtp_ToDate.SelectedDate.Value.Date;
                     DayCounter = 1;
                     Attendance.MonthlyMultiShiftBasicReportRow dr6 = MonthlyReportMultiShiftbasicDataTableObj.NewMonthlyMultiShiftBasicReportRow();
                     System.Data.DataRow[] EmployeeRow6 = AttendancelogsDT6.Select("EmployeeId=" + EmpId);
+                    if (EmployeeRow6.Length == 0)
+                    {
+                        continue;
+                    }
                     System.Data.DataTable EmployeeDateTable6 = EmployeeRow6.CopyToDataTable();
                     dr6.EmployeeCode = EmployeeDateTable6.Rows[0]["EmployeeCode"].ToString();
                     dr6.EmployeeName = EmployeeDateTable6.Rows[0]["EmployeeName"].ToString();
@@ -398,13 +425,17 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                     MonthlyReportMultiShiftbasicDataTableObj.AddMonthlyMultiShiftBasicReportRow(dr6);
                 }
                 /* for 8th shift */
-                if (SelectedShiftLength > 7 && SelectedShiftLength <= 8)
+                if (SelectedShiftLength > 7)
                 {
                     FromDateDateTime = dtp_FromDate.SelectedDate.Value.Date;
                     ToDateDateTime = dtp_ToDate.SelectedDate.Value.Date;
                     DayCounter = 1;
                     Attendance.MonthlyMultiShiftBasicReportRow dr7 = MonthlyReportMultiShiftbasicDataTableObj.NewMonthlyMultiShiftBasicReportRow();
                     System.Data.DataRow[] EmployeeRow7 = AttendancelogsDT7.Select("EmployeeId=" + EmpId);
+                    if (EmployeeRow7.Length == 0)
+                    {
+                        continue;
+                    }
                     System.Data.DataTable EmployeeDateTable7 = EmployeeRow7.CopyToDataTable();
                     dr7.EmployeeCode = EmployeeDateTable7.Rows[0]["EmployeeCode"].ToString();
                     dr7.EmployeeName = EmployeeDateTable7.Rows[0]["EmployeeName"].ToString();
@@ -421,13 +452,17 @@ public partial class Reports_MultiShiftMonthlyReport : System.Web.UI.Page
                     MonthlyReportMultiShiftbasicDataTableObj.AddMonthlyMultiShiftBasicReportRow(dr7);
                 }
                 /* for 9th shift */
-                if (SelectedShiftLength > 8 && SelectedShiftLength <= 9)
+                if (SelectedShiftLength > 8)
                 {
                     FromDateDateTime = dtp_FromDate.SelectedDate.Value.Date;
                     ToDateDateTime = dtp_ToDate.SelectedDate.Value.Date;
                     DayCounter = 1;
                     Attendance.MonthlyMultiShiftBasicReportRow dr8 = MonthlyReportMultiShiftbasicDataTableObj.NewMonthlyMultiShiftBasicReportRow();
                     System.Data.DataRow[] EmployeeRow8 = AttendancelogsDT8.Select("EmployeeId=" + EmpId);
+                    if (EmployeeRow8.Length == 0)
+                    {
+                        continue;
+                    }
                     System.Data.DataTable EmployeeDateTable8 = EmployeeRow8.CopyToDataTable();
                     dr8.EmployeeCode = EmployeeDateTable8.Rows[0]["EmployeeCode"].ToString();
                     dr8.EmployeeName = EmployeeDateTable8.Rows[0]["EmployeeName"].ToString();
