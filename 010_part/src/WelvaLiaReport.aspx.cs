@@ -191,7 +191,7 @@ public partial class Reports_WelvaLiaReport : System.Web.UI.Page
     public StringBuilder WelvaLiaReport()
     {
         string[] strEmployee = GetEmployeesIdsDepartmentIds();
-        string strEmployeeIds = strEmployee[0];
+        string strEmployeeIds = strEmployee[0] != "" ? strEmployee[0] : "0";
 
         DataGridDAL objDs = new DataGridDAL(null, System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser);
 
@@ -428,12 +428,9 @@ public partial class Reports_WelvaLiaReport : System.Web.UI.Page
                 }
 
             }
-            else
+            if (!Convert.ToBoolean(objSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
             {
-                if (!Convert.ToBoolean(objSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
-                {
-                    FilterExpression += " (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + ")) and ";
-                }
+                FilterExpression += " (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + ")) and ";
             }
 
             if (chk_IsCustomFilter.Checked)
@@ -453,12 +450,9 @@ public partial class Reports_WelvaLiaReport : System.Web.UI.Page
                 }
 
             }
-            else
+            if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
             {
-                if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
-                {
-                    FilterExpression += " (Employees.CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
-                }
+                FilterExpression += " (Employees.CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
             }
 
             if (drp_Location.SelectedValue == "0" && !Convert.ToBoolean(objSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSystemUser.LocationIds))
