@@ -10,6 +10,13 @@ public partial class Reports_ExcelExportReport : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         ExcelExportReportClass objExcelExportReportClass = Session["objExcelExportReportClass"] as ExcelExportReportClass;
+        if (objExcelExportReportClass == null)
+        {
+            Response.Clear();
+            Response.Write("The report file is no longer available. Please export the report again.");
+            Response.End();
+            return;
+        }
         string FilePath = objExcelExportReportClass.ExcelFilePath;
         string FileName = objExcelExportReportClass.ExcelFileName;
         // Clearing first drops any buffered page markup so the response body holds only the file
