@@ -58,16 +58,6 @@ public partial class BackupAndRestoreDeviceLogs : System.Web.UI.Page
         // This overwrites the header line assigned above, so the file holds only data lines, and
         // no rows give an empty file.
         lstDeviceLogs = stbuilder.ToString();
-
-        
-       
-        // Deletion runs only after the rows are already in memory. It reuses the export filter
-        // with the "Devices." prefix removed.
-        if (chk_ClearLogRecords.Checked)
-        {
-            DeviceDAL objDAL = new DeviceDAL(null, Session["objSystemUser"] as SystemUser);
-            objDAL.DeleteDeviceLogs(WhereCondition.Replace("Devices.",""), dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value);
-        }
        
     
 
@@ -79,6 +69,14 @@ public partial class BackupAndRestoreDeviceLogs : System.Web.UI.Page
             System.IO.File.Delete(Server.MapPath("FileUpload_PostedFile//") + curtime);
         }
         System.IO.File.WriteAllText(Server.MapPath("FileUpload_PostedFile//") + curtime, lstDeviceLogs);
+
+        // Deletion runs only after the backup file is written. It reuses the export filter
+        // with the "Devices." prefix removed.
+        if (chk_ClearLogRecords.Checked)
+        {
+            DeviceDAL objDAL = new DeviceDAL(null, Session["objSystemUser"] as SystemUser);
+            objDAL.DeleteDeviceLogs(WhereCondition.Replace("Devices.",""), dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value);
+        }
         
         Response.Clear();
         Response.ContentType = "text/plain";
@@ -95,7 +93,7 @@ public partial class BackupAndRestoreDeviceLogs : System.Web.UI.Page
     }
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        String script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close();";
+        String script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close();Sys.Application.remove_load(f);}Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", script, true);
     }
 }
