@@ -257,7 +257,7 @@ namespace eTimeMate_Library
                 GC.Collect();
 
                 //It will help us to find first Available Row for adding footer of excel report sheet
-                int FirstEmptyRowAfterDataTableData = ws.Rows().Count();
+                int FirstEmptyRowAfterDataTableData = ws.LastRowUsed()?.RowNumber() ?? 0;
 
                 // Add Footer Information in Excel Report Sheet
                 if (objDataTableHeaderFooter != null && objDataTableHeaderFooter.Rows.Count > 0 && objDataTableHeaderFooter.Select("IsHeader=0", "RowNumber").Length > 0)
@@ -643,7 +643,7 @@ namespace eTimeMate_Library
                 foreach (IXLWorksheet ws in wb.Worksheets)
                 {
                     DataTable dt = new DataTable(ws.Name);
-                    ws.FirstRowUsed().CellsUsed().ToList().ForEach(x => dt.Columns.Add(x.Value.ToString()));
+                    ws.FirstRowUsed()?.CellsUsed().ToList().ForEach(x => dt.Columns.Add(x.Value.ToString()));
                     foreach (var row in ws.RowsUsed().Skip(1))
                     {
                         DataRow dr = dt.NewRow();
