@@ -241,6 +241,24 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                 }
             }
+            else
+            {
+                if (Convert.ToDateTime(objEmployee.DOJ) != Convert.ToDateTime(FromDate))
+                {
+                    strSQL = "select IsAttendanceLocked from PRoll_Month where #" + FormatSqlDate(FromDate) + "# between PayrollBeginDate and PayrollEndDate";
+                    Function_Result = eTime_ExecuteScalarbool(strSQL);
+                    return Function_Result;
+                }
+                else
+                {
+                    if (Convert.ToDateTime(objEmployee.DOR) != Convert.ToDateTime(ToDate) && Status == "Resigned")
+                    {
+                        strSQL = "select IsAttendanceLocked from PRoll_Month where #" + FormatSqlDate(ToDate) + "# between PayrollBeginDate and PayrollEndDate";
+                        Function_Result = eTime_ExecuteScalarbool(strSQL);
+                        return Function_Result;
+                    }
+                }
+            }
             return Function_Result;
         }
 
