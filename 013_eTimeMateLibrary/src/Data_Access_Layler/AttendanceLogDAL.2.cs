@@ -441,10 +441,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 foreach (System.Data.DataRow _dr in eTime_ReturnDataTable(_strQuery).Rows)
                 {
                     string _EmployeeId = _dr["EmployeeId"].ToString();
-                    // Copies only the rent row whose RentPaidMonth equals the previous financial
-                    // year's end date exactly. An employee with rent rows for other months but
-                    // none on that date gets no rent rows for the new year.
-                    _strQuery = "select * from Proll_EmployeeMonthlyRentPaid where  EmployeeId=" + _EmployeeId + " and RentPaidMonth=#" + FinancialYearEndDate1 + "#";
+                    // Copies only the rent row whose RentPaidMonth equals the first day of the
+                    // previous financial year's final month. An employee with rent rows for other
+                    // months but none on that date gets no rent rows for the new year.
+                    DateTime _PrevYearEnd = Convert.ToDateTime(FinancialYearEndDate1).Date;
+                    _strQuery = "select * from Proll_EmployeeMonthlyRentPaid where  EmployeeId=" + _EmployeeId + " and RentPaidMonth=#" + new DateTime(_PrevYearEnd.Year, _PrevYearEnd.Month, 1).ToString("yyyy-MM-dd") + "#";
                     System.Data.DataTable _dtEmployeeRentHistoryForMonth = eTime_ReturnDataTable(_strQuery);
                     if (_dtEmployeeRentHistoryForMonth.Rows.Count > 0)
                     {
