@@ -22,7 +22,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public void UpdateNewFinancialYearValues_FY2024_Onwards(int CurrentYear, int PreviousYear)
         {
             // No transaction is opened, so each statement stands on its own. An exception stops
-            // the method at that step and keeps what was already written. It is not passed to the
+            // the method at that step and keeps what was already written. It is passed on to the
             // caller, and the carry-forward step at the end is skipped.
             try
             {
@@ -635,6 +635,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
