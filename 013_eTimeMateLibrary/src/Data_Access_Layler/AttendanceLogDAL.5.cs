@@ -27,9 +27,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public void UpdateNewFinancialYearValues_FY2023_Onwards(int CurrentYear, int PreviousYear)
         {
-            // The whole body sits in one try block whose catch neither logs nor rethrows. The
+            // The whole body sits in one try block whose catch rethrows. The
             // first failing query therefore ends the run at that step, every later step is
-            // skipped, and the caller is not told. Rows written before the failure stay in place.
+            // skipped, and the exception reaches the caller. Rows written before the failure stay in place.
             // A rerun fills most gaps, because each block inserts only what its own count finds
             // missing. The exceptions are the slab, rebate, standard deduction and surcharge
             // blocks, which check by year only.
@@ -892,7 +892,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
