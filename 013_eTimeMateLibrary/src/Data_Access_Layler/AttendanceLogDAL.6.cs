@@ -87,9 +87,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 string _EmployeeId = dr1["EmployeeId"].ToString();
                
-                // Only a rent record dated exactly on the previous financial year's end date is
-                // used as the template; employees without one get no rent rows.
-                sqlQuery = "select * from Proll_EmployeeMonthlyRentPaid where  EmployeeId=" + _EmployeeId + " and RentPaidMonth=#" + previousYearEndDate + "#";
+                // Only the rent record of the previous financial year's final month (stored on its
+                // first day) is used as the template; employees without one get no rent rows.
+                sqlQuery = "select * from Proll_EmployeeMonthlyRentPaid where  EmployeeId=" + _EmployeeId + " and RentPaidMonth=#" + Convert.ToDateTime(previousYearEndDate).ToString("yyyy-MM") + "-01#";
                 DataTable _dt = eTime_ReturnDataTable(sqlQuery);
                 if (_dt.Rows.Count > 0)
                 {
@@ -335,15 +335,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             if (dr["LeaveApplicationStatus"].ToString() == "Cancel")
                             {
-                                // This row supplies fewer values than the table has columns and
-                                // puts AttachmentFileName in the LeaveType column; the remaining
-                                // columns stay null, including FromDate.
+                                // This row fills every column in the same order as the other
+                                // leave rows, including FromDate.
                                 dtAllEmployeeApplicationDetails.Rows.Add(dr["EmployeeLeaveEntryId"], "Cancel-LeaveEntry", dr["EmployeeId"],
                                     dr["EmployeeCode"], dr["EmployeeName"], dr["CompanySName"], dr["DepartmentFName"], dr["LocationName"],
                                     Convert.ToDateTime(dr["LeaveDate"]).ToString("dd-MMM-yyyy"), Convert.ToDateTime(dr["ToDate"]).ToString("dd-MMM-yyyy"),
                                     Convert.ToDateTime(dr["LeaveDate"]).ToString("yyyy-MM-dd"), Convert.ToDateTime(dr["ToDate"]).ToString("yyyy-MM-dd"),
                                     dr["LeaveTypeCode"], dr["LeaveStatus"], "", "",
-                                    dr["Remarks"], dr["ApplicableSession"], Convert.ToDateTime(dr["AppliedDate"]).ToString("yyyy-MM-dd HH:mm:ss"), "", dr["LeaveTypeId"],dr["AttachmentFileName"]);
+                                    dr["Remarks"], dr["ApplicableSession"], Convert.ToDateTime(dr["AppliedDate"]).ToString("yyyy-MM-dd HH:mm:ss"), "", dr["LeaveTypeId"], dr["LeaveTypeCode"],
+                                    Convert.ToDateTime(dr["LeaveDate"]), dr["LeaveAppliedBy"], "", TotalLeaveDays, dr["EmployeePhotoVersion"]);
                             }
                             else
                             {
