@@ -521,9 +521,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         {
             AttMonthDAL AttMonthManagement = new AttMonthDAL(_tenantDbContext, objSessionSystemUser);
-            // Only AttendanceDate is checked for a lock. The other dates in the range are written
-            // without their own lock check.
+            // AttendanceDate and every date in the range are checked for a lock.
             bool AttendanceLocked = AttMonthManagement.IsAttendanceLocked(AttendanceDate, AttendanceDate);
+            for (DateTime LockCheckDate = FromDateDateTime; LockCheckDate <= ToDateDateTime && !AttendanceLocked; LockCheckDate = LockCheckDate.AddDays(1))
+                AttendanceLocked = AttMonthManagement.IsAttendanceLocked(LockCheckDate.ToString("yyyy-MM-dd"), LockCheckDate.ToString("yyyy-MM-dd"));
 
             if (AttendanceLocked)
             {
