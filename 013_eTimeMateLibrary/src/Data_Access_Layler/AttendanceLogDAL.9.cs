@@ -16,15 +16,21 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             SettingsDAL settingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
             string AttendanceLogsTableName = "AttendanceLogs";
+            string AttendanceLogsTableName2 = "AttendanceLogs";
             if (!settingsDAL.GetSettingsScalerBool("MasterSettings", "IsSingleAttTable", ""))
             {
                 AttendanceLogsTableName = "AttendanceLogs_" + FromDate.ToString("M_yyyy");
+                AttendanceLogsTableName2 = "AttendanceLogs_" + ToDate.ToString("M_yyyy");
             }
           
             foreach (var EmployeeIdValue in EmployeeIds)
             {
                 string EmployeeId = Convert.ToInt64(EmployeeIdValue).ToString();
                 string SelectCommand = " select sum(present) from " + AttendanceLogsTableName + " where EmployeeId=" + EmployeeId + "  and AttendanceDate between '" + FromDate.ToString("yyyy-MM-dd") + "' and '" + ToDate.ToString("yyyy-MM-dd") + "'";
+                if (AttendanceLogsTableName2 != AttendanceLogsTableName)
+                {
+                    SelectCommand = " select isnull((" + SelectCommand + "),0) + isnull((select sum(present) from " + AttendanceLogsTableName2 + " where EmployeeId=" + EmployeeId + "  and AttendanceDate between '" + FromDate.ToString("yyyy-MM-dd") + "' and '" + ToDate.ToString("yyyy-MM-dd") + "'),0)";
+                }
 
                 decimal NoOfPresentDuringPeriod = eTime_ExecuteScalarDecimal(SelectCommand);
                 if(NoOfPresentDuringPeriod<MinPresentDayForWeekOff)
@@ -95,7 +101,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     "SELECT CTE2.EmployeeId,CTE2.EmployeeName,CTE2.EmployeeCode,CTE2.Gender,CTE1.AttendanceDate,CTE1.InTime,CTE1.outtime,CTE1.LateGoingInHHMM,CTE1.EarlyComingInHHMM,CTE1.TotalDurationInHHMM,CTE1.StatusCode,CTE1.DetailedStatus,CTE1.BeginTime,CTE1.EndTime,Companies.CompanySName  from cte1 inner join cte2 on cte1.EmployeeId=Cte2.EmployeeId inner join Companies on CTE2.CompanyId=Companies.CompanyId";
             SelectCommand = SelectCommand.Replace("=true ", "=1 ").Replace("= true ", "= 1 ");
 
-            SelectCommand = SelectCommand.Replace("=false", "=0 ").Replace("=false", "=0 ");
+            SelectCommand = SelectCommand.Replace("=false", "=0 ").Replace("= false ", "= 0 ");
 
 
             dataGridDAL.eTime_FillDataTable(SelectCommand, "", DatatableAttendance);
@@ -106,12 +112,17 @@ namespace eTimeMate_Library.Data_Access_Layler
             if (FromDate.ToString("M_yyyy")!=ToDate.ToString("M_yyyy") && !IsSingleAttTable)
             {
 
-                DataTable DatatableAttendance2 = new DataTable();
+                DateTime MonthDate = new DateTime(FromDate.Year, FromDate.Month, 1).AddMonths(1);
+                while (MonthDate <= ToDate)
+                {
+                    DataTable DatatableAttendance2 = new DataTable();
 
-                SelectCommand = SelectCommand.Replace(AttendancelogsTableName, AttendancelogsTableName2);
+                    string MonthSelectCommand = SelectCommand.Replace(AttendancelogsTableName, "AttendanceLogs_" + MonthDate.ToString("M_yyyy"));
 
-                dataGridDAL.eTime_FillDataTable(SelectCommand, "", DatatableAttendance2);
-                DatatableAttendance.Merge(DatatableAttendance2);
+                    dataGridDAL.eTime_FillDataTable(MonthSelectCommand, "", DatatableAttendance2);
+                    DatatableAttendance.Merge(DatatableAttendance2);
+                    MonthDate = MonthDate.AddMonths(1);
+                }
 
             }
 
