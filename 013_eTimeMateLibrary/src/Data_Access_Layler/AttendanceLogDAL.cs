@@ -286,17 +286,17 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 Query += "'" + EscapeSqlLiteral(ShiftBeginTime) + "',";
             }
-            if (objParallelAttendanceLogsExport.ReservedField1MappedFieldValue.Trim() != "")
+            if (objParallelAttendanceLogsExport.ReservedField1MappedField.Trim() != "")
             {
                 Query += "'" + EscapeSqlLiteral(objParallelAttendanceLogsExport.ReservedField1MappedFieldValue) + "',";
             }
 
-            if (objParallelAttendanceLogsExport.ReservedField2MappedFieldValue.Trim() != "")
+            if (objParallelAttendanceLogsExport.ReservedField2MappedField.Trim() != "")
             {
                 Query += "'" + EscapeSqlLiteral(objParallelAttendanceLogsExport.ReservedField2MappedFieldValue) + "',";
             }
 
-            if (objParallelAttendanceLogsExport.ReservedField3MappedFieldValue.Trim() != "")
+            if (objParallelAttendanceLogsExport.ReservedField3MappedField.Trim() != "")
             {
                 Query += "'" + EscapeSqlLiteral(objParallelAttendanceLogsExport.ReservedField3MappedFieldValue) + "',";
             }
@@ -357,8 +357,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             DeleteQry =
                 "Delete from " + objParallelAttendanceLogsExport.TableNameMappedField + " where " +
-                objParallelAttendanceLogsExport.EmployeeCodeMappedField + "='" + EscapeSqlLiteral(EmployeeCode) + "' and " + objParallelAttendanceLogsExport.AttendanceDateMappedField +
-                "='" + EscapeSqlLiteral(AttendanceDate) + "'";
+                (objParallelAttendanceLogsExport.EmployeeCodeMappedField.Trim() != "" ? objParallelAttendanceLogsExport.EmployeeCodeMappedField + "='" + EscapeSqlLiteral(EmployeeCode) + "' and " : "") +
+                (objParallelAttendanceLogsExport.AttendanceDateMappedField.Trim() != "" ? objParallelAttendanceLogsExport.AttendanceDateMappedField + "='" + EscapeSqlLiteral(AttendanceDate) + "'" : "");
 
             if (DeleteQry.EndsWith("where "))
             {
