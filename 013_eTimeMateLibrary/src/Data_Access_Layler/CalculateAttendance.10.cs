@@ -837,9 +837,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                 }
             }
-            // This nearest rounding repeats the hour step in 60-minute units. It runs before the
-            // 15 and 30 minute rounding below, so that later step sees a whole number of hours.
-            if (App_Category_IsRoundOTtoNearest && objAttendanceLogs.OverTime > 0)
+            // This nearest rounding repeats the hour step in 60-minute units. It is skipped for
+            // the 15 and 30 minute steps, which the rounding below handles.
+            if (App_Category_IsRoundOTtoNearest && objAttendanceLogs.OverTime > 0 && App_Category_RoundOTtoNearestMins != 15 && App_Category_RoundOTtoNearestMins != 30)
             {
                 if (!App_Category_IsOTApprovalRequired)
                 {
