@@ -98,7 +98,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         }
 
 
-                        DataTable dt = new DataTable();
+                        DataTable dt = objAttCalculationPunchForFlexishift.Clone();
                         // Rows from devices 1 and 3 are dropped before any other step, so they
                         // never reach the gap filter, the summary or the duration.
                         DataRow[] drs = objAttCalculationPunchForFlexishift.Select("DeviceId not in(1,3)", "LogDate asc", DataViewRowState.CurrentRows);
@@ -271,14 +271,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // are the time and the direction is found by a substring test.
                         for (int t = 0; t < punchrecod.Split(',').Length; t++)
                         {
-                            if (punchrecod.Split(',')[t].ToString().Contains("out"))
+                            if (punchrecod.Split(',')[t].ToString().Contains("(out)"))
                             {
                                 // Walks backwards from each out entry to the nearest preceding in
                                 // entry, so several ins before one out pair only the last of them
                                 // with it.
                                 for (int w = t; w >= 0; w--)
                                 {
-                                    if (punchrecod.Split(',')[w].ToString().Contains("in"))
+                                    if (punchrecod.Split(',')[w].ToString().Contains("(in)"))
                                     {
                                         string PunchRCodePuIn = punchrecod.Split(',')[w].ToString();
                                         string PunchRCodePunOut = punchrecod.Split(',')[t].ToString();
@@ -324,6 +324,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         }
                     }
 
+                    bool IsSinglePunchNoShift = false;
                     dv = new DataView();
                     if (objAttCalculationPunchForFlexishift != null && objAttCalculationPunchForFlexishift.Rows.Count > 0)
                     {
@@ -418,6 +419,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     objAttendanceLogs.InTimeTemptature = "";
                                     objAttendanceLogs.InTimeDateTime = "1900-01-01 00:00:00";
                                     objAttendanceLogs.ShiftId = App_Shift_NoShift;
+                                    IsSinglePunchNoShift = true;
                                     objAttendanceLogs.PunchInDeviceId = App_Device_AbsentDevice;
                                     objAttendanceLogs.PunchOutDeviceId = App_Device_AbsentDevice;
                                     objAttendanceLogs.AttCalculationPunch = new List<DateTime>();
@@ -427,9 +429,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     
                     DataRow drFlextime;
-                    // A category flexi shift overrides the shift on the record; otherwise that
-                    // shift's flexi settings are looked up.
-                    if (App_Category_FlexiShiftId > 0)
+                    // A category flexi shift overrides the shift on the record unless a lone punch
+                    // set no shift; otherwise that shift's flexi settings are looked up.
+                    if (App_Category_FlexiShiftId > 0 && !IsSinglePunchNoShift)
                     {
                         drFlextime = Master_FlexibleShiftDetails.Select("ShiftId=" + App_Category_FlexiShiftId.ToString()).FirstOrDefault();
                         objAttendanceLogs.ShiftId = App_Category_FlexiShiftId;
@@ -439,8 +441,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                         drFlextime = Master_FlexibleShiftDetails.Select("ShiftId=" + objAttendanceLogs.ShiftId.ToString()).FirstOrDefault();
                     }
                     // All duration, overtime and break figures below run only when flexi settings
-                    // exist for the chosen shift.
-                    if (drFlextime != null)
+                    // exist for the chosen shift and a lone punch did not set no shift.
+                    if (drFlextime != null && !IsSinglePunchNoShift)
                     {
                         // Early going is the shortfall against the flexi duration. For example, a
                         // 480-minute shift with 450 worked gives 30. The value is 0 when nothing
@@ -526,8 +528,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                             }
                         }
                         // The same nearest-hour rounding runs again under the nearest-minutes
-                        // setting, before the finer rounding further down.
-                        if (App_Category_IsRoundOTtoNearest && objAttendanceLogs.OverTime > 0 && App_Category_IsOTApprovalRequired == false)
+                        // setting when its step is neither 15 nor 30 minutes.
+                        if (App_Category_IsRoundOTtoNearest && App_Category_RoundOTtoNearestMins != 15 && App_Category_RoundOTtoNearestMins != 30 && objAttendanceLogs.OverTime > 0 && App_Category_IsOTApprovalRequired == false)
                         {
                             int hr = objAttendanceLogs.OverTime / 60;
                             int min = objAttendanceLogs.OverTime % 60;
