@@ -119,7 +119,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         String LeaveAppliedBy_Str = SqlEscape(dtLeaveEntry.Rows[0]["LeaveAppliedBy"] == DBNull.Value ? "" : Convert.ToString(dtLeaveEntry.Rows[0]["LeaveAppliedBy"]));
 
 
-                        query = "Delete from employeeleaveentries where employeeid=" + objAttendanceLogs.EmployeeId.ToString() + " and '" + ProcessAttDate_Str + "' between leavedate and todate and isapproved=1";
+                        query = "Delete from employeeleaveentries where employeeid=" + objAttendanceLogs.EmployeeId.ToString() + " and '" + ProcessAttDate_Str + "' between leavedate and todate and isapproved=1 and LeaveTypeId=" + LeaveTypeId_Int.ToString();
                         eTime_ExecuteNonQuery(query, CloudAccountName);
                         objLoggingManagement.InserLog("AutoRejectLeave EmployeeLeaveEntries deleted for " + dtLeaveEntry.Rows[0]["EmployeeId"].ToString() + " From Date -" + LeaveDate_DateTime.ToString() + " to ToDate-" + ToDate_DateTime.ToString() + " LeaveTypeId - " + LeaveTypeId_Int.ToString(), dtLeaveEntry.Rows[0]["EmployeeId"].ToString(), "", CloudAccountName);
 
