@@ -1684,11 +1684,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     else
                                     {
                                         DetailedStatus = "Deduct Half Day leave Late By and  Deduct Half Day leave Early By";
-                                        Status = "½Leave+½Absent";
-                                        DetailedStatusCode = "½L+½A";
-                                        StatusCode = "½L+½A";
+                                        Status = "½Leave+½Leave";
+                                        DetailedStatusCode = "½L+½L";
+                                        StatusCode = "½L+½L";
                                         firstPresentAbsentVal = 0;
-                                        secondAbsentDurationVal = 0.5;
+                                        secondAbsentDurationVal = 0;
                                     }
 
                                 }
@@ -1925,7 +1925,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     DetailedStatus = "Full Day Absent for Continuous Late Recurring";
                                     Status = "A";
                                     DetailedStatusCode = "ACL";
-                                    StatusCode = "AP";
+                                    StatusCode = "A";
                                     firstPresentAbsentVal = 0;
                                     secondAbsentDurationVal = 1;
                                     if (App_Category_IsAbsentLRecInPenalty)
@@ -1966,7 +1966,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 DetailedStatus = "Full Day Absent for Continuous Late Recurring";
                                 Status = "A";
                                 DetailedStatusCode = "ACL";
-                                StatusCode = "AP";
+                                StatusCode = "A";
                                 firstPresentAbsentVal = 0;
                                 secondAbsentDurationVal = 1;
                                 if (App_Category_IsAbsentLRecInPenalty)
@@ -2010,7 +2010,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     DetailedStatus = "Full Day Absent for Continuous Late Recurring";
                                     Status = "A";
                                     DetailedStatusCode = "ACL";
-                                    StatusCode = "AP";
+                                    StatusCode = "A";
                                     firstPresentAbsentVal = 0;
                                     secondAbsentDurationVal = 1;
                                     if (App_Category_IsAbsentLRecInPenalty)
@@ -2051,7 +2051,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 DetailedStatus = "Full Day Absent for Continuous Late Recurring";
                                 Status = "A";
                                 DetailedStatusCode = "ACL";
-                                StatusCode = "AP";
+                                StatusCode = "A";
                                 firstPresentAbsentVal = 0;
                                 secondAbsentDurationVal = 1;
                                 if (App_Category_IsAbsentLRecInPenalty)
