@@ -72,7 +72,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         while (true)
                         {
-                            SQL = "Select Absent,WeeklyOff,Holiday,detailedstatus from " + TableName + " where EmployeeId=" + EmployeeId.ToString() + " and AttendanceDate = #" + DtAttendanceDate2.AddDays(1).ToString("yyyy-MM-dd") + "#"; ;
+                            SQL = "Select StatusCode,IsOnLeave,Present,Absent,LeaveStatus,WeeklyOff,Holiday,detailedstatus from " + TableName + " where EmployeeId=" + EmployeeId.ToString() + " and AttendanceDate = #" + DtAttendanceDate2.AddDays(1).ToString("yyyy-MM-dd") + "#"; ;
                             varDt = new DataTable();
                             eTime_FillDataTable(SQL, "", varDt, CloudAccountName);
 
@@ -89,6 +89,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     Absent = Convert.ToDouble(varDt.Rows[0]["Absent"]);
                                     LeaveStatus = Convert.ToDouble(varDt.Rows[0]["LeaveStatus"]);
                                     detailedstatuscode = Convert.ToString(varDt.Rows[0]["detailedstatus"]);
+
+                                    StatusCode = GetMainStatusCode(StatusCode);
+                                    FullLeave = (IsOnLeave == true && LeaveStatus == 1) ? "true" : "false";
+                                    Status = StatusCode + "$" + FullLeave + "$" + Present + "$" + Absent + "$" + LeaveStatus;
 
                                     break;
                                 }
@@ -194,6 +198,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             string AttFromDateTemp = "";
+            DayBegin = Math.Min(DayBegin, DateTime.DaysInMonth(Convert.ToDateTime(AttendanceDate).Year, BeginMonth));
             AttFromDateTemp = Convert.ToDateTime(AttendanceDate).Year.ToString() + "-" + BeginMonth.ToString() + "-" + DayBegin.ToString();
             if (BeginMonth == 0)
             {
@@ -316,6 +321,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 BeginMonth -= 1;
             }
 
+            DayBegin = Math.Min(DayBegin, DateTime.DaysInMonth(Convert.ToDateTime(AttendanceDate).Year, BeginMonth == 0 ? 12 : BeginMonth));
             // The start date string is unpadded, for example "2024-3-26".
             AttFromDateTemp = Convert.ToDateTime(AttendanceDate).Year.ToString() + "-" + BeginMonth.ToString() + "-" + DayBegin.ToString();
             if (BeginMonth == 0)
@@ -534,11 +540,11 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     AttFromDateTemp = GetFromDateAndToDateForContinuousLateEarly(AttendanceDate);
                     dtPreviousDate = Convert.ToDateTime(AttendanceDate);
-                    // This window ends before yesterday, not before the attendance date as in the
-                    // late branch.
+                    // This window ends with yesterday, which is the same range as the late
+                    // branch ending before the attendance date.
                     dtPreviousDate = dtPreviousDate.AddDays(-1);
 
-                    string Filter = "AttendanceDate>='" + AttFromDateTemp + "' and AttendanceDate<'" + dtPreviousDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PE','E_MIL','AE')";
+                    string Filter = "AttendanceDate>='" + AttFromDateTemp + "' and AttendanceDate<='" + dtPreviousDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PE','E_MIL','AE')";
                     var lstPunishedRow = Employee_AttendanceLogsDetailsForContinuousLate.Select(Filter, "AttendanceDate desc", DataViewRowState.CurrentRows);
 
                     if (lstPunishedRow.Length > 0)
@@ -553,10 +559,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                         }
                     }
 
-                    Filter = "AttendanceDate>='" + Convert.ToDateTime(AttFromDateTemp).ToString("yyyy-MM-dd") + "' and AttendanceDate<'" + dtPreviousDate.ToString("yyyy-MM-dd") + "' and EarlyBy>0 and DetailedStatusCode Not in ('½PLD','ALD','½PPLD','APLD','E_MIL','½PE','½A+½A','A')";
+                    Filter = "AttendanceDate>='" + Convert.ToDateTime(AttFromDateTemp).ToString("yyyy-MM-dd") + "' and AttendanceDate<='" + dtPreviousDate.ToString("yyyy-MM-dd") + "' and EarlyBy>0 and DetailedStatusCode Not in ('½PLD','ALD','½PPLD','APLD','E_MIL','½PE','½A+½A','A')";
                     if (IsAlreadyContinuousEarlyPunishedMins)
                     {
-                        Filter = "AttendanceDate>'" + Convert.ToDateTime(AttFromDateTemp).ToString("yyyy-MM-dd") + "' and AttendanceDate<'" + dtPreviousDate.ToString("yyyy-MM-dd") + "' and EarlyBy>0 and DetailedStatusCode Not in ('½PLD','ALD','½PPLD','APLD','E_MIL','½PE','½A+½A','A')";
+                        Filter = "AttendanceDate>'" + Convert.ToDateTime(AttFromDateTemp).ToString("yyyy-MM-dd") + "' and AttendanceDate<='" + dtPreviousDate.ToString("yyyy-MM-dd") + "' and EarlyBy>0 and DetailedStatusCode Not in ('½PLD','ALD','½PPLD','APLD','E_MIL','½PE','½A+½A','A')";
                     }
 
                     lstPunishedRow = Employee_AttendanceLogsDetailsForContinuousLate.Select(Filter, "AttendanceDate desc", DataViewRowState.CurrentRows);
