@@ -549,7 +549,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     double _AffectedLeaveBalance = objEmployeeLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdEmployeeIdByDateExcludeAppliedLeave(_LeaveCreditDateMonth, EmployeeId, App_Category_DeductLessDurationLeaveType1.ToString(), Convert.ToDateTime(objAttendanceLogs.ProcessAttDate), CloudAccountName);
                     //if Balance available
-                    if ((_AffectedLeaveBalance >= 0.5 && _appliedleaveDay == 0.5) || (_AffectedLeaveBalance >= 1 && _appliedleaveDay == 1))
+                    if ((_AffectedLeaveBalance >= 0.5 && _appliedleaveDay == 0.5) || (_AffectedLeaveBalance >= 1 && _appliedleaveDay == 1) || (_AffectedLeaveBalance >= 0.75 && _appliedleaveDay == 0.75) || (_AffectedLeaveBalance >= 0.25 && _appliedleaveDay == 0.25))
                     {
                         objEmployeeLeaveEntry.LeaveTypeId = App_Category_DeductLessDurationLeaveType1;
                         if (objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryView(CloudAccountName, 0, Convert.ToInt32(EmployeeId), objEmployeeLeaveEntry.LeaveTypeId.ToString(), objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus, objEmployeeLeaveEntry.Remarks, objEmployeeLeaveEntry.ApplicableSession, Convert.ToInt16(objEmployeeLeaveEntry.IsApproved), "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), 1, "", "").Contains("Success"))
@@ -576,7 +576,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             double _AffectedLeaveBalanceLevel2 = objEmployeeLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdEmployeeIdByDateExcludeAppliedLeave(_LeaveCreditDateMonth, EmployeeId, App_Category_DeductLessDurationLeaveType2.ToString(), Convert.ToDateTime(objAttendanceLogs.ProcessAttDate), CloudAccountName);
                             //if Balance available 
-                            if ((_AffectedLeaveBalanceLevel2 >= 0.5 && _appliedleaveDay == 0.5) || (_AffectedLeaveBalanceLevel2 >= 1 && _appliedleaveDay == 1))
+                            if ((_AffectedLeaveBalanceLevel2 >= 0.5 && _appliedleaveDay == 0.5) || (_AffectedLeaveBalanceLevel2 >= 1 && _appliedleaveDay == 1) || (_AffectedLeaveBalanceLevel2 >= 0.75 && _appliedleaveDay == 0.75) || (_AffectedLeaveBalanceLevel2 >= 0.25 && _appliedleaveDay == 0.25))
                             {
                                 objEmployeeLeaveEntry.LeaveTypeId = App_Category_DeductLessDurationLeaveType2;
                                 if (objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryView(CloudAccountName, 0, Convert.ToInt32(EmployeeId), objEmployeeLeaveEntry.LeaveTypeId.ToString(), objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus, objEmployeeLeaveEntry.Remarks, objEmployeeLeaveEntry.ApplicableSession, Convert.ToInt16(objEmployeeLeaveEntry.IsApproved), "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), 1, "", "").Contains("Success"))
@@ -602,7 +602,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     double _AffectedLeaveBalanceLevel3 = objEmployeeLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdEmployeeIdByDateExcludeAppliedLeave(_LeaveCreditDateMonth, EmployeeId, App_Category_DeductLessDurationLeaveType3.ToString(), Convert.ToDateTime(objAttendanceLogs.ProcessAttDate), CloudAccountName);
                                     //if Balance available
-                                    if ((_AffectedLeaveBalanceLevel3 >= 0.5 && _appliedleaveDay == 0.5) || (_AffectedLeaveBalanceLevel3 >= 1 && _appliedleaveDay == 1))
+                                    if ((_AffectedLeaveBalanceLevel3 >= 0.5 && _appliedleaveDay == 0.5) || (_AffectedLeaveBalanceLevel3 >= 1 && _appliedleaveDay == 1) || (_AffectedLeaveBalanceLevel3 >= 0.75 && _appliedleaveDay == 0.75) || (_AffectedLeaveBalanceLevel3 >= 0.25 && _appliedleaveDay == 0.25))
                                     {
                                         objEmployeeLeaveEntry.LeaveTypeId = App_Category_DeductLessDurationLeaveType3;
                                         if (objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryView(CloudAccountName, 0, Convert.ToInt32(EmployeeId), objEmployeeLeaveEntry.LeaveTypeId.ToString(), objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus, objEmployeeLeaveEntry.Remarks, objEmployeeLeaveEntry.ApplicableSession, Convert.ToInt16(objEmployeeLeaveEntry.IsApproved), "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), 1, "", "").Contains("Success"))
