@@ -130,9 +130,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             if (empIdList.Count < ChunkSize)
             {
                 Att_EmployeeIdIn = "EmployeeId IN (" + string.Join(",", empIdList) + ")";
-                // Only all-digit device codes go into this unquoted IN list, so non-numeric codes
-                // are dropped here. The staging-table branch keeps every trimmed code.
-                Att_EmployeeCodeInDeviceIn = "UserId IN (" + string.Join(",", numericUserIdList.Select(s => s)) + ")";
+                // Every trimmed device code goes into this quoted IN list, as the staging-table
+                // branch also keeps every trimmed code.
+                Att_EmployeeCodeInDeviceIn = "UserId IN (" + string.Join(",", userIdList.Select(s => "'" + s.Replace("'", "''") + "'")) + ")";
             }
             else if (empIdList.Count < 10000)
             {
