@@ -367,17 +367,14 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     DataRow dREmployee = dr;
 
-                    // The employment checks run only when both DOR and RecordStatus are non-null.
-                    // An employee with no DOR is therefore always calculated, even with
-                    // RecordStatus 0.
-                    if(dREmployee != null && dREmployee["DOR"]!=DBNull.Value && dREmployee["RecordStatus"] !=DBNull.Value)
+                    // The status, DOR and DOJ checks each run when that value is non-null.
+                    if(dREmployee != null)
                     {
                         // The day is skipped when the record is inactive (status 0), falls after
-                        // the DOR date, or falls before the DOJ date. DOJ is converted without a
-                        // null check, so a null DOJ throws here.
-                        if (Convert.ToInt32(dREmployee["RecordStatus"]) == 0
-                            || Convert.ToDateTime(dREmployee["DOR"]).Date < FomDateDateTime.Date
-                            || Convert.ToDateTime(dREmployee["DOJ"]).Date > FomDateDateTime.Date)
+                        // the DOR date, or falls before the DOJ date.
+                        if ((dREmployee["RecordStatus"] != DBNull.Value && Convert.ToInt32(dREmployee["RecordStatus"]) == 0)
+                            || (dREmployee["DOR"] != DBNull.Value && Convert.ToDateTime(dREmployee["DOR"]).Date < FomDateDateTime.Date)
+                            || (dREmployee["DOJ"] != DBNull.Value && Convert.ToDateTime(dREmployee["DOJ"]).Date > FomDateDateTime.Date))
                         {
                             // Saved rows are deleted only if a log row for this day was loaded.
                             // Otherwise nothing is written and the day is just skipped.
