@@ -157,7 +157,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     App_Shift_ShiftId = App_Shift_FixedShift;
                     App_Shift_BeginTime = Convert.ToDateTime(objAttendanceLogs.ProcessAttDate + " " + App_MasterSettings_ShiftBeginTime);
                     App_Shift_EndTime = Convert.ToDateTime(objAttendanceLogs.ProcessAttDate + " " + App_MasterSettings_ShiftEndTime);
-                    App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, App_Shift_EndTime));
+                    App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, App_Shift_BeginTime > App_Shift_EndTime ? App_Shift_EndTime.AddDays(1) : App_Shift_EndTime));
                     // The fixed shift always allows 500 minutes after its end, and this value is
                     // used where EndTimePunchTime is computed.
                     App_Shift_PunchEndDuration = 500;
@@ -239,7 +239,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 
                             }
 
-                            string TempStartTime = (objAttendanceLogs.ProcessAttDate + " " + objDataRow["BeginTime"]?.ToString());
+                            string TempStartTime = (objAttendanceLogs.ProcessAttDate + " " + objDataRow["BeginTime"]?.ToString().Replace(".", ":"));
                             double Diff = 0;
                             // This is the absolute distance between the first punch and the shift
                             // start on the processing date. For example, a punch at 08:50 and a
