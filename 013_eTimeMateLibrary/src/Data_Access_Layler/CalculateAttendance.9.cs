@@ -169,9 +169,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // PunchOutTime and PunchRecords, so reports can tell it apart from a real
                     // punch.
                     objAttendanceLogs.AttCalculationPunch.Add(pp);
-                    // OutTimeDateTime is not set in this branch, so it keeps the 1900 placeholder
-                    // even though a time one minute after the in punch is recorded.
+                    // OutTimeDateTime carries the same time, one minute after the in punch.
                     objAttendanceLogs.PunchOutTime = pp.ToString("HH:mm:ss") + "(SE)";
+                    objAttendanceLogs.OutTimeDateTime = pp.ToString("yyyy-MM-dd HH:mm:ss");
                     objAttendanceLogs.PunchOutDeviceId = App_Device_SystemEntryDevice;
                     objAttendanceLogs.OutTimeTemptature = "";
                     objAttendanceLogs.PunchRecords = string.Format("{0},{1:HH:mm:ss}(out)", objAttendanceLogs.PunchRecords, pp);
