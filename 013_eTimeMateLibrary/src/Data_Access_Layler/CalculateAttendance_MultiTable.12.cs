@@ -365,18 +365,21 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     text1 = "ALTER TABLE " + TableName + " Add TotalDuration Long";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "SQL Server")
                 {
                     text1 = "ALTER TABLE " + TableName + " Add TotalDuration int";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "Oracle")
                 {
                     text1 = "ALTER TABLE " + TableName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
             }
@@ -387,18 +390,21 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     text1 = "ALTER TABLE " + TableName + " Add DailyLateLOP Number";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "SQL Server")
                 {
                     text1 = "ALTER TABLE " + TableName + " Add DailyLateLOP float";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "Oracle")
                 {
                     text1 = "ALTER TABLE " + TableName.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2))";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
             }
@@ -409,18 +415,21 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     text1 = "ALTER TABLE " + TableName + " Add DailyEarlyLOP Number";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "SQL Server")
                 {
                     text1 = "ALTER TABLE " + TableName + " Add DailyEarlyLOP float";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "Oracle")
                 {
                     text1 = "ALTER TABLE " + TableName.ToUpper() + " ADD (DAILYEARLYLOP NUMBER(10,2))";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
             }
@@ -431,18 +440,21 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     text1 = "ALTER TABLE " + TableName + " Add BeginTime text(50),EndTime text(50),TotalDurationInHHMM  text(50),DeductedBreakDuration Number,LateGoingInHHMM  text(50),EarlyComingInHHMM  text(50),ShiftDuration Number";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "SQL Server")
                 {
                     text1 = "ALTER TABLE " + TableName + " Add BeginTime varchar(50),EndTime varchar(50),TotalDurationInHHMM  varchar(50),DeductedBreakDuration int,LateGoingInHHMM  varchar(50),EarlyComingInHHMM  varchar(50),ShiftDuration int";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "Oracle")
                 {
                     text1 = "ALTER TABLE " + TableName.ToUpper() + " ADD (BEGINTIME VARCHAR2(50),ENDTIME VARCHAR2(50),TOTALDURATIONINHHMM  VARCHAR2(50),DEDUCTEDBREAKDURATION NUMBER(10,0),LATEGOINGINHHMM  VARCHAR2(50),EARLYCOMINGINHHMM  VARCHAR2(50),SHIFTDURATION NUMBER(10,0))";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
             }
@@ -453,18 +465,21 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     text1 = "ALTER TABLE " + TableName + " Add OverTime1 Number,OverTime2 Number";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "SQL Server")
                 {
                     text1 = "ALTER TABLE " + TableName + " Add OverTime1 int,OverTime2 int";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "Oracle")
                 {
                     text1 = "ALTER TABLE " + TableName.ToUpper() + " ADD (OVERTIME1 NUMBER(10,0),OVERTIME2 NUMBER(10,0))";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
             }
@@ -475,18 +490,21 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     text1 = "ALTER TABLE " + TableName + " Add ShiftDuration Number";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "SQL Server")
                 {
                     text1 = "ALTER TABLE " + TableName + " Add ShiftDuration int";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
                 if (DatabaseType == "Oracle")
                 {
                     text1 = "ALTER TABLE " + TableName.ToUpper() + " ADD (SHIFTDURATION NUMBER(10,0))";
                     eTime_ExecuteNonQuery(text1, "");
+                    if (!string.IsNullOrWhiteSpace(SQLQuery)) eTime_ExecuteNonQuery(SQLQuery, "");
                     return;
                 }
             }
