@@ -221,10 +221,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 // Only the FromDate month and one other month are read.
                 string LogTable = "DeviceLogs_" + FromDateMonth + "_" + FromDateYear;
                 string LogTableNext = "DeviceLogs_" + ToDateMonth + "_" + ToDateYear;
-                // When ToDate is the last day of its month, sqlEndDate falls in the next month, so
-                // the second log table becomes that month's. ToDate on the 31st of month 3 reads
-                // DeviceLogs_4_<same year>, and month 12 rolls over to month 1 of the next year.
-                if (Convert.ToDateTime(ToDate).Day == DateTime.DaysInMonth(EndDate.Year, EndDate.Month))
+                // When the range lies within one month and ToDate is the last day of that month,
+                // sqlEndDate falls in the next month, so the second log table becomes that month's.
+                // ToDate on the 31st of month 3 reads DeviceLogs_4_<same year>, and month 12 rolls
+                // over to month 1 of the next year.
+                if (FromDateMonth == ToDateMonth && FromDateYear == ToDateYear && Convert.ToDateTime(ToDate).Day == DateTime.DaysInMonth(EndDate.Year, EndDate.Month))
                 { LogTableNext = "DeviceLogs_" + EndDate.AddMonths(1).Month + "_" + EndDate.AddMonths(1).Year; }
 
                 // On SQL Server the monthly tables are addressed with the dbo schema. The base
@@ -394,9 +395,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                             CheckExistenceOfTable(AttTable3, "", ex);
                         }
                         catch (Exception) { }
-                        // After a failure, the whole FromDate-month table is loaded without the
-                        // employee or date filter.
-                        Query = "Select * from " + AttTable;
+                        // After a failure, the FromDate-month table is loaded again for this
+                        // employee and date range.
+                        Query = "Select * from " + AttTable + " where EmployeeId=" + EmployeeId + " and AttendanceDate between #" + sqlstartDate1.ToString("yyyy-MM-dd") + "# and #" + EndDate.ToString("yyyy-MM-dd") + "#";
                         objDataGridDAL.getDataGridRecordsWithSQL(Query, ref Employee_AttendanceLogsDetails);
                     }
                 }
@@ -455,7 +456,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 double diffMinute = CommonFunction.DateDiff(DateInterval.Minute, Employee_DeviceLogsDetails.Rows[c - 1]["LogDate"].ToString(), Employee_DeviceLogsDetails.Rows[c]["LogDate"].ToString());
                                 if (App_MasterSettings_MinDiffBetweenTwoPunch >= diffMinute)
                                 {
-                                    Employee_DeviceLogsDetails.Rows[c].Delete();
+                                    Employee_DeviceLogsDetails.Rows.RemoveAt(c);
                                     // The index steps back after a delete, so the row that moves
                                     // into this position is compared with the same predecessor.
                                     // This relies on the deleted row leaving the collection.
