@@ -82,13 +82,13 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             //Get Employee info
             DataRow objEmployeeInfo = objEmployeeDataRow;
-            // The inactive, left and not-yet-joined checks run only when DOR has a value, so the
-            // DOJ test is skipped for rows with no DOR.
-            if (objEmployeeInfo != null && objEmployeeInfo["DOR"] != DBNull.Value)
+            // The inactive, left and not-yet-joined checks run for every employee row. The left
+            // and joined tests apply only when DOR and DOJ have values.
+            if (objEmployeeInfo != null)
             {
                 // Inactive (RecordStatus 0), left before this date, or joined after it: any stored
                 // record for the date is removed and nothing is calculated.
-                if (Convert.ToInt32(objEmployeeInfo["RecordStatus"]) == 0 || Convert.ToDateTime(objEmployeeInfo["DOR"]) < Convert.ToDateTime(AttendanceDate) || Convert.ToDateTime(objEmployeeInfo["DOJ"]) > Convert.ToDateTime(AttendanceDate))
+                if (Convert.ToInt32(objEmployeeInfo["RecordStatus"]) == 0 || (objEmployeeInfo["DOR"] != DBNull.Value && Convert.ToDateTime(objEmployeeInfo["DOR"]) < Convert.ToDateTime(AttendanceDate)) || (objEmployeeInfo["DOJ"] != DBNull.Value && Convert.ToDateTime(objEmployeeInfo["DOJ"]) > Convert.ToDateTime(AttendanceDate)))
                 {
                     DataRow objAttendanceDate = Employee_AttendanceLogsDetails.Select("AttendanceDate='" + objAttendacneLogs.AttendanceDate + "'").FirstOrDefault();
                     long AttendanceLogId = 0;
