@@ -135,7 +135,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         strQuery = "Select IsOnLeave from " + TableName + " where EmployeeId=" + objAttendanceLogs.EmployeeId + " and AttendanceDate = #" + strNextDay + "#";
                         App_Employee_SuffixIsOnLeave = eTime_ExecuteScalarbool(strQuery, "");
                     }
-                    App_Employee_StatusPrefix = GetEmployeeStatusDateWise(objAttendanceLogs.EmployeeId, Convert.ToDateTime(strPreviousDay).AddDays(-1).ToString("yyyy-MM-dd"));
+                    App_Employee_StatusPrefix = GetEmployeeStatusDateWise(objAttendanceLogs.EmployeeId, strPreviousDay);
                 }
                 else
                 {
@@ -712,7 +712,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 }
                                 else
                                 {
-                                    App_Category_Status = "Deduct Half Day leave Late By and  Deduct Half Day leave Early By"; App_Category_DetailedStatus = "½Leave+½Absent"; App_Category_DetailedStatusCode = "½L+½A"; App_Category_StatusCode = "½L+½A"; App_Category_Present = 0; App_Category_Absent = 0.5;
+                                    App_Category_Status = "Deduct Half Day leave Late By and  Deduct Half Day leave Early By"; App_Category_DetailedStatus = "½Leave+½Leave"; App_Category_DetailedStatusCode = "½L+½L"; App_Category_StatusCode = "½L+½L"; App_Category_Present = 0; App_Category_Absent = 0;
                                 }
                             }
                         }
@@ -799,7 +799,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         }
                         else
                         {
-                            App_Category_Status = "Full Day Absent for Cotinuous Late Recurring"; App_Category_DetailedStatus = "A"; App_Category_DetailedStatusCode = "ACL"; App_Category_StatusCode = "AP"; App_Category_Present = 0; App_Category_Absent = 1;
+                            App_Category_Status = "Full Day Absent for Cotinuous Late Recurring"; App_Category_DetailedStatus = "A"; App_Category_DetailedStatusCode = "ACL"; App_Category_StatusCode = "A"; App_Category_Present = 0; App_Category_Absent = 1;
                         }
                     }
                     else if (IsAlreadyContinuousEarlyPunished && objAttendanceLogs.EarlyBy > 0 && App_Category_IsDeductCon_Le_Ab_EarlyByDays && App_Category_IsDeductContiEarlyLeave && DeductLeaveAsPerCategorySettings("ContinuousEarly", ref objAttendanceLogs, objAttendanceLogs.EmployeeId.ToString()))
