@@ -105,6 +105,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 AttendanceYear = App_MasterSettings_AttendanceLockOn;
             }
+            AttendanceYear = Math.Min(AttendanceYear, DateTime.DaysInMonth(Convert.ToDateTime(AttendanceDate).Year, AttendanceMonth));
 
             // The window ends the day before AttendanceDate, so the day being calculated is never
             // counted against itself.
@@ -149,7 +150,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             sDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
             // The start is rebuilt here because the late search above may have moved FirstDate
             // forward. The early search needs its own restart point.
-            FirstDate = Convert.ToDateTime(AttendanceDate).Year.ToString() + "-" + AttendanceMonth + "-" + AttendanceYear;
+            FirstDate = (Convert.ToDateTime(AttendanceDate).Year - (AttendanceMonth > Convert.ToDateTime(AttendanceDate).Month ? 1 : 0)).ToString() + "-" + AttendanceMonth + "-" + AttendanceYear;
             // This looks for the same punishment codes as the late search. Early counting
             // therefore restarts from the same latest punishment date.
             dr = Employee_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + FirstDate + "' and AttendanceDate<='" + sDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PCL','ACL','L_CL')", "AttendanceDate desc");
@@ -196,10 +197,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             //Late Adjustment Minutes
             sDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-            // This uses the year of the day before, not of AttendanceDate. On 1 January the window
+            // This uses the year in which the period starts. On 1 January the window
             // still lands in December of the previous year. For example, 2024-01-01 with a lock
             // day of 21 gives "2023-12-21".
-            FirstDate = sDate.Year.ToString() + "-" + AttendanceMonth + "-" + AttendanceYear;
+            FirstDate = (Convert.ToDateTime(AttendanceDate).Year - (AttendanceMonth > Convert.ToDateTime(AttendanceDate).Month ? 1 : 0)).ToString() + "-" + AttendanceMonth + "-" + AttendanceYear;
             // The latest row with a late adjustment sets the carry-forward minutes, and summing
             // restarts from that date.
             dr = Employee_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + FirstDate + "' and AttendanceDate<='" + sDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PL','L_MIL')", "AttendanceDate desc");
@@ -234,7 +235,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             //Early Adjustment Minutes
                 sDate = Convert.ToDateTime(AttendanceDate).AddDays(-1);
-                FirstDate = sDate.Year.ToString() + "-" + AttendanceMonth + "-" + AttendanceYear;
+                FirstDate = (Convert.ToDateTime(AttendanceDate).Year - (AttendanceMonth > Convert.ToDateTime(AttendanceDate).Month ? 1 : 0)).ToString() + "-" + AttendanceMonth + "-" + AttendanceYear;
                 // This mirrors the late-minute logic, using the early adjustment codes.
                 dr = Employee_AttendanceLogsDetailsForContinuousLate.Select("AttendanceDate>='" + FirstDate + "' and AttendanceDate<='" + sDate.ToString("yyyy-MM-dd") + "' and DetailedStatusCode in ('½PE','E_MIL')", "AttendanceDate desc");
                 if (dr.Length > 0)
