@@ -185,6 +185,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                         punchrecord = punchrecord.Remove(0, punchrecord.IndexOf(outtimecal + "(out)") + (outtimecal + "(out)").Length);
                                         inouts.Add(dtintimecal);
                                         inouts.Add(dtouttimecal);
+                                        i = 0;
                                         break;
                                     }
                                 }
@@ -352,7 +353,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     {
                                         try
                                         {
-                                            int IntervalDiff = CommonFunction.DateDiff_int(DateInterval.Second, Convert.ToDateTime(Drow[i]["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToDateTime(Drow[i + 1]["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"));
+                                            int IntervalDiff = CommonFunction.DateDiff_int(DateInterval.Minute, Convert.ToDateTime(Drow[i]["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToDateTime(Drow[i + 1]["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"));
                                             BreakTime = BreakTime + IntervalDiff;
                                         }
                                         catch (Exception)
