@@ -70,7 +70,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
 
-            string strSQL = "SELECT Count(*) from CanteenTimings where CanteenTimingShortName='" + objHashtable["CanteenTimingShortName"].ToString().Replace("'", "''") + "' and CanteenTimingId<>" + objHashtable["CanteenTimingId"].ToString();
+            string strSQL = "SELECT Count(*) from CanteenTimings where CanteenTimingShortName='" + objHashtable["CanteenTimingShortName"].ToString().Replace("'", "''") + "' and CanteenTimingId<>" + Convert.ToInt32(objHashtable["CanteenTimingId"]).ToString();
             int RecordCount = Convert.ToInt32(eTime_ExecuteScalar(strSQL));
             if (RecordCount > 0)
             {
