@@ -57,10 +57,10 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             else
             {
-                string SSQL = @"Insert into CustomizeAttendanceReport(CustomizeAttendanceReportName,FieldName,FieldHaderName,IsMothlyAttendanceData) values(?,?,?,?)";
+                string SSQL = @"Insert into CustomizeAttendanceReport(CustomizeAttendanceReportName,FieldName,FieldHaderName,IsMothlyAttendanceData,GroupByFields,GroupByLableName,SumColumns,CustomizeAttFilterExpression) values(?,?,?,?,?,?,?,?)";
                 if (CustomizeAttendanceReportId > 0)
                 {
-                    SSQL = "Update CustomizeAttendanceReport set CustomizeAttendanceReportName=?,FieldName=?,FieldHaderName=?,IsMothlyAttendanceData=? where CustomizeAttendanceReportId=?";
+                    SSQL = "Update CustomizeAttendanceReport set CustomizeAttendanceReportName=?,FieldName=?,FieldHaderName=?,IsMothlyAttendanceData=?,GroupByFields=?,GroupByLableName=?,SumColumns=?,CustomizeAttFilterExpression=? where CustomizeAttendanceReportId=?";
                 }
 
                 using (OleDbCommand cmd = new OleDbCommand(SSQL, DatabaseGlobal.objOleDbConnection))
@@ -69,6 +69,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                     cmd.Parameters.AddWithValue("@FieldName", FieldName);
                     cmd.Parameters.AddWithValue("@FieldHaderName", FieldHaderName);
                     cmd.Parameters.AddWithValue("@IsMothlyAttendanceData", IsMothlyAttendanceData);
+                    cmd.Parameters.AddWithValue("@GroupByFields", GroupByFields);
+                    cmd.Parameters.AddWithValue("@GroupByLableName", GroupByLableName);
+                    cmd.Parameters.AddWithValue("@SumColumns", SumColumns);
+                    cmd.Parameters.AddWithValue("@CustomizeAttFilterExpression", CustomizeAttFilterExpression);
 
                     if (CustomizeAttendanceReportId > 0)
                     {
@@ -179,6 +183,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             //getting CustomizeAttendanceReportName from CustomizeAttendanceReport using CustomizeAttendanceReportId
             objCustomizeAttendanceReport_HeaderFooter.CustomizeAttendanceReportName = objCustomizeAttendanceReportDAL.GetCustomizeAttendanceReportNameByCustomizeAttendanceReportId(objCustomizeAttendanceReport_HeaderFooter.CustomizeAttendanceReportId);
 
+            if (dt.Rows.Count > 0)
+            {
             objCustomizeAttendanceReport_HeaderFooter.IsHeader = dt.Rows[0]["IsHeader"] == DBNull.Value ? 0 : Convert.ToInt32(dt.Rows[0]["IsHeader"]);
             objCustomizeAttendanceReport_HeaderFooter.RowNumber = dt.Rows[0]["RowNumber"] != DBNull.Value ? Convert.ToInt16(dt.Rows[0]["RowNumber"]) : 0;
             objCustomizeAttendanceReport_HeaderFooter.CellNumber = dt.Rows[0]["CellNumber"] == DBNull.Value ? 0 : Convert.ToInt32(dt.Rows[0]["CellNumber"].ToString());
@@ -196,6 +202,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             objCustomizeAttendanceReport_HeaderFooter.HAlign = (dt.Rows[0]["hAlign"] == DBNull.Value) ? "" : dt.Rows[0]["hAlign"].ToString();
             objCustomizeAttendanceReport_HeaderFooter.VAlign = (dt.Rows[0]["vAlign"] == DBNull.Value) ? "" : dt.Rows[0]["vAlign"].ToString();
             objCustomizeAttendanceReport_HeaderFooter.IsShowBorder = dt.Rows[0]["IsShowBorder"] == DBNull.Value ? 0 : Convert.ToInt32(dt.Rows[0]["IsShowBorder"].ToString());
+            }
 
             dt.Dispose();
 
@@ -370,7 +377,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             DataTable dtCellFprmatInfo = GetCustomizeAttendanceExcellCellFormateDataTable(CustomizeAttendanceReportId, CloudAccountName);
             DateTime captureTime = DateTime.Now;
-            string reportfilename = captureTime.ToString("yyyyMMddHHmmss") + ".xlsx";
+            string reportfilename = captureTime.ToString("yyyyMMddHHmmss") + "_" + Guid.NewGuid().ToString("N") + ".xlsx";
             string strFullNameWithPath = AppDomain.CurrentDomain.BaseDirectory + @"FileUpload_PostedFile\" + reportfilename;
             SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
             string FileType = objSettingsDAL.GetSettingsScalerStr("MasterSettings", "ReportBuilderTool", CloudAccountName);
@@ -386,7 +393,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             else if (FileType == "CSV")
             {
                 captureTime = DateTime.Now;
-                reportfilename = captureTime.ToString("yyyyMMddHHmmss") + ".csv";
+                reportfilename = captureTime.ToString("yyyyMMddHHmmss") + "_" + Guid.NewGuid().ToString("N") + ".csv";
                 strFullNameWithPath = AppDomain.CurrentDomain.BaseDirectory + @"FileUpload_PostedFile\" + reportfilename;
 
                 CommonFunction.ConvertDataTableToCSV(dtEXCELProcess, strFullNameWithPath, false);
@@ -455,10 +462,13 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             if (FromDate.ToString("M_yyyy") != ToDate.ToString("M_yyyy") && !IsSingleAttTable)
             {
-                DataTable objATTDS_Monthend = new DataTable();
-                SSQL = SSQL.Replace(mAttendanceTableName, mAttendanceTableName_MonthEnd);
-                objDGDAL.eTime_FillDataTable(SSQL, "", objATTDS_Monthend, CloudAccountName);
-                objATTDS.Merge(objATTDS_Monthend);
+                for (DateTime monthStart = new DateTime(FromDate.Year, FromDate.Month, 1).AddMonths(1); monthStart <= new DateTime(ToDate.Year, ToDate.Month, 1); monthStart = monthStart.AddMonths(1))
+                {
+                    DataTable objATTDS_Monthend = new DataTable();
+                    string monthSQL = SSQL.Replace(mAttendanceTableName, "AttendanceLogs_" + monthStart.ToString("M_yyyy"));
+                    objDGDAL.eTime_FillDataTable(monthSQL, "", objATTDS_Monthend, CloudAccountName);
+                    objATTDS.Merge(objATTDS_Monthend);
+                }
             }
 
             //add the new columns after the creation of the attendance datatable
