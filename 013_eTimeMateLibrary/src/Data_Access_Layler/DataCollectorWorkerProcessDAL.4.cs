@@ -347,6 +347,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         string ReportToId = dr1["ReportingManagerId"].ToString();
                         string strSubordinateEmpIds = objEmployeeDAL.GetDistinctWorkingEmployeeidsByReportingManagerId(ReportToId, strCompayName);
+                        if (string.IsNullOrWhiteSpace(strSubordinateEmpIds))
+                            continue;
                         StringBuilder objStringBuilder = new StringBuilder();
                         objStringBuilder.AppendLine(Fields);
                         // Only the manager's working subordinates who have a row for this day end
@@ -493,7 +495,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         ReportBuilderDAL objReportBuilderDAL = new ReportBuilderDAL(objTenantDbContext, objSystemUser);
                         string strFilePath = objReportBuilderDAL.GenerateReportBuilder(objDataCollectorService.CustomizeAttendanceReportId, strAttendanceWhere, strFilter, dtFromDate, dtToDate, EmployeeId, false, strCompayName, cancellationTokenSource.Token);
                         // The employee report path is made absolute under FileUpload_PostedFile.
-                        // The manager report path below is passed on as returned.
+                        // The manager report path below is made absolute the same way.
                         strFilePath = AppDomain.CurrentDomain.BaseDirectory + "FileUpload_PostedFile\\" + strFilePath;
                         string EmailId = objEmployeeDAL.GetEmployeeEmailByEmployeeId(EmployeeId, strCompayName);
                         // The subject shows the whole date range, because each report covers every
@@ -535,11 +537,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     string ReportToId = dr["ReportingManagerId"].ToString();
                     string strSubordinateEmpIds = objEmployeeDAL.GetDistinctWorkingEmployeeidsByReportingManagerId(ReportToId, strCompayName);
+                    if (string.IsNullOrWhiteSpace(strSubordinateEmpIds))
+                        continue;
                     string strFilter = "EmployeeId in (" + strSubordinateEmpIds + ")";
                     ReportBuilderDAL objReportBuilderDAL = new ReportBuilderDAL(objTenantDbContext, objSystemUser);
                     // The subordinate id list is passed both as the filter and as the report's id
                     // argument.
                     string strFilePath = objReportBuilderDAL.GenerateReportBuilder(objDataCollectorService.CustomizeAttendanceReportId, strAttendanceWhere, strFilter, dtFromDate, dtToDate, strSubordinateEmpIds, false, strCompayName, cancellationTokenSource.Token);
+                    strFilePath = AppDomain.CurrentDomain.BaseDirectory + "FileUpload_PostedFile\\" + strFilePath;
                     string EmailId = objEmployeeDAL.GetEmployeeEmailByEmployeeId(ReportToId, strCompayName);
                     string strEmailSubjectToManager = "Employee Attendance Summary-" + dtFromDate.ToString("dd-MMM-yyyy") + " To " + dtToDate.ToString("dd-MMM-yyyy");
                     if (!string.IsNullOrWhiteSpace(EmailId))
