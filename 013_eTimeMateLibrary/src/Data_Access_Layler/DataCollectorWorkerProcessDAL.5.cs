@@ -186,7 +186,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 // taken from the row.
                                 string memoLateEarlySubject = objMasterDetail.MemoLateEarlySubject.Replace("$$EmployeeCode$$", employeeCode).Replace("$$EmployeeName$$", employeeName).Replace("$$AttendanceDate$$", lastRunDate.ToString("dd-MMM-yyyy"));
 
-                                string memoLateEarlySignature = objMasterDetail.MemoAllEmpSubject.Replace("\n", "<br>");
+                                string memoLateEarlySignature = objMasterDetail.MemoAllEmpSignature.Replace("\n", "<br>");
                                 tempMailBody = tempMailBody + Environment.NewLine + memoLateEarlySignature;
                                 // This queues a mail entry instead of sending it. The empty
                                 // attachment argument means the memo carries no file.
@@ -239,6 +239,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 // This returns a comma list that is placed directly inside the IN
                                 // (...) filter below.
                                 string employeeids = objEmployeeDAL.GetDistinctWorkingEmployeeidsByReportingManagerId(strReportingManagerId, accountName);
+                                if (string.IsNullOrWhiteSpace(employeeids))
+                                    continue;
                                 WriteLogFile("{" + DateTime.Now.ToString() + "}ReportingManagerId - " + strReportingManagerId + " and TotalReporteeEmployee-" + employeeids.Split(',').Length, objDataCollectorService.CloudAccountName);
                                 StringBuilder dr = new StringBuilder();
                                 /*Code for Customized Time Table /Report*/
