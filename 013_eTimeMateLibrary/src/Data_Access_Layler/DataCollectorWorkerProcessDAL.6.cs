@@ -190,8 +190,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 cMemo = objMasterDetail.MemoAbsentText.Replace("$$EmployeeCode$$", cEmployeeCode).Replace("$$EmployeeName$$", cEmployeeName).Replace("$$AttendanceDate$$", dtLastRundate.ToString("dd-MMM-yyyy")) + System.Environment.NewLine + EmailBody;
                                 string cEmailSubject = objMasterDetail.MemoAbsentSubject.Replace("$$EmployeeCode$$", cEmployeeCode).Replace("$$EmployeeName$$", cEmployeeName).Replace("$$AttendanceDate$$", dtLastRundate.ToString("dd-MMM-yyyy"));
 
-                                string MemoAllEmpSubject = objMasterDetail.MemoAllEmpSubject.Replace("\n", "<br>");
-                                cMemo = cMemo + System.Environment.NewLine + MemoAllEmpSubject;
+                                string MemoAllEmpSignature = objMasterDetail.MemoAllEmpSignature.Replace("\n", "<br>");
+                                cMemo = cMemo + System.Environment.NewLine + MemoAllEmpSignature;
                                 // Mails are only queued through InsertWeeklyMailEntries, not sent
                                 // here. An employee with no e-mail address is skipped.
                                 objSettings.InsertWeeklyMailEntries(objSMTPMailSetting.SenderEmail, objSMTPMailSetting.HostName, objSMTPMailSetting.SMTPPort.ToString(), Convert.ToInt16(objSMTPMailSetting.EnableSSL), "HR", objSMTPMailSetting.SenderEmailUserName, objSMTPMailSetting.SenderEmailPassword, cEmployeeMail, cEmailSubject, cMemo, 1, 1, "", cloudAccountName, "", "", cCCEmailIds);
@@ -228,11 +228,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                             {
                                 string cReportingManagerId = dr_Manager["ReportingManagerId"].ToString();
                                 string cEmployeeIdsUderReportingManager = objEmployeeDAL.GetDistinctWorkingEmployeeidsByReportingManagerId(cReportingManagerId, cloudAccountName);
+                                if (string.IsNullOrWhiteSpace(cEmployeeIdsUderReportingManager))
+                                    continue;
                                 WriteLogFile("{" + DateTime.Now.ToString() + "}SendMailToAbsentees ReportingManagerId - " + cReportingManagerId + " and TotalReporteeEmployee-" + cEmployeeIdsUderReportingManager.Split(',').Length, cloudAccountName);
                                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                                 sb.AppendLine(cFields);
-                                // If the manager has no working reportees, the id list is empty,
-                                // so "in ()" is invalid and Select throws.
+                                // A manager with no working reportees is skipped above, because
+                                // an empty "in ()" list is invalid and Select would throw.
                                 foreach (DataRow dr_EmployeeMan in dtFilter.Select("EmployeeId in (" + cEmployeeIdsUderReportingManager + ")"))
                                 {
                                     string cReplaceMents = cReplaceMent;
