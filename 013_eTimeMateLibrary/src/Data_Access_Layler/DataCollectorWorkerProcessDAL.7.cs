@@ -47,12 +47,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                         if (!string.IsNullOrWhiteSpace(DocumentName))
                         {
                             string TemplateSourceFilecontent = "";
-                            // The non-cloud branch builds a name under the application base
-                            // directory. The cloud branch fetches the template text for this
+                            // The non-cloud branch reads the template file under the application
+                            // base directory. The cloud branch fetches the template text for this
                             // account.
                             if (!objSettingsDAL.GetCloudApp())
                             {
-                                TemplateSourceFilecontent = AppDomain.CurrentDomain.BaseDirectory + "HRReportTemplate\\" + DocumentName + ".txt";
+                                string TemplateFilePath = AppDomain.CurrentDomain.BaseDirectory + "HRReportTemplate\\" + DocumentName + ".txt";
+                                TemplateSourceFilecontent = System.IO.File.Exists(TemplateFilePath) ? System.IO.File.ReadAllText(TemplateFilePath) : "";
                             }
                             else
                             {
@@ -149,8 +150,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     objDateTime = DateTime.Now;
                     filterDateMonthDayYear = objDateTime.ToString("MM-dd-yyyy");
-                    sql = "SELECT * from Employees where Status='Working'" +
-                        " and RecordStatus=1 and '" + filterDateMonthDayYear + "'=FORMAT (DOC, 'MM-dd-yyyy') and DOC<>'1900-01-01'";
+                    sql = "SELECT Companies.CompanyFName, Companies.CompanyAddress,Departments.DepartmentFName,Designations.DesignationsName, Locations.LocationName, Employees.* FROM Companies " +
+                        " INNER JOIN Employees ON Companies.CompanyId = Employees.CompanyId " +
+                        " INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId " +
+                        " INNER JOIN Designations ON Employees.Designation = Designations.DesignationId " +
+                        " INNER JOIN Locations ON Employees.Location = Locations.LocationId " +
+                        " where Status='Working'" +
+                        " and Employees.RecordStatus=1 and '" + filterDateMonthDayYear + "'=FORMAT (DOC, 'MM-dd-yyyy') and DOC<>'1900-01-01'";
                 }
                 else if (NotificationType == "Anniversary")
                 {
@@ -207,7 +213,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     string TemplateSourceFilecontent = "";
                     if (!objIsCloudApp)
                     {
-                        TemplateSourceFilecontent = AppDomain.CurrentDomain.BaseDirectory + "HRReportTemplate\\" + DocumentName;
+                        string TemplateFilePath = AppDomain.CurrentDomain.BaseDirectory + "HRReportTemplate\\" + DocumentName;
+                        TemplateSourceFilecontent = System.IO.File.Exists(TemplateFilePath) ? System.IO.File.ReadAllText(TemplateFilePath) : "";
                     }
                     else
                     {
