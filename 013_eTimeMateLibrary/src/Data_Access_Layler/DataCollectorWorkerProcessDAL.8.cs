@@ -201,9 +201,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                 foreach (DataRow dr in dtsource.Rows)
                 {
                     // Punch time is normalised to second precision; the same string is used for
-                    // the log, the API placeholders and the sync-flag match, which keeps them
-                    // consistent.
+                    // the log and the API placeholders, which keeps them consistent. The sync-flag
+                    // match uses the full-precision time.
                     string punchdate = Convert.ToDateTime(dr[objParallelDatabaseImport.LogDateTimeMappedField]).ToString("yyyy-MM-dd HH:mm:ss"); //"2018-03-06 16:03:33.000"
+                    string punchdatesync = Convert.ToDateTime(dr[objParallelDatabaseImport.LogDateTimeMappedField]).ToString("yyyy-MM-dd HH:mm:ss.fffffff");
                     string deviceserialnumber = dr[objParallelDatabaseImport.SerialNumberMappedField].ToString(); //"ETEST1"
                     string employeecode = dr[objParallelDatabaseImport.EmpCodeInDeviceMappedField].ToString();
                     string direction = dr[objParallelDatabaseImport.PunchDirectionMappedField].ToString();
@@ -227,12 +228,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                         if (!string.IsNullOrWhiteSpace(objParallelDatabaseImport.MappedBiometricTableName))
                         {
 
-                            // Row lookup by biometric id: the serial is concatenated unquoted into
-                            // a DataTable filter expression, so it is compared as the filter's
-                            // literal syntax allows; a numeric id column matches plain digits.
+                            // Row lookup by biometric id: the id column is converted to text and
+                            // compared with the serial as a quoted string literal in a DataTable
+                            // filter expression.
                             // When no row matches, the raw serial stays as both device serial and
                             // biometric code.
-                            DataRow drMappedBiometrics = dtMappedBiometrics.Select(objParallelDatabaseImport.MappedBiometricBiometricId + "=" + deviceserialnumber).FirstOrDefault();
+                            DataRow drMappedBiometrics = dtMappedBiometrics.Select("Convert(" + objParallelDatabaseImport.MappedBiometricBiometricId + ", 'System.String')='" + EscapeSqlLiteral(deviceserialnumber) + "'").FirstOrDefault();
                             if (drMappedBiometrics != null)
                             {
                                 deviceserialnumber = drMappedBiometrics[objParallelDatabaseImport.MappedBiometricSerialNumber].ToString();
@@ -263,11 +264,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                             dr2["DeviceSName"] = strVal_BiometricCode;
                             dr2["DeviceFName"] = strVal_BiometricCode;
                             dtDevices.Rows.Add(dr2);
+                            strVal_DeviceId = objBiometricDevice.BiometricId.ToString();
                         }
                         else
                         {
-                            // Only a known device supplies its DeviceId; for a newly added one
-                            // strVal_DeviceId keeps the incoming serial for this punch.
+                            // A known device supplies its DeviceId from the cached table; a newly
+                            // added one uses the id read back just after the insert.
                             strVal_DeviceId = dr1["DeviceId"].ToString();
                         }
 
@@ -324,7 +326,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 // unflagged.
                                 if (returnstr.Contains("Success"))
                                 {
-                                    UpdateSourceSyncFlag(objParallelDatabaseImport, dbConnectionString, punchdate, employeecode);
+                                    UpdateSourceSyncFlag(objParallelDatabaseImport, dbConnectionString, punchdatesync, employeecode);
                                 }
 
                             }
@@ -342,7 +344,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     // Reached when no API URL is set or IsFTPExport returned true; the source row
                     // is marked synced without any forward.
-                    UpdateSourceSyncFlag(objParallelDatabaseImport, dbConnectionString, punchdate, employeecode);
+                    UpdateSourceSyncFlag(objParallelDatabaseImport, dbConnectionString, punchdatesync, employeecode);
                 }
                 //Update LastRunTime
                 string strCurrentDateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -385,15 +387,14 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 // Rows are matched on log time and employee code rather than a key, so every
                 // source row sharing both values is flagged by one update. The time is passed as
-                // the "yyyy-MM-dd HH:mm:ss" string, dropping fractions, so e.g. a stored
-                // "16:03:33.500" may not match "16:03:33".
+                // a DateTime that keeps the source's fractional seconds.
                 string strSQL = "Update " + objParallelDatabaseImport.TableNameMappedField + " set IsSyncThirdParty =1 where " + objParallelDatabaseImport.LogDateTimeMappedField + "=@LogDateTime and  " + objParallelDatabaseImport.EmpCodeInDeviceMappedField + "=@EmployeeCode";
                 using (MySqlConnection cnn = new MySqlConnection(dbConnectionString))
                 {
                     cnn.Open();
                     using (MySqlCommand cmd1 = new MySqlCommand(strSQL, cnn))
                     {
-                        cmd1.Parameters.AddWithValue("@LogDateTime", punchdate);
+                        cmd1.Parameters.AddWithValue("@LogDateTime", Convert.ToDateTime(punchdate));
                         cmd1.Parameters.AddWithValue("@EmployeeCode", employeecode);
                         cmd1.ExecuteNonQuery();
                     }
@@ -409,7 +410,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     cnn.Open();
                     using (OleDbCommand cmd1 = new OleDbCommand(strSQL, cnn))
                     {
-                        cmd1.Parameters.AddWithValue("@LogDateTime", punchdate);
+                        cmd1.Parameters.AddWithValue("@LogDateTime", Convert.ToDateTime(punchdate));
                         cmd1.Parameters.AddWithValue("@EmployeeCode", employeecode);
                         cmd1.ExecuteNonQuery();
                     }
