@@ -80,12 +80,19 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     objDataCollectorService.SendSMSForAllInOutLastRun = DateTime.Now.Date.AddDays(-7).ToString("yyyy-MM-dd");
                                 }
-                                // Fire-and-forget: the task is not awaited or observed, so an
-                                // exception inside it is lost and the running flag set above stays
-                                // true.
+                                // Fire-and-forget: the task is not awaited, so an exception inside
+                                // it is logged here and the running flag set above is cleared.
                                 Task.Factory.StartNew(() =>
                                 {
-                                    SendSMSAsPerDateForAllInOut(objDataCollectorService, objTenantDbContext, objSystemUser);
+                                    try
+                                    {
+                                        SendSMSAsPerDateForAllInOut(objDataCollectorService, objTenantDbContext, objSystemUser);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        WriteLogFile("SendSMSAllInOut failed - " + ex.Message, objDataCollectorService.CloudAccountName, "SendSMSAllInOut");
+                                        objDataCollectorService.IsSendAllInOutSMSRunning = false;
+                                    }
                                 });
                             }
                         }
@@ -138,8 +145,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             // The employee and device ids are placed in the filter without quotes,
                             // so they must be numeric. A non-numeric id makes the DataTable
-                            // expression throw and ends the whole SMS run, and the running flag is
-                            // then never cleared.
+                            // expression throw and ends the whole SMS run, and the caller then
+                            // logs the error and clears the running flag.
                             DataRow[] drsDevidelogs = dsDevicesSeriviceLogDetails.Select("DeviceId=" + DeviceId + " and EmployeeId=" + EmployeeId + " and LogDate>='" + date.ToString("yyyy-MM-dd") + " 00:00:00' and LogDate<='" + date.ToString("yyyy-MM-dd") + " 23:59:59'");
                             int serviceLogCount = 0;
                             foreach (DataRow drServiceLog in drsDevidelogs)
@@ -232,9 +239,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             settingsDAL.UpdateSettingsScaler("DataCollectorService", "SendSMSForAllInOutLastRun", DateTime.Now.ToString("yyyy-MM-dd"), objDataCollectorService.CloudAccountName);
 
             objDataCollectorService.SendSMSForAllInOutLastRun = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            // Cleared only after a normal finish. If any step above throws inside the task, the
-            // flag stays true and this job is never started again for the account until the
-            // service list is reloaded.
+            // Cleared here after a normal finish. If any step above throws inside the task, the
+            // caller logs the error and clears the flag.
             objDataCollectorService.IsSendAllInOutSMSRunning = false;
 
             // Message logs are written after the last-run stamp has been saved. A failed insert
@@ -567,18 +573,18 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 objDataCollectorService.IsExecuteLapseCompoffRunning = true;
                                 Task.Factory.StartNew(() =>
                                 {
-                                    // Set again inside the task because the outer thread may
-                                    // already have cleared the flag before this line runs.
+                                    // Set again inside the task so the flag holds for the whole
+                                    // lapse run.
                                     objDataCollectorService.IsExecuteLapseCompoffRunning = true;
                                     LeaveEmployeeCompOffDAL objLeaveEmployeeCompOffDAL = new LeaveEmployeeCompOffDAL(objTenantDbContext, objSystemUser);
                                     objLeaveEmployeeCompOffDAL.ExecuteLapseCompOffProcedure();
                                     objDataCollectorService.IsExecuteLapseCompoffRunning = false;
+                                }).ContinueWith(t =>
+                                {
+                                    // Runs when the task ends, whether or not the lapse procedure
+                                    // threw, so the running flag stays set while it executes.
+                                    objDataCollectorService.IsExecuteLapseCompoffRunning = false;
                                 });
-                                // Runs right after the task is queued, not when it ends, so the
-                                // running flag set at the start of the task can be cleared again
-                                // while the lapse procedure is still executing. The next pass may
-                                // then start a second lapse run for the same account.
-                                objDataCollectorService.IsExecuteLapseCompoffRunning = false;
                             }
                         }
                     }
