@@ -915,11 +915,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                             if (FilterExpression.ToLower().IndexOf(" order by") >= 0 && !string.IsNullOrWhiteSpace(strLocationFilterExpr))
                             {
                                 int OrderIndex = FilterExpression.ToLower().IndexOf(" order by");
-                                FilterExpression = FilterExpression.Insert(OrderIndex, " and " + strLocationFilterExpr);
+                                FilterExpression = FilterExpression.Insert(OrderIndex, (string.IsNullOrWhiteSpace(FilterExpression.Substring(0, OrderIndex)) ? "" : " and ") + strLocationFilterExpr);
                             }
                             else if (FilterExpression != "" && !string.IsNullOrWhiteSpace(strLocationFilterExpr))
                             {
                                 FilterExpression = FilterExpression + " and " + strLocationFilterExpr;
+                            }
+                            else
+                            {
+                                FilterExpression = strLocationFilterExpr;
                             }
                         }
                     }
@@ -1029,7 +1033,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             if (FilterExpression.ToLower().IndexOf(" order by") >= 0 && !string.IsNullOrWhiteSpace(strFilterExpr))
                             {
                                 int OrderIndex = FilterExpression.ToLower().IndexOf(" order by");
-                                FilterExpression = FilterExpression.Insert(OrderIndex, " and " + strFilterExpr);
+                                FilterExpression = FilterExpression.Insert(OrderIndex, (string.IsNullOrWhiteSpace(FilterExpression.Substring(0, OrderIndex)) ? "" : " and ") + strFilterExpr);
                             }
                             else if (FilterExpression != "" && !string.IsNullOrWhiteSpace(strFilterExpr))
                             {
@@ -1227,6 +1231,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 int year = MinDate.Year;
                                 string TableName = "DeviceLogs" + "_" + month.ToString() + "_" + year.ToString();
                                 strSQL = vw_DeviceLogs.Replace("DeviceLogs", TableName);
+                                FilterExpression = FilterExpr.Replace("DeviceLogs", TableName);
                             }
                             else if (EntityName == "DeviceLogCanteen")
                             {
@@ -1368,6 +1373,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 int year = MinDate.Year;
                                 string TableName = "DeviceLogs" + "_" + month.ToString() + "_" + year.ToString();
                                 strSQL = vw_DeviceLogs.Replace("DeviceLogs", TableName);
+                                FilterExpression = FilterExpr.Replace("DeviceLogs", TableName);
                             }
                             else if (EntityName == "DeviceLogCanteen")
                             {
@@ -1437,6 +1443,49 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 string TableName = "AttendanceLogs" + "_" + month.ToString() + "_" + year.ToString();
                                 FilterExpression = FilterExpr.Replace("AttendanceLogs", TableName);
                                 strSQL = vw_AttendanceLogsGridDisplay.Replace("AttendanceLogs", TableName);
+                            }
+                            else if (EntityName == "DeviceLogCloud")
+                            {
+                                int month = MinDate.Month;
+                                int year = MinDate.Year;
+                                string TableName = "DeviceLogs" + "_" + month.ToString() + "_" + year.ToString();
+                                strSQL = vw_DeviceLogs_Cloud.Replace("DeviceLogs", TableName);
+                            }
+                            else if (EntityName == "DeviceLogCloudExcelExport")
+                            {
+                                int month = MinDate.Month;
+                                int year = MinDate.Year;
+                                string TableName = "DeviceLogs" + "_" + month.ToString() + "_" + year.ToString();
+                                strSQL = vw_DeviceLogs_CloudExcelExport.Replace("DeviceLogs", TableName);
+                            }
+                            else if (EntityName == "DeviceLogCloudCount")
+                            {
+                                int month = MinDate.Month;
+                                int year = MinDate.Year;
+                                string TableName = "DeviceLogs" + "_" + month.ToString() + "_" + year.ToString();
+                                strSQL = vw_DeviceLogs_CloudCount.Replace("DeviceLogs", TableName);
+                            }
+                            else if (EntityName == "VisitorDeviceLogs")
+                            {
+                                int month = MinDate.Month;
+                                int year = MinDate.Year;
+                                string TableName = "DeviceLogs" + "_" + month.ToString() + "_" + year.ToString();
+                                strSQL = vw_VisitorDeviceLogs_Cloud.Replace("DeviceLogs", TableName);
+                            }
+                            else if (EntityName == "BackupWebDeviceLog")
+                            {
+                                int month = MinDate.Month;
+                                int year = MinDate.Year;
+                                string TableName = "DeviceLogs" + "_" + month.ToString() + "_" + year.ToString();
+                                strSQL = vw_BackupWebDeviceLog.Replace("DeviceLogs", TableName);
+                            }
+                            else if (EntityName == "DeviceLogsResign")
+                            {
+                                int month = MinDate.Month;
+                                int year = MinDate.Year;
+                                string TableName = "DeviceLogs" + "_" + month.ToString() + "_" + year.ToString();
+                                FilterExpression = FilterExpr.Replace("DeviceLogs", TableName);
+                                strSQL = vw_DeviceLogsResign.Replace("DeviceLogs", TableName);
                             }
 
                             eTime_FillDataTableWithMaxRecords(strSQL, FilterExpression, objDataTable2, MaxRecords, AccountName);
@@ -1574,7 +1623,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             if (strSQL.ToLower().Contains("order by"))
                             {
-                                strSQL = strSQL.Replace("order by ", " FETCH FIRST " + TopRecordsCount.ToString() + " ROWS ONLY order by ");
+                                strSQL = strSQL + " FETCH FIRST " + TopRecordsCount.ToString() + " ROWS ONLY";
                             }
                             else
                             {
@@ -1609,7 +1658,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             if (strSQL.ToLower().Contains("order by"))
                             {
-                                strSQL = strSQL.Replace("order by ", " FETCH FIRST " + TopRecordsCount.ToString() + " ROWS ONLY order by ");
+                                strSQL = strSQL + " FETCH FIRST " + TopRecordsCount.ToString() + " ROWS ONLY";
                             }
                             else
                             {
@@ -1829,11 +1878,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                             if (FilterExpression.ToLower().IndexOf(" order by") >= 0 && !string.IsNullOrWhiteSpace(strDeptFilterExpr))
                             {
                                 int OrderIndex = FilterExpression.ToLower().IndexOf(" order by");
-                                FilterExpression = FilterExpression.Insert(OrderIndex, " and " + strDeptFilterExpr);
+                                FilterExpression = FilterExpression.Insert(OrderIndex, (string.IsNullOrWhiteSpace(FilterExpression.Substring(0, OrderIndex)) ? "" : " and ") + strDeptFilterExpr);
                             }
                             else if (FilterExpression != "" && !string.IsNullOrWhiteSpace(strDeptFilterExpr))
                             {
                                 FilterExpression = FilterExpression + " and " + strDeptFilterExpr;
+                            }
+                            else
+                            {
+                                FilterExpression = strDeptFilterExpr;
                             }
                         }
                         if (!string.IsNullOrWhiteSpace(objSessionSystemUser.LocationIds))
@@ -1847,11 +1900,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                             if (FilterExpression.ToLower().IndexOf(" order by") >= 0 && !string.IsNullOrWhiteSpace(strLocationFilterExpr))
                             {
                                 int OrderIndex = FilterExpression.ToLower().IndexOf(" order by");
-                                FilterExpression = FilterExpression.Insert(OrderIndex, " and " + strLocationFilterExpr);
+                                FilterExpression = FilterExpression.Insert(OrderIndex, (string.IsNullOrWhiteSpace(FilterExpression.Substring(0, OrderIndex)) ? "" : " and ") + strLocationFilterExpr);
                             }
                             else if (FilterExpression != "" && !string.IsNullOrWhiteSpace(strLocationFilterExpr))
                             {
                                 FilterExpression = FilterExpression + " and " + strLocationFilterExpr;
+                            }
+                            else
+                            {
+                                FilterExpression = strLocationFilterExpr;
                             }
                         }
                     }
@@ -1872,7 +1929,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             strFinalCmmd = strFinalCmmd.Remove(strFinalCmmd.LastIndexOf(","));
                         }
 
-                        strFinalCmmd = "Employees.EmployeeId in (" + strFinalCmmd + ")";
+                        strFinalCmmd = string.IsNullOrWhiteSpace(strFinalCmmd) ? "1=0" : "Employees.EmployeeId in (" + strFinalCmmd + ")";
                         strFilterExpr = "";
                         if (string.IsNullOrWhiteSpace(FilterExpression))
                         {
@@ -1881,7 +1938,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         else if (FilterExpression.ToLower().IndexOf(" order by") >= 0 && !string.IsNullOrWhiteSpace(strFinalCmmd))
                         {
                             int OrderIndex = FilterExpression.ToLower().IndexOf(" order by");
-                            FilterExpression = FilterExpression.Insert(OrderIndex, " and " + strFinalCmmd);
+                            FilterExpression = FilterExpression.Insert(OrderIndex, (string.IsNullOrWhiteSpace(FilterExpression.Substring(0, OrderIndex)) ? "" : " and ") + strFinalCmmd);
                         }
                         else if (FilterExpression != "" && !string.IsNullOrWhiteSpace(strFinalCmmd))
                         {
