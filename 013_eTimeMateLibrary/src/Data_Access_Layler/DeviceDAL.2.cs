@@ -696,6 +696,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 if (!Convert.ToBoolean(objSessionSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSessionSystemUser.strCompanyIds))
                 {
                     string strIds = objSessionSystemUser.strCompanyIds;
+                    strWhere = " Companies.CompanyId in (" + strIds + ")";
                 }
             }
             else
