@@ -167,7 +167,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string GetPushDeviceDirection(string SerialNumber)
         {
             string SelectQuery = "SELECT DeviceDirection from Devices where SerialNumber='" + (SerialNumber ?? "").Replace("'", "''") + "'";
-            return eTime_ExecuteScalar(SelectQuery).ToString();
+            return Convert.ToString(eTime_ExecuteScalar(SelectQuery));
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 ObjBiometriclogs.SwipeDate = dataRow["LogDate"].ToString();
                 ObjBiometriclogs.EmployeeCodeInDevice = dataRow["UserId"].ToString();
                 ObjBiometriclogs.WorkCode = dataRow["WorkCode"].ToString();
-                ObjBiometriclogs.IsApproved = Convert.ToInt16(dataRow["IsApproved"]);
+                ObjBiometriclogs.IsApproved = dataRow["IsApproved"] == DBNull.Value ? 0 : Convert.ToInt16(dataRow["IsApproved"]);
 
                 ObjBiometriclogs.LogRecordLocation = dataRow["LogRecordLocation"] == DBNull.Value ? "" : Convert.ToString(dataRow["LogRecordLocation"]);
                 ObjBiometriclogs.Lattitude = dataRow["Lattitude"] == DBNull.Value ? "" : Convert.ToString(dataRow["Lattitude"]);
