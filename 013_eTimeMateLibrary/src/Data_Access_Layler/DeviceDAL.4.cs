@@ -353,6 +353,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         CreateDeviceLogsTableSQLAndMSAccess(ErrorMessgae, _tenantDbContext.DatabaseName);
 
+                        AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
+                        objAttendanceLogDAL.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
+
                         Query = generateInsertCommand(ErrorMessgae, objHashtable);
                         eTime_ExecuteNonQuery(Query);
 
@@ -363,6 +366,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     else if (ex.Message.Contains("cannot find the input table or query 'DeviceLogs_") && eTimeMate.DatabaseGlobal.DatabaseType == "MS Access")
                     {
                         CreateDeviceLogsTableSQLAndMSAccess(ErrorMessgae, _tenantDbContext.DatabaseName);
+
+                        AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
+                        objAttendanceLogDAL.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
 
                         Query = generateInsertCommand(ErrorMessgae, objHashtable);
                         eTime_ExecuteNonQuery(Query);
