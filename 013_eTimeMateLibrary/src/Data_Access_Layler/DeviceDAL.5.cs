@@ -310,12 +310,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 DeviceDAL deviceDal =
                                     new DeviceDAL(_tenantDbContext, objSessionSystemUser);
                                 deviceDal.AddDeviceLogs(objHashtable, IsCreateEmployee);
+                                i++;
                             }
                             catch (Exception)
                             {
                             }
-
-                            i++;
                         }
                     }
                 }
@@ -438,7 +437,6 @@ namespace eTimeMate_Library.Data_Access_Layler
                             continue;
                         }
 
-                        outputlinecount++;
 
 
                         Hashtable objHashtable = new Hashtable();
@@ -460,7 +458,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                         objLoggingManagement.InserLog("ImportEmployeeManualEntry LogDate-" + LogDate, "0",
                             empcodeInDevice);
 
-                        dalDevice.AddDeviceLogsManualEantry(objHashtable);
+                        string strResult = dalDevice.AddDeviceLogsManualEantry(objHashtable);
+                        if (!string.IsNullOrWhiteSpace(strResult))
+                        {
+                            objErrorbuilder.AppendLine("Row Number-" + linecount + "-->" + strResult);
+                        }
+                        else
+                        {
+                            outputlinecount++;
+                        }
                         linecount++;
                     }
                     catch (Exception ex)
@@ -798,6 +804,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                         DatabaseType == "SQL Server")
                     {
                         CreateDeviceLogsTableSQLAndMSAccess(strMonth, GetTenantKey());
+                        var objAttendanceLogDaL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
+                        objAttendanceLogDaL.UpdateAttendanceEntryByEmployeeCodeInDevice(
+                            objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
                         string strInsertSQL = generateInsertCommand(strMonth, objHashtable);
                         eTime_ExecuteNonQuery(strInsertSQL, "");
                         string strLogTable =
@@ -809,6 +818,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                              DatabaseType == "MS Access")
                     {
                         CreateDeviceLogsTableSQLAndMSAccess(strMonth, _tenantDbContext.DatabaseName);
+                        var objAttendanceLogDaL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
+                        objAttendanceLogDaL.UpdateAttendanceEntryByEmployeeCodeInDevice(
+                            objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
                         string strInsertSQL = generateInsertCommand(strMonth, objHashtable);
                         eTime_ExecuteNonQuery(strInsertSQL, "");
                         string strLogTable =
@@ -828,6 +840,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     var strSQL = "ALTER TABLE LeaveTypes ADD IsProrated Number";
                     eTime_ExecuteNonQuery(strSQL);
+                }
+                else
+                {
+                    throw new Exception(ex.Message);
                 }
             }
         }
@@ -954,15 +970,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         if (Convert.ToInt16(eTime_ExecuteScalar(query, "")) == 0)
                         {
-                            var objAttendanceLogDaL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
-                            objAttendanceLogDaL.UpdateAttendanceEntryByEmployeeCodeInDevice(
-                                objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
                             var objAttMonthDAL = new AttMonthDAL(_tenantDbContext, objSessionSystemUser);
                             if (objAttMonthDAL.IsAttendanceLocked(objHashtable["LogDate"].ToString(),
                                     objHashtable["LogDate"].ToString(), 0, ""))
                             {
                                 return "Attendance has been locked for the given date range.";
                             }
+                            var objAttendanceLogDaL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
+                            objAttendanceLogDaL.UpdateAttendanceEntryByEmployeeCodeInDevice(
+                                objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
 
                             strSQL = generateInsertCommand(strMonth, objHashtable);
                             eTime_ExecuteNonQuery(strSQL);
