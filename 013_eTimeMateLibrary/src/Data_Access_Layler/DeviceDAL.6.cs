@@ -272,9 +272,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
 
-            // Each enabled uniqueness flag adds one "column=value AND " term. The trailing AND, or
-            // the bare WHERE when no flag is set, is trimmed below. With no flag set the query
-            // matches any row, so once the table holds a row no further punch is inserted.
+            // Each enabled uniqueness flag adds one "column=value AND " term. The trailing AND is
+            // trimmed below. With no flag set the WHERE gets 1=0, so the query matches no row and
+            // every punch is inserted.
             var select = "SELECT 1 FROM " + objParallelDatabaseExport.TableNameMappedField + " WHERE ";
             if (Convert.ToBoolean(objParallelDatabaseExport.IsEmpDeviceCodeUnique))
             {
@@ -312,7 +312,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             if (select.EndsWith("WHERE "))
             {
-                select = select.Remove(select.LastIndexOf("WHERE"));
+                select = select + "1=0";
             }
             if (select.EndsWith("AND "))
             {
