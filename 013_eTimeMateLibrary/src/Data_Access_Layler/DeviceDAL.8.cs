@@ -134,7 +134,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
         public int ExcuteSCommand(string str)
         {
-            return Convert.ToInt16(eTime_ExecuteScalarInt(str, ""));
+            return eTime_ExecuteScalarInt(str, "");
         }
         #endregion Defined In Exyra Method
         #region Defined in AttRegularizeEntry
@@ -199,11 +199,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 try
                 {
                     eTime_FillDataTable(SelectQuery, "", dset, AccountName);
-                    dset.Merge(ds1);
                 }
                 catch (Exception ex) { }
                 dtM1 = dtM1.AddMonths(1);
             }
+            dset.Merge(ds1);
             return dset;
         }
 
