@@ -58,13 +58,20 @@ namespace eTimeMate_Library.Data_Access_Layler
                 string tenantKey = _tenantDbContext.DatabaseName;
                 // Ensure only one per tenant at a time (atomic check)
                 int currentLock = _tenantLocks.GetOrAdd(tenantKey, 0);
-                if (Interlocked.CompareExchange(ref currentLock, 1, 0) == 0)
+                if (_tenantLocks.TryUpdate(tenantKey, 1, 0))
                 {
                     // Mark tenant busy
                     _tenantLocks[tenantKey] = 1;
 
                     _ = Task.Run(() =>
                     {
+                        try
+                        {
+                        }
+                        finally
+                        {
+                            _tenantLocks[tenantKey] = 0;
+                        }
                     });
                 }
             }
@@ -158,7 +165,7 @@ LEFT JOIN (
     FROM TopLocation TL
     WHERE TL.rn = 1
 ) TopLoc ON E.EmployeeCode = TopLoc.UserId
-LEFT JOIN Locations L2 ON TopLoc.LocationId = L2.LocationId where " + EmployeeFilterExpression + @"
+LEFT JOIN Locations L2 ON TopLoc.LocationId = L2.LocationId " + (string.IsNullOrWhiteSpace(EmployeeFilterExpression) ? "" : "where " + EmployeeFilterExpression) + @"
 GROUP BY 
     E.EmployeeCode, E.EmployeeName, C.CompanyFName, L1.LocationName, MPL.MaxPunchCount, L2.LocationName
 ORDER BY E.EmployeeName";
@@ -222,7 +229,9 @@ ORDER BY E.EmployeeName";
                                 dr[0] = HomeLattitude; dr[1] = HomeLongitude; dr[2] = HomeLocationName;
                                 dtDeviceLogs.Rows.InsertAt(dr, 0);
 
-                                dtDeviceLogs.Rows.Add(dr.ItemArray.Clone());
+                                object[] returnHomeRow = (object[])dr.ItemArray.Clone();
+                                returnHomeRow[3] = dtDeviceLogs.Rows[dtDeviceLogs.Rows.Count - 1]["LogDate"];
+                                dtDeviceLogs.Rows.Add(returnHomeRow);
                             }
                             for (int j = 0; j < dtDeviceLogs.Rows.Count; j++)
                             {
