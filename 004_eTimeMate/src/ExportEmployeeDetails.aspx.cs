@@ -62,11 +62,13 @@ public partial class ExportEmployeeDetails : System.Web.UI.Page
         string[] strChar;
         strChar = Data.Split(new char[] { '\n' });
 
-        System.IO.File.WriteAllLines(Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails.csv", strChar);
+        string strFilePath = Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails_" + Guid.NewGuid().ToString("N") + ".csv";
+        System.IO.File.WriteAllLines(strFilePath, strChar);
         Response.Clear();
         Response.ContentType = "application/CSV";
         Response.AddHeader("content-disposition", "attachment; filename=\"EmployeeOtherDetails.csv\"");
-        Response.WriteFile(Server.MapPath("FileUpload_PostedFile//") + "EmployeeOtherDetails.csv");
+        Response.WriteFile(strFilePath, true);
+        System.IO.File.Delete(strFilePath);
         Response.End();
     }
 
