@@ -118,8 +118,7 @@ public class EmployeesLeaveEntry : System.Web.UI.Page
         string SearchCondition = Grid_EmployeeLeaveEntry.MasterTableView.FilterExpression;
         string FromDate = drp_Year.SelectedValue + "-" + drp_Month.SelectedValue + "-01 00:00";
         string ToDate = drp_Year.SelectedValue + "-" + drp_Month.SelectedValue + "-" + DateTime.DaysInMonth(Convert.ToInt16(drp_Year.SelectedValue), Convert.ToInt16(drp_Month.SelectedValue)) + " 23:59";
-        string MonthCondition = "(LeaveDate between #" + FromDate + "# and #" + ToDate + "#";
-        MonthCondition += " or ToDate between #" + FromDate + "# and #" + ToDate + "#)";
+        string MonthCondition = "(LeaveDate <= #" + ToDate + "# and ToDate >= #" + FromDate + "#)";
         if (!string.IsNullOrWhiteSpace(SearchCondition))
         {
             SearchCondition = SearchCondition + " and " + MonthCondition;
