@@ -149,7 +149,7 @@ public class ImportEmployeeShift : System.Web.UI.Page, System.Web.SessionState.I
 
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        string script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
 
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", script, true);
     }

@@ -110,7 +110,7 @@ public partial class ImportHolidayList : System.Web.UI.Page
 
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        String script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); ";
+        String script = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", script, true);
     }
 }
