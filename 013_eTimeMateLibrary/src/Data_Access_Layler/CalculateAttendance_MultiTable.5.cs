@@ -34,9 +34,9 @@ public partial class CalculateAttendance_MultiTable : eTimeMate.DatabaseGlobal
             // Break, grace and half-day fields keep whatever values they held before this call.
             App_Shift_ShiftId = 2; App_Shift_BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + App_MasterSettings_ShiftBeginTime);
             App_Shift_EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + App_MasterSettings_ShiftEndTime);
-            // The duration is in minutes from begin to end. Example: 09:00 to 18:00 gives 540. It
-            // is not adjusted for a shift that crosses midnight.
-            App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, App_Shift_EndTime));
+            // The duration is in minutes from begin to end. Example: 09:00 to 18:00 gives 540, and
+            // 22:00 to 06:00 gives 480.
+            App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, App_Shift_BeginTime > App_Shift_EndTime ? App_Shift_EndTime.AddDays(1) : App_Shift_EndTime));
         }
         else if (rows.Length > 0)
         {//Get data from Employee Shift on Basis of AttDate
