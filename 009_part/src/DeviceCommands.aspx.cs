@@ -27,6 +27,12 @@ public partial class BiometricsDeviceCommands : System.Web.UI.Page
 
     protected void Grid_DeviceCommand_NeedDataSource(object sender, Telerik.Web.UI.GridNeedDataSourceEventArgs e)
     {
+        if (!dtp_FromDate.SelectedDate.HasValue || !dtp_ToDate.SelectedDate.HasValue)
+        {
+            Grid_DeviceCommand.DataSource = new object[0];
+            MessageBox("Please select both From and To dates.");
+            return;
+        }
 
         DatabaseSettingsDAL DatabaseSettingsDAL = new DatabaseSettingsDAL(null, (eTimeMate_Library.ClassObj.SystemUser)HttpContext.Current.Session["objSystemUser"]);
         string sqlDBType = DatabaseSettingsDAL.GetDatabaseType();
