@@ -490,7 +490,7 @@ public partial class Reports_AbnormalityReport : System.Web.UI.Page
                 Filter += "0) and ";
             }
         }
-        else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
+        if (!Convert.ToBoolean(objSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
         {
             Filter = Filter + " (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + ")) and ";
         }
@@ -510,7 +510,7 @@ public partial class Reports_AbnormalityReport : System.Web.UI.Page
                 Filter += "0) and ";
             }
         }
-        else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
+        if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
         {
             Filter = Filter + " (CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
         }

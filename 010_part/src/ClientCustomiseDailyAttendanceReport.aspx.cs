@@ -770,7 +770,7 @@ public partial class Reports_ClientCustomiseDailyAttendanceReport : System.Web.U
                 expression += KeepIdListCharacters(hdn_Companies.Value);
                 expression += "0) and ";
             }
-            else if (!Convert.ToBoolean(LoggedSysUser.IsAdmin) && LoggedSysUser.strCompanyIds != "")
+            if (!Convert.ToBoolean(LoggedSysUser.IsAdmin) && LoggedSysUser.strCompanyIds != "")
                 expression += " (CompanyId in (" + LoggedSysUser.strCompanyIds + ")) and ";
             // Removes the last "and" so the expression ends on a complete condition. Only the
             // trailing space remains after it.

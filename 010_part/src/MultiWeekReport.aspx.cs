@@ -839,20 +839,16 @@ public class Reports_MultiWeekReport : System.Web.UI.Page
                 }
                 if (!string.IsNullOrWhiteSpace(DepartmentIds))
                 {
-                    // Checked departments replace the user's own department scope. The else branch
-                    // applies that scope only when the custom filter is off and the user is not an
-                    // admin.
+                    // Checked departments narrow the list; a non-admin user always stays within
+                    // their own department scope below.
                     EmployeeSearchStr += "Employees.DepartmentId in (";
                     EmployeeSearchStr += DepartmentIds;
                     EmployeeSearchStr += "0) and ";
                 }
             }
-            else
+            if (!Convert.ToBoolean(currentUserSession.IsAdmin) && !string.IsNullOrWhiteSpace(currentUserSession.DepartmentIds))
             {
-                if (!Convert.ToBoolean(currentUserSession.IsAdmin) && !string.IsNullOrWhiteSpace(currentUserSession.DepartmentIds))
-                {
-                    EmployeeSearchStr += " (Employees.DepartmentId in (" + currentUserSession.DepartmentIds + ")) and ";
-                }
+                EmployeeSearchStr += " (Employees.DepartmentId in (" + currentUserSession.DepartmentIds + ")) and ";
             }
 
             if (chk_CustomFilter.Checked)
@@ -886,13 +882,10 @@ public class Reports_MultiWeekReport : System.Web.UI.Page
                     EmployeeSearchStr += "0) and ";
                 }
             }
-            else
+            // Non-admin users are limited to their own companies.
+            if (!Convert.ToBoolean(currentUserSession.IsAdmin) && currentUserSession.strCompanyIds != "")
             {
-                // Non-admin users without a custom filter are limited to their own companies.
-                if (!Convert.ToBoolean(currentUserSession.IsAdmin) && currentUserSession.strCompanyIds != "")
-                {
-                    EmployeeSearchStr += " (Employees.CompanyId in (" + currentUserSession.strCompanyIds + ")) and ";
-                }
+                EmployeeSearchStr += " (Employees.CompanyId in (" + currentUserSession.strCompanyIds + ")) and ";
             }
             // A location scope is added only when no specific location is chosen, and never for
             // admins.

@@ -485,7 +485,7 @@ public partial class Reports_RandomCheckReport : System.Web.UI.Page
                 Filter += "0) and ";
             }
         }
-        else if (!Convert.ToBoolean(objSystemUser.IsAdmin))
+        if (!Convert.ToBoolean(objSystemUser.IsAdmin))
         {
             if (!string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
                 Filter = Filter + " (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + ")) and ";
@@ -507,7 +507,7 @@ public partial class Reports_RandomCheckReport : System.Web.UI.Page
                 Filter += "0) and ";
             }
         }
-        else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
+        if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
         {
             Filter += " (CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
         }

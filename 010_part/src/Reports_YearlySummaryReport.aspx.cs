@@ -526,7 +526,7 @@ public partial class Reports_YearlySummaryReport : System.Web.UI.Page
                 filters += "0) and ";
             }
         }
-        else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.DepartmentIds != "")
+        if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.DepartmentIds != "")
         {
             filters += " (DepartmentId in (" + objSystemUser.DepartmentIds + ")) and ";
         }
@@ -546,7 +546,7 @@ public partial class Reports_YearlySummaryReport : System.Web.UI.Page
                 filters += "0) and ";
             }
         }
-        else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
+        if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
         {
             filters += " (CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
         }
