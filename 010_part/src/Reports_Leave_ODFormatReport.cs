@@ -226,15 +226,16 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 				progress.TimeEstimated = (100 - percent) * 100;
 			}
 		}
-		if (System.IO.File.Exists(Server.MapPath(@"~/FileUpload_PostedFile//") + "EmployeeEntries" + ".csv"))
+		string csvPath = Server.MapPath(@"~/FileUpload_PostedFile//") + "EmployeeEntries_" + Session.SessionID + ".csv";
+		if (System.IO.File.Exists(csvPath))
 		{
-			System.IO.File.Delete(Server.MapPath(@"~/FileUpload_PostedFile//") + "EmployeeEntries" + ".csv");
+			System.IO.File.Delete(csvPath);
 		}
-		System.IO.File.WriteAllText(Server.MapPath(@"~/FileUpload_PostedFile//") + "EmployeeEntries" + ".csv", sb.ToString());
+		System.IO.File.WriteAllText(csvPath, sb.ToString());
 		Response.Clear();
 		Response.ContentType = "application/CSV";
 		Response.AddHeader("content-disposition", "attachment; filename=\"" + "EmployeeEntries" + ".csv\"");
-		Response.WriteFile(Server.MapPath(@"~/FileUpload_PostedFile//") + "EmployeeEntries" + ".csv");
+		Response.WriteFile(csvPath);
 		Response.End();
 		MessageBox("Exported Successfully.");
 	}
