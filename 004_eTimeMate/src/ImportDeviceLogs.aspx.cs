@@ -878,7 +878,7 @@ public partial class ImportDeviceLogs : System.Web.UI.Page, System.Web.SessionSt
     }
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        string sController = "function f(){$find(\"" + ImportDialog.ClientID + "\").close();";
+        string sController = "function f(){$find(\"" + ImportDialog.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "ShowRadWindow", sController, true);
 
     }

@@ -138,7 +138,7 @@ public partial class ImportEmployeeLeaveBalance : System.Web.UI.Page
     }
     protected void btn_Close_OnClick(object sender, EventArgs e)
     {
-        string strScript = "function f(){$find(\"" + RadWindow_ImportLeaves.ClientID + "\").close(); ";
+        string strScript = "function f(){$find(\"" + RadWindow_ImportLeaves.ClientID + "\").close(); Sys.Application.remove_load(f);} Sys.Application.add_load(f);";
         ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "CloseRadWindow", strScript, true);
     }
     protected void btn_Export_Click(object sender, EventArgs e)
