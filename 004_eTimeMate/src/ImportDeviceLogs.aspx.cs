@@ -824,7 +824,7 @@ public partial class ImportDeviceLogs : System.Web.UI.Page, System.Web.SessionSt
 
         if (query.EndsWith("where "))
         {
-            query = query.Remove(query.LastIndexOf("where "));
+            query = query + "1=0";
         }
         if (query.EndsWith("and "))
         {

@@ -608,12 +608,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 sdReCheck.Append(objParallelDatabaseExport.RFIDMappedField + "='" + EscapeSqlLiteral(RFID) + "' and ");
             }
             Select = sdReCheck.ToString();
-            // If no uniqueness flag is set, the probe has nothing after "where". Removing the bare
-            // "where" leaves "Select 1 from T", which returns 1 whenever the table holds any row.
-            // In that case only the first punch into an empty table is inserted.
+            // If no uniqueness flag is set, the probe has nothing after "where". It gets 1=0, so
+            // it matches no row and every punch is inserted.
             if (Select.EndsWith("where "))
             {
-                Select = Select.Remove(Select.LastIndexOf("where"));
+                Select = Select + "1=0";
             }
             // Drops the trailing "and " left by the last condition so the WHERE clause parses.
             if (Select.EndsWith("and "))
