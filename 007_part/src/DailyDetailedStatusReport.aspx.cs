@@ -468,7 +468,7 @@ public partial class Reports_DailyDetailedStatusReport : System.Web.UI.Page
                 }
 
                 // A trailing 0 closes the list, so "3,7," becomes "in (3,7,0)". When nothing is
-                // checked, no department clause is added.
+                // checked, no clause for checked departments is added.
                 if (!String.IsNullOrWhiteSpace(strDepartmentId))
                 {
                     filterExpression += "Employees.DepartmentId in (";
@@ -477,13 +477,13 @@ public partial class Reports_DailyDetailedStatusReport : System.Web.UI.Page
                 }
             }
 
-            else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && !String.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
+            if (!Convert.ToBoolean(objSystemUser.IsAdmin) && !String.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
             {
                 filterExpression += @" (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + ")) and ";
             }
             {
                 // The company filter follows the same pattern as departments: checked companies
-                // when the custom filter is on, otherwise the user's own companies for non-admins.
+                // when the custom filter is on, and the user's own companies for non-admins.
                 if (chk_IsCustomFilter.Checked)
                 {
                     string strCompanyIds = "";
@@ -506,7 +506,7 @@ public partial class Reports_DailyDetailedStatusReport : System.Web.UI.Page
                         filterExpression += "0) and ";
                     }
                 }
-                else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
+                if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
                 {
                     filterExpression += @" (CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
                 }

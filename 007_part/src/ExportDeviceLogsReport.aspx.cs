@@ -420,7 +420,6 @@ public partial class Reports_ExportDeviceLogsReport : System.Web.UI.Page
                 strQueryEmployee += "0) and ";
             }
         }
-        else
         {
             if (!Convert.ToBoolean(objUser.IsAdmin) && !string.IsNullOrWhiteSpace(objUser.DepartmentIds))
             {
@@ -444,7 +443,6 @@ public partial class Reports_ExportDeviceLogsReport : System.Web.UI.Page
                     strQueryEmployee += "0) and ";
                 }
             }
-            else
             {
                 if (!Convert.ToBoolean(objUser.IsAdmin) && objUser.strCompanyIds != "")
                 {

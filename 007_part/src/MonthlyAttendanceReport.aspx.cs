@@ -1470,7 +1470,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
                     EmployeeFilterExpression += "0) and ";
                 }
             }
-            else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
+            if (!Convert.ToBoolean(objSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
             {
                 EmployeeFilterExpression = EmployeeFilterExpression + " (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + ")) and ";
             }
@@ -1517,7 +1517,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
                     EmployeeFilterExpression += "0) and ";
                 }
             }
-            else if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
+            if (!Convert.ToBoolean(objSystemUser.IsAdmin) && objSystemUser.strCompanyIds != "")
             {
                 EmployeeFilterExpression = EmployeeFilterExpression + " (Employees.CompanyId in (" + objSystemUser.strCompanyIds + ")) and ";
             }
