@@ -801,6 +801,12 @@ public partial class Reports_ClientCustomiseDailyAttendanceReport : System.Web.U
         else
         {
             array_EmployeesIdsDepartmentIds[0] = KeepIdListCharacters(Request.QueryString["EmployeeIds"].ToString());
+            SystemUser LoggedSysUser = HttpContext.Current.Session["objSystemUser"] as SystemUser;
+            if (!Convert.ToBoolean(LoggedSysUser.IsAdmin) && LoggedSysUser.strCompanyIds != "")
+            {
+                objEmployee.GetEmployeeIdsDepartmentIds("EmployeeId in (" + ("0," + array_EmployeesIdsDepartmentIds[0]).TrimEnd(',') + ") and (CompanyId in (" + LoggedSysUser.strCompanyIds + "))", ref EmployeeIds, ref DepartmentIds, ref CompanyIds, "");
+                array_EmployeesIdsDepartmentIds[0] = EmployeeIds;
+            }
             array_EmployeesIdsDepartmentIds[1] = "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,24,25,26,27,28,29,30";
 
         }

@@ -482,6 +482,15 @@ public partial class Reports_WelvaLiaReport : System.Web.UI.Page
                 }
             }
             FilterExpression = "EmployeeId in(" + (QueryEmployeeIds.Count > 0 ? string.Join(",", QueryEmployeeIds) : "0") + ")";
+            if (!Convert.ToBoolean(objSystemUser.IsAdmin))
+            {
+                if (!string.IsNullOrWhiteSpace(objSystemUser.DepartmentIds))
+                    FilterExpression += " and (Employees.DepartmentId in (" + objSystemUser.DepartmentIds + "))";
+                if (!string.IsNullOrWhiteSpace(objSystemUser.strCompanyIds))
+                    FilterExpression += " and (Employees.CompanyId in (" + objSystemUser.strCompanyIds + "))";
+                if (!string.IsNullOrWhiteSpace(objSystemUser.LocationIds))
+                    FilterExpression += " and (Employees.Location in (" + objSystemUser.LocationIds + "))";
+            }
         }
         EmployeeDAL objEmployee = new EmployeeDAL(null, System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser);
         objEmployee.GetEmployeeIdsDepartmentIds(FilterExpression, ref strEmployeeIds, ref strCategoryids, ref strCompanyIds, ref strDepartmentids);
