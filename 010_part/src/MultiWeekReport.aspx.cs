@@ -861,9 +861,9 @@ public class Reports_MultiWeekReport : System.Web.UI.Page
                 }
                 if (!string.IsNullOrWhiteSpace(ZoneIds))
                 {
-                    EmployeeSearchStr += "Zones.ZoneId in (";
+                    EmployeeSearchStr += "Employees.CompanyId in (select CompanyId from Companies where ZoneId in (";
                     EmployeeSearchStr += ZoneIds;
-                    EmployeeSearchStr += "0) and ";
+                    EmployeeSearchStr += "0)) and ";
                 }
             }
 
