@@ -64,6 +64,10 @@ public partial class Reports_ReportViewer : System.Web.UI.Page
         {
             objGlobalReportViewerClass.RpDesignationHeaderText = Session["RpDesignationHeaderText"] as Microsoft.Reporting.WebForms.ReportParameter;
         }
+        if (Session["RpLatePunchTimeDiffText"] != null)
+        {
+            objGlobalReportViewerClass.RpLatePunchTimeDiffText = Session["RpLatePunchTimeDiffText"] as Microsoft.Reporting.WebForms.ReportParameter;
+        }
 
         // The data tables and parameters are cleared after they are read, so a later report does
         // not pick up data left from this one.
@@ -80,6 +84,7 @@ public partial class Reports_ReportViewer : System.Web.UI.Page
         Session.Remove("RpTeamHeaderText");
         Session.Remove("RpEmploymentTypeHeaderText");
         Session.Remove("RpDesignationHeaderText");
+        Session.Remove("RpLatePunchTimeDiffText");
         Session.Remove("objReportParameter");
         return objGlobalReportViewerClass;
     }
@@ -768,6 +773,10 @@ public partial class Reports_ReportViewer : System.Web.UI.Page
             if (objGlobalReportViewerClass.RpDesignationHeaderText != null)
             {
                 lstReportParameter.Add(objGlobalReportViewerClass.RpDesignationHeaderText);
+            }
+            if (objGlobalReportViewerClass.RpLatePunchTimeDiffText != null)
+            {
+                lstReportParameter.Add(objGlobalReportViewerClass.RpLatePunchTimeDiffText);
             }
 
             //For Leave
