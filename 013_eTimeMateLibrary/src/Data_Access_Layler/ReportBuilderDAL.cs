@@ -165,15 +165,18 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             if (FromDate.ToString("M_yyyy") != ToDate.ToString("M_yyyy") && (IsSingleAttTable == false))
             {
-                Attendance.DailyAttendanceDataTable objCalculatedDailyWisePoliciesDataTable2 = new Attendance.DailyAttendanceDataTable();
-                foreach (DataRow drcolumn in dtcustomFields.Rows)
+                for (DateTime MonthDate = new DateTime(FromDate.Year, FromDate.Month, 1).AddMonths(1); MonthDate <= ToDate; MonthDate = MonthDate.AddMonths(1))
                 {
-                    string clmname = drcolumn["COLUMN_NAME"].ToString();
-                    objCalculatedDailyWisePoliciesDataTable2.Columns.Add(clmname, typeof(string));
+                    Attendance.DailyAttendanceDataTable objCalculatedDailyWisePoliciesDataTable2 = new Attendance.DailyAttendanceDataTable();
+                    foreach (DataRow drcolumn in dtcustomFields.Rows)
+                    {
+                        string clmname = drcolumn["COLUMN_NAME"].ToString();
+                        objCalculatedDailyWisePoliciesDataTable2.Columns.Add(clmname, typeof(string));
+                    }
+                    string MonthQuery = query.Replace(MonthYearAttTableName, "AttendanceLogs_" + MonthDate.ToString("M_yyyy"));
+                    objDataGridDAL.eTime_FillDataTable(MonthQuery, "", objCalculatedDailyWisePoliciesDataTable2, CloudAccountName);
+                    objCalculatedDailyWisePoliciesDataTable.Merge(objCalculatedDailyWisePoliciesDataTable2);
                 }
-                query = query.Replace(MonthYearAttTableName, MonthYearAttTableName2);
-                objDataGridDAL.eTime_FillDataTable(query, "", objCalculatedDailyWisePoliciesDataTable2, CloudAccountName);
-                objCalculatedDailyWisePoliciesDataTable.Merge(objCalculatedDailyWisePoliciesDataTable2);
             }
             if (objCustomizeAttendanceReport != null)
             {
@@ -261,11 +264,14 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             if (FromDate.ToString("M_yyyy") != ToDate.ToString("M_yyyy") && (IsSingleAttTable == false))
             {
-                DataTable objCalculatedDailyWisePoliciesDataTable2 = new DataTable();
-                query = query.Replace(MonthYearAttTableName, MonthYearAttTableName2);
-                objDataGridDAL.eTime_FillDataTable(query, "", objCalculatedDailyWisePoliciesDataTable2, "");
-                objCalculatedDailyWisePoliciesDataTable.Merge(objCalculatedDailyWisePoliciesDataTable2);
-                objCalculatedDailyWisePoliciesDataTable2.Dispose();
+                for (DateTime MonthDate = new DateTime(FromDate.Year, FromDate.Month, 1).AddMonths(1); MonthDate <= ToDate; MonthDate = MonthDate.AddMonths(1))
+                {
+                    DataTable objCalculatedDailyWisePoliciesDataTable2 = new DataTable();
+                    string MonthQuery = query.Replace(MonthYearAttTableName, "AttendanceLogs_" + MonthDate.ToString("M_yyyy"));
+                    objDataGridDAL.eTime_FillDataTable(MonthQuery, "", objCalculatedDailyWisePoliciesDataTable2, "");
+                    objCalculatedDailyWisePoliciesDataTable.Merge(objCalculatedDailyWisePoliciesDataTable2);
+                    objCalculatedDailyWisePoliciesDataTable2.Dispose();
+                }
             }
 
             return objCalculatedDailyWisePoliciesDataTable;
