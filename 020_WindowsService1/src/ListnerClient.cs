@@ -501,7 +501,10 @@ namespace WindowsService1
                 if (!(mStartTime.Contains("-")))
                 {
                     mStartTime = mStartTime.Substring(0, 4) + "-" + mStartTime.Substring(4, 2) + "-" + mStartTime.Substring(6, 2);
-                    mExpiredTime = mExpiredTime.Substring(0, 4) + "-" + mExpiredTime.Substring(4, 2) + "-" + mExpiredTime.Substring(6, 2);
+                    if (!mExpiredTime.Contains("-"))
+                    {
+                        mExpiredTime = mExpiredTime.Substring(0, 4) + "-" + mExpiredTime.Substring(4, 2) + "-" + mExpiredTime.Substring(6, 2);
+                    }
                 }
                 try
                 {
