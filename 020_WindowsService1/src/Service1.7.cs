@@ -294,8 +294,8 @@ namespace WindowsService1
                             string strSubject = objMasterDetail.MemoAbsentSubject.Replace("$$EmployeeCode$$", strEmployeeCode).Replace("$$EmployeeName$$", strEmployeeName).Replace("$$AttendanceDate$$", lastRunDate.ToString("dd-MMM-yyyy"));
 
                             // Newlines become <br> because the message is sent as HTML. The text
-                            // appended here is read from MemoAllEmpSubject.
-                            string strMemoAllEmpText = objMasterDetail.MemoAllEmpSubject.Replace("\n", "<br>");
+                            // appended here is read from MemoAllEmpSignature.
+                            string strMemoAllEmpText = objMasterDetail.MemoAllEmpSignature.Replace("\n", "<br>");
 
                             message = message + Environment.NewLine + strMemoAllEmpText;
 
