@@ -191,7 +191,7 @@ namespace SmartOfficeStoreProcedureLibrary
                     var dt = new DataTable(worksheet.Name);
                     // Headers come from the used cells of the first used row; a gap in that row
                     // shifts later columns out of line with the data cells.
-                    worksheet.FirstRowUsed().CellsUsed().ToList().ForEach(x => { dt.Columns.Add(x.Value.ToString()); });
+                    worksheet.FirstRowUsed()?.CellsUsed().ToList().ForEach(x => { dt.Columns.Add(x.Value.ToString()); });
                     // Skip(1) drops the header row; data is read by position from column 1, so it
                     // assumes headers start in column A.
                     foreach (var row in worksheet.RowsUsed().Skip(1))
