@@ -31,7 +31,7 @@ namespace SmartOfficePayroll.Controllers
                 }
                 else
                 {
-                    FromDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + AttendanceLockOnDay);
+                    FromDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + Math.Min(AttendanceLockOnDay, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month - 1)));
                 }
                 ToDate = FromDate.AddMonths(1);
             }

@@ -65,7 +65,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SalaryCalendayDays = 30;
             else if (IsMidOfMonth && AttendanceLockOn != 1)
             {
-                var LockFromDate_DateTime = Convert.ToDateTime(SalaryMonthDateTime.Year + "-" + SalaryMonthDateTime.Month + "-" + AttendanceLockOn);
+                var LockFromDate_DateTime = Convert.ToDateTime(SalaryMonthDateTime.Year + "-" + SalaryMonthDateTime.Month + "-" + Math.Min(AttendanceLockOn, DateTime.DaysInMonth(SalaryMonthDateTime.Year, SalaryMonthDateTime.Month)));
                 var LockOnFromDate = LockFromDate_DateTime.AddMonths(-1);
                 SalaryCalendayDays = CommonFunction.DateDiff_int(DateInterval.Day, LockOnFromDate, LockFromDate_DateTime);
             }

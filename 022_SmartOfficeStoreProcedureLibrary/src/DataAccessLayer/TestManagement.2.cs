@@ -248,11 +248,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 AttendanceLockOn = SmartOfficePayroll_ExecuteScalarInt("select top 1 AttendanceLockOn from MasterSettings", "");
 
                 // A lock day of 1 keeps the PRoll_Month value. Otherwise, e.g. a lock day of 25 in
-                // March gives 25 Feb to 25 Mar, which is 28 or 29 days. The day must exist in the
-                // month or the date conversion throws.
+                // March gives 25 Feb to 25 Mar, which is 28 or 29 days. A lock day past the end of
+                // the month is taken as its last day.
                 if (AttendanceLockOn != 1)
                 {
-                    var EndDate = Convert.ToDateTime(SalaryMonthDateTime.Year + "-" + SalaryMonthDateTime.Month + "-" + AttendanceLockOn);
+                    var EndDate = Convert.ToDateTime(SalaryMonthDateTime.Year + "-" + SalaryMonthDateTime.Month + "-" + Math.Min(AttendanceLockOn, DateTime.DaysInMonth(SalaryMonthDateTime.Year, SalaryMonthDateTime.Month)));
                     var StartDate = EndDate.AddMonths(-1);
                     SalaryCalendayDays = CommonFunction.DateDiff_int(DateInterval.Day, StartDate, EndDate);
                 }
