@@ -83,6 +83,10 @@ public class DeviceEndpointTests : IDisposable
         Assert.Equal("Success", Scalar<string>("select Status from DeviceCommands where DeviceCommandId=@p0", ok));
         Assert.Equal("Failure", Scalar<string>("select Status from DeviceCommands where DeviceCommandId=@p0", failed));
         Assert.DoesNotContain("C:" + ok + ":", Get("iclock/getrequest.aspx?SN=" + serial));
+
+        // an INFO of seven fields (no face counts) fetches the commands too
+        int seven = AddCommand(serial, "DATA UPDATE USERINFO PIN=9\tName=B");
+        Assert.Contains("C:" + seven + ":", Get("iclock/getrequest?SN=" + serial + "&INFO=Ver 8.0.4,5,3,120,127.0.0.9,10,7"));
     }
 
     [Fact]
@@ -107,6 +111,12 @@ public class DeviceEndpointTests : IDisposable
         PostJson("api/SetIdentify", "{\"deviceKey\":\"" + serial + "\",\"aliveType\":\"1\",\"personId\":\"" + pin + "\",\"time\":\"" + ms + "\",\"type\":\"face_0\",\"identifyType\":\"1\"}");
         Collect(deviceId);
         Assert.Equal(1, Scalar<int>("select count(*) from DeviceLogs_" + punch.ToString("M_yyyy") + " where UserId=@p0 and LogDate=@p1 and DeviceId=@p2", pin, punch, deviceId));
+
+        // the log command's answer with an empty page of records ends the command as a success
+        int records = AddCommand(serial, "findRecords");
+        Assert.Equal("{\"result\":true}", PostJson("api/TaskResult", "{\"deviceKey\":\"" + serial + "\",\"taskNo\":\"" + records +
+            "\",\"result\":{\"success\":true,\"msg\":\"ok\",\"code\":\"LAN_SUS-0\",\"data\":{\"records\":[],\"pageInfo\":{\"index\":0,\"size\":1,\"total\":0}}}}"));
+        Assert.Equal("Success", Scalar<string>("select Status from DeviceCommands where DeviceCommandId=@p0", records));
     }
 
     [Fact]

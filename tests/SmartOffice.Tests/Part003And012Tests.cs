@@ -231,6 +231,11 @@ public class Part003And012Tests
             Assert.Equal("client visit", Convert.ToString(Sql("select Remarks from EmployeeSpecialEntries where EmployeeSpecialEntryId=@p0", entry)));
             Assert.Equal(180, Convert.ToInt32(Sql("select Duration from EmployeeSpecialEntries where EmployeeSpecialEntryId=@p0", entry)));
             Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from EmployeeSpecialEntries where EmployeeSpecialEntryId=@p0", entry)));
+
+            // an Out of Station entry is saved without times, and opens again
+            form = b.Get("EditEmployeeODEntry.aspx?EmployeeSpecialEntryId=" + entry);
+            Assert.Contains("CloseAndRebind();", b.Post(form, Form(form, Name(form, "drp_OutDoorType") + "=Out of Station", Name(form, "dtp_BeginTime") + "=", Name(form, "Dtp_EndTime") + "=", "btn_Save=Save")).Html);
+            Assert.Equal("client visit", b.Get("EditEmployeeODEntry.aspx?EmployeeSpecialEntryId=" + entry).Input(Name(form, "txt_Remarks")));
         }
     }
 
