@@ -89,7 +89,6 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             string AttendancelogsTableName = "AttendanceLogs_" + FromDate.ToString("M_yyyy");
-            string AttendancelogsTableName2 = "AttendanceLogs_" + ToDate.ToString("M_yyyy");
             if (IsSingleAttTable)
             {
                 AttendancelogsTableName = "AttendanceLogs";

@@ -434,7 +434,6 @@ namespace eTimeMate_Library.Data_Access_Layler
             new SettingsDAL(_tenantDbContext, objsys);
 
             string mAttendanceTableName = "AttendanceLogs_" + FromDate.ToString("M_yyyy");
-            string mAttendanceTableName_MonthEnd = "AttendanceLogs_" + ToDate.ToString("M_yyyy");
 
             if (IsSingleAttTable)
             {

@@ -131,7 +131,6 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             string MonthYearAttTableName = "AttendanceLogs_" + FromDate.ToString("M_yyyy");
-            string MonthYearAttTableName2 = "AttendanceLogs_" + ToDate.ToString("M_yyyy");
 
             if (IsSingleAttTable)
             {
@@ -227,7 +226,6 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
             string MonthYearAttTableName = "AttendanceLogs_" + FromDate.ToString("M_yyyy");
-            string MonthYearAttTableName2 = "AttendanceLogs_" + ToDate.ToString("M_yyyy");
 
             if (IsSingleAttTable)
             {
