@@ -456,7 +456,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         /// <summary>
         /// Looks up an active employee by code. Unlike the id lookup, most text columns are copied
-        /// without null fallbacks, and dates are converted directly.
+        /// without null fallbacks, while missing dates take the same fallbacks as the id lookup.
         /// </summary>
         public Staff GetEmployeeDetailsByEmployeeCode(String EmployeeCode)
         {
@@ -477,10 +477,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                 obj.IsRecieveNotification = ((objda["IsRecieveNotification"] == DBNull.Value) ? 0 : Convert.ToInt16(objda["IsRecieveNotification"]));
                 obj.ReportTo = (objda["ReportTo"] == DBNull.Value) ? ",0," : Convert.ToString(objda["ReportTo"]);
                 obj.Designation = objda["Designation"].ToString();
-                obj.DOB = Convert.ToDateTime(objda["DOB"]).ToString("yyyy-MM-dd");
-                obj.DOC = Convert.ToDateTime(objda["DOC"]).ToString("yyyy-MM-dd");
-                obj.DOJ = Convert.ToDateTime(objda["DOJ"]).ToString("yyyy-MM-dd");
-                obj.DOR = Convert.ToDateTime(objda["DOR"]).ToString("yyyy-MM-dd");
+                obj.DOB = (objda["DOB"] == DBNull.Value) ? "1900-01-01" : Convert.ToDateTime(objda["DOB"]).ToString("yyyy-MM-dd");
+                obj.DOC = (objda["DOC"] == DBNull.Value) ? "1900-01-01" : Convert.ToDateTime(objda["DOC"]).ToString("yyyy-MM-dd");
+                obj.DOJ = (objda["DOJ"] == DBNull.Value) ? "1900-01-01" : Convert.ToDateTime(objda["DOJ"]).ToString("yyyy-MM-dd");
+                obj.DOR = (objda["DOR"] == DBNull.Value) ? "3000-01-01" : Convert.ToDateTime(objda["DOR"]).ToString("yyyy-MM-dd");
                 obj.Email = objda["Email"].ToString();
                 obj.StaffCode = objda["EmployeeCode"].ToString();
                 obj.LoginName = objda["LoginName"].ToString();
