@@ -149,7 +149,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                     employeeDetails.QRCode = qrCode;
                 }
 
-                employeeDetails.Privilege = privilege;
+                if (row["Privilege"] != DBNull.Value)
+                {
+                    employeeDetails.Privilege = privilege;
+                }
             }
 
             objDataTable.Dispose();
