@@ -22,9 +22,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                 OldDesignationsName = "";
             string Qry;
 
+            string OldDesignationId = GetDesignationnIdByDesignationName(OldDesignationsName);
+
             Qry = "Delete from Designations where DesignationsName=@OldDesignationsName";
-            eTime_ExecuteNonQuery_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
-                new System.ValueTuple<string, object>("@OldDesignationsName", OldDesignationsName ?? "") });
+            if (OldDesignationId == "")
+                eTime_ExecuteNonQuery_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
+                    new System.ValueTuple<string, object>("@OldDesignationsName", OldDesignationsName ?? "") });
 
             if (OldDesignationsName != "")
             {
@@ -35,11 +38,14 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             Qry = "Insert into Designations(DesignationsName,DesignationCode,NormalNoticePeriodRequired,ProbationNoticePeriodRequired)values(@DesignationsName,@DesignationCode,@NormalNoticePeriodRequired,@ProbationNoticePeriodRequired)";
+            if (OldDesignationId != "")
+                Qry = "Update Designations set DesignationsName=@DesignationsName,DesignationCode=@DesignationCode,NormalNoticePeriodRequired=@NormalNoticePeriodRequired,ProbationNoticePeriodRequired=@ProbationNoticePeriodRequired where DesignationId=@DesignationId";
             eTime_ExecuteNonQuery_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
                 new System.ValueTuple<string, object>("@DesignationsName", DesignationsName ?? ""),
                 new System.ValueTuple<string, object>("@DesignationCode", DesignationCode ?? ""),
                 new System.ValueTuple<string, object>("@NormalNoticePeriodRequired", NormalNoticePeriodRequired),
-                new System.ValueTuple<string, object>("@ProbationNoticePeriodRequired", ProbationNoticePeriodRequired) });
+                new System.ValueTuple<string, object>("@ProbationNoticePeriodRequired", ProbationNoticePeriodRequired),
+                new System.ValueTuple<string, object>("@DesignationId", OldDesignationId) });
 
             objLoggingManagement.InserLog("Added Designation -" + DesignationsName, "0", "0");
 
@@ -51,9 +57,11 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             string Qry;
 
-            Qry = "Select Count(*) from Employees where Designation=@DesignationsName";
+            string DesignationId = GetDesignationnIdByDesignationName(DesignationsName);
+            Qry = "Select Count(*) from Employees where Designation=@DesignationsName or Designation=@DesignationId";
             if (eTime_ExecuteScalarInt_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
-                new System.ValueTuple<string, object>("@DesignationsName", DesignationsName ?? "") }) > 0)
+                new System.ValueTuple<string, object>("@DesignationsName", DesignationsName ?? ""),
+                new System.ValueTuple<string, object>("@DesignationId", DesignationId) }) > 0)
             {
                 return "Employee is already exists with that Designation, you cannot delete it.";
             }
@@ -73,21 +81,29 @@ namespace eTimeMate_Library.Data_Access_Layler
                 OldLocationsName = "";
             string Qry;
 
+            Qry = "Select LocationId from Locations where LocationName=@OldLocationsName";
+            int OldLocationId = string.IsNullOrWhiteSpace(OldLocationsName) ? 0 : eTime_ExecuteScalarInt_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
+                new System.ValueTuple<string, object>("@OldLocationsName", OldLocationsName) });
+
             Qry = "Delete from Locations where LocationName=@OldLocationsName";
-            eTime_ExecuteNonQuery_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
-                new System.ValueTuple<string, object>("@OldLocationsName", OldLocationsName ?? "") });
+            if (OldLocationId == 0)
+                eTime_ExecuteNonQuery_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
+                    new System.ValueTuple<string, object>("@OldLocationsName", OldLocationsName ?? "") });
             if (OldLocationsName != "")
             {
                 Qry = "Update Employees set Location=@LocationName where Location=@OldLocationsName";
                 eTime_ExecuteNonQuery_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
-                    new System.ValueTuple<string, object>("@LocationName", LocationName ?? ""),
+                    new System.ValueTuple<string, object>("@LocationName", OldLocationId > 0 ? OldLocationId.ToString() : LocationName ?? ""),
                     new System.ValueTuple<string, object>("@OldLocationsName", OldLocationsName ?? "") });
             }
 
             Qry = "Insert into Locations(LocationName,LocationCode,IsActive)values(@LocationName,@LocationCode,1)";
+            if (OldLocationId > 0)
+                Qry = "Update Locations set LocationName=@LocationName,LocationCode=@LocationCode where LocationId=@LocationId";
             eTime_ExecuteNonQuery_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
                 new System.ValueTuple<string, object>("@LocationName", LocationName ?? ""),
-                new System.ValueTuple<string, object>("@LocationCode", LocationCode ?? "") });
+                new System.ValueTuple<string, object>("@LocationCode", LocationCode ?? ""),
+                new System.ValueTuple<string, object>("@LocationId", OldLocationId) });
 
             objLoggingManagement.InserLog("Added Location -" + LocationName, "0", "0");
         }
@@ -139,15 +155,17 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 Qry = string.Format("Select FieldName from EmployeeCustomFields  where EmployeeCustomFieldsId={0}", EmployeeCustomFieldsId);
                 string OldFiledName = eTime_ExecuteScalarStr(Qry);
-                Qry = "Update EmployeeCustomFields set FieldName=@FieldName,FieldType=@FieldType,IsRequired=@IsRequired where EmployeeCustomFieldsId=@EmployeeCustomFieldsId";
+                Qry = "Update EmployeeCustomFields set FieldName=@FieldName,FieldType=@FieldType,IsRequired=@IsRequired,FixedSelectValues=@FixedSelectValues where EmployeeCustomFieldsId=@EmployeeCustomFieldsId";
                 eTime_ExecuteNonQuery_Parameterize(Qry, "", new System.ValueTuple<string, object>[] {
                     new System.ValueTuple<string, object>("@FieldName", FieldName),
                     new System.ValueTuple<string, object>("@FieldType", FieldType),
                     new System.ValueTuple<string, object>("@IsRequired", IsRequired),
+                    new System.ValueTuple<string, object>("@FixedSelectValues", FixedSelectValues ?? ""),
                     new System.ValueTuple<string, object>("@EmployeeCustomFieldsId", EmployeeCustomFieldsId) });
 
                 Qry = "EXEC sp_rename 'Employees.Custom_" + OldFiledName + "', 'Custom_" + FieldName + "', 'COLUMN'";
-                eTime_ExecuteNonQuery(Qry);
+                if (OldFiledName != FieldName)
+                    eTime_ExecuteNonQuery(Qry);
             }
 
             objLoggingManagement.InserLog("Added EmployeeCustomFields -" + FieldName, "0", "0");
