@@ -53,7 +53,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             string mLevel = "Primary";
                             if (!string.IsNullOrWhiteSpace(ManagerLevel))
                             {
-                                mLevel = ManagerLevel.Split(';')[count].ToString();
+                                mLevel = ManagerLevel.Split(';').ElementAtOrDefault(count) ?? "";
                             }
                             if (mLevel != "Primary" && mLevel != "Secondary")
                             {
@@ -643,7 +643,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     LocationId = eTime_ExecuteScalarInt(strQuery);
 
                 }
-                DataRow[] drEmps = dt.Select("Location='" + dr["Location"].ToString().Replace("'", "") + "'");
+                DataRow[] drEmps = dt.Select("Location='" + dr["Location"].ToString().Replace("'", "''") + "'");
                 foreach (DataRow drEmp in drEmps)
                 {
                     strQuery = "UPDATE Employees SET Location=" + LocationId.ToString() + " WHERE EmployeeId='" + drEmp["EmployeeId"].ToString() + "'";
