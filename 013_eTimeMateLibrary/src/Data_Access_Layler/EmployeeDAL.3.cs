@@ -247,6 +247,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     string SQL1 = "select top 1 CardNumber from employeesbio where CardNumber is not null and len(CardNumber)>5 and CardNumber not like '%00000%' and EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice) + "'";
                     string CardNumber = eTime_ExecuteScalarStr(SQL1);
+                    if (string.IsNullOrWhiteSpace(CardNumber))
+                        continue;
 
 
                     SQL = "Update Employees set  BiometricCardNumber='" + EscapeSqlLiteral(CardNumber) + "' where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice) + "'";
