@@ -246,7 +246,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 int AttenYear = DateTime.Now.Year;
                                 if (AttendanceYearStartFrom.Month != 1)
                                 {
-                                    if (DateTime.Now.Month <= AttendanceYearStartFrom.Month)
+                                    if (DateTime.Now.Month < AttendanceYearStartFrom.Month)
                                     {
                                         AttenYear = DateTime.Now.Year - 1;
                                     }
@@ -541,7 +541,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         data.Add("EmployementType", dData[10].Replace("'", ""));
 
                         string _Gender = "";
-                        string TempGen = dData[11].Replace("'", ""); ;
+                        string TempGen = dData.Length > 11 ? dData[11].Replace("'", "") : ""; ;
                         if (TempGen.ToUpper().Equals("M"))
                             _Gender = "Male";
                         else if (TempGen.ToUpper().Equals("F"))
