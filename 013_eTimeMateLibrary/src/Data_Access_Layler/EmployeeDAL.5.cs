@@ -584,15 +584,24 @@ namespace eTimeMate_Library.Data_Access_Layler
                 htEmployeeDetails.Add("PFNo", dtRow[39] == DBNull.Value ? "" : dtRow[39].ToString().Trim());
                 htEmployeeDetails.Add("UANNo", dtRow[40] == DBNull.Value ? "" : dtRow[40].ToString().Trim());
                 // The flag columns accept text that Convert.ToBoolean understands, such as "True"
-                // or "false". Empty means false, and any other text throws.
-                htEmployeeDetails.Add("IsZeroPension", dtRow[42].ToString()==""?false:Convert.ToBoolean(dtRow[42]));
-                htEmployeeDetails.Add("IsZeroPT", dtRow[43].ToString()==""?false:Convert.ToBoolean(dtRow[43]));
-                htEmployeeDetails.Add("IsTDSApplicable", dtRow[44].ToString()==""?false:Convert.ToBoolean(dtRow[44]));
-                htEmployeeDetails.Add("WardCircle", dtRow[45] == DBNull.Value ? "" : dtRow[45]);
-                htEmployeeDetails.Add("IsMetro", dtRow[46].ToString()==""?false:Convert.ToBoolean(dtRow[46]));
-                htEmployeeDetails.Add("IsEmployerPFRestrict", dtRow[47].ToString()==""?false:Convert.ToBoolean(dtRow[47]));
-                htEmployeeDetails.Add("IsContractEmployee", dtRow[48].ToString() == "" ? false : Convert.ToBoolean(dtRow[48]));
-                htEmployeeDetails.Add("ISGratuity", dtRow[49].ToString()==""?false:Convert.ToBoolean(dtRow[49]));
+                // or "false". Empty means false, and any other text is reported as an error for
+                // that row.
+                try
+                {
+                    htEmployeeDetails.Add("IsZeroPension", dtRow[42].ToString()==""?false:Convert.ToBoolean(dtRow[42]));
+                    htEmployeeDetails.Add("IsZeroPT", dtRow[43].ToString()==""?false:Convert.ToBoolean(dtRow[43]));
+                    htEmployeeDetails.Add("IsTDSApplicable", dtRow[44].ToString()==""?false:Convert.ToBoolean(dtRow[44]));
+                    htEmployeeDetails.Add("WardCircle", dtRow[45] == DBNull.Value ? "" : dtRow[45]);
+                    htEmployeeDetails.Add("IsMetro", dtRow[46].ToString()==""?false:Convert.ToBoolean(dtRow[46]));
+                    htEmployeeDetails.Add("IsEmployerPFRestrict", dtRow[47].ToString()==""?false:Convert.ToBoolean(dtRow[47]));
+                    htEmployeeDetails.Add("IsContractEmployee", dtRow[48].ToString() == "" ? false : Convert.ToBoolean(dtRow[48]));
+                    htEmployeeDetails.Add("ISGratuity", dtRow[49].ToString()==""?false:Convert.ToBoolean(dtRow[49]));
+                }
+                catch (FormatException)
+                {
+                    error.AppendLine("Invalid flag value for EmployeeCode-" + dtRow[0].ToString().Trim());
+                    continue;
+                }
                 htEmployeeDetails.Add("SalaryStructureName", dtRow[50] == DBNull.Value ? "" : dtRow[50]);
                 htEmployeeDetails.Add("FinancialInstitutionName", dtRow[51] == DBNull.Value ? "" : dtRow[51]);
                 htEmployeeDetails.Add("BankBranchName", dtRow[52] == DBNull.Value ? "" : dtRow[52]);
