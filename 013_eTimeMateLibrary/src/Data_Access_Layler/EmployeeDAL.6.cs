@@ -234,7 +234,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                writlog("entrred 2");
                string sqlCompany = objHashtable["Company"].ToString().Trim();
                string sqlCompanyStr = "Select CompanyId from Companies where RecordStatus=1 and CompanySName='" + EscapeSqlText(sqlCompany) + "'";
-               CompanyId = eTime_ExecuteScalarInt(sqlCompanyStr,"");
+               if (!String.IsNullOrWhiteSpace(sqlCompany)) CompanyId = eTime_ExecuteScalarInt(sqlCompanyStr,"");
                if (IsValidateDepartmentCode && Convert.ToInt16(CompanyId) == 0)
                {
                    return "Company " + objHashtable["Company"].ToString() + " is not exists for EmployeeCode - " + EmployeeCode;
@@ -250,7 +250,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                objHashtable.Add("CompanyId", CompanyId);
                writlog("entrred 3");
                string sqlDepartment = "Select DepartmentId from Departments where RecordStatus=1 and DepartmentSName='" + EscapeSqlText(objHashtable["Department"]?.ToString()) + "'";
-               DepartmentId = eTime_ExecuteScalarInt(sqlDepartment,"");
+               if (!String.IsNullOrWhiteSpace(objHashtable["Department"]?.ToString())) DepartmentId = eTime_ExecuteScalarInt(sqlDepartment,"");
                if (IsValidateDepartmentCode && Convert.ToInt16(DepartmentId) == 0)
                {
                    return "Department " + objHashtable["Department"].ToString() + " is not exists for EmployeeCode - " + EmployeeCode;
@@ -265,7 +265,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                objHashtable.Remove("Department");
                objHashtable.Add("DepartmentId", DepartmentId);
                string sqlCategory = "Select CategoryId from Categories where RecordStatus=1 and CategorySName='" + EscapeSqlText(objHashtable["Category"]?.ToString()) + "'";
-               CategoryId = eTime_ExecuteScalarInt(sqlCategory,"");
+               if (!String.IsNullOrWhiteSpace(objHashtable["Category"]?.ToString())) CategoryId = eTime_ExecuteScalarInt(sqlCategory,"");
                if (IsValidateDepartmentCode && Convert.ToInt16(CategoryId) == 0)
                {
                    return "Category " + objHashtable["Category"].ToString() + " is not exists for EmployeeCode - " + EmployeeCode;
@@ -409,12 +409,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     else 
                     {
-                        sqlIns = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Grade,Nomenee1,EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB,Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,ShiftType,RecordStatus,StringCode,NumericCode,UIDNo,PANNo,VoterIdNo,HolidayGroup,Location,ShiftGroupId,LastModifiedBy,LastUpdatedOn,BiometricCardNumber)" +
+                        sqlIns = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Grade,Nomenee1,EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB,Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,ShiftType,RecordStatus,StringCode,NumericCode,UIDNo,PANNo,VoterIdNo,HolidayGroup,Location,ShiftGroupId,LastModifiedBy,LastUpdatedOn,BiometricCardNumber,LoginPassword)" +
                        " Values(''," + DepartmentId.ToString() + "," + CompanyId.ToString() + "," + CategoryId.ToString() + ",'" + EscapeSqlText(objHashtable["Status"].ToString()) + "',''," +
                        "'" + EscapeSqlText(objHashtable["DOC"].ToString()) + "','" + Grade.ToString() + "','','" + EscapeSqlText(objHashtable["EmployeeCodeInDevice"].ToString()) + "','" + EscapeSqlText(objHashtable["DOR"].ToString()) + "','" + EscapeSqlText(objHashtable["DOJ"].ToString()) + "','" + EscapeSqlText(objHashtable["Gender"].ToString()) + "','','',''," +
                        "N'" + EscapeSqlText(objHashtable["EmployeeName"].ToString()) + "','','" + Designation.ToString() + "',#" + EscapeSqlText(objHashtable["DOB"].ToString()) + "#,'" + Team.ToString() + "','" + EscapeSqlText(objHashtable["EmployeeCode"].ToString()) + "','" + EmployementType.ToString() + "','',0,0,-1," +
                        "'Single Shift in a Day','1','" + EscapeSqlText(EmployeeCodeString) + "','" + EscapeSqlText(EmployeeCodeNumeric) + "','" + EscapeSqlText(objHashtable["UIDNo"].ToString()) + "','" + EscapeSqlText(objHashtable["PANNo"].ToString()) + "','" + EscapeSqlText(objHashtable["VoterIdNo"].ToString()) + "'," + HolidayGroup1.ToString() + ",'" + Location2 + "'," +
-                       ShiftGroupId1.ToString() + ",'" + EscapeSqlText(objHashtable["LastModifiedBy"].ToString()) + "','" + EscapeSqlText(objHashtable["LastUpdatedOn"].ToString()) + "','" + EscapeSqlText(cardno) + "')";
+                       ShiftGroupId1.ToString() + ",'" + EscapeSqlText(objHashtable["LastModifiedBy"].ToString()) + "','" + EscapeSqlText(objHashtable["LastUpdatedOn"].ToString()) + "','" + EscapeSqlText(cardno) + "','" + EscapeSqlText(objHashtable["LoginPassword"].ToString()) + "')";
                     }
 
                        }
