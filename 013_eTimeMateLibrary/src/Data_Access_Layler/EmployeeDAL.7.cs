@@ -57,7 +57,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     return null;
                 }
 
-                string sheetname = schemaTable.Select("TABLE_NAME='EmployeeInfo$'").FirstOrDefault()["TABLE_NAME"].ToString();
+                DataRow sheetRow = schemaTable.Select("TABLE_NAME='EmployeeInfo$'").FirstOrDefault();
+                if (sheetRow == null)
+                {
+                    return "Sheet EmployeeInfo not found in the selected file.";
+                }
+                string sheetname = sheetRow["TABLE_NAME"].ToString();
 
                 using (OleDbDataAdapter adapter = new OleDbDataAdapter("Select * from [" + sheetname + "]", connection))
                 {
@@ -358,7 +363,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     string EmploymenType = "";
                     string Garde = "";
                     string Team = "";
-                    DataRow drDesi = dtDesignation.Select("DesignationId=" + drEmp["Designation"]).FirstOrDefault();
+                    DataRow drDesi = String.IsNullOrWhiteSpace(Convert.ToString(drEmp["Designation"])) ? null : dtDesignation.Select("DesignationId=" + drEmp["Designation"]).FirstOrDefault();
                     if (drDesi != null)
                     {
                         Designation = drDesi["DesignationsName"].ToString();
@@ -404,7 +409,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strRow = strRow + ((drEmp["DOJ"] == DBNull.Value) ? "" : Convert.ToDateTime(drEmp["DOJ"]).ToString("yyyy-MM-dd").Trim()) + ",";
                     strRow = strRow + ((drEmp["DOC"] == DBNull.Value) ? "" : Convert.ToDateTime(drEmp["DOC"]).ToString("yyyy-MM-dd").Trim()) + ",";
                     strRow = strRow + ((drEmp["DOB"] == DBNull.Value) ? "" : Convert.ToDateTime(drEmp["DOB"]).ToString("yyyy-MM-dd").Trim()) + ",";
-                    strRow = strRow + ((drEmp["BiometricCardNumber"] == DBNull.Value) ? "" : drEmp["BiometricCardNumber"].ToString().Trim().Replace("\"", "").Replace(",", "")) + ",";
+                    strRow = strRow + ((isNotExportRFID || drEmp["BiometricCardNumber"] == DBNull.Value) ? "" : drEmp["BiometricCardNumber"].ToString().Trim().Replace("\"", "").Replace(",", "")) + ",";
                     strRow = strRow + ((drEmp["UIDNo"] == DBNull.Value) ? "" : drEmp["UIDNo"].ToString().Trim().Replace("\"", "").Replace(",", "")) + ",";
                     strRow = strRow + ((drEmp["PANNo"] == DBNull.Value) ? "" : drEmp["PANNo"].ToString().Trim().Replace("\"", "").Replace(",", "")) + ",";
                     strRow = strRow + ((drEmp["VoterIdNo"] == DBNull.Value) ? "" : drEmp["VoterIdNo"].ToString().Trim().Replace("\"", "").Replace(",", "")) + ",";
