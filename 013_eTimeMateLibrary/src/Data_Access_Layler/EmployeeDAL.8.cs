@@ -534,8 +534,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             if (IsCheckEmployeeBlow18 == true)
             {
-                var Age = CommonFunction.DateDiff(DateInterval.Year, DOB.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
-                if (Age <= 18)
+                var Age = DateTime.Now.Year - DOB.Year - (DOB.Date > DateTime.Now.Date.AddYears(-(DateTime.Now.Year - DOB.Year)) ? 1 : 0);
+                if (Age < 18)
                 {
                     return "Employee is below 18.";
                 }
