@@ -112,8 +112,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                 DocumentMaster.DocumentNumber = myDataTable.Rows[0]["DocumentNumber"].ToString();
                 DocumentMaster.DocumentIssueCity = myDataTable.Rows[0]["DocumentIssueCity"].ToString();
                 DocumentMaster.DocumentIssuerCompany = myDataTable.Rows[0]["DocumentIssuerCompany"].ToString();
-                // The date columns are converted without a DBNull check, so a NULL in any of them
-                // throws here. This includes the last-alert and last-notification dates.
+                // The issue, start and expiry dates are converted without a DBNull check, so a NULL
+                // in any of them throws here. NULL last-sent dates become DateTime.MinValue.
                 DocumentMaster.DocumentIssueDate = Convert.ToDateTime(myDataTable.Rows[0]["DocumentIssueDate"]);
                 DocumentMaster.DocumentStartDate = Convert.ToDateTime(myDataTable.Rows[0]["DocumentStartDate"]);
                 DocumentMaster.DocumentExpiredOnDate = Convert.ToDateTime(myDataTable.Rows[0]["DocumentExpiredOnDate"]);
@@ -123,10 +123,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                 DocumentMaster.IsEmailAlert = myDataTable.Rows[0]["IsEmailAlert"] == DBNull.Value ? 0 : Convert.ToInt32(myDataTable.Rows[0]["IsEmailAlert"]);
                 DocumentMaster.IsForInsurance = myDataTable.Rows[0]["IsForInsurance"] == DBNull.Value ? false : Convert.ToBoolean(myDataTable.Rows[0]["IsForInsurance"]);
                 DocumentMaster.EmailAlertSentBeforeDays = myDataTable.Rows[0]["EmailAlertSentBeforeDays"] == DBNull.Value ? 0 : Convert.ToInt32(myDataTable.Rows[0]["EmailAlertSentBeforeDays"]);
-                DocumentMaster.LastEmailAlertSentOn = Convert.ToDateTime(myDataTable.Rows[0]["LastEmailAlertSentOn"]);
+                DocumentMaster.LastEmailAlertSentOn = myDataTable.Rows[0]["LastEmailAlertSentOn"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(myDataTable.Rows[0]["LastEmailAlertSentOn"]);
                 DocumentMaster.Description = myDataTable.Rows[0]["Description"].ToString();
                 DocumentMaster.EmailNotificationMailIds = myDataTable.Rows[0]["EmailNotificationMailIds"].ToString();
-                DocumentMaster.LastEmailNotificationSentOn = Convert.ToDateTime(myDataTable.Rows[0]["LastEmailNotificationSentOn"]);
+                DocumentMaster.LastEmailNotificationSentOn = myDataTable.Rows[0]["LastEmailNotificationSentOn"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(myDataTable.Rows[0]["LastEmailNotificationSentOn"]);
 
                 DocumentMaster.EmployeeCode = myDataTable.Rows[0]["EmployeeCode"].ToString();
                 DocumentMaster.EmployeeName = myDataTable.Rows[0]["EmployeeName"].ToString();                
