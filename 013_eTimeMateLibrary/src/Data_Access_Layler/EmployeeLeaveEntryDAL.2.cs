@@ -98,7 +98,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                         // Column 5 is parsed as a boolean and becomes 1 or 0 for IsApproved. The
                         // entry id is 0, so every row is treated as a new application.
-                        strErrorValue = objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryView("", 0, Convert.ToInt32(EmpId), objLeaveType.LeaveTypeId.ToString(), FromDate, ToDate, LeaveStatus, strRemarks, IsAutoDeduct, Convert.ToInt16(IsApproved), "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), 0, "", strContactNumber);
+                        strErrorValue = objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryView("", 0, Convert.ToInt32(EmpId), objLeaveType.LeaveTypeId.ToString(), FromDate, ToDate, LeaveStatus, strRemarks, IsAutoDeduct, Convert.ToInt16(IsApproved), "", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), 0, "", "");
                         if (strErrorValue.Contains("Success"))
                         {
                             objLoggingManagement.InserLog(" ImportEmpoyeeLeaveEntries for EmployeeId" + EmpId + " and LeaveDate=" + FromDate + " and ToDate=" + ToDate, EmpId, "0", "");
@@ -163,7 +163,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// Breaks FromDate..ToDate into leave segments that stop before each weekly off or
         /// mandatory holiday. Each entry is "start,end" in yyyy-MM-dd. Example: Mon 1 to Sun 7 with
         /// a Saturday weekly off gives "Mon 1,Fri 5" on reaching Saturday. A segment still open
-        /// after ToDate is never added, so the tail after the last off day is not returned.
+        /// after ToDate is added as the last entry, ending at ToDate.
         /// </summary>
         public ArrayList SplitDateWithWOAndHO(string EmployeeId, DateTime FromDate, DateTime ToDate)
         {
@@ -174,7 +174,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             Staff CurrentStaff = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId), "");
             DataTable dtWeeklyOffDetails = objEmployeeDAL.WeeklyOff1AndWeeklyOff2Day(EmployeeId);
             // First pass only collects off days into comma-joined strings. It needs at least one
-            // weekly-off row; with no row, no day is marked and the result is empty.
+            // weekly-off row; with no row, no day is marked and the whole range is one segment.
             for (DateTime date = FromDate; date <= ToDate; date = date.AddDays(1))
             {
                 if (dtWeeklyOffDetails.Rows.Count > 0)
@@ -247,6 +247,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             }
 
+            if (string.CompareOrdinal(LeaveDate, ToDate.ToString("yyyy-MM-dd")) <= 0)
+            { arr.Add(LeaveDate + "," + ToDate.ToString("yyyy-MM-dd")); }
+
             return arr;
         }
         /// <summary>
@@ -312,13 +315,14 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         /// <summary>
         /// Builds a date from the stored attendance-year start setting with "-Year" appended, then
-        /// steps back one month. The result depends on how that setting text combines with the year
-        /// when parsed.
+        /// steps back one day: the last date of the leave year before Year, up to which a
+        /// previous-year run credits. The result depends on how that setting text combines with
+        /// the year when parsed.
         /// </summary>
         public DateTime GetLatDateoftheYear(int Year, string AccountName = "")
         {
             SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
-            DateTime dtFinancialStartYear = Convert.ToDateTime(objSettingsDAL.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn", AccountName) + "-" + Year.ToString()).AddMonths(-1);
+            DateTime dtFinancialStartYear = Convert.ToDateTime(objSettingsDAL.GetSettingsScaler("MasterSettings", "AttendanceYearStartOn", AccountName) + "-" + Year.ToString()).AddDays(-1);
             return dtFinancialStartYear;
         }
 
