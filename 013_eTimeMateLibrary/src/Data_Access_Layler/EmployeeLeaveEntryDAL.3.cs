@@ -51,6 +51,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             for (; FromDate <= ToDate; FromDate = FromDate.AddDays(1))
             {
+                double DayStart = NoOfDays;
                 if (Convert.ToBoolean(objcat.IsWO1))
                 {
                     string WO1Day = objcat.WO1Day;
@@ -87,6 +88,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     NoOfDays++;
                 }
+                NoOfDays = Math.Min(NoOfDays, DayStart + 1);
             }
 
 
@@ -258,7 +260,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             double Credited = 0;
 
             // current year manual entry
-            sql = " select Credited from EmployeeLeaveManualEntry where leavetypeid = " + coffleavetypeId.ToString() + " and leavemanualyear = " + DateTime.Now.Year.ToString() + " and EmployeeId=" + EmployeeId + "  order by CreditedDate";
+            sql = " select sum(Credited) from EmployeeLeaveManualEntry where leavetypeid = " + coffleavetypeId.ToString() + " and leavemanualyear = " + year + " and EmployeeId=" + EmployeeId;
             double ManualBalance = eTime_ExecuteScalarDouble(sql, "");
 
             foreach (DataRow dataRow in DTempTakenCompoff.Rows)
@@ -268,16 +270,16 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime TrAttDate = Convert.ToDateTime(dataRow["WOP_HPDate"]);
                     string Tksql = TrAttDate.ToString("yyyy-MM-dd");
                     double TrFHAdj = dataRow["LeaveStatus"] == DBNull.Value ? 0 : Convert.ToDouble(dataRow["LeaveStatus"]);
+                    Credited += TrFHAdj;
 
                     string TrTable = "AttendanceLogs_" + Convert.ToDateTime(Tksql).ToString("M_yyyy");
                     if (IsSingleAttTable)
                     {
                         TrTable = "AttendanceLogs";
                     }
-                    string tksql_Ck = "select top 1 CompOff from " + TrTable + " where EmployeeId=" + EmployeeId + " and AttendanceDate=#" + Tksql + "#";
+                    string tksql_Ck = "select top 1 CompOff from " + TrTable + " where EmployeeId=" + EmployeeId + " and AttendanceDate='" + Tksql + "'";
 
                     eTime_ExecuteScalarDouble(tksql_Ck, "");
-                    Credited += TrFHAdj;
 
                 }
                 catch(Exception)
@@ -806,7 +808,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     string EmployeeId = Convert.ToString(dataRow["EmployeeId"]);
 
 
-                    sql = "WITH UpdateList_view AS ( SELECT TOP 1 * from EmployeeCompOffRequest WITH (NOLOCK) WHERE EmployeeId=" + EmployeeId+ "  and LeaveTakenOn='"+ LeaveTakenOn+ "') update UpdateList_view set IsLeaveTaken=0,IsApplied=0,LeaveTakenOn='1900-01-01'";
+                    sql = "WITH UpdateList_view AS ( SELECT TOP 1 * from EmployeeCompOffRequest WHERE EmployeeId=" + EmployeeId+ "  and LeaveTakenOn='"+ LeaveTakenOn+ "') update UpdateList_view set IsLeaveTaken=0,IsApplied=0,LeaveTakenOn='1900-01-01'";
                     eTime_ExecuteNonQuery(sql, "");
 
                 }
