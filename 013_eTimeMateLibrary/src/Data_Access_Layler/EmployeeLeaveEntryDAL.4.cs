@@ -173,6 +173,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             LeaveYear = GetLeaveYearAsPerFromDate(Convert.ToDateTime(objHashtable["WOP_HPDate"]).ToString("yyyy-MM-dd")).ToString();
             double count = 0;
             count = Convert.ToDouble(objHashtable["LeaveStatus"]);
+            bool WasApproved = false;
             AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
             objAttendanceLogDAL.UpdateAttendanceEntryByDate(objHashtable["EmployeeId"].ToString(), objHashtable["WOP_HPDate"].ToString());
             // A balance row must exist for the employee, comp-off type and leave year before the
@@ -185,7 +186,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 strsql = "select YearlyLimit from LeaveTypes where LeaveTypeId=" + LeaveTypeId.ToString();
                 LeaveBalance = Convert.ToString(eTime_ExecuteScalar(strsql, ""));
 
-                strsql = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear)values('" + SqlId(objHashtable["EmployeeId"].ToString()) + "','2','" + LeaveBalance + "'," + LeaveYear + ")";
+                strsql = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear)values('" + SqlId(objHashtable["EmployeeId"].ToString()) + "','" + LeaveTypeId.ToString() + "','" + LeaveBalance + "'," + LeaveYear + ")";
                 eTime_ExecuteNonQuery(strsql, "");
             }
 
@@ -211,8 +212,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 DataTable dt = eTime_ReturnDataTable(strsql, "");
                 // A request is inserted only if an attendance row exists for that date. If none
-                // exists, nothing is inserted, yet the method still returns an empty string, which
-                // callers read as success.
+                // exists, nothing is inserted and a message is returned.
                 if (dt.Rows.Count > 0)
                 {
                     objHashtable.Add("IsWeekOff", dt.Rows[0]["WeeklyOff"].ToString());
@@ -220,11 +220,16 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strsql = generateInsertCommand("EmployeeCompOffRequest", objHashtable);
                     eTime_ExecuteNonQuery(strsql, "");
                 }
+                else
+                {
+                    return "Attendance not found for the selected date.";
+                }
             }
             else
             {
                 String Remarks = Convert.ToString(objHashtable["ManagerRemarks"]);
                 Int16 IsApproved = Convert.ToInt16(objHashtable["IsApproved"]);
+                WasApproved = eTime_ExecuteScalarInt("select count(*) from EmployeeCompOffRequest where IsApproved=1 and EmployeeCompOffRequestId=" + EmployeeCompOffRequestId.ToString(), "") > 0;
                 // An unapproved decision, sent as 0, is stored as 2. Only the value 1 triggers the
                 // balance credit below.
                 if (IsApproved == 0) IsApproved = 2;
@@ -233,9 +238,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 eTime_ExecuteNonQuery(strsql, "");
             }
             // The comp-off balance is raised by LeaveStatus only when the request is approved.
-            // This applies both to a new request and to a decision on an existing one, so an
-            // approval that is repeated for the same request adds the balance again.
-            if (Convert.ToInt16(objHashtable["IsApproved"]) == 1)
+            // This applies both to a new request and to a decision on an existing one, but an
+            // approval that is repeated for the same request does not add the balance again.
+            if (Convert.ToInt16(objHashtable["IsApproved"]) == 1 && !WasApproved)
             {
                 strsql = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + count.ToString() + " where LeaveTypeId=" + LeaveTypeId.ToString() + " and EmployeeId=" + SqlId(objHashtable["EmployeeId"].ToString()) + " and LeaveYear=" + LeaveYear;
                 eTime_ExecuteNonQuery(strsql, "");
@@ -292,9 +297,6 @@ namespace eTimeMate_Library.Data_Access_Layler
                 double Sandwichcount = dr["BetweenDaysCount"] == DBNull.Value ? 0 : Convert.ToDouble(dr["BetweenDaysCount"]);
                 LeaveDays = LeaveDays - Sandwichcount;
 
-                AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
-                objAttendanceLogDAL.UpdateAttendanceEntryDateRange(dr["EmployeeId"].ToString(), FromDate, ToDate);
-
                 SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
                 int LeaveYear = GetLeaveYearAsPerFromDate(FromDate);
 
@@ -305,6 +307,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     return "Attendance has been locked for the given date range";
                 }
+
+                AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
+                objAttendanceLogDAL.UpdateAttendanceEntryDateRange(dr["EmployeeId"].ToString(), FromDate, ToDate);
 
                 if (IsApproved)
                 {
@@ -406,9 +411,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         private void UpdateRemarksAttLogs(DateTime AttendanceDate, string EmployeeId)
         {
             string strAttendanceTbl = "attendancelogs_" + AttendanceDate.ToString("M_yyyy");
-            // The remarks are cleared for every row of that employee in the monthly table, not
-            // only the given date.
-            string strUpdateQuery = "Update " + strAttendanceTbl + " set Remarks=' ' where EmployeeId=" + EmployeeId;
+            // The remarks are cleared only for the row of that employee on the given date.
+            string strUpdateQuery = "Update " + strAttendanceTbl + " set Remarks=' ' where EmployeeId=" + EmployeeId + " and AttendanceDate='" + AttendanceDate.ToString("yyyy-MM-dd") + "'";
             eTime_ExecuteNonQueryWithTryCatch(strUpdateQuery, "");
         }
         public string DeclineCancelEmployeeLeaveEntry(long LeaveEntryId)
