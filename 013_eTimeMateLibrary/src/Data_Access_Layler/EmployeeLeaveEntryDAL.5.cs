@@ -142,7 +142,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             strCommand = "select count(*) from EmployeesLeavesBalance where EmployeeId = " + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and LeaveYear=" + Year;
             if (Convert.ToInt16(eTime_ExecuteScalar(strCommand, "")) == 0)
             {
-                strCommand = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear,LeaveLapse)values('" + EmployeeId + "','" + LeaveTypeId + "','" + LeaveBalance + "'," + Year + ",0)"; ;
+                strCommand = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear,LeaveLapse,IsLeaveCarryForwarded)values('" + EmployeeId + "','" + LeaveTypeId + "',0," + Year + "," + LeaveLapse.ToString(CultureInfo.InvariantCulture) + ",1)"; ;
                 eTime_ExecuteNonQuery(strCommand, "");
             }
             else
