@@ -162,7 +162,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     // 2024-03-17 with credit day 5 gives 2024-03-05.
                                     if (drLeaveTypes["AllotmentType"].ToString() == "Yearly" || drLeaveTypes["AllotmentType"].ToString() == "Monthly")
                                     {
-                                        dtAllocateFrom = Convert.ToDateTime(dtAllocateFrom.ToString("yyyy-MM") + "-" + intLeaveCreditDay.ToString()).Date;
+                                        dtAllocateFrom = new DateTime(dtAllocateFrom.Year, dtAllocateFrom.Month, Math.Min(intLeaveCreditDay, DateTime.DaysInMonth(dtAllocateFrom.Year, dtAllocateFrom.Month))).Date;
                                     }
 
 
@@ -205,6 +205,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                                         if (MainEmployeeId == 0)
                                         {
                                             CreditedCycle = Convert.ToDateTime(CreditedCycle.ToString("yyyy-MM") + "-" + day.ToString());
+                                            if (CreditedCycle.Year > 2990)
+                                            {
+                                                CreditedCycle = dtAllocateFrom;
+                                            }
                                         }
                                         else
                                         {
@@ -558,15 +562,20 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                                             }
 
-                                            CreditEmployeeLeaveBalanceByEmployeeId(drEmployees["EmployeeId"].ToString(), LeaveTypeId.ToString(), Math.Round(TotalLeavesAllowedYearly, 2), DateTime.Now.Year.ToString(), DateTime.Now.Year + "-" + CreditedCycle.ToString("MM-dd"), CreditedCycle.ToString("yyyy-MM-dd"), AccountName, IsCheckforPreviousYear);
                                             int setYear = DateTime.Now.Year;
                                             // A previous-year run stamps LastLeaveCreditedOn in
                                             // the prior year, so the next normal run does not see
-                                            // that cycle as already done.
+                                            // that cycle as already done. A caught-up cycle of an
+                                            // earlier year keeps its year in both stamps.
                                             if (IsCheckforPreviousYear)
                                             {
                                                 setYear = setYear - 1;
                                             }
+                                            else if (CreditedCycle.Year < setYear)
+                                            {
+                                                setYear = CreditedCycle.Year;
+                                            }
+                                            CreditEmployeeLeaveBalanceByEmployeeId(drEmployees["EmployeeId"].ToString(), LeaveTypeId.ToString(), Math.Round(TotalLeavesAllowedYearly, 2), DateTime.Now.Year.ToString(), setYear + "-" + CreditedCycle.ToString("MM-dd"), CreditedCycle.ToString("yyyy-MM-dd"), AccountName, IsCheckforPreviousYear);
                                             strSql = "Update LeaveTypes set LastLeaveCreditedOn=#" + setYear + "-" + CreditedCycle.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
                                             eTime_ExecuteNonQuery(strSql, AccountName);
 
@@ -587,10 +596,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     }
                                     else
                                     {
-                                        // Quarterly and Half Yearly cycles are caught up to today.
+                                        // Quarterly and Half Yearly cycles are caught up to the same end date.
                                         // Yearly types never enter this loop, because they were
                                         // handled above.
-                                        while ((drLeaveTypes["AllotmentType"].ToString() == "Quarterly" || drLeaveTypes["AllotmentType"].ToString() == "Half Yearly") && DateTime.Now.Date >= CreditedCycle)
+                                        while ((drLeaveTypes["AllotmentType"].ToString() == "Quarterly" || drLeaveTypes["AllotmentType"].ToString() == "Half Yearly") && dtNow >= CreditedCycle)
                                         {
                                             string EmployeeId = drEmployees["EmployeeId"].ToString();
                                             string strDOJ = Convert.ToDateTime(drEmployees["DOJ"]).ToString("yyyy-MM-dd");
@@ -780,14 +789,14 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
 
         /// <summary>
-        /// The test is true when an approved entry has a LeaveDate on or after the given date and a
-        /// ToDate on or before it, for this employee.
+        /// The test is true when an approved entry has a LeaveDate on or before the given date and a
+        /// ToDate on or after it, for this employee.
         /// </summary>
         public bool IsEmployeeLeaveExistsBetweenDate(string EmployeeId, string LeaveDate)
         {
             string strsql = "";
             string strLeaveDate = SqlDateLiteral(LeaveDate);
-            strsql = "SELECT * FROM EmployeeLeaveEntries WHERE LeaveDate>=#" + strLeaveDate + "# and ToDate<=#" + strLeaveDate + "# and EmployeeId=" + SqlIntLiteral(EmployeeId) + " and IsApproved=1";
+            strsql = "SELECT * FROM EmployeeLeaveEntries WHERE LeaveDate<=#" + strLeaveDate + "# and ToDate>=#" + strLeaveDate + "# and EmployeeId=" + SqlIntLiteral(EmployeeId) + " and IsApproved=1";
             if (eTime_ReturnDataTable(strsql, "").Rows.Count > 0)
             {
                 return true;
