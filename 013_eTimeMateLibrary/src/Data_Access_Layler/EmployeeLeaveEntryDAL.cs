@@ -241,16 +241,19 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                return IsLeaveExistsBetweenFromDateToDate_MSAccess(LeaveTypeId, EmployeeId, LeaveDate, ToDate, LeaveStatus, ApplicableSession);
             }
+            string safeLeaveDate = LeaveDate?.Replace("'", "''");
+            string safeToDate = ToDate?.Replace("'", "''");
+            int safeEmployeeId = Convert.ToInt32(EmployeeId);
             string strSQL = @"select sum(cast(LeaveStatus as decimal(5,2))) from EmployeeLeaveEntries where
-                        (#" + LeaveDate + @"# between LeaveDate and ToDate or #" + ToDate + @"# between LeaveDate and ToDate
-                         or LeaveDate between #" + LeaveDate + @"# and #" + ToDate + @"# or ToDate between #" + LeaveDate + @"# and #" + ToDate + @"# )
-                        and EmployeeId=" + EmployeeId +@" and LeaveApplicationStatus<>'Declined'";
+                        (#" + safeLeaveDate + @"# between LeaveDate and ToDate or #" + safeToDate + @"# between LeaveDate and ToDate
+                         or LeaveDate between #" + safeLeaveDate + @"# and #" + safeToDate + @"# or ToDate between #" + safeLeaveDate + @"# and #" + safeToDate + @"# )
+                        and EmployeeId=" + safeEmployeeId +@" and LeaveApplicationStatus<>'Declined'";
          
             if ( eTime_ExecuteScalarDouble(strSQL, CloudAccountName) + LeaveStatus > 1)
             {
                 strSQL = @"select convert(varchar, LeaveDate, 23)+' To '+convert(varchar, ToDate, 23) from EmployeeLeaveEntries where
-                        (#" + LeaveDate + @"# between LeaveDate and ToDate or #" + ToDate + @"# between LeaveDate and ToDate)
-                        and EmployeeId=" + EmployeeId;
+                        (#" + safeLeaveDate + @"# between LeaveDate and ToDate or #" + safeToDate + @"# between LeaveDate and ToDate)
+                        and EmployeeId=" + safeEmployeeId;
                 string existsdaterange = eTime_ExecuteScalarStr(strSQL, CloudAccountName);
                   return Tuple.Create("Leave Entry is already exists between given FromDate and ToDate and exists date range is " + existsdaterange , true);
             }
@@ -259,9 +262,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 try
                 {
                     strSQL = @"select string_agg(ApplicableSession, ',') AS comma_separated_column from EmployeeLeaveEntries where
-                        (#" + LeaveDate + @"# between LeaveDate and ToDate or #" + ToDate + @"# between LeaveDate and ToDate
-                         or LeaveDate between #" + LeaveDate + @"# and #" + ToDate + @"# or ToDate between #" + LeaveDate + @"# and #" + ToDate + @"# )
-                        and EmployeeId=" + EmployeeId + @" and LeaveApplicationStatus<>'Declined'";
+                        (#" + safeLeaveDate + @"# between LeaveDate and ToDate or #" + safeToDate + @"# between LeaveDate and ToDate
+                         or LeaveDate between #" + safeLeaveDate + @"# and #" + safeToDate + @"# or ToDate between #" + safeLeaveDate + @"# and #" + safeToDate + @"# )
+                        and EmployeeId=" + safeEmployeeId + @" and LeaveApplicationStatus<>'Declined'";
                     var ApplicableSession_Current = eTime_ExecuteScalarStr(strSQL, CloudAccountName);
                     if (ApplicableSession_Current.Contains(ApplicableSession))
                     {
@@ -352,7 +355,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         string strSQL = @"select sum(CDbl(LeaveStatus)) from EmployeeLeaveEntries where
                         (#" + LeaveDate + @"# between LeaveDate and ToDate or #" + ToDate + @"# between LeaveDate and ToDate
                          or LeaveDate between #" + LeaveDate + @"# and #" + ToDate + @"# or ToDate between #" + LeaveDate + @"# and #" + ToDate + @"# )
-                        and EmployeeId=" + EmployeeId ;
+                        and EmployeeId=" + EmployeeId + @" and LeaveApplicationStatus<>'Declined'";
 
             if (eTime_ExecuteScalarDouble(strSQL) + LeaveStatus > 1)
             {
@@ -434,7 +437,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 dtCOLeavedate = eTime_ExecuteScalarDateTime(strSQL);
                 if (dtCOLeavedate.Year != 1900)
                 {
-                    strSQL = "Update EmployeeCompOffRequest set IsLeaveTaken=0, IsApplied=1,LeaveTakenOn=#" + LeaveDate + "# where EmployeeId=" + EmployeeId + " and WOP_HPDate=#" + dtCOLeavedate.ToString("yyyy-MM-dd") + "#";
+                    strSQL = "Update EmployeeCompOffRequest set IsLeaveTaken=0, IsApplied=1,LeaveTakenOn=#" + safeLeaveDate + "# where EmployeeId=" + EmployeeId + " and WOP_HPDate=#" + dtCOLeavedate.ToString("yyyy-MM-dd") + "#";
                     eTime_ExecuteNonQuery(strSQL);
                 }
 
@@ -481,7 +484,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objHashtable["EmployeeId"] = EmployeeId;
                 objHashtable.Remove("EmployeeCode");
-                string sql = "SELECT EmployeeCompOffAutoGrantId FROM EmployeeCompOffAutoGrant WHERE CompOffGrantDate=#" + objHashtable["CompOffGrantDate"].ToString() + "# and EmployeeId="+EmployeeId;
+                string sql = "SELECT EmployeeCompOffAutoGrantId FROM EmployeeCompOffAutoGrant WHERE CompOffGrantDate=#" + objHashtable["CompOffGrantDate"].ToString().Replace("'", "''") + "# and EmployeeId="+EmployeeId;
                 int EmployeeCompOffAutoGrantId = eTime_ExecuteScalarInt(sql);
                 if (EmployeeCompOffAutoGrantId > 0)
                 {
