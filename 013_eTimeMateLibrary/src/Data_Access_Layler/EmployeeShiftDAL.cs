@@ -83,9 +83,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                 if (!string.IsNullOrWhiteSpace(sEmployeeId))
                 {
                     string sEmployeeCode = objEmployeeDAL.GetEmployeeCodeByEmployeeId(sEmployeeId);
+                    if (Convert.ToDateTime(objEmployeeShift.Shiftdate) > Convert.ToDateTime(objEmployeeShift.ToDate))
+                    {
+                        sb.AppendLine("From Date should not be greater than to date for EmployeeCode-."+ sEmployeeCode );
+                        continue;
+                    }
                     // The cut-off checks run only when ShiftRegularizeCutOff has at least one row.
-                    // The From/To order check below sits inside the same block, so it is skipped
-                    // when that table is empty.
+                    // The From/To order check above runs whether or not that table is empty.
                     if (iCount > 0)
                     {
                         
@@ -93,12 +97,6 @@ namespace eTimeMate_Library.Data_Access_Layler
                         int CompanyId = objEmployeeDAL.GetCompanyIdByEmployeeId(sEmployeeId);
                         int intFromDay = Convert.ToDateTime(objEmployeeShift.Shiftdate).Day;
                         int intToDay = Convert.ToDateTime(objEmployeeShift.ToDate).Day;
-
-                        if (Convert.ToDateTime(objEmployeeShift.Shiftdate) > Convert.ToDateTime(objEmployeeShift.ToDate))
-                        {
-                            sb.AppendLine("From Date should not be greater than to date for EmployeeCode-."+ sEmployeeCode );
-                            continue;
-                        }
 
                         sQuery = "select CutOffDay from ShiftRegularizeCutOff where " + intFromDay.ToString() + " between FromDay and ToDay and isvalid=1 and CompanyId=" + CompanyId;
                         int FromCutOffDay = eTime_ExecuteScalarInt(sQuery);
@@ -214,10 +212,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 if(csv.Contains("EmployeeCode,") == false && csv.Trim()!="")
                 {
-                    // The count goes up before the save is tried. On the first line that returns a
+                    // The count goes up only after the save succeeds. On the first line that returns a
                     // message, that message is returned and the rest of the file is not read,
                     // while rows saved from earlier lines stay saved.
-                    iImportSuccessCount++;
                     string[] colArray = csv.Split(',');
 
                     string EmployeeCode = colArray[0].ToString();
@@ -229,6 +226,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     int iShiftId = objShiftDAL.GetShiftIdByShiftCode(ShiftCode);
                     string sEmployeeId = objEmployeeDAL.GetEmployeeIdByEmployeeCode(EmployeeCode);
+                    if (sEmployeeId == "0")
+                    {
+                        return "Employee not found for EmployeeCode-." + EmployeeCode;
+                    }
                     string dtFrom = "1900-01-01";
                     string dtTo = "3000-01-01";
 
@@ -259,6 +260,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                         return sResult;
                     }
+                    iImportSuccessCount++;
                 }
             }
             return "Total " + iImportSuccessCount.ToString() + "Records Imported Successfully.";
