@@ -234,7 +234,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     objHashtable.Add("Remarks", line[7]);
                                     objHashtable.Add("LastModifiedBy", line[8]);
                                     objHashtable.Add("ApplicableSession", line[9]);
-                                    objHashtable.Add("OutDoorType", line[10]);
+                                    objHashtable.Add("OutDoorType", line[10].Trim());
                                     objHashtable.Add("AppliedDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
 
                                     if (Convert.ToBoolean(line[5]) == true)
