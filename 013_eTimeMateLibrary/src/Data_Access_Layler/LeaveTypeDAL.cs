@@ -265,7 +265,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public void AdjustYearlyLimit(string YearlyLimitDiff, string LeaveTypeId)
         
         {          
-              string CommandText = "Update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + ToSqlNumber(YearlyLimitDiff) +" where LeaveTypeId=" + ToSqlInteger(LeaveTypeId);
+              string CommandText = "Update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance+" + ToSqlNumber(YearlyLimitDiff) +" where LeaveTypeId=" + ToSqlInteger(LeaveTypeId) + " and LeaveYear=" + GettCurrentEffectiveLeaveYear().ToString(CultureInfo.InvariantCulture);
               eTime_ExecuteNonQuery(CommandText);  
         }
 
@@ -297,7 +297,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 return ("Please enter the YearlyLimit.");
             }
 
-            else if (LeaveTypeId <= 5 & IsShortLeave == true)
+            else if (LeaveTypeId > 0 & LeaveTypeId <= 5 & IsShortLeave == true)
             {
                 return ("PL, CL, SL and RHO Can't be a ShortLeave.");
             }
