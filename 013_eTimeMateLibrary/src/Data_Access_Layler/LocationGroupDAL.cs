@@ -132,7 +132,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string idList = string.Join(",", (locationIds ?? "").Split(',')
                 .Where(id => !string.IsNullOrWhiteSpace(id))
                 .Select(id => long.Parse(id.Trim()).ToString()));
-            string strSql = "SELECT LocationId AS Id, LocationName AS Name FROM Locations WHERE LocationId IN ("+idList+")";
+            string strSql = "SELECT LocationId AS Id, LocationName AS Name FROM Locations WHERE LocationId IN ("+(idList.Length == 0 ? "NULL" : idList)+")";
             return eTime_ReturnDataTable(strSql);
         }
 
