@@ -575,7 +575,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     CommandText = "alter table MASTERSETTINGS ADD (ISVALIDATEWOHOEXISTS NUMBER(10,0))";
                     eTime_ExecuteNonQueryWithTryCatch(CommandText, "");
 
-                    CommandText = "alter table EMPLOYEELEAVEENTRIES ADD (BETWEENDAYSCOUNT DOUBLE)";
+                    CommandText = "alter table EMPLOYEELEAVEENTRIES ADD (BETWEENDAYSCOUNT FLOAT)";
                     eTime_ExecuteNonQueryWithTryCatch(CommandText, "");
 
                     CommandText = "alter table EXCELATTENDANCELOGS_REPORT ADD(ATTINTIMENULLVALUE VARCHAR2(50))";
@@ -607,14 +607,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                     CommandText = "create table ZONES(ZONEID NUMBER(10,0), ZONECODE VARCHAR2(50) ,ZONENAME VARCHAR2(50) ,ZONEDESCRIPTION VARCHAR2(200))";
                     eTime_ExecuteNonQueryWithTryCatch(CommandText, "");
 
-                    // Inserts a default zone only when ZONES is empty. The insert supplies no
-                    // ZoneId, and the update then sets every company to ZoneId 1.
+                    // Inserts a default zone only when ZONES is empty. The insert gives it
+                    // ZoneId 1, and the update then sets every company to ZoneId 1.
                     try
                     {
                         CommandText = "select count(*) from Zones";
                         if (eTime_ExecuteScalarInt(CommandText, "") == 0)
                         {
-                            CommandText = "Insert into Zones(ZoneName,ZoneCode,ZoneDescription) values('Default','Default','Default')";
+                            CommandText = "Insert into Zones(ZoneId,ZoneName,ZoneCode,ZoneDescription) values(1,'Default','Default','Default')";
                             eTime_ExecuteNonQuery(CommandText, "");
 
 
