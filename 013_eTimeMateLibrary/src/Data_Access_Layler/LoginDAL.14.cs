@@ -157,7 +157,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         _sqlString = "alter table MasterSettings Add IsShowSupervisor int";
                         eTime_ExecuteNonQuery(_sqlString);
-                        _sqlString = "Update MasterSettings set IsCheckDeviceAuth =1,IsValidateIMEI=1,IsClockInClockOutAutoApproved=1,";
+                        _sqlString = "Update MasterSettings set IsCheckDeviceAuth =1,IsValidateIMEI=1,IsClockInClockOutAutoApproved=1";
                         eTime_ExecuteNonQuery(_sqlString);
                     }
                     catch (Exception ex)
@@ -330,7 +330,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         _sqlString = "alter table MasterSettings Add IsShowSupervisor int";
                         eTime_ExecuteNonQuery(_sqlString);
-                        _sqlString = "Update MasterSettings set IsCheckDeviceAuth =1,IsValidateIMEI=1,IsClockInClockOutAutoApproved=1,";
+                        _sqlString = "Update MasterSettings set IsCheckDeviceAuth =1,IsValidateIMEI=1,IsClockInClockOutAutoApproved=1";
                         eTime_ExecuteNonQuery(_sqlString);
                     }
                     catch (Exception ex)
@@ -448,7 +448,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         _sqlString = "alter table MASTERSETTINGS ADD (ISSHOWSUPERVISOR NUMBER(10,0))";
                         eTime_ExecuteNonQuery(_sqlString);
-                        _sqlString = "Update MasterSettings set IsCheckDeviceAuth =1,IsValidateIMEI=1,IsClockInClockOutAutoApproved=1,";
+                        _sqlString = "Update MasterSettings set IsCheckDeviceAuth =1,IsValidateIMEI=1,IsClockInClockOutAutoApproved=1";
                         eTime_ExecuteNonQuery(_sqlString);
                     }
                     catch (Exception ex)
