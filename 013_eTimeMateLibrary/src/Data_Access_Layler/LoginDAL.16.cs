@@ -278,7 +278,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // The create and the seed insert share one try block. If the table already
                         // exists, the create throws and the insert is skipped. This keeps the
                         // table at a single settings row across repeated runs.
-                        strSQL = "create table EmployeeSynchronization(IsEmployeeSyncEnabled int,ServerType Text(50),DatabaseServer Text,DatabaseName Text,AuthenTicationType Text(50),SQLUserName Text2(50),SQLPassword Text2(50),ServiceName Text2(50),Port Text2(10),MappedEmployeeTableName Text2(50),MappedEmployeeCode Text2(50),MappedEmployeeName Text2(50),MappedCompanyCode Text2(50),MappedDeptCode Text2(50),MappedLocation Text2(50),MappedDOJ Text2(50),MappedDOR Text2(50),MappedCompanyTableName Text2(50),MappedCompanyCompanyId Text2(50),MappedCompanyCompanyCode Text2(50),MappedDepartmentTableName Text2(50),MappedDepartmentDeptId Text(50),MappedDepartmentDeptCode Text(50),MappedLocationTableName Text(50),MappedLocationLocationId Text(50),MappedLocationLocation Text(50))";
+                        strSQL = "create table EmployeeSynchronization(IsEmployeeSyncEnabled int,ServerType Text(50),DatabaseServer Text,DatabaseName Text,AuthenTicationType Text(50),SQLUserName Text(50),SQLPassword Text(50),ServiceName Text(50),Port Text(10),MappedEmployeeTableName Text(50),MappedEmployeeCode Text(50),MappedEmployeeName Text(50),MappedCompanyCode Text(50),MappedDeptCode Text(50),MappedLocation Text(50),MappedDOJ Text(50),MappedDOR Text(50),MappedCompanyTableName Text(50),MappedCompanyCompanyId Text(50),MappedCompanyCompanyCode Text(50),MappedDepartmentTableName Text(50),MappedDepartmentDeptId Text(50),MappedDepartmentDeptCode Text(50),MappedLocationTableName Text(50),MappedLocationLocationId Text(50),MappedLocationLocation Text(50))";
                         eTime_ExecuteNonQuery(strSQL, "");
                         // Seeds the single settings row with sync disabled (0). The other columns
                         // stay null until they are configured.
@@ -428,7 +428,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     catch { }
                     // Adds the Oracle sync scheduling columns. A failure here is swallowed like
                     // the other column adds.
-                    strSQL = "alter table DATACOLLECTORSERVICE  ADD ISEMPLOYEESYNC NUMBER(10,0),EMPLOYEESYNCSCHEDULEAT VARCHAR2(50),EMPLOYEESYNCLASTRUN DATE";
+                    strSQL = "alter table DATACOLLECTORSERVICE  ADD (ISEMPLOYEESYNC NUMBER(10,0),EMPLOYEESYNCSCHEDULEAT VARCHAR2(50),EMPLOYEESYNCLASTRUN DATE)";
                     eTime_ExecuteNonQueryWithTryCatch(strSQL, "");
                 }
 
