@@ -504,9 +504,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     
 
-                    // This ADD has no parentheses, unlike the other Oracle statements in this
+                    // This ADD uses parentheses, like the other Oracle statements in this
                     // method.
-                    strQry = "alter table DATACOLLECTORSERVICE  ADD ISEMPLOYEESYNC NUMBER(10,0),EMPLOYEESYNCSCHEDULEAT VARCHAR2(50),EMPLOYEESYNCLASTRUN DATE";
+                    strQry = "alter table DATACOLLECTORSERVICE  ADD (ISEMPLOYEESYNC NUMBER(10,0),EMPLOYEESYNCSCHEDULEAT VARCHAR2(50),EMPLOYEESYNCLASTRUN DATE)";
                     eTime_ExecuteNonQueryWithTryCatch(strQry , "");
 
                     // This repeats the same existence check used in the other branches, so
