@@ -336,7 +336,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     CreationQry = "alter table EMPLOYEES ADD (ISCOMPNAYHEAD NUMBER(10,0),ISDEPARTMENTHEAD NUMBER(10,0))";
                     eTime_ExecuteNonQueryWithTryCatch(CreationQry, "");
 
-                    CreationQry = "create table EMPLOYEELEAVEAUDITENTRY(WORKFLOWTYPE VARCHAR(50),ISPRIMARYMANAGER NUMBER(10,0),ISSECONDARYMANAGER NUMBER(10,0),ISCOMPANYHEAD INT,ISDEPARTMENTHEAD NUMBER(10,0))";
+                    CreationQry = "create table APPROVALWORKFLOW(WORKFLOWTYPE VARCHAR(50),ISPRIMARYMANAGER NUMBER(10,0),ISSECONDARYMANAGER NUMBER(10,0),ISCOMPANYHEAD INT,ISDEPARTMENTHEAD NUMBER(10,0))";
                     eTime_ExecuteNonQueryWithTryCatch(CreationQry, "");
 
                     // Oracle folds unquoted names to upper case, so this mixed-case statement
@@ -348,6 +348,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     eTime_ExecuteNonQueryWithTryCatch(CreationQry, "");
 
                     CreationQry = "alter table EMPLOYEEODAPPROVERS ADD (ISPRIMARYMANAGERAPPROVED INT,ISSECONDARYAPPROVED INT,ISCOMPANYHEADAPPROVED INT,ISDEPARTMENTHEADAPPROVED INT)";
+                    eTime_ExecuteNonQueryWithTryCatch(CreationQry, "");
+
+                    CreationQry = "alter table EMPATTREGULARIZEAPPROVERS ADD (ISPRIMARYMANAGERAPPROVED INT,ISSECONDARYAPPROVED INT,ISCOMPANYHEADAPPROVED INT,ISDEPARTMENTHEADAPPROVED INT)";
                     eTime_ExecuteNonQueryWithTryCatch(CreationQry, "");
 
 
