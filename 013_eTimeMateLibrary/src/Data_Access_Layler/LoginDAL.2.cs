@@ -77,9 +77,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                         var tableName = "DeviceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strSql = "alter table " + tableName + " Add Lattitude text(50),Longitude text(50)";
                         eTime_ExecuteNonQuery(strSql, "");
-                        // The month number is computed by subtracting 1, and the year is always
-                        // the current year. In March 2019 this gives DeviceLogs_2_2019.
-                        var tableNameCurMonth = "DeviceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        // AddMonths(-1) gives the previous month number and its year. In
+                        // March 2019 this gives DeviceLogs_2_2019.
+                        var tableNameCurMonth = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableNameCurMonth + " Add Lattitude text(50),Longitude text(50)";
                         eTime_ExecuteNonQuery(strSql, "");
 
@@ -103,9 +103,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     try
                     {
-                        // AddMonths(-1).Month gives the previous month number. The year still
-                        // comes from DateTime.Now. In March 2019 this names DeviceLogs_2_2019.
-                        var tableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.Year.ToString();
+                        // AddMonths(-1) gives the previous month number and its year. In
+                        // March 2019 this names DeviceLogs_2_2019.
+                        var tableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         // If the earlier block already added these columns, this ALTER fails and
                         // the block ends here with no changes.
@@ -130,7 +130,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSql, "");
                         // This reuses tableName for the previous month. The second ALTER runs only
                         // if the first one succeeded.
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strSql, "");
                     }
@@ -139,7 +139,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         // This block repeats the one above for the previous month's DeviceLogs
                         // table. Once the columns exist, its ALTER fails and nothing in it runs.
-                        var tableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.Year.ToString();
+                        var tableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(strSql, "");
 
@@ -513,7 +513,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         tableName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strSql = "alter table " + tableName + " Add TotalDuration Number";
                         eTime_ExecuteNonQuery(strSql, "");
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName + " Add TotalDuration Number";
                         eTime_ExecuteNonQuery(strSql, "");
                     }
@@ -847,7 +847,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         strSql = "alter table " + tableName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(strSql, "");
 
-                        tableName = "DeviceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName + " Add Lattitude varchar(50),Longitude varchar(50)";
                         eTime_ExecuteNonQuery(strSql, "");
                     }
@@ -867,7 +867,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         tableName = "AttendanceLogs_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Year.ToString();
                         strSql = "alter table " + tableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strSql, "");
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(strSql, "");
                     }
@@ -1230,10 +1230,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // month, two months back, and the current month. A missing table stops the
                         // rest. In March 2019 the monthly names are AttendanceLogs_2_2019, _1_2019
                         // and _3_2019.
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(strSql, "");
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 2).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-2).Month.ToString() + "_" + DateTime.Now.AddMonths(-2).Year.ToString();
                         strSql = "alter table " + tableName + " Add TotalDuration int";
                         eTime_ExecuteNonQuery(strSql, "");
                         tableName = "AttendanceLogs_" + (DateTime.Now.Month).ToString() + "_" + DateTime.Now.Year.ToString();
@@ -1611,7 +1611,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // the literal names, for example ATTENDANCELOGS_3_2019.
                         strSql = "alter table " + tableName.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2),DAILYEARLYLOP NUMBER(10,2))";
                         eTime_ExecuteNonQuery(strSql, "");
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName.ToUpper() + " ADD (DAILYLATELOP NUMBER(10,2),DAILYEARLYLOP NUMBER(10,2))";
                         eTime_ExecuteNonQuery(strSql, "");
                         
@@ -1959,10 +1959,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // ToUpper.
                         strSql = "alter table " + tableName + " ADD (TOTALDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strSql, "");
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         strSql = "alter table " + tableName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strSql, "");
-                        tableName = "AttendanceLogs_" + (DateTime.Now.Month - 2).ToString() + "_" + DateTime.Now.Year.ToString();
+                        tableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-2).Month.ToString() + "_" + DateTime.Now.AddMonths(-2).Year.ToString();
                         strSql = "alter table " + tableName.ToUpper() + " ADD (TOTALDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(strSql, "");
                         tableName = "AttendanceLogs_" + (DateTime.Now.Month).ToString() + "_" + DateTime.Now.Year.ToString();
