@@ -127,7 +127,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strTrackLog = "alter table Employeesaudit add ExitPolicyId int";
                     eTime_ExecuteNonQueryWithTryCatch(strTrackLog, "");
 
-                    strTrackLog = "alter table MasterSettings add ApplicationURL int";
+                    strTrackLog = "alter table MasterSettings add ApplicationURL memo";
                     eTime_ExecuteNonQueryWithTryCatch(strTrackLog, "");
 
                     strTrackLog = "alter table Categories add RecurringLateAbsentValue float,RecurringEarlyAbsentValue float";
@@ -531,7 +531,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strTrackLog = "alter table Employeesaudit add ExitPolicyId int";
                     eTime_ExecuteNonQueryWithTryCatch(strTrackLog, "");
 
-                    strTrackLog = "alter table MasterSettings add ApplicationURL int";
+                    strTrackLog = "alter table MasterSettings add ApplicationURL varchar(max)";
                     eTime_ExecuteNonQueryWithTryCatch(strTrackLog, "");
 
                     // Decimal(4,2) holds values from -99.99 to 99.99, for example 0.5 or 12.25. A
@@ -749,7 +749,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         strTrackLog = "insert into ExitQuestion(ExitQuestion,IsActive) values('Are there any additional comments or suggestions you might have to improve this organization?',1)";
                         eTime_ExecuteNonQuery(strTrackLog, "");
 
-                        strTrackLog = "insert into ExitQuestion(ExitQuestion,IsActive) values('qqqqqq',1)";
+                        strTrackLog = "insert into ExitQuestion(ExitQuestion,IsActive) values('qqqqqq',0)";
                         eTime_ExecuteNonQuery(strTrackLog, "");
                     }
                     catch (Exception ex)
@@ -823,9 +823,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strTrackLog = "alter table USERSFP ADD (FACEID VARCHAR2(500))";
                     eTime_ExecuteNonQueryWithTryCatch(strTrackLog, "");
 
-                    // NUMBER(10,0) keeps whole numbers only, so a value such as 0.5 is rounded
-                    // when stored.
-                    strTrackLog = "alter table CATEGORIES ADD (RECURRINGLATEABSENTVALUE NUMBER(10,0),RECURRINGEARLYABSENTVALUE NUMBER(10,0))";
+                    // FLOAT keeps fractional values, so a value such as 0.5 is stored as it is.
+                    strTrackLog = "alter table CATEGORIES ADD (RECURRINGLATEABSENTVALUE FLOAT,RECURRINGEARLYABSENTVALUE FLOAT)";
                     eTime_ExecuteNonQueryWithTryCatch(strTrackLog, "");
                 }
                 // This runs after whichever dialect branch ran, and also when DatabaseType matches
