@@ -324,7 +324,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strSql = "create table dbo.ExitPolicyExitQuestion(ExitPolicyExitQuestionId   int  identity(1,1),ExitPolicyId int, ExitQuestionId int)"; eTime_ExecuteNonQueryWithTryCatch(strSql, "");
                     strSql = "create table dbo.EmployeeExitQuestion(EmployeeExitQuestionId   int  identity(1,1),EmployeeExitWorkFlowId int,ExitQuestionId int, EmployeeId int,ExitQuestionAnswer varchar(1000),UpdatedOn DateTime)"; eTime_ExecuteNonQueryWithTryCatch(strSql, "");
                     strSql = "create table dbo.EmployeeExitWorkFlow(EmployeeExitWorkFlowId   int  identity(1,1),"
-                                + "EmployeeId int,ResignationSubmittedOn DateTime,"
+                                + "EmployeeId int,ResignationSubmittedBy varchar(200),ResignationSubmittedOn DateTime,"
                                 + "LastWorkingDay DateTime,RevisedNoticePeriodDays int,ActualLastWorkingDay DateTime,ActualNoticePeriodDays int,"
                                 + "IsHRManagerApproved   int,HRManagerRemarks varchar(500),HRManagerApprovedDateTime DateTime,"
                                 + "IsFincanceManagerApproved   int,FincanceManagerRemarks varchar(500),FincanceManagerApprovedDateTime DateTime,"
