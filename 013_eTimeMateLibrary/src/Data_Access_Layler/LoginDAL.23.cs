@@ -193,9 +193,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objQuery = "alter table proll_MasterCompany Add IsCheckerMaker int";
                     eTime_ExecuteNonQueryWithTryCatch(objQuery);
 
-                    // The same length is used on SQL Server. Access gives this column a different
-                    // type than the Text(n) used elsewhere in the branch.
-                    objQuery = "alter table Onboarding_CheckList Add EmployeeIds varchar(3800)";
+                    // SQL Server uses varchar(3800), which exceeds the Access text limit of 255, so
+                    // Access gives this column Memo rather than the Text(n) used elsewhere in the branch.
+                    objQuery = "alter table Onboarding_CheckList Add EmployeeIds Memo";
                     eTime_ExecuteNonQueryWithTryCatch(objQuery);
 
                     objQuery = "alter table MasterSettings Add LastESSLogin DateTime";
