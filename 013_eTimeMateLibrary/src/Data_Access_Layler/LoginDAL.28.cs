@@ -208,7 +208,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     sQuery = "alter table Employees ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
-                    sQuery = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LasLastWebESSLogintWebLogin DateTime";
+                    sQuery = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
 
                     // A create that fails because the table already exists leaves that older
