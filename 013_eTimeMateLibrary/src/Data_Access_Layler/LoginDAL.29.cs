@@ -278,7 +278,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                         SQL = "alter table DATACOLLECTORSERVICE ADD (DEVICECOMMANDMIGRATIONLASTRUN DATE,DEVICECOMMANDMIGRATIONSCHEDULEON VARCHAR2(50))";
                         eTime_ExecuteNonQuery(SQL);
-                        SQL = "Update DataCollectorService set DeviceCommandMigrationLastRun='1900-01-01',DeviceCommandMigrationScheduleOn='03:00'";
+                        SQL = "Update DataCollectorService set DeviceCommandMigrationLastRun=TO_DATE('1900-01-01','YYYY-MM-DD'),DeviceCommandMigrationScheduleOn='03:00'";
                         eTime_ExecuteNonQuery(SQL);
                     }
                     catch (Exception ex)
@@ -287,11 +287,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     try
                     {
-                        // The Oracle table has no identity or primary key. Ids come from the
-                        // trigger below, and only for rows inserted with a null id.
+                        // The Oracle table has no identity or primary key. Copied rows are
+                        // numbered here; later ids come from the trigger below, and only for
+                        // rows inserted with a null id.
                         SQL = "create table SHIFTREGULARIZECUTOFF(SHIFTREGULARIZECUTOFFID NUMBER(10,0),FROMDAY NUMBER(10,0),	TODAY NUMBER(10,0),	CUTOFFDAY NUMBER(10,0),	ISVALID NUMBER(10,0),	COMPANYID NUMBER(10,0))";
                         eTime_ExecuteNonQuery(SQL);
-                        SQL = "Insert into ShiftRegularizeCutOff(FromDay ,	ToDay ,	CutOffDay ,	IsValid ,	CompanyId ) select FromDay ,	ToDay ,	CutOffDay ,	IsValid ,	CompanyId from AttRegularizeCutOff";
+                        SQL = "Insert into ShiftRegularizeCutOff(ShiftRegularizeCutOffId ,	FromDay ,	ToDay ,	CutOffDay ,	IsValid ,	CompanyId ) select ROWNUM ,	FromDay ,	ToDay ,	CutOffDay ,	IsValid ,	CompanyId from AttRegularizeCutOff";
                         eTime_ExecuteNonQuery(SQL);
                     }
                     catch (Exception ex)
