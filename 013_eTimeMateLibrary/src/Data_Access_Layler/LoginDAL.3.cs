@@ -185,7 +185,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         sQr="alter table " + sTableName + " Add OverTime1 Number,OverTime2 Number";
                         eTime_ExecuteNonQuery(sQr, "");
 
-                        sTableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        sTableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sQr="alter table " + sTableName + " Add OverTime1 Number,OverTime2 Number";
                         eTime_ExecuteNonQuery(sQr, "");
                     }
@@ -214,7 +214,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         sQr = "update " + sTableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
                         eTime_ExecuteNonQuery(sQr, "");
 
-                        sTableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();                        
+                        sTableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();                        
                         sQr="alter table " + sTableName + " Add BeginTime text(50),EndTime text(50),TotalDurationInHHMM  text(50),DeductedBreakDuration Number,LateGoingInHHMM  text(50),EarlyComingInHHMM  text(50),ShiftDuration Number";
                         eTime_ExecuteNonQuery(sQr, "");
                         sQr = "update " + sTableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
@@ -523,7 +523,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         sQr = "alter table " + sTableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(sQr, "");
 
-                        sTableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                        sTableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sQr = "alter table " + sTableName + " Add DailyLateLOP float,DailyEarlyLOP float";
                         eTime_ExecuteNonQuery(sQr, "");
 
@@ -848,7 +848,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         sQr = "alter table " + sTableName + " Add OverTime1 int,OverTime2 int";
                         eTime_ExecuteNonQuery(sQr, "");
 
-                       sTableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                       sTableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sQr="alter table " + sTableName + " Add OverTime1 int,OverTime2 int";
                         eTime_ExecuteNonQuery(sQr, "");
                     }
@@ -874,7 +874,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         sQr = "update " + sTableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
                         eTime_ExecuteNonQuery(sQr, "");
 
-                       sTableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                       sTableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sQr="alter table " + sTableName + " Add BeginTime varchar(50),EndTime varchar(50),TotalDurationInHHMM  varchar(50),DeductedBreakDuration int,LateGoingInHHMM  varchar(50),EarlyComingInHHMM  varchar(50),ShiftDuration int";
                         eTime_ExecuteNonQuery(sQr, "");
                         sQr = "update " + sTableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
@@ -1620,7 +1620,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                         eTime_ExecuteNonQuery(sQr, "");
 
-                         sTableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                         sTableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sQr="alter table " + sTableName.ToUpper() + " ADD ( OVERTIME1 NUMBER(10,0),OVERTIME2 NUMBER(10,0))";
                         eTime_ExecuteNonQuery(sQr, "");
                     }
@@ -1649,7 +1649,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         sQr = "update " + sTableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
                         eTime_ExecuteNonQuery(sQr, "");
 
-                       sTableName = "AttendanceLogs_" + (DateTime.Now.Month - 1).ToString() + "_" + DateTime.Now.Year.ToString();
+                       sTableName = "AttendanceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
                         sQr="alter table " + sTableName + " ADD (BEGINTIME VARCHAR2(50),ENDTIME VARCHAR2(50),TOTALDURATIONINHHMM  VARCHAR2(50),DEDUCTEDBREAKDURATION NUMBER(10,0),LATEGOINGINHHMM  VARCHAR2(50),EARLYCOMINGINHHMM  VARCHAR2(50),SHIFTDURATION NUMBER(10,0))";
                         eTime_ExecuteNonQuery(sQr, "");
                         sQr = "update " + sTableName + " set BeginTime='00:00',EndTime='00:00',DeductedBreakDuration=0,ShiftDuration=0,TotalDurationInHHMM='00:00',LateGoingInHHMM='00:00',EarlyComingInHHMM='00:00'";
@@ -1814,14 +1814,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     // The create and the trigger share one try block. If the table already exists,
                     // the create throws and the trigger is not replaced on this run. Numbering
-                    // follows the same MAX+1 rule as PROLL_MONTH. LEAVEBALANCE is NUMBER(10,0)
-                    // here, which holds whole numbers only. The SQL Server table uses float for
-                    // the same column.
+                    // follows the same MAX+1 rule as PROLL_MONTH. LEAVEBALANCE is FLOAT here,
+                    // as in the SQL Server table, so fractional balances are kept.
                     try
                     {
                         // Oracle treats unquoted identifiers as uppercase, so later statements can
                         // name these tables and columns in mixed case.
-                        sQr = "create table OVEEMPLEAVESBALANCE(OVEEMPLEAVESBALANCEID NUMBER(10,0),CREDITEDCYCLE DATE,EMPLOYEEID NUMBER(10,0),LEAVETYPEID NUMBER(10,0),LEAVEBALANCE NUMBER(10,0),REMARKS VARCHAR2(300))";
+                        sQr = "create table OVEEMPLEAVESBALANCE(OVEEMPLEAVESBALANCEID NUMBER(10,0),CREDITEDCYCLE DATE,EMPLOYEEID NUMBER(10,0),LEAVETYPEID NUMBER(10,0),LEAVEBALANCE FLOAT,REMARKS VARCHAR2(300))";
                         eTime_ExecuteNonQuery(sQr, "");
 
                         sQr = "CREATE OR REPLACE TRIGGER  \"TGR_OVEEMPLEAVESBALANCE\"  BEFORE insert on \"OVEEMPLEAVESBALANCE\" " +
