@@ -266,7 +266,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                  "[FriBurnHours2] decimal(4,2) null," +
                                  "[FriProjectId3] [int] null," +
                                  "[FriProjectTaskId3] [int] null," +
-                                 "[FriBurnHours3] [int] null," +
+                                 "[FriBurnHours3] decimal(4,2) null," +
                                  "[FriProjectId4] [int] null," +
                                  "[FriProjectTaskId4] [int] null," +
                                  "[FriBurnHours4] decimal(4,2) null," +
@@ -399,7 +399,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                         // This mirrors the SQL Server step. The bulk IsApproved=1 update depends
                         // on the ALTER succeeding first in the same try block.
-                        sqlQuery = "alter table EMPLOYEESHIFT ADD (ISAPPROVED INT,APPROVEDBY VARCHAR2(250),APPROVEDDATE DATETIME)";
+                        sqlQuery = "alter table EMPLOYEESHIFT ADD (ISAPPROVED INT,APPROVEDBY VARCHAR2(250),APPROVEDDATE DATE)";
                         eTime_ExecuteNonQuery(sqlQuery, "");
                         sqlQuery = "UPDATE EmployeeShift SET IsApproved=1";
                         eTime_ExecuteNonQuery(sqlQuery, "");
