@@ -445,11 +445,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // of the Access order. The two do not depend on each other.
                     try
                     {
-                        // With Decimal(10,2) the largest allowed value is 99,999,999.99. The
-                        // seeded upper bound of 100,000,000.00 does not fit, so that insert throws
-                        // and is swallowed by the catch; the second band is not stored on SQL
-                        // Server.
-                        retVal = "create table dbo.SurchargeRates_NewRegime (SurchargeRateId int Identity(1,1), EffectiveFrom DateTime, MinAmount Decimal(10,2),MaxAmount Decimal(10,2),SurchargeRate Decimal(10,2))";
+                        // MaxAmount uses Decimal(18,2) so the seeded upper bound of
+                        // 100,000,000.00 fits and both bands are stored on SQL Server.
+                        retVal = "create table dbo.SurchargeRates_NewRegime (SurchargeRateId int Identity(1,1), EffectiveFrom DateTime, MinAmount Decimal(10,2),MaxAmount Decimal(18,2),SurchargeRate Decimal(10,2))";
                         eTime_ExecuteNonQuery(retVal);
                         retVal = "insert into SurchargeRates_NewRegime(EffectiveFrom,MinAmount,MaxAmount,SurchargeRate) Values('2017-04-01','5000000.00','10000000.00','10.00')";
                         eTime_ExecuteNonQuery(retVal);
