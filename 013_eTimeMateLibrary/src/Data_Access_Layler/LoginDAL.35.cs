@@ -58,10 +58,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // Otherwise those statements fail for an unknown column.
                     CommandText = "alter table SurchargeRates_NewRegime Add FinancialYear int";
                     eTime_ExecuteNonQueryWithTryCatch(CommandText);
-                    // This stamps every existing row, including rows from earlier years, with
-                    // 2023. The delete of FinancialYear=2023 further down therefore clears the
-                    // whole table on Access before the four new-regime rows go in.
-                    CommandText = "Update SurchargeRates_NewRegime set FinancialYear=2023";
+                    // This stamps each existing row that has no year with the financial year of
+                    // its EffectiveFrom date. The delete of FinancialYear=2023 further down then
+                    // removes only 2023 rows on Access before the four new-regime rows go in.
+                    CommandText = "Update SurchargeRates_NewRegime set FinancialYear=IIf(Month(EffectiveFrom)<4,Year(EffectiveFrom)-1,Year(EffectiveFrom)) where FinancialYear is null";
                     eTime_ExecuteNonQueryWithTryCatch(CommandText);
                     CommandText = "alter table PRoll_ITSlab Add SlabRemarks Text(240)";
                     eTime_ExecuteNonQueryWithTryCatch(CommandText);
@@ -117,7 +117,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     eTime_ExecuteNonQueryWithTryCatch(CommandText);
                     CommandText = "alter table SurchargeRates_NewRegime Add SlabRemarks Text(240)";
                     eTime_ExecuteNonQueryWithTryCatch(CommandText);
-                    // On Access every row was stamped 2023 above, so this empties the table. On
+                    // On Access only rows stamped 2023 above are matched; other years stay. On
                     // SQL Server, rows whose FinancialYear is still null after the column add are
                     // not matched and stay.
                     CommandText = "Delete from SurchargeRates_NewRegime where FinancialYear=2023";
