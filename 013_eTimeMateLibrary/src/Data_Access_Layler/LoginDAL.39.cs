@@ -84,7 +84,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     eTime_ExecuteNonQueryWithTryCatch(strMethodName, "");
                     strMethodName = "alter table ATTENDANCELOGS ADD (LASTSYNCWITHHRMS DATE)";
                     eTime_ExecuteNonQueryWithTryCatch(strMethodName, "");
-                    strMethodName = "alter table MASTERSETTINGS ADD (ISSYNCEMPLOYEE NUMBER(10,0),SYNCEMPLOYEESCHEDUCLETIME VARCHAR2(50),SYNCEMPLOYEELASTRUN DATETIME)";
+                    strMethodName = "alter table MASTERSETTINGS ADD (ISSYNCEMPLOYEE NUMBER(10,0),SYNCEMPLOYEESCHEDUCLETIME VARCHAR2(50),SYNCEMPLOYEELASTRUN DATE)";
                     eTime_ExecuteNonQueryWithTryCatch(strMethodName, "");
                 }
 
@@ -285,7 +285,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     eTime_ExecuteNonQueryWithTryCatch(strMethodName, CloudAccountName);
                     // This ALTER runs before the CREATE TABLE below. On a database that already
                     // has the table, it adds the column. Where the table does not exist yet, the
-                    // ALTER fails and the CREATE builds the table without LogDate.
+                    // ALTER fails and the CREATE builds the table with LogDate.
                     strMethodName = "alter table DistanceMatrixGeoPunch Add LogDate DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(strMethodName, CloudAccountName);
                     strMethodName = "alter table PRoll_ActualEmployeeAdditionalEarning Add FormulaId int";
@@ -293,7 +293,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     // The CREATE fails through the try-catch call when the table already exists,
                     // so repeating it leaves the existing table as it is.
-                    strMethodName = "create table dbo.DistanceMatrixGeoPunch(DistanceMatrixGeoPunchId int identity(1,1),EmployeeId int,SourceLattitude varchar(50),SourceLongitude varchar(50),DestinationLattitude varchar(50),DestinationLongitude varchar(50),DistanceTraveledKM Decimal(8,2),CalculatedOn DateTime,AttendanceDate DateTime,SourceLocation varchar(1000),DestinationLocation varchar(1000))";
+                    strMethodName = "create table dbo.DistanceMatrixGeoPunch(DistanceMatrixGeoPunchId int identity(1,1),EmployeeId int,SourceLattitude varchar(50),SourceLongitude varchar(50),DestinationLattitude varchar(50),DestinationLongitude varchar(50),DistanceTraveledKM Decimal(8,2),CalculatedOn DateTime,AttendanceDate DateTime,SourceLocation varchar(1000),DestinationLocation varchar(1000),LogDate DateTime)";
                     eTime_ExecuteNonQueryWithTryCatch(strMethodName, CloudAccountName);
                     strMethodName = "alter table Employees Add HomeLattitude varchar(50),HomeLongitude varchar(50)";
                     eTime_ExecuteNonQueryWithTryCatch(strMethodName, CloudAccountName);
