@@ -380,19 +380,6 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strSQLCommand = "alter table Categories Add LapseCompOffDays_WeekOff int,LapseCompOffDays_Holiday int";
                     eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
 
-                    // These three updates tag mobile menu rows with a module name by matching
-                    // SubCategory text exactly. A row whose SubCategory is spelled differently is
-                    // left unchanged.
-                    strSQLCommand = "update MobileMenu set ModuleName='SalesForce' where SubCategory='Customer'";
-                    eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
-
-                    // 'IvitationList' is matched exactly as written.
-                    strSQLCommand = "update MobileMenu set ModuleName='Visitor' where SubCategory in ('Visitor','IvitationList')";
-                    eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
-
-                    strSQLCommand = "update MobileMenu set ModuleName='Payroll' where SubCategory in ('Employee OT Claim','Apply OT Claim')";
-                    eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
-
                     strSQLCommand = "alter table MasterSettings Add MigrateCommandLastRun DateTime,ShrinkDatabaseLastRun DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
 
@@ -404,7 +391,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // and it must be switched OFF at the end because only one table per session
                     // can have it ON. The ids are listed out of order and 35 is absent, so the
                     // next generated id follows the highest inserted value, 50.
-                    strSQLCommand = "create table [dbo].[MobileMenu](\t[MobileMenuId] [int] IDENTITY(1,1) NOT NULL,\t[Category] [varchar](100) NULL,\t[isVisibleMobile] [int] NULL,\t[SubCategory] [varchar](100) NULL,\t[icon] [varchar](100) NULL) ON [PRIMARY];"
+                    strSQLCommand = "IF OBJECT_ID(N'[dbo].[MobileMenu]', N'U') IS NULL BEGIN create table [dbo].[MobileMenu](\t[MobileMenuId] [int] IDENTITY(1,1) NOT NULL,\t[Category] [varchar](100) NULL,\t[isVisibleMobile] [int] NULL,\t[SubCategory] [varchar](100) NULL,\t[icon] [varchar](100) NULL,\t[ModuleName] [varchar](100) NULL) ON [PRIMARY];"
                         + "SET IDENTITY_INSERT [dbo].[MobileMenu] ON;"
                         + "INSERT [dbo].[MobileMenu] ([MobileMenuId], [Category], [isVisibleMobile], [SubCategory], [icon]) VALUES (1, N'Out Door Entries', 0, N'Apply OutDoor', N'ios-stopwatch');"
                         + "INSERT [dbo].[MobileMenu] ([MobileMenuId], [Category], [isVisibleMobile], [SubCategory], [icon]) VALUES (2, N'Out Door Entries', 0, N'OutDoor Entry', N'md-jet');"
@@ -455,10 +442,22 @@ namespace eTimeMate_Library.Data_Access_Layler
                         + "INSERT [dbo].[MobileMenu] ([MobileMenuId], [Category], [isVisibleMobile], [SubCategory], [icon]) VALUES (48, N'EmployeeDocumentManager', 0, N'EmployeeDocumentManager', N'md-add-circle');"
                         + "INSERT [dbo].[MobileMenu] ([MobileMenuId], [Category], [isVisibleMobile], [SubCategory], [icon]) VALUES (49, N'EmployeeVisit', 0, N'EmployeeVisit', N'md-add-circle');"
                         + "INSERT [dbo].[MobileMenu] ([MobileMenuId], [Category], [isVisibleMobile], [SubCategory], [icon]) VALUES (50, N'Myvisits', 0, N'Myvisits', N'md-add-circle');"
-                        + "SET IDENTITY_INSERT [dbo].[MobileMenu] OFF";
-                    // If MobileMenu already exists, the CREATE at the head of this batch fails,
-                    // and the seed inserts in the same batch are not applied on top of existing
-                    // rows.
+                        + "SET IDENTITY_INSERT [dbo].[MobileMenu] OFF; END";
+                    // If MobileMenu already exists, the whole batch body is skipped, so the seed
+                    // inserts in the same batch are not applied on top of existing rows.
+                    eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
+
+                    // These three updates tag mobile menu rows with a module name by matching
+                    // SubCategory text exactly. A row whose SubCategory is spelled differently is
+                    // left unchanged.
+                    strSQLCommand = "update MobileMenu set ModuleName='SalesForce' where SubCategory='Customer'";
+                    eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
+
+                    // 'IvitationList' is matched exactly as written.
+                    strSQLCommand = "update MobileMenu set ModuleName='Visitor' where SubCategory in ('Visitor','IvitationList')";
+                    eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
+
+                    strSQLCommand = "update MobileMenu set ModuleName='Payroll' where SubCategory in ('Employee OT Claim','Apply OT Claim')";
                     eTime_ExecuteNonQueryWithTryCatch(strSQLCommand, CloudAccountName);
 
                     strSQLCommand = "alter table MasterSettings Add IsHighPreciseLocation int";
