@@ -181,7 +181,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     try
                     {
-                        sSql = "create table Proll_journalvoucher(JVID  AUTOINCREMENT Not Null Primary key,JVName Text(100))";
+                        sSql = "create table Proll_journalvoucher(JVID  AUTOINCREMENT Not Null Primary key,JVName Text(100),JVCode Text(100))";
                         eTime_ExecuteNonQuery(sSql, "");
 
                         sSql = "alter table PRoll_SalaryHeads Add JVID int";
@@ -193,7 +193,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         sSql = "alter table PRoll_AdditionalEarning Add JVID int";
                         eTime_ExecuteNonQuery(sSql, "");
 
-                        sSql = "Update PRoll_PF_ESICRates Set AccNo22Percentage=0,AccNo22MinCharges=0";
+                        sSql = "Update PRoll_PF_ESICRates Set AccNo22Percentage=0,AccNo22MinCharges=0 where EffectiveFrom>='2017-01-01'";
                         eTime_ExecuteNonQuery(sSql, "");
                     }
                     catch (Exception ex)
@@ -653,24 +653,24 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     eTime_ExecuteNonQueryWithTryCatch(sSql, "");
 
-                    // Decimal(12,0) keeps no fractional digits, so amounts stored here are whole
-                    // numbers.
-                    sSql = "  create table dbo.Proll_EmployeeDailyStatuory(EmployeeDailyStatuoryId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,PFEmployeeAmount Decimal(12,0),PFEmployerAmount Decimal(12,0),PFPensionFundAmount Decimal(12,0),EmployeeESIAmount Decimal(12,0),EmployerESI Decimal(12,0),ESIGrossAmount Decimal(12,0),GrossSalaryChallan Decimal(12,0)) ";
+                    // Decimal(12,2) keeps two fractional digits, so amounts stored here keep
+                    // their decimal part.
+                    sSql = "  create table dbo.Proll_EmployeeDailyStatuory(EmployeeDailyStatuoryId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,PFEmployeeAmount Decimal(12,2),PFEmployerAmount Decimal(12,2),PFPensionFundAmount Decimal(12,2),EmployeeESIAmount Decimal(12,2),EmployerESI Decimal(12,2),ESIGrossAmount Decimal(12,2),GrossSalaryChallan Decimal(12,2)) ";
                     eTime_ExecuteNonQueryWithTryCatch(sSql, "");
 
-                    sSql = "  create table dbo.PRoll_EmployeeDailyActualPresentDays(EmployeeDailyActualPresentDaysId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,AbsentDays Decimal(12,0),NetEarning Decimal(12,0)) ";
+                    sSql = "  create table dbo.PRoll_EmployeeDailyActualPresentDays(EmployeeDailyActualPresentDaysId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,AbsentDays Decimal(12,2),NetEarning Decimal(12,2)) ";
                     eTime_ExecuteNonQueryWithTryCatch(sSql, "");
 
-                    sSql = "create table dbo.Proll_EmployeeDailyEarnedSalary(EmployeeDailyEarnedSalaryId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,0)) ";
+                    sSql = "create table dbo.Proll_EmployeeDailyEarnedSalary(EmployeeDailyEarnedSalaryId int  identity(1,1),EmployeeId int,AttendanceDate DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,2)) ";
                     eTime_ExecuteNonQueryWithTryCatch(sSql, "");
 
-                    sSql = "create table dbo.Proll_EmployeeDailyTheoriticalSalary(EmployeeDailyTheoriticalSalaryId int  identity(1,1),EmployeeId int,EffectiveFrom DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,0)) ";
+                    sSql = "create table dbo.Proll_EmployeeDailyTheoriticalSalary(EmployeeDailyTheoriticalSalaryId int  identity(1,1),EmployeeId int,EffectiveFrom DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,2)) ";
                     eTime_ExecuteNonQueryWithTryCatch(sSql, "");
 
-                    sSql = "create table dbo.Proll_EmployeeDailyTheoriticalDeduction(EmployeeDailyTheoriticalDeductionId int  identity(1,1),EmployeeId int,EffectiveFrom DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,0)) ";
+                    sSql = "create table dbo.Proll_EmployeeDailyTheoriticalDeduction(EmployeeDailyTheoriticalDeductionId int  identity(1,1),EmployeeId int,EffectiveFrom DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,2)) ";
                     eTime_ExecuteNonQueryWithTryCatch(sSql, "");
 
-                    sSql = "create table dbo.Proll_EmpActualDailyTheoriticalDeduction(Proll_EmpActualDailyTheoriticalDeductionId  int IDENTITY(1,1) NOT NULL,EmployeeId int,AttendanceDate DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,0)) ";
+                    sSql = "create table dbo.Proll_EmpActualDailyTheoriticalDeduction(Proll_EmpActualDailyTheoriticalDeductionId  int IDENTITY(1,1) NOT NULL,EmployeeId int,AttendanceDate DateTime,SalaryHeadId int,SalaryHeadAmount Decimal(12,2)) ";
                     eTime_ExecuteNonQueryWithTryCatch(sSql, "");
 
                     sSql = "alter table Proll_CheckBoxList Add IsDone int";
