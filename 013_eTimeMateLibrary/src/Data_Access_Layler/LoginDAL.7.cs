@@ -148,16 +148,16 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         // The same index name is used on two tables here. Each CREATE INDEX only
                         // succeeds if the engine accepts that name on both tables.
-                        strSqlCmd = "CREATE NONCLUSTERED INDEX IX_EmployeeId_SalaryMonthYear ON PRoll_EmployeesEarnedGrossCTC(EmployeeId ASC,SalaryMonthYear ASC)";
+                        strSqlCmd = "CREATE INDEX IX_EmployeeId_SalaryMonthYear ON PRoll_EmployeesEarnedGrossCTC(EmployeeId ASC,SalaryMonthYear ASC)";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
-                        strSqlCmd = "CREATE NONCLUSTERED INDEX IX_EmployeeId_SalaryMonthYear ON PRoll_EmployeeEarnedGrossTheoritical(EmployeeId ASC,SalaryMonthYear ASC)";
+                        strSqlCmd = "CREATE INDEX IX_EmployeeId_SalaryMonthYear ON PRoll_EmployeeEarnedGrossTheoritical(EmployeeId ASC,SalaryMonthYear ASC)";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
-                        strSqlCmd = "CREATE NONCLUSTERED INDEX IX_EmployeeId_EffectiveFrom ON PRoll_EmployeesEarnedGrossCTC(EmployeeId ASC,EffectiveFrom ASC)";
+                        strSqlCmd = "CREATE INDEX IX_EmployeeId_EffectiveFrom ON PRoll_EmployeesEarnedGrossCTC(EmployeeId ASC,EffectiveFrom ASC)";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
-                        strSqlCmd = "CREATE NONCLUSTERED INDEX IX_EmployeeId_FromDate ON PRoll_SalaryInncDay(EmployeeId ASC,FromDate ASC)";
+                        strSqlCmd = "CREATE INDEX IX_EmployeeId_FromDate ON PRoll_SalaryInncDay(EmployeeId ASC,FromDate ASC)";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
                         // The device count decides which default-device action runs. A count of 5
@@ -302,16 +302,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
                         // This table is also created earlier in this branch. On a database where
-                        // that succeeded, this CREATE throws and skips the rest of the block.
+                        // that succeeded, this CREATE fails on its own without leaving the block.
                         strSqlCmd = "create table UserDepartments(UserDepartmentId AUTOINCREMENT Not Null Primary key, " +
                           " UserId int,DepartmentId int)";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
-                        // This column is also added earlier in this branch, so this ALTER throws
-                        // when that earlier one succeeded, and everything after it in this block
-                        // is skipped.
+                        // This column is also added earlier in this branch, so this ALTER fails
+                        // when that earlier one succeeded, without leaving the block.
                         strSqlCmd = "alter table Categories Add IsDSameDayForCLate int";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "  alter table proll_mastercompany Add FullPayMultiShiftId int";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
@@ -394,15 +393,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
                         // This column was already added earlier in this branch, so on most runs
-                        // this ALTER throws and skips the remaining statements in this block.
+                        // this ALTER fails without skipping the remaining statements in this block.
                         strSqlCmd = "  alter table EmployeesAudit Add IsNavigateGMap int";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "alter table DataCollectorService Add IsValidateEmployeeCode int ,MaxEmployeeCodeLength int, NotifiedEmailIds Text(200)";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
                         strSqlCmd = "  alter table Employees Add IsNavigateGMap int";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "alter table MasterSettings Add  NavigationHours Text(50)";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
@@ -705,7 +704,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
                         strSqlCmd = "  create table dbo.UserDepartments(UserDepartmentId int IDENTITY(1,1),UserId int ,DepartmentId int)";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         // These Decimal(12,0) columns store whole numbers only. A bonus such as
                         // 583.1 is kept as 583, while the Access table uses float.
@@ -724,7 +723,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
                         strSqlCmd = "  alter table Categories Add IsDSameDayForCLate int";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "  alter table proll_mastercompany Add FullPayMultiShiftId int";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
@@ -809,13 +808,13 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
                         strSqlCmd = "  alter table EmployeesAudit Add IsNavigateGMap int";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "  alter table DataCollectorService Add IsValidateEmployeeCode int ,MaxEmployeeCodeLength int, NotifiedEmailIds varchar(200)";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
                         strSqlCmd = "  alter table Employees Add IsNavigateGMap int";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "  alter table MasterSettings Add  NavigationHours varchar(50)";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
@@ -1230,13 +1229,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
                         strSqlCmd = "  alter table EMPLOYEESAUDIT ADD (ISNAVIGATEGMAP NUMBER(10,0))";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "  alter table DATACOLLECTORSERVICE ADD (ISVALIDATEEMPLOYEECODE NUMBER(10,0) ,MAXEMPLOYEECODELENGTH NUMBER(10,0), NOTIFIEDEMAILIDS VARCHAR2(200))";
                         eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "  alter table EMPLOYEES ADD (ISNAVIGATEGMAP NUMBER(10,0))";
-                        eTime_ExecuteNonQuery(strSqlCmd, "");
+                        eTime_ExecuteNonQueryWithTryCatch(strSqlCmd, "");
 
                         strSqlCmd = "  alter table MASTERSETTINGS ADD  (NAVIGATIONHOURS VARCHAR2(50))";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
@@ -1264,12 +1263,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // while the other engines use integers.
                         strSqlCmd = "create table AttProjects (ProjectId Number(10,2),ProjectCode varchar2(50),ProjectName varchar2(50),ProjectDescription varchar2(200))";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
-                        // The quoted name "AttProjects" is case-sensitive in Oracle, but the
-                        // unquoted CREATE TABLE above stores the name as ATTPROJECTS. The trigger
-                        // succeeds only if a table with that exact mixed-case name exists. If it
-                        // fails, the EmployeeProjects statements after it in this try are skipped.
+                        // Quoted names are case-sensitive in Oracle, and the unquoted CREATE TABLE
+                        // above stores the name as ATTPROJECTS, so the trigger quotes that upper-case
+                        // name. If it fails, the EmployeeProjects statements after it in this try
+                        // are skipped.
                         strSqlCmd = "CREATE OR REPLACE TRIGGER  \"TGR_AttProjects\" " +
-                             " BEFORE insert on \"AttProjects\" for each row " +
+                             " BEFORE insert on \"ATTPROJECTS\" for each row " +
                              " WHEN (new.ProjectId IS NULL) begin SELECT (SELECT NVL(MAX(ProjectId),0)+1  FROM AttProjects)" +
                              " INTO :new.ProjectId FROM   dual; end;";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
@@ -1277,10 +1276,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                         strSqlCmd = "create table EmployeeProjects (EmployeeProjectId Number(10,2),ProjectId Number(10,2),EmployeeId Number(10,2),ProjectFromDate varchar2(50),ProjectToDate varchar2(50))";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
-                        // Uses the same MAX+1 id scheme and the same quoted mixed-case table name
+                        // Uses the same MAX+1 id scheme and the same quoted upper-case table name
                         // as the AttProjects trigger.
                         strSqlCmd = "CREATE OR REPLACE TRIGGER  \"TGR_EmployeeProjects\" " +
-                             " BEFORE insert on \"EmployeeProjects\" for each row " +
+                             " BEFORE insert on \"EMPLOYEEPROJECTS\" for each row " +
                              " WHEN (new.EmployeeProjectId IS NULL) begin SELECT (SELECT NVL(MAX(EmployeeProjectId),0)+1  FROM EmployeeProjects)" +
                              " INTO :new.EmployeeProjectId FROM   dual; end;";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
