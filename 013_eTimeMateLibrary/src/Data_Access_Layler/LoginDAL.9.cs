@@ -312,25 +312,29 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     }
 
-                    // Drops the four workflow tables so they can be recreated with WorkFlowName
-                    // and wider columns. Any rows already in them are lost. If one drop fails, the
-                    // drops after it in this list are skipped.
+                    // Alters the four workflow tables in place to add WorkFlowName and widen
+                    // columns, keeping any rows already in them. Each statement runs on its own,
+                    // so a failure does not skip the others.
                     try
                     {
-                        query = "drop table EntriesWorkFlow";
-                        eTime_ExecuteNonQuery(query);
-                        query = "drop table EmployeeLeaveApprovers";
-                        eTime_ExecuteNonQuery(query);
-                        query = "drop table EmployeeODApprovers";
-                        eTime_ExecuteNonQuery(query);
-                        query = "drop table EmpAttRegularizeApprovers";
-                        eTime_ExecuteNonQuery(query);
+                        query = "alter table EntriesWorkFlow Add WorkFlowName varchar(50)";
+                        eTime_ExecuteNonQueryWithTryCatch(query);
+                        query = "alter table EntriesWorkFlow alter column Location varchar(3000)";
+                        eTime_ExecuteNonQueryWithTryCatch(query);
+                        query = "alter table EntriesWorkFlow alter column EmployeeIds varchar(500)";
+                        eTime_ExecuteNonQueryWithTryCatch(query);
+                        query = "alter table EmployeeLeaveApprovers alter column Remarks varchar(2000)";
+                        eTime_ExecuteNonQueryWithTryCatch(query);
+                        query = "alter table EmployeeODApprovers alter column Remarks varchar(2000)";
+                        eTime_ExecuteNonQueryWithTryCatch(query);
+                        query = "alter table EmpAttRegularizeApprovers alter column Remarks varchar(2000)";
+                        eTime_ExecuteNonQueryWithTryCatch(query);
                     }
                     catch (Exception)
                     {
                     }
-                    // Kept in its own block so creation is attempted even when the drops above
-                    // failed. If a table still exists, its create throws and the later creates in
+                    // Kept in its own block so creation is attempted for databases that lack these
+                    // tables. If a table already exists, its create throws and the later creates in
                     // this block are skipped.
                     try
                     {
