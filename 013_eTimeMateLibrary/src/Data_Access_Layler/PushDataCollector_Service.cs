@@ -883,10 +883,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
                         string pathFiles = AppDomain.CurrentDomain.BaseDirectory + "OutPutFile";
-                        // The late/early CSV name has only second resolution, with no manager ID.
-                        // Two managers processed in the same second share one file, and the second
-                        // file is not written.
-                        var csv = pathFiles + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv";
+                        // Adding the manager ID keeps CSV names distinct between managers
+                        // processed in the same second.
+                        var csv = pathFiles + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + tempReportingManagerId + ".csv";
                         String memoAllEmpSignature = masterDetail.MemoAllEmpSignature.Replace("\n", "<br>");
 
                         if (!File.Exists(csv))
