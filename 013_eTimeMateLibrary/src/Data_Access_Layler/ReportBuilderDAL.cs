@@ -72,7 +72,15 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             if (Convert.ToBoolean(objCustomizeAttendanceReport.IsMothlyAttendanceData))
             {
-                Attendancelogs_filterExpression += " and EmployeeId in (" + EmployeesIds + ")";
+                int OrderByIndex = Attendancelogs_filterExpression.LastIndexOf("order by");
+                if (OrderByIndex >= 0)
+                {
+                    Attendancelogs_filterExpression = Attendancelogs_filterExpression.Insert(OrderByIndex, " and EmployeeId in (" + EmployeesIds + ") ");
+                }
+                else
+                {
+                    Attendancelogs_filterExpression += " and EmployeeId in (" + EmployeesIds + ")";
+                }
 
                 objGenReportDailyAttendanceDataTable = (dynamic)LoadDailyAttendanceDatatableDirectlyFromDB_UsingCTC(CommaSepratedCustomColumns, Attendancelogs_filterExpression, EmployeeFilterExpression, dtp_FromDate, dtp_ToDate, objCustomizeAttendanceReport, CloudAccountName);
 
@@ -199,9 +207,16 @@ namespace eTimeMate_Library.Data_Access_Layler
                                         FinalExpressions = FinalExpressions.Replace(ColumnNameWithBraket, dr[drcolmn].ToString());
                                     }
                                     FinalExpressions = FinalExpressions.Replace("$", ",").Replace("[", "").Replace("]", "").Replace("{", "'").Replace("}", "'");
-                                    Expression ex = new Expression(FinalExpressions);
-                                    var Result = ex.Evaluate();
-                                    dr[AdditonalClm] = Result.ToString();
+                                    try
+                                    {
+                                        Expression ex = new Expression(FinalExpressions);
+                                        var Result = ex.Evaluate();
+                                        dr[AdditonalClm] = Result.ToString();
+                                    }
+                                    catch (Exception Ex)
+                                    {
+                                        dr[AdditonalClm] = "";
+                                    }
                                 }
                             }
                         }
@@ -1234,7 +1249,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objWorkDurationRow["Day" + i + "LateByMins"] = Convert.ToString(objAttendanceLogsDataRow["LateByNumeric"]);
 
                 objWorkDurationRow["Day" + i + "OT"] = Convert.ToString(objAttendanceLogsDataRow["OverTime"]);
-                objWorkDurationRow["Day" + i + "OTHrs"] = Math.Round(Convert.ToDouble(Convert.ToInt32(objAttendanceLogsDataRow["OverTimeNumeric"]) / 60.0), 2).ToString();
+                objWorkDurationRow["Day" + i + "OTHrs"] = Math.Round(Convert.ToDouble((objAttendanceLogsDataRow["OverTimeNumeric"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTimeNumeric"])) / 60.0), 2).ToString();
                 objWorkDurationRow["Day" + i + "Shift"] = objAttendanceLogsDataRow["ShiftCode"].ToString();
                 objWorkDurationRow["Day" + i + "P1Status"] = objAttendanceLogsDataRow["P1Status"].ToString();
                 objWorkDurationRow["Day" + i + "P2Status"] = objAttendanceLogsDataRow["P2Status"].ToString();
@@ -1250,9 +1265,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objWorkDurationRow["Day" + i + "LateGoingBy"] = "00:00";
                 objWorkDurationRow["Day" + i + "Present"] = (Convert.ToDouble(objAttendanceLogsDataRow["Present"]));
                 objWorkDurationRow["Day" + i + "Absent"] = Convert.ToDouble(objAttendanceLogsDataRow["Absent"]);
-                objWorkDurationRow["Day" + i + "OT1"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime1"]));
-                objWorkDurationRow["Day" + i + "OT2"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime2"]));
-                objWorkDurationRow["Day" + i + "OT3"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime3"]));
+                objWorkDurationRow["Day" + i + "OT1"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime1"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime1"]));
+                objWorkDurationRow["Day" + i + "OT2"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime2"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime2"]));
+                objWorkDurationRow["Day" + i + "OT3"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime3"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime3"]));
 
                 if (Convert.ToInt32(objAttendanceLogsDataRow["DurationNumeric"]) > 0)
                 {
