@@ -347,7 +347,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         cmd = "UPDATE mastersettings SET APIPrivateKey = @APIPrivateKey, DomainName = @DomainName, APIId = @APIId";
                         sqlParamList.Add(new SqlParameter("@APIPrivateKey", objThirdPartyRestAPI.APIPrivateKey));
-                        sqlParamList.Add(new SqlParameter("@DomainName", objThirdPartyRestAPI.DomainName.ToLower().Replace("https", "").Replace("http", "")));
+                        sqlParamList.Add(new SqlParameter("@DomainName", objThirdPartyRestAPI.DomainName.ToLower().Replace("https", "").Replace("http", "").Replace("://", "")));
                         sqlParamList.Add(new SqlParameter("@APIId", objThirdPartyRestAPI.APIId));
                     }
                     break;
@@ -412,9 +412,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             // This runs for every provider, including unlisted ones, and updates every row in
-            // mastersettings. A bool renders as "True" or "False", so the value is concatenated
+            // mastersettings. The bool is written as 1 or 0, so the value is concatenated
             // into the SQL text rather than passed as a parameter.
-            var query = "Update mastersettings set IsUseEmployeeCode=" + objThirdPartyRestAPI.IsUseEmployeeCode.ToString();
+            var query = "Update mastersettings set IsUseEmployeeCode=" + (objThirdPartyRestAPI.IsUseEmployeeCode ? "1" : "0");
             eTime_ExecuteNonQuery(query, "");
         }
     }
