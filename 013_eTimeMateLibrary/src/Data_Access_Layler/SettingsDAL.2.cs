@@ -279,7 +279,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         foreach (DataRow dr22 in dr21)
                         {
                             Int64 EmployeeWatchGeoLocationId = Convert.ToInt64(dr22["EmployeeWatchGeoLocationId"]);
-                            DataRow dr23 = dt.Select("EmployeeWatchGeoLocationId<" + EmployeeWatchGeoLocationId.ToString(), "EmployeeWatchGeoLocationId desc").FirstOrDefault();
+                            DataRow dr23 = dt.Select("EmployeeId=" + EmployeeId + " and EmployeeWatchGeoLocationId<" + EmployeeWatchGeoLocationId.ToString(), "EmployeeWatchGeoLocationId desc").FirstOrDefault();
                             if (dr23 != null)
                             {
                                 decimal odometer = Convert.ToDecimal(dr23["odometer"]);
