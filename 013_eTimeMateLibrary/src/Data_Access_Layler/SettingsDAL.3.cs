@@ -404,7 +404,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             EditorDocumentTemplate edt = new EditorDocumentTemplate();
 
-            string sql = "select * from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName + "'";
+            string sql = "select * from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName?.Replace("'", "''") + "'";
             DataTable dt = eTime_ReturnDataTable(sql);
             if (dt.Rows.Count > 0)
             {
@@ -480,12 +480,12 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public void DeleteDocumentTemplateType(string DocumentTemplateName)
         {
-            var cmd = "Delete from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName + "'";
+            var cmd = "Delete from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName?.Replace("'", "''") + "'";
             eTime_ExecuteNonQuery(cmd);
 
             DocumentTemplateName = DocumentTemplateName.Replace(".txt", "");
 
-            cmd = "Delete from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName + "'";
+            cmd = "Delete from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName.Replace("'", "''") + "'";
             eTime_ExecuteNonQuery(cmd);
         }
 
@@ -497,22 +497,22 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public void AddDocumentTemplate(string DocumentTemplateName, string DocumentTemplateType, string DocumentTemplateMailHeader, int bottommargin, int leftmargin, int rightmargin, int topmargin, int Islandscape, string LastModifiedBy)
         {
-            var cmd = "Delete from HRMS_DocumentTemplate where DocumentTemplateName in ('" + DocumentTemplateName + "','" + DocumentTemplateName.Replace(".txt", "") + "')";
+            var cmd = "Delete from HRMS_DocumentTemplate where DocumentTemplateName in ('" + DocumentTemplateName.Replace("'", "''") + "','" + DocumentTemplateName.Replace(".txt", "").Replace("'", "''") + "')";
             eTime_ExecuteNonQuery(cmd);
 
             cmd = "INSERT INTO HRMS_DocumentTemplate (DocumentTemplateName, DocumentTemplateType, DocumentTemplateMailHeader, bottommargin, leftmargin, rightmargin, topmargin, Islandscape, LastModifiedOn, LastModifiedBy) " +
                   string.Format("SELECT '{0}', '{1}', '{2}', {3}, {4}, {5}, {6}, {7}, '{8:yyyy-MM-dd HH:mm:ss}', '{9}'",
-                                DocumentTemplateName, DocumentTemplateType, DocumentTemplateMailHeader, bottommargin, leftmargin, rightmargin, topmargin, Islandscape, DateTime.Now, LastModifiedBy);
+                                DocumentTemplateName.Replace("'", "''"), DocumentTemplateType?.Replace("'", "''"), DocumentTemplateMailHeader?.Replace("'", "''"), bottommargin, leftmargin, rightmargin, topmargin, Islandscape, DateTime.Now, LastModifiedBy?.Replace("'", "''"));
 
             eTime_ExecuteNonQuery(cmd);
         }
 
         public void AddPayslipTemplate(string PayslipTemplateName, int bottommargin, int leftmargin, int rightmargin, int topmargin, int Islandscape)
         {
-            var cmd = "Delete from Proll_PayslipTemplate where PayslipTemplateName='" + PayslipTemplateName + "'";
+            var cmd = "Delete from Proll_PayslipTemplate where PayslipTemplateName='" + PayslipTemplateName?.Replace("'", "''") + "'";
             eTime_ExecuteNonQuery(cmd);
 
-            cmd = "Insert into Proll_PayslipTemplate(PayslipTemplateName,bottommargin,leftmargin,rightmargin,topmargin,Islandscape) select '" + PayslipTemplateName + "','" + bottommargin.ToString() + "','" + leftmargin.ToString() + "'," + rightmargin.ToString() + "," + topmargin.ToString() + "," + Islandscape.ToString();
+            cmd = "Insert into Proll_PayslipTemplate(PayslipTemplateName,bottommargin,leftmargin,rightmargin,topmargin,Islandscape) select '" + PayslipTemplateName?.Replace("'", "''") + "','" + bottommargin.ToString() + "','" + leftmargin.ToString() + "'," + rightmargin.ToString() + "," + topmargin.ToString() + "," + Islandscape.ToString();
             eTime_ExecuteNonQuery(cmd);
         }
 
@@ -572,6 +572,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public bool SaveFavoriteMenues(string ScreenName, string ActionMethod, string ControllerName)
         {
+            ScreenName = ScreenName?.Replace("'", "''");
+            ActionMethod = ActionMethod?.Replace("'", "''");
+            ControllerName = ControllerName?.Replace("'", "''");
             var cmd = "Select count(*) from  MyFavoriteMenus where ScreenName='" + ScreenName + "' and ActionMethod='" + ActionMethod + "' and ControllerName='" + ControllerName + "'";
 
             if (eTime_ExecuteScalarInt(cmd) == 0)
