@@ -607,9 +607,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             string qry = "Select CategoryId from Employees where EmployeeId='" + EmployeeId?.Replace("'", "''") + "'";
 
-            int CategoryId = eTime_ExecuteScalarInt(qry);
+            int CategoryId = eTime_ExecuteScalarInt(qry, AccountName);
             qry = "Select LapseCompOffDays from categories where CategoryId=" + CategoryId;
-            return eTime_ExecuteScalarInt(qry);
+            return eTime_ExecuteScalarInt(qry, AccountName);
         }
 
 
