@@ -149,7 +149,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     obj.IsAddUserInDevice = dt.Rows[0]["IsAddUserInDevice"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["IsAddUserInDevice"]);
                     obj.IsResignEmpNotPFor = dt.Rows[0]["IsResignEmpNotPFor"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["IsResignEmpNotPFor"]);
                     obj.NotPresentDays = dt.Rows[0]["NotPresentDays"] == DBNull.Value ? 30 : Convert.ToInt16(dt.Rows[0]["NotPresentDays"]);
-                    obj.CCMailId = dt.Rows[0]["CCMailId"] == DBNull.Value ? "ShiftBeginTime" : Convert.ToString(dt.Rows[0]["CCMailId"]);
+                    obj.CCMailId = dt.Rows[0]["CCMailId"] == DBNull.Value ? "" : Convert.ToString(dt.Rows[0]["CCMailId"]);
                     obj.IsIncludeManagerInCC = dt.Rows[0]["IsIncludeManagerInCC"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["IsIncludeManagerInCC"]);
                     obj.LeaveCreditDay = dt.Rows[0]["LeaveCreditDay"] == DBNull.Value ? 1 : Convert.ToInt16(dt.Rows[0]["LeaveCreditDay"]);
                     obj.CloudCompanyName = dt.Rows[0]["CloudCompanyName"] == DBNull.Value ? "" : Convert.ToString(dt.Rows[0]["CloudCompanyName"]);
