@@ -107,9 +107,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 // resized copy.
                 originalFilePath = originalFilePath.Replace("UploadedLogo", "PayslipLogo");
             }
-            // Image.FromFile throws if the source file is missing. It also keeps the file locked
-            // until this using block disposes it.
-            using (var image = Image.FromFile(originalFilePath))
+            // Reading the source throws if the file is missing. The bytes are loaded into memory,
+            // so the file is not kept locked while the outputs are written.
+            using (var image = new Bitmap(new MemoryStream(File.ReadAllBytes(originalFilePath))))
             {
                 // A fresh Bitmap is made for each output, so each resize works from the full
                 // original rather than from an already shrunk copy.
