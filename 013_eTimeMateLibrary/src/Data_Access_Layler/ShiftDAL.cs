@@ -133,8 +133,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
             // Break1 and Break2 are checked in an else-if chain. When Break1 is "1", Break2's
-            // times are never checked, and the duplicate name and code checks in the final else
-            // are skipped too.
+            // times are never checked.
             if (objHashtable["Break1"].ToString() == "1")
             {
                 DateTime dtBreak1BeginTime = Convert.ToDateTime(objHashtable["Break1BeginTime"].ToString());
@@ -196,10 +195,11 @@ Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) < Convert.ToDateT
                 {
                     return "Break2 Begin Time should be between Shift Begin Time and Shift End Time";
                 }
-                if (!(Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["Break2EndTime"].ToString())) && objHashtable["Break2"].ToString() == "-1")
+                if (Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > Convert.ToDateTime(objHashtable["Break2EndTime"].ToString()) && objHashtable["Break2"].ToString() == "-1")
                 {
-                    return "Break1 End Time should be greater than Break1 Begin Time ";
+                    return "Break2 End Time should be greater than Break2 Begin Time ";
                 }
+            }
 
                 // Excluding the current ShiftId lets an update keep its own name and code. A new
                 // shift (id 0 or less) is compared against every active row.
@@ -214,7 +214,6 @@ Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) < Convert.ToDateT
                 {
                     return "Shift Code is already exists";
                 }
-            }
 
             // A Flexible shift has its fixed-time rules switched off in the caller's hashtable.
             // These flags are saved as "0" whatever the user sent.
