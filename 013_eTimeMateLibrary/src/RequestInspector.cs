@@ -107,9 +107,8 @@ namespace eTimeMate_Library
                 };
 
                 // fileName keeps its extension (for example "approvedeclinependingapproval.aspx"),
-                // so this exact-match lookup only succeeds for a request whose last path segment
-                // has no extension.
-                if (Array.IndexOf(ignoredFileNames, fileName) >= 0)
+                // so this exact-match lookup compares the name without its extension.
+                if (Array.IndexOf(ignoredFileNames, Path.GetFileNameWithoutExtension(fileName)) >= 0)
                     return;
 
                 // Special check for Telerik Web Resource (.axd)
@@ -426,7 +425,8 @@ namespace eTimeMate_Library
                 return false;
 
             // 🔐 Skip Telerik hidden state fields
-            if (TelerikGridUIStateFields.Any(f => value.IndexOf(f, StringComparison.OrdinalIgnoreCase) >= 0))
+            if (TelerikGridUIStateFields.Any(f => value.IndexOf(f, StringComparison.OrdinalIgnoreCase) >= 0)
+                && !patterns2.Any(p => value.Contains(p)))
                 return false;
 
             if (field == "btn_deleteduplicatevalue" || field == "2_tssm")
@@ -484,8 +484,8 @@ namespace eTimeMate_Library
             {
                 return false;
             }
-            // IsSqlKeyword lists words with a trailing space, but patterns from the whole-token
-            // loop have none, so only "|", "&&", "||" can make this true.
+            // IsSqlKeyword lists words with a trailing space and ignores it when comparing, so
+            // patterns from the whole-token loop also match.
             bool sqlKeywords = IsSqlKeyword(pattern);
             bool sqlSpecialKeywords = pattern == "|" || pattern == "&&" || pattern == "||"
                 || pattern == "@" || pattern == "#" || pattern == "$" || pattern == "if(";
@@ -550,7 +550,7 @@ namespace eTimeMate_Library
         }
         public static bool IsSqlKeyword(string pattern)
         {
-            return new[] { "alter ", "create ", "declare ", "delete ", "drop ", "execute ", "fetch ", "insert ", "kill ", "open ", "select ", "update ", "|", "&&", "||", "ping " }.Contains(pattern);
+            return new[] { "alter ", "create ", "declare ", "delete ", "drop ", "execute ", "fetch ", "insert ", "kill ", "open ", "select ", "update ", "|", "&&", "||", "ping " }.Any(k => k.TrimEnd() == pattern);
         }
         public static string SanitizeTelerikKendoNoise(string input)
         {
