@@ -128,7 +128,7 @@ namespace eTimeMate
             {
                 try
                 {
-                    if (Tenant.IsUseSQLServerRLS)
+                    if (DatabaseGlobal.IsCloudApp && Tenant.IsUseSQLServerRLS && (cmdText.StartsWith("alter table ") || cmdText.StartsWith("create table ")))
                         return;
 
                     using var conn1 = ConnctToDBSQLClientWeb(AccountName, false);
