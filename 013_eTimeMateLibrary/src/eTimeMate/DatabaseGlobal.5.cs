@@ -86,13 +86,15 @@ namespace eTimeMate
             {
                 if (!string.IsNullOrWhiteSpace(FilterExpression))
                 {
-                    if (cmdText.Contains("where"))
+                    if (cmdText.IndexOf("where", StringComparison.OrdinalIgnoreCase) >= 0)
                     { cmdText += " and " + FilterExpression; }
                     else { cmdText += " where " + FilterExpression; }
                 }
                 if (MaxRecords > 0)
                 {
-                    cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                    int selectIndex = cmdText.IndexOf("select", StringComparison.OrdinalIgnoreCase);
+                    if (selectIndex >= 0)
+                    { cmdText = cmdText.Insert(selectIndex + "select".Length, " top " + MaxRecords.ToString()); }
                 }
                 cmdText = FilterCommand(cmdText);
                 using (var objSqlConnection = ConnctToDBSQLClientWeb(AccountName, false))
@@ -124,7 +126,7 @@ namespace eTimeMate
             {
                 if (!string.IsNullOrWhiteSpace(FilterExpression))
                 {
-                    if (cmdText.Contains("where"))
+                    if (cmdText.IndexOf("where", StringComparison.OrdinalIgnoreCase) >= 0)
                     { cmdText += " and " + FilterExpression; }
                     else { cmdText += " where " + FilterExpression; }
                 }
