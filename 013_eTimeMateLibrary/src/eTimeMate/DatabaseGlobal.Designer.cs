@@ -467,7 +467,9 @@ namespace eTimeMate
 
                 if (MaxRecords != 0)
                 {
-                    cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                    int selectIndex = cmdText.IndexOf("select", StringComparison.OrdinalIgnoreCase);
+                    if (selectIndex >= 0)
+                        cmdText = cmdText.Insert(selectIndex + 6, " top " + MaxRecords.ToString());
                 }
 
                 using (SqlCommand myCommand = new SqlCommand(cmdText, con))
@@ -520,9 +522,11 @@ namespace eTimeMate
                     else
                     {
                         if ((hashKey.Key.ToString() == "EmployeeName" || hashKey.Key.ToString() == "CellValue") && DatabaseType == "SQL Server")
-                            strValues = strValues + "N'" + hashKey.Value.ToString() + "',";
+                            strValues = strValues + "N'" + hashKey.Value.ToString().Replace("'", "''") + "',";
+                        else if (hashKey.Value.ToString().StartsWith("To_Date('"))
+                            strValues = strValues + "'" + hashKey.Value.ToString() + "',"; // Oracle call for the parallel export, unwrapped by DeviceDAL
                         else
-                            strValues = strValues + "'" + hashKey.Value.ToString() + "',";
+                            strValues = strValues + "'" + hashKey.Value.ToString().Replace("'", "''") + "',";
                     }
 
                 }
@@ -607,9 +611,9 @@ namespace eTimeMate
                     else
                     {
                         if ((hashKey.Key.ToString() == "EmployeeName" || hashKey.Key.ToString() == "CellValue") && DatabaseType == "SQL Server")
-                            strUpdateCommand = strUpdateCommand + hashKey.Key.ToString() + "=N'" + hashKey.Value.ToString() + "',";
+                            strUpdateCommand = strUpdateCommand + hashKey.Key.ToString() + "=N'" + hashKey.Value.ToString().Replace("'", "''") + "',";
                         else
-                            strUpdateCommand = strUpdateCommand + hashKey.Key.ToString() + "='" + hashKey.Value.ToString() + "',";
+                            strUpdateCommand = strUpdateCommand + hashKey.Key.ToString() + "='" + hashKey.Value.ToString().Replace("'", "''") + "',";
                     }
                 }
             }
