@@ -198,6 +198,7 @@ namespace eTimeMate
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
@@ -855,9 +856,18 @@ namespace eTimeMate
 
             cmdText = FilterCommand(cmdText);
 
+            if (cmdText.Contains("where order by"))
+            {
+                cmdText = cmdText.Remove(cmdText.IndexOf("where order by"), 5);
+            }
+
             if (MaxRecords != 0)
             {
-                cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                int SelectIndex = cmdText.ToLower().IndexOf("select");
+                if (SelectIndex >= 0)
+                {
+                    cmdText = cmdText.Insert(SelectIndex + 6, " top " + MaxRecords.ToString());
+                }
             }
 
             OleDbCommand cmd = new OleDbCommand(cmdText, objOleDbConnection);
@@ -879,20 +889,22 @@ namespace eTimeMate
 
         public void eTime_BulkInsert_CreateTempTable(DataTable objDataTable, string DBTableName, string TempTableCreateQuery, string APIAccountName = "")
         {
-            var SQLObj = ConnctToDBSQLClientWeb(APIAccountName, true);
-            using (SqlCommand cmd = new SqlCommand($"DROP TABLE IF EXISTS {DBTableName};", SQLObj))
+            using (var SQLObj = ConnctToDBSQLClientWeb(APIAccountName, true))
             {
-                cmd.ExecuteNonQuery();
-            }
-            using (SqlCommand cmd = new SqlCommand(TempTableCreateQuery, SQLObj))
-            {
-                cmd.ExecuteNonQuery();
-            }
+                using (SqlCommand cmd = new SqlCommand($"DROP TABLE IF EXISTS {DBTableName};", SQLObj))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                using (SqlCommand cmd = new SqlCommand(TempTableCreateQuery, SQLObj))
+                {
+                    cmd.ExecuteNonQuery();
+                }
 
-            using (var bulk = new SqlBulkCopy(SQLObj))
-            {
-                bulk.DestinationTableName = DBTableName;
-                bulk.WriteToServer(objDataTable);
+                using (var bulk = new SqlBulkCopy(SQLObj))
+                {
+                    bulk.DestinationTableName = DBTableName;
+                    bulk.WriteToServer(objDataTable);
+                }
             }
         }
 
@@ -967,11 +979,11 @@ namespace eTimeMate
 
                 if (DatabaseType == "MS Access" & DateTimeFlagArrayRelated == true)
                 {
-                    objOleDbCommand.Parameters.AddWithValue("@" + objHastableEntry.Key.ToString(), "#" + objHastableEntry.Value.ToString() + "#");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objHastableEntry.Key.ToString(), Convert.ToDateTime(objHastableEntry.Value));
                 }
                 else
                 {
-                    objOleDbCommand.Parameters.AddWithValue("@" + objHastableEntry.Key.ToString(), "'" + objHastableEntry.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + objHastableEntry.Key.ToString(), objHastableEntry.Value);
                 }
             }
             objOleDbCommand.ExecuteNonQuery();
