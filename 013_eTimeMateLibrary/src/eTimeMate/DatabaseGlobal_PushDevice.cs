@@ -52,7 +52,7 @@ namespace eTimeMate
 
         public const string vw_EmployeeFamilyMembers = "Select * from EmployeeFamilyMember";
 
-        public const string vw_CanteenTimings = "SELECT CanteemTimingId, StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON StatusId = Canteen_Item.StatusId";
+        public const string vw_CanteenTimings = "SELECT CanteemTimingId, CanteenTimings.StatusId, CanteenTimingName, CanteenTimingShortName, BeginTime, EndTime, Canteen_Item.StatusCode, Canteen_Item.StatusName FROM CanteenTimings INNER JOIN Canteen_Item ON CanteenTimings.StatusId = Canteen_Item.StatusId";
 
 
 
@@ -376,7 +376,18 @@ namespace eTimeMate
 
             if (MaxRecords !=0)
             {
-                cmdText = cmdText.ToLower().Replace("select", "select top " + MaxRecords.ToString());
+                if (DatabaseType == "MS Access" || DatabaseType == "SQL Server")
+                {
+                    int selectIndex = cmdText.IndexOf("select", StringComparison.OrdinalIgnoreCase);
+                    if (selectIndex >= 0)
+                    {
+                        cmdText = cmdText.Insert(selectIndex + 6, " top " + MaxRecords.ToString());
+                    }
+                }
+                else
+                {
+                    cmdText = "SELECT * FROM (" + cmdText + ") WHERE ROWNUM <= " + MaxRecords.ToString();
+                }
             }
             OleDbCommand oleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
             OleDbDataAdapter adp = new OleDbDataAdapter(oleDbCommand);
@@ -504,7 +515,7 @@ namespace eTimeMate
             foreach (DictionaryEntry dicEnt in objHashtable)
             {
                 inset1 = inset1 + dicEnt.Key.ToString() + ",";
-                inset2 = inset2 + "@" + dicEnt.Key.ToString() + ",";
+                inset2 = inset2 + "?,";
             }
             inset1 = inset1.Remove(inset1.LastIndexOf(",")) + ") Values(";
             inset2 = inset2.Remove(inset2.LastIndexOf(",")) + ")";
@@ -519,11 +530,11 @@ namespace eTimeMate
                 }
                 if (DatabaseType == "MS Access" && booDateTimeField == true)
                 {
-                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), "#" + dicEnt.Value.ToString() + "#");
+                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), dicEnt.Value.ToString().Replace("#", ""));
                 }
                 else
                 {
-                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), "'" + dicEnt.Value.ToString() + "'");
+                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), dicEnt.Value.ToString());
                 }
             }
             cmd.ExecuteNonQuery();
@@ -540,14 +551,14 @@ namespace eTimeMate
             string cmdText = string.Empty;
             foreach (DictionaryEntry dicEnt in objHashtable)
             {
-                cmdText = cmdText + dicEnt.Key.ToString() + "=@" + dicEnt.Key.ToString() + ",";
+                cmdText = cmdText + dicEnt.Key.ToString() + "=?,";
             }
             cmdText = "Update " + TableName + " Set " + cmdText;
             cmdText = cmdText.Remove(cmdText.LastIndexOf(","));
             string strWhere = " Where ";
             foreach (DictionaryEntry dicEnt in objFilterHashtable)
             {
-                cmdText = cmdText + strWhere + dicEnt.Key.ToString() + "=@" + dicEnt.Key.ToString() + " and ";
+                cmdText = cmdText + strWhere + dicEnt.Key.ToString() + "=? and ";
                 strWhere = string.Empty;
             }
             cmdText = cmdText.Remove(cmdText.LastIndexOf("and"));
@@ -561,11 +572,11 @@ namespace eTimeMate
                 }
                 if (DatabaseType == "MS Access" && booDateTimeField == true)
                 {
-                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), "#" + dicEnt.Value.ToString() + "#");
+                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), dicEnt.Value.ToString().Replace("#", ""));
                 }
                 else
                 {
-                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), "'" + dicEnt.Value.ToString() + "'");
+                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), dicEnt.Value.ToString());
                 }
             }
             foreach (DictionaryEntry dicEnt in objFilterHashtable)
@@ -577,11 +588,11 @@ namespace eTimeMate
                 }
                 if (DatabaseType == "MS Access" && booDateTimeField == true)
                 {
-                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), "#" + dicEnt.Value.ToString() + "#");
+                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), dicEnt.Value.ToString().Replace("#", ""));
                 }
                 else
                 {
-                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), "'" + dicEnt.Value.ToString() + "'");
+                    cmd.Parameters.AddWithValue("@" + dicEnt.Key.ToString(), dicEnt.Value.ToString());
                 }
             }
             cmd.ExecuteNonQuery();
