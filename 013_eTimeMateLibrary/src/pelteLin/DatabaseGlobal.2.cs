@@ -57,13 +57,12 @@ namespace eTimeMate
         }
 
         /// <summary>
-        /// Only null is mapped to the default here. A DBNull result reaches Convert.ToDateTime and
-        /// throws InvalidCastException.
+        /// Both null and DBNull are mapped to the default here.
         /// </summary>
         public async Task<DateTime> eTime_ExecuteScalarDateTimeAsync_MultiDomain(string cmdText)
         {
             object obj = await eTime_ExecuteScalar_MultiDomain_CloudAsync(cmdText).ConfigureAwait(false);
-            if (obj == null)
+            if ((obj == null) || (obj == DBNull.Value))
             {
                 return Convert.ToDateTime("1900-01-01");
             }
@@ -138,13 +137,13 @@ namespace eTimeMate
         }
 
         /// <summary>
-        /// An empty result gives 1, not 0 as in the other int variants. DBNull is not checked and
-        /// throws.
+        /// An empty result gives 1, not 0 as in the other int variants. DBNull is treated as an
+        /// empty result.
         /// </summary>
         public async Task<int> eTime_ExecuteScalarIntAsync_MultiDomain(string cmdText)
         {
             object obj = await eTime_ExecuteScalar_MultiDomain_CloudAsync(cmdText).ConfigureAwait(false);
-            if (obj == null)
+            if ((obj == null) || (obj == DBNull.Value))
             {
                 return 1;
             }
