@@ -84,7 +84,7 @@ namespace eTimeMate
                 else
                 {
                     //for SQL Server
-                    objOleDbCommand.Parameters.AddWithValue("@" + de.Key.ToString(), "'" + de.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + de.Key.ToString(), de.Value.ToString());
                 }
             }
 
@@ -108,7 +108,7 @@ namespace eTimeMate
                 else
                 {
                     //for SQL Server
-                    objOleDbCommand.Parameters.AddWithValue("@" + de.Key.ToString(), "'" + de.Value.ToString() + "'");
+                    objOleDbCommand.Parameters.AddWithValue("@" + de.Key.ToString(), de.Value.ToString());
                 }
             }
             objOleDbCommand.ExecuteNonQuery();
@@ -117,7 +117,7 @@ namespace eTimeMate
 
         public System.Data.DataTable pelteLin_FillDataTableUsingXLXS(string FilePath)
         {
-            string strConnection = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + FilePath + ";Extended Properties = 'Excel 8.0;HDR=true';";
+            string strConnection = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + FilePath + ";Extended Properties = 'Excel 12.0 Xml;HDR=true';";
             System.Data.DataTable dt = new System.Data.DataTable();
 
             using (System.Data.OleDb.OleDbConnection objOleDbConnection = new System.Data.OleDb.OleDbConnection(strConnection))
@@ -132,9 +132,9 @@ namespace eTimeMate
                     throw Ex;
                 }
 
-                dt = objOleDbConnection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
+                System.Data.DataTable dtSchema = objOleDbConnection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
 
-                string sSecondSheetName = dt.Rows[0]["TABLE_NAME"].ToString();
+                string sSecondSheetName = dtSchema.Rows[0]["TABLE_NAME"].ToString();
 
                 using (System.Data.OleDb.OleDbCommand objOleDbCommand = new System.Data.OleDb.OleDbCommand("SELECT * FROM [" + sSecondSheetName + "]", objOleDbConnection))
                 {
@@ -157,12 +157,13 @@ namespace eTimeMate
         /// </summary>
         public async Task eTime_ExecuteParametrizeQuery_CloudAsync(String cmdText, List<System.Data.SqlClient.SqlParameter> parameters, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -631,7 +632,7 @@ namespace eTimeMate
                 decimal returnValue;
                 object objReturnVale = eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).Result;
 
-                if (objReturnVale == null)
+                if (objReturnVale == null || objReturnVale == DBNull.Value)
                 {
                     returnValue = 0;
                 }
@@ -1020,7 +1021,13 @@ namespace eTimeMate
                             objSqlCommand.CommandTimeout = 0;
                             using (System.Data.SqlClient.SqlDataAdapter objSqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter(objSqlCommand))
                             {
-                                objSqlDataAdapter.Fill(objDataTable);
+                                DataTable objTempDataTable = new DataTable();
+                                objSqlDataAdapter.Fill(objTempDataTable);
+                                objDataTable.Merge(objTempDataTable.Clone());
+                                foreach (DataRow dr in objTempDataTable.Select(FilterExpression, null, DataViewRowState.CurrentRows).Take(MaxRecords > 0 ? MaxRecords : int.MaxValue))
+                                {
+                                    objDataTable.ImportRow(dr);
+                                }
                             }
                         }
                         CloseSQLClientConnection(objSqlConnection);
@@ -1078,7 +1085,8 @@ namespace eTimeMate
             string        AccountName,
             params (string Name, object Value)[] parameters)
         {
-            using (var conn = GetDbConnection(AccountName))
+            var conn = GetDbConnection(AccountName);
+            using (conn == objOleDbConnection ? null : conn)
             using (var cmd  = conn.CreateCommand())
             {
                 cmd.CommandText = sql;
@@ -1092,7 +1100,8 @@ namespace eTimeMate
             string        AccountName,
             params (string Name, object Value)[] parameters)
         {
-            using (var conn = GetDbConnection(AccountName))
+            var conn = GetDbConnection(AccountName);
+            using (conn == objOleDbConnection ? null : conn)
             using (var cmd  = conn.CreateCommand())
             {
                 cmd.CommandText = sql;
@@ -1109,7 +1118,8 @@ namespace eTimeMate
             string        AccountName,
             params (string Name, object Value)[] parameters)
         {
-            using (var conn = GetDbConnection(AccountName))
+            var conn = GetDbConnection(AccountName);
+            using (conn == objOleDbConnection ? null : conn)
             using (var cmd  = conn.CreateCommand())
             {
                 cmd.CommandText = sql;
@@ -1123,7 +1133,8 @@ namespace eTimeMate
             string        AccountName,
             params (string Name, object Value)[] parameters)
         {
-            using (var conn = GetDbConnection(AccountName))
+            var conn = GetDbConnection(AccountName);
+            using (conn == objOleDbConnection ? null : conn)
             using (var cmd  = conn.CreateCommand())
             {
                 cmd.CommandText = sql;
