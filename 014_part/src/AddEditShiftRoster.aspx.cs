@@ -33,14 +33,16 @@ public partial class AddEditShiftRoster : System.Web.UI.Page
             if (ShiftRotationMasterId != 0)
             {
                 dg_Monthly.Rebind();
-                // Any failure while loading the saved rotation is swallowed here, so the page
-                // still renders with whatever fields were filled before the failure.
+                // A failure while loading the saved rotation is reported, and saving is turned off
+                // so a partly filled form cannot be written back.
                 try
                 {
                     LoadShiftRosterDetails();
                 }
                 catch (Exception)
                 {
+                    lbl_Error.Text = "The shift rotation could not be loaded.";
+                    btn_Save.Enabled = false;
                 }
             }
         }
@@ -118,7 +120,7 @@ public partial class AddEditShiftRoster : System.Web.UI.Page
             // is therefore day n and gets ShiftIdn; for example, the first cell of the second row
             // is the 8th.
             int intColNumber = 0;
-            for (int intRow = 0; intRow < 31; intRow++)
+            for (int intRow = 0; intRow < dg_Monthly.Items.Count; intRow++)
             {
                 foreach (GridColumn objCol in dg_Monthly.Columns)
                 {
@@ -964,6 +966,12 @@ public partial class AddEditShiftRoster : System.Web.UI.Page
                                 if (Convert.ToInt16(drp_RecursionShift1.SelectedValue) == 0)
                                 {
                                     CurrentIndex = 2;
+                                    while (CurrentIndex < 5 && Convert.ToInt16(RecursionShiftValue(CurrentIndex)) == 0)
+                                        CurrentIndex++;
+                                    if (CurrentIndex < 5)
+                                        objShiftIdsArrayList.Add(RecursionShiftValue(CurrentIndex));
+                                    else
+                                        objDateArrayList.RemoveAt(objDateArrayList.Count - 1);
                                 }
                                 else
                                 {
@@ -1157,6 +1165,12 @@ public partial class AddEditShiftRoster : System.Web.UI.Page
                                 if (Convert.ToInt16(drp_RecursionShift1.SelectedValue) == 0)
                                 {
                                     CurrentIndex = 2;
+                                    while (CurrentIndex < 5 && Convert.ToInt16(RecursionShiftValue(CurrentIndex)) == 0)
+                                        CurrentIndex++;
+                                    if (CurrentIndex < 5)
+                                        objShiftIdsArrayList.Add(RecursionShiftValue(CurrentIndex));
+                                    else
+                                        objDateArrayList.RemoveAt(objDateArrayList.Count - 1);
                                 }
                                 else
                                 {
@@ -1176,6 +1190,17 @@ public partial class AddEditShiftRoster : System.Web.UI.Page
             // to 1.
             CurrentIndex++;
             CurrentDate = CurrentDate.AddDays(IntervalDays);
+        }
+    }
+    private string RecursionShiftValue(int intIndex)
+    {
+        switch (intIndex)
+        {
+            case 1: return drp_RecursionShift1.SelectedValue;
+            case 2: return drp_RecursionShift2.SelectedValue;
+            case 3: return drp_RecursionShift3.SelectedValue;
+            case 4: return drp_RecursionShift4.SelectedValue;
+            default: return drp_RecursionShift5.SelectedValue;
         }
     }
     protected void btn_Close_OnClick(object sender, EventArgs e)
