@@ -17,7 +17,7 @@ public partial class Customers : System.Web.UI.Page
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
-
+        CheckLoginUserPermission();
     }
 
     /// <summary>
