@@ -5,6 +5,7 @@ using System.Web.UI.WebControls;
 using eTimeMate_Library.Data_Access_Layler;
 using eTimeMate_Library.ClassObj;
 using System.Data;
+using System.Collections.Generic;
 using Telerik.Web.UI;
 
 public partial class HRMS_EmployeeTimeSheetsHours : System.Web.UI.Page
@@ -87,10 +88,15 @@ public partial class HRMS_EmployeeTimeSheetsHours : System.Web.UI.Page
         if (dt != null)
         {
 
+            List<DataRow> rowsToRemove = new List<DataRow>();
             foreach (GridDataItem item in Grid_EmployeeTimeSheetHour.SelectedItems)
             {
-                dt.Rows.RemoveAt(item.RowIndex-1);
+                rowsToRemove.Add(dt.Rows[item.ItemIndex]);
            }
+            foreach (DataRow row in rowsToRemove)
+            {
+                dt.Rows.Remove(row);
+            }
             dt.AcceptChanges();
             Grid_EmployeeTimeSheetHour.DataSource = dt;
             Grid_EmployeeTimeSheetHour.DataBind();
