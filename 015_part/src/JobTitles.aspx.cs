@@ -12,7 +12,7 @@ public partial class JobTitles : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        CheckLoginUserPermission();
     }
 
     protected void Grid_JobTitle_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
@@ -103,6 +103,15 @@ public partial class JobTitles : System.Web.UI.Page
 
             GridEditFormItem editform = (GridEditFormItem)e.Item;
 
+            SystemUser objLogin = Session["objSystemUser"] as SystemUser;
+            bool allowed = Convert.ToBoolean(objLogin.IsAdmin) || (JobTitleId != "0"
+                ? Grid_JobTitle.Columns.FindByUniqueName("EditColumn").Visible
+                : Grid_JobTitle.MasterTableView.CommandItemDisplay != GridCommandItemDisplay.None);
+            if (!allowed)
+            {
+                return;
+            }
+
             SaveJobTitleDetails(editform, Convert.ToInt32(JobTitleId));
         }
     }
@@ -136,6 +145,12 @@ public partial class JobTitles : System.Web.UI.Page
     protected void Grid_JobTitle_OnDeleteCommand(object source, GridCommandEventArgs e)
     {
         e.Canceled = true;
+
+        SystemUser objLogin = Session["objSystemUser"] as SystemUser;
+        if (!Convert.ToBoolean(objLogin.IsAdmin) && !Grid_JobTitle.Columns.FindByUniqueName("DeleteColumn").Visible)
+        {
+            return;
+        }
 
         e.Item.Selected = true;
 
