@@ -12,7 +12,7 @@ public partial class Projects : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        CheckLoginUserPermission();
     }
     
     protected void Grid_Project_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
