@@ -11,6 +11,7 @@ public partial class Trainings : System.Web.UI.Page
 { 
     protected void Page_Load(object sender, EventArgs e)
     {
+        CheckLoginUserPermission();
     }
 
     protected void Grid_Training_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
@@ -145,7 +146,7 @@ public partial class Trainings : System.Web.UI.Page
         keyvalues.Add("CompanyId", drp_Company.SelectedValue);
         keyvalues.Add("Status", drp_Status.Text);
         keyvalues.Add("DateSchedule", DTP_Date.SelectedDate.HasValue ? DTP_Date.SelectedDate.Value.ToString("yyyy-MM-dd") : "");
-        keyvalues.Add("TrainingTime", DTP_BeginTime.SelectedDate.Value.ToString("yyyy-MM-dd"));
+        keyvalues.Add("TrainingTime", DTP_BeginTime.SelectedDate.HasValue ? DTP_BeginTime.SelectedDate.Value.ToString("yyyy-MM-dd HH:mm:ss") : "");
         keyvalues.Add("CoordinatorId", drp_Coordinator.SelectedValue);
         keyvalues.Add("Location", txt_Location.Text.Trim());
         keyvalues.Add("Description", txt_Description.Text.Trim());
