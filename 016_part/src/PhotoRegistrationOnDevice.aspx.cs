@@ -107,6 +107,10 @@ public partial class PhotoRegistrationOnDevice : System.Web.UI.Page
             {
                 dt = dataRows.CopyToDataTable();
             }
+            else
+            {
+                dt = dt.Clone();
+            }
         }
         else
         {
@@ -117,8 +121,15 @@ public partial class PhotoRegistrationOnDevice : System.Web.UI.Page
             }
             objDAL.getDataGridRecords("Employee", filter, ref dt, "", FromtNo, "");
         }
-        objDAL.getDataGridRecords("EmployeeCount", filter, ref dtCount, "", 0, "");
-        Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = Convert.ToInt32(dtCount.Rows[0][0]);
+        if (dbType == "Oracle")
+        {
+            Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = dt.Rows.Count;
+        }
+        else
+        {
+            objDAL.getDataGridRecords("EmployeeCount", filter, ref dtCount, "", 0, "");
+            Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = Convert.ToInt32(dtCount.Rows[0][0]);
+        }
 
        
        
