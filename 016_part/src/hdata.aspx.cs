@@ -577,7 +577,8 @@ protected void OnRealtimeGLog(String asDevId, Byte[] abytRequest)
                     }
                     catch (Exception ex)
                     {
-
+                        WriteLogFile("Error occured while saving realtime log - " + ex.Message);
+                        throw;
                     }
                 }
                 else
@@ -735,6 +736,7 @@ private void AddEmployeeBioData(string asDevId, Byte[] abytRequest)
         string strUserFormat = "USER PIN=$$UserPin$$" + "\t" + "Name=$$UserName$$" + "\t" + "Passwd=$$Passwd$$" + "\t" + "Card=$$Card$$" + "\t" + "Grp=$$Grp$$" + "\t" + "TZ=$$TZ$$" + "\t" + "Pri=$$Pri$$";
         string strFingerPrintFormat = "FP PIN=$$FPPIN$$" + "\t" + "FID=$$FID$$" + "\t" + "Size=1280" + "\t" + "Valid=1" + "\t" + "TMP=$$TMP$$";
         string sFileName = "";
+        DateTime dtFileTime = DateTime.Now;
 
         for (int i = 0; i < enroll_data_array.Count; i++)
     {
@@ -743,14 +745,14 @@ private void AddEmployeeBioData(string asDevId, Byte[] abytRequest)
         int fid1 = Convert.ToInt32(oEnrollData["backup_number"].ToString().Replace("{", "").Replace("}", ""));
         string FID = fid1.ToString();
         string strFingerPrint = strFingerPrintFormat.Replace("$$FPPIN$$", EmployeeCodeInDevice).Replace("$$FID$$", FID).Replace("$$TMP$$", sFullBiodata);
-        sFileName = (VerifyInfoFileName + "_" + objDevice.BiometricId + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfffffff"));
+        sFileName = (VerifyInfoFileName + "_" + objDevice.BiometricId + "_" + dtFileTime.AddTicks(i).ToString("yyyyMMddHHmmssfffffff"));
         File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "EmployeeBio\\" + sFileName, strFingerPrint.Trim().Replace("\r", "").Replace("\n", ""));
 
     }
 
     strUserFormat = strUserFormat.Replace("$$UserPin$$", EmployeeCodeInDevice).Replace("$$UserName$$", EmployeeName).Replace("$$Passwd$$", "").
         Replace("$$Card$$", "").Replace("$$Grp$$", "1").Replace("$$TZ$$", "0001000100000000").Replace("$$Pri$$", UserPrivilege);
-    sFileName = VerifyInfoFileName + "_" + objDevice.BiometricId + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfffffff");
+    sFileName = VerifyInfoFileName + "_" + objDevice.BiometricId + "_" + dtFileTime.AddTicks(enroll_data_array.Count).ToString("yyyyMMddHHmmssfffffff");
     File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "EmployeeBio\\" + sFileName, strUserFormat.Trim().Replace("\r", "").Replace("\n", ""));
     }
 
