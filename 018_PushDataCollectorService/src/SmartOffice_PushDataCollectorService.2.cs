@@ -105,7 +105,7 @@ namespace PushDataCollectorService
                         try
                         {
                             string[] strSplitFileName = finf.Name.ToString().Split('_');
-                            string DeviceId = strSplitFileName[1].ToString();
+                            string DeviceId = ToSqlNumber(strSplitFileName[1].ToString());
 
 
                             StringBuilder strBuilder = new StringBuilder();
@@ -222,7 +222,7 @@ namespace PushDataCollectorService
                                                 IsUserBlock = 0;
                                             }
 
-                                            if (!strVal.Contains("Grp="))
+                                            if (!strLine.Contains("Grp=") && strVal.Contains("USER PIN="))
                                             {
                                                
                                                 string strQuery1 = "select IsUserBlock from EmployeesBio where EmployeeCodeInDevice='" + EscapeSqlText(strUserPIN) + "' and DeviceId=" + DeviceId;
@@ -582,7 +582,7 @@ namespace PushDataCollectorService
                                         eTimeMate_ExecuteNonQuery(strQuery);
                                         if (IsSyncBWDeviceGrpBy && IsRealTimeRecord && DeviceModel != "Smart2")
                                         {
-                                            AutoSyncUsersByDeviceGroup_Face(Convert.ToInt16(DeviceId), strUserPIN, BioVersion, FID, FingerValue, "Face", BioSize, FaceId, MajorVer, MinorVer);
+                                            AutoSyncUsersByDeviceGroup_Face(Convert.ToInt16(DeviceId), strUserPIN, BioVersion, FID, FingerValue, BioType, BioSize, FaceId, MajorVer, MinorVer);
                                         }
                                     }
 
@@ -769,7 +769,7 @@ namespace PushDataCollectorService
                                                     eTimeMate_ExecuteNonQuery(strOrSQL);
                                                 }
                                             }
-                                            else
+                                            else if (!Ex.Message.ToLower().Contains("deviceid") && !Ex.Message.ToLower().Contains("biotype") && !Ex.Message.ToLower().Contains("minorver") && !Ex.Message.ToLower().Contains("majorver"))
                                             {
                                                 throw Ex;
                                             }
@@ -847,9 +847,15 @@ namespace PushDataCollectorService
                         }
                         catch (Exception ex1)
                         {
-                            if (!ex1.Message.Contains("ConnectionOpen (Connect()") && !ex1.Message.Contains("Could not find file"))
+                            log.Info("Error-" + System.DateTime.Now.ToString() + "-Data Collector Windows Service(timer1_Elapsed)--->" + ex1.Message + Environment.NewLine + ex1.StackTrace);
+                            if (ex1.Message.Contains("ConnectionOpen (Connect()"))
                             {
-                                log.Info("Error-" + System.DateTime.Now.ToString() + "-Data Collector Windows Service(timer1_Elapsed)--->" + ex1.Message + Environment.NewLine + ex1.StackTrace);
+                                continue;
+                            }
+                            if (!ex1.Message.Contains("Could not find file"))
+                            {
+                                Directory.CreateDirectory(ErrorFileDirectory);
+                                finf.CopyTo(Path.Combine(ErrorFileDirectory, finf.Name), true);
                             }
                         }
 
