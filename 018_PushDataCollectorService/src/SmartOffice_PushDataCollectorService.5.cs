@@ -578,11 +578,19 @@ namespace PushDataCollectorService
                     request.AddParameter("sign", Signature);
                     request.AddParameter("id", APIId);
 
-                    // The result is only logged here; the rows' IsSuccessAPI values are not
-                    // changed in this method.
+                    // The result is logged; on a 2xx status the sent rows are marked
+                    // IsSuccessAPI=1 so they are not posted again.
                     IRestResponse response = client.Execute(request);
                     log.Info("GreytHr Response Status -- " + response.ResponseStatus.ToString());
                     log.Info("GreytHr Error Message -- " + response.ErrorMessage);
+                    if ((int)response.StatusCode >= 200 && (int)response.StatusCode < 300)
+                    {
+                        foreach (DataRow sentRow in dt.Rows)
+                        {
+                            strSQL = "Update " + fullTableName + " set IsSuccessAPI=1 where UserId='" + EscapeSqlText(sentRow["UserId"].ToString()) + "' and LogDate='" + Convert.ToDateTime(sentRow["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss") + "'";
+                            eTimeMate_ExecuteNonQuery(strSQL);
+                        }
+                    }
                     
                 }
             }
