@@ -336,9 +336,11 @@ namespace PushDataCollectorService
                     {
 
                         InsertParallelDatabaseLogs(drPunch["UserId"].ToString(), System.Convert.ToDateTime(drPunch["LogDate"]).ToString("yyyy-MM-dd HH:mm:ss"), System.Convert.ToDateTime(drPunch["DownloadDate"]).ToString("yyyy-MM-dd HH:mm:ss"), drPunch["Direction"].ToString(), "", "5", "", "", "");
+                        eTimeMate_ExecuteNonQuery("Update " + _customTableName + " set IsSuccessAPI=1 where (IsSuccessAPI is null or IsSuccessAPI=0) and DeviceId=5 and UserId='" + EscapeSqlValue(drPunch["UserId"].ToString()) + "' and LogDate=" + ToSqlDateLiteral(System.Convert.ToDateTime(drPunch["LogDate"])));
                     }
-                    catch (System.Exception)
+                    catch (System.Exception ex)
                     {
+                        WriteLogFile("Error Cooucred ProcessMobilePunchesForParallel" + ex.Message + System.Environment.NewLine + ex.StackTrace);
 
 
                     }
@@ -348,10 +350,8 @@ namespace PushDataCollectorService
 
 
 
-                // All pending DeviceId 5 rows are flagged as sent even when an individual insert
-                // above threw. Rows that failed are not retried.
-                SqlTableCreation = "Update " + _customTableName + " set IsSuccessAPI=1 where (IsSuccessAPI is null or IsSuccessAPI=0) and DeviceId=5";
-                eTimeMate_ExecuteNonQuery(SqlTableCreation);
+                // Each row is flagged as sent right after its own insert above. Rows that failed
+                // stay pending and are retried on the next tick.
             }
             catch (System.Exception ex)
             {
@@ -470,7 +470,7 @@ namespace PushDataCollectorService
                                         #region Parallel Database Export
                                         if (IsCloud == false)
                                         {
-                                            if (System.Convert.ToBoolean(objParallelDatabaseExport.IsParallelDatabaseExport) == true)
+                                            if (objParallelDatabaseExport != null && System.Convert.ToBoolean(objParallelDatabaseExport.IsParallelDatabaseExport) == true)
                                             {
                                                 // The parallel export re-reads the text already
                                                 // loaded in memory, because the file itself is gone
@@ -683,6 +683,15 @@ namespace PushDataCollectorService
             // O'Neil becomes O''Neil. A null input is returned as null, and concatenating null
             // into the query string yields an empty literal.
             return value == null ? value : value.Replace("'", "''");
+        }
+
+        private string ToSqlDateLiteral(System.DateTime value)
+        {
+            if (DatabaseType == "Oracle")
+            {
+                return "TO_DATE('" + value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','YYYY-MM-DD HH24:MI:SS')";
+            }
+            return "'" + value.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "'";
         }
 
 
