@@ -85,7 +85,7 @@ namespace WindowsService1
                                     {
                                         WriteLogFile("lenContent is less than 0  ", ctx);
                                         ctx.Response.Close();
-                                        break;
+                                        continue;
                                     }
                                     int iBlockNo = Convert.ToInt32(ctx.Request.Headers["blk_no"]);
                                     int iBlockLen = Convert.ToInt32(ctx.Request.Headers["blk_len"]);
@@ -111,10 +111,20 @@ namespace WindowsService1
                                         SendResponseToClientReceiveCommand("ERROR_INVLAID_REQUEST_CODE", sTransID, "", "", ctx);
                                     }
                                 }
+                                else
+                                {
+                                    ctx.Response.Close();
+                                }
                             }
                             catch (Exception ex)
                             {
                                 WriteLogFile("Error-->" + ex.Message, ctx);
+                                try
+                                {
+                                    ctx.Response.Close();
+                                }
+                                catch
+                                { }
                             }
                         }
                     });
@@ -199,7 +209,7 @@ namespace WindowsService1
                 }
                 if (o["io_mode"] != null)
                 {
-                    o["io_mode"].ToString();
+                    Inoutmode = o["io_mode"].ToString();
                 }
             }
             string strLogDate = CommonFunction.ConvertFKTimeToNormalTimeString(LogDate);
@@ -381,9 +391,15 @@ namespace WindowsService1
 
             byte[] abytRequest = new byte[lenContent];
 
-            if (stmReceived.Read(abytRequest, 0, lenContent) != lenContent)
+            int iTotalRead = 0;
+            while (iTotalRead < lenContent)
             {
-                return -1;
+                int iRead = stmReceived.Read(abytRequest, iTotalRead, lenContent - iTotalRead);
+                if (iRead <= 0)
+                {
+                    return -1;
+                }
+                iTotalRead += iRead;
             }
             abytReceived = abytRequest;
             return lenContent;
