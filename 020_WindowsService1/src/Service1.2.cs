@@ -47,7 +47,7 @@ namespace WindowsService1
                             string strDeviceLogsInterval = objDataCollectorService2.DeviceLogsInterval;
                             string strDeviceLogsScheduledTime = objDataCollectorService2.DeviceLogsScheduledTime;
                             DateTime dt;
-                            dt = Convert.ToDateTime(objDataCollectorService2.DeviceLogsLastRun.Replace("Last Run at ", ""));
+                            dt = Convert.ToDateTime(string.IsNullOrWhiteSpace(strDeviceLogsLastRun) ? "2016-04-01" : strDeviceLogsLastRun.Replace("Last Run at ", ""));
                             dt = dt.Date;
                             dt = Convert.ToDateTime(dt.ToString("yyyy-MM-dd") + " " + objDataCollectorService2.DeviceLogsScheduledTime);
                             string strDeviceLogsLastRunSch = dt.ToString("yyyy-MM-dd HH:mm");
