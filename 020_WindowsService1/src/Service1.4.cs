@@ -373,11 +373,12 @@ string EmployeeName, string LogDateTime, string AttDirection, string DeviceSName
                     {
                         // The gateway URL is a template. Credentials, number, message and punch
                         // fields are substituted first, and only then is every "##" turned into
-                        // "&". Templates can therefore write query separators as "##", but any
-                        // "##" inside the message or an employee field also becomes "&".
+                        // "&". Templates can therefore write query separators as "##". The message
+                        // and employee name are URL-encoded, but any "##" inside other fields also
+                        // becomes "&".
                         string URL = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName).Replace("$$Password$$", SMSPassword)
-                            .Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", MobileNumberSplited).Replace("$$MessageText$$", NewMessageText)
-                            .Replace("$$EmployeeCode$$", EmployeeCode).Replace("$$DeviceSName$$", DeviceSName).Replace("$$AttDirection$$", AttDirection).Replace("$$EmployeeName$$", EmployeeName)
+                            .Replace("$$SenderId$$", objSMSSettings.SenderId).Replace("$$MobileNumber$$", MobileNumberSplited).Replace("$$MessageText$$", Uri.EscapeDataString(NewMessageText))
+                            .Replace("$$EmployeeCode$$", EmployeeCode).Replace("$$DeviceSName$$", DeviceSName).Replace("$$AttDirection$$", AttDirection).Replace("$$EmployeeName$$", Uri.EscapeDataString(EmployeeName))
                             .Replace("$$LogDate$$", LogDate1).Replace("$$LogTime$$", LogTime).Replace("$$LogDateTime$$", LogDateTime).Replace("$$DeviceLocation$$", DeviceLocation).Replace("##", "&");
                         string IsSMSSuccess = "1";
 
@@ -448,6 +449,7 @@ string EmployeeName, string LogDateTime, string AttDirection, string DeviceSName
                     catch (Exception ex)
                     {
                         log.Error("Error-{" + DateTime.Now.ToString() + "}" + MessageType + " for Employee-" + EmployeeCode + " for LogDate-" + LogDateTime + ". Error-" + ex.Message);
+                        IsSuccess = 0;
                         try
                         {
                             str = ex.Message;
