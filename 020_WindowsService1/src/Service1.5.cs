@@ -297,7 +297,7 @@ namespace WindowsService1
                 {
                     EmployementTypeFilterExpression += "'" + dr["EmploymentTypeId"].ToString() + "',";
                 }
-                EmployementTypeFilterExpression = EmployementTypeFilterExpression.Remove(EmployementTypeFilterExpression.LastIndexOf(","));
+                EmployementTypeFilterExpression = EmployementTypeFilterExpression.TrimEnd(',');
                 // The employment type condition is only added to the second query when at least
                 // one type was found.
                 if(!string.IsNullOrWhiteSpace(EmployementTypeFilterExpression))
