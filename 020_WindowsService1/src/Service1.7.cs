@@ -393,10 +393,10 @@ namespace WindowsService1
 
                         // Create a file path for the new CSV file
                         string outputPath = AppDomain.CurrentDomain.BaseDirectory + "OutPutFile";
-                        // The file name is built from a timestamp to the second plus the manager
-                        // id. The Exists check means a file already written in the same second for
-                        // the same manager is kept and not overwritten.
-                        string filePath = outputPath + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + strReportToEmployeeId + ".csv";
+                        // The file name is built from a timestamp to the second, the attendance
+                        // date and the manager id. The Exists check means a file already written in
+                        // the same second for the same manager and date is kept and not overwritten.
+                        string filePath = outputPath + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + lastRunDate.ToString("yyyyMMdd") + "_" + strReportToEmployeeId + ".csv";
                         // The mail body is the signature text only, with newlines turned into
                         // <br>. The details travel in the attached CSV.
                         string strMemoAllEmpSignature = objMasterDetail.MemoAllEmpSignature.Replace("\n", "<br>");
@@ -432,9 +432,9 @@ namespace WindowsService1
             }
 
             string constName = "SendMailAbsentLastRun";
-            // Today's date is saved rather than the last mailed date. The next run parses this
+            // The last mailed date is saved. The next run parses this
             // value as its last run and, by default, starts from the following day.
-            SaveLastRunSettings(constName, DateTime.Now.ToString("yyyy-MM-dd"));
+            SaveLastRunSettings(constName, newFromDate.ToString("yyyy-MM-dd"));
             log.Info("{" + DateTime.Now.ToString() + "}SendMailToAbsentees End");
         }
     }
