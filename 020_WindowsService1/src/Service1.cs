@@ -369,25 +369,40 @@ namespace WindowsService1
                         // skips. System.Timers.Timer raises Elapsed on the thread pool, so ticks
                         // can overlap.
                         IsMultiDomainDownloadLogsRunning = true;
-                        foreach (string lineData in allLines)
+                        try
                         {
-                            // Reset for every account, so a value left by one account's run does
-                            // not carry into the next.
-                            IsNonPushServiceRunning = false;
-                            // Switch to the account's database, run the scheduler against it, then
-                            // close the connection before the next line. RunScheduler always works
-                            // on whichever database was selected last.
-                            objDatabase.ChangeDatabase(lineData);
-                            Writelog("ChangeDatabase - " + lineData);
-                            strCurrentAccountPath = lineData;
-                            // Cleared so the previous account's collector settings are not left in
-                            // place when RunScheduler runs for this account.
-                            objDataCollectorService2 = null;
-                            RunScheduler();
-                            objDatabase.CloseDBConnection();
+                            foreach (string lineData in allLines)
+                            {
+                                // Reset for every account, so a value left by one account's run does
+                                // not carry into the next.
+                                IsNonPushServiceRunning = false;
+                                try
+                                {
+                                    // Switch to the account's database, run the scheduler against it, then
+                                    // close the connection before the next line. RunScheduler always works
+                                    // on whichever database was selected last.
+                                    objDatabase.ChangeDatabase(lineData);
+                                    Writelog("ChangeDatabase - " + lineData);
+                                    strCurrentAccountPath = lineData;
+                                    // Cleared so the previous account's collector settings are not left in
+                                    // place when RunScheduler runs for this account.
+                                    objDataCollectorService2 = null;
+                                    RunScheduler();
+                                }
+                                catch (Exception ex)
+                                {
+                                    WriteErrorlog(ex);
+                                }
+                                finally
+                                {
+                                    objDatabase.CloseDBConnection();
+                                }
+                            }
                         }
-
-                        IsMultiDomainDownloadLogsRunning = false;
+                        finally
+                        {
+                            IsMultiDomainDownloadLogsRunning = false;
+                        }
                     }
                 }
             }
