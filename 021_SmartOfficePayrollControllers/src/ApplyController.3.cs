@@ -245,7 +245,7 @@ namespace SmartOfficePayroll.Controllers
                                 }
                                 if (LeaveCount_Status_2 > objLeaveType.MaxTakePerMonth)
                                 {
-                                    objJsonResult = Json(new { success = true, message = "you cannot avail this leave type due to max take Limit." });
+                                    objJsonResult = Json(new { success = false, message = "you cannot avail this leave type due to max take Limit." });
                                     return objJsonResult;
                                 }
                             }
@@ -254,7 +254,7 @@ namespace SmartOfficePayroll.Controllers
                             {
                                 if (objEmployeeLeaveEntryDAL.IsLeaveExistsBetweenFromDateToDate(EmployeeId.ToString(), Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd"), Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd"), Convert.ToDouble(LeaveStatus)))
                                 {
-                                    objJsonResult = Json(new { success = true, message = "Leave Entry is already exists between given FromDate and ToDate." });
+                                    objJsonResult = Json(new { success = false, message = "Leave Entry is already exists between given FromDate and ToDate." });
                                     return objJsonResult;
                                 }
                             }
@@ -269,7 +269,7 @@ namespace SmartOfficePayroll.Controllers
                                 {
                                     strClubedLeaveNames = "LeaveTypeId  in (0" + objLeaveType.ClubLeaveTypesId + "0)";
                                     EmployeeLeaveEntryClub = objLeaveTypeDAL.GetLeaveTypeCodes(strClubedLeaveNames);
-                                    objJsonResult = Json(new { success = true, message = "This leave can only be Clubbed With - " + EmployeeLeaveEntryClub });
+                                    objJsonResult = Json(new { success = false, message = "This leave can only be Clubbed With - " + EmployeeLeaveEntryClub });
                                     return objJsonResult;
                                 }
                                 foreach (DataRow itemClubLeave in dtClubLeave.Rows)
@@ -283,7 +283,7 @@ namespace SmartOfficePayroll.Controllers
                                         {
                                             strClubedLeaveNames = "LeaveTypeId  in (0" + objLeaveType.ClubLeaveTypesId + "0)";
                                             EmployeeLeaveEntryClub = objLeaveTypeDAL.GetLeaveTypeCodes(strClubedLeaveNames);
-                                            objJsonResult = Json(new { success = true, message = "This leave can only be Clubbed With - " + EmployeeLeaveEntryClub });
+                                            objJsonResult = Json(new { success = false, message = "This leave can only be Clubbed With - " + EmployeeLeaveEntryClub });
                                             return objJsonResult;
                                         }
                                     }
