@@ -27,7 +27,12 @@ namespace SmartOfficePayroll.Controllers
             var file = UploadFiles.FirstOrDefault();
             if (file != null)
             {
-                string ext = System.IO.Path.GetExtension(file.FileName);
+                string ext = System.IO.Path.GetExtension(file.FileName).Trim();
+                string[] blockedExtensions = { ".aspx", ".asp", ".ashx", ".asmx", ".asax", ".ascx", ".axd", ".asa", ".cer", ".cdx", ".master", ".svc", ".rem", ".soap", ".cshtml", ".vbhtml", ".config", ".cs", ".vb", ".dll", ".exe", ".com", ".scr", ".msi", ".bat", ".cmd", ".ps1", ".vbs", ".hta", ".php", ".jsp", ".html", ".htm", ".shtml", ".shtm", ".stm", ".xhtml", ".svg", ".js" };
+                if (blockedExtensions.Contains(ext.ToLowerInvariant()) || !ext.Skip(1).All(char.IsLetterOrDigit))
+                {
+                    return Json(new { FileName = "" }, "text/plain");
+                }
 
                 fileName = DateTime.Now.ToString("yyyyMMddHHmmss") + ext;
                 System.IO.FileInfo fInfo = new System.IO.FileInfo(fileName);
@@ -151,7 +156,7 @@ namespace SmartOfficePayroll.Controllers
 
                         if (count > _classObj.MaxTakePerMonth)
                         {
-                            return Json(new { IsSuccess = true, message = "you cannot avail this leave type due to max take Limit." });
+                            return Json(new { IsSuccess = false, message = "you cannot avail this leave type due to max take Limit." });
                         }
                     }
 
@@ -192,7 +197,7 @@ namespace SmartOfficePayroll.Controllers
                     {
 
                         /* Send Mail to notifiers */
-                        foreach (string NotifierMailId in NotifierMailIds.Split(new char[] { ',' }))
+                        foreach (string NotifierMailId in (NotifierMailIds ?? "").Split(new char[] { ',' }))
                         {
                             if (NotifierMailId.Trim() != "")
                             {
