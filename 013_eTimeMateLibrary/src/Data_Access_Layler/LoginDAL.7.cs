@@ -740,7 +740,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         }
 
                         strSqlCmd = "create table dbo.Proll_EmployeeShiftAllowance(EmployeeShiftAllowanceId int  identity(1,1), " +
-                            " AttendanceDate DateTime,EmployeeId int,ShiftId int,Present int,Remarks varchar(200),ManagerRemarks varchar(200),AppliedDate DateTime,IsApproved int,ApprovedDate DateTime,ApprovedBy varchar(50))";
+                            " AttendanceDate DateTime,EmployeeId int,ShiftId int,Present float,Remarks varchar(200),ManagerRemarks varchar(200),AppliedDate DateTime,IsApproved int,ApprovedDate DateTime,ApprovedBy varchar(50))";
                         eTime_ExecuteNonQuery(strSqlCmd, "");
 
 
