@@ -330,6 +330,24 @@ public class Part014To016Tests
     }
 
     [Fact]
+    public void A_daily_recursion_roster_with_the_first_and_fifth_slots_empty_gives_each_day_a_shift()
+    {
+        string n = SiteFixture.UniqueName("Rost");
+        using (var b = Admin())
+        {
+            var page = b.Get("AddEditShiftRoster.aspx");
+            // only slot 2 holds a shift (5); slot 1 and slot 5 are empty, so each day wraps round to slot 2
+            var fields = Enumerable.Range(1, 5).Select(i => "drp_RecursionShift" + i + "=" + Option(page, "drp_RecursionShift" + i, i == 2 ? "5" : "0")).ToList();
+            fields.AddRange(new[] { "txt_RotationName=" + n, "dtp_BeginDay=2026-03-02", "dtp_EndDay=2026-03-08", "RotationType=rbtn_RecursionShift",
+                "txt_RecursionShiftInterval=1", "btn_Save=Save" });
+            Assert.Contains("Shift Roster Saved Successfully.", b.Post(page, fields.ToArray()).Html);
+            int id = Convert.ToInt32(Sql("select ShiftRotationMasterId from ShiftRoster where ShiftRotationMasterName=@p0 and SHIFTROTATIONTYPE='Recursive'", n));
+            Assert.Equal(7, Count("select count(*) from ShiftRosterShifts where ShiftRotationMasterId=@p0 and ShiftId=5", id));
+            Assert.Equal(7, Count("select count(*) from ShiftRosterShifts where ShiftRotationMasterId=@p0", id));
+        }
+    }
+
+    [Fact]
     public void A_shift_roster_is_refused_when_it_ends_before_it_begins_or_repeats_a_name()
     {
         string n = SiteFixture.UniqueName("Rost");
