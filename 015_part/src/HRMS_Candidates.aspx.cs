@@ -16,7 +16,7 @@ public partial class Candidates : System.Web.UI.Page
 {
     protected void Page_Load(object sender, System.EventArgs e)
     {
-
+        CheckLoginUserPermission();
     }
 
     protected void Grid_Candidate_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)

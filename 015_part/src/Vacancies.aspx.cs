@@ -12,6 +12,7 @@ public partial class Vacancies : System.Web.UI.Page
 { 
     protected void Page_Load(object sender, EventArgs e)
     {
+        CheckLoginUserPermission();
     }
 
     protected void Grid_Vacancy_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
