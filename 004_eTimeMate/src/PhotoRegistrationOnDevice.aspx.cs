@@ -147,8 +147,15 @@ public partial class PhotoRegistrationOnDevice : System.Web.UI.Page
 
 
         }
-        objdb.getDataGridRecords("EmployeeCount", mySQLFilterExpression, ref dtCount, "", 0, "");
-        Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = Convert.ToInt32((dtCount.Rows[0][0]));
+        if (DatabaseType == "Oracle")
+        {
+            Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = dtEmployee.Rows.Count;
+        }
+        else
+        {
+            objdb.getDataGridRecords("EmployeeCount", mySQLFilterExpression, ref dtCount, "", 0, "");
+            Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = Convert.ToInt32((dtCount.Rows[0][0]));
+        }
 
 
         if (dtEmployee.Rows.Count > 0 && !IsExportToExcel)

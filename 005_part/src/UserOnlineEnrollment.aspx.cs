@@ -228,8 +228,15 @@ public partial class UserOnlineEnrollment : System.Web.UI.Page
             }
             objDataGridDAL.getDataGridRecords("Employee", WhereCon, ref dtgtManual, "", MaxRecord, "");
         }
-        objDataGridDAL.getDataGridRecords("EmployeeCount", WhereCon, ref dtgtManualCount, "", 0, "");
-        Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = Convert.ToInt32(dtgtManualCount.Rows[0][0]);
+        if (dbValue == "Oracle")
+        {
+            Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = dtgtManual.Rows.Count;
+        }
+        else
+        {
+            objDataGridDAL.getDataGridRecords("EmployeeCount", WhereCon, ref dtgtManualCount, "", 0, "");
+            Grid_Users.VirtualItemCount = Grid_Users.MasterTableView.VirtualItemCount = Convert.ToInt32(dtgtManualCount.Rows[0][0]);
+        }
 
         if (dtgtManual.Rows.Count > 0)
         {
