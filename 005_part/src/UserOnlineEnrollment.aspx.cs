@@ -218,6 +218,10 @@ public partial class UserOnlineEnrollment : System.Web.UI.Page
             {
                 dtgtManual = foundRowsSchToEmp.CopyToDataTable();
             }
+            else
+            {
+                dtgtManual = dtgtManual.Clone();
+            }
         }
         else
         {
