@@ -2196,7 +2196,7 @@ CREATE TABLE Proll_EmployeeShiftAllowance (
     AttendanceDate datetime NULL,
     EmployeeId int NULL,
     ShiftId int NULL,
-    Present int NULL,
+    Present float NULL,
     Remarks varchar(200) NULL,
     ManagerRemarks varchar(200) NULL,
     AppliedDate datetime NULL,
