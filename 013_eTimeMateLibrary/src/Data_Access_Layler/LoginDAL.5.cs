@@ -1698,7 +1698,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     try
                     {
-                        str = "alter table DeviceLogs Add Lattitude varchar2(50), Longitude varchar2(50)";
+                        str = "alter table DeviceLogs Add (Lattitude varchar2(50), Longitude varchar2(50))";
                         eTime_ExecuteNonQuery(str, "");
                         str = "alter table EmployeesLeavesBalance Add LeaveEncash Number(10,2)";
                         eTime_ExecuteNonQuery(str, "");

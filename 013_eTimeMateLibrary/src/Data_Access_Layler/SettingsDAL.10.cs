@@ -734,7 +734,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 // Oracle needs upper-case names and its own types: NUMBER for int, VARCHAR2 for
                 // varchar, and DATE to hold the date-time.
-                string query = "ALTER TABLE DATACOLLECTORSERVICE  ADD ISEMPLOYEESYNC NUMBER(10,0),EMPLOYEESYNCSCHEDULEAT VARCHAR2(50),EMPLOYEESYNCLASTRUN DATE";
+                string query = "ALTER TABLE DATACOLLECTORSERVICE  ADD (ISEMPLOYEESYNC NUMBER(10,0),EMPLOYEESYNCSCHEDULEAT VARCHAR2(50),EMPLOYEESYNCLASTRUN DATE)";
                 eTime_ExecuteNonQueryWithTryCatch(query);
             }
           
