@@ -54,7 +54,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // a column already exists, without stopping the steps that follow. The same
                     // upgrade can therefore be run more than once.
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
-                    SQL = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LasLastWebESSLogintWebLogin DateTime";
+                    SQL = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
 
                     SQL = "alter table Employees ADD ActualDOJ DateTime,ActualDOB DateTime";
@@ -75,7 +75,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     SQL = "alter table Employees ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
-                    SQL = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LasLastWebESSLogintWebLogin DateTime";
+                    SQL = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
                     SQL = "Select TDSExemptionId from PRoll_TDSExemption where ExemptionName='80TTB - Interest Deduction on all kinds of deposits for Senior Citizens' and EffectiveFinancialYear=2021";
                     // The exemption row is inserted only when the lookup yields 0. A row with this
@@ -140,7 +140,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     SQL = "alter table Employees ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
-                    SQL = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LasLastWebESSLogintWebLogin DateTime";
+                    SQL = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
 
                     // These indexes have no existence check. When an index already exists, the
@@ -200,7 +200,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     #endregion
                     SQL = "alter table Employees ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
-                    SQL = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LasLastWebESSLogintWebLogin DateTime";
+                    SQL = "alter table EmployeesAudit ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
                     try
                     {
@@ -305,7 +305,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
                     SQL = "alter table EMPLOYEES ADD (LASTMOBILEAPPESSLOGIN DATE,LASTWEBESSLOGIN DATE)";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
-                    SQL = "alter table EMPLOYEESAUDIT ADD (LASTMOBILEAPPESSLOGIN DATE,LASLASTWEBESSLOGINTWEBLOGIN DATE)";
+                    SQL = "alter table EMPLOYEESAUDIT ADD (LASTMOBILEAPPESSLOGIN DATE,LASTWEBESSLOGIN DATE)";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);                    
                     SQL = "alter table MASTERSETTINGS ADD (ISSAVEUNAUTHORIZELOGS NUMBER(10,0))";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
