@@ -1750,13 +1750,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     
 
-                    // Oracle converts the text '1900-01-01' to a DATE using the session's date
-                    // format. If the conversion fails, the column stays but remains null.
+                    // TO_DATE with an explicit format turns '1900-01-01' into a DATE whatever the
+                    // session's date format.
                     try
                     {
                         sQr = "alter table MASTERSETTINGS ADD (LASTLEAVERUNON DATE)";
                         eTime_ExecuteNonQuery(sQr, "");
-                        sQr = "update MasterSettings set LastLeaveRunOn='1900-01-01'";
+                        sQr = "update MasterSettings set LastLeaveRunOn=TO_DATE('1900-01-01','YYYY-MM-DD')";
                         eTime_ExecuteNonQuery(sQr, "");
                     }
                     catch (Exception ex)

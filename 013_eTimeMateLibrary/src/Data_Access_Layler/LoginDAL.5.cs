@@ -1887,7 +1887,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(str, "");
                         str = "insert into PartnerDetails(PartnerName,PartnerEmailId,PartnerAddress,PartnerWebSite) values('','','','')";
                         eTime_ExecuteNonQuery(str, "");
-                        str = "insert into LMSUSERLOGIN(UserName,LMSPassword,FirstTimeLogin) values('','','1900-01-01')";
+                        str = "insert into LMSUSERLOGIN(UserName,LMSPassword,FirstTimeLogin) values('','',TO_DATE('1900-01-01','YYYY-MM-DD'))";
                         eTime_ExecuteNonQuery(str, "");
                     }
                     catch (Exception) { }
