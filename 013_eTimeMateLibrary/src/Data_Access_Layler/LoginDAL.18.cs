@@ -401,7 +401,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     sqlCommandText = "alter table Employees add IsZeroSection10Exemption int";
                     eTime_ExecuteNonQueryWithTryCatch(sqlCommandText, "");
 
-                    sqlCommandText = "alter table employees add AccomodationType Text(500),StayingWith Text(500),EmergencyContact1Name Text(500),EmergencyContact1Number Text(500),EmergencyContact1Relation Text(500),EmergencyContact2Name Text(500),EmergencyContact2Number Text(500),EmergencyContact2Relation Text(500)";
+                    sqlCommandText = "alter table employees add AccomodationType Memo,StayingWith Memo,EmergencyContact1Name Memo,EmergencyContact1Number Memo,EmergencyContact1Relation Memo,EmergencyContact2Name Memo,EmergencyContact2Number Memo,EmergencyContact2Relation Memo";
                     eTime_ExecuteNonQueryWithTryCatch(sqlCommandText, "");
 
                     // The table must exist before Status is added to it. Status is added in a

@@ -225,18 +225,18 @@ namespace eTimeMate_Library.Data_Access_Layler
                         strSql = "Update Employees set IsMarkAndroidWebAttendance=0";
                         eTime_ExecuteNonQuery(strSql, "");
 
-                        // ALTER COLUMN widens existing punch text columns to Text(2000). The SQL
-                        // Server branch uses varchar(4000) for the same columns.
-                        strSql = "alter table MultiShiftAttendanceLogs ALTER COLUMN ReportPunchRecords Text(2000)";
+                        // ALTER COLUMN widens existing punch text columns to Memo, as Access text caps
+                        // at 255. The SQL Server branch uses varchar(4000) for the same columns.
+                        strSql = "alter table MultiShiftAttendanceLogs ALTER COLUMN ReportPunchRecords Memo";
                         eTime_ExecuteNonQuery(strSql, "");
 
-                        strSql = "alter table MultiShiftAttendanceLogs ALTER COLUMN PunchDevicesName Text(2000)";
+                        strSql = "alter table MultiShiftAttendanceLogs ALTER COLUMN PunchDevicesName Memo";
                         eTime_ExecuteNonQuery(strSql, "");
 
-                        strSql = "alter table MultiShiftAttendanceLogs ALTER COLUMN PunchDirections Text(2000)";
+                        strSql = "alter table MultiShiftAttendanceLogs ALTER COLUMN PunchDirections Memo";
                         eTime_ExecuteNonQuery(strSql, "");
 
-                        strSql = "alter table MultiShiftAttendanceLogs ALTER COLUMN PunchRecords Text(2000)";
+                        strSql = "alter table MultiShiftAttendanceLogs ALTER COLUMN PunchRecords Memo";
                         eTime_ExecuteNonQuery(strSql, "");
                     }
                     catch { }

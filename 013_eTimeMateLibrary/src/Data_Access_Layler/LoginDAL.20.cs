@@ -105,7 +105,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strTrackLog = "alter table DeviceLogs add Temperature float, TemperatureState int";
                     eTime_ExecuteNonQueryWithTryCatch(strTrackLog, "");
 
-                    strTrackLog = "alter table UsersFP add FaceId text(500)";
+                    strTrackLog = "alter table UsersFP add FaceId memo";
                     eTime_ExecuteNonQueryWithTryCatch(strTrackLog, "");
 
                     strTrackLog = "alter table Categories add RecurringLateAbsentValue float,RecurringEarlyAbsentValue float";

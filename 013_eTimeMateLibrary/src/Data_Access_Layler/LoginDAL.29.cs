@@ -70,7 +70,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     SQL = "alter table MasterSettings Add IsSendMailActualDOJ_ActualDOB int";//Boolean                   
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
                     //Document Changes
-                    SQL = "alter table HRMS_DocumentTemplateMailHistory add MailResponse Text(300)";//String
+                    SQL = "alter table HRMS_DocumentTemplateMailHistory add MailResponse Memo";//String
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
 
                     SQL = "alter table Employees ADD LastMobileAppESSLogin DateTime,LastWebESSLogin DateTime";

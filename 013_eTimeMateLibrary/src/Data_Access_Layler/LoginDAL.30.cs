@@ -49,7 +49,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     eTime_ExecuteNonQueryWithTryCatch(sqlQuery, "");
                     sqlQuery = "alter table DataCollectorService ADD SSHHostName Text(50)";
                     eTime_ExecuteNonQueryWithTryCatch(sqlQuery, "");
-                    sqlQuery = "alter table EmployeeShift ADD IsApproved int,ApprovedBy Text(300),ApprovedDate datetime";
+                    sqlQuery = "alter table EmployeeShift ADD IsApproved int,ApprovedBy Memo,ApprovedDate datetime";
                     eTime_ExecuteNonQueryWithTryCatch(sqlQuery, "");
                     sqlQuery = "alter table EmployeesBio ADD QRCode Text(50)";
                     eTime_ExecuteNonQueryWithTryCatch(sqlQuery, "");

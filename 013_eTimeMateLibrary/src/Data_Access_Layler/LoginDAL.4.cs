@@ -196,7 +196,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                         // All four AppChangeLog value columns are NOT NULL, so any insert must
                         // supply ChangeDate, Message, ModifiedBy and IPAddress.
-                        strSQL = "create table AppChangeLog(AppChangeLogId   AUTOINCREMENT Not Null Primary key, ChangeDate DateTime not null, Message Text(400) not null, ModifiedBy Text(400) not null, IPAddress Text(400) not null)";
+                        strSQL = "create table AppChangeLog(AppChangeLogId   AUTOINCREMENT Not Null Primary key, ChangeDate DateTime not null, Message Memo not null, ModifiedBy Memo not null, IPAddress Memo not null)";
                         eTime_ExecuteNonQuery(strSQL, "");
 
                     }

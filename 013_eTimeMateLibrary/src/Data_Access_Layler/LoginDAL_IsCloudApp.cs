@@ -400,7 +400,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strSQL = "alter table PRoll_EmployeeActualDeductionSalaryHeads add IsPaidInSettlement int";
                     eTime_ExecuteNonQueryWithTryCatch(strSQL, "Query Update for SQL Sever 20.52");
                     // -----------------  MS  access -----------------
-                    strSQL = "alter table Locations Add ClutureTimeZoneName Text(500), ClutureName Text(500)";
+                    strSQL = "alter table Locations Add ClutureTimeZoneName Memo, ClutureName Memo";
                     eTime_ExecuteNonQueryWithTryCatch(strSQL, "Query Update for MS Access 20.52");
 
                     strSQL = "alter table EmployeesBio Add AIFaceId Text(100)";
