@@ -40,9 +40,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strSql = "alter table Employeesaudit add IsHRManager int,IsFinanceManager int,IsAdminManager int,IsOperationManager int"; eTime_ExecuteNonQueryWithTryCatch(strSql, "");
                     strSql = "alter table Employees add ExitPolicyId int"; eTime_ExecuteNonQueryWithTryCatch(strSql, "");
                     strSql = "alter table Employeesaudit add ExitPolicyId int"; eTime_ExecuteNonQueryWithTryCatch(strSql, "");
-                    // ApplicationURL is declared int here. Whatever type this column ends up with
-                    // is fixed by this line.
-                    strSql = "alter table MasterSettings add ApplicationURL int"; eTime_ExecuteNonQueryWithTryCatch(strSql, "");
+                    // ApplicationURL is declared memo here, as in the 10.9 to 10.10 step, so the
+                    // URL text fits whichever step adds the column.
+                    strSql = "alter table MasterSettings add ApplicationURL memo"; eTime_ExecuteNonQueryWithTryCatch(strSql, "");
                     strSql = "alter table Categories add RecurringLateAbsentValue float,RecurringEarlyAbsentValue float"; eTime_ExecuteNonQueryWithTryCatch(strSql, "");
                     // The same Categories columns are added again in the 10.12 to 10.13 step.
                     // Whichever step runs first creates them, and the later ALTER is absorbed by
