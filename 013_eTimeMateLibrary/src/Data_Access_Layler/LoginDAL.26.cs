@@ -370,7 +370,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 	[Category] [varchar](100) NULL,
 	[isVisibleMobile] [int] NULL,
 	[SubCategory] [varchar](100) NULL,
-	[icon] [varchar](100) NULL
+	[icon] [varchar](100) NULL,
+	[ModuleName] [varchar](100) NULL
 ) ON [PRIMARY];
 
 SET IDENTITY_INSERT [dbo].[MobileMenu] ON;
