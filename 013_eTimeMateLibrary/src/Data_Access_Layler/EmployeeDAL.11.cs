@@ -67,10 +67,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objEmployee.IsRecieveNotification = objDataRow["IsRecieveNotification"] != DBNull.Value ? Convert.ToInt16(objDataRow["IsRecieveNotification"]) : 0;
                 objEmployee.ReportTo = objDataRow["ReportTo"] == DBNull.Value ? ",0," : Convert.ToString(objDataRow["ReportTo"]);
                 objEmployee.Designation = objDataRow["Designation"].ToString();
-                objEmployee.DOB = Convert.ToDateTime(objDataRow["DOB"]).ToString("yyyy-MM-dd");
-                objEmployee.DOC = Convert.ToDateTime(objDataRow["DOC"]).ToString("yyyy-MM-dd");
-                objEmployee.DOJ = Convert.ToDateTime(objDataRow["DOJ"]).ToString("yyyy-MM-dd");
-                objEmployee.DOR = Convert.ToDateTime(objDataRow["DOR"]).ToString("yyyy-MM-dd");
+                objEmployee.DOB = objDataRow["DOB"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataRow["DOB"]).ToString("yyyy-MM-dd");
+                objEmployee.DOC = objDataRow["DOC"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataRow["DOC"]).ToString("yyyy-MM-dd");
+                objEmployee.DOJ = objDataRow["DOJ"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataRow["DOJ"]).ToString("yyyy-MM-dd");
+                objEmployee.DOR = objDataRow["DOR"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(objDataRow["DOR"]).ToString("yyyy-MM-dd");
                 objEmployee.Email = objDataRow["Email"] == DBNull.Value ? "" : objDataRow["Email"].ToString();
                 objEmployee.StaffCode = objDataRow["EmployeeCode"] == DBNull.Value ? "" : objDataRow["EmployeeCode"].ToString();
                 objEmployee.LoginName = objDataRow["LoginName"] == DBNull.Value ? "" : objDataRow["LoginName"].ToString();
@@ -291,8 +291,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objEmployee.CompanyFName = objDataRow["CompanyFName"].ToString();
                 objEmployee.CompanySName = objDataRow["CompanySName"].ToString();
                 objEmployee.DepartmentSName = objDataRow["DepartmentSName"].ToString();
-                objEmployee.DOJ = Convert.ToDateTime(objDataRow["DOJ"]).ToString("yyyy-MM-dd");
-                objEmployee.DOR = Convert.ToDateTime(objDataRow["DOR"]).ToString("yyyy-MM-dd");
+                objEmployee.DOJ = objDataRow["DOJ"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataRow["DOJ"]).ToString("yyyy-MM-dd");
+                objEmployee.DOR = objDataRow["DOR"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(objDataRow["DOR"]).ToString("yyyy-MM-dd");
             }
             objDataTable.Dispose();
             return objEmployee;
