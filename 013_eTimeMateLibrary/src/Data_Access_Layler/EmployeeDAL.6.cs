@@ -81,8 +81,8 @@ namespace eTimeMate_Library.Data_Access_Layler
            }
            if (IsEmpBlow18)
            {
-               int iAge = CommonFunction.DateDiff_int(DateInterval.Year, dt.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
-               if (iAge <= 18)
+               int iAge = DateTime.Now.Year - dt.Year - (dt.Date > DateTime.Now.Date.AddYears(-(DateTime.Now.Year - dt.Year)) ? 1 : 0);
+               if (iAge < 18)
                {
                    return "Employee is below 18 for EmployeeCode-" + EmployeeCode;
                }             
