@@ -436,12 +436,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     else 
                     {
-                         sqlIns = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Grade,Nomenee1,EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB,Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,ShiftType,RecordStatus,StringCode,NumericCode,UIDNo,PANNo,VoterIdNo,HolidayGroup,Location,ShiftGroupId,LastModifiedBy,LastUpdatedOn,BiometricCardNumber)" +
+                         sqlIns = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Grade,Nomenee1,EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB,Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,ShiftType,RecordStatus,StringCode,NumericCode,UIDNo,PANNo,VoterIdNo,HolidayGroup,Location,ShiftGroupId,LastModifiedBy,LastUpdatedOn,BiometricCardNumber,LoginPassword)" +
                        " Values(''," + DepartmentId.ToString() + "," + CompanyId.ToString() + "," + CategoryId.ToString() + ",'" + EscapeSqlText(objHashtable["Status"].ToString()) + "',''," +
                        "'" + EscapeSqlText(objHashtable["DOC"].ToString()) + "','" + Grade.ToString() + "','','" + EscapeSqlText(objHashtable["EmployeeCodeInDevice"].ToString()) + "','" + EscapeSqlText(objHashtable["DOR"].ToString()) + "','" + EscapeSqlText(objHashtable["DOJ"].ToString()) + "','" + EscapeSqlText(objHashtable["Gender"].ToString()) + "','','',''," +
                        "'" + EscapeSqlText(objHashtable["EmployeeName"].ToString()) + "','','" + Designation.ToString() + "',#" + EscapeSqlText(objHashtable["DOB"].ToString()) + "#,'" + Team.ToString() + "','" + EscapeSqlText(objHashtable["EmployeeCode"].ToString()) + "','" + EmployementType.ToString() + "','',0,0,-1," +
                        "'Single Shift in a Day','1','" + EscapeSqlText(EmployeeCodeString) + "','" + EscapeSqlText(EmployeeCodeNumeric) + "','" + EscapeSqlText(objHashtable["UIDNo"].ToString()) + "','" + EscapeSqlText(objHashtable["PANNo"].ToString()) + "','" + EscapeSqlText(objHashtable["VoterIdNo"].ToString()) + "'," + HolidayGroup1.ToString() + ",'" + Location2 + "'," +
-                       ShiftGroupId1.ToString() + ",'" + EscapeSqlText(objHashtable["LastModifiedBy"].ToString()) + "','" + EscapeSqlText(objHashtable["LastUpdatedOn"].ToString()) + "','" + EscapeSqlText(cardno) + "')";
+                       ShiftGroupId1.ToString() + ",'" + EscapeSqlText(objHashtable["LastModifiedBy"].ToString()) + "','" + EscapeSqlText(objHashtable["LastUpdatedOn"].ToString()) + "','" + EscapeSqlText(cardno) + "','" + EscapeSqlText(objHashtable["LoginPassword"].ToString()) + "')";
 
                     }
                    }
