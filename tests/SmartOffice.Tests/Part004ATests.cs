@@ -279,10 +279,13 @@ public class Part004ATests
         string code = SiteFixture.UniqueName("X");
         int emp = Employee(code);
         Sql("update Employees set Designation=0, EmployementType=0, Grade=0, Team=0 where EmployeeId=@p0", emp);   // the export looks each one up
+        string bare = SiteFixture.UniqueName("X");
+        Employee(bare);   // no designation
         using (var b = Admin())
         {
             var details = b.Get("ExportEmployeeDetails.aspx?ActionName=ExportEmployeeDetails&Status=Working");
             Assert.Contains(code, details.Html);
+            Assert.Contains(bare, details.Html);
             Assert.Contains(code, b.Get("ExportEmployeeDetails.aspx?ActionName=ExportEmployeeOtherDetails").Html);
             Assert.Contains(code, b.Get("ExportEmployeeLoginDetails.aspx").Html);
         }
