@@ -157,7 +157,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 if (DatabaseGlobal.DatabaseType == "Oracle")
                 {
-                    RFIDQuery = "SELECT top 1 CardNumber FROM EmployeesBio  where  EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice) + "' and CardNumber is not null and CardNumber<>''";
+                    RFIDQuery = "SELECT CardNumber FROM EmployeesBio  where  EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice) + "' and CardNumber is not null and ROWNUM = 1";
                 }
 
                 RFID = eTime_ExecuteScalarStr(RFIDQuery);
@@ -665,6 +665,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 using (MySqlConnection conn = new MySqlConnection(cnString))
                 {
                     conn.Open();
+                    // Backslash is kept as a plain character, so doubled quotes alone delimit the literals.
+                    using (MySqlCommand cmdMode = new MySqlCommand("SET SESSION sql_mode = CONCAT(@@SESSION.sql_mode, IF(@@SESSION.sql_mode = '', '', ','), 'NO_BACKSLASH_ESCAPES')", conn))
+                    {
+                        cmdMode.ExecuteNonQuery();
+                    }
 
                     using (MySqlCommand cmd1 = new MySqlCommand(Select, conn))
                     {
