@@ -395,6 +395,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 using (MySqlConnection conn = new MySqlConnection(DBConnectionString))
                 {
                     conn.Open();
+                    // Backslash is kept as a plain character, so doubled quotes alone delimit the literals.
+                    using (MySqlCommand cmdMode = new MySqlCommand("SET SESSION sql_mode = CONCAT(@@SESSION.sql_mode, IF(@@SESSION.sql_mode = '', '', ','), 'NO_BACKSLASH_ESCAPES')", conn))
+                    {
+                        cmdMode.ExecuteNonQuery();
+                    }
                     using (MySqlCommand cmd = new MySqlCommand(DeleteQry, conn))
                     {
                         var TEST = cmd.ExecuteScalar();

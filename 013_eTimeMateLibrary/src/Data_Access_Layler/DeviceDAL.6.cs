@@ -327,6 +327,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                     try
                     {
                         OleDbConnectionnew.Open();
+                        // Backslash is kept as a plain character, so doubled quotes alone delimit the literals.
+                        using (MySqlCommand cmdMode = new MySqlCommand("SET SESSION sql_mode = CONCAT(@@SESSION.sql_mode, IF(@@SESSION.sql_mode = '', '', ','), 'NO_BACKSLASH_ESCAPES')", OleDbConnectionnew))
+                        {
+                            cmdMode.ExecuteNonQuery();
+                        }
                         Object objectExists = 0;
                         using (MySqlCommand OleDbCommandnew = new MySqlCommand(select, OleDbConnectionnew))
                         {
