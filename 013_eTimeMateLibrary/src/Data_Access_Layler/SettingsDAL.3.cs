@@ -426,7 +426,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             EditorDocumentTemplate edt = new EditorDocumentTemplate();
 
-            string query = "select * from proll_PayslipTemplate where PayslipTemplateName='" + PayslipTemplateName + "'";
+            string query = "select * from proll_PayslipTemplate where PayslipTemplateName='" + PayslipTemplateName?.Replace("'", "''") + "'";
             DataTable dt = eTime_ReturnDataTable(query);
             if (dt.Rows.Count > 0)
             {
@@ -444,13 +444,13 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public string GetDocumentTemplateType(string DocumentTemplateName)
         {
-            var cmd = "Select DocumentTemplateType from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName + "'";
+            var cmd = "Select DocumentTemplateType from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName?.Replace("'", "''") + "'";
             return (eTime_ExecuteScalarStr(cmd));
         }
 
         public string GetDocumentTemplateMailHeader(string DocumentTemplateName)
         {
-            var cmd = "Select DocumentTemplateMailHeader from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName + "'";
+            var cmd = "Select DocumentTemplateMailHeader from HRMS_DocumentTemplate where DocumentTemplateName='" + DocumentTemplateName?.Replace("'", "''") + "'";
             return (eTime_ExecuteScalarStr(cmd));
         }
 
@@ -491,7 +491,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public void DeletePayslipTemplate(string PayslipTemplateName)
         {
-            var cmd = "Delete from Proll_PayslipTemplate where PayslipTemplateName='" + PayslipTemplateName + "'";
+            var cmd = "Delete from Proll_PayslipTemplate where PayslipTemplateName='" + PayslipTemplateName?.Replace("'", "''") + "'";
             eTime_ExecuteNonQuery(cmd);
         }
 
@@ -565,7 +565,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public bool IsSetAsFavourite(string ScreenName, string ActionMethod, string ControllerName)
         {
-            var cmd = "Select 1 from  MyFavoriteMenus where ScreenName='" + ScreenName + "' and ActionMethod='" + ActionMethod + "' and ControllerName='" + ControllerName + "'";
+            var cmd = "Select 1 from  MyFavoriteMenus where ScreenName='" + ScreenName?.Replace("'", "''") + "' and ActionMethod='" + ActionMethod?.Replace("'", "''") + "' and ControllerName='" + ControllerName?.Replace("'", "''") + "'";
 
             return eTime_ExecuteScalarbool(cmd);
         }
