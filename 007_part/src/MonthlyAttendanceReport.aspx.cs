@@ -1349,7 +1349,7 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
         objWorkDurationRow["Day" + i + "LateBy"] = Convert.ToString(objAttendanceLogsDataRow["LateGoingInHHMM"]);
         objWorkDurationRow["Day" + i + "EarlyBy"] = Convert.ToString(objAttendanceLogsDataRow["EarlyComingInHHMM"]);
         objWorkDurationRow["Day" + i + "OT"] = Convert.ToString(objAttendanceLogsDataRow["OverTimeHHMM"]);
-        objWorkDurationRow["Day" + i + "OTHrs"] = Math.Round(Convert.ToInt32(objAttendanceLogsDataRow["OverTime"]) / 60.0, 2).ToString();
+        objWorkDurationRow["Day" + i + "OTHrs"] = Math.Round((objAttendanceLogsDataRow["OverTime"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime"])) / 60.0, 2).ToString();
 
         objWorkDurationRow["Day" + i + "Shift"] = objAttendanceLogsDataRow["ShiftCode"].ToString();
         objWorkDurationRow["Day" + i + "P1Status"] = objAttendanceLogsDataRow["P1Status"].ToString();
@@ -1368,8 +1368,8 @@ public partial class Reports_MonthlyAttendanceReport : System.Web.UI.Page
         objWorkDurationRow["Day" + i + "LateGoingBy"] = "00:00";
         objWorkDurationRow["Day" + i + "Present"] = Convert.ToDouble(objAttendanceLogsDataRow["Present"]);
         objWorkDurationRow["Day" + i + "Absent"] = Convert.ToDouble(objAttendanceLogsDataRow["Absent"]);
-        objWorkDurationRow["Day" + i + "OT1"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime1"]));
-        objWorkDurationRow["Day" + i + "OT2"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime2"]));
+        objWorkDurationRow["Day" + i + "OT1"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime1"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime1"]));
+        objWorkDurationRow["Day" + i + "OT2"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime2"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime2"]));
         objWorkDurationRow["Day" + i + "BreakDuration"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["BreakHourDuration"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["BreakHourDuration"]));
 
         #region "LowDuration"

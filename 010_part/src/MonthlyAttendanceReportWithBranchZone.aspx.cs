@@ -631,8 +631,8 @@ public partial class Reports_MonthlyAttendanceReportWithBranchZone : System.Web.
 
             objWorkDurationRow["Day" + i + "LateBy"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["LateBy"]));
             objWorkDurationRow["Day" + i + "EarlyBy"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["EarlyBy"]));
-            objWorkDurationRow["Day" + i + "OT"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime"]));
-            objWorkDurationRow["Day" + i + "OTHrs"] = Math.Round(Convert.ToDouble(Convert.ToInt32(objAttendanceLogsDataRow["OverTime"]) / 60.0), 2).ToString();
+            objWorkDurationRow["Day" + i + "OT"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime"]));
+            objWorkDurationRow["Day" + i + "OTHrs"] = Math.Round(Convert.ToDouble((objAttendanceLogsDataRow["OverTime"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime"])) / 60.0), 2).ToString();
             objWorkDurationRow["Day" + i + "Shift"] = objAttendanceLogsDataRow["ShiftCode"].ToString();
             objWorkDurationRow["Day" + i + "P1Status"] = objAttendanceLogsDataRow["P1Status"].ToString();
             objWorkDurationRow["Day" + i + "P2Status"] = objAttendanceLogsDataRow["P2Status"].ToString();
@@ -642,8 +642,8 @@ public partial class Reports_MonthlyAttendanceReportWithBranchZone : System.Web.
             objWorkDurationRow["Day" + i + "Present"] = Convert.ToDouble(objAttendanceLogsDataRow["Present"]);
             objWorkDurationRow["Day" + i + "Absent"] = Convert.ToDouble(objAttendanceLogsDataRow["Absent"]);
 
-            objWorkDurationRow["Day" + i + "OT1"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime1"]));
-            objWorkDurationRow["Day" + i + "OT2"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime2"]));
+            objWorkDurationRow["Day" + i + "OT1"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime1"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime1"]));
+            objWorkDurationRow["Day" + i + "OT2"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime2"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime2"]));
             if (Convert.ToInt32(objAttendanceLogsDataRow["Duration"]) > 0)
             {
                 int EarlyComingBy = 0;

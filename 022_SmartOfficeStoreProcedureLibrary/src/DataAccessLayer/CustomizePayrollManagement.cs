@@ -625,7 +625,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 objWorkDurationRow["Day" + DayName + "LateBy"] = Convert.ToString(objAttendanceLogsDataRow["LateGoingInHHMM"]);
                 objWorkDurationRow["Day" + DayName + "EarlyBy"] = Convert.ToString(objAttendanceLogsDataRow["EarlyComingInHHMM"]);
                 objWorkDurationRow["Day" + DayName + "OT"] = Convert.ToString(objAttendanceLogsDataRow["OverTimeHHMM"]);
-                objWorkDurationRow["Day" + DayName + "OTHrs"] = Math.Round(Convert.ToDouble(Convert.ToInt32(objAttendanceLogsDataRow["OverTime"]) / 60), 2).ToString();
+                objWorkDurationRow["Day" + DayName + "OTHrs"] = Math.Round(Convert.ToDouble((objAttendanceLogsDataRow["OverTime"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime"])) / 60), 2).ToString();
                 objWorkDurationRow["Day" + DayName + "Shift"] = objAttendanceLogsDataRow["ShiftCode"].ToString();
                 objWorkDurationRow["Day" + DayName + "P1Status"] = objAttendanceLogsDataRow["P1Status"].ToString();
                 objWorkDurationRow["Day" + DayName + "P2Status"] = objAttendanceLogsDataRow["P2Status"].ToString();
@@ -641,8 +641,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 objWorkDurationRow["Day" + DayName + "LateGoingBy"] = "00:00";
                 objWorkDurationRow["Day" + DayName + "Present"] = Convert.ToDouble(objAttendanceLogsDataRow["Present"]);
                 objWorkDurationRow["Day" + DayName + "Absent"] = Convert.ToDouble(objAttendanceLogsDataRow["Absent"]);
-                objWorkDurationRow["Day" + DayName + "OT1"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime1"]) + Convert.ToInt32(objAttendanceLogsDataRow["OverTime3"]));
-                objWorkDurationRow["Day" + DayName + "OT2"] = ConvertMinuteToProperFormat(Convert.ToInt32(objAttendanceLogsDataRow["OverTime2"]));
+                objWorkDurationRow["Day" + DayName + "OT1"] = ConvertMinuteToProperFormat((objAttendanceLogsDataRow["OverTime1"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime1"])) + (objAttendanceLogsDataRow["OverTime3"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime3"])));
+                objWorkDurationRow["Day" + DayName + "OT2"] = ConvertMinuteToProperFormat(objAttendanceLogsDataRow["OverTime2"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime2"]));
 
                 if (Convert.ToInt32(objAttendanceLogsDataRow["Duration"]) > 0)
                 {
