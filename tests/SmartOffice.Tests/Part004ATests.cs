@@ -148,6 +148,9 @@ public class Part004ATests
             var saved = b.Post(shift, "Schedule=rbtn_ShiftScheduleStatic", "txt_ShiftName=" + n, "txt_ShiftCode=" + n.Substring(n.Length - 6), "drp_Company=" + Option(shift, "drp_Company", "Default"), "dtp_BeginTime=09:00", "Dtp_EndTime=18:00", "btn_Save=Save");
             Assert.True(saved.Html.Contains("CloseAndRebind();"), Alerts(saved));
             Assert.Equal("09:00", Convert.ToDateTime(Sql("select BeginTime from Shifts where ShiftName=@p0", n)).ToString("HH:mm"));
+            var withBreak = b.Get("AddEditshiftDetails.aspx?ShiftId=0");   // a break does not skip the duplicate name check
+            Assert.Contains("Shift Name is already exists", Alerts(b.Post(withBreak, "Schedule=rbtn_ShiftScheduleStatic", "txt_ShiftName=" + n, "txt_ShiftCode=b" + n.Substring(n.Length - 5), "drp_Company=" + Option(withBreak, "drp_Company", "Default"),
+                "dtp_BeginTime=09:00", "Dtp_EndTime=18:00", "chk_IsBreak1=on", "dtp_Break1BeginTime=13:00", "dtp_Break1EndTime=13:30", "btn_Save=Save")));
         }
     }
 
