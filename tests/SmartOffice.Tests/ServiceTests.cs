@@ -252,7 +252,8 @@ public class ServiceTests : IDisposable
             var message = smtp.Received.First(m => m.To.Contains(mail));
             Assert.Contains("Subject: Absent on " + DateTime.Today.AddDays(-1).ToString("dd-MMM-yyyy"), message.Data);
             Assert.Contains("Dear Absent " + tag, message.Data);
-            Assert.Equal(DateTime.Today, Convert.ToDateTime(Scalar<object>("select SendMailAbsentLastRun from DataCollectorService")).Date);
+            // the last day mailed (yesterday), so the next run starts today
+            Assert.Equal(DateTime.Today.AddDays(-1), Convert.ToDateTime(Scalar<object>("select SendMailAbsentLastRun from DataCollectorService")).Date);
         }
     }
 
