@@ -146,6 +146,8 @@ public class ServiceTests : IDisposable
                 Assert.Equal("OK", PostHdata(port, serial, "realtime_glog", body));
 
                 Assert.Equal(1, Scalar<int>("select count(*) from DeviceLogs_" + logDate.ToString("M_yyyy") + " where UserId=@p0 and LogDate=@p1 and DeviceId=@p2", pin, logDate, deviceId));
+                // io_mode 0: an "in" punch
+                Assert.Equal("in", Scalar<string>("select Direction from DeviceLogs_" + logDate.ToString("M_yyyy") + " where UserId=@p0 and LogDate=@p1 and DeviceId=@p2", pin, logDate, deviceId));
             }
             finally
             {
