@@ -244,14 +244,13 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     try
                     {
-                        // The message text and the number are inserted without URL-encoding. "##"
-                        // in the template becomes "&" after all substitutions, so "##" typed
-                        // inside a message also turns into "&".
+                        // The message text is URL-encoded; the number is inserted as it is. "##"
+                        // in the template becomes "&" after all substitutions.
                         string sendMessageAddress = objSMSSettings.SMSURL.Replace("$$UserName$$", objSMSSettings.UserName)
                        .Replace("$$Password$$", Password)
                        .Replace("$$SenderId$$", objSMSSettings.SenderId)
                        .Replace("$$MobileNumber$$", num)
-                       .Replace("$$MessageText$$", currentMessageText)
+                       .Replace("$$MessageText$$", Uri.EscapeDataString(currentMessageText))
                         .Replace("##", "&");
                         string IsSuccess = "1";
                         WriteLogFile("SendMessageAddress-->" + (string.IsNullOrEmpty(Password) ? sendMessageAddress : sendMessageAddress.Replace(Password, "****")), CloudAccountName, "");
