@@ -310,7 +310,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             // A network or gateway error becomes the returned response, so it is
                             // logged as that message's status. Such a failure writes no send-flag
-                            // row. ISSuccess is not changed, so it can still read 1.
+                            // row. ISSuccess is set to 0.
+                            ISSuccess = 0;
                             response = ex1.Message;
                         }
                         catch (Exception ex2)
