@@ -244,7 +244,7 @@ string NotifierMailIds = "")
 
                                 if (totalLeaveTaken > maxTakePerMonth)
                                 {
-                                     return Json(new {Succeeded = true, Message = "you cannot avail this leave type due to max take Limit." });
+                                     return Json(new {Succeeded = false, Message = "you cannot avail this leave type due to max take Limit." });
                                 }
                             }
 
