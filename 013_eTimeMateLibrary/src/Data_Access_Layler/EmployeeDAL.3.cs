@@ -416,7 +416,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (LeaveCreditFromDate.Contains("3000"))
                     {
                         string Temp = "";
-                        Temp = Convert.ToDateTime(DOJ).ToString("yyyy-MM") + "-" + objMasterDetail.LeaveCreditDay.ToString();
+                        Temp = Convert.ToDateTime(DOJ).ToString("yyyy-MM") + "-" + Math.Min(objMasterDetail.LeaveCreditDay, DateTime.DaysInMonth(Convert.ToDateTime(DOJ).Year, Convert.ToDateTime(DOJ).Month)).ToString();
 
                         string SQL1 = "Update Employees set  LeaveCreditFromDate='" + Temp + "' where EmployeeId=" + EmployeeId;
                         eTime_ExecuteNonQuery(SQL1);

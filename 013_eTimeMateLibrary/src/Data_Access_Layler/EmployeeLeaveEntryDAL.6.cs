@@ -174,11 +174,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     if (drEmpLCH != null)
                                     {
                                         NewCreditedDate = Convert.ToDateTime(drEmpLCH["AutoAllotedOn"]);
-                                        CreditedCycle = Convert.ToDateTime(NewCreditedDate.ToString("yyyy-MM") + "-" + intLeaveCreditDay.ToString());
+                                        CreditedCycle = Convert.ToDateTime(NewCreditedDate.ToString("yyyy-MM") + "-" + Math.Min(intLeaveCreditDay, DateTime.DaysInMonth(NewCreditedDate.Year, NewCreditedDate.Month)).ToString());
                                         if (drLeaveTypes["AllotmentType"].ToString() == "Yearly")
                                         {
                                             int intFinYear = drEmpLCH["LeaveAutoAllotYear"] == DBNull.Value ? DateTime.Now.Year : Convert.ToInt16(drEmpLCH["LeaveAutoAllotYear"]);
-                                            CreditedCycle = Convert.ToDateTime(intFinYear + "-" + AttendanceYearStartOn.Month + "-" + intLeaveCreditDay);
+                                            CreditedCycle = Convert.ToDateTime(intFinYear + "-" + AttendanceYearStartOn.Month + "-" + Math.Min(intLeaveCreditDay, DateTime.DaysInMonth(intFinYear, AttendanceYearStartOn.Month)));
                                         }
                                         // A cycle still in year 3000 is the missing-date sentinel,
                                         // so it is replaced by the employee's allocation date.
