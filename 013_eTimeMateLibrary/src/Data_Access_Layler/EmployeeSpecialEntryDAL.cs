@@ -360,7 +360,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             var attTableName = "attendancelogs_" + AttendanceDate.ToString("M_yyyy");
 
-              string SqlCommandText ="Update " +attTableName +" set Remarks=' ' where EmployeeId=" + EmployeeId;
+              string SqlCommandText ="Update " +attTableName +" set Remarks=' ' where EmployeeId=" + EmployeeId + " and AttendanceDate='" + AttendanceDate.ToString("yyyy-MM-dd") + "'";
                eTime_ExecuteNonQueryWithTryCatch(SqlCommandText, "");
         }
         public EmployeeSpecialEntry GetEmployeeSpecialEntryDetails(long EmployeeSpecialEntryId)
