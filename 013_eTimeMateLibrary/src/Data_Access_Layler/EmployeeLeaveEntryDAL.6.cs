@@ -704,9 +704,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                                             }
 
                                             // Here both the credit date and the cycle are recorded
-                                            // as the cycle's month and day in the current year.
-                                            CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId.ToString(), Math.Round(TotalLeavesAllowedYearly, 2), DateTime.Now.Year.ToString(), DateTime.Now.Year + "-" + CreditedCycle.ToString("MM-dd"), DateTime.Now.Year + "-" + CreditedCycle.ToString("MM-dd"), AccountName, IsCheckforPreviousYear);
-                                            strSql = "Update LeaveTypes set LastLeaveCreditedOn=#" + DateTime.Now.Year + "-" + CreditedCycle.ToString("MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
+                                            // as the cycle's own date, so a caught-up cycle of an
+                                            // earlier year keeps its year.
+                                            CreditEmployeeLeaveBalanceByEmployeeId(EmployeeId, LeaveTypeId.ToString(), Math.Round(TotalLeavesAllowedYearly, 2), DateTime.Now.Year.ToString(), CreditedCycle.ToString("yyyy-MM-dd"), CreditedCycle.ToString("yyyy-MM-dd"), AccountName, IsCheckforPreviousYear);
+                                            strSql = "Update LeaveTypes set LastLeaveCreditedOn=#" + CreditedCycle.ToString("yyyy-MM-dd") + "# where LeaveTypeId=" + LeaveTypeId;
                                             eTime_ExecuteNonQuery(strSql, AccountName);
 
 
