@@ -322,6 +322,18 @@ public class Part006Tests
             Assert.Contains("Employee " + code + " is not exists", unknown);
         }
         Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries e join Employees m on m.EmployeeId=e.EmployeeId where m.EmployeeCode=@p0", code)));
+
+        // The contact number column is not the approver.
+        string known = SiteFixture.UniqueName("LvI");
+        int emp = Employee(known);
+        Sql("insert into EmployeesLeavesBalance(EmployeeId, LeaveTypeId, LeaveYear, LeaveBalance) values(@p0, 3, 2031, 5)", emp);
+        using (var b = Admin())
+        {
+            const string header = "EmployeeCode,LeaveStatus,LeaveTypeCode,FromDate,ToDate,IsApproved,ContactNumber,Remarks,Session,IsAutoDeduct\n";
+            string done = Alerts(b.PostFile(b.Get("ImportEmployeeLeaveEntries.aspx"), "fleup_Path", "leaves.csv", Csv(header + known + ",1,CL,2031-03-05,2031-03-05,true,98765,r,All,false\n"), "btn_Import=Import"));
+            Assert.Contains("Total 1 Leaves Imported Successfully", done);
+        }
+        Assert.NotEqual("98765", Convert.ToString(Sql("select ApprovedBy from EmployeeLeaveEntries where EmployeeId=@p0", emp)));
     }
 
     [Fact]
