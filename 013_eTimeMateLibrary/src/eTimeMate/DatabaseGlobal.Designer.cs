@@ -332,7 +332,7 @@ namespace eTimeMate
 
             using (SqlConnection con = ConnctToDBSQLClientWeb(AccountName, true))
             {
-                if (FilterExpression != "" && cmdText.Contains("where") && !(FilterExpression.ToLower().Trim().StartsWith("order by ")))
+                if (FilterExpression != "" && cmdText.IndexOf("where", StringComparison.OrdinalIgnoreCase) >= 0 && !(FilterExpression.ToLower().Trim().StartsWith("order by ")))
                     cmdText = cmdText + " and " + FilterExpression;
                 else if (FilterExpression != "" && cmdText.Contains("where") && (FilterExpression.ToLower().Trim().StartsWith("order by ")))
                     cmdText = cmdText + FilterExpression;
@@ -456,7 +456,7 @@ namespace eTimeMate
         {
             using (SqlConnection con = ConnctToDBSQLClientWeb(AccountName, true))
             {
-                if (FilterExpression != "" && cmdText.Contains("where") && !(FilterExpression.ToLower().Trim().StartsWith("order by ")))
+                if (FilterExpression != "" && cmdText.IndexOf("where", StringComparison.OrdinalIgnoreCase) >= 0 && !(FilterExpression.ToLower().Trim().StartsWith("order by ")))
                     cmdText = cmdText + " and " + FilterExpression;
                 else if (FilterExpression != "" && cmdText.Contains("where") && (FilterExpression.ToLower().Trim().StartsWith("order by ")))
                     cmdText = cmdText + FilterExpression;

@@ -759,7 +759,7 @@ namespace eTimeMate
                 ConnctToDB();
             }
 
-            if (FilterExpression != "" && (cmdText.Contains("where") && FilterExpression.ToLower().Trim().StartsWith("order by ") == false))
+            if (FilterExpression != "" && (cmdText.IndexOf("where", StringComparison.OrdinalIgnoreCase) >= 0 && FilterExpression.ToLower().Trim().StartsWith("order by ") == false))
             {
                 cmdText += " and " + FilterExpression;
             }
@@ -841,7 +841,7 @@ namespace eTimeMate
                 ConnctToDB();
             }
 
-            if (FilterExpression != "" && (cmdText.Contains("where") && FilterExpression.ToLower().Trim().StartsWith("order by ") == false))
+            if (FilterExpression != "" && (cmdText.IndexOf("where", StringComparison.OrdinalIgnoreCase) >= 0 && FilterExpression.ToLower().Trim().StartsWith("order by ") == false))
             {
                 cmdText += " and " + FilterExpression;
             }

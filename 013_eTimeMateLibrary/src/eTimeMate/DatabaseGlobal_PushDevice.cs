@@ -343,7 +343,7 @@ namespace eTimeMate
             {
                 ConnctToDB();
             }
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.IndexOf("where", StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
@@ -364,7 +364,7 @@ namespace eTimeMate
             {
                 ConnctToDB();
             }
-            if (FilterExpression != "" && cmdText.Contains("where"))
+            if (FilterExpression != "" && cmdText.IndexOf("where", StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 cmdText = cmdText + " and " + FilterExpression;
             }
