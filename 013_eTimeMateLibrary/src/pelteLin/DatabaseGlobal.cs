@@ -232,7 +232,7 @@ namespace eTimeMate
         protected async Task<int> eTime_ExecuteScalarInt_MultiDomain_CloudAsync(String cmdText)
         {
             object objReturnValue = await eTime_ExecuteScalar_MultiDomain_CloudAsync(cmdText);
-            if (objReturnValue == null)
+            if (objReturnValue == null || objReturnValue == DBNull.Value)
                 return 0;
             return Convert.ToInt32(objReturnValue);
         }
@@ -243,7 +243,7 @@ namespace eTimeMate
         protected async Task<bool> eTime_ExecuteScalarBool_MultiDomain_CloudAsync(String cmdText)
         {
             object objReturnValue = await eTime_ExecuteScalar_MultiDomain_CloudAsync(cmdText);
-            if (objReturnValue == null)
+            if (objReturnValue == null || objReturnValue == DBNull.Value)
                 return false;
             return Convert.ToBoolean(objReturnValue);
         }
@@ -265,7 +265,7 @@ namespace eTimeMate
         protected async Task<DateTime> eTime_ExecuteScalarDateTime_MultiDomain_CloudAsync(String cmdText)
         {
             object objReturnValue = await eTime_ExecuteScalar_MultiDomain_CloudAsync(cmdText);
-            if (objReturnValue == null)
+            if (objReturnValue == null || objReturnValue == DBNull.Value)
                 return Convert.ToDateTime("1900-01-01");
             return Convert.ToDateTime(objReturnValue);
         }
@@ -716,7 +716,7 @@ namespace eTimeMate
                 decimal returnValue;
                 object objReturnVale = eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).Result;
 
-                if (objReturnVale == null)
+                if (objReturnVale == null || objReturnVale == DBNull.Value)
                 {
                     returnValue = 0;
                 }
@@ -739,7 +739,7 @@ namespace eTimeMate
                 bool returnValue;
                 object objReturnValue = eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).Result;
 
-                if (objReturnValue == null)
+                if (objReturnValue == null || objReturnValue == DBNull.Value)
                 {
                     returnValue = false;
                 }
@@ -762,7 +762,7 @@ namespace eTimeMate
                 bool returnValue;
                 object objReturnValue = eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).Result;
 
-                if (objReturnValue == null)
+                if (objReturnValue == null || objReturnValue == DBNull.Value)
                 {
                     returnValue = false;
                 }
@@ -785,7 +785,7 @@ namespace eTimeMate
                 double returnValue;
                 object objReturnValue = eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).Result;
 
-                if (objReturnValue == null)
+                if (objReturnValue == null || objReturnValue == DBNull.Value)
                 {
                     returnValue = 0;
                 }
@@ -808,7 +808,7 @@ namespace eTimeMate
                 DateTime returnValue;
                 object objReturnValue = eTime_ExecuteScalar_CloudAsync(cmdText, AccountName).Result;
 
-                if (objReturnValue == null)
+                if (objReturnValue == null || objReturnValue == DBNull.Value)
                 {
                     returnValue = Convert.ToDateTime("1900-01-01");
                 }
