@@ -436,12 +436,13 @@ namespace eTimeMate
         /// </summary>
         public async Task eTime_ExecuteNonQuery_CloudAsync(String cmdText, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -466,12 +467,13 @@ namespace eTimeMate
         /// </summary>
         public async Task<DataTable> eTime_ExecuteSelectQuery_CloudAsync(String cmdText, List<System.Data.SqlClient.SqlParameter> parameters, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             return await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -509,12 +511,13 @@ namespace eTimeMate
         /// </summary>
         public async Task eTime_ExecuteNonQueryWithTryCatch_CloudAsync(String cmdText, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -543,12 +546,13 @@ namespace eTimeMate
         /// </summary>
         public async Task<object> eTime_ExecuteScalar_CloudAsync(String cmdText, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             return await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -857,12 +861,13 @@ namespace eTimeMate
         /// </summary>
         public async Task<DataTable> eTime_ReturnDataTable_CloudAsync(String cmdText, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             return await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -894,12 +899,13 @@ namespace eTimeMate
         /// </summary>
         public async Task eTime_FillDataTable_CloudAsync(String cmdText, String FilterExpression, DataTable objDataTable, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -933,6 +939,7 @@ namespace eTimeMate
         /// </summary>
         protected async Task<int> eTime_ExecuteNonQueryWithScopeIdentity_CloudAsync(String cmdText, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             return await Task.Run(() =>
             {
                 int returnValue;
@@ -940,7 +947,7 @@ namespace eTimeMate
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -974,12 +981,13 @@ namespace eTimeMate
         /// </summary>
         protected async Task eTime_ExecuteNonQueryWithOutFilter_CloudAsync(String cmdText, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
@@ -1003,12 +1011,13 @@ namespace eTimeMate
         /// </summary>
         protected async Task eTime_FillDataTableWithMaxRecords_CloudAsync(String cmdText, String FilterExpression, DataTable objDataTable, int MaxRecords, string AccountName = "")
         {
+            var objHttpContext = System.Web.HttpContext.Current;
             await Task.Run(() =>
             {
                 if (string.IsNullOrEmpty(DatabaseType))
                 {
                     var objWebConfigFunctions = new ClsWebConfigFunctions();
-                    var WebMailID = System.Web.HttpContext.Current.User.Identity.Name.ToString();
+                    var WebMailID = objHttpContext.User.Identity.Name.ToString();
                     DatabaseType = objWebConfigFunctions.GetAppSettingsValue(WebMailID + "DatabaseType");
                 }
 
