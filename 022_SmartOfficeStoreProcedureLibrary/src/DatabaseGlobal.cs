@@ -107,7 +107,7 @@ namespace SmartOfficeStoreProcedureLibrary
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
         }
