@@ -51,3 +51,12 @@ public class FilterCommandTests
         finally { DatabaseGlobal.DatabaseType = saved; }
     }
 }
+
+public class RequestInspectorTests
+{
+    [Fact]
+    public void A_remarks_field_may_hold_an_ordinary_word_such_as_update()
+    {
+        Assert.False(RequestInspector.IsMalicious("txt_Remarks=please update my shift", "leaveentry.aspx"));
+    }
+}
