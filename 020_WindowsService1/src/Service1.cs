@@ -427,9 +427,19 @@ namespace WindowsService1
                 foreach (string lineData in allLines)
                 {
                     log.Info("{" + DateTime.Now.ToString() + "} AccountPath - ." + lineData);
-                    objDatabase.ChangeDatabase(lineData);
-                    UserLogin();
-                    objDatabase.CloseDBConnection();
+                    try
+                    {
+                        objDatabase.ChangeDatabase(lineData);
+                        UserLogin();
+                    }
+                    catch (Exception ex)
+                    {
+                        WriteErrorlog(ex);
+                    }
+                    finally
+                    {
+                        objDatabase.CloseDBConnection();
+                    }
                 }
             }
         }
