@@ -56,7 +56,7 @@ namespace SmartOfficePayroll.Controllers
                 int i = 0;
                 while (datFromDate <= datToDate)
                 {
-                    if (dtAttBook.Rows[i]["CompOff"].ToString() == "0")
+                    if (i >= dtAttBook.Rows.Count || dtAttBook.Rows[i]["CompOff"].ToString() == "0")
                     {
                         return Json(new { success = false, error = datFromDate.ToString("dd-MMM-yyyy") + "-Either CompOff is not applicable for you or you are not present on WeeklyOff or Holiday." });
                     }
@@ -88,7 +88,7 @@ namespace SmartOfficePayroll.Controllers
                     if (strResult.Contains("been locked"))
                         return Json(new { success = false, error = strResult });
 
-                    foreach (string ReportingManagersMailIds in checkedReportingManagerIds.Split(','))
+                    foreach (string ReportingManagersMailIds in (checkedReportingManagerIds ?? string.Empty).Split(','))
                     {
 
                         if (ReportingManagersMailIds.Trim() != "")
@@ -262,7 +262,7 @@ namespace SmartOfficePayroll.Controllers
                 string strResult = objSpecialEntry.AssignEmployeeSpecialEntry(hstInput, _errorMsg);
                 if (strResult.Contains("been locked"))
                     return Json(new { success = false, error = strResult });
-                foreach (string strManagerId in ReportingManagersMailIds.Split(','))
+                foreach (string strManagerId in (ReportingManagersMailIds ?? string.Empty).Split(','))
                 {
 
                     if (strManagerId.Trim() != "")
