@@ -124,7 +124,7 @@ namespace SmartOfficePayroll.Controllers
                     }
 
                     LeaveTypeDAL oLeaveTypeDAL = new LeaveTypeDAL();
-                    ClassObj.LeaveType oLeaveType = oLeaveTypeDAL.GetLeaveTypeDetails(1);
+                    ClassObj.LeaveType oLeaveType = oLeaveTypeDAL.GetLeaveTypeDetails(Convert.ToInt16(LeaveTypeId));
                     string EmployeeGender = oESSEmployee.Gender;
                     if (oLeaveType.Gender != "All")
                     {
