@@ -25,6 +25,22 @@ namespace SmartOfficePayroll.Controllers
             }
             else
             {
+                 bool isAllowed = Id.ToString() == objLoginUser.EmployeeId.ToString();
+                 foreach (string item in objLoginUser.ReportingEmployees)
+                 {
+                     if (item == Id.ToString()) isAllowed = true;
+                 }
+                 foreach (DictionaryEntry item in objLoginUser.ReportingManagers)
+                 {
+                     foreach (DataRow dr in objEmployeeDAL.GetEmployeeIdsByReportingManagerId(item.Key.ToString()).Rows)
+                     {
+                         if (dr["EmployeeId"].ToString() == Id.ToString()) isAllowed = true;
+                     }
+                 }
+                 if (!isAllowed)
+                 {
+                     return new HttpStatusCodeResult(403);
+                 }
                  objEmployee = objEmployeeDAL.GetEmployeeDetails(Id);
             }
             objEmployee.Designation = objEmployeeDAL.GetDesignationnByDesignationId(objEmployee.Designation);
@@ -115,7 +131,7 @@ namespace SmartOfficePayroll.Controllers
                 InterstIds = InterstIds.Remove(InterstIds.LastIndexOf(","));
             }
             List<SelectListItem> list = new List<SelectListItem>();
-            if (text.Length >= 3)
+            if (text.Length >= 3 && !string.IsNullOrWhiteSpace(InterstIds))
             {
                 ListDAL objListDAL = new ListDAL();
                 list = objListDAL.GetItems_SelectListItemStaticItem("Employees", "EmployeeName like '%" + text.Replace("'", "''") + "%' and EmployeeId in (" + InterstIds + ")");
