@@ -40,6 +40,13 @@ namespace SmartOfficePayroll.Controllers
             ESSEmployee objEmployee = Session["objESSEmployee"] as ESSEmployee;
             string EmployeeCode = objEmployee.EmployeeCode;
 
+            DataGridDAL objDataGridWrapper = new DataGridDAL();
+            System.Data.DataTable dt = objDataGridWrapper.getDataGridRecordsWithMaxRecords("EmployeeDocuments", "EmployeeDocuments.EmployeeId=" + objEmployee.EmployeeId, 0, "", "");
+            if (dt.Select("EmployeeDocumentId=" + EmployeeDocumentId).Length == 0)
+            {
+                return HttpNotFound();
+            }
+
             SettingsDAL objSettingsDAL = new SettingsDAL();
             MasterDetail objMasterDetail = objSettingsDAL.GetMasterSettingsDetails();
             string fullPath = objMasterDetail.EmployeeDocumentRepository + @"\" + Path.GetFileName(EmployeeDocumentId + Extension);
