@@ -173,6 +173,11 @@ namespace SmartOfficePayroll.Controllers
                                         }
                                         if (otherIncome2 > 0)
                                         {
+                                            if (otherIncome1 > 0)
+                                            {
+                                                ds5.AddobjEmployeeOtherIncomeDataSetRow(dr2);
+                                                dr2 = ds5.NewobjEmployeeOtherIncomeDataSetRow();
+                                            }
                                             dr2.DeclaredAmount = otherIncome2;
                                             dr2.ExemptionName = otherIncome2Name;
                                         }
