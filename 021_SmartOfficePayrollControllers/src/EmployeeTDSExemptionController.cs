@@ -39,6 +39,11 @@ namespace SmartOfficePayroll.Controllers
 
         public ActionResult EmployeeTDSExemptionIndexAsyc(int EmployeeId = 0, int FinancialYear = 0)
         {
+            ESSEmployee objSessionEmployee = (Session["objESSEmployee"] as ESSEmployee);
+            if (objSessionEmployee == null || objSessionEmployee.EmployeeId != EmployeeId)
+            {
+                return new HttpStatusCodeResult(403);
+            }
             EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
             var model = service.GetEmployeeTDSExemptionDetails(EmployeeId, FinancialYear);
 
@@ -127,7 +132,7 @@ namespace SmartOfficePayroll.Controllers
                 }
             }
 
-            return Json(new ResponseResult<bool, string>(false, "Declaration submitted successfully."));
+            return Json(new ResponseResult<bool, string>(true, "Declaration submitted successfully."));
         }
 
         public JsonResult Delete(int EmployeeTDSExemptionId = 0)
