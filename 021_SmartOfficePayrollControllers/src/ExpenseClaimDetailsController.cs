@@ -15,6 +15,8 @@ namespace SmartOfficePayroll.Controllers
 {
     public class ExpenseClaimDetailsController : Controller
     {
+        private static readonly string[] BlockedInvoiceExtensions = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".cshtml", ".vbhtml", ".config", ".cer", ".shtml", ".stm", ".svc", ".soap", ".rem", ".exe", ".dll", ".bat", ".cmd", ".ps1", ".php", ".jsp" };
+
         // GET: /ExpenseClaimDetails/
         public ActionResult Index()
         {
@@ -98,6 +100,10 @@ namespace SmartOfficePayroll.Controllers
             if (myFile != null)
             {
                 string fileExtension = Path.GetExtension(Path.GetFileName(myFile.FileName));
+                if (BlockedInvoiceExtensions.Contains(fileExtension.Trim().ToLowerInvariant()))
+                {
+                    return new HttpStatusCodeResult(System.Net.HttpStatusCode.BadRequest);
+                }
 
                 sSavedFileName = DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
 
@@ -128,6 +134,7 @@ namespace SmartOfficePayroll.Controllers
                 AttchedFile = objSettingsDAL.GetRootAllAccountAppFolder() + Session["DBName"]+"/EmployeeInvoices/";
             }
 
+            AttchedFileName = Path.GetFileName(AttchedFileName);
              AttchedFile = AttchedFile + AttchedFileName;
             if (System.IO.File.Exists(AttchedFile))
             {
@@ -185,6 +192,12 @@ namespace SmartOfficePayroll.Controllers
             try
             {
                 EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
+                SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim objExistingClaim = _EmployeeExpenseClaimManagement.GetEmployeeExpenseClaimDetails(objEmployeeExpenseClaim.EmployeeExpenseClaimId);
+                if (!CanAccessClaim(objExistingClaim, false))
+                {
+                    return Json(new { Success = false, Message = "Not authorised." });
+                }
+                objEmployeeExpenseClaim.EmployeeId = objExistingClaim.EmployeeId;
                 _EmployeeExpenseClaimManagement.UpdateEmployeeExpenseClaim(objEmployeeExpenseClaim);
 
                 return Json(new { Success = true, Message = "Expense Claim Saved Successfully." });
@@ -202,6 +215,10 @@ namespace SmartOfficePayroll.Controllers
             try
             {
                 EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
+                if (!CanAccessClaim(_EmployeeExpenseClaimManagement.GetEmployeeExpenseClaimDetails(EmployeeExpenseClaimId), true))
+                {
+                    return Json(new { Success = false, Message = "Not authorised." }, JsonRequestBehavior.AllowGet);
+                }
                 _EmployeeExpenseClaimManagement.DeleteEmployeeExpenseClaim(EmployeeExpenseClaimId);
                 return Json(new { Success = true, Message = "Employee Expense Claim Deleted Successfully." }, JsonRequestBehavior.AllowGet);
             }
@@ -221,6 +238,10 @@ namespace SmartOfficePayroll.Controllers
             {
                 EmployeeExpenseClaimManagement _EmployeeExpenseClaimManagement = new EmployeeExpenseClaimManagement();
                 SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim _EmployeeExpenseClaim = _EmployeeExpenseClaimManagement.GetEmployeeExpenseClaimDetails(EmployeeExpenseClaimId);
+                if (!CanAccessClaim(_EmployeeExpenseClaim, true))
+                {
+                    return Json(new { Success = false, Message = "Not authorised." });
+                }
                 return Json(new { Success = true, EmployeeExpenseClaim = _EmployeeExpenseClaim });
             }
 
@@ -229,6 +250,31 @@ namespace SmartOfficePayroll.Controllers
                 return Json(new { Success = false, Message = e.Message });
             }
 
+        }
+
+        private bool CanAccessClaim(SmartOfficeStoreProcedureLibrary.Models.EmployeeExpenseClaim objClaim, bool allowOwner)
+        {
+            eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
+            if (objClaim == null || objESSEmployee == null)
+            {
+                return false;
+            }
+            string ClaimEmployeeId = objClaim.EmployeeId.ToString();
+            if (allowOwner && ClaimEmployeeId == objESSEmployee.EmployeeId.ToString())
+            {
+                return true;
+            }
+            if (objESSEmployee.ReportingEmployees != null)
+            {
+                foreach (string EmpId in objESSEmployee.ReportingEmployees)
+                {
+                    if (EmpId == ClaimEmployeeId)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
     }
 }
