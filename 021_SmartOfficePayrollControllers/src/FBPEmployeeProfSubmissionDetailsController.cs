@@ -43,6 +43,11 @@ namespace SmartOfficePayroll.Controllers
                 if (file != null)
                 {
                     String fileExt = System.IO.Path.GetExtension(file.FileName);
+                    string[] blockedExts = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".cshtml", ".vbhtml", ".config", ".cer", ".shtml", ".stm", ".svc", ".soap", ".rem", ".exe", ".dll", ".bat", ".cmd", ".ps1", ".php", ".jsp" };
+                    if (blockedExts.Contains((fileExt ?? "").Trim().ToLowerInvariant()))
+                    {
+                        return Content("");
+                    }
                     String filename = (string.IsNullOrEmpty(fileExt) ? file.FileName : file.FileName.Replace(fileExt, "")) + "_"
                                       + DateTime.Now.ToString("yyyyMMddHHmmss") + fileExt;
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(filename);
@@ -120,7 +125,7 @@ namespace SmartOfficePayroll.Controllers
                     FBPEmployeeProfSubmissionDetailsManagement objMangement = new FBPEmployeeProfSubmissionDetailsManagement();
                     objMangement.AddFBPEmployeeProfSubmissionDetails(objFBPEmployeeProfSubmissionDetails, false);
                     Session["InvoiceCopyFileName"] = null;
-                    return Json(new { success = false, msg = "FBP Submitted Successfully." }, JsonRequestBehavior.AllowGet);
+                    return Json(new { success = true, msg = "FBP Submitted Successfully." }, JsonRequestBehavior.AllowGet);
                 }
                 else
                 {
