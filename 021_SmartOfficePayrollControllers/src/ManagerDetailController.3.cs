@@ -25,6 +25,19 @@ namespace SmartOfficePayroll.Controllers
         {
             var objESSEmployee = Session["objESSEmployee"] as ESSEmployee;
             log.Info(string.Format("Manager Leave Approved ManagerCode-{0},EmployeeId-{1},FromDate-{2},ToDate-{3},LeaveTypeId-{4},LeaveStatus-{5},ApplicableSession-{6},Remarks-{7},ManagerRemarks-{8}", objESSEmployee.EmployeeCode, EmployeeId, FromDate, ToDate, LeaveTypeId, LeaveStatus, ApplicableSession, Remarks, ManagerRemarks));
+            bool IsReportingEmployee = false;
+            foreach (string Emp in objESSEmployee.ReportingEmployees)
+            {
+                if (Emp == Convert.ToString(EmployeeId)) IsReportingEmployee = true;
+            }
+            foreach (string Emp in objESSEmployee.ReportingEmployeesForLeaveWorkFlowApprover)
+            {
+                if (Emp == Convert.ToString(EmployeeId)) IsReportingEmployee = true;
+            }
+            if (!IsReportingEmployee)
+            {
+                return Json(new { success = false, ErrorMessage = "Employee does not report to you." });
+            }
             EmployeeLeaveEntryDAL objSurvey = new EmployeeLeaveEntryDAL();
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
             Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
@@ -195,18 +208,18 @@ namespace SmartOfficePayroll.Controllers
             DateTime endDate;
             if (DateTime.Now.Day >= LockOnDate)
             {
-                startDate = Convert.ToDateTime(DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + LockOnDate);
+                startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, Math.Min(LockOnDate, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month)));
                 endDate = startDate.AddMonths(1);
             }
             else
             {
                 if (DateTime.Now.Month == 1)
                 {
-                    startDate = Convert.ToDateTime((DateTime.Now.Year - 1) + "-" + 12 + "-" + LockOnDate);
+                    startDate = new DateTime(DateTime.Now.Year - 1, 12, Math.Min(LockOnDate, 31));
                 }
                 else
                 {
-                    startDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + LockOnDate);
+                    startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month - 1, Math.Min(LockOnDate, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month - 1)));
                 }
                 endDate = startDate.AddMonths(1);
             }
