@@ -33,7 +33,7 @@ namespace SmartOfficePayroll.Controllers
                 // Mar gives 20 Mar to 20 Apr, and the 10 Mar gives 20 Feb to 20 Mar.
                 if (DateTime.Now.Day >= intAttMonthLockDay)
                 {
-                    datFromDate = System.Convert.ToDateTime(System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + intAttMonthLockDay);
+                    datFromDate = System.Convert.ToDateTime(System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + Math.Min(intAttMonthLockDay, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month)));
                     datToDate = datFromDate.AddMonths(1);
                 }
                 else
@@ -46,7 +46,7 @@ namespace SmartOfficePayroll.Controllers
                     }
                     else
                     {
-                        datFromDate = System.Convert.ToDateTime(System.DateTime.Now.Year + "-" + (System.DateTime.Now.Month - 1) + "-" + intAttMonthLockDay);
+                        datFromDate = System.Convert.ToDateTime(System.DateTime.Now.Year + "-" + (System.DateTime.Now.Month - 1) + "-" + Math.Min(intAttMonthLockDay, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month - 1)));
                     }
                     datToDate = datFromDate.AddMonths(1);
                 }
