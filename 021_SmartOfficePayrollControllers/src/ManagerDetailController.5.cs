@@ -136,7 +136,7 @@ namespace SmartOfficePayroll.Controllers
                 ViewBag.Message = "Leave has been " + Status + ".";
 
             }
-            else if (ManagerId != null)
+            else if (ManagerId != null && objApprover != null)
             {
 
                 objBL = new EmployeeLeaveEntryDAL();
