@@ -108,7 +108,7 @@ namespace SmartOfficePayroll.Controllers
 
                 return View();
             }
-            else if (ManagerId != null)
+            else if (ManagerId != null && objManager != null)
             {
                 EmployeeSpecialEntryDAL objSplEntry = new EmployeeSpecialEntryDAL();
                 EmployeeDAL objEmployee = new EmployeeDAL();
@@ -249,7 +249,7 @@ namespace SmartOfficePayroll.Controllers
 
                 return Json("CompOff Grant has been " + Status + ".", JsonRequestBehavior.AllowGet);
             }
-            else if (ManagerId != null)
+            else if (ManagerId != 0 && objManager != null)
             {
                 EmployeeSpecialEntryDAL objSplEntry = new EmployeeSpecialEntryDAL();
                 Staff objEmloyee1 = eDAL.GetEmployeeDetails(Convert.ToInt32(ManagerId));
@@ -348,7 +348,7 @@ namespace SmartOfficePayroll.Controllers
 
                     if (Str.Contains("been locked"))
                     {
-                        return Json(new { Success = false, Message = Str });
+                        return Json(new { Success = false, Message = Str }, JsonRequestBehavior.AllowGet);
                     }
                     FrmDt = FrmDt.AddDays(1);
                 }
@@ -357,7 +357,7 @@ namespace SmartOfficePayroll.Controllers
 
                 return Json("Attendance Reguralize " + (IsApproved == 1 ? "Approved" : "Declined") + " Successfully.", JsonRequestBehavior.AllowGet);
             }
-            else
+            else if (objManager != null)
             {
                 while (FrmDt <= ToDt)
                 {
@@ -381,7 +381,7 @@ namespace SmartOfficePayroll.Controllers
 
                     if (Str.Contains("been locked"))
                     {
-                        return Json(new { Success = false, Message = Str });
+                        return Json(new { Success = false, Message = Str }, JsonRequestBehavior.AllowGet);
                     }
                     FrmDt = FrmDt.AddDays(1);
                 }
@@ -390,6 +390,8 @@ namespace SmartOfficePayroll.Controllers
 
                 return Json("Attendance Reguralize " + (IsApproved == 1 ? "Approved" : "Declined") + " Successfully", JsonRequestBehavior.AllowGet);
             }
+
+            return Json("Invalid UserName and Password.", JsonRequestBehavior.AllowGet);
         }
     }
 }
