@@ -365,6 +365,7 @@ namespace SmartOfficePayroll.Controllers
             catch (Exception ex)
             {
                 log.Info("Error Attendance Reguralize- " + ex.Message);
+                return Json(new { success = false, message = "Attendance Reguralize could not be saved." });
             }
 
             return Json(new { success = true, message = "Attendance Reguralize " + (IsApproved == 1 ? "Approved" : "Declined") + " Successfully." });
@@ -451,6 +452,11 @@ namespace SmartOfficePayroll.Controllers
             DateTime Attendance = Convert.ToDateTime(AttendanceDate);
             int filterEmployeeId;
             int.TryParse(EmployeeId, out filterEmployeeId);
+            ESSEmployee objLogin = Session["objESSEmployee"] as ESSEmployee;
+            if (!objLogin.ReportingEmployees.Contains(filterEmployeeId.ToString()) && !objLogin.ReportingEmployeesForLeaveWorkFlowApprover.Contains(filterEmployeeId.ToString()))
+            {
+                return Json(new { success = false, message = "Employee is not reporting to you." });
+            }
             string filterCondition = " AttendanceDate between #" + Attendance.ToString("yyyy-MM-dd") + "# and #" + Attendance.ToString("yyyy-MM-dd") + "# and Employees.EmployeeId=" + filterEmployeeId + "  order by AttendanceLogs.EmployeeId,AttendanceDate";
 
             DataGridDAL objDataGridDAL = new DataGridDAL();
