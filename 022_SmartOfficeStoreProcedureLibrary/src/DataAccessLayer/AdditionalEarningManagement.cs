@@ -120,8 +120,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objAdditionalEarning.JVID = ds.Tables[0].Rows[0]["JVID"] != DBNull.Value ? Convert.ToInt16(ds.Tables[0].Rows[0]["JVID"]) : 0;
                     objAdditionalEarning.ModeOfPayment = ds.Tables[0].Rows[0]["ModeOfPayment"] == DBNull.Value ? "" : Convert.ToString(ds.Tables[0].Rows[0]["ModeOfPayment"]);
                     objAdditionalEarning.IsPaidInSalary = ds.Tables[0].Rows[0]["IsPaidInSalary"] == DBNull.Value ? true : Convert.ToBoolean(ds.Tables[0].Rows[0]["IsPaidInSalary"]);
-                    objAdditionalEarning.IsBonus = ds.Tables[0].Rows[0]["IsBonus"] == DBNull.Value ? true : Convert.ToBoolean(ds.Tables[0].Rows[0]["IsBonus"]);
-                    objAdditionalEarning.IsExgratia = ds.Tables[0].Rows[0]["IsExgratia"] == DBNull.Value ? true : Convert.ToBoolean(ds.Tables[0].Rows[0]["IsExgratia"]);
+                    objAdditionalEarning.IsBonus = ds.Tables[0].Rows[0]["IsBonus"] == DBNull.Value ? false : Convert.ToBoolean(ds.Tables[0].Rows[0]["IsBonus"]);
+                    objAdditionalEarning.IsExgratia = ds.Tables[0].Rows[0]["IsExgratia"] == DBNull.Value ? false : Convert.ToBoolean(ds.Tables[0].Rows[0]["IsExgratia"]);
                 }
             }
             finally
