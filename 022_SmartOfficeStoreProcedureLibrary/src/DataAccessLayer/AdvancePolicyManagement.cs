@@ -132,7 +132,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objAdvancePolicy.CompletedMonth = Convert.ToInt16(dr["CompletedMonth"]);
                     objAdvancePolicy.MaxAdvanceNTimeGross = Convert.ToInt16(dr["MaxAdvanceNTimeGross"]);
                     objAdvancePolicy.IsAllowAdvanceIfRunningAdvance = Convert.ToInt16(dr["IsAllowAdvanceIfRunningAdvance"]);
-                    objAdvancePolicy.MaxEligibleAdvanceAmount = Convert.ToInt16(dr["MaxEligibleAdvanceAmount"]);
+                    objAdvancePolicy.MaxEligibleAdvanceAmount = Convert.ToInt32(dr["MaxEligibleAdvanceAmount"]);
                     objAdvancePolicy.MaxNoOfInstallmentForAdvance = Convert.ToInt16(dr["MaxNoOfInstallmentForAdvance"]);
                 }
             }
