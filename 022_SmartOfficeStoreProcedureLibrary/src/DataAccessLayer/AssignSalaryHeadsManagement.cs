@@ -106,13 +106,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // An unset ValidTo (DateTime.MinValue) is stored as 3000-01-01 so the assignment
                 // is open-ended. The overlap check below then compares against that far date too.
                 if (objSalaryStructureHead.ValidTo == DateTime.MinValue) objSalaryStructureHead.ValidTo = Convert.ToDateTime("3000-01-01");
-                // An overlap is counted only when an existing row's ValidFrom or ValidTo falls
-                // inside the new period. For example, a new range 2024-04-01..2024-06-30 conflicts
+                // An overlap is counted when an existing row's ValidFrom or ValidTo falls inside
+                // the new period. For example, a new range 2024-04-01..2024-06-30 conflicts
                 // with an existing row starting 2024-05-01. An existing row that starts before and
-                // ends after the new range is not counted.
+                // ends after the new range is counted as well.
                 string sSql = "SELECT COUNT(*) FROM PRoll_SalaryStructureHeads where SalaryHeadId=" + objSalaryStructureHead.SalaryHeadId.ToString() + " and SalaryStructureId=" + objSalaryStructureHead.SalaryStructureId.ToString()+ 
                     " and ( ValidFrom between #" + objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd")+ "# and #"+ objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd")+ "# or ValidTo Between #"+
-                    objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# )";
+                    objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# or (ValidFrom < #" +
+                    objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and ValidTo > #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "#) )";
                 int iCount = SmartOfficePayroll_ExecuteScalarInt(sSql);
                 if (iCount > 0)
                 {
@@ -180,7 +181,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                // This is the same overlap rule as in AssignSalaryHead, except that the row being
+                // This counts a row whose ValidFrom or ValidTo falls in the period, except that the row being
                 // edited is excluded by SalaryStructureHeadsId, so it does not conflict with
                 // itself. ValidTo is not defaulted here, so an unset ValidTo stays at MinValue and
                 // the range check then matches no rows.
@@ -565,8 +566,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             string sSql = "select top 1 NonTaxableUpperLimit  from PRoll_SalaryStructureHeads where SalaryStructureId=" + SalaryStructureId.ToString() + " and SalaryHeadId=" + SalaryHeadId.ToString() + " order by ValidFrom desc";
             Object objIdExists = SmartOfficePayroll_ExecuteScalar(sSql);
             // Takes the limit from the row with the latest ValidFrom, whatever the current date.
-            // Convert.ToInt32 drops any fractional part and throws on a DBNull value.
-            if (objIdExists != null) iAmt = Convert.ToInt32(objIdExists);
+            // A DBNull value yields 0, and Convert.ToInt32 drops any fractional part.
+            if (objIdExists != null && objIdExists != DBNull.Value) iAmt = Convert.ToInt32(objIdExists);
             return iAmt;
         }
     }
