@@ -291,7 +291,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     try
                     {
                         OpenConnection();
-                        string strQuery = "INSERT INTO AuditLogDetails (Entity, EntityValues, EventDate, ModifiedBy, ModifiedFromSystemIP,OperationName,EmpName,EmpCode,Command) Values ('" + Type.GetType().Name + "', '" + SqlValue(strRows) + "', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 'Admin', '" + SqlValue(ip) + "','AddEdit','" + SqlValue(EmpName) + "','" + SqlValue(EmpCode) + "' , '" + Command.Replace("'", "") + "')";
+                        string strQuery = "INSERT INTO AuditLogDetails (Entity, EntityValues, EventDate, ModifiedBy, ModifiedFromSystemIP,OperationName,EmpName,EmpCode,Command) Values ('" + Type.GetType().Name + "', '" + SqlValue(strRows) + "', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 'Admin', '" + SqlValue(ip) + "','Delete','" + SqlValue(EmpName) + "','" + SqlValue(EmpCode) + "' , '" + Command.Replace("'", "") + "')";
                         SmartOfficePayroll_ExecuteNonQuery(strQuery);
                     }
                     catch (Exception Ex)
