@@ -82,9 +82,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (dsBankTransferDetails.Tables[0].Rows.Count > 0)
                 {
-                    // Convert.ToInt16 throws OverflowException once the stored id passes 32767,
-                    // even though the parameter and property take an int.
-                    objBankTransferDetails.BankTransferId = Convert.ToInt16(dsBankTransferDetails.Tables[0].Rows[0]["BankTransferId"]);
+                    // The stored id is read as an int, matching the parameter and property.
+                    objBankTransferDetails.BankTransferId = Convert.ToInt32(dsBankTransferDetails.Tables[0].Rows[0]["BankTransferId"]);
                     objBankTransferDetails.PayrollMonth = Convert.ToDateTime(dsBankTransferDetails.Tables[0].Rows[0]["PayrollMonth"]);
                     objBankTransferDetails.DebitAccountNumber = Convert.ToString(dsBankTransferDetails.Tables[0].Rows[0]["DebitAccountNumber"]);
                     objBankTransferDetails.FileNameStart = Convert.ToString(dsBankTransferDetails.Tables[0].Rows[0]["FileNameStart"]);
