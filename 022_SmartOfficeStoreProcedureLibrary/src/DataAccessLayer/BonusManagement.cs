@@ -148,11 +148,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objDynamic.CalculateToDate = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["CalculateToDate"]);
                     objDynamic.PayMonthYear = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayMonthYear"]);
                     objDynamic.IsConsiderMinWorkEmployee = Convert.ToBoolean(objDataSet.Tables[0].Rows[0]["IsConsiderMinWorkEmployee"]);
-                    // MinWorkingDay is truncated to a whole number here although AddBonus writes
-                    // it from a fractional value, and a null column becomes 0.
-                    objDynamic.MinWorkingDay = objDataSet.Tables[0].Rows[0]["MinWorkingDay"] == DBNull.Value ? 0 : Convert.ToInt16(objDataSet.Tables[0].Rows[0]["MinWorkingDay"]);
+                    // MinWorkingDay keeps its fractional part as AddBonus writes it, and a null
+                    // column becomes 0.
+                    objDynamic.MinWorkingDay = objDataSet.Tables[0].Rows[0]["MinWorkingDay"] == DBNull.Value ? 0 : Convert.ToSingle(objDataSet.Tables[0].Rows[0]["MinWorkingDay"]);
                     // A null MaxBonus reads back as 0, which matches a bonus stored with no cap.
-                    objDynamic.MaxBonus = objDataSet.Tables[0].Rows[0]["MaxBonus"] == DBNull.Value ? 0 : Convert.ToInt32(objDataSet.Tables[0].Rows[0]["MaxBonus"]);
+                    objDynamic.MaxBonus = objDataSet.Tables[0].Rows[0]["MaxBonus"] == DBNull.Value ? 0 : Convert.ToSingle(objDataSet.Tables[0].Rows[0]["MaxBonus"]);
                     objDynamic.IsTaxable = objDataSet.Tables[0].Rows[0]["IsTaxable"] == DBNull.Value ? false : Convert.ToBoolean(objDataSet.Tables[0].Rows[0]["IsTaxable"]);
                     objDynamic.IsPTApplicableOnBonus = Convert.ToBoolean(objDataSet.Tables[0].Rows[0]["IsPTApplicableOnBonus"]);
                     objDynamic.Description = Convert.ToString(objDataSet.Tables[0].Rows[0]["Description"]);
