@@ -57,14 +57,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                string strQuery = "SELECT CheckBoxListID, CheckBoxListName, IsCarryForward FROM   Proll_CheckBoxList WHERE  (CheckBoxListID = " + CheckBoxListID.ToString() + ")  ";
+                string strQuery = "SELECT CheckBoxListID, CheckBoxListName, IsCarryForward, IsDone FROM   Proll_CheckBoxList WHERE  (CheckBoxListID = " + CheckBoxListID.ToString() + ")  ";
                 SmartOfficePayroll_FillDataTable(strQuery, "", dt, "");
                 if (dt.Rows.Count > 0)
                 {
                     objCheckBoxLists.CheckBoxListID = Convert.ToInt16(dt.Rows[0]["CheckBoxListID"]);
                     objCheckBoxLists.CheckBoxListName = Convert.ToString(dt.Rows[0]["CheckBoxListName"]);
                     objCheckBoxLists.IsCarryForward = (dt.Rows[0]["IsCarryForward"] == DBNull.Value ? true : Convert.ToBoolean(dt.Rows[0]["IsCarryForward"]));
-                    objCheckBoxLists.IsDone = (dt.Rows[0]["IsCarryForward"] == DBNull.Value ? true : Convert.ToBoolean(dt.Rows[0]["IsCarryForward"]));
+                    objCheckBoxLists.IsDone = (dt.Rows[0]["IsDone"] == DBNull.Value ? true : Convert.ToBoolean(dt.Rows[0]["IsDone"]));
                 }
 
             }
