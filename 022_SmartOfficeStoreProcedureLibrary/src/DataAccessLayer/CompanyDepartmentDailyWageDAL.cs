@@ -45,16 +45,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         "CompanyId = '" + CompanyId.ToString() + "', DepartmentId = '" + DepartmentId.ToString() + "', " +
                         "SalaryHeadId = '" + SalaryHeadId.ToString() + "'," +
                         "IsFixWage = '" + IsFixWage.ToString() + "', " +
-                        "Amount = '" + Amount.ToString() + "', " +
-                        "EffectiveFrom = '" + EffectiveFrom.ToString() + "' " +
+                        "Amount = '" + Amount.ToString(CultureInfo.InvariantCulture) + "', " +
+                        "EffectiveFrom = '" + EffectiveFrom.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " +
                     "WHERE CompanyDepartmentDailyWageId=" + CompanyDepartmentDailyWageId.ToString();
 
                 else
                     SQL = "INSERT INTO dbo.proll_CompanyDepartmentDailyWage " +
                         "(CompanyId, DepartmentId, SalaryHeadId, IsFixWage, Amount, EffectiveFrom) " +
                         "Values ( '" + CompanyId.ToString() + "', '" + DepartmentId.ToString() + "', " +
-                        "'" + SalaryHeadId.ToString() + "', '" + IsFixWage.ToString() + "', '" + Amount.ToString() + "', " +
-                        "'" + EffectiveFrom.ToString() + "')";
+                        "'" + SalaryHeadId.ToString() + "', '" + IsFixWage.ToString() + "', '" + Amount.ToString(CultureInfo.InvariantCulture) + "', " +
+                        "'" + EffectiveFrom.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')";
 
                 SmartOfficePayroll_ExecuteNonQuery(SQL);
 
@@ -190,14 +190,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 				string SalaryHeadName = dr["SalaryHeadName"].ToString();
 				decimal Amount = Convert.ToDecimal(dr["Amount"]);
 
-				if (dtObj.Select("SalaryHeadId="+ SalaryHeadId).Length == 0)
+				if (dtObjEmp.Select("SalaryHeadId="+ SalaryHeadId).Length == 0)
                 {
 					dtObjEmp.Rows.Add(SalaryHeadId, SalaryHeadName, Amount);
 				}
 			}
 
 
-			return dtObj;
+			return dtObjEmp;
 		}
 
 		public void DeleteCompanyDepartmentDailyWage(int CompanyDepartmentDailyWageId)
