@@ -83,8 +83,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // New branches are always created active.
                 int  RecordStatus = 1;
 
-                // ZoneId is always inserted as 1 regardless of the object's ZoneId; only
-                // UpdateCompany writes the object's ZoneId.
+                // ZoneId is inserted from the object's ZoneId, as UpdateCompany also writes it; a branch without one gets zone 1.
                 string strSql = "INSERT INTO Companies (CompanyFName, CompanySName, CompanyAddress, " +
                     "CompanyIsVisible, CompanyeMail, CompanyWebsite, RecordStatus, ResponsiblePerson, " +
                     "PFGroupId, PTGroupId, ESIGroupId, IsESIApplicable,StateId , IsMetro,ResPersonFatherName,ResPersonDesignation,Place,BranchPANNo,BranchTanNo,ZoneId,MasterCompanyName,EstablishmentPayAccountNumber,EPFAccountNumber,EPSAccountNumber,PFAminChargeAccountNumber) " +
@@ -94,7 +93,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     "'" + PFGroupId.ToString() + "', '" + PTGroupId.ToString() + "', '" + ESIGroupId.ToString() + "', '" + IsESIApplicable.ToString() + "'," +
                     "'" + StateId.ToString() + "' , '" + IsMetro.ToString() + "' ," +
                     " '" + Str_ResPersonFatherName +  "', '" + Str_ResPersonDesignation + "', '" + Str_Place + "'," +
-                    " '" + Str_BranchPANNo + "', '" + Str_BranchTanNo + "', " + "1" + ",'" + EscapeSql(objCompany.MasterCompanyName) + "','" + EscapeSql(objCompany.EstablishmentPayAccountNumber) + "','" + EscapeSql(objCompany.EPFAccountNumber) + "','" + EscapeSql(objCompany.EPSAccountNumber) + "','" + EscapeSql(objCompany.PFAminChargeAccountNumber) + "')";
+                    " '" + Str_BranchPANNo + "', '" + Str_BranchTanNo + "', " + (objCompany.ZoneId > 0 ? objCompany.ZoneId : 1).ToString() + ",'" + EscapeSql(objCompany.MasterCompanyName) + "','" + EscapeSql(objCompany.EstablishmentPayAccountNumber) + "','" + EscapeSql(objCompany.EPFAccountNumber) + "','" + EscapeSql(objCompany.EPSAccountNumber) + "','" + EscapeSql(objCompany.PFAminChargeAccountNumber) + "')";
 
                 // The new CompanyId comes back from the scope-identity call and keys the three
                 // link-table rows written next.
