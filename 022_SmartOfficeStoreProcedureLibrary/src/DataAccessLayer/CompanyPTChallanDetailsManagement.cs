@@ -120,9 +120,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     obj.PTAmountDeposited = Convert.ToDecimal(objDataSet.Tables[0].Rows[0]["PTAmountDeposited"]);
                     obj.PTDepositedDate = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PTDepositedDate"]);
                     obj.PTChallanNo = Convert.ToString(objDataSet.Tables[0].Rows[0]["PTChallanNo"]);
-                    // The PTMonth column is copied into PayrollMonth, not PTMonth, on the returned
-                    // object.
+                    // The PTMonth column is copied into both PayrollMonth and PTMonth on the
+                    // returned object.
                     obj.PayrollMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PTMonth"]);
+                    obj.PTMonth = obj.PayrollMonth;
                     obj.CompanyId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["CompanyId"]);
                 }
             }
@@ -145,10 +146,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                // PTMonth.ToString() uses the current culture's date and time format, unlike the
-                // yyyy-MM-dd used when writing. The match therefore depends on how the server
-                // parses that text.
-                string sqlstring = " SELECT * FROM   PRoll_PTChallanCompanyDetails    WHERE  CompanyId = " + CompanyId.ToString() + " and PTMonth='" + PTMonth.ToString() + "'";
+                // PTMonth is formatted as yyyy-MM-dd, the same as when writing, so the match does
+                // not depend on the thread culture.
+                string sqlstring = " SELECT * FROM   PRoll_PTChallanCompanyDetails    WHERE  CompanyId = " + CompanyId.ToString() + " and PTMonth='" + PTMonth.ToString("yyyy-MM-dd") + "'";
                 SmartOfficePayroll_FillDataset(sqlstring, "", dsCompanyPTChallanDetailsList, "");
                 // ConvertDataTable maps the columns onto the model; an empty result yields an
                 // empty list, never null.
@@ -171,7 +171,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                string sqlstring = " SELECT * FROM   PRoll_PTChallanCompanyDetails  WHERE  CompanyId=" + CompanyId.ToString() + "  and PTMonth='" + PTMonth.ToString() + "'";
+                string sqlstring = " SELECT * FROM   PRoll_PTChallanCompanyDetails  WHERE  CompanyId=" + CompanyId.ToString() + "  and PTMonth='" + PTMonth.ToString("yyyy-MM-dd") + "'";
                 SmartOfficePayroll_FillDataset(sqlstring, "", dsCompanyPTChallanDetailsList, "");
             }
             finally
