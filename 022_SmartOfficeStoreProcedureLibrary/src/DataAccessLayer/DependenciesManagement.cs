@@ -75,8 +75,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (dt.Rows.Count > 0)
                 {
 
-                    // The id is read with ToInt16, so ids above 32767 throw an overflow exception.
-                    objDependencies.dependenciesId = Convert.ToInt16(dt.Rows[0]["dependenciesId"]);
+                    // The id is read with ToInt32.
+                    objDependencies.dependenciesId = Convert.ToInt32(dt.Rows[0]["dependenciesId"]);
                     // A NULL DOB becomes 1900-01-01, and a NULL salary becomes 0.
                     objDependencies.DOB = dt.Rows[0]["DOB"] == DBNull.Value ? Convert.ToDateTime("1900-01-01") : Convert.ToDateTime(dt.Rows[0]["DOB"]);
                     objDependencies.Name = Convert.ToString(dt.Rows[0]["Name"]);
