@@ -208,9 +208,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (DS.Tables[0].Rows.Count > 0)
                 {
 
-                    objDeptWiseSalaryHeadRate.DeptWiseSalaryHeadRateId = Convert.ToInt16(DS.Tables[0].Rows[0]["DeptWiseSalaryHeadRateId"]);
-                    objDeptWiseSalaryHeadRate.DepartmentId = Convert.ToInt16(DS.Tables[0].Rows[0]["DepartmentId"]);
-                    objDeptWiseSalaryHeadRate.SalaryHeadId = Convert.ToInt16(DS.Tables[0].Rows[0]["SalaryHeadId"]);
+                    objDeptWiseSalaryHeadRate.DeptWiseSalaryHeadRateId = Convert.ToInt32(DS.Tables[0].Rows[0]["DeptWiseSalaryHeadRateId"]);
+                    objDeptWiseSalaryHeadRate.DepartmentId = Convert.ToInt32(DS.Tables[0].Rows[0]["DepartmentId"]);
+                    objDeptWiseSalaryHeadRate.SalaryHeadId = Convert.ToInt32(DS.Tables[0].Rows[0]["SalaryHeadId"]);
                     objDeptWiseSalaryHeadRate.Amount = Convert.ToDecimal(DS.Tables[0].Rows[0]["Amount"]);
 
 
