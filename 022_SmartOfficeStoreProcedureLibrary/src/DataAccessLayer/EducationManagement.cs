@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using eTimeMate_Library;
 using SmartOfficeStoreProcedureLibrary.Models;
 using eTimeMate_Library.ClassObj;
@@ -194,11 +195,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // nothing is written. On success Message is left as the caller passed it.
                 if (intCount == 0)
                 {
-                    // The dates are written with DateTime.ToString, so the database must accept
-                    // the current culture's date format.
+                    // The dates are written in the ISO 8601 format with the invariant culture, so
+                    // the database reads them the same way whatever the current culture is.
                     strSql = "INSERT INTO EmployeeEducationDetails ( EmployeeId,QualificationId,Degree, Specialization, Subject,FromDate,ToDate,Institute,Grade,QualificationAreaId,State,District,Location,College,Remarks,DocumentName) " +
                                "SELECT '" + objEmployeeEducation.EmployeeId.ToString() + "','" + objEmployeeEducation.QualificationId.ToString() + "','" + SqlText(objEmployeeEducation.Degree) + "', '" + SqlText(objEmployeeEducation.Specialization) + "', '"
-                               + SqlText(objEmployeeEducation.Subject) + "','" + objEmployeeEducation.FromDate.ToString() + "', '" + objEmployeeEducation.ToDate.ToString() + "', '"
+                               + SqlText(objEmployeeEducation.Subject) + "','" + objEmployeeEducation.FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "', '" + objEmployeeEducation.ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "', '"
                                + SqlText(objEmployeeEducation.Institute) + "','" + SqlText(objEmployeeEducation.Grade) + "', '" + objEmployeeEducation.QualificationAreaId.ToString() + "', '" + SqlText(objEmployeeEducation.State) + "','" + SqlText(objEmployeeEducation.District) + "', '"
                                + SqlText(objEmployeeEducation.Location) + "', '" + SqlText(objEmployeeEducation.College) + "', '" + SqlText(objEmployeeEducation.Remarks) + "', '"
                                + SqlText(objEmployeeEducation.DocumentName) + "'";
@@ -224,8 +225,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string strSql =
                     "UPDATE EmployeeEducationDetails SET EmployeeId =" + "'" + objEmployeeEducation.EmployeeId.ToString() + "'" +
                     ", QualificationId =" + "'" + objEmployeeEducation.QualificationId.ToString() + "'" + ",Degree = " + "'" + SqlText(objEmployeeEducation.Degree) + "'" + ", Specialization = " + "'" + SqlText(objEmployeeEducation.Specialization) + "'" +
-                    ", Subject = " + "'" + SqlText(objEmployeeEducation.Subject) + "', FromDate = " + "'" + objEmployeeEducation.FromDate.ToString()
-                    + "', ToDate = " + "'" + objEmployeeEducation.ToDate.ToString() + "', Institute = " + "'" + SqlText(objEmployeeEducation.Institute) + "', Grade = " + "'" + SqlText(objEmployeeEducation.Grade) + "'" +
+                    ", Subject = " + "'" + SqlText(objEmployeeEducation.Subject) + "', FromDate = " + "'" + objEmployeeEducation.FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)
+                    + "', ToDate = " + "'" + objEmployeeEducation.ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "', Institute = " + "'" + SqlText(objEmployeeEducation.Institute) + "', Grade = " + "'" + SqlText(objEmployeeEducation.Grade) + "'" +
                     ", QualificationAreaId = " + "'" + objEmployeeEducation.QualificationAreaId.ToString() + "', State = " + "'" + SqlText(objEmployeeEducation.State) + "', District = " + "'" + SqlText(objEmployeeEducation.District)
                     + "', Location = " + "'" + SqlText(objEmployeeEducation.Location) + "'" + ", College = " + "'" + SqlText(objEmployeeEducation.College) + "'" + ", Remarks = " + "'" + SqlText(objEmployeeEducation.Remarks) + "', DocumentName = " + "'" + SqlText(objEmployeeEducation.DocumentName) + "'" +
                     " WHERE  EmployeeEducationDetailsId = " + objEmployeeEducation.EmployeeEducationDetailsId.ToString() + "  ";
