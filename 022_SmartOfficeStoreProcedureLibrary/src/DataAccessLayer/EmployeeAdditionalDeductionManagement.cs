@@ -107,7 +107,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // was added.
                 string sqlstring = " UPDATE PRoll_EmployeeAdditionalDeductions SET EmployeeId =" + objEmployeeAdditionalDeductions.EmployeeId.ToString() +
                     ", AdditionalDeductionId = " + objEmployeeAdditionalDeductions.AdditionalDeductionId.ToString() +
-                    ", PayMonth ='" + objEmployeeAdditionalDeductions.PayMonth.ToString() +
+                    ", PayMonth ='" + objEmployeeAdditionalDeductions.PayMonth.ToString("yyyy-MM-dd") +
                     "', IsTaxable ='" + objEmployeeAdditionalDeductions.IsTaxable.ToString() +
                     "', Amount ='" + objEmployeeAdditionalDeductions.Amount.ToString() +
                     "',IsIncludeInFFS='" + objEmployeeAdditionalDeductions.IsIncludeInFFS.ToString() +
@@ -151,9 +151,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SmartOfficePayroll_FillDataset(sqlstring, "", objDataSet, "");
                 if (objDataSet.Tables[0].Rows.Count > 0)
                 {
-                    obj.EmployeeAdditionalDeductionId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeAdditionalDeductionId"]);
-                    obj.EmployeeId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
-                    obj.AdditionalDeductionId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["AdditionalDeductionId"]);
+                    obj.EmployeeAdditionalDeductionId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeAdditionalDeductionId"]);
+                    obj.EmployeeId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
+                    obj.AdditionalDeductionId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["AdditionalDeductionId"]);
                     obj.PayMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayMonth"]);
                     obj.FormattedPayMonth = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["PayMonth"]).ToString("MMM-yyyy");
                     obj.AdditionalDeductionName = Convert.ToString(objDataSet.Tables[0].Rows[0]["AdditionalDeductionName"]);
