@@ -752,7 +752,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 		/// <summary>
 		/// Deletes a receipt and its approver row. Non-admins may delete only an unapproved receipt
-		/// with no approver action. The advance balance is not recomputed here.
+		/// with no approver action. The advance balance is recomputed afterwards.
 		/// </summary>
 		public string DeleteExpenseClaimReceiptDetails(int EmployeeExpenseAdvanceReceiptId, bool IsAdminRequest = false)
 		{
@@ -777,6 +777,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 			SmartOfficePayroll_ExecuteNonQuery(strSQL);
 			strSQL = string.Format("Delete from  PRoll_EmployeeExpenseAdvanceReceipt_Approver WHERE EmployeeExpenseAdvanceId={0} and Amount='{1}' and InvoiceDate='{2}'", objEmployeeExpenseAdvanceReceipt.EmployeeExpenseAdvanceId, objEmployeeExpenseAdvanceReceipt.Amount, objEmployeeExpenseAdvanceReceipt.InvoiceDate.ToString("yyyy-MM-dd"));
 			SmartOfficePayroll_ExecuteNonQuery(strSQL);
+			UpdateEmployeeExpenseAdvanceBalanceamount(objEmployeeExpenseAdvanceReceipt.EmployeeExpenseAdvanceId);
 
 			return "Entry Deleted Successfully.";
 		}
