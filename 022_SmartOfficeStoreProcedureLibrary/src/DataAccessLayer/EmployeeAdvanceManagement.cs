@@ -106,6 +106,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 {
                     if (string.IsNullOrWhiteSpace(EmployeeId))
                         continue;
+                    objEmployeeAdvance.EmployeeId = Convert.ToInt32(EmployeeId.Trim());
                     var employee = objEmployeeManagement.GetEmployeeDetails(Convert.ToInt32(objEmployeeAdvance.EmployeeId), "");
                     String SQLTEXT = string.Format("Select count(*) from PRoll_EmployeeAdvance where EmployeeId={0} and AdvanceId={1} and PrincipalAmount={2} ", objEmployeeAdvance.EmployeeId, objEmployeeAdvance.AdvanceId, objEmployeeAdvance.PrincipalAmount)
                     + "and IssueDate=#" + objEmployeeAdvance.IssueDate.ToString("yyyy-MM-dd") + "# and RecoverFrom=#" + objEmployeeAdvance.RecoverFrom.ToString("yyyy-MM-dd") + "#";
