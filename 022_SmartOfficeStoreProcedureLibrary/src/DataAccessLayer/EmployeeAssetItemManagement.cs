@@ -74,7 +74,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 DateTime Item_EntryDate = System.DateTime.MinValue; 
                 string SQLItemEntryDate = "select  EntryDate from PRoll_AssetItem where AssetItemId=" + objEmployeeAssetItem.AssetItemId.ToString();
                 Item_EntryDate = SmartOfficePayroll_ExecuteScalarDateTime(SQLItemEntryDate, "");
-                if (objEmployeeAssetItem.IssueDate.Date > objEmployeeAssetItem.ReturnDate.Date && objEmployeeAssetItem.ReturnDate.Date > Convert.ToDateTime("1901-01-01"))
+                if (Item_EntryDate.Date > objEmployeeAssetItem.IssueDate.Date)
                 {
                     throw new System.Exception("Item EntryDate should not be greater than IssueDate.', 18, 0");
                 }
@@ -225,8 +225,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string SQLSuppy = "SELECT AssetTypeName,COUNT(*) as AllotedAsset FROM ( PRoll_EmployeeAssetItem INNER JOIN PRoll_AssetItem ON PRoll_EmployeeAssetItem.AssetItemId = PRoll_AssetItem.AssetItemId ) INNER JOIN PRoll_AssetType ON PRoll_AssetItem.AssetTypeId = PRoll_AssetType.AssetTypeId where (ReturnDate is null or ReturnDate>#" + System.DateTime.Now.ToString("yyyy-MM-dd") + "# or ReturnDate=#1900-01-01# ) group by AssetTypeName";
                 DataTable dtAllotedAsset = new DataTable(); 
                 SmartOfficePayroll_FillDataTable(SQLSuppy, "", dtAllotedAsset, "");
-                // Total Alloted Assets
-                string query = "select AssetTypeName, COUNT(*) as TotalAsset from PRoll_EmployeeAssetItem inner join PRoll_AssetItem on PRoll_EmployeeAssetItem.AssetItemId=PRoll_AssetItem.AssetItemId inner join PRoll_AssetType on PRoll_AssetItem.AssetTypeId=PRoll_AssetType.AssetTypeId group by AssetTypeName";
+                // Total Assets
+                string query = "select AssetTypeName, COUNT(*) as TotalAsset from PRoll_AssetItem inner join PRoll_AssetType on PRoll_AssetItem.AssetTypeId=PRoll_AssetType.AssetTypeId group by AssetTypeName";
                 DataTable dtTotalAsset = new DataTable(); 
                 SmartOfficePayroll_FillDataTable(query, "", dtTotalAsset, "");
                 //Merge 2 tables banane ka code 
