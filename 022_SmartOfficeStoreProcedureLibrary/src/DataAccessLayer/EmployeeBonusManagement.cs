@@ -130,10 +130,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    objEmployeeBonus.EmployeeId = Convert.ToInt16(ds.Tables[0].Rows[0]["EmployeeId"]);
-                    objEmployeeBonus.BonusId = Convert.ToInt16(ds.Tables[0].Rows[0]["BonusId"]);
+                    objEmployeeBonus.EmployeeId = Convert.ToInt32(ds.Tables[0].Rows[0]["EmployeeId"]);
+                    objEmployeeBonus.BonusId = Convert.ToInt32(ds.Tables[0].Rows[0]["BonusId"]);
                     objEmployeeBonus.Remarks = Convert.ToString(ds.Tables[0].Rows[0]["Remarks"]);
-                    objEmployeeBonus.EmployeeBonusId = Convert.ToInt16(ds.Tables[0].Rows[0]["EmployeeBonusId"]);
+                    objEmployeeBonus.EmployeeBonusId = Convert.ToInt32(ds.Tables[0].Rows[0]["EmployeeBonusId"]);
                     objEmployeeBonus.TotalBonusAmount = Convert.ToDecimal(ds.Tables[0].Rows[0]["TotalBonusAmount"]); 
                 }
                 return objEmployeeBonus;
