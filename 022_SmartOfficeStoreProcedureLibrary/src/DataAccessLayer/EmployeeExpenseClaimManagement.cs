@@ -103,7 +103,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 bool IsSystemGenerated = SmartOfficePayroll_ExecuteScalarBool(strSql, "");
                 if(IsSystemGenerated)
                 {
-                     strSql = "Select EmployeeExpenseClaimId from PRoll_EmployeeExpenseClaim where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + " and EmployeeId=" + objEmployeeExpenseClaim.EmployeeId.ToString() + " and InvoiceNumber='" + SqlText(objEmployeeExpenseClaim.InvoiceNumber) + "'";
+                     strSql = "Select EmployeeExpenseClaimId from PRoll_EmployeeExpenseClaim where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + " and EmployeeId=" + objEmployeeExpenseClaim.EmployeeId.ToString() + " and InvoiceNumber='" + SqlText(objEmployeeExpenseClaim.InvoiceNumber) + "' order by EmployeeExpenseClaimId desc";
                     int EmployeeExpenseClaimId = SmartOfficePayroll_ExecuteScalarInt(strSql, "");
                     strSql = "Select ExpenseSubCategory from PRoll_ExpenseSubCategory where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
                     string ExpenseSubCategory = SmartOfficePayroll_ExecuteScalarString(strSql, "");
@@ -120,7 +120,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',DepartureFrom='" + SqlText(objEmployeeExpenseClaim.DepartureFrom) + "',ArrivalTo='" + SqlText(objEmployeeExpenseClaim.ArrivalTo) + "',DepartureDateTime='" + SqlText(objEmployeeExpenseClaim.DepartureDateTime) + "',PNRNumber='" + SqlText(objEmployeeExpenseClaim.PNRNumber) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',DepartureFrom='" + SqlText(objEmployeeExpenseClaim.DepartureFrom) + "',ArrivalTo='" + SqlText(objEmployeeExpenseClaim.ArrivalTo) + "',DepartureDateTime='" + SqlText(objEmployeeExpenseClaim.DepartureDateTime) + "',PNRNumber='" + SqlText(objEmployeeExpenseClaim.PNRNumber) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -135,7 +135,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("PNRNumber-" + objEmployeeExpenseClaim.PNRNumber);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',DepartureFrom='" + SqlText(objEmployeeExpenseClaim.DepartureFrom) + "',ArrivalTo='" + SqlText(objEmployeeExpenseClaim.ArrivalTo) + "',DepartureDateTime='" + SqlText(objEmployeeExpenseClaim.DepartureDateTime) + "',PNRNumber='" + SqlText(objEmployeeExpenseClaim.PNRNumber) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',DepartureFrom='" + SqlText(objEmployeeExpenseClaim.DepartureFrom) + "',ArrivalTo='" + SqlText(objEmployeeExpenseClaim.ArrivalTo) + "',DepartureDateTime='" + SqlText(objEmployeeExpenseClaim.DepartureDateTime) + "',PNRNumber='" + SqlText(objEmployeeExpenseClaim.PNRNumber) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -149,7 +149,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("DepartureDateTime-" + objEmployeeExpenseClaim.DepartureDateTime);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',DepartureFrom='" + SqlText(objEmployeeExpenseClaim.DepartureFrom) + "',ArrivalTo='" + SqlText(objEmployeeExpenseClaim.ArrivalTo) + "',DepartureDateTime='" + SqlText(objEmployeeExpenseClaim.DepartureDateTime) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',DepartureFrom='" + SqlText(objEmployeeExpenseClaim.DepartureFrom) + "',ArrivalTo='" + SqlText(objEmployeeExpenseClaim.ArrivalTo) + "',DepartureDateTime='" + SqlText(objEmployeeExpenseClaim.DepartureDateTime) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -160,7 +160,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("RepairItems-" + objEmployeeExpenseClaim.RepairItems);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',RepairItems='" + SqlText(objEmployeeExpenseClaim.RepairItems) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',RepairItems='" + SqlText(objEmployeeExpenseClaim.RepairItems) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -174,7 +174,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("FuelDistance_volume-" + objEmployeeExpenseClaim.FuelDistance_volume);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',TypeOfFuel='" + SqlText(objEmployeeExpenseClaim.TypeOfFuel) + "',ConsuptionType='" + SqlText(objEmployeeExpenseClaim.ConsuptionType) + "',FuelDistance_volume='" + SqlText(objEmployeeExpenseClaim.FuelDistance_volume) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',TypeOfFuel='" + SqlText(objEmployeeExpenseClaim.TypeOfFuel) + "',ConsuptionType='" + SqlText(objEmployeeExpenseClaim.ConsuptionType) + "',FuelDistance_volume='" + SqlText(objEmployeeExpenseClaim.FuelDistance_volume) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -187,7 +187,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("ToTime-" + objEmployeeExpenseClaim.ToTime);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ParkingLocation='" + SqlText(objEmployeeExpenseClaim.ParkingLocation) + "',FromTime='" + SqlText(objEmployeeExpenseClaim.FromTime) + "',ToTime='" + SqlText(objEmployeeExpenseClaim.ToTime) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ParkingLocation='" + SqlText(objEmployeeExpenseClaim.ParkingLocation) + "',FromTime='" + SqlText(objEmployeeExpenseClaim.FromTime) + "',ToTime='" + SqlText(objEmployeeExpenseClaim.ToTime) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -201,7 +201,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("City-" + objEmployeeExpenseClaim.City);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',City='" + SqlText(objEmployeeExpenseClaim.City) + "',CheckInDate='" + SqlText(objEmployeeExpenseClaim.CheckInDate) + "',CheckOutDate='" + SqlText(objEmployeeExpenseClaim.CheckOutDate) + "',HotelName='" + SqlText(objEmployeeExpenseClaim.HotelName) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',City='" + SqlText(objEmployeeExpenseClaim.City) + "',CheckInDate='" + SqlText(objEmployeeExpenseClaim.CheckInDate) + "',CheckOutDate='" + SqlText(objEmployeeExpenseClaim.CheckOutDate) + "',HotelName='" + SqlText(objEmployeeExpenseClaim.HotelName) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -214,7 +214,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("ToTime-" + objEmployeeExpenseClaim.ToTime);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ParkingLocation='" + SqlText(objEmployeeExpenseClaim.ParkingLocation) + "',FromTime='" + SqlText(objEmployeeExpenseClaim.FromTime) + "',ToTime='" + SqlText(objEmployeeExpenseClaim.ToTime) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ParkingLocation='" + SqlText(objEmployeeExpenseClaim.ParkingLocation) + "',FromTime='" + SqlText(objEmployeeExpenseClaim.FromTime) + "',ToTime='" + SqlText(objEmployeeExpenseClaim.ToTime) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -227,7 +227,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("MerchantName-" + objEmployeeExpenseClaim.MerchantName);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ConferenceName='" + SqlText(objEmployeeExpenseClaim.ConferenceName) + "',ConferenceOrganizer='" + SqlText(objEmployeeExpenseClaim.ConferenceOrganizer) + "',ConferenceDate='" + SqlText(objEmployeeExpenseClaim.ConferenceDate) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ConferenceName='" + SqlText(objEmployeeExpenseClaim.ConferenceName) + "',ConferenceOrganizer='" + SqlText(objEmployeeExpenseClaim.ConferenceOrganizer) + "',ConferenceDate='" + SqlText(objEmployeeExpenseClaim.ConferenceDate) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -238,7 +238,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("MerchantName-" + objEmployeeExpenseClaim.MerchantName);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -250,7 +250,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("RestaurantOrEateryName-" + objEmployeeExpenseClaim.RestaurantOrEateryName);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',RestaurantOrEateryName='" + SqlText(objEmployeeExpenseClaim.RestaurantOrEateryName) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',RestaurantOrEateryName='" + SqlText(objEmployeeExpenseClaim.RestaurantOrEateryName) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -263,7 +263,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("MerchantName-" + objEmployeeExpenseClaim.MerchantName);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',GasProvider='" + SqlText(objEmployeeExpenseClaim.GasProvider) + "',Quantity='" + SqlText(objEmployeeExpenseClaim.Quantity) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',GasProvider='" + SqlText(objEmployeeExpenseClaim.GasProvider) + "',Quantity='" + SqlText(objEmployeeExpenseClaim.Quantity) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -276,7 +276,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("MerchantName-" + objEmployeeExpenseClaim.MerchantName);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ElecticityBoard='" + SqlText(objEmployeeExpenseClaim.ElecticityBoard) + "',UnitConsumed='" + SqlText(objEmployeeExpenseClaim.UnitConsumed) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',ElecticityBoard='" + SqlText(objEmployeeExpenseClaim.ElecticityBoard) + "',UnitConsumed='" + SqlText(objEmployeeExpenseClaim.UnitConsumed) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -289,7 +289,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("MerchantName-" + objEmployeeExpenseClaim.MerchantName);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',NetworkProvider='" + SqlText(objEmployeeExpenseClaim.NetworkProvider) + "',NetworkPackage='" + SqlText(objEmployeeExpenseClaim.NetworkPackage) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',NetworkProvider='" + SqlText(objEmployeeExpenseClaim.NetworkProvider) + "',NetworkPackage='" + SqlText(objEmployeeExpenseClaim.NetworkPackage) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
@@ -302,7 +302,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strExpenseDetailsDescription.Add("MerchantName-" + objEmployeeExpenseClaim.MerchantName);
                         string ExpenseDetailsDescription = string.Join(Environment.NewLine, strExpenseDetailsDescription);
 
-                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',NetworkProvider='" + SqlText(objEmployeeExpenseClaim.NetworkProvider) + "',DataConsumedInGB='" + SqlText(objEmployeeExpenseClaim.DataConsumedInGB) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where ExpenseSubCategoryId=" + objEmployeeExpenseClaim.ExpenseSubCategoryId.ToString() + "";
+                        strSql = "Update PRoll_EmployeeExpenseClaim Set MerchantName='" + SqlText(objEmployeeExpenseClaim.MerchantName) + "',NetworkProvider='" + SqlText(objEmployeeExpenseClaim.NetworkProvider) + "',DataConsumedInGB='" + SqlText(objEmployeeExpenseClaim.DataConsumedInGB) + "',ExpenseDetailsDescription='" + SqlText(ExpenseDetailsDescription) + "' where EmployeeExpenseClaimId=" + EmployeeExpenseClaimId.ToString() + "";
                     }
                     #endregion
 
