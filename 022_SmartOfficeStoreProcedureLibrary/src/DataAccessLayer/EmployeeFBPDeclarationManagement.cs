@@ -232,7 +232,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
                 else
                 {
-                    string InsertSql = "insert into PRoll_EmployeeFBPMonthly(EmployeeId, SalaryHeadId, YearlyTotalEntitlement, YearlyTotalAmount, FinancialYear, Remarks,FBPDeclaredAmount,YearlyActualAmount) Values  (" + objEmployeeFBPDeclarationMonthly.EmployeeId.ToString() + "," + objEmployeeFBPDeclarationMonthly.SalaryHeadId.ToString() + ",'" + objEmployeeFBPDeclarationMonthly.YearlyTotalEntitlement.ToString() + "','" + objEmployeeFBPDeclarationMonthly.AnnualDeclared.ToString() + "','" + objEmployeeFBPDeclarationMonthly.FinancialYear.ToString() + "','" + (objEmployeeFBPDeclarationMonthly.Remarks ?? "").Replace("'", "''") + "'," + objEmployeeFBPDeclarationMonthly.FBPDeclaredAmount.ToString() + "," + objEmployeeFBPDeclarationMonthly.YearlyActualAmount.ToString() + ")";
+                    string InsertSql = "insert into PRoll_EmployeeFBPMonthly(EmployeeId, SalaryHeadId, YearlyTotalEntitlement, YearlyTotalAmount, FinancialYear, Remarks,FBPDeclaredAmount,YearlyActualAmount) Values  (" + objEmployeeFBPDeclarationMonthly.EmployeeId.ToString() + "," + objEmployeeFBPDeclarationMonthly.SalaryHeadId.ToString() + ",'" + FYTotalAmount.ToString() + "','" + objEmployeeFBPDeclarationMonthly.AnnualDeclared.ToString() + "','" + objEmployeeFBPDeclarationMonthly.FinancialYear.ToString() + "','" + (objEmployeeFBPDeclarationMonthly.Remarks ?? "").Replace("'", "''") + "'," + objEmployeeFBPDeclarationMonthly.FBPDeclaredAmount.ToString() + "," + objEmployeeFBPDeclarationMonthly.YearlyActualAmount.ToString() + ")";
                     SmartOfficePayroll_ExecuteNonQuery(InsertSql);
                 }
                 objAuditLogManagement.AddAuditLogEntry(objEmployeeFBPDeclarationMonthly, null, "", "", "", 0);
@@ -261,6 +261,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string FinancialYear = ArrearEarnedMonth.ToString("yyyy");
+                decimal OldArrearAmount = SmartOfficePayroll_ExecuteScalarDecimal("select SUM(ArrearAmount) from PRoll_EmployeeArrearAmount where EmployeeId=" + EmployeeId.ToString() + " and SalaryHeadId=" + SalaryHeadId.ToString() + " and ArrearEarnedMonth='" + ArrearEarnedMonth.ToString("yyyy-MM-dd") + "'");
                 string sql1 = "delete from PRoll_EmployeeArrearAmount where EmployeeId=" + EmployeeId.ToString() + " and SalaryHeadId=" + SalaryHeadId.ToString() + " and ArrearEarnedMonth='" + ArrearEarnedMonth.ToString("yyyy-MM-dd") + "'";
                 SmartOfficePayroll_ExecuteNonQuery(sql1);
 
@@ -270,7 +271,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 int cnt = SmartOfficePayroll_ExecuteScalarInt(SQl);
                 if (cnt > 0)
                 {
-                    string sql3 = " update PRoll_EmployeeFBPMonthly set YearlyTotalEntitlement=YearlyTotalEntitlement+" + ArrearAmount.ToString() + " where EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear + " and SalaryHeadId=" + SalaryHeadId.ToString();
+                    string sql3 = " update PRoll_EmployeeFBPMonthly set YearlyTotalEntitlement=YearlyTotalEntitlement+(" + (ArrearAmount - OldArrearAmount).ToString() + ") where EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear + " and SalaryHeadId=" + SalaryHeadId.ToString();
                     SmartOfficePayroll_ExecuteNonQuery(sql3);
                 }
             }
