@@ -479,6 +479,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objEmployeeFinalSettlementDetails.EarningType2 = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["EarningType2"] == DBNull.Value ? "" : Convert.ToString(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["EarningType2"]);
                     objEmployeeFinalSettlementDetails.EarningType3 = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["EarningType3"] == DBNull.Value ? "" : Convert.ToString(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["EarningType3"]);
                     objEmployeeFinalSettlementDetails.ShortFallAmount = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["ShortFallAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["ShortFallAmount"]);
+                    objEmployeeFinalSettlementDetails.ReasonforLeaving = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["ReasonforLeaving"] == DBNull.Value ? "" : Convert.ToString(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["ReasonforLeaving"]);
+                    objEmployeeFinalSettlementDetails.AdditionalEarning1Id = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning1Id"] != DBNull.Value ? Convert.ToInt16(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning1Id"]) : (short)0;
+                    objEmployeeFinalSettlementDetails.AdditionalEarning1Amount = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning1Amount"] == DBNull.Value ? 0 : Convert.ToDecimal(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning1Amount"]);
+                    objEmployeeFinalSettlementDetails.AdditionalEarning2Id = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning2Id"] != DBNull.Value ? Convert.ToInt16(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning2Id"]) : (short)0;
+                    objEmployeeFinalSettlementDetails.AdditionalEarning2Amount = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning2Amount"] == DBNull.Value ? 0 : Convert.ToDecimal(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning2Amount"]);
+                    objEmployeeFinalSettlementDetails.AdditionalEarning3Id = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning3Id"] != DBNull.Value ? Convert.ToInt16(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning3Id"]) : (short)0;
+                    objEmployeeFinalSettlementDetails.AdditionalEarning3Amount = dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning3Amount"] == DBNull.Value ? 0 : Convert.ToDecimal(dsEmployeeFinalSettlementDetails.Tables[0].Rows[0]["AdditionalEarning3Amount"]);
 
 
                 }
