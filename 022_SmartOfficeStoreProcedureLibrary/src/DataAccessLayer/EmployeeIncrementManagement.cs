@@ -225,7 +225,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     " AND (PRoll_EmployeeIncrement.EmployeeId = Employees.EmployeeId)) INNER JOIN PRoll_SalaryHeads" +
                                     " ON PRoll_EmployeeIncrement.SalaryHeadId = PRoll_SalaryHeads.SalaryHeadId) INNER JOIN Departments" +
                                     " ON Employees.DepartmentId = Departments.DepartmentId where PRoll_EmployeeIncrement.EffectiveFrom " +
-                                    "between " + IFinacialYearBeginDate + " and  " + IFinacialYearEndDate + "   ";
+                                    "between #" + IFinacialYearBeginDate + "# and  #" + IFinacialYearEndDate + "#   ";
                 SmartOfficePayroll_FillDataset(strSQL, "", objDataSet, "");
             }
             finally
