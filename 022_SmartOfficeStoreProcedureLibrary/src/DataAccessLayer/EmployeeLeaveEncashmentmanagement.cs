@@ -78,7 +78,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                        + objEmployeeLeaveEncashment.MaxLeaveToEncash.ToString() + @"', '"
                        + objEmployeeLeaveEncashment.NoOfEncashLeave.ToString() + @"', '"
                        + (objEmployeeLeaveEncashment.PaymentMode ?? "").Replace("'", "''") + @"', '"
-                       + objEmployeeLeaveEncashment.DateOfPayment.ToString() + @"', '"
+                       + objEmployeeLeaveEncashment.DateOfPayment.ToString("yyyy-MM-dd") + @"', '"
                        + (objEmployeeLeaveEncashment.ChequeDDNo ?? "").Replace("'", "''") + @"', '"
                        + objEmployeeLeaveEncashment.EncashmentAmount.ToString() + @"','"
                        + objEmployeeLeaveEncashment.ExemptedAmount.ToString() + @"', '"
@@ -223,7 +223,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             // The formula result is multiplied by the requested days after every placeholder is
             // filled, so the formula gives a per-day amount. For example, "{Gross Salary}/{Salary
             // Calendar Days}" with 30000 and 30 gives 1000, and 10 days makes it 10000.
-            Formula = Formula + @"*" + EncashmentDays.ToString();
+            Formula = "(" + Formula + @")*" + EncashmentDays.ToString();
             Expression e = new Expression(Formula);
             // NCalc raises EvaluateFunction only for functions it does not resolve itself, so the
             // Min and Max handlers below are attached only when the formula text names them.
@@ -266,6 +266,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         /// </summary>
         private void Min(string name, FunctionArgs functionArgs)
         {
+            if (name != "Min") return;
             double val1 = 10000000;
             double val2 = 10000000;
             double val3 = 10000000;
@@ -289,6 +290,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         /// </summary>
         private void Max(string name, FunctionArgs functionArgs)
         {
+            if (name != "Max") return;
             double val1 = 0;
             double val2 = 0;
             double val3 = 0;
@@ -315,47 +317,58 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 OpenConnection();
                 decimal NoOfLeaveEncash = 0;
                 int LeaveYear = 0;
+                int OldLeaveTypeId = 0;
                 // The stored days and year are read so the old deduction can be reversed. If no
                 // row matches, the values stay 0 and the balance is left unchanged.
-                string SqlSelectLeave = @"select NoOfEncashLeave,LeaveYear from PRoll_EmployeeLeaveEncashment where EmployeeLeaveEncashmentId=" + objEmployeeLeaveEncashment.EmployeeLeaveEncashmentId.ToString() + " ";
+                string SqlSelectLeave = @"select NoOfEncashLeave,LeaveYear,LeaveTypeId from PRoll_EmployeeLeaveEncashment where EmployeeLeaveEncashmentId=" + objEmployeeLeaveEncashment.EmployeeLeaveEncashmentId.ToString() + " ";
                 DataTable dt = new DataTable();
                 SmartOfficePayroll_FillDataTable(SqlSelectLeave, "", dt);
                 foreach (DataRow row in dt.Rows)
                 {
                     NoOfLeaveEncash = Convert.ToDecimal(row["NoOfEncashLeave"]);
                     LeaveYear = Convert.ToInt32(row["LeaveYear"]);
+                    OldLeaveTypeId = Convert.ToInt32(row["LeaveTypeId"]);
                 }
                 // The old days are returned using the stored leave year. For example, with 5 days
                 // previously encashed and a balance of 10, the balance goes to 15 before the new
                 // request is checked.
-                string sSqlAdjustLeave = @" update EmployeesLeavesBalance set LeaveBalance = LeaveBalance + " + NoOfLeaveEncash.ToString() + @" where LeaveYear=" + LeaveYear.ToString() + @" and EmployeeId=" + objEmployeeLeaveEncashment.EmployeeId.ToString() + @" and LeaveTypeId=" + objEmployeeLeaveEncashment.LeaveTypeId.ToString();
+                string sSqlAdjustLeave = @" update EmployeesLeavesBalance set LeaveBalance = LeaveBalance + " + NoOfLeaveEncash.ToString() + @" where LeaveYear=" + LeaveYear.ToString() + @" and EmployeeId=" + objEmployeeLeaveEncashment.EmployeeId.ToString() + @" and LeaveTypeId=" + OldLeaveTypeId.ToString();
                 SmartOfficePayroll_ExecuteNonQuery(sSqlAdjustLeave);
 
-                EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL(_tenantDbContext, objSessionSystemUser);
-                double bal = objEmployeeLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(objEmployeeLeaveEncashment.EmployeeId.ToString(), objEmployeeLeaveEncashment.LeaveTypeId.ToString(), objEmployeeLeaveEncashment.LeaveYear.ToString());
-                // With that 15 and a new request of 8, the final balance would be 7. A negative
-                // result is refused below.
-                decimal finalbalance = Convert.ToDecimal(bal) - objEmployeeLeaveEncashment.NoOfEncashLeave;
+                try
+                {
+                    EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL(_tenantDbContext, objSessionSystemUser);
+                    double bal = objEmployeeLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(objEmployeeLeaveEncashment.EmployeeId.ToString(), objEmployeeLeaveEncashment.LeaveTypeId.ToString(), objEmployeeLeaveEncashment.LeaveYear.ToString());
+                    // With that 15 and a new request of 8, the final balance would be 7. A negative
+                    // result is refused below.
+                    decimal finalbalance = Convert.ToDecimal(bal) - objEmployeeLeaveEncashment.NoOfEncashLeave;
 
-                // Refuses an amount above MaxAmount or more days than the restored balance.
-                if (objEmployeeLeaveEncashment.EncashmentAmount > objEmployeeLeaveEncashment.MaxAmount || objEmployeeLeaveEncashment.NoOfEncashLeave > Convert.ToDecimal(bal))
-                {
-                    throw new Exception("EncashmentAmount should not be greater than MaxAmount., 18, 0");
-                }
+                    // Refuses an amount above MaxAmount or more days than the restored balance.
+                    if (objEmployeeLeaveEncashment.EncashmentAmount > objEmployeeLeaveEncashment.MaxAmount || objEmployeeLeaveEncashment.NoOfEncashLeave > Convert.ToDecimal(bal))
+                    {
+                        throw new Exception("EncashmentAmount should not be greater than MaxAmount., 18, 0");
+                    }
                 
-                if (objEmployeeLeaveEncashment.LeaveYear > objEmployeeLeaveEncashment.PayMonth.Year)
-                {
-                    throw new Exception("LeaveYear cannot be greater than PayMonth.");
+                    if (objEmployeeLeaveEncashment.LeaveYear > objEmployeeLeaveEncashment.PayMonth.Year)
+                    {
+                        throw new Exception("LeaveYear cannot be greater than PayMonth.");
+                    }
+                    if (finalbalance < 0)
+                    {
+                        throw new Exception("Leave cannot be encash more than his balance.");
+                    }
                 }
-                if (finalbalance < 0)
+                catch
                 {
-                    throw new Exception("Leave cannot be encash more than his balance.");
+                    string sSqlRevertLeave = @" update EmployeesLeavesBalance set LeaveBalance = LeaveBalance - " + NoOfLeaveEncash.ToString() + @" where LeaveYear=" + LeaveYear.ToString() + @" and EmployeeId=" + objEmployeeLeaveEncashment.EmployeeId.ToString() + @" and LeaveTypeId=" + OldLeaveTypeId.ToString();
+                    SmartOfficePayroll_ExecuteNonQuery(sSqlRevertLeave);
+                    throw;
                 }
                 string SQL = @"UPDATE PRoll_EmployeeLeaveEncashment 
                         SET EmployeeId = " + objEmployeeLeaveEncashment.EmployeeId.ToString() + ", LeaveTypeId = " + objEmployeeLeaveEncashment.LeaveTypeId.ToString() + @", 
                             MaxAmount = '" + objEmployeeLeaveEncashment.MaxAmount.ToString() + @"', MaxLeaveToEncash = '" + objEmployeeLeaveEncashment.MaxLeaveToEncash.ToString() + @"',
                             NoOfEncashLeave = '" + objEmployeeLeaveEncashment.NoOfEncashLeave.ToString() + @"', PaymentMode =  '" + (objEmployeeLeaveEncashment.PaymentMode ?? "").Replace("'", "''") + @"', 
-                            DateOfPayment = '" + objEmployeeLeaveEncashment.DateOfPayment.ToString() + @"', ChequeDDNo = '" + (objEmployeeLeaveEncashment.ChequeDDNo ?? "").Replace("'", "''") + @"',
+                            DateOfPayment = '" + objEmployeeLeaveEncashment.DateOfPayment.ToString("yyyy-MM-dd") + @"', ChequeDDNo = '" + (objEmployeeLeaveEncashment.ChequeDDNo ?? "").Replace("'", "''") + @"',
                             EncashmentAmount = '" + objEmployeeLeaveEncashment.EncashmentAmount.ToString() + @"', ExemptedAmount =  '" + objEmployeeLeaveEncashment.ExemptedAmount.ToString() + @"', 
                             TaxableAmount = '" + objEmployeeLeaveEncashment.TaxableAmount.ToString() + @"',ChequeDDDate = '" + objEmployeeLeaveEncashment.ChequeDDDate.ToString("yyyy-MM-dd") + @"', 
                             PayMonth = '" + objEmployeeLeaveEncashment.PayMonth.ToString("yyyy-MM-dd") + @"',FormulaId="+ objEmployeeLeaveEncashment.FormulaId.ToString()+ @",LeaveYear='"
