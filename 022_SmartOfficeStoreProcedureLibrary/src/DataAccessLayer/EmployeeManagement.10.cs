@@ -21,6 +21,15 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             return (value ?? string.Empty).Replace("'", "''");
         }
 
+        /// <summary>
+        /// Escapes backslashes and single quotes so the value can sit inside a quoted NCalc string
+        /// literal. A null value becomes an empty string.
+        /// </summary>
+        private static string EscapeExpressionLiteral(string value)
+        {
+            return (value ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'");
+        }
+
         public void SendMail(string EmployeeId, string PayrollMonth, string ScreenName, string BodyContent, List<Employee> objEmployeeList, string AccountName = "")
         {
             SettingManagement objSettingManagement = new SettingManagement(_tenantDbContext, objSessionSystemUser);
@@ -233,16 +242,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 Expression = Expression.Replace("EmpDetails{IsESI}", (objEmployee.ISESINo) ? "1" : "0");
                                 Expression = Expression.Replace("EmpDetails{IsMetro}", (objEmployee.IsMetro) ? "1" : "0");
                                 Expression = Expression.Replace("{DayName}", "''");
-                                Expression = Expression.Replace("EmpDetails{Grade}", "'" + objEmployee.Grade + "'");
-                                Expression = Expression.Replace("EmpDetails{Team}", "'" + objEmployee.Team + "'");
-                                Expression = Expression.Replace("EmpDetails{Designation}", "'" + objEmployee.Designation + "'");
-                                Expression = Expression.Replace("{ShortFallDays}", "0");
-                                Expression = Expression.Replace("EmpDetails{EmployementType}", "'" + objEmployee.EmployementType + "'");
-                                // Square brackets are turned into quotes after all substitutions,
-                                // so bracketed text reaches NCalc as a string literal instead of a
-                                // parameter name.
+                                // Square brackets are turned into quotes before the employee values
+                                // are substituted, so bracketed text reaches NCalc as a string
+                                // literal instead of a parameter name.
                                 Expression = Expression.Replace("[", "'");
                                 Expression = Expression.Replace("]", "'");
+                                Expression = Expression.Replace("EmpDetails{Grade}", "'" + EscapeExpressionLiteral(objEmployee.Grade) + "'");
+                                Expression = Expression.Replace("EmpDetails{Team}", "'" + EscapeExpressionLiteral(objEmployee.Team) + "'");
+                                Expression = Expression.Replace("EmpDetails{Designation}", "'" + EscapeExpressionLiteral(objEmployee.Designation) + "'");
+                                Expression = Expression.Replace("{ShortFallDays}", "0");
+                                Expression = Expression.Replace("EmpDetails{EmployementType}", "'" + EscapeExpressionLiteral(objEmployee.EmployementType) + "'");
                                 #region
                                 Expression = Expression.Replace("{CTC}", objEmployeeGrossCTC.CTC.ToString()).Replace("{Gross Salary}", objEmployeeGrossCTC.GrossSalary.ToString());
                                 NCalc.Expression e = new NCalc.Expression(Expression);
@@ -466,12 +475,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             string safeEffectiveFrom = EscapeSqlLiteral(EffectiveFrom);
             string safeSalaryHeadId = EscapeSqlLiteral(SalaryHeadId);
 
-            string Qry = "Select SalaryHeadAmount from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId='" + safeEmployeeId +
-                        "' and SalaryHeadId='" + safeSalaryHeadId + "' and SalaryMonthYear>=#" + safeEffectiveFrom + "#";
+            string Qry = "Select top 1 SalaryHeadAmount from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId='" + safeEmployeeId +
+                        "' and SalaryHeadId='" + safeSalaryHeadId + "' and SalaryMonthYear>=#" + safeEffectiveFrom + "# order by SalaryMonthYear";
 
 
-            // Several rows can match the >= condition, and only the single scalar returned is used
-            // as the base.
+            // Several rows can match the >= condition. The earliest of them is used as the base.
             decimal Amount = this.SmartOfficePayroll_ExecuteScalarDecimal(Qry);
             Amount = Amount + Convert.ToDecimal(SalaryHeadAmount);
 
