@@ -137,6 +137,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                            + " where EmployeeId=" + EmployeeIdValue + ""
                            + " and   SalaryMonthYear=#" + SalaryMonthYearValue + "#";
                     SmartOfficePayroll_ExecuteNonQuery(ssql, AccountName);
+                    return;
                 }
 
                 var SalaryHeadsDataTable = new DataTable();
@@ -166,7 +167,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         FBPAmountEarned = SmartOfficePayroll_ExecuteScalarDecimal(ssql, AccountName);
                         FBPEntitlementAmount = FBPEntitlementAmount + FBPAmountEarned;
                         ssql = "select 1 from PRoll_SalaryHeads where SalaryHeadId=" + SalaryHeadIdValue + " and IsFBP='true' "
-                               + " and (ApplicableDesignation='0' or ApplicableDesignation like '%" + objEmployee.Designation + "%')";
+                               + " and (ApplicableDesignation='0' or ApplicableDesignation like '%" + (objEmployee.Designation ?? "").Replace("'", "''") + "%')";
                         int IsFbp = SmartOfficePayroll_ExecuteScalarInt(ssql, AccountName);
                         if (IsFbp == 1)
                         {
@@ -287,11 +288,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             {
                                 decimal SalHeadAmtTot = 0;
                                 int months = 0;
+                                DateTime YearlyFromDate = FinancialYearStart;
                                 if (objEmployee.SalaryCalculateFrom > FinancialYearStart)
-                                    months =
-                                        CommonFunction.DateDiff_int(DateInterval.Month,
-                                            objEmployee.SalaryCalculateFrom.ToString("yyyy-MM-dd"),
-                                            (FinancialYearStart).ToString("yyyy-MM-dd"));
+                                    YearlyFromDate = objEmployee.SalaryCalculateFrom;
+                                months =
+                                    CommonFunction.DateDiff_int(DateInterval.Month,
+                                        YearlyFromDate.ToString("yyyy-MM-dd"),
+                                        FinancialYearEnd.AddDays(1).ToString("yyyy-MM-dd"));
                                 SalHeadAmtTot = months * FBPAmount;
                                 ssql = " select 1  from PRoll_EmployeeFBPYearly"
                                        + " where EmployeeId=" + EmployeeIdValue + " and SalaryHeadId=" + SalaryHeadIdValue +
