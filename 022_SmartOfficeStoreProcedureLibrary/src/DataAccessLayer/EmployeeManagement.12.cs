@@ -84,7 +84,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                          "# and EmployeeId=" + EmployeeId + " and SalaryHeadId=" + SalaryHeadId;
                         ArrearFBPAmt = SmartOfficePayroll_ExecuteScalarDecimal(SQLScript, "");
                         FBPExpenditure = FBPExpenditure + ArrearFBPAmt;
-                        SQLScript = "select 1 from PRoll_SalaryHeads where SalaryHeadId=" + SalaryHeadId + " and IsFBP='true'  and (ApplicableDesignation='0' or ApplicableDesignation like '%" + objEmployee.Designation + "%')";
+                        SQLScript = "select 1 from PRoll_SalaryHeads where SalaryHeadId=" + SalaryHeadId + " and IsFBP='true'  and (ApplicableDesignation='0' or ApplicableDesignation like '%" + (objEmployee.Designation ?? "").Replace("'", "''") + "%')";
                         int IsFBP = SmartOfficePayroll_ExecuteScalarInt(SQLScript, "");
                         if (IsFBP == 1)
                         {
@@ -116,7 +116,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 if (dr["CalcType"].ToString() == "Manual")
                                 {
                                     SalaryHeadEntitlementPerMonth = SalaryHeadAmt;
-                                    if (SalaryHeadEntitlementPerMonth > NonTaxableUpperLimit)
+                                    if (NonTaxableUpperLimit > 0 && SalaryHeadEntitlementPerMonth > NonTaxableUpperLimit)
                                         SalaryHeadEntitlementPerMonth = NonTaxableUpperLimit;
                                 }
                             }
@@ -178,9 +178,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             {
                                 decimal FBPYearly = 0;
                                 //Calculated FBPYearly is based on joining date 
-                                int ProrataMonths = 0;
+                                int ProrataMonths = CommonFunction.DateDiff_int(DateInterval.Month, FYBDate.ToString("yyyy-MM-dd"), FYEDate.ToString("yyyy-MM-dd")) + 1;
                                 if (objEmployee.SalaryCalculateFrom > FYBDate)
-                                    ProrataMonths = CommonFunction.DateDiff_int(DateInterval.Month, objEmployee.SalaryCalculateFrom.ToString("yyyy-MM-dd"), FYBDate.ToString("yyyy-MM-dd")); // if joining date is in middle of yarly fbp calculation then prorata is added
+                                    ProrataMonths = CommonFunction.DateDiff_int(DateInterval.Month, objEmployee.SalaryCalculateFrom.ToString("yyyy-MM-dd"), FYEDate.ToString("yyyy-MM-dd")) + 1; // if joining date is in middle of yarly fbp calculation then prorata is added
                                 FBPYearly = ProrataMonths * SalaryHeadEntitlementPerMonth;
 
                                 SQLScript = " select 1  from PRoll_EmployeeFBPYearly where EmployeeId=" + EmployeeId + " and SalaryHeadId=" + SalaryHeadId + " and FinancialYear=" + FinancialYearId.ToString();
