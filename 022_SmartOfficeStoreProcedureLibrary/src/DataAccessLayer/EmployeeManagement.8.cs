@@ -81,8 +81,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
         public string GetEmployeeAccessWiseFilterExpression(string FilterExpression, string AccountName = "")
         {
-            if (objSessionSystemUser != null && !Convert.ToBoolean(objSessionSystemUser.IsAdmin) && !string.IsNullOrWhiteSpace(objSessionSystemUser.strCompanyIds))
+            if (objSessionSystemUser != null && !Convert.ToBoolean(objSessionSystemUser.IsAdmin))
             {
+                if (!string.IsNullOrWhiteSpace(objSessionSystemUser.strCompanyIds))
+                {
                     string strCompanyInClause = "Employees.CompanyId in (" + objSessionSystemUser.strCompanyIds + ")";
 
                     if (FilterExpression.ToLower().IndexOf(" order by") >= 0 && !string.IsNullOrWhiteSpace(strCompanyInClause))
@@ -95,6 +97,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         FilterExpression = FilterExpression + " and " + strCompanyInClause;
                     else if (FilterExpression == "" && !string.IsNullOrWhiteSpace(strCompanyInClause))
                         FilterExpression = strCompanyInClause;
+                }
                 if (!string.IsNullOrWhiteSpace(objSessionSystemUser.DepartmentIds))
                 {
 
@@ -108,6 +111,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     }
                     else if (FilterExpression != "" && !string.IsNullOrWhiteSpace(strDepartmentClause))
                         FilterExpression = FilterExpression + " and " + strDepartmentClause;
+                    else if (FilterExpression == "" && !string.IsNullOrWhiteSpace(strDepartmentClause))
+                        FilterExpression = strDepartmentClause;
                 }
                 if (!string.IsNullOrWhiteSpace(objSessionSystemUser.LocationIds))
                 {
@@ -123,6 +128,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     }
                     else if (FilterExpression != "" && !string.IsNullOrWhiteSpace(strLocationInClause))
                         FilterExpression = FilterExpression + " and " + strLocationInClause;
+                    else if (FilterExpression == "" && !string.IsNullOrWhiteSpace(strLocationInClause))
+                        FilterExpression = strLocationInClause;
                 }
             }
 
@@ -237,6 +244,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
                 dtSalaryStructureHeads.AsEnumerable().Where(objRow => objRow["SalaryStructureId"].ToString() == SalaryStructureId.ToString()).ToList().ForEach(r => r.Delete());
                 dtSalaryStructureHeads.AcceptChanges();
+                i--;
             }
             EmployeeIds = EmployeeIds + "0";
             return EmployeeIds;
@@ -249,7 +257,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string EmployeeIds = GetEmployeeIdsESIApplicabilityChange(SalaryMonthYear.ToString("yyyy-MM-dd"), false);
-                string strExpression = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString() + "#";
+                string strExpression = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 DataTable dtEmployee = new DataTable();
 
                 SmartOfficePayroll_FillDataTable(strExpression, "", dtEmployee, "");
@@ -273,7 +281,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string EmployeeIds = GetEmployeeIdsESIApplicabilityChange(SalaryMonthYear.ToString("yyyy-MM-dd"), false);
-                string strExpression = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString() + "#";
+                string strExpression = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 DataTable dtEmployee = new DataTable();
                 SmartOfficePayroll_FillDataTable(strExpression, "", dtEmployee, "");
                 DataRow[] drTemp = dtEmployee.Select("EmployeeId in (" + EmployeeIds + ")");
@@ -296,7 +304,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string EmployeeIds = GetEmployeeIdsESIApplicabilityChange(SalaryMonthYear.ToString("yyyy-MM-dd"), true);
-                string strExpression = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString() + "#";
+                string strExpression = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 DataTable dtEmployee = new DataTable();
 
                 SmartOfficePayroll_FillDataTable(strExpression, "", dtEmployee, "");
@@ -320,7 +328,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string EmployeeIds = GetEmployeeIdsESIApplicabilityChange(SalaryMonthYear.ToString("yyyy-MM-dd"), true);
-                string strExpression = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString() + "#";
+                string strExpression = "Select * from Employees where RecordStatus=1  and DOR>=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
                 DataTable dtEmployee = new DataTable();
                 SmartOfficePayroll_FillDataTable(strExpression, "", dtEmployee, "");
                 DataRow[] drTemp = dtEmployee.Select("EmployeeId in (" + EmployeeIds + ")");
