@@ -85,7 +85,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
 
-                string PRoll_EmployeeQuery = " select Employees.EmployeeId,SalaryStructureId,EmployeeCode,EmployeeName,Designation,CategorySName,DepartmentSName,CompanySName,Status,EmployeesGrossCTC.CTC,Employees.CompanyId from  (((Employees inner join Companies on Employees.CompanyId= Companies.CompanyId) inner join Departments on Employees.DepartmentId= Departments.DepartmentId) inner join Categories on Employees.CategoryId= Categories.CategoryId)  left join EmployeesGrossCTC on Employees.EmployeeId=EmployeesGrossCTC.EmployeeId  and DOR>=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#";
+                string PRoll_EmployeeQuery = " select Employees.EmployeeId,SalaryStructureId,EmployeeCode,EmployeeName,Designation,CategorySName,DepartmentSName,CompanySName,Status,EmployeesGrossCTC.CTC,Employees.CompanyId from  (((Employees inner join Companies on Employees.CompanyId= Companies.CompanyId) inner join Departments on Employees.DepartmentId= Departments.DepartmentId) inner join Categories on Employees.CategoryId= Categories.CategoryId)  left join EmployeesGrossCTC on Employees.EmployeeId=EmployeesGrossCTC.EmployeeId where Employees.RecordStatus=1 and DOR>=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#";
                 SmartOfficePayroll_FillDataset(PRoll_EmployeeQuery, "", Emp);
 
 
@@ -265,7 +265,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                string PRoll_EmployeeQuery = "select Employees.*,DepartmentSName,CompanySName from (Employees inner join Departments on  Employees.DepartmentId=Departments.DepartmentId)  inner join Companies on  Employees.CompanyId=Companies.CompanyId where (SalaryStructureId is null or  SalaryStructureId=0) and Status='working' and Employees.RecordStatus=1";
+                string PRoll_EmployeeQuery = "select Employees.*,DepartmentSName,CompanySName from (Employees inner join Departments on  Employees.DepartmentId=Departments.DepartmentId) inner join Companies on  Employees.CompanyId=Companies.CompanyId where  Status='working' and Employees.RecordStatus=1 and EmployeeId not in(select distinct EmployeeId from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where SalaryMonthYear=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#)  " +
+                    "and DOR>=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#";
                 SmartOfficePayroll_FillDataset(PRoll_EmployeeQuery, "", EmployeeDataset);
 
                 TotalEmployeeList = CommonFunction.ConvertDataTable<Employee>(EmployeeDataset.Tables[0]);
@@ -345,7 +346,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
         public int GetTotalEmployeesCountBySalaryMonth(string SalaryMonthYear,int SalaryStructureId)
         {//EmployeesGrossCTC
-            string SQLCommand = "SELECT  COUNT(*) FROM  EmployeesGrossCTC INNER JOIN Employees ON EmployeesGrossCTC.EmployeeId = Employees.EmployeeId where RecordStatus=1 and SalaryStructureId=" + SalaryStructureId.ToString() + " and  #" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd HH:mm:ss") + "# >= EmployeesGrossCTC.EffectiveFrom";
+            string SQLCommand = "select count(*) from (SELECT distinct Employees.EmployeeId FROM  EmployeesGrossCTC INNER JOIN Employees ON EmployeesGrossCTC.EmployeeId = Employees.EmployeeId where RecordStatus=1 and SalaryStructureId=" + SalaryStructureId.ToString() + " and  #" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd HH:mm:ss") + "# >= EmployeesGrossCTC.EffectiveFrom) as a";
             int iTotalEmployees = Convert.ToInt32(SmartOfficePayroll_ExecuteScalar(SQLCommand, ""));
             return iTotalEmployees;
 
