@@ -245,7 +245,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (objDS.Tables[0].Rows.Count > 0)
                 {
-                    objEmployeeSelfOccupiedHouseProperty.EmployeeSelfOccupiedHousePropertyId = Convert.ToInt16(objDS.Tables[0].Rows[0]["EmployeeSelfOccupiedHousePropertyId"]);
+                    objEmployeeSelfOccupiedHouseProperty.EmployeeSelfOccupiedHousePropertyId = Convert.ToInt32(objDS.Tables[0].Rows[0]["EmployeeSelfOccupiedHousePropertyId"]);
                     objEmployeeSelfOccupiedHouseProperty.FinancialYear = Convert.ToInt16(objDS.Tables[0].Rows[0]["FinancialYear"]);
                     objEmployeeSelfOccupiedHouseProperty.EmployeeId = Convert.ToInt32(objDS.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeeSelfOccupiedHouseProperty.PropertyAddress = Convert.ToString(objDS.Tables[0].Rows[0]["PropertyAddress"]);
@@ -438,7 +438,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (objDS.Tables[0].Rows.Count > 0)
                 {
-                    objEmployeeLetOutHouseProperty.EmployeeLetOutHousePropertyId = Convert.ToInt16(objDS.Tables[0].Rows[0]["EmployeeLetOutHousePropertyId"]);
+                    objEmployeeLetOutHouseProperty.EmployeeLetOutHousePropertyId = Convert.ToInt32(objDS.Tables[0].Rows[0]["EmployeeLetOutHousePropertyId"]);
                     objEmployeeLetOutHouseProperty.FinancialYear = Convert.ToInt16(objDS.Tables[0].Rows[0]["FinancialYear"]);
                     objEmployeeLetOutHouseProperty.EmployeeId = Convert.ToInt32(objDS.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeeLetOutHouseProperty.Address = Convert.ToString(objDS.Tables[0].Rows[0]["Address"]);
@@ -474,7 +474,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (objDS.Tables[0].Rows.Count > 0)
                 {
-                    objEmployeeOtherIncome.OtherIncomeId = Convert.ToInt16(objDS.Tables[0].Rows[0]["OtherIncomeId"]);
+                    objEmployeeOtherIncome.OtherIncomeId = Convert.ToInt32(objDS.Tables[0].Rows[0]["OtherIncomeId"]);
                     objEmployeeOtherIncome.FinancialYear = Convert.ToInt16(objDS.Tables[0].Rows[0]["FinancialYear"]);
                     objEmployeeOtherIncome.EmployeeId = Convert.ToInt32(objDS.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeeOtherIncome.OtherIncome1Name = Convert.ToString(objDS.Tables[0].Rows[0]["OtherIncome1Name"]);
