@@ -45,6 +45,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private AuditLogManagement objAuditLogManagement;
         public SystemUser objSystemUser;
         public EmployeePayRollProcess objEmployeePayRollProcess;
+        private static readonly ILog logger = LogManager.GetLogger(typeof(EmployeePayRollProcessManagement));
 
         public EmployeePayRollProcessManagement(TenantDbContext tenant, SystemUser objSystemUser) : base(tenant)
 {
@@ -159,6 +160,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 int percentage = (int)((j / Emp_ids.Split(',').Length) * 100);
             }
+            if (EmployeeCode != "")
+                logger.Error(EmployeeCode);
         }
 
         public void ProcessMonthlyPayroll(EmployeePayRollProcess objEmployeePayRollProcess, SystemUser objSessionSystemUser, string ScreenName)
@@ -178,7 +181,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (IsLocked)
                 {
 
-                    MessageBox("Selected month is locked. Please unlok it to process the payroll");
+                    logger.Error(MessageBox("Selected month is locked. Please unlok it to process the payroll"));
                     return;
                 }
                 string[] array_EmployeesIdsDepartmentIds = GetEmployeesIdsDepartmentIds("(ModeOfSalaryCalculation='Monthly' or ModeOfSalaryCalculation='MonthlyHour' or ModeOfSalaryCalculation is null)", objEmployeePayRollProcess);
@@ -204,6 +207,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     }
                 }
             }
+            if (EmployeeCode != "")
+                logger.Error(EmployeeCode);
         }
 
         private void UpdateEmployeeSalaryHeads(int SalaryStructureId, DateTime EffectiveFrom, DateTime EffectiveTo, string ScreenName)
