@@ -481,9 +481,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public int GetTotalRecordsBySalaryStructureId(string SalaryStructureId, string PayrollMonth, string FilterExpression, DateTime SalaryMonthYear)
         {
             
-            string Query = "select count(*) from Employees where Employees.RecordStatus=1 and SalaryStructureId=" + SalaryStructureId + " and DOR>='" + PayrollMonth + "'  and EmployeeId in (select distinct EmployeeId from PRoll_EmployeeActualEarningSalaryHeads where SalaryHeadAmount>=0 and SalaryMonthYear=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#)";
+            string Query = "select count(*) from Employees where Employees.RecordStatus=1 and SalaryStructureId=" + SalaryStructureId + " and DOR>=#" + PayrollMonth + "#  and EmployeeId in (select distinct EmployeeId from PRoll_EmployeeActualEarningSalaryHeads where SalaryHeadAmount>=0 and SalaryMonthYear=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#)";
             if (!string.IsNullOrWhiteSpace(FilterExpression))
-                Query = "select count(*) from Employees where Employees.RecordStatus=1 and SalaryStructureId=" + SalaryStructureId + " and DOR>='" + PayrollMonth + "' and " + FilterExpression + "   and EmployeeId in (select distinct EmployeeId from PRoll_EmployeeActualEarningSalaryHeads where SalaryHeadAmount>=0 and SalaryMonthYear=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#)";
+                Query = "select count(*) from Employees where Employees.RecordStatus=1 and SalaryStructureId=" + SalaryStructureId + " and DOR>=#" + PayrollMonth + "# and " + FilterExpression + "   and EmployeeId in (select distinct EmployeeId from PRoll_EmployeeActualEarningSalaryHeads where SalaryHeadAmount>=0 and SalaryMonthYear=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#)";
 
             return SmartOfficePayroll_ExecuteScalarInt(Query);
         }
