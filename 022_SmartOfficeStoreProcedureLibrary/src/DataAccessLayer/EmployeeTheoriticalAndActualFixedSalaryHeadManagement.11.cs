@@ -168,9 +168,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             PRoll_MonthManagement objPRoll_MonthManagement = new PRoll_MonthManagement(_tenantDbContext, objSessionSystemUser);
             DateTime pRollMonths = objPRoll_MonthManagement.GetLastMonthOfCreatedPayrollMonth("");
             int noOfYears = eTimeMate_Library.CommonFunction.DateDiff_int(eTimeMate_Library.DateInterval.Year,
-                       DOJ.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
+                       DOJ.ToString("yyyy-MM-dd"), DOR.ToString("yyyy-MM-dd"));
             int noOfMonths = eTimeMate_Library.CommonFunction.DateDiff_int(eTimeMate_Library.DateInterval.Month,
-                      DOJ.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
+                      DOJ.ToString("yyyy-MM-dd"), DOR.ToString("yyyy-MM-dd"));
 
             string SQLCommand = "Select Expression from PRoll_Formula where FormulaId=" + FormulaId;
             string expression = SmartOfficePayroll_ExecuteScalarString(SQLCommand);
