@@ -318,11 +318,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         var SHEnames = new List<string>();
                         foreach (DataRow dr1 in matchesFlexibleBenefit)
                         {
-                            salaryHeadEarningCount++;
                             DataRow SalHead = dtEmpFlexibleBenefit.Select("SalaryHeadId=" + dr1["SalaryHeadId"].ToString()).FirstOrDefault();
                             DataRow[] tempTotal;
                             if (SHEnames.IndexOf(Convert.ToString(SalHead["SalaryHeadName"])) >= 0) continue;
                             SHEnames.Add(Convert.ToString(SalHead["SalaryHeadName"]));
+                            salaryHeadEarningCount++;
                             {
                                 tempTotal = dtEmpFlexibleBenefit.Select("SalaryHeadId=" + dr1["SalaryHeadId"].ToString() + " and EmployeeId=" + dr["EmployeeId"].ToString());
                                 if (salaryHeadEarningCount == 1)
@@ -549,6 +549,231 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     else
                                         EAFSRD.SalaryHeadEarningId15Amount = 0;
                                     EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId15Amount;
+                                }
+                                else if (salaryHeadEarningCount == 16)
+                                {
+                                    EAFSRD.SalaryHeadEarningId16 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName16 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId16Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId16Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId16Amount;
+                                }
+                                else if (salaryHeadEarningCount == 17)
+                                {
+                                    EAFSRD.SalaryHeadEarningId17 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName17 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId17Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId17Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId17Amount;
+                                }
+                                else if (salaryHeadEarningCount == 18)
+                                {
+                                    EAFSRD.SalaryHeadEarningId18 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName18 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId18Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId18Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId18Amount;
+                                }
+                                else if (salaryHeadEarningCount == 19)
+                                {
+                                    EAFSRD.SalaryHeadEarningId19 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName19 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId19Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId19Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId19Amount;
+                                }
+                                else if (salaryHeadEarningCount == 20)
+                                {
+                                    EAFSRD.SalaryHeadEarningId20 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName20 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId20Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId20Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId20Amount;
+                                }
+                                else if (salaryHeadEarningCount == 21)
+                                {
+                                    EAFSRD.SalaryHeadEarningId21 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName21 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId21Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId21Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId21Amount;
+                                }
+                                else if (salaryHeadEarningCount == 22)
+                                {
+                                    EAFSRD.SalaryHeadEarningId22 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName22 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId22Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId22Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId22Amount;
+                                }
+                                else if (salaryHeadEarningCount == 23)
+                                {
+                                    EAFSRD.SalaryHeadEarningId23 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName23 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId23Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId23Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId23Amount;
+                                }
+                                else if (salaryHeadEarningCount == 24)
+                                {
+                                    EAFSRD.SalaryHeadEarningId24 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName24 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId24Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId24Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId24Amount;
+                                }
+                                else if (salaryHeadEarningCount == 25)
+                                {
+                                    EAFSRD.SalaryHeadEarningId25 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName25 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId25Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId25Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId25Amount;
+                                }
+                                else if (salaryHeadEarningCount == 26)
+                                {
+                                    EAFSRD.SalaryHeadEarningId26 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName26 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId26Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId26Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId26Amount;
+                                }
+                                else if (salaryHeadEarningCount == 27)
+                                {
+                                    EAFSRD.SalaryHeadEarningId27 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName27 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId27Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId27Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId27Amount;
+                                }
+                                else if (salaryHeadEarningCount == 28)
+                                {
+                                    EAFSRD.SalaryHeadEarningId28 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName28 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId28Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId28Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId28Amount;
+                                }
+                                else if (salaryHeadEarningCount == 29)
+                                {
+                                    EAFSRD.SalaryHeadEarningId29 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName29 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId29Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId29Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId29Amount;
+                                }
+                                else if (salaryHeadEarningCount == 30)
+                                {
+                                    EAFSRD.SalaryHeadEarningId30 = Convert.ToInt32(SalHead["SalaryHeadId"]);
+                                    EAFSRD.SalaryHeadEarningName30 = Convert.ToString(SalHead["SalaryHeadName"]);
+                                    if (tempTotal.Length > 0)
+                                    {
+                                        decimal sum = 0;
+                                        foreach (DataRow row in tempTotal)
+                                            sum += (row["SubmittedProffAmount"] == DBNull.Value) ? 0 : Convert.ToDecimal(row["SubmittedProffAmount"]);
+                                        EAFSRD.SalaryHeadEarningId30Amount = sum;
+                                    }
+                                    else
+                                        EAFSRD.SalaryHeadEarningId30Amount = 0;
+                                    EarningAmount = EarningAmount + EAFSRD.SalaryHeadEarningId30Amount;
                                 }
                             }
                         }
