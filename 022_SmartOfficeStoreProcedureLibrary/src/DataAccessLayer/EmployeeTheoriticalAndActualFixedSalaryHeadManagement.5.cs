@@ -299,7 +299,7 @@ public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : Dat
                 empESIAmount += row["SupplementaryEmployeeESIAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(row["SupplementaryEmployeeESIAmount"]);
                 // Employer ESI is the regular amount plus the supplementary amount, with a null
                 // supplementary amount counting as 0.
-                emplpyerEsi = Convert.ToInt64(row["EmployerESIAmount"]) + (row["SupplementaryEmployerESIAmount"] == DBNull.Value ? 0 : Convert.ToInt64(row["SupplementaryEmployerESIAmount"]));
+                emplpyerEsi = (row["EmployerESIAmount"] == DBNull.Value ? 0 : Convert.ToInt64(row["EmployerESIAmount"])) + (row["SupplementaryEmployerESIAmount"] == DBNull.Value ? 0 : Convert.ToInt64(row["SupplementaryEmployerESIAmount"]));
 
                 // Employer PF is the employer amount plus EPF_EPS_DiffContri, with nulls counting
                 // as 0.
