@@ -265,7 +265,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         string SalaryStructureName = objStruc.GetSalaryStructuresNameById(EmployeeSalaryStructureId);
 
                         //transferred staff
-                        Staff transferedEmployee = objEmployeeDAL.GetTransferedEmployeeByEmployeeCode(EmployeeCode, SalaryMonthYear);
+                        Staff transferedEmployee = objEmployeeDAL.GetTransferedEmployeeByEmployeeCode(EmployeeCode, FromMonthYear);
                         string StringNumeric = objEmployeeDAL.GetStringCodeNumericCodeByEmployeeId(spEmployeeId);
                         // When a transfer record with a staff code exists, the company and
                         // department names from that record replace the ones on the earning row.
