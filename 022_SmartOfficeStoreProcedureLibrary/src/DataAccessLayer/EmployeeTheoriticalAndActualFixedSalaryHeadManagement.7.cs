@@ -374,11 +374,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 try
                 {
                     int numericEmployeeId = Convert.ToInt32(EmployeeId);
-                    // NewRow only creates a detached row that already carries every column added
-                    // above, including the dynamic head, advance, expense and custom columns. All
-                    // of those columns must exist before the parallel loop starts, because a
-                    // missing column name throws when it is assigned below.
-                    DataRow dr_ = objEmployeeEarnedFixedEarningSalaryRateDetailsDataTable.NewRow();
+                    // NewRow on this worker's own schema copy creates a detached row that already
+                    // carries every column added above, including the dynamic head, advance, expense
+                    // and custom columns. All of those columns must exist before the parallel loop
+                    // starts, because a missing column name throws when it is assigned below.
+                    DataTable dtWorkerTable;
+                    lock (datatableLock)
+                    {
+                        dtWorkerTable = objEmployeeEarnedFixedEarningSalaryRateDetailsDataTable.Clone();
+                    }
+                    DataRow dr_ = dtWorkerTable.NewRow();
                     var earnedSalaryList = earnedSalaryLookup.TryGetValue(EmployeeId, out var list) ? list : new List<DataRow>();
                     var theoriticalEarnedSalaryList = TheoriticalSalaryLookup.TryGetValue(EmployeeId, out var list1) ? list1 : new List<DataRow>();
                     var theoriticalEarnedDeductionSalaryList = TheoriticalDeductionSalaryLookup.TryGetValue(EmployeeId, out var list2) ? list2 : new List<DataRow>();
@@ -650,7 +655,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
 
-                    // Actual earning heads are filled first. The FBP loop, the theoretical loops,
+                    // Actual earning heads are filled first. The theoretical loops,
                     // the deduction loops and the advance loop run after it and overwrite any
                     // column whose name they share, so the order of these blocks decides the final
                     // value in a shared column.
@@ -725,13 +730,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
                     // FBP columns get only the submitted proof amount. Where an FBP name matches
-                    // an actual earning name, this loop runs after the combined value written
-                    // above and replaces it with the claim amount alone.
+                    // an actual earning name, it is skipped here because the earning loop above
+                    // already wrote the combined value.
                     if (!string.IsNullOrWhiteSpace(FBPSalaryHeadNames))
                     {
                         foreach (var SalaryHeadName in FBPSalaryHeadNames.Split(','))
                         {
-                            if (!string.IsNullOrWhiteSpace(SalaryHeadName))
+                            if (!string.IsNullOrWhiteSpace(SalaryHeadName) && !SalaryHeadNames.Split(',').Contains(SalaryHeadName))
                             {
                             var SubmitableFBPSalaryHeadRow = employeeEarnedFBPEarningSalaryRatesList
                               .FirstOrDefault(obj => obj["SalaryHeadName"].ToString().Replace(" ", "").Equals(SalaryHeadName));
@@ -851,9 +856,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 var advanceAmountPendingName = AdvancePaymentName + "Pending";
                                 // The pending balance is summed live over all unrecovered rows for
                                 // this employee and advance name, not just this month's rows. The
-                                // advance name is matched with its spaces removed, so only
-                                // advances whose stored name has no spaces match here.
-                                var sql = "select sum(AmountToRecover) from PRoll_EmployeeAdvancePaymentDetails inner join PRoll_Advance on PRoll_EmployeeAdvancePaymentDetails.AdvanceId=PRoll_Advance.AdvanceId where EmployeeId = " + EmployeeId + " and AdvanceName = '" + AdvancePaymentName.Replace("'", "''") + "' and IsRecovered = 0";
+                                // stored advance name, spaces included, is used for the match.
+                                var storedAdvanceName = objEmployeeAdvancePaymentDetails_List.Select(p => p.AdvanceName).FirstOrDefault(n => n != null && n.Replace(" ", "") == AdvancePaymentName) ?? AdvancePaymentName;
+                                var sql = "select sum(AmountToRecover) from PRoll_EmployeeAdvancePaymentDetails inner join PRoll_Advance on PRoll_EmployeeAdvancePaymentDetails.AdvanceId=PRoll_Advance.AdvanceId where EmployeeId = " + EmployeeId + " and AdvanceName = '" + storedAdvanceName.Replace("'", "''") + "' and IsRecovered = 0";
                                 decimal balance = (decimal)(SmartOfficePayroll_ExecuteScalarDecimal(sql, CloudAccountName));
                                 dr_[AdvancePaymentName.ToString().Replace(" ", "")] = advanceAmountGiven;
                                 dr_[advanceAmountGivenName.ToString().Replace(" ", "")] = advanceAmountGivenLump;
@@ -927,7 +932,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         bool objdr_exists = objEmployeeEarnedFixedEarningSalaryRateDetailsDataTable.AsEnumerable().Any(r => r["EmployeeCode"].ToString().Trim() == EmployeeCode.Trim());
                         if (!objdr_exists)
                         {
-                            objEmployeeEarnedFixedEarningSalaryRateDetailsDataTable.Rows.Add(dr_);
+                            objEmployeeEarnedFixedEarningSalaryRateDetailsDataTable.Rows.Add(dr_.ItemArray);
                         }
                     }
                 }
