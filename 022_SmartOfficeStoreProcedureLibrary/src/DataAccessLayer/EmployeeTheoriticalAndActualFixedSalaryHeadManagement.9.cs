@@ -75,6 +75,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             if (DatabaseGlobal.DatabaseType == "SQL Server")
             {
                 EmployeeFilterExpression = EmployeeFilterExpression.Replace("PRoll_EmployeeNetEarnings", "Cte_EmployeeNetEarnings");
+                if (string.IsNullOrWhiteSpace(FilterExpression))
+                {
+                    FilterExpression = "1=1";
+                    strEmployeeFilterExpression = FilterExpression;
+                }
                 #region EmployeeSalaryHeadDetails
 
                 ModeOfPayment = "with cte_EmployeeDetails as (select EmployeeCode,SalaryStructureId,EmployeeName,EmployementType,Designation,DOJ,DOR,DOC,ExitRemarks,Status,IFSCCode,BankAccountNumber,FatherName,Gender,CompanyId,DepartmentId,Grade,ModeOfPayment,EmployeeId,RecordStatus,AccountHolder,NumericCode,CategoryId,Team,Location,FinancialInstitutionId,StringCode from employees where " + FilterExpression + "), Cte_EmployeeNetEarnings as (Select * from PRoll_EmployeeNetEarnings  where " + strEmployeeFilterExpression + " and PayrollMonth in (" + SalaryMonthYear + ")) ,Cte_EmployeeActualEarningSalaryHeads as (Select * from PRoll_EmployeeActualEarningSalaryHeads  where " + strEmployeeFilterExpression + " and SalaryMonthYear in (" + SalaryMonthYear + "))" +
@@ -391,7 +396,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (string.IsNullOrWhiteSpace(FilterExpression))
                 {
                     ModeOfPayment = "SELECT Employees.EmployeeCode, Employees.EmployeeName, Employees.DOJ, Employees.CategoryId, Employees.CompanyId, Employees.DepartmentId, Companies.CompanySName, Departments.DepartmentSName, PRoll_Loan.LoanId, PRoll_Loan.LoanName, PRoll_ActualEmployeeLoanPaymentDetails.ActualEmployeeLoanPaymentId, PRoll_ActualEmployeeLoanPaymentDetails.EmployeeId, PRoll_ActualEmployeeLoanPaymentDetails.RecoverMontYear, PRoll_ActualEmployeeLoanPaymentDetails.AmountRecovered" +
-                        " FROM ((((Employees INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN PRoll_ActualEmployeeLoanPaymentDetails ON Employees.EmployeeId = PRoll_ActualEmployeeLoanPaymentDetails.EmployeeId) INNER JOIN PRoll_Loan ON PRoll_ActualEmployeeLoanPaymentDetails.LoanId = PRoll_Loan.LoanId where  " + ActualEmployeeFilterExpression + " and  RecoverMontYear='" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "' and Employees.RecordStatus=1  order by NumericCode,StringCode ";
+                        " FROM ((((Employees INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN PRoll_ActualEmployeeLoanPaymentDetails ON Employees.EmployeeId = PRoll_ActualEmployeeLoanPaymentDetails.EmployeeId) INNER JOIN PRoll_Loan ON PRoll_ActualEmployeeLoanPaymentDetails.LoanId = PRoll_Loan.LoanId where  " + ActualEmployeeFilterExpression + " and  RecoverMontYear=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "# and Employees.RecordStatus=1  order by NumericCode,StringCode ";
                 }
                 else
                 {
@@ -512,13 +517,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 if (string.IsNullOrWhiteSpace(FilterExpression))
                 {
-                    ModeOfPayment = "select * from proll_EmployeeNetEarnings where PayrollMonth in (" + SalaryMonthYear + ") ";
+                    ModeOfPayment = "select * from proll_EmployeeNetEarnings where PayrollMonth in (#" + SalaryMonthYear + "#) ";
 
                     SmartOfficePayroll_FillDataTable(ModeOfPayment, "", dtPRoll_EmployeeNetEarning, "");
                 }
                 else
                 {
-                    ModeOfPayment = "select * from proll_EmployeeNetEarnings where PayrollMonth in (" + SalaryMonthYear + ")   and " + FilterExpression.Replace("Employees.", "");
+                    ModeOfPayment = "select * from proll_EmployeeNetEarnings where PayrollMonth in (#" + SalaryMonthYear + "#)   and " + FilterExpression.Replace("Employees.", "");
 
                     SmartOfficePayroll_FillDataTable(ModeOfPayment, "", dtPRoll_EmployeeNetEarning, "");
                 }
