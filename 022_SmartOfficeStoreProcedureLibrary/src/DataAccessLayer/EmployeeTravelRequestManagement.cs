@@ -61,9 +61,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 // Overlap test: a trip matches when either end of the new trip falls inside an
-                // existing trip for the same employee. A new trip that fully contains an existing
-                // one has neither end inside it, so this test does not find it.
-                string sql1 = "Select count(*) from Proll_EmployeeTravelRequest where EmployeeId=" + objEmployeeTravelRequest.EmployeeId.ToString() + " and (#" + ToSqlDate(objEmployeeTravelRequest.TripFromDate) + "# between TripFromDate and TripToDate or #" + ToSqlDate(objEmployeeTravelRequest.TripToDate) + "# between TripFromDate and TripToDate)";
+                // existing trip for the same employee, or an existing trip starts inside the new
+                // trip, which also covers a new trip that fully contains an existing one.
+                string sql1 = "Select count(*) from Proll_EmployeeTravelRequest where EmployeeId=" + objEmployeeTravelRequest.EmployeeId.ToString() + " and (#" + ToSqlDate(objEmployeeTravelRequest.TripFromDate) + "# between TripFromDate and TripToDate or #" + ToSqlDate(objEmployeeTravelRequest.TripToDate) + "# between TripFromDate and TripToDate or TripFromDate between #" + ToSqlDate(objEmployeeTravelRequest.TripFromDate) + "# and #" + ToSqlDate(objEmployeeTravelRequest.TripToDate) + "#)";
                 int found = SmartOfficePayroll_ExecuteScalarInt(sql1);
                 // The overlap check runs before the date order check, so a reversed range may
                 // report an overlap first.
@@ -156,15 +156,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (objDataSet.Tables[0].Rows.Count > 0)
                 {
-                    // The id columns go through Convert.ToInt16, so any value above 32767 throws
-                    // an OverflowException.
-                    objEmployee.EmployeeTravelRequestID = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeTravelRequestId"]);
-                    objEmployee.EmployeeId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
+                    // The id columns go through Convert.ToInt32.
+                    objEmployee.EmployeeTravelRequestID = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeTravelRequestId"]);
+                    objEmployee.EmployeeId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployee.EmployeeCode = Convert.ToString(objDataSet.Tables[0].Rows[0]["EmployeeCode"]);
                     objEmployee.EmployeeName = Convert.ToString(objDataSet.Tables[0].Rows[0]["EmployeeName"]);
                     objEmployee.TripName = Convert.ToString(objDataSet.Tables[0].Rows[0]["TripName"]);
-                    // Only the value 1 is copied into IsApproved. A stored 2 (declined) leaves the
-                    // model's default value.
+                    // Only the values 1 and 2 are copied into IsApproved. Any other value leaves
+                    // the model's default value.
                     int IsApproved = objDataSet.Tables[0].Rows[0]["IsApproved"] != DBNull.Value ? Convert.ToInt16(objDataSet.Tables[0].Rows[0]["IsApproved"]) : 0;
                     objEmployee.ApprovedBy = Convert.ToString(objDataSet.Tables[0].Rows[0]["ApprovedBy"]);
                     objEmployee.EstimatePrice= objDataSet.Tables[0].Rows[0]["EstimatePrice"]== DBNull.Value ? 00 : Convert.ToDecimal(objDataSet.Tables[0].Rows[0]["EstimatePrice"]);
@@ -177,6 +176,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objEmployee.ApprovedDeclineOn = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["ApprovedDeclineOn"]).ToString("dd-MMM-yyyy");
                     if (IsApproved == 1)
                         objEmployee.IsApproved = 1;
+                    else if (IsApproved == 2)
+                        objEmployee.IsApproved = 2;
                 }
             }
             finally
