@@ -60,14 +60,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                string SQLCommand = "select 1 from PRoll_EmployeeVariablePay where EmployeeId=" + objEmployeeVariablePay.EmployeeId.ToString() + " and VariableHeadId=" + objEmployeeVariablePay.VariableHeadId.ToString() + " and IsPaid='true'";
+                string SQLCommand = "select 1 from PRoll_EmployeeVariablePay where EmployeeVariablePayId=" + objEmployeeVariablePay.EmployeeVariablePayId.ToString() + " and IsPaid='true'";
                 Int16 i = Convert.ToInt16(SmartOfficePayroll_ExecuteScalar(SQLCommand));
                 if (i > 0)
                 {
                     throw new System.Exception("Since that variable component has already been paid to employee, so you cannot update it., 18, 0");
                 }
                 string strSQLCommand;
-                strSQLCommand = " UPDATE PRoll_EmployeeVariablePay " + " SET    EmployeeId = " + objEmployeeVariablePay.EmployeeId.ToString() + ", VariableHeadId = " + objEmployeeVariablePay.VariableHeadId.ToString() + ", IsPaid = " + objEmployeeVariablePay.IsPaid.ToString() + "  WHERE  EmployeeVariablePayId = " + objEmployeeVariablePay.EmployeeVariablePayId.ToString() + " ";
+                strSQLCommand = " UPDATE PRoll_EmployeeVariablePay " + " SET    EmployeeId = " + objEmployeeVariablePay.EmployeeId.ToString() + ", VariableHeadId = " + objEmployeeVariablePay.VariableHeadId.ToString() + ", IsPaid = '" + objEmployeeVariablePay.IsPaid.ToString() + "'  WHERE  EmployeeVariablePayId = " + objEmployeeVariablePay.EmployeeVariablePayId.ToString() + " ";
 
                 SmartOfficePayroll_ExecuteNonQuery(strSQLCommand);
             }
@@ -91,9 +91,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (objDataSet.Tables[0].Rows.Count > 0)
                 {
-                    objTraining_Venue.EmployeeVariablePayId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeVariablePayId"]);
-                    objTraining_Venue.EmployeeId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
-                    objTraining_Venue.VariableHeadId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["VariableHeadId"]);
+                    objTraining_Venue.EmployeeVariablePayId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeVariablePayId"]);
+                    objTraining_Venue.EmployeeId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["EmployeeId"]);
+                    objTraining_Venue.VariableHeadId = Convert.ToInt32(objDataSet.Tables[0].Rows[0]["VariableHeadId"]);
                     objTraining_Venue.IsPaid = Convert.ToBoolean(objDataSet.Tables[0].Rows[0]["IsPaid"]);
                 }
             }
