@@ -2,6 +2,7 @@ using System.Web.Mvc;
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using SmartOfficeStoreProcedureLibrary.Models;
 using System.Web;
 using System.Xml.Serialization;
@@ -99,7 +100,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string strSqlQuery = @"INSERT INTO EmployeeVisa (EmployeeId, Name, Country, IssueDate,ValidTill,VisaType,VisaNumber,VisaCopy)
-                SELECT '" + objEmployeeVisa.EmployeeId.ToString() + "', '" + EscapeSqlText(objEmployeeVisa.Name) + "', '" + EscapeSqlText(objEmployeeVisa.Country) + "', '" + objEmployeeVisa.IssueDate.ToString() + "', '" + objEmployeeVisa.ValidTill.ToString() + "', '" + EscapeSqlText(objEmployeeVisa.VisaType) + "', '" + EscapeSqlText(objEmployeeVisa.VisaNumber) + "','" + EscapeSqlText(objEmployeeVisa.VisaCopy) + "'";
+                SELECT '" + objEmployeeVisa.EmployeeId.ToString() + "', '" + EscapeSqlText(objEmployeeVisa.Name) + "', '" + EscapeSqlText(objEmployeeVisa.Country) + "', '" + string.Format(CultureInfo.InvariantCulture, "{0:s}", objEmployeeVisa.IssueDate) + "', '" + string.Format(CultureInfo.InvariantCulture, "{0:s}", objEmployeeVisa.ValidTill) + "', '" + EscapeSqlText(objEmployeeVisa.VisaType) + "', '" + EscapeSqlText(objEmployeeVisa.VisaNumber) + "','" + EscapeSqlText(objEmployeeVisa.VisaCopy) + "'";
 
                 SmartOfficePayroll_ExecuteNonQuery(strSqlQuery, "");
             }
@@ -115,7 +116,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string strSqlQuery = "UPDATE EmployeeVisa SET EmployeeId ='" + objEmployeeVisa.EmployeeId.ToString() + "', Name ='" + EscapeSqlText(objEmployeeVisa.Name) + "', Country ='" + EscapeSqlText(objEmployeeVisa.Country) +
-                    "', IssueDate = '" + objEmployeeVisa.IssueDate.ToString() + "', ValidTill ='" + objEmployeeVisa.ValidTill.ToString() + "', VisaType = '" + EscapeSqlText(objEmployeeVisa.VisaType) +
+                    "', IssueDate = '" + string.Format(CultureInfo.InvariantCulture, "{0:s}", objEmployeeVisa.IssueDate) + "', ValidTill ='" + string.Format(CultureInfo.InvariantCulture, "{0:s}", objEmployeeVisa.ValidTill) + "', VisaType = '" + EscapeSqlText(objEmployeeVisa.VisaType) +
                     "', VisaNumber ='" + EscapeSqlText(objEmployeeVisa.VisaNumber) + "', VisaCopy = '" + EscapeSqlText(objEmployeeVisa.VisaCopy) + "'" +
                     " WHERE EmployeeVisaId=" + objEmployeeVisa.EmployeeVisaId.ToString();
 
