@@ -105,19 +105,19 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 strSql = " select top 1 EmployeeCode from Employees where EmployeeId=" + objEmployeesVolPF.EmployeeId.ToString() + "";
                 string EmployeeCode = SmartOfficePayroll_ExecuteScalarString(strSql);
 
-                // This compares against the full joining date, not the first of its month. With
-                // DOJ 2023-05-17, EffectiveFrom 2023-05-01 is refused here even though Add accepts
-                // it.
-                if (dtDOJ > objEmployeesVolPF.EffectiveFrom)
+                // This compares against the first of the joining month, as Add does. With
+                // DOJ 2023-05-17, EffectiveFrom 2023-05-01 is accepted here as in Add.
+                DateTime dtDOJ_MM = Convert.ToDateTime(Convert.ToDateTime(dtDOJ).ToString("yyyy-MM") + "-01");
+                if (dtDOJ_MM > objEmployeesVolPF.EffectiveFrom)
                 {
                     throw new Exception("Employee Date of joining is later than EffectiveFrom Month. EmployeeCode- '"+EmployeeCode+"' , 18, 0");
                 }
 
+                EmployeesVolPF oldValueobj = GetEmployeesVolPFDetails(objEmployeesVolPF.EmployeeVolPFId);
+
                 strSql = "UPDATE PRoll_EmployeesVolPF SET EmployeeId = " + objEmployeesVolPF.EmployeeId.ToString() + ", EffectiveFrom = '" + objEmployeesVolPF.EffectiveFrom.ToString("yyyy-MM-dd") + "', EffectiveTo = '" + objEmployeesVolPF.EffectiveTo.ToString("yyyy-MM-dd") + "', IsPFVolPercent = '" + objEmployeesVolPF.IsPFVolPercent.ToString() + "', PFVolPercent = '" + objEmployeesVolPF.PFVolPercent.ToString() + "', PFVolAmount = '" + objEmployeesVolPF.PFVolAmount.ToString() + "' WHERE  EmployeeVolPFId = " + objEmployeesVolPF.EmployeeVolPFId.ToString() + " ";
 
                 SmartOfficePayroll_ExecuteNonQuery(strSql);
-
-                EmployeesVolPF oldValueobj = GetEmployeesVolPFDetails(objEmployeesVolPF.EmployeeVolPFId);
 
                 objAuditLogManagement.AddAuditLogEntry(objEmployeesVolPF, oldValueobj, "", "", "", Convert.ToInt32(objEmployeesVolPF.EmployeeId));
             }
@@ -147,8 +147,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 if (Ds.Tables[0].Rows.Count > 0)
                 {
-                    objEmployeesVolPF.EmployeeVolPFId = Convert.ToInt16(Ds.Tables[0].Rows[0]["EmployeeVolPFId"]);
-                    objEmployeesVolPF.EmployeeId = Convert.ToInt16(Ds.Tables[0].Rows[0]["EmployeeId"]);
+                    objEmployeesVolPF.EmployeeVolPFId = Convert.ToInt32(Ds.Tables[0].Rows[0]["EmployeeVolPFId"]);
+                    objEmployeesVolPF.EmployeeId = Convert.ToInt32(Ds.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeesVolPF.EffectiveFrom = Convert.ToDateTime(Ds.Tables[0].Rows[0]["EffectiveFrom"]);
                     objEmployeesVolPF.EffectiveTo = Convert.ToDateTime(Ds.Tables[0].Rows[0]["EffectiveTo"]);
                     objEmployeesVolPF.IsPFVolPercent = Convert.ToBoolean(Ds.Tables[0].Rows[0]["IsPFVolPercent"]);
