@@ -54,8 +54,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (dtSalaryProcessFromDate.Rows.Count > 0)
                 {
                     // A null SalaryCalculateFrom leaves DateTime.MinValue, so the date check below
-                    // passes for any EffectiveFrom. The other Add methods convert without this
-                    // check.
+                    // passes for any EffectiveFrom. AddEmployeesGrossCTCSalarySheet converts
+                    // without this check.
                     if (dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"] != DBNull.Value)
                         SalaryCalculateFrom = Convert.ToDateTime(dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"]);
                     EmployeeCode = Convert.ToString(dtSalaryProcessFromDate.Rows[0]["EmployeeCode"]);
@@ -187,7 +187,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SmartOfficePayroll_FillDataTable(sqlSalaryProcessFromDate, "", dtSalaryProcessFromDate, "");
                 if (dtSalaryProcessFromDate.Rows.Count > 0)
                 {
-                    SalaryCalculateFrom = Convert.ToDateTime(dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"]);
+                    if (dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"] != DBNull.Value)
+                        SalaryCalculateFrom = Convert.ToDateTime(dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"]);
                     EmployeeCode = Convert.ToString(dtSalaryProcessFromDate.Rows[0]["EmployeeCode"]);
                 }
                 if (objEmployeesGrossCTC.EffectiveFrom < SalaryCalculateFrom)
@@ -210,10 +211,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 objEmployeesGrossCTC.ESIEmperTheoriticalAmount = tESIAmounts.Item2;
                 objEmployeesGrossCTC.PTTheoriticalAmount = PTTheoriticalAmount;
 
-                // EffectiveFrom is written with plain ToString() here, not "yyyy-MM-dd", so the
-                // stored text follows the current culture and includes a time part.
+                // EffectiveFrom is written as "yyyy-MM-dd", matching the delete above.
                 string strInsertCTC = "INSERT INTO EmployeesGrossCTC (EmployeeId, CTC, GrossSalary, EffectiveFrom) Values (" + objEmployeesGrossCTC.EmployeeId.ToString() + ", '" + objEmployeesGrossCTC.CTC.ToString() + "','" +
-                    objEmployeesGrossCTC.GrossSalary.ToString() + "', '" + objEmployeesGrossCTC.EffectiveFrom.ToString() + "' )";
+                    objEmployeesGrossCTC.GrossSalary.ToString() + "', '" + objEmployeesGrossCTC.EffectiveFrom.ToString("yyyy-MM-dd") + "' )";
                 SmartOfficePayroll_ExecuteNonQuery(strInsertCTC, "");
 
                 string AuditMessage = string.Format("Changed Gross - {0} and CTC {1} and EffectiveFrom {2} from AddEmployeesIncrement Screen", objEmployeesGrossCTC.GrossSalary,
@@ -255,8 +255,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     throw (new Exception("Any of the month from EffectiveFrom is locked. Please unlocked the months. EmployeeCode- '" + EmployeeCode + "' " + ", 18, 0"));
                 //Validate EffectiveFrom is payroll month
                 bool bPayrollMonthExist = objPRoll_MonthManagement.IsPayrollMonthExists(objEmployeesGrossCTC.EffectiveFrom, objEmployeesGrossCTC.EmployeeId);
-                // The exception is thrown when IsPayrollMonthExists returns true.
-                if (bPayrollMonthExist)
+                // The exception is thrown when IsPayrollMonthExists returns false.
+                if (!bPayrollMonthExist)
                     throw (new Exception("EffectiveFrom payroll month is not exists, 18, 0"));
                 //Validate EffectiveFrom
                 if (objEmployeesGrossCTC.EffectiveFrom < SalaryCalculateFrom)
@@ -265,9 +265,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
 
 
-                // EffectiveFrom is written after a leading space and in the culture format from
-                // ToString().
-                string strUpdateCTC = "UPDATE EmployeesGrossCTC SET    EmployeeId = " + objEmployeesGrossCTC.EmployeeId.ToString() + ", CTC = '" + objEmployeesGrossCTC.CTC.ToString() + "', GrossSalary = '" + objEmployeesGrossCTC.GrossSalary.ToString() + "', EffectiveFrom =' " + objEmployeesGrossCTC.EffectiveFrom.ToString() + "' WHERE  EmployeeCTCId = " + objEmployeesGrossCTC.EmployeeCTCId.ToString();
+                // EffectiveFrom is written in the "yyyy-MM-dd" format.
+                string strUpdateCTC = "UPDATE EmployeesGrossCTC SET    EmployeeId = " + objEmployeesGrossCTC.EmployeeId.ToString() + ", CTC = '" + objEmployeesGrossCTC.CTC.ToString() + "', GrossSalary = '" + objEmployeesGrossCTC.GrossSalary.ToString() + "', EffectiveFrom ='" + objEmployeesGrossCTC.EffectiveFrom.ToString("yyyy-MM-dd") + "' WHERE  EmployeeCTCId = " + objEmployeesGrossCTC.EmployeeCTCId.ToString();
                 SmartOfficePayroll_ExecuteNonQuery(strUpdateCTC, "");
 
                 string AuditMessage = string.Format("Changed Gross - {0} and CTC {1} and EffectiveFrom {2} from UpdateEmployeesGrossCTC Screen", objEmployeesGrossCTC.GrossSalary,
@@ -301,10 +300,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (dsEmployeesGrossCTC.Tables[0].Rows.Count > 0)
                 {
 
-                    // Convert.ToInt16 throws OverflowException for ids above 32767, even though
-                    // the properties take int values.
-                    objEmployeesGrossCTC.EmployeeCTCId = Convert.ToInt16(dsEmployeesGrossCTC.Tables[0].Rows[0]["EmployeeCTCId"]);
-                    objEmployeesGrossCTC.EmployeeId = Convert.ToInt16(dsEmployeesGrossCTC.Tables[0].Rows[0]["EmployeeId"]);
+                    // The ids are read with Convert.ToInt32 to match the int properties.
+                    objEmployeesGrossCTC.EmployeeCTCId = Convert.ToInt32(dsEmployeesGrossCTC.Tables[0].Rows[0]["EmployeeCTCId"]);
+                    objEmployeesGrossCTC.EmployeeId = Convert.ToInt32(dsEmployeesGrossCTC.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeesGrossCTC.CTC = Convert.ToDecimal(dsEmployeesGrossCTC.Tables[0].Rows[0]["CTC"]);
                     objEmployeesGrossCTC.GrossSalary = Convert.ToDecimal(dsEmployeesGrossCTC.Tables[0].Rows[0]["GrossSalary"]);
                     objEmployeesGrossCTC.EffectiveFrom = Convert.ToDateTime(dsEmployeesGrossCTC.Tables[0].Rows[0]["EffectiveFrom"]);
