@@ -76,6 +76,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SmartOfficePayroll_FillDataset(strquery, "", ds, "");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
+                    objKendoExcelCell.PayrollCustomizeReportId = PayrollCustomizeReportId;
                     // Convert.ToInt16 throws on DBNull and on values above 32767, so these columns
                     // must be non-null and fit in a short.
                     objKendoExcelCell.CustomizePayrollReportId = Convert.ToInt16(ds.Tables[0].Rows[0]["CustomizePayrollReportId"]);
