@@ -9,6 +9,7 @@ using SmartOfficeStoreProcedureLibrary.Models;
 using DocumentFormat.OpenXml;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
+using System.Globalization;
 using eTimeMate_Library.ClassObj;
 using FBPEmployeeProfSubmissionDetails = SmartOfficeStoreProcedureLibrary.Models.FBPEmployeeProfSubmissionDetails;
 
@@ -507,7 +508,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                     }
 
-                    sqlQuery = "select ISNULL(SUM(ISNULL(SubmittedProffAmount,0)),0) from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceDate between @FinancialYearBegin and '" + FinancialYearEnd + "'  and SalaryHeadId=" + objFBPEmployeeProfSubmissionDetails.SalaryHeadId.ToString() + " and EmployeeId=" + objFBPEmployeeProfSubmissionDetails.EmployeeId.ToString() +
+                    sqlQuery = "select ISNULL(SUM(ISNULL(SubmittedProffAmount,0)),0) from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceDate between '" + FinancialYearBegin + "' and '" + FinancialYearEnd + "'  and SalaryHeadId=" + objFBPEmployeeProfSubmissionDetails.SalaryHeadId.ToString() + " and EmployeeId=" + objFBPEmployeeProfSubmissionDetails.EmployeeId.ToString() +
                              " and IsApproved=1 and FBPEmployeeProfSubmissionId<>" + objFBPEmployeeProfSubmissionDetails.FBPEmployeeProfSubmissionId.ToString();
 
 
@@ -528,7 +529,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     if (intIsMonthlyFBP > 0)
                     {
                         sqlQuery = " select  ISNULL(SUM(ISNULL(FBPAmount,0)),0) from PRoll_EmployeeFBPMonthWise " +
-                            "where SalaryMonthYear between '" + FinancialYearBegin + "' and @FinancialYearEnd  and SalaryHeadId=" + objFBPEmployeeProfSubmissionDetails.SalaryHeadId.ToString() + " and EmployeeId=" + objFBPEmployeeProfSubmissionDetails.EmployeeId.ToString();
+                            "where SalaryMonthYear between '" + FinancialYearBegin + "' and '" + FinancialYearEnd + "'  and SalaryHeadId=" + objFBPEmployeeProfSubmissionDetails.SalaryHeadId.ToString() + " and EmployeeId=" + objFBPEmployeeProfSubmissionDetails.EmployeeId.ToString();
                         decMaxAmountAllowed = SmartOfficePayroll_ExecuteScalarInt(sqlQuery, "");
 
 
@@ -542,7 +543,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
                     LTAAdjSql = " select FBPAllotedAmount+ISNULL(CarryOverAmount,0) from PRoll_EmployeeLTAAdjustment where EmployeeId=" + objFBPEmployeeProfSubmissionDetails.EmployeeId.ToString() + " and ToFinancialYear='" + objFBPEmployeeProfSubmissionDetails.InvoiceDate.Year.ToString() + "'";
-                    decMaxAmountAllowed = SmartOfficePayroll_ExecuteScalarInt(LTAAdjSql, "");
+                    decMaxAmountAllowed += SmartOfficePayroll_ExecuteScalarInt(LTAAdjSql, "");
 
                     if (decmTotalAmountUtilized > decMaxAmountAllowed)
                     {
@@ -586,6 +587,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         string LastSpecAmountDateSql = "select ISNULL(SUM(ISNULL(FBPAmount,0)),0) from PRoll_EmployeeFBPMonthWise where SalaryMonthYear between '" + LastSpecAmount.AddMonths(1) +
                             "' and '" + PaidinMonth.ToString() + "'  and SalaryHeadId=" + objFBPEmployeeProfSubmissionDetails.SalaryHeadId.ToString() + " and EmployeeId=" + objFBPEmployeeProfSubmissionDetails.EmployeeId.ToString() + "  ";
 
+                        if (LastSpecAmount.Year != 1900) decMaxAmountAllowed += SmartOfficePayroll_ExecuteScalarDecimal(LastSpecAmountDateSql, "");
                         decMaxAmountAllowed += decFBPAmount;
 
                    }
@@ -613,13 +615,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                        "', '" + objFBPEmployeeProfSubmissionDetails.SalaryHeadId.ToString() +
                                        "', '" + objFBPEmployeeProfSubmissionDetails.SubmittedProffAmount.ToString() +
                                        "','" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.InvoiceNumber) +
-                                       "', '" + objFBPEmployeeProfSubmissionDetails.InvoiceDate.ToString() +
+                                       "', '" + objFBPEmployeeProfSubmissionDetails.InvoiceDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
                                        "', '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.AttchedFileName) +
                                        "', '" + objFBPEmployeeProfSubmissionDetails.IsApproved.ToString() +
-                                       "', '" + objFBPEmployeeProfSubmissionDetails.LastModifiedDate.ToString() +
+                                       "', '" + objFBPEmployeeProfSubmissionDetails.LastModifiedDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
                                        "', '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.LastModifiedBy) +
                                        "', '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.Remarks) +
-                                       "','" + objFBPEmployeeProfSubmissionDetails.PaidInMonth.ToString() +
+                                       "','" + objFBPEmployeeProfSubmissionDetails.PaidInMonth.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
                                       "' ) ";
 
                     SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
@@ -803,7 +805,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 return eTimeMate_Library.CloudFileHelper.GetBase64String("EmployeeInvoices", AttchedFileName, _tenantDbContext.DatabaseName);
             else
             {
-                Path = dbObj.GetRootAllAccountAppFolder() + "/" + APIAccountName + "/EmployeeInvoices/" + AttchedFileName;
+                Path = dbObj.GetRootAllAccountAppFolder() + "/" + System.IO.Path.GetFileName(APIAccountName) + "/EmployeeInvoices/" + System.IO.Path.GetFileName(AttchedFileName);
 
                 string base64String = "";
                 if (System.IO.File.Exists(Path))
@@ -821,7 +823,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             SettingManagement _obj = new SettingManagement(_tenantDbContext,objSessionSystemUser);
             string AppPhysicalPath = _obj.GetSettingsScaler("MasterSettings", "AppPhysicalPath", "");
 
-            string Path = AppPhysicalPath + "/EmployeeInvoices/" + AttchedFileName;
+            string Path = AppPhysicalPath + "/EmployeeInvoices/" + System.IO.Path.GetFileName(AttchedFileName);
 
 
             DatabaseSettingsManagement dbObj = new DatabaseSettingsManagement(_tenantDbContext,objSessionSystemUser);
