@@ -89,14 +89,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             obj.Add(new SelectListItem { Text = "{TotalDurationWorkedHours}", Value = "{TotalDurationWorkedHours}" });
             obj.Add(new SelectListItem { Text = "{DurationWorkedHours}", Value = "{DurationWorkedHours}" });
 
-            // Text and Value differ here and on the entry below. The validators above compare only
-            // Text.
-            obj.Add(new SelectListItem { Text = "{DailyTotalDurationWorkedHourPart}", Value = "{TotalDurationWorkedHourPart}" });
+            obj.Add(new SelectListItem { Text = "{TotalDurationWorkedHourPart}", Value = "{TotalDurationWorkedHourPart}" });
             obj.Add(new SelectListItem { Text = "{TotalDurationWorkedMinutePart}", Value = "{TotalDurationWorkedMinutePart}" });
             obj.Add(new SelectListItem { Text = "{DurationWorkedHourPart}", Value = "{DurationWorkedHourPart}" });
             obj.Add(new SelectListItem { Text = "{DurationWorkedMinutePart}", Value = "{DurationWorkedMinutePart}" });
 
-            obj.Add(new SelectListItem { Text = "{DailyDailyTotalDurationWorkedHourPart}", Value = "{DailyTotalDurationWorkedHourPart}" });
+            obj.Add(new SelectListItem { Text = "{DailyTotalDurationWorkedHourPart}", Value = "{DailyTotalDurationWorkedHourPart}" });
             obj.Add(new SelectListItem { Text = "{DailyTotalDurationWorkedMinutePart}", Value = "{DailyTotalDurationWorkedMinutePart}" });
             obj.Add(new SelectListItem { Text = "{DailyDurationWorkedHourPart}", Value = "{DailyDurationWorkedHourPart}" });
             obj.Add(new SelectListItem { Text = "{DailyDurationWorkedMinutePart}", Value = "{DailyDurationWorkedMinutePart}" });
@@ -196,8 +194,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     {
                         foreach (SelectListItem si in lstComponents)
                         {
-                            // Matching uses Text, not Value. For the two entries where they
-                            // differ, the Text form is the one looked for.
+                            // Matching uses Text, not Value.
                             if (FormulaExpression.Contains(si.Text) && !IsCalOnPayrollProcess)
 
                             {
@@ -484,6 +481,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         /// </summary>
         private void Min(string name, FunctionArgs functionArgs)
         {
+            if (name != "Min")
+                return;
             double InputValue1 = 10000000, InputValue2 = 10000000;
             double InputValue3 = 10000000, InputValue4 = 10000000;
             double InputValue5 = 10000000, InputValue6 = 10000000;
@@ -514,6 +513,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         /// </summary>
         private void Max(string name, FunctionArgs functionArgs)
         {
+            if (name != "Max")
+                return;
             double InputValue1 = 0, InputValue2 = 0;
             double InputValue3 = 0, InputValue4 = 0;
             double InputValue5 = 0, InputValue6 = 0;
@@ -546,6 +547,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         /// </summary>
         private static void SOIf(string name, FunctionArgs functionArgs)
         {
+            if (name != "SOIf")
+                return;
             object condition = functionArgs.Parameters[0].Evaluate();
             object valueIfTrue = functionArgs.Parameters[1].Evaluate();
             object valueIfFalse = functionArgs.Parameters[2].Evaluate();
