@@ -54,9 +54,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // read as not yet released.
                 string sSQLInsert = "INSERT INTO PRoll_HoldEmployeesSalary (EmployeeId, HoldPayrollMonth, HoldRemarks, ReleaseMode, ReleasePayrollMonth, ReleaseRemarks) Values (" + objHoldEmployeesSalary.EmployeeId.ToString() + ", '" + objHoldEmployeesSalary.HoldPayrollMonth.ToString("yyyy-MM-dd") + "', '" + EscapeSqlText(objHoldEmployeesSalary.HoldRemarks) + "', '" + EscapeSqlText(objHoldEmployeesSalary.ReleaseMode) + "', '" + (objHoldEmployeesSalary.ReleasePayrollMonth == DateTime.MinValue ? "1900-01-01" : objHoldEmployeesSalary.ReleasePayrollMonth.ToString("yyyy-MM-dd")) + "', '" + EscapeSqlText(objHoldEmployeesSalary.ReleaseRemarks) + "')";
                 this.SmartOfficePayroll_ExecuteNonQuery(sSQLInsert);
-                // A null ReleaseRemarks also differs from "", so it takes this branch and clears
-                // the hold flag.
-                if(objHoldEmployeesSalary.ReleaseRemarks != "")
+                // A null ReleaseRemarks is treated like "", so it keeps the hold flag set.
+                if(!string.IsNullOrEmpty(objHoldEmployeesSalary.ReleaseRemarks))
                 {
                     string sSQLUpdate = "update  PRoll_EmployeeNetEarnings set  IsHoldSalary='false' where EmployeeId=" + objHoldEmployeesSalary.EmployeeId.ToString() + " and PayrollMonth=#" + objHoldEmployeesSalary.HoldPayrollMonth.ToString("yyyy-MM-dd") + "#";
                     this.SmartOfficePayroll_ExecuteNonQuery(sSQLUpdate);
@@ -176,8 +175,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (dt.Tables[0].Rows.Count > 0)
                 {
-                    // Convert.ToInt16 throws OverflowException for ids above 32767.
-                    objHoldEmployeesSalary.HoldEmployeeSalaryId = Convert.ToInt16(dt.Tables[0].Rows[0]["HoldEmployeeSalaryId"]);
+                    // Convert.ToInt32 reads ids across the full int range.
+                    objHoldEmployeesSalary.HoldEmployeeSalaryId = Convert.ToInt32(dt.Tables[0].Rows[0]["HoldEmployeeSalaryId"]);
                     objHoldEmployeesSalary.EmployeeId = Convert.ToInt32(dt.Tables[0].Rows[0]["EmployeeId"]);
                     objHoldEmployeesSalary.EmployeeCode = Convert.ToString(dt.Tables[0].Rows[0]["EmployeeCode"]);
                     objHoldEmployeesSalary.EmployeeName = Convert.ToString(dt.Tables[0].Rows[0]["EmployeeName"]);
