@@ -35,7 +35,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // keeps them after filtering, so every active employee appears once for the year.
                 // For 2024 the filter reads "FinancialYear = 2024 or FinancialYear is null".
                 string strSQL = "SELECT Employees.EmployeeId, Employees.EmployeeCode,Employees.CompanyId, Employees.EmployeeName, Categories.CategorySName, Companies.CompanySName, Departments.DepartmentSName, Proll_ITDeclarationIsRelesedLock.IsRelesedLock, Proll_ITDeclarationIsRelesedLock.FinancialYear " +
-                "FROM (((Proll_ITDeclarationIsRelesedLock RIGHT JOIN Employees ON Proll_ITDeclarationIsRelesedLock.EmployeeId = Employees.EmployeeId) " +
+                "FROM (((Proll_ITDeclarationIsRelesedLock RIGHT JOIN Employees ON Proll_ITDeclarationIsRelesedLock.EmployeeId = Employees.EmployeeId AND Proll_ITDeclarationIsRelesedLock.FinancialYear = " + FinancialYear.ToString() + ") " +
                 "INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) " +
                 "INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) " +
                 "INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId " +
@@ -119,7 +119,7 @@ Categories.CategorySName, Companies.CompanySName, Departments.DepartmentSName, I
 
 FROM Employees 
 
-LEFT JOIN Proll_EmployeeTaxRegime ON Proll_EmployeeTaxRegime.EmployeeId = Employees.EmployeeId 
+LEFT JOIN Proll_EmployeeTaxRegime ON Proll_EmployeeTaxRegime.EmployeeId = Employees.EmployeeId AND Proll_EmployeeTaxRegime.FinancialYear = {1} 
 
 INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId
 
