@@ -790,7 +790,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             ExportStringbuilder.AppendLine(strNetPayableHeadCode + "," + strNetPayableHEadName + ",," + "INR" + strNetPayable.ToString());
 
             //Other Expense
-            DataRow[] dtrOtherExpense = objDataTable.Select("IsShowInOtherExpense=1");
+            DataRow[] dtrOtherExpense = objDataTable.Select("IsShowInOtherExpense=true");
             // Other-expense heads are written in a separate block after the net payable line, with
             // the earning total in both amount fields. The first of these fields has no INR
             // prefix.
