@@ -208,7 +208,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SmartOfficePayroll_ExecuteNonQuery(query, "");
                 //PRoll_EmployeeActualEarningSalaryHeads
                 query = " delete from PRoll_EmployeeActualEarningSalaryHeads where EmployeeId=" +
-                           EmployeeId.ToString() + " and  SalaryMonthYear between #" + PayrollMonth + "# and #" + PayRollMonthLastDate + "#";
+                           EmployeeId.ToString() + " and  SalaryMonthYear between #" + PayrollMonth + "# and #" + PayRollMonthLastDate + "#" +
+                           " and SalaryHeadId in(select SalaryHeadId from PRoll_SalaryStructureHeads where TDSExemptionReferenceId=15)";
                 SmartOfficePayroll_ExecuteNonQuery(query, "");
 
                 query = " DELETE FROM   PRoll_EmployeeLTAAdjustment WHERE  LTAAdjustmentId = " + LTAAdjustmentId.ToString();
