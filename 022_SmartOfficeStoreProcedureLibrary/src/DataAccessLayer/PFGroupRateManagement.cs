@@ -4,6 +4,7 @@ using SmartOfficeStoreProcedureLibrary.Models;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using eTimeMate_Library.ClassObj;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
@@ -39,8 +40,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string SQL = "INSERT INTO PRoll_PFGroupRates (PFGroupId, EffectiveFrom, AccNumber2Percentage, AccNumber21Percentage, AccNumber22Percentage)" +
-                                " Values ('" + objPFGroupRate.PFGroupId.ToString() + "', '" + objPFGroupRate.EffectiveFrom.ToString() + "', '" + objPFGroupRate.AccNumber2Percentage.ToString() + "', " +
-                                "'" + objPFGroupRate.AccNumber21Percentage.ToString() + "', '" + objPFGroupRate.AccNumber22Percentage.ToString() + "'  )";
+                                " Values ('" + objPFGroupRate.PFGroupId.ToString() + "', '" + objPFGroupRate.EffectiveFrom.ToString("s", CultureInfo.InvariantCulture) + "', '" + objPFGroupRate.AccNumber2Percentage.ToString(CultureInfo.InvariantCulture) + "', " +
+                                "'" + objPFGroupRate.AccNumber21Percentage.ToString(CultureInfo.InvariantCulture) + "', '" + objPFGroupRate.AccNumber22Percentage.ToString(CultureInfo.InvariantCulture) + "'  )";
                 this.SmartOfficePayroll_ExecuteNonQuery(SQL, "");
             }
             finally
@@ -59,10 +60,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string SQL = "UPDATE PRoll_PFGroupRates SET PFGroupId = '" + objPFGroupRate.PFGroupId.ToString() + "', " +
-                            "EffectiveFrom = '" + objPFGroupRate.EffectiveFrom.ToString() + "', " +
-                            "AccNumber2Percentage = '" + objPFGroupRate.AccNumber2Percentage.ToString() + "', " +
-                            "AccNumber21Percentage = '" + objPFGroupRate.AccNumber21Percentage.ToString() + "', " +
-                            "AccNumber22Percentage = '" + objPFGroupRate.AccNumber22Percentage.ToString() + "'  WHERE  PFGroupRateId = '" + objPFGroupRate.PFGroupRateId.ToString() + "'";
+                            "EffectiveFrom = '" + objPFGroupRate.EffectiveFrom.ToString("s", CultureInfo.InvariantCulture) + "', " +
+                            "AccNumber2Percentage = '" + objPFGroupRate.AccNumber2Percentage.ToString(CultureInfo.InvariantCulture) + "', " +
+                            "AccNumber21Percentage = '" + objPFGroupRate.AccNumber21Percentage.ToString(CultureInfo.InvariantCulture) + "', " +
+                            "AccNumber22Percentage = '" + objPFGroupRate.AccNumber22Percentage.ToString(CultureInfo.InvariantCulture) + "'  WHERE  PFGroupRateId = '" + objPFGroupRate.PFGroupRateId.ToString() + "'";
                 this.SmartOfficePayroll_ExecuteNonQuery(SQL, "");
             }
             finally
