@@ -127,7 +127,7 @@ namespace SmartOfficePayroll.Controllers
                 }
                 else
                 {
-                    ViewBag.Message = "Attendance Override " + (IsApproved == 1 ? "Approved" : "Declined") + " Successfully.";
+                    ViewBag.Message = "Invalid UserName and Password.";
                     return View();
                 }
             }
