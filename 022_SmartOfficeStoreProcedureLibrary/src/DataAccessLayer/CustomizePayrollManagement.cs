@@ -457,7 +457,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                                     if (Convert.ToDouble(dr["WeeklyOff"]) == 1 && Convert.ToDouble(dr["Absent"]) > 0 && IincludeWOAinAbsent1 == true) Absent += Convert.ToDouble(dr["Absent"]);
                                     if (Convert.ToDouble(dr["Holiday"]) == 1 && Convert.ToDouble(dr["Absent"]) > 0 && IincludeWOAinAbsent1 == true) Absent += Convert.ToDouble(dr["Absent"]);
-                                    else if (Convert.ToDouble(dr["LeaveStatus"]) != 1 && Convert.ToDouble(dr["WeeklyOff"]) != 1) Absent += Convert.ToDouble(dr["Absent"]);
+                                    else if (Convert.ToDouble(dr["LeaveStatus"]) != 1 && Convert.ToDouble(dr["WeeklyOff"]) != 1 && Convert.ToDouble(dr["Holiday"]) != 1) Absent += Convert.ToDouble(dr["Absent"]);
 
                                     string StatusCode = dr["StatusCode"].ToString();
 
@@ -625,7 +625,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 objWorkDurationRow["Day" + DayName + "LateBy"] = Convert.ToString(objAttendanceLogsDataRow["LateGoingInHHMM"]);
                 objWorkDurationRow["Day" + DayName + "EarlyBy"] = Convert.ToString(objAttendanceLogsDataRow["EarlyComingInHHMM"]);
                 objWorkDurationRow["Day" + DayName + "OT"] = Convert.ToString(objAttendanceLogsDataRow["OverTimeHHMM"]);
-                objWorkDurationRow["Day" + DayName + "OTHrs"] = Math.Round(Convert.ToDouble((objAttendanceLogsDataRow["OverTime"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime"])) / 60), 2).ToString();
+                objWorkDurationRow["Day" + DayName + "OTHrs"] = Math.Round(Convert.ToDouble(objAttendanceLogsDataRow["OverTime"] == DBNull.Value ? 0 : Convert.ToInt32(objAttendanceLogsDataRow["OverTime"])) / 60, 2).ToString();
                 objWorkDurationRow["Day" + DayName + "Shift"] = objAttendanceLogsDataRow["ShiftCode"].ToString();
                 objWorkDurationRow["Day" + DayName + "P1Status"] = objAttendanceLogsDataRow["P1Status"].ToString();
                 objWorkDurationRow["Day" + DayName + "P2Status"] = objAttendanceLogsDataRow["P2Status"].ToString();
