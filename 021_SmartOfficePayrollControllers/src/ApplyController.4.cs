@@ -141,7 +141,7 @@ namespace SmartOfficePayroll.Controllers
                     {
                         return Json(new { success = false, responseText = strMsg });
                     }
-                    foreach (string id in ReportingManagersMailIds.Split(','))
+                    foreach (string id in (ReportingManagersMailIds ?? string.Empty).Split(','))
                     {
                         if (id.Trim() != "")
                         {
@@ -294,7 +294,7 @@ namespace SmartOfficePayroll.Controllers
                     #region CheckingForValidOrNot
                     dalLeaveEntry.ApplyEmployeeLeaveEncashment(LeaveYear, EmployeeId.ToString(), LeaveTypeId, ActualLeaveBalance, EncashLeaveBalance, EmployeeRemarks);
                     int iReqId = dalLeaveEntry.GetEmpLeaveEncashRequestId(LeaveYear, EmployeeId.ToString(), LeaveTypeId);
-                    foreach (string id in ReportingManagersMailIds.Split(','))
+                    foreach (string id in (ReportingManagersMailIds ?? string.Empty).Split(','))
                     {
                         if (id.Trim() != "")
                         {
