@@ -31,7 +31,7 @@ namespace SmartOfficePayroll.Controllers
                 var result = oAttendanceLog.AddEmployeeOTClaim(new EmployeeOTApproved { AttendanceDate = Convert.ToDateTime(Convert.ToDateTime(AttendanceDate).ToString("yyyy-MM-dd")), EmployeeId = objEmp.EmployeeId, ActualOverTime = ActualOT, OverTime = AppliedOT, AppliedDate = DateTime.Now, Remarks = Remarks, ManagerRemarks = "" });
                 if (result.Contains("Successfully"))
                 {
-                    string[] ManagersEmailId = ReportingManagersMailIds.Split(',');
+                    string[] ManagersEmailId = (ReportingManagersMailIds ?? string.Empty).Split(',');
                     foreach (string ManagersId in ManagersEmailId)
                     {
                         if (ManagersId.Trim() != "")
@@ -94,7 +94,7 @@ namespace SmartOfficePayroll.Controllers
                 SettingsDAL objecttingsDAL = new SettingsDAL();
                 eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL oAttendanceLog = new eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL();
                 oAttendanceLog.AddEmployeeShiftAllowance(Convert.ToDateTime(AttendanceDate).ToString("yyyy-MM-dd"), objEmp.EmployeeId.ToString(), ShiftId, Present, Remarks);
-                string[] ManagersEmailId = ReportingManagersMailIds.Split(',');
+                string[] ManagersEmailId = (ReportingManagersMailIds ?? string.Empty).Split(',');
                 foreach (string ManagersId in ManagersEmailId)
                 {
                     if (ManagersId.Trim() != "")
@@ -232,7 +232,7 @@ namespace SmartOfficePayroll.Controllers
                 {
                     return Json(new { Success = false, Message = "No More Restricted Holidays are available" });
                 }
-                string[] ManagersEmailId = ReportingManagersMailIds.Split(',');
+                string[] ManagersEmailId = (ReportingManagersMailIds ?? string.Empty).Split(',');
                 foreach (string ManagersId in ManagersEmailId)
                 {
                     if (!string.IsNullOrWhiteSpace(ManagersId))
