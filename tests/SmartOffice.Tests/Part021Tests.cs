@@ -304,6 +304,24 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Out_door_request_without_a_reporting_manager_is_applied()
+    {
+        var emp = Employee();
+        string day = new DateTime(Year, 9, 21).ToString("yyyy-MM-dd");
+        var page = Post(SignedIn(emp.Login), "Apply/ApplyOutDoor_Click", new Dictionary<string, string> { { "strFromDate", day }, { "strtoDate", day }, { "Begintime", "10:00" },
+            { "Endtime", "13:00" }, { "OutDoorType", "Official" }, { "Remarks", "client visit" } });
+        Assert.Contains("OutDoor Entry Applied Successfully.", page.Html);
+    }
+
+    [Fact]
+    public void Employee_search_of_an_employee_without_reporting_managers_finds_none()
+    {
+        var page = SignedIn(Employee().Login).Get("BasicDetails/GetEmployees?text=Emp");
+        Assert.True(page.Status == HttpStatusCode.OK, page.Status + " " + page.Html);
+        Assert.Equal("[]", page.Html.Trim());
+    }
+
+    [Fact]
     public void Out_door_request_reaches_the_managers_lists()
     {
         var manager = Employee();
@@ -439,6 +457,18 @@ public class Part021Tests
         var page = Post(client, "EmployeeITStatement/EmployeeITStatementClick", new Dictionary<string, string> { { "drp_FinancialYearList", Year.ToString() } });
         Assert.StartsWith("%PDF", page.Html);
         Assert.Contains("ABCDE1234F", page.Html);
+    }
+
+    [Fact]
+    public void IT_statement_shows_both_other_incomes_of_a_declaration()
+    {
+        var emp = Employee();
+        Sql("update Employees set DOB='1990-05-01' where EmployeeId=@p0", emp.Id);
+        Sql("insert into PRoll_EmployeeOtherIncome(EmployeeId, FinancialYear, OtherIncome1, OtherIncome1Name, OtherIncome2, OtherIncome2Name) values(@p0, @p1, 1200, 'Bank interest', 3400, 'Dividends')", emp.Id, Year);
+        var page = Post(SignedIn(emp.Login), "EmployeeITStatement/EmployeeITStatementClick", new Dictionary<string, string> { { "drp_FinancialYearList", Year.ToString() } });
+        Assert.StartsWith("%PDF", page.Html);
+        Assert.Contains("Bank interest", page.Html);
+        Assert.Contains("Dividends", page.Html);
     }
 
     [Fact]
@@ -727,6 +757,7 @@ public class Part021Tests
         var page = Post(client, "FBPEmployeeProfSubmissionDetails/SubmitEmployeeFBPProff", new Dictionary<string, string> { { "SalaryHeadId", headId.ToString() }, { "InvoiceNumber", invoice },
             { "InvoiceDate", new DateTime(Year, 5, 10).ToString("yyyy-MM-dd") }, { "SubmittedProffAmount", "1500" }, { "Remarks", "fuel bill" } });
         Assert.Contains("FBP Submitted Successfully.", page.Html);
+        Assert.Contains("\"success\":true", page.Html);
         var json = client.Get("FBPEmployeeProfSubmissionDetails/IndexAsyc?SalaryHeadId=" + headId).Html;
         Assert.Contains("\"InvoiceNumber\":\"" + invoice + "\"", json);
         int proofId = Convert.ToInt32(Sql("select FBPEmployeeProfSubmissionId from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceNumber=@p0", invoice));
