@@ -181,7 +181,7 @@ namespace SmartOfficePayroll.Controllers
             }
             else
             {
-                strFromDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + lockOnDay);
+                strFromDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + Math.Min(lockOnDay, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month - 1)));
                 strToDate = strFromDate.AddMonths(1);
             }
 
