@@ -49,7 +49,7 @@ namespace SmartOfficePayroll.Controllers
                 }
                 else
                 {
-                    FromDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + FromDateDay);
+                    FromDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + Math.Min(FromDateDay, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month - 1)));
                 }
                 ToDate = FromDate.AddMonths(1);
             }
@@ -267,7 +267,7 @@ namespace SmartOfficePayroll.Controllers
                 }
                 else
                 {
-                    FromDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + FromDateDay);
+                    FromDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + Math.Min(FromDateDay, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month - 1)));
                 }
                 ToDate = FromDate.AddMonths(1);
             }
