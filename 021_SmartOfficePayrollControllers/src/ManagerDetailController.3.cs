@@ -412,7 +412,7 @@ namespace SmartOfficePayroll.Controllers
                 }
                 else
                 {
-                    startDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + LockOnDate);
+                    startDate = Convert.ToDateTime(DateTime.Now.Year + "-" + (DateTime.Now.Month - 1) + "-" + Math.Min(LockOnDate, DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month - 1)));
                 }
                 endDate = startDate.AddMonths(1);
             }
