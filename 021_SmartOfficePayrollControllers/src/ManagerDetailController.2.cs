@@ -139,6 +139,10 @@ namespace SmartOfficePayroll.Controllers
         {
             
             ESSEmployee objSessionESSManager = Session["objESSEmployee"] as ESSEmployee;
+            if (!objSessionESSManager.ReportingEmployees.Contains(EmployeeId.ToString()) && !objSessionESSManager.ReportingEmployeesForODWorkFlowApprover.Contains(EmployeeId.ToString()))
+            {
+                return Json(new { success = false, responseText = "Employee does not report to you." });
+            }
 
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
             Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(EmployeeId);
