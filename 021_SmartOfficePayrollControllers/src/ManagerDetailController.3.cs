@@ -293,6 +293,10 @@ namespace SmartOfficePayroll.Controllers
             }
 
             var objESSEmployee = Session["objESSEmployee"] as ESSEmployee;
+            if (!objESSEmployee.ReportingEmployees.Contains(EmployeeId.ToString()))
+            {
+                return Json(new { success = false, ErrorMessage = "Employee does not report to you." });
+            }
             EmployeeDAL objEmployeeDAL = new EmployeeDAL();
             Staff objEmployee = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId));
             EmployeeLeaveEntryDAL objSurvey = new EmployeeLeaveEntryDAL();
@@ -492,6 +496,10 @@ namespace SmartOfficePayroll.Controllers
         public ActionResult EmployeeCompOffAccrual_Click(int EmployeeId, string WOP_HPDate, bool IsApproved, string LeaveStatus, string ManagerRemarks)
         {
             var objESSEmployee = Session["objESSEmployee"] as ESSEmployee;
+            if (!objESSEmployee.ReportingEmployees.Contains(EmployeeId.ToString()) && !objESSEmployee.ReportingEmployeesForLeaveWorkFlowApprover.Contains(EmployeeId.ToString()))
+            {
+                return Json(new { success = false, ErrorMessage = "Employee does not report to you." });
+            }
 
             Hashtable AttFields = new Hashtable();
 
