@@ -383,6 +383,10 @@ namespace SmartOfficePayroll.Controllers
             }
 
             ESSEmployee objLogin = Session["objESSEmployee"] as ESSEmployee;
+            if (!objLogin.ReportingEmployees.Contains(EmployeeId))
+            {
+                return Json(new { success = false, message = "Employee is not reporting to you." });
+            }
 
             AttendanceDate = Convert.ToDateTime(AttendanceDate).ToString("yyyy-MM-dd");
 
