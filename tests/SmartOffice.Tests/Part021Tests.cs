@@ -188,8 +188,11 @@ public class Part021Tests
         var boss = SignedIn(manager.Login);
         var list = boss.Get("ManagerDetail/EmployeeLeaveEntryDetailsAsyc?LeaveTypeId=0&strFromDate=" + from + "&strToDate=" + to);
         Assert.Contains(emp.Login, list.Html);
-        page = Post(boss, "ManagerDetail/EmployeeLeaveEntry_Click", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FromDate", from }, { "ToDate", to },
-            { "LeaveTypeId", leaveTypeId.ToString() }, { "LeaveStatus", "1" }, { "ApplicableSession", "All" }, { "Remarks", "family" }, { "ManagerRemarks", "ok" }, { "IsApproved", "true" } });
+        var approval = new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FromDate", from }, { "ToDate", to },
+            { "LeaveTypeId", leaveTypeId.ToString() }, { "LeaveStatus", "1" }, { "ApplicableSession", "All" }, { "Remarks", "family" }, { "ManagerRemarks", "ok" }, { "IsApproved", "true" } };
+        Post(SignedIn(Employee().Login), "ManagerDetail/EmployeeLeaveEntry_Click", approval);   // a manager the employee does not report to
+        Assert.Equal(0, Convert.ToInt32(Sql("select max(IsApproved) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
+        page = Post(boss, "ManagerDetail/EmployeeLeaveEntry_Click", approval);
         Assert.Equal(1, Convert.ToInt32(Sql("select max(IsApproved) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
     }
 
@@ -379,6 +382,7 @@ public class Part021Tests
             + "&EmployeeId=" + emp.Id + "&FromDate=" + day + "&ToDate=" + day + "&Status=Approved&ApplicableSession=All&LoginPassword=";   // without ManagerId, which approves in the manager's name
         var mail = site.Anonymous();
         Assert.Contains("Invalid UserName and Password", mail.Get(link + "wrong").Html);
+        Assert.Contains("Invalid UserName and Password", mail.Get(link + "wrong&ManagerId=" + manager.Id).Html);
         Assert.Equal(0, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
         Assert.Contains("Leave has been Approved.", mail.Get(link + "Pass-1").Html);
         Assert.Equal(1, Convert.ToInt32(Sql("select IsApproved from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id)));
@@ -583,6 +587,9 @@ public class Part021Tests
         approval.Fields["AttendanceDate"] = Value(row, "StrControllerFromDate");
         approval.Fields["ToDate"] = Value(row, "StrControllerToDate");
         approval.Fields["AttStatus"] = Value(row, "OutDoorType");
+        Assert.Contains("Employee is not reporting to you.", Post(SignedIn(Employee().Login), approval.Url, approval.Fields).Html);
+        Assert.Contains("Invalid UserName and Password.", site.Anonymous().Get("ManagerDetail/AttOverrideApprovedDeclined?EmployeeId=" + emp.Id + "&AttendanceDate=" + day
+            + "&AttStatus=0.5&IsApproved=1&ManagerId=0&LoginName=" + manager.Login + "&LoginPassword=wrong").Html);
         Assert.Contains("Approved Successfully.", Post(boss, approval.Url, approval.Fields).Html);
         Assert.Equal("½P 0.5", Sql("select concat(StatusCode,' ',Present) from " + table + " where EmployeeId=@p0", emp.Id));
         DateTime before = DateTime.Today.AddDays(-1);   // a recalculation over the overridden day keeps it and works out the others
@@ -600,6 +607,21 @@ public class Part021Tests
         var from = now.Day >= lockDay ? new DateTime(now.Year, now.Month, lockDay) : new DateTime(now.Year, now.Month, 1).AddMonths(-1).AddDays(lockDay - 1);
         var page = site.Anonymous().Get("api/FilterDate/GetFilterFromAndToDate?APIAccountName=");
         Assert.Contains(from.ToString("yyyy-MM-dd") + "$" + from.AddMonths(1).ToString("yyyy-MM-dd"), page.Html);
+    }
+
+    /// <summary>A lock day of 31 after a shorter month (e.g. in December, after November's 30 days) starts the period on that month's last day.</summary>
+    [Fact]
+    public void Managers_lists_open_with_a_lock_day_past_the_end_of_the_previous_month()
+    {
+        object lockDay = Sql("select max(AttendanceLockOn) from MasterSettings");
+        var boss = SignedIn(Employee().Login);
+        Sql("update MasterSettings set AttendanceLockOn=31");
+        try
+        {
+            foreach (var page in new[] { "ManagerDetailsToBeApprovedIndex", "EmployeeLeaveEntryDetailsIndex", "EmployeeODEntryDetailsIndex", "EmployeeCompOffAccrualDetailsIndex", "EmployeeDeviceLogsDetailsIndex" })
+                Assert.Contains("<title>Team ", boss.Get("ManagerDetail/" + page).Html);
+        }
+        finally { Sql("update MasterSettings set AttendanceLockOn=@p0", lockDay); }
     }
 
     [Fact]
@@ -680,8 +702,10 @@ public class Part021Tests
         Assert.Equal(1, Convert.ToDouble(Sql("select LeaveBalance from EmployeesLeavesBalance where EmployeeId=@p0 and LeaveTypeId=2 and LeaveYear=@p1", emp.Id, Year)));
 
         Sql("insert into EmployeeCompOffRequest(EmployeeId, LeaveTypeId, WOP_HPDate, LeaveStatus, IsApproved) values(@p0, 2, @p1, 1, 0)", emp.Id, worked.AddDays(1));
-        page = site.Anonymous().Get("ManagerDetail/EmployeeCompOffAccrualApprovedDeclined?EmployeeId=" + emp.Id + "&WOP_HPDate=" + worked.AddDays(1).ToString("yyyy-MM-dd")
-            + "&IsApproved=false&LeaveStatus=1&ManagerId=" + manager.Id + "&LoginName=" + manager.Login + "&LoginPassword=Pass-1");
+        string link = "ManagerDetail/EmployeeCompOffAccrualApprovedDeclined?EmployeeId=" + emp.Id + "&WOP_HPDate=" + worked.AddDays(1).ToString("yyyy-MM-dd")
+            + "&IsApproved=false&LeaveStatus=1&ManagerId=" + manager.Id + "&LoginName=" + manager.Login + "&LoginPassword=";
+        Assert.Contains("Invalid UserName and Password.", site.Anonymous().Get(link + "wrong").Html);
+        page = site.Anonymous().Get(link + "Pass-1");
         Assert.Contains("CompOff Grant has been Declined.", page.Html);
         Assert.Equal(2, Convert.ToInt32(Sql("select IsApproved from EmployeeCompOffRequest where EmployeeId=@p0 and WOP_HPDate=@p1", emp.Id, worked.AddDays(1))));
     }
@@ -698,8 +722,10 @@ public class Part021Tests
         Assert.Contains("OutDoor Updated Successfully.", page.Html);
         Assert.Equal("Approved", Sql("select max(ODApplicationStatus) from EmployeeSpecialEntries where EmployeeId=@p0 and IsApproved=1 having count(*)=1", emp.Id));
 
-        page = site.Anonymous().Get("ManagerDetail/OutDoorApprovedDeclined?eMail=&Duration=3&Remarks=visit&BeginTime=10:00&EndTime=13:00&LoginName=" + manager.Login + "&LoginPassword=Pass-1&EmployeeId=" + emp.Id
-            + "&FromDate=" + day + "&ToDate=" + day + "&Status=Declined&ApplicableSession=All&OutDoorType=Official&ManagerId=" + manager.Id);
+        string link = "ManagerDetail/OutDoorApprovedDeclined?eMail=&Duration=3&Remarks=visit&BeginTime=10:00&EndTime=13:00&LoginName=" + manager.Login + "&EmployeeId=" + emp.Id
+            + "&FromDate=" + day + "&ToDate=" + day + "&Status=Declined&ApplicableSession=All&OutDoorType=Official&ManagerId=" + manager.Id + "&LoginPassword=";
+        Assert.Contains("Invalid UserName and Password.", site.Anonymous().Get(link + "wrong").Html);
+        page = site.Anonymous().Get(link + "Pass-1");
         Assert.Contains("Out Door Entry has been Declined", page.Html);
         Assert.Equal("Declined", Sql("select max(ODApplicationStatus) from EmployeeSpecialEntries where EmployeeId=@p0 and IsApproved=0 having count(*)=1", emp.Id));
     }
