@@ -285,18 +285,20 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // and is never recomputed.
                                 if (drv["SalaryHeadAmount"].ToString() == "" || drv["SalaryHeadAmount"].ToString() == "-1.00" || drv["SalaryHeadAmount"].ToString() == "-1.01" || drv["SalaryHeadAmount"].ToString() == "-1")
                                 {
+                                    Expression = Expression.Replace("[", "'");
+                                    Expression = Expression.Replace("]", "'");
                                     foreach (DataRow drd in dr)
                                     {
                                         Expression = Expression.Replace("EmpDetails{IsPF}", (objEmployee.ISPFNo) ? "1" : "0");
                                         Expression = Expression.Replace("EmpDetails{IsESI}", (objEmployee.ISESINo) ? "1" : "0");
                                         Expression = Expression.Replace("{Salary Calendar Days}", objPRoll_MonthDetails.SalaryCalendayDays.ToString());
                                         Expression = Expression.Replace("EmpDetails{IsMetro}", (objEmployee.IsMetro) ? "1" : "0");
-                                        Expression = Expression.Replace("EmpDetails{Designation}", "'" + objEmployee.Designation + "'");
-                                        Expression = Expression.Replace("EmpDetails{Grade}", "'" + objEmployee.Grade + "'");
+                                        Expression = Expression.Replace("EmpDetails{Designation}", "'" + EscapeExpressionLiteral(objEmployee.Designation) + "'");
+                                        Expression = Expression.Replace("EmpDetails{Grade}", "'" + EscapeExpressionLiteral(objEmployee.Grade) + "'");
                                         Expression = Expression.Replace("{DayName}", "''");
                                         Expression = Expression.Replace("{ShortFallDays}", "0");
-                                        Expression = Expression.Replace("EmpDetails{Team}", "'" + objEmployee.Team + "'");
-                                        Expression = Expression.Replace("EmpDetails{EmployementType}", "'" + objEmployee.EmployementType + "'");
+                                        Expression = Expression.Replace("EmpDetails{Team}", "'" + EscapeExpressionLiteral(objEmployee.Team) + "'");
+                                        Expression = Expression.Replace("EmpDetails{EmployementType}", "'" + EscapeExpressionLiteral(objEmployee.EmployementType) + "'");
                                         Expression = Expression.Replace("{Gross Salary}", objEmployeeGrossCTC.GrossSalary.ToString());
                                         Expression = Expression.Replace("{CTC}", objEmployeeGrossCTC.CTC.ToString());
                                         // In round-figure categories the referenced amount is
@@ -304,8 +306,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                         // half to even, so 1234.5 becomes 1234 and 1235.5 becomes
                                         // 1236.
                                         Expression = Expression.Replace("Component{" + drd["SalaryHeadName"].ToString() + "}", ((IsCategoryWiseRoundFigureEnabled) ? Convert.ToInt64(drd["SalaryHeadAmount"]).ToString() : Convert.ToDecimal(drd["SalaryHeadAmount"]).ToString()));
-                                        Expression = Expression.Replace("[", "'");
-                                        Expression = Expression.Replace("]", "'");
                                     }
 
                                     // Evaluates only once every Component{...} reference has been
