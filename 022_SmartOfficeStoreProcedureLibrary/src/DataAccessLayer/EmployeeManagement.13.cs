@@ -20,6 +20,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
         private void Min(string name, FunctionArgs functionArgs)
         {
+            if (name != "Min") return;
             double div1 = (double)10000000, div2 = (double)10000000, div3 = (double)10000000, div4 = (double)10000000, div5 = (double)10000000, div6 = (double)10000000;
             if (functionArgs.Parameters.Count() >= 1)
                 div1 = Convert.ToDouble(functionArgs.Parameters[0].Evaluate());
@@ -40,6 +41,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
         private void Max(string name, FunctionArgs functionArgs)
         {
+            if (name != "Max") return;
             double div1 = 0, div2 = 0, div3 = 0, div4 = 0, div5 = 0, div6 = 0;
             if (functionArgs.Parameters.Count() >= 1)
                 div1 = Convert.ToDouble(functionArgs.Parameters[0].Evaluate());
@@ -60,6 +62,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
         private static void SOIf(string name, FunctionArgs functionArgs)
         {
+            if (name != "SOIf") return;
             object condition = functionArgs.Parameters[0].Evaluate();
             object trueExp = functionArgs.Parameters[1].Evaluate();
             object falseExp = functionArgs.Parameters[2].Evaluate();
