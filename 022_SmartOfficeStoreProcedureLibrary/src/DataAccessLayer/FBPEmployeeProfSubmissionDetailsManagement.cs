@@ -45,10 +45,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     ", SalaryHeadId = " + objFBPEmployeeProfSubmissionDetails.SalaryHeadId.ToString() +
                                     ", SubmittedProffAmount = '" + objFBPEmployeeProfSubmissionDetails.SubmittedProffAmount.ToString() +
                                     "', InvoiceNumber = '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.InvoiceNumber) +
-                                    "', InvoiceDate = '" + objFBPEmployeeProfSubmissionDetails.InvoiceDate.ToString() +
+                                    "', InvoiceDate = '" + objFBPEmployeeProfSubmissionDetails.InvoiceDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
                                     "', AttchedFileName = '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.AttchedFileName) +
                                     "', IsApproved = '" + objFBPEmployeeProfSubmissionDetails.IsApproved.ToString() +
-                                    "', LastModifiedDate = '" + objFBPEmployeeProfSubmissionDetails.LastModifiedDate.ToString() +
+                                    "', LastModifiedDate = '" + objFBPEmployeeProfSubmissionDetails.LastModifiedDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
                                     "', LastModifiedBy = '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.LastModifiedBy) +
                                     "', Remarks = '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.Remarks) +
 
@@ -70,7 +70,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
 
-                string sqlQuery = "UPDATE PRoll_FBPEmployeeProfSubmissionDetails SET IsApproved='" + IsApproved.ToString() + "',Remarks='"+ EscapeSqlText(Remarks)+"',LastModifiedBy='"+ EscapeSqlText(LastModifiedBy) + "',PaidInMonth='" + PaidInMonth.ToString() + "' WHERE  FBPEmployeeProfSubmissionId = " + FBPEmployeeProfSubmissionId.ToString() + " ";
+                string sqlQuery = "UPDATE PRoll_FBPEmployeeProfSubmissionDetails SET IsApproved='" + IsApproved.ToString() + "',Remarks='"+ EscapeSqlText(Remarks)+"',LastModifiedBy='"+ EscapeSqlText(LastModifiedBy) + "',PaidInMonth='" + PaidInMonth.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "' WHERE  FBPEmployeeProfSubmissionId = " + FBPEmployeeProfSubmissionId.ToString() + " ";
 
                 SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
 
@@ -634,13 +634,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         "', SalaryHeadId = '" + objFBPEmployeeProfSubmissionDetails.SalaryHeadId.ToString() +
                         "', SubmittedProffAmount = '" + objFBPEmployeeProfSubmissionDetails.SubmittedProffAmount.ToString() +
                         "', InvoiceNumber = '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.InvoiceNumber) +
-                        "', InvoiceDate = '" + objFBPEmployeeProfSubmissionDetails.InvoiceDate.ToString() +
+                        "', InvoiceDate = '" + objFBPEmployeeProfSubmissionDetails.InvoiceDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
                         "', AttchedFileName = '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.AttchedFileName) +
                        "',IsApproved = '" + objFBPEmployeeProfSubmissionDetails.IsApproved.ToString() +
-                        "', LastModifiedDate = '" + objFBPEmployeeProfSubmissionDetails.LastModifiedDate.ToString() +
+                        "', LastModifiedDate = '" + objFBPEmployeeProfSubmissionDetails.LastModifiedDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
                         "', LastModifiedBy ='" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.LastModifiedBy) +
                         "', Remarks = '" + EscapeSqlText(objFBPEmployeeProfSubmissionDetails.Remarks) +
-                        "',PaidInMonth='" + objFBPEmployeeProfSubmissionDetails.PaidInMonth.ToString() +
+                        "',PaidInMonth='" + objFBPEmployeeProfSubmissionDetails.PaidInMonth.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
                         "' WHERE  FBPEmployeeProfSubmissionId = " + objFBPEmployeeProfSubmissionDetails.FBPEmployeeProfSubmissionId.ToString();
 
                     SmartOfficePayroll_ExecuteNonQuery(sqlQuery, "");
