@@ -412,8 +412,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    objEmployeeLeaveEncashment.EmployeeLeaveEncashmentId = Convert.ToInt16(ds.Tables[0].Rows[0]["EmployeeLeaveEncashmentId"]);
-                    objEmployeeLeaveEncashment.EmployeeId = Convert.ToInt16(ds.Tables[0].Rows[0]["EmployeeId"]);
+                    objEmployeeLeaveEncashment.EmployeeLeaveEncashmentId = Convert.ToInt32(ds.Tables[0].Rows[0]["EmployeeLeaveEncashmentId"]);
+                    objEmployeeLeaveEncashment.EmployeeId = Convert.ToInt32(ds.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeeLeaveEncashment.LeaveTypeId = Convert.ToInt16(ds.Tables[0].Rows[0]["LeaveTypeId"]);
                     // FormulaId may be null in the table and then reads as 0. The other columns,
                     // DOR included, are converted without a null check.
