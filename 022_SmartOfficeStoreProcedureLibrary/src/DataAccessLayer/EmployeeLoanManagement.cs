@@ -215,7 +215,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 if (dt2.Rows.Count > 0)
                 {
-                    iEmployeeId = Convert.ToInt16(dt2.Rows[0]["EmployeeId"]);
+                    iEmployeeId = Convert.ToInt32(dt2.Rows[0]["EmployeeId"]);
                     iLoanId = Convert.ToInt16(dt2.Rows[0]["LoanId"]);
                     CurrentPendingAmountFromDB1 = Convert.ToDecimal(dt2.Rows[0]["LoanAmountToRecover"]) - objEmployeeLoanPaymentDetails.LoanAmountToRecover;
                 }
@@ -280,7 +280,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     oPRoll_EmployeeLoanMUODC.EmployeeLoanId = Convert.ToInt16(ds.Tables[0].Rows[0]["EmployeeLoanId"]);
-                    oPRoll_EmployeeLoanMUODC.EmployeeId = Convert.ToInt16(ds.Tables[0].Rows[0]["EmployeeId"]);
+                    oPRoll_EmployeeLoanMUODC.EmployeeId = Convert.ToInt32(ds.Tables[0].Rows[0]["EmployeeId"]);
                     oPRoll_EmployeeLoanMUODC.LoanId = Convert.ToInt16(ds.Tables[0].Rows[0]["LoanId"]);
                     oPRoll_EmployeeLoanMUODC.FinancialInstitutionId = Convert.ToInt16(ds.Tables[0].Rows[0]["FinancialInstitutionId"]);
                     oPRoll_EmployeeLoanMUODC.LoanAccountNo = Convert.ToString(ds.Tables[0].Rows[0]["LoanAccountNo"]);
@@ -503,7 +503,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 if (dt.Rows.Count > 0)
                 {
-                    iEmployeeId = Convert.ToInt16(dt.Rows[0]["EmployeeId"]);
+                    iEmployeeId = Convert.ToInt32(dt.Rows[0]["EmployeeId"]);
                     iLoanIdOfDB = Convert.ToInt16(dt.Rows[0]["LoanId"]);
                     dtMinDateOfDB = Convert.ToDateTime(dt.Rows[0]["RecoverFrom"]);
                     inoOfInstalls = Convert.ToInt16(dt.Rows[0]["NoOfInstallement"]);
