@@ -370,6 +370,20 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Expense_claim_details_of_a_system_sub_category_stay_with_their_own_claim()
+    {
+        var first = Employee();
+        var second = Employee();
+        int categoryId = Id("insert into PRoll_ExpenseCategory(ExpenseName) values('Travel')");
+        int subCategoryId = Id("insert into PRoll_ExpenseSubCategory(ExpenseCategoryId, ExpenseSubCategory, IsActive, IsSystemGenerated) values(@p0, 'Entertainment Claim', 1, 1)", categoryId);
+        foreach (var (emp, merchant) in new[] { (first, "Cafe One"), (second, "Cafe Two") })
+            Assert.Contains("Expense Claim applied Successfully.", Post(SignedIn(emp.Login), "ExpenseClaimDetails/SubmitExpenseClaim", new Dictionary<string, string> { { "ExpenseSubCategoryId", subCategoryId.ToString() },
+                { "InvoiceNumber", SiteFixture.UniqueName("INV") }, { "InvoiceDate", new DateTime(Year, 5, 6).ToString("yyyy-MM-dd") }, { "Amount", "120" }, { "ModeOfPayment", "Cash" }, { "MerchantName", merchant } }).Html);
+        Assert.Equal("Cafe One", Sql("select MerchantName from PRoll_EmployeeExpenseClaim where EmployeeId=@p0", first.Id));
+        Assert.Equal("Cafe Two", Sql("select MerchantName from PRoll_EmployeeExpenseClaim where EmployeeId=@p0", second.Id));
+    }
+
+    [Fact]
     public void Mail_link_without_the_manager_approves_a_leave_only_with_an_employee_login()
     {
         var manager = Employee();
@@ -434,6 +448,17 @@ public class Part021Tests
         var page = Post(client, "EmployeeFBPDeclaration/Update", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "SalaryHeadIds", "1" },
             { "AnnualEntitlements", "1000" }, { "DeclaredAmounts", "500" }, { "FinancialYear", Year.ToString() }, { "Remarks", "" } });
         Assert.Contains("IT Declaration has been locked", page.Html);
+    }
+
+    [Fact]
+    public void FBP_declaration_first_save_stores_the_computed_entitlement()
+    {
+        var emp = Employee();
+        var page = Post(SignedIn(emp.Login), "EmployeeFBPDeclaration/Update", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "SalaryHeadIds", "1" },
+            { "AnnualEntitlements", "1000" }, { "DeclaredAmounts", "500" }, { "FinancialYear", Year.ToString() }, { "Remarks", "" } });
+        Assert.Contains("FBP Updated Successfully.", page.Html);
+        // no FBP earned, so the entitlement the update path stores: 0, not the 1000 posted
+        Assert.Equal(0m, Convert.ToDecimal(Sql("select YearlyTotalEntitlement from PRoll_EmployeeFBPMonthly where EmployeeId=@p0", emp.Id)));
     }
 
     [Fact]
