@@ -76,7 +76,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     + RecordStatus.ToString() + "', '" + ResponsiblePerson + "', '" + PFGroupId.ToString() + "', '"
                     + PTGroupId.ToString() + "', '"
                     + ESIGroupId.ToString() + "', '" + IsESIApplicable.ToString() + "','" + StateId.ToString() + "' , '" + IsMetro.ToString() + "' , '"
-                    + ResPersonFatherName + "', '" + ResPersonDesignation + "', '" + Place + "', '" + BranchPANNo + "', '" + BranchTanNo + "'," + 1.ToString() + ")";
+                    + ResPersonFatherName + "', '" + ResPersonDesignation + "', '" + Place + "', '" + BranchPANNo + "', '" + BranchTanNo + "'," + (objCompany.ZoneId > 0 ? objCompany.ZoneId : 1).ToString() + ")";
 
                 Int32 CompanyId = SmartOfficePayroll_ExecuteNonQueryWithScopeIdentity(SQL, "");
 
