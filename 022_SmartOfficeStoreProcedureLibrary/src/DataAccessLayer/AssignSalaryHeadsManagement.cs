@@ -181,12 +181,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                // This counts a row whose ValidFrom or ValidTo falls in the period, except that the row being
+                // This is the same overlap rule as in AssignSalaryHead, except that the row being
                 // edited is excluded by SalaryStructureHeadsId, so it does not conflict with
                 // itself. ValidTo is not defaulted here, so an unset ValidTo stays at MinValue and
                 // the range check then matches no rows.
                 string sSql = "SELECT COUNT(*) FROM PRoll_SalaryStructureHeads where SalaryHeadId=" + objSalaryStructureHead.SalaryHeadId.ToString() + " and SalaryStructureId=" + objSalaryStructureHead.SalaryStructureId.ToString() + " and SalaryStructureHeadsId<>" + objSalaryStructureHead.SalaryStructureHeadsId.ToString() + " and ( ValidFrom between #" + objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# or ValidTo Between #" +
-                    objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# )";
+                    objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "# or (ValidFrom < #" +
+                    objSalaryStructureHead.ValidFrom.ToString("yyyy-MM-dd") + "# and ValidTo > #" + objSalaryStructureHead.ValidTo.ToString("yyyy-MM-dd") + "#) )";
                 int iCount = SmartOfficePayroll_ExecuteScalarInt(sSql);
                 if (iCount > 0)
                 {
