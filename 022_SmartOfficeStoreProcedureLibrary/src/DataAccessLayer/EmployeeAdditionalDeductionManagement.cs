@@ -161,7 +161,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     // A NULL IsIncludeInFFS reads as false, and a NULL FormulaId reads as 0.
                     obj.IsIncludeInFFS = objDataSet.Tables[0].Rows[0]["IsIncludeInFFS"] != DBNull.Value && Convert.ToBoolean(objDataSet.Tables[0].Rows[0]["IsIncludeInFFS"]);
                     obj.Amount = Convert.ToDecimal(objDataSet.Tables[0].Rows[0]["Amount"]);
-                    obj.FormulaId = objDataSet.Tables[0].Rows[0]["FormulaId"] != DBNull.Value ? Convert.ToInt16(objDataSet.Tables[0].Rows[0]["FormulaId"]) : 0;
+                    obj.FormulaId = objDataSet.Tables[0].Rows[0]["FormulaId"] != DBNull.Value ? Convert.ToInt32(objDataSet.Tables[0].Rows[0]["FormulaId"]) : 0;
                     // A NULL FromMonth or ToMonth becomes 1900-01-01. The formatted string then
                     // stays in yyyy-MM-dd form instead of MMM-yyyy, e.g. "1900-01-01" rather than
                     // "Jan-1900".
