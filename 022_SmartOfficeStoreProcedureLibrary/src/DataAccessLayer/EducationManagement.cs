@@ -263,8 +263,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 base.SmartOfficePayroll_FillDataTable(strSql, "", objDataTable, "");
                 if (objDataTable.Rows.Count > 0)
                 {
-                    // Convert.ToInt16 throws OverflowException for ids above 32767.
-                    objQualification.QualificationId = Convert.ToInt16(objDataTable.Rows[0]["QualificationId"]);
+                    objQualification.QualificationId = Convert.ToInt32(objDataTable.Rows[0]["QualificationId"]);
                     objQualification.Degree = Convert.ToString(objDataTable.Rows[0]["Degree"]);
                     objQualification.Specialization = Convert.ToString(objDataTable.Rows[0]["Specialization"]);
                     objQualification.Subject = Convert.ToString(objDataTable.Rows[0]["Subject"]);
@@ -358,8 +357,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 base.SmartOfficePayroll_FillDataTable(strSql, "", objDataTable, "");
                 if (objDataTable.Rows.Count > 0)
                 {
-                    // Convert.ToInt16 throws OverflowException for ids above 32767.
-                    objQualificationArea.QualificationAreaId = Convert.ToInt16(objDataTable.Rows[0]["QualificationAreaId"]);
+                    objQualificationArea.QualificationAreaId = Convert.ToInt32(objDataTable.Rows[0]["QualificationAreaId"]);
                     objQualificationArea.State = Convert.ToString(objDataTable.Rows[0]["State"]);
                     objQualificationArea.District = Convert.ToString(objDataTable.Rows[0]["District"]);
                     objQualificationArea.Location = Convert.ToString(objDataTable.Rows[0]["Location"]);
