@@ -439,6 +439,19 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Self_occupied_property_with_a_row_id_above_32767_is_loaded()
+    {
+        var emp = Employee();
+        int id = Math.Max(40000, Convert.ToInt32(Sql("select coalesce(max(EmployeeSelfOccupiedHousePropertyId), 0) from PRoll_EmployeeSelfOccupiedHouseProperty"))) + 1;
+        Sql("set identity_insert PRoll_EmployeeSelfOccupiedHouseProperty on; insert into PRoll_EmployeeSelfOccupiedHouseProperty(EmployeeSelfOccupiedHousePropertyId, EmployeeId, FinancialYear, PropertyAddress, " +
+            "LoanSanctionAmount, InterestPaidDuringYear, PropertyValueAmount, TotalEligibleDeduction) values(@p0, @p1, @p2, 'Flat 4', 2500000, 180000, 4000000, 180000); set identity_insert PRoll_EmployeeSelfOccupiedHouseProperty off", id, emp.Id, Year);
+        var client = SignedIn(emp.Login);
+        var json = Post(client, "EmployeeTDSExemption/EmployeeSelfOccupiedProperty", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() } }).Html;
+        Assert.Contains("\"EmployeeSelfOccupiedHousePropertyId\":" + id, json);
+        Assert.Contains("\"InterestPaidDuringYear\":180000", json);
+    }
+
+    [Fact]
     public void FBP_declaration_page_loads_and_an_update_is_refused_for_a_locked_year()
     {
         var emp = Employee();
