@@ -54,8 +54,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (dtSalaryProcessFromDate.Rows.Count > 0)
                 {
                     // A null SalaryCalculateFrom leaves DateTime.MinValue, so the date check below
-                    // passes for any EffectiveFrom. AddEmployeesGrossCTCSalarySheet converts
-                    // without this check.
+                    // passes for any EffectiveFrom.
                     if (dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"] != DBNull.Value)
                         SalaryCalculateFrom = Convert.ToDateTime(dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"]);
                     EmployeeCode = Convert.ToString(dtSalaryProcessFromDate.Rows[0]["EmployeeCode"]);
@@ -127,9 +126,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SmartOfficePayroll_FillDataTable(sqlSalaryProcessFromDate, "", dtSalaryProcessFromDate, "");
                 if (dtSalaryProcessFromDate.Rows.Count > 0)
                 {
-                    // There is no DBNull check here. A null SalaryCalculateFrom makes
-                    // Convert.ToDateTime throw before anything is deleted.
-                    SalaryCalculateFrom = Convert.ToDateTime(dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"]);
+                    if (dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"] != DBNull.Value)
+                        SalaryCalculateFrom = Convert.ToDateTime(dtSalaryProcessFromDate.Rows[0]["SalaryCalculateFrom"]);
                     EmployeeCode = Convert.ToString(dtSalaryProcessFromDate.Rows[0]["EmployeeCode"]);
                 }
                 if (objEmployeesGrossCTC.EffectiveFrom < SalaryCalculateFrom)
