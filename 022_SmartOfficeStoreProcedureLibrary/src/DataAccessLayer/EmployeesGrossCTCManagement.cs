@@ -333,8 +333,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (dsEmployeesGrossCTC.Tables[0].Rows.Count > 0)
                 {
 
-                    objEmployeesGrossCTC.EmployeeCTCId = Convert.ToInt16(dsEmployeesGrossCTC.Tables[0].Rows[0]["EmployeeCTCId"]);
-                    objEmployeesGrossCTC.EmployeeId = Convert.ToInt16(dsEmployeesGrossCTC.Tables[0].Rows[0]["EmployeeId"]);
+                    objEmployeesGrossCTC.EmployeeCTCId = Convert.ToInt32(dsEmployeesGrossCTC.Tables[0].Rows[0]["EmployeeCTCId"]);
+                    objEmployeesGrossCTC.EmployeeId = Convert.ToInt32(dsEmployeesGrossCTC.Tables[0].Rows[0]["EmployeeId"]);
                     objEmployeesGrossCTC.CTC = Convert.ToDecimal(dsEmployeesGrossCTC.Tables[0].Rows[0]["CTC"]);
                     objEmployeesGrossCTC.GrossSalary = Convert.ToDecimal(dsEmployeesGrossCTC.Tables[0].Rows[0]["GrossSalary"]);
                     objEmployeesGrossCTC.EffectiveFrom = Convert.ToDateTime(dsEmployeesGrossCTC.Tables[0].Rows[0]["EffectiveFrom"]);
