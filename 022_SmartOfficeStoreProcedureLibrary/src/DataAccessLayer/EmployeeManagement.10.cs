@@ -25,7 +25,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         /// Escapes backslashes and single quotes so the value can sit inside a quoted NCalc string
         /// literal. A null value becomes an empty string.
         /// </summary>
-        private static string EscapeExpressionLiteral(string value)
+        internal static string EscapeExpressionLiteral(string value)
         {
             return (value ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'");
         }

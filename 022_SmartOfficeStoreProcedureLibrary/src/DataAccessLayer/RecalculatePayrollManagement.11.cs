@@ -262,12 +262,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             Expression = Expression.Replace("{TotalPaidHolidaysWithoutPresentCount}", TotalPaidHolidaysWithoutPresentCount.ToString());
                             Expression = Expression.Replace("{TotalLateCount}", TotalLateCount.ToString());
                             Expression = Expression.Replace("{TotalEarlyCount}", TotalEarlyCount.ToString());
+                            // Formulas write string literals in square brackets. These become
+                            // NCalc single quotes here, before the employee details are added.
+                            Expression = Expression.Replace("[", "'");
+                            Expression = Expression.Replace("]", "'");
                             // Employee text details are wrapped in quotes so NCalc compares them
                             // as strings, for example Grade = 'A'.
-                            Expression = Expression.Replace("EmpDetails{Grade}", "'" + Grade.ToString() + "'");
-                            Expression = Expression.Replace("EmpDetails{Team}", "'" + Team.ToString() + "'");
-                            Expression = Expression.Replace("EmpDetails{Designation}", "'" + Designation.ToString() + "'");
-                            Expression = Expression.Replace("EmpDetails{EmployementType}", "'" + EmployementType.ToString() + "'");
+                            Expression = Expression.Replace("EmpDetails{Grade}", "'" + EmployeeManagement.EscapeExpressionLiteral(Grade.ToString()) + "'");
+                            Expression = Expression.Replace("EmpDetails{Team}", "'" + EmployeeManagement.EscapeExpressionLiteral(Team.ToString()) + "'");
+                            Expression = Expression.Replace("EmpDetails{Designation}", "'" + EmployeeManagement.EscapeExpressionLiteral(Designation.ToString()) + "'");
+                            Expression = Expression.Replace("EmpDetails{EmployementType}", "'" + EmployeeManagement.EscapeExpressionLiteral(EmployementType.ToString()) + "'");
 
                             // The specific OverTime1 to OverTime3 tokens are replaced before the
                             // generic {OverTime}. The other order would also work, since each
@@ -290,11 +294,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                             Expression = Expression.Replace("EmpDetails{IsESI}", (oEmployeeForWage.ISESINo == true ? "1" : "0"));
                             Expression = Expression.Replace("EmpDetails{IsPF}", (oEmployeeForWage.ISPFNo == true ? "1" : "0"));
-                            // Formulas write string literals in square brackets. These become
-                            // NCalc single quotes here, after the quoted employee details were
-                            // already added.
-                            Expression = Expression.Replace("[", "'");
-                            Expression = Expression.Replace("]", "'");
                             DataGridDAL objDataGridDAL = new DataGridDAL(_tenantDbContext, objSessionSystemUser);
 
 

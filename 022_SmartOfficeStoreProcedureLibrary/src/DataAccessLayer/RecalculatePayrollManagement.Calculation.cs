@@ -779,10 +779,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 // Employee attributes are inserted as quoted strings so the formula can compare
                 // them as text.
-                Formula = Formula.Replace("EmpDetails{Grade}", "\'" + Grade.ToString() + "\'");
-                Formula = Formula.Replace("EmpDetails{Team}", "\'" + Team.ToString() + "\'");
-                Formula = Formula.Replace("EmpDetails{Designation}", "\'" + Designation.ToString() + "\'");
-                Formula = Formula.Replace("EmpDetails{EmployementType}", "\'" + EmployementType.ToString() + "\'");
+                Formula = Formula.Replace("EmpDetails{Grade}", "\'" + EmployeeManagement.EscapeExpressionLiteral(Grade.ToString()) + "\'");
+                Formula = Formula.Replace("EmpDetails{Team}", "\'" + EmployeeManagement.EscapeExpressionLiteral(Team.ToString()) + "\'");
+                Formula = Formula.Replace("EmpDetails{Designation}", "\'" + EmployeeManagement.EscapeExpressionLiteral(Designation.ToString()) + "\'");
+                Formula = Formula.Replace("EmpDetails{EmployementType}", "\'" + EmployeeManagement.EscapeExpressionLiteral(EmployementType.ToString()) + "\'");
 
                 Formula = Formula.Replace("{OverTime}", HourMins);
                 Formula = Formula.Replace("{ComplinFreeOverTime}", ComplinFreeOverTime.ToString());

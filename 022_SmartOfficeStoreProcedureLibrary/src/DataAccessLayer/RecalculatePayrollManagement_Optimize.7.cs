@@ -586,10 +586,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 { "{OTProductionIncentive}", OTProductionIncentive },
 
                 //DropDown Properties
-                { "EmpDetails{Grade}", "'" + Grade + "'" },
-                { "EmpDetails{Team}", "'" + Team + "'" },
-                 { "EmpDetails{Designation}","'" + Designation + "'" },
-                { "EmpDetails{EmployementType}", "'" + EmployementType + "'" },
+                { "EmpDetails{Grade}", "'" + EmployeeManagement.EscapeExpressionLiteral(Grade) + "'" },
+                { "EmpDetails{Team}", "'" + EmployeeManagement.EscapeExpressionLiteral(Team) + "'" },
+                 { "EmpDetails{Designation}","'" + EmployeeManagement.EscapeExpressionLiteral(Designation) + "'" },
+                { "EmpDetails{EmployementType}", "'" + EmployeeManagement.EscapeExpressionLiteral(EmployementType) + "'" },
 
             };
 
