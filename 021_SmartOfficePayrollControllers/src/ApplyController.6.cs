@@ -126,8 +126,8 @@ namespace SmartOfficePayroll.Controllers
                                 if (!string.IsNullOrWhiteSpace(mailApproveURL))
                                     http_Host = mailApproveURL;
 
-                                string approvedURL = "http://" + http_Host + "/ManagerDetail/EmployeeCompOffAccrualApprovedDeclined?EmployeeId=" + _empId + "&WOP_HPDate=" + datFromDate1.ToString("yyyy-MM-dd") + "&IsApproved=true&LeaveStatus=" + dtAttBook.Rows[i]["CompOff"].ToString() + "&ManagerId=" + objEmployee.EmployeeId + "&LoginName=" + objEmployee.LoginName + "&LoginPassword=" + objEmployee.LoginPassword;
-                                string declinedURL = "http://" + http_Host + "/ManagerDetail/EmployeeCompOffAccrualApprovedDeclined?EmployeeId=" + _empId + "&WOP_HPDate=" + datFromDate1.ToString("yyyy-MM-dd") + "&IsApproved=false&LeaveStatus=" + dtAttBook.Rows[i]["CompOff"].ToString() + "&ManagerId=" + objEmployee.EmployeeId + "&LoginName=" + objEmployee.LoginName + "&LoginPassword=" + objEmployee.LoginPassword;
+                                string approvedURL = "http://" + http_Host + "/ManagerDetail/EmployeeCompOffAccrualApprovedDeclined?EmployeeId=" + _empId + "&WOP_HPDate=" + datFromDate1.ToString("yyyy-MM-dd") + "&IsApproved=true&LeaveStatus=" + dtAttBook.Rows[i]["CompOff"].ToString() + "&ManagerId=" + objEmployee.EmployeeId + "&LoginName=" + objEmployee.LoginName + "&LoginPassword=" + HttpUtility.UrlEncode(objEmployee.LoginPassword);
+                                string declinedURL = "http://" + http_Host + "/ManagerDetail/EmployeeCompOffAccrualApprovedDeclined?EmployeeId=" + _empId + "&WOP_HPDate=" + datFromDate1.ToString("yyyy-MM-dd") + "&IsApproved=false&LeaveStatus=" + dtAttBook.Rows[i]["CompOff"].ToString() + "&ManagerId=" + objEmployee.EmployeeId + "&LoginName=" + objEmployee.LoginName + "&LoginPassword=" + HttpUtility.UrlEncode(objEmployee.LoginPassword);
 
                                 if (System.Configuration.ConfigurationManager.AppSettings["IsAppDeThroughMail"] == null || (System.Configuration.ConfigurationManager.AppSettings["IsAppDeThroughMail"] != null && Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["IsAppDeThroughMail"])))
                                 {
@@ -301,12 +301,12 @@ namespace SmartOfficePayroll.Controllers
                                 http_Host = mailApproveURL;
 
                             string approvedURL = "http://" + http_Host + "/ManagerDetail/OutDoorApprovedDeclined?eMail=" + objESSEmployee.Email + "&Duration=" + Duration + "&Remarks=" + HttpUtility.UrlEncode(Remarks)
-                                + "&BeginTime=" + HttpUtility.UrlEncode(Begintime) + "&EndTime=" + HttpUtility.UrlEncode(Endtime) + "&LoginName=" + objEmployee.LoginName + "&LoginPassword=" + objEmployee.LoginPassword
+                                + "&BeginTime=" + HttpUtility.UrlEncode(Begintime) + "&EndTime=" + HttpUtility.UrlEncode(Endtime) + "&LoginName=" + objEmployee.LoginName + "&LoginPassword=" + HttpUtility.UrlEncode(objEmployee.LoginPassword)
                                 + "&EmployeeId=" + objESSEmployee.EmployeeId + "&FromDate=" + datFromDate.ToString("yyyy-MM-dd") + "&ToDate=" + datToDate.ToString("yyyy-MM-dd")
                                 + "&Status=Approved&ApplicableSession=All" + "&OutDoorType=" + HttpUtility.UrlEncode(OutDoorType) + "&ManagerId=" + objEmployee.EmployeeId;
 
                             string declinedURL = "http://" + http_Host + "/ManagerDetail/OutDoorApprovedDeclined?eMail=" + objESSEmployee.Email + "&Duration=" + Duration + "&Remarks=" + HttpUtility.UrlEncode(Remarks)
-                              + "&BeginTime=" + HttpUtility.UrlEncode(Begintime) + "&EndTime=" + HttpUtility.UrlEncode(Endtime) + "&LoginName=" + objEmployee.LoginName + "&LoginPassword=" + objEmployee.LoginPassword
+                              + "&BeginTime=" + HttpUtility.UrlEncode(Begintime) + "&EndTime=" + HttpUtility.UrlEncode(Endtime) + "&LoginName=" + objEmployee.LoginName + "&LoginPassword=" + HttpUtility.UrlEncode(objEmployee.LoginPassword)
                               + "&EmployeeId=" + objESSEmployee.EmployeeId + "&FromDate=" + datFromDate.ToString("yyyy-MM-dd") + "&ToDate=" + datToDate.ToString("yyyy-MM-dd")
                               + "&Status=Declined&ApplicableSession=All" + "&OutDoorType=" + HttpUtility.UrlEncode(OutDoorType) + "&ManagerId=" + objEmployee.EmployeeId;
 
