@@ -63,6 +63,7 @@ namespace SmartOfficePayroll.Controllers
         [HttpPost]
         public JsonResult AdddEdit(EmployeeTDSExemption objEmployeeTDSExemption)
         {
+            if (!IsSessionEmployee(objEmployeeTDSExemption.EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
             try
             {
                 if (ModelState.IsValid)
@@ -103,6 +104,7 @@ namespace SmartOfficePayroll.Controllers
         public JsonResult SubmitEmployeeITDeclaration(List<EmployeeTDSExemption> objEmployeeTDSExemptionList)
         {
             EmployeeTDSExemption objEmployeeTDSExemption = objEmployeeTDSExemptionList[0];
+            if (objEmployeeTDSExemptionList.Exists(obj => !IsSessionEmployee(obj.EmployeeId))) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
 
             EmployeeTDSExemptionManagement tds = new EmployeeTDSExemptionManagement();
             bool IsITDeclarationLocked = tds.IsITDeclarationLocked(objEmployeeTDSExemption.EmployeeId, objEmployeeTDSExemption.FinancialYear);
@@ -152,6 +154,7 @@ namespace SmartOfficePayroll.Controllers
 
         public JsonResult EmployeePreviousEmployment(int EmployeeId = 0, int FinancialYear = 0)
         {
+            if (!IsSessionEmployee(EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
             PreviousEmploymentIncomesManagement service = new PreviousEmploymentIncomesManagement();
             PreviousEmploymentIncomes model = service.GetPreviousEmploymentIncomesDetails(EmployeeId, FinancialYear);
 
@@ -164,6 +167,7 @@ namespace SmartOfficePayroll.Controllers
             try
             {
                 EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                if (!IsSessionEmployee(objPreviousEmploymentIncomes.EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
                 bool IsITDeclarationLocked = service.IsITDeclarationLocked(objPreviousEmploymentIncomes.EmployeeId, objPreviousEmploymentIncomes.FinancialYear);
                 if (IsITDeclarationLocked)
                 {
@@ -182,6 +186,7 @@ namespace SmartOfficePayroll.Controllers
 
         public JsonResult EmployeeHRADeclaration(int EmployeeId = 0, int FinancialYear = 0)
         {
+            if (!IsSessionEmployee(EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
             EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
             SmartOfficeStoreProcedureLibrary.Models.EmployeeMonthlyRentPaid model = service.GetEmployeeMonthlyRentPaid(EmployeeId, FinancialYear);
 
@@ -192,6 +197,7 @@ namespace SmartOfficePayroll.Controllers
         public JsonResult SubmitEmployeeHRADeclaration_Click(eTimeMate_Library.ClassObj.EmployeeMonthlyRentPaid objEmployeeMonthlyRentPaid)
         {
             EmployeeTDSExemptionManagement objEmployeeTDSExemptionManagement = new EmployeeTDSExemptionManagement();
+            if (!IsSessionEmployee(objEmployeeMonthlyRentPaid.EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
             bool IsITDeclarationLocked = objEmployeeTDSExemptionManagement.IsITDeclarationLocked(objEmployeeMonthlyRentPaid.EmployeeId, objEmployeeMonthlyRentPaid.FinancialYear);
             if (IsITDeclarationLocked)
             {
@@ -218,6 +224,7 @@ namespace SmartOfficePayroll.Controllers
         /// Other Income
         public JsonResult EmployeeOtherIncome(int EmployeeId = 0, int FinancialYear = 0)
         {
+            if (!IsSessionEmployee(EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
             EmployeeOtherIncomeManagement service = new EmployeeOtherIncomeManagement();
             EmployeeOtherIncome model = service.GetEmployeeOtherIncomeDetails(EmployeeId, FinancialYear);
 
@@ -230,6 +237,7 @@ namespace SmartOfficePayroll.Controllers
             try
             {
                 EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                if (!IsSessionEmployee(objEmployeeOtherIncome.EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
                 bool IsITDeclarationLocked = service.IsITDeclarationLocked(objEmployeeOtherIncome.EmployeeId, objEmployeeOtherIncome.FinancialYear);
                 if (IsITDeclarationLocked)
                 {
@@ -268,6 +276,7 @@ namespace SmartOfficePayroll.Controllers
             try
             {
                 EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                if (!IsSessionEmployee(objEmployeeLetOutHouseProperty.EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
                 bool IsITDeclarationLocked = service.IsITDeclarationLocked(objEmployeeLetOutHouseProperty.EmployeeId, objEmployeeLetOutHouseProperty.FinancialYear);
                 if (IsITDeclarationLocked)
                 {
@@ -290,6 +299,7 @@ namespace SmartOfficePayroll.Controllers
             try
             {
                 EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                if (!IsSessionEmployee(objEmployeeSelfOccupiedHouseProperty.EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
                 bool IsITDeclarationLocked = service.IsITDeclarationLocked(objEmployeeSelfOccupiedHouseProperty.EmployeeId, objEmployeeSelfOccupiedHouseProperty.FinancialYear);
                 if (IsITDeclarationLocked)
                 {
@@ -318,6 +328,7 @@ namespace SmartOfficePayroll.Controllers
 
         public JsonResult EmployeeLetOutProperty(int EmployeeId = 0, int FinancialYear = 0)
         {
+            if (!IsSessionEmployee(EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
             EmployeeOtherIncomeManagement service = new EmployeeOtherIncomeManagement();
             EmployeeLetOutHouseProperty model = service.GetEmployeeLetOutHousePropertyDetails(EmployeeId, FinancialYear);
 
@@ -331,10 +342,17 @@ namespace SmartOfficePayroll.Controllers
 
         public JsonResult EmployeeSelfOccupiedProperty(int EmployeeId = 0, int FinancialYear = 0)
         {
+            if (!IsSessionEmployee(EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
             EmployeeOtherIncomeManagement service = new EmployeeOtherIncomeManagement();
             EmployeeSelfOccupiedHouseProperty model = service.GetEmployeeSelfOccupiedHousePropertyDetails(EmployeeId, FinancialYear);
 
             return Json(new ResponseResultWithData<bool, EmployeeSelfOccupiedHouseProperty>(true, model));
+        }
+
+        private bool IsSessionEmployee(int EmployeeId)
+        {
+            ESSEmployee objSessionEmployee = (Session["objESSEmployee"] as ESSEmployee);
+            return objSessionEmployee != null && objSessionEmployee.EmployeeId == EmployeeId;
         }
     }
 }
