@@ -39,8 +39,7 @@ namespace SmartOfficePayroll.Controllers
 
         public ActionResult EmployeeTDSExemptionIndexAsyc(int EmployeeId = 0, int FinancialYear = 0)
         {
-            ESSEmployee objSessionEmployee = (Session["objESSEmployee"] as ESSEmployee);
-            if (objSessionEmployee == null || objSessionEmployee.EmployeeId != EmployeeId)
+            if (!IsSessionEmployee(EmployeeId))
             {
                 return new HttpStatusCodeResult(403);
             }

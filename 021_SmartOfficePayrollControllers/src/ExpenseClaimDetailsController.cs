@@ -15,7 +15,7 @@ namespace SmartOfficePayroll.Controllers
 {
     public class ExpenseClaimDetailsController : Controller
     {
-        private static readonly string[] BlockedInvoiceExtensions = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".cshtml", ".vbhtml", ".config", ".cer", ".shtml", ".stm", ".svc", ".soap", ".rem", ".exe", ".dll", ".bat", ".cmd", ".ps1", ".php", ".jsp" };
+        internal static readonly string[] BlockedInvoiceExtensions = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".cshtml", ".vbhtml", ".config", ".cer", ".shtml", ".stm", ".svc", ".soap", ".rem", ".exe", ".dll", ".bat", ".cmd", ".ps1", ".php", ".jsp" };
 
         // GET: /ExpenseClaimDetails/
         public ActionResult Index()

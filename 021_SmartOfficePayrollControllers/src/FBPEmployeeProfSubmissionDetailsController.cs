@@ -43,8 +43,7 @@ namespace SmartOfficePayroll.Controllers
                 if (file != null)
                 {
                     String fileExt = System.IO.Path.GetExtension(file.FileName);
-                    string[] blockedExts = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".cshtml", ".vbhtml", ".config", ".cer", ".shtml", ".stm", ".svc", ".soap", ".rem", ".exe", ".dll", ".bat", ".cmd", ".ps1", ".php", ".jsp" };
-                    if (blockedExts.Contains((fileExt ?? "").Trim().ToLowerInvariant()))
+                    if (ExpenseClaimDetailsController.BlockedInvoiceExtensions.Contains((fileExt ?? "").Trim().ToLowerInvariant()))
                     {
                         return Content("");
                     }
