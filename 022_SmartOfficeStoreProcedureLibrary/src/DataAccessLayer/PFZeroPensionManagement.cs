@@ -65,7 +65,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                string str = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom=#" + objPFZeroPension.EffectiveFrom.ToString() + "# and PFZeroPensionSettingId<>" + objPFZeroPension.PFZeroPensionSettingId.ToString();
+                string str = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom=#" + objPFZeroPension.EffectiveFrom.ToString("yyyy-MM-dd") + "# and PFZeroPensionSettingId<>" + objPFZeroPension.PFZeroPensionSettingId.ToString();
                 int RecCount = SmartOfficePayroll_ExecuteScalarInt(str, "");
                 if (RecCount > 0)
                 {
