@@ -4,6 +4,7 @@ using SmartOfficeStoreProcedureLibrary.Models;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using eTimeMate_Library.ClassObj;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
@@ -32,9 +33,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                // The date here is written with DateTime.ToString() with no format, so its text
-                // follows the current culture.
-                string str = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom='" + objPFZeroPensionSetting.EffectiveFrom.ToString() + "'";
+                // The date here is written in ISO 8601 form with the invariant culture, so its text
+                // does not depend on the current culture.
+                string str = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom='" + objPFZeroPensionSetting.EffectiveFrom.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'";
                 int RecCount = SmartOfficePayroll_ExecuteScalarInt(str, "");
                 if (RecCount > 0)
                 {
@@ -42,7 +43,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
 
                 string SQL = " INSERT INTO PRoll_PFZeroPensionSetting (EffectiveFrom, ZeroPensionAge, ShowZeroPensionEmp)" +
-                                "values ('" + objPFZeroPensionSetting.EffectiveFrom.ToString() + "', '" + objPFZeroPensionSetting.ZeroPensionAge.ToString() + "', '" + objPFZeroPensionSetting.ShowZeroPensionEmp.ToString() + "')";
+                                "values ('" + objPFZeroPensionSetting.EffectiveFrom.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture) + "', '" + objPFZeroPensionSetting.ZeroPensionAge.ToString() + "', '" + objPFZeroPensionSetting.ShowZeroPensionEmp.ToString() + "')";
                 this.SmartOfficePayroll_ExecuteNonQuery(SQL, "");
             }
             finally
@@ -60,7 +61,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                string str = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom='" + objPFZeroPensionSetting.EffectiveFrom.ToString()+ "' and PFZeroPensionSettingId<>"+ objPFZeroPensionSetting.PFZeroPensionSettingId.ToString();
+                string str = "select 1 from PRoll_PFZeroPensionSetting where EffectiveFrom='" + objPFZeroPensionSetting.EffectiveFrom.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture)+ "' and PFZeroPensionSettingId<>"+ objPFZeroPensionSetting.PFZeroPensionSettingId.ToString();
                 int RecCount = SmartOfficePayroll_ExecuteScalarInt(str, "");
                 if (RecCount > 0)
                 {
@@ -68,7 +69,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
 
                 string SQL = "UPDATE PRoll_PFZeroPensionSetting SET " +
-                                "   EffectiveFrom = '" + objPFZeroPensionSetting.EffectiveFrom.ToString() + "', ZeroPensionAge = '" + objPFZeroPensionSetting.ZeroPensionAge.ToString() + "', ShowZeroPensionEmp = '" + objPFZeroPensionSetting.ShowZeroPensionEmp.ToString() + "'  WHERE  PFZeroPensionSettingId = '" + objPFZeroPensionSetting.PFZeroPensionSettingId.ToString() + "' ";
+                                "   EffectiveFrom = '" + objPFZeroPensionSetting.EffectiveFrom.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture) + "', ZeroPensionAge = '" + objPFZeroPensionSetting.ZeroPensionAge.ToString() + "', ShowZeroPensionEmp = '" + objPFZeroPensionSetting.ShowZeroPensionEmp.ToString() + "'  WHERE  PFZeroPensionSettingId = '" + objPFZeroPensionSetting.PFZeroPensionSettingId.ToString() + "' ";
                 this.SmartOfficePayroll_ExecuteNonQuery(SQL, "");
             }
             finally
