@@ -206,7 +206,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 ((LeaveDate >= @FromDate) 
                 OR (ToDate >= @FromDate) 
                 OR (@FromDate BETWEEN LeaveDate AND ToDate))
-                AND ToDate <= @ToDate
+                AND LeaveDate <= @ToDate
         ),
         DateExpanded AS
         (
@@ -402,6 +402,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         objPRoll_Month.SalaryCalendayDays = Convert.ToDecimal(ds.Tables[0].Rows[0]["SalaryCalendayDays"]);
                         objPRoll_Month.IsAttendanceLocked = Convert.ToBoolean(ds.Tables[0].Rows[0]["IsAttendanceLocked"]);
                         objPRoll_Month.IsPublishPayslip = ds.Tables[0].Rows[0]["IsPublishPayslip"] != DBNull.Value && Convert.ToBoolean(ds.Tables[0].Rows[0]["IsPublishPayslip"]);
+                        objPRoll_Month.DailyHours = ds.Tables[0].Rows[0]["DailyHours"] == DBNull.Value ? 0.00M : Convert.ToDecimal(ds.Tables[0].Rows[0]["DailyHours"]);
                         objPRoll_Month.CompanyIds=ds.Tables[0].Rows[0]["CompanyIds"] == DBNull.Value ? ",0," : Convert.ToString(ds.Tables[0].Rows[0]["CompanyIds"]);
                         objPRoll_Month.SalaryPaidOn = ds.Tables[0].Rows[0]["SalaryPaidOn"] == DBNull.Value ? Convert.ToDateTime("1900-01-01") : Convert.ToDateTime(ds.Tables[0].Rows[0]["SalaryPaidOn"]);
 
@@ -620,6 +621,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             OpenConnection();
             string sqlCommand = "select top 1  DatePart(day,PayrollBeginDate) as day from proll_Month order by PayrollMonth desc";
             int FirstdayOfMonth = SmartOfficePayroll_ExecuteScalarInt(sqlCommand, "");
+            CloseConnection();
             return FirstdayOfMonth;
         }
         public DataTable GetPRoll_MonthsDataTable()
@@ -967,7 +969,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 CloseConnection();
             }
-            DateTime NextMonthDate = BeginDate.AddMonths(1);
+            DateTime NextMonthDate = BeginDate;
 
             return NextMonthDate.ToString("yyyy-MM-dd");
 
@@ -994,8 +996,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public void AddEditPaylip(int EmployeeId, string PayrollMonth, string PayslipName, string LastModifiedBy,int IsSalaryPayslip, int IsReimbrusmentPayslip, int IsExpenseClaimPayslip, int IsFinalSettlementPayslip)
         {
 
-            string sqlCommand= String.Format("Delete from     Proll_EmployeePayslips "
-                                          + "WHERE EmployeeId={0} and PayrollMonth={1} and IsSalaryPayslip={2} and IsReimbrusmentPayslip={3} and IsExpenseClaimPayslip={4} and IsFinalSettlementPayslip={5}",
+            string sqlCommand= String.Format("Delete from     HRMS_Payslip "
+                                          + "WHERE EmployeeId={0} and PayrollMonth='{1}' and IsSalaryPayslip={2} and IsReimbrusmentPayslip={3} and IsExpenseClaimPayslip={4} and IsFinalSettlementPayslip={5}",
                                       EmployeeId, FormatPayrollMonth(PayrollMonth), IsSalaryPayslip, IsReimbrusmentPayslip, IsExpenseClaimPayslip, IsFinalSettlementPayslip);
 
             SmartOfficePayroll_ExecuteNonQuery(sqlCommand, "");
