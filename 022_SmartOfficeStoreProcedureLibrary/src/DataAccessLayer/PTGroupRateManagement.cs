@@ -101,6 +101,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 if (objDataSet.Tables[0].Rows.Count > 0)
                 {
+                    objPTGroupRate.PTGroupRateId = PTGroupRateId;
                     objPTGroupRate.PTGroupId = Convert.ToInt16(objDataSet.Tables[0].Rows[0]["PTGroupId"]);
                     objPTGroupRate.EffectiveFrom = Convert.ToDateTime(objDataSet.Tables[0].Rows[0]["EffectiveFrom"]);
                     objPTGroupRate.MaxiumSlab = Convert.ToSingle(objDataSet.Tables[0].Rows[0]["MaxiumSlab"]);
