@@ -4,6 +4,7 @@ using SmartOfficeStoreProcedureLibrary.Models;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using eTimeMate_Library.ClassObj;
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
@@ -139,7 +140,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 string SQL = "INSERT INTO EmployeePreviousEmployment (EmployeeId, CompanyName, Designation,FromDate,ToDate,ReleventExperience,PFMemberId,CompanyAddress,NatureOfDuties,LeavingReason,EmploymentDocumentName)"+
-                                " SELECT '" + objEmployeePreviousEmployment.EmployeeId.ToString() + "', '" + EscapeSqlText(objEmployeePreviousEmployment.CompanyName) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.Designation) + "', '" + objEmployeePreviousEmployment.FromDate.ToString() + "', '" + objEmployeePreviousEmployment.ToDate.ToString() + "', '" + objEmployeePreviousEmployment.ReleventExperience.ToString() + "', '" + EscapeSqlText(objEmployeePreviousEmployment.PFMemberId) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.CompanyAddress) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.NatureOfDuties) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.LeavingReason) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.EmploymentDocumentName) + "'";
+                                " SELECT '" + objEmployeePreviousEmployment.EmployeeId.ToString() + "', '" + EscapeSqlText(objEmployeePreviousEmployment.CompanyName) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.Designation) + "', '" + objEmployeePreviousEmployment.FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "', '" + objEmployeePreviousEmployment.ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "', '" + objEmployeePreviousEmployment.ReleventExperience.ToString(CultureInfo.InvariantCulture) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.PFMemberId) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.CompanyAddress) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.NatureOfDuties) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.LeavingReason) + "', '" + EscapeSqlText(objEmployeePreviousEmployment.EmploymentDocumentName) + "'";
                 this.SmartOfficePayroll_ExecuteNonQuery(SQL, "");
             }
             finally
@@ -158,8 +159,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                string SQL = "UPDATE EmployeePreviousEmployment SET EmployeeId ='" + objEmployeePreviousEmployment.EmployeeId.ToString() + "', CompanyName ='" + EscapeSqlText(objEmployeePreviousEmployment.CompanyName) + "', Designation = '" + EscapeSqlText(objEmployeePreviousEmployment.Designation) + "', FromDate ='" + objEmployeePreviousEmployment.FromDate.ToString() +
-                        "', ToDate = '" + objEmployeePreviousEmployment.ToDate.ToString() + "', ReleventExperience ='" + objEmployeePreviousEmployment.ReleventExperience.ToString() + "', PFMemberId = '" + EscapeSqlText(objEmployeePreviousEmployment.PFMemberId) + "', CompanyAddress ='" + EscapeSqlText(objEmployeePreviousEmployment.CompanyAddress) + "', NatureOfDuties = '" + EscapeSqlText(objEmployeePreviousEmployment.NatureOfDuties) + "', LeavingReason ='" + EscapeSqlText(objEmployeePreviousEmployment.LeavingReason) + "', EmploymentDocumentName = '" + EscapeSqlText(objEmployeePreviousEmployment.EmploymentDocumentName) + "'" +
+                string SQL = "UPDATE EmployeePreviousEmployment SET EmployeeId ='" + objEmployeePreviousEmployment.EmployeeId.ToString() + "', CompanyName ='" + EscapeSqlText(objEmployeePreviousEmployment.CompanyName) + "', Designation = '" + EscapeSqlText(objEmployeePreviousEmployment.Designation) + "', FromDate ='" + objEmployeePreviousEmployment.FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
+                        "', ToDate = '" + objEmployeePreviousEmployment.ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "', ReleventExperience ='" + objEmployeePreviousEmployment.ReleventExperience.ToString(CultureInfo.InvariantCulture) + "', PFMemberId = '" + EscapeSqlText(objEmployeePreviousEmployment.PFMemberId) + "', CompanyAddress ='" + EscapeSqlText(objEmployeePreviousEmployment.CompanyAddress) + "', NatureOfDuties = '" + EscapeSqlText(objEmployeePreviousEmployment.NatureOfDuties) + "', LeavingReason ='" + EscapeSqlText(objEmployeePreviousEmployment.LeavingReason) + "', EmploymentDocumentName = '" + EscapeSqlText(objEmployeePreviousEmployment.EmploymentDocumentName) + "'" +
                         " WHERE  EmployeePreviousEmploymentId = '" + objEmployeePreviousEmployment.EmployeePreviousEmploymentId.ToString() + "'";
                 this.SmartOfficePayroll_ExecuteNonQuery(SQL, "");
             }
