@@ -116,9 +116,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 CloseConnection();
                 if (objDatset.Tables[0].Rows.Count > 0)
                 {
-                    // The id and the year are read as Int16, limiting them to 32767. A larger
+                    // The year is read as Int16, limiting it to 32767. A larger
                     // stored value throws OverflowException.
-                    objPreviousEmploymentIncomes.PreviousEmploymentIncomeId = Convert.ToInt16(objDatset.Tables[0].Rows[0]["PreviousEmploymentIncomeId"]);
+                    objPreviousEmploymentIncomes.PreviousEmploymentIncomeId = Convert.ToInt32(objDatset.Tables[0].Rows[0]["PreviousEmploymentIncomeId"]);
                     objPreviousEmploymentIncomes.FinancialYear = Convert.ToInt16(objDatset.Tables[0].Rows[0]["FinancialYear"]);
                     objPreviousEmploymentIncomes.EmployeeId = Convert.ToInt32(objDatset.Tables[0].Rows[0]["EmployeeId"]);
                     objPreviousEmploymentIncomes.IncomeAfterExemption = Convert.ToDecimal(objDatset.Tables[0].Rows[0]["IncomeAfterExemption"]);
