@@ -964,7 +964,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     SupplementaryEmployerESI = 0;
                 }
 
-                Decimal? totalEarning = 0;
+                sqlCommand = "Select sum(SalaryHeadAmount) from Proll_EmployeeDailyEarnedSalary where EmployeeId=" + EmployeeId +
+                             " and AttendanceDate=#" + dtFromDate.ToString("yyyy-MM-dd") + "#";
+                Decimal? totalEarning = SmartOfficePayroll_ExecuteScalarDecimal(sqlCommand, "");
                 foreach (DataRow row in tmpPRoll_EmployeeActualEarningSalaryHeadsWithAllComponent.Rows)
                 {
                     var SalaryHeadId = row["SalaryHeadId"].ToString();
@@ -1113,12 +1115,18 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         // TotalDuration is read in minutes and turned into hours. For example, 360
                         // minutes becomes 6 hours.
                         TotalDuration = TotalDuration / Convert.ToDecimal(60);
-                        // On a weekly off or holiday, only TotalDuration is set to DailyHours.
-                        // PayDays keeps the 0 assigned above.
+                        // On a weekly off or holiday, TotalDuration is set to DailyHours and a
+                        // full day is paid.
                         if (Convert.ToInt16(dr["WeeklyOff"]) == 1)
+                        {
                             TotalDuration = DailyHours; // Adjust weekly off
+                            PayDays = 1;
+                        }
                         else if (Convert.ToInt16(dr["Holiday"]) == 1)
+                        {
                             TotalDuration = DailyHours;  // Adjust holidays
+                            PayDays = 1;
+                        }
                         else
                         {
                             // Hours beyond DailyHours are capped at one paid day.
@@ -1255,7 +1263,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         strSql =
                             "Insert into Proll_EmployeeDailyStatuory(EmployeeId,AttendanceDate,PFEmployeeAmount,PFEmployerAmount,PFPensionFundAmount,EmployeeESIAmount,EmployerESI,ESIGrossAmount,GrossSalaryChallan)  values('" +
                             EmployeeId + "',#" + AttendanceDate + "#,'" + PF_EmployeePFAmount.ToString() + "','" +
-                            PFEmployeerPensionFundAmount.ToString() + "','" + PFEmployeerPFAmount.ToString() + "','" + 0 +
+                            PFEmployeerPFAmount.ToString() + "','" + PFEmployeerPensionFundAmount.ToString() + "','" + 0 +
                             "','" + 0 + "','" + 0 + "','" + GrossSalaryChallan.ToString() + "')";
                         SmartOfficePayroll_ExecuteNonQuery(strSql, "");
 
@@ -1467,9 +1475,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
 
-                // The overtime counts are set only when attendance rows exist. Otherwise they keep
-                // the values from the previous day in the loop, because the reset runs once per
-                // call.
+                // The overtime counts are read from attendance rows when they exist. Otherwise
+                // they are set to 0.
+                TotalOT1Count = 0;
+                TotalOT2Count = 0;
+                TotalOT3Count = 0;
+                ComplinFreeOverTime = 0;
+                OTProductionIncentive = 0;
                 if (Local_AttendanceLogsDetails.Rows.Count > 0)
                 {
                     TotalAbsentCount = Convert.ToDecimal(Local_AttendanceLogsDetails.Compute("sum(absent)", ""));
@@ -1486,8 +1498,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         Local_AttendanceLogsDetails.Compute("sum(OverTime3)", "") != DBNull.Value
                             ? Convert.ToInt16(Local_AttendanceLogsDetails.Compute("sum(OverTime3)", ""))
                             : 0;
-                    ComplinFreeOverTime = Convert.ToInt32(Local_AttendanceLogsDetails.Compute("SUM(ComplinFreeOverTime)", "") ?? 0);
-                    OTProductionIncentive = Convert.ToInt32(Local_AttendanceLogsDetails.Compute("SUM(OTProductionIncentive)", "") ?? 0);
+                    ComplinFreeOverTime = Local_AttendanceLogsDetails.Columns.Contains("ComplinFreeOverTime") &&
+                                          Local_AttendanceLogsDetails.Compute("SUM(ComplinFreeOverTime)", "") != DBNull.Value
+                        ? Convert.ToInt32(Local_AttendanceLogsDetails.Compute("SUM(ComplinFreeOverTime)", ""))
+                        : 0;
+                    OTProductionIncentive = Local_AttendanceLogsDetails.Columns.Contains("OTProductionIncentive") &&
+                                            Local_AttendanceLogsDetails.Compute("SUM(OTProductionIncentive)", "") != DBNull.Value
+                        ? Convert.ToInt32(Local_AttendanceLogsDetails.Compute("SUM(OTProductionIncentive)", ""))
+                        : 0;
                 }
 
 
