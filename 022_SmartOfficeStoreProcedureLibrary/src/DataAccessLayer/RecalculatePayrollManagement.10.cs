@@ -60,11 +60,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
                 else if (FormulaId > 0)
                 {
-                    // A missing FromMonth or ToMonth becomes 3000-01-01. With both missing, the
+                    // A missing FromMonth becomes 3000-01-01. A missing ToMonth becomes SalaryMonth
+                    // when FromMonth is set, otherwise 3000-01-01. With both missing, the
                     // range covers that single far-future month. With only FromMonth missing,
                     // start is after end, so the month loops run zero times.
                     string FromMonth = dr["FromMonth"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(dr["FromMonth"]).ToString("yyyy-MM-dd");
-                    string ToMonth = dr["ToMonth"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(dr["ToMonth"]).ToString("yyyy-MM-dd");
+                    string ToMonth = dr["ToMonth"] == DBNull.Value ? (dr["FromMonth"] == DBNull.Value ? "3000-01-01" : SalaryMonth) : Convert.ToDateTime(dr["ToMonth"]).ToString("yyyy-MM-dd");
 
                     decimal TotalPayDays = 0, TotalPresentDays = 0, TotalPaidLeaveTaken = 0, TotalSalaryCalendarDays = 0, TotalAbsentDays = 0, TotalPenaltyDays = 0;
                     int TotalLateByMins = 0, TotalEarlyByMins = 0;
@@ -132,10 +133,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     }
 
                     string Expression1 = Expression;
-                    // An empty or whitespace formula ends the whole method with return, not just
-                    // this row. Any earning rows after it are not processed for this month.
+                    // An empty or whitespace formula skips only this row. Any earning rows after
+                    // it are still processed for this month.
                     if (string.IsNullOrWhiteSpace(Expression))
-                        return;
+                        continue;
                     // Formulas that use Component{...} are evaluated once against the theoretical
                     // fixed rates of SalaryMonth. All other formulas are evaluated per month over
                     // the From–To range, and the results are summed.
