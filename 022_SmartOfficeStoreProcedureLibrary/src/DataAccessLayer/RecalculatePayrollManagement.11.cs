@@ -455,9 +455,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     // and 25 pay days gives 2500. A SalaryCalendayDays of 0 would
                                     // throw a divide-by-zero here.
                                     if (objSalaryStructureHeadDataRow["CalcBasis"].ToString() == "PayDays")
-                                        SalaryHeadAmount = (Convert.ToDecimal(outcomeTemp) / SalaryCalendayDays) * PayDays;
+                                        SalaryHeadAmount = (decPayrollProcessEarningAmount / SalaryCalendayDays) * PayDays;
                                     else
-                                        SalaryHeadAmount = Convert.ToDecimal(outcomeTemp);
+                                        SalaryHeadAmount = decPayrollProcessEarningAmount;
 
                                     // Negative results are clamped to 0 unless the head allows
                                     // negative values.
