@@ -53,7 +53,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string ShiftId = dr["ShiftId"] != DBNull.Value ? Convert.ToInt32(dr["ShiftId"]).ToString() : "";
 
                 string Qry = "Select ShiftCode From Shifts where ShiftId=" + ShiftId;
-                string ShiftCode = SmartOfficePayroll_ExecuteScalarString(Qry, "");
+                string ShiftCode = ShiftId == "" ? "" : SmartOfficePayroll_ExecuteScalarString(Qry, "");
                 string ShiftFormula = "ShiftDaily{"+ShiftCode+ "}";
 
                 int inMissedInPunch = dr["MissedInPunch"] != DBNull.Value ? Convert.ToInt16(dr["MissedInPunch"]) : 0;
@@ -218,7 +218,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                  string str = "insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount,IsSalaryStop) select " +
                     Convert.ToInt32(EmployeeId).ToString() + ",'" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "'," + objSalaryHead.SalaryHeadId.ToString() + "," +
-                    Convert.ToInt64(Convert.ToDecimal(Amount)).ToString() + "," + IsSalaryOnStop.ToString();
+                    Convert.ToDecimal(Amount).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + IsSalaryOnStop.ToString();
                 SmartOfficePayroll_ExecuteNonQuery(str, "");
 
                 objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Rows.Add(new object[]
