@@ -434,7 +434,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             
             if (CalcBasisIs == "PayDays")
                 OneMonthLTAAmount = (LTAFullAmount / SalaryCalendayDays) * PayDays;
-            else if (CalcBasisIs == "PayDays")
+            else
             {
                 OneMonthLTAAmount = LTAFullAmount;
             }
