@@ -58,21 +58,21 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
             string CTempSalaryMonth = "";
-            // The month number with a trailing comma is searched for inside the comma-separated
-            // TaxCalculationMonth list. For a March salary the search text is "3,", and in ",3,6,"
-            // it is found at index 1.
-            CTempSalaryMonth = SalaryMonthDateTime.Month.ToString() + ",";
+            // The month number wrapped in commas is searched for inside the comma-separated
+            // TaxCalculationMonth list. For a March salary the search text is ",3,", and in ",3,6,"
+            // it is found at index 0.
+            CTempSalaryMonth = "," + SalaryMonthDateTime.Month.ToString() + ",";
 
 
 
             int LocalIndex = 0;
-            // IndexOf returns a position, so a match at index 0 does not count. The list must
-            // start with a comma for its first month to be found. A substring match can also hit
-            // inside a longer number, so "3," also matches inside "13,".
+            // IndexOf returns a position, and -1 means no match. The list must
+            // start with a comma for its first month to be found. Because the month is wrapped
+            // in commas, ",3," does not match inside ",13,".
             LocalIndex = TaxCalculationMonth.IndexOf(CTempSalaryMonth);
 
 
-            if (LocalIndex > 0)
+            if (LocalIndex >= 0)
                 IsCalculateTax = true;
 
             // A list that is only a single comma turns tax calculation on for every month.
