@@ -94,7 +94,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             string Remarks = dr3["Remarks"] == DBNull.Value ? "" : (dr3["Remarks"].ToString());
 
                             DataQuery = "Insert into PRoll_FBPMonthlyPaidProofDetails(EmployeeId,SalaryHeadId,PaidInMonth,SubmittedProffAmount,IsApproved,LastModifiedDate,LastModifiedBy,Remarks,InvoiceNumber,InvoiceDate) " +
-                               "select " + EmployeeId + "," + SalaryHeadId + ",'" + SalaryMonth + "'," + SubmittedProffAmount + ",1,#" + LastModifiedDate + "#,'" + LastModifiedBy + "','" + Remarks + "','" + InvoiceNumber + "','" + InvoiceDate + "'";
+                               "select " + EmployeeId + "," + SalaryHeadId + ",'" + SalaryMonth + "'," + SubmittedProffAmount + ",1,#" + LastModifiedDate + "#,'" + LastModifiedBy.Replace("'", "''") + "','" + Remarks.Replace("'", "''") + "','" + InvoiceNumber.Replace("'", "''") + "','" + InvoiceDate + "'";
+                            SmartOfficePayroll_ExecuteNonQuery(DataQuery);
 
                         }
                     }
