@@ -182,7 +182,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
 				return;
 			decimal TotalEligibleHRAExemption = 0;
 			bool IsMetroForHRA = false;
-			IsMetroForHRA = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + StartDate.ToString() + "# and EmployeeId=" + EmployeeId, "");
+			IsMetroForHRA = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + StartDate.ToString("yyyy-MM-dd") + "# and EmployeeId=" + EmployeeId, "");
 			decimal RentPaidAnnual = 0;
 			decimal BasicLess40Annual = 0;
 			decimal BasicAnnual = 0;
@@ -201,7 +201,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
 						TheoriticalBasic = TheoriticalBasic + Convert.ToDecimal(objRow["SalaryHeadAmount"]);
 					if (FirstExemptedMonth)
 					{
-						DataRow[] objArrearRows = objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId=3 and ArrearEarnedMonth='" + StartDate.ToString() + "'");
+						DataRow[] objArrearRows = objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId=3 and ArrearEarnedMonth='" + StartDate.ToString("yyyy-MM-dd") + "'");
 						foreach (DataRow objRow in objArrearRows)
 							ArrearBasic = ArrearBasic + Convert.ToDecimal(objRow["ArrearAmount"]);
 					}
@@ -252,7 +252,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
 					foreach (DataRow objRow in objRows)
 						TotalBasicLess40Actual = TotalBasicLess40Actual + Convert.ToDecimal(objRow["SalaryHeadAmount"]);
 					if (FirstExemptedMonth) {
-						DataRow[] objArrearRows = objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId in(2,12) and ArrearEarnedMonth='" + StartDate.ToString() + "'");
+						DataRow[] objArrearRows = objtmpPRoll_EmployeeArrearEarningSalaryAsOf.Select("TDSExemptionReferenceId in(2,12) and ArrearEarnedMonth='" + StartDate.ToString("yyyy-MM-dd") + "'");
 						foreach (DataRow objRow in objArrearRows)
 							TotalBasicLess40Arrear = TotalBasicLess40Arrear + Convert.ToDecimal(objRow["ArrearAmount"]);
 					}
