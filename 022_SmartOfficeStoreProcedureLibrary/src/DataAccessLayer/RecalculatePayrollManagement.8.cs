@@ -115,15 +115,17 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                             // When the capped amount is still above the item's own limit,
                             // ActualAmount and DeductibleAmount are lowered to that limit in the
-                            // database; in memory only ActualAmount is lowered, so
-                            // DeductibleAmount there keeps the earlier value.
+                            // database and in memory alike.
                             if (ExemptionActualAmount > SeprateExemptionLimit)
                             {
                                 writelog("SeprateExemptionLimit - " + SeprateExemptionLimit);
 
                                 DataRow objtmpTRow = objtmpEmployeeTDSExemptionDataTable.Select("TDSExemptionId=" + SubTDSExemptionId).FirstOrDefault();
                                 if (objtmpTRow != null)
+                                {
                                     objtmpTRow["ActualAmount"] = SeprateExemptionLimit;
+                                    objtmpTRow["DeductibleAmount"] = SeprateExemptionLimit;
+                                }
 
                                 Query = @"update Proll_EmployeeTDSExemption set ActualAmount=" + SeprateExemptionLimit + @",DeductibleAmount=" + SeprateExemptionLimit 
                                     + " where TDSExemptionId=" + SubTDSExemptionId + " and EmployeeId=" + EmployeeId + " and FinancialYear=" + FinancialYear;
@@ -201,9 +203,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             foreach (DataRow objSubExemptionRow in objSubExemptionDataTableRow80D_MedicalPRemiumParentsParents)
                                 TotalMedicalremiumForParentsParents += objSubExemptionRow["ActualAmount"] == DBNull.Value ? 0m : Convert.ToDecimal(objSubExemptionRow["ActualAmount"]);
 
-                            // Only the bucket matching the employee's age is capped; the other
-                            // self bucket is dropped below when the under-60 bucket has any
-                            // amount.
+                            // Only the bucket matching the employee's age is capped; one of the
+                            // two self buckets is dropped below.
                             if (TotalMedicalremiumForSelf > Declaration80DAmount && EmployeeAge < 60)
                                 TotalMedicalremiumForSelf = Declaration80DAmount;
                             else if (TotalMedicalremiumForSelfParents > Declaration80DAmountForParents && EmployeeAge >= 60)
@@ -218,9 +219,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 TotalMedicalremiumForParentsParents = Exemption80DAmountForParents;
 
                             // The under-60 and above-60 groupings share rows, so keeping both
-                            // would count the preventive check-up twice; a non-zero under-60 total
-                            // wins.
-                            if (TotalMedicalremiumForSelf > 0)
+                            // would count the preventive check-up twice; for those 60 or over the
+                            // larger total wins, otherwise a non-zero under-60 total wins.
+                            if (EmployeeAge >= 60 && TotalMedicalremiumForSelfParents > TotalMedicalremiumForSelf)
+                                TotalMedicalremiumForSelf = 0;
+                            else if (TotalMedicalremiumForSelf > 0)
                                 TotalMedicalremiumForSelfParents = 0;
 
                             if (TotalMedicalremiumForParents > 0)
