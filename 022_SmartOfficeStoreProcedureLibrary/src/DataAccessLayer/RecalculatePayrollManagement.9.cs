@@ -166,7 +166,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     TDS = TDS - RebateAmount;
                 else
                 {
-                    if (IsNewTaxRegime && CalculatedRawTax > Remainingamountabovetrebate)
+                    if (IsNewTaxRegime && Remainingamountabovetrebate > 0 && CalculatedRawTax > Remainingamountabovetrebate)
                     {
                         RebateAmount = CalculatedRawTax - Remainingamountabovetrebate;
                         TDS = CalculatedRawTax - RebateAmount;
