@@ -34,6 +34,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             TotalWeekOffPresentCount = 0; TotalWeekOffWithoutPresentCount = 0; TotalPresentWithoutWOPCount = 0;
             TotalPaidHolidaysWithPresentCount = 0; TotalPaidHolidaysWithoutPresentCount = 0;
+            TotalLOPLeaveCount = 0; TotalLeaveCount = 0; HourMins = "0"; HourMinsOT1 = "0"; HourMinsOT2 = "0"; HourMinsOT3 = "0";
 
             // The month string is parsed with the current culture and then normalised to
             // yyyy-MM-dd. Every later query embeds it between # delimiters, so it must stay in
@@ -100,6 +101,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             // Takes the most recent gross/CTC row that is effective on or before the month start.
             // With no row, GrossSalary and CTC keep their previous values.
             SQLPRollMonth = "select top 1 GrossSalary,CTC from EmployeesGrossCTC where #" + SalaryMonthYear + "#>=EffectiveFrom and EmployeeId=" + EmployeeId + " order by EffectiveFrom desc";
+            objEmployeesGrossCTCDataTable = new DataTable();
             SmartOfficePayroll_FillDataTable(SQLPRollMonth, "", objEmployeesGrossCTCDataTable);
             if (objEmployeesGrossCTCDataTable.Rows.Count > 0)
             {
@@ -227,9 +229,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objDataGridDAL.getDataGridRecordsWithSQL(SQL, ref Local_AttendanceLogsDetails);
                 }
 
-                // The table is reused across calls, and the fill below adds into it.
+                // The table is reused across calls and is emptied before the fill below.
                 if (Local_NoPayDaysDetails == null)
                     Local_NoPayDaysDetails = new DataTable();
+                else
+                    Local_NoPayDaysDetails.Clear();
                 // Dates listed in EmployeeNoWorkDates are skipped entirely in the loop below. They
                 // count toward neither absence nor presence, but their overtime is still added up.
                 SQL = "Select * from EmployeeNoWorkDates where EmployeeId=" + EmployeeId + " and AttendanceDate between #" + FromDate + "# and #" + ToDate + "#";
@@ -496,8 +500,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         TotalDurationWorkedHours += TotalWOHODurationHours;
                         string RoundOffToNearest = objAttSettingsClass.RoundOffToNearest;
                         // The rounding works on the raw worked minutes. When rounding applies, it
-                        // recomputes the hours from minutes and drops the credited week-off,
-                        // holiday and leave hours added just above.
+                        // recomputes the hours from minutes and adds back the credited week-off,
+                        // holiday and leave hours.
                         int remainder = Convert.ToInt32(TotalDurationWorkMins) % 60;
                         writelog("MonthlyHour Calculation remainder-" + remainder);
                         if (RoundOffToNearest == "15")
@@ -512,7 +516,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 TotalDurationWorkMins = TotalDurationWorkMins - remainder + 30;
                             else if (remainder > 45 && remainder <= 60)
                                 TotalDurationWorkMins = TotalDurationWorkMins - remainder + 60;
-                            TotalDurationWorkedHours = Convert.ToDecimal(TotalDurationWorkMins) / Convert.ToDecimal(60);
+                            TotalDurationWorkedHours = Convert.ToDecimal(TotalDurationWorkMins) / Convert.ToDecimal(60) + TotalWOHODurationHours;
                         }
                         else if (RoundOffToNearest == "30")
                         {
@@ -524,7 +528,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 TotalDurationWorkMins = TotalDurationWorkMins - remainder + 30;
                             else if (remainder >= 45)
                                 TotalDurationWorkMins = TotalDurationWorkMins - remainder + 60;
-                            TotalDurationWorkedHours = Convert.ToDecimal(TotalDurationWorkMins) / Convert.ToDecimal(60);
+                            TotalDurationWorkedHours = Convert.ToDecimal(TotalDurationWorkMins) / Convert.ToDecimal(60) + TotalWOHODurationHours;
                         }
                         else if (RoundOffToNearest == "60")
                         {
@@ -532,7 +536,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 TotalDurationWorkMins -= remainder;
                             else if (remainder > 30)
                                 TotalDurationWorkMins = TotalDurationWorkMins - remainder + 60;
-                            TotalDurationWorkedHours = Convert.ToDecimal(TotalDurationWorkMins) / Convert.ToDecimal(60);
+                            TotalDurationWorkedHours = Convert.ToDecimal(TotalDurationWorkMins) / Convert.ToDecimal(60) + TotalWOHODurationHours;
                         }
                         writelog("MonthlyHour Calculation TotalCompletePaidHours-" + TotalDurationWorkedHours);
                         // When the category caps it, worked hours cannot exceed the expected
@@ -584,6 +588,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SQL = "Select * from MultiShiftAttendanceLogs where EmployeeId=" + EmployeeId + " and AttendanceDate between #" + FromDate + "# and #" + ToDate + "#";
                 // Fills the same table field, which was created empty at the start of this call.
                 objDataGridDAL.getDataGridRecordsWithSQL(SQL, ref Local_AttendanceLogsDetails);
+                PayDays = 0;
                 foreach (DataRow dr in Local_AttendanceLogsDetails.Rows)
                 {
                     // Up to nine shift slots per day. Only slots matching the full-pay shift id
