@@ -283,13 +283,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private void CalculateChapter6Exemption(string SalaryMonth, int EmployeeId)
         {
             string SQLCommandText = "";
-            // Without exemption rows the method returns early, so even the new-regime NPS and
-            // standard deduction step below never runs.
-            if (!Master_EmployeeTDSExemptionDictionary.TryGetValue(EmployeeId, out DataRow[] EmployeeTDSExemptionDataRow))
-                return;
+            // Without exemption rows an empty working table is used, so the house-property,
+            // standard deduction and new-regime NPS steps below still run.
+            Master_EmployeeTDSExemptionDictionary.TryGetValue(EmployeeId, out DataRow[] EmployeeTDSExemptionDataRow);
             // The employee rows are copied into a working table because the loop below deletes
             // rows from it as it goes.
-            EmployeeTDSExemptionDataTable = EmployeeTDSExemptionDataRow.CopyToDataTable();
+            EmployeeTDSExemptionDataTable = EmployeeTDSExemptionDataRow == null ? new DataTable() : EmployeeTDSExemptionDataRow.CopyToDataTable();
+            DataTable EmployeeTDS80GDataTable = EmployeeTDSExemptionDataTable.Copy();
             if (!IsNewTaxRegime)
             {
                
@@ -359,7 +359,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 writelog(string.Format("SeprateExemptionLimit - {0}", SeprateExemptionLimit));
                                 DataRow drForSeprateExemptionLimit = EmployeeTDSExemptionDataTable.Select("TDSExemptionId=" + SubTDSExemptionId).FirstOrDefault();
                                 if (drForSeprateExemptionLimit != null)
+                                {
                                     drForSeprateExemptionLimit["ActualAmount"] = SeprateExemptionLimit;
+                                    drForSeprateExemptionLimit["DeductibleAmount"] = SeprateExemptionLimit;
+                                }
                                 SQLCommandText = new System.Text.StringBuilder().Append("update Proll_EmployeeTDSExemption set ActualAmount=").Append(SeprateExemptionLimit).Append(",DeductibleAmount=").Append(SeprateExemptionLimit).Append(" where TDSExemptionId=").Append(SubTDSExemptionId).Append(" and EmployeeId=").Append(EmployeeId).Append(" and FinancialYear=").Append(FinancialYear).ToString();
                                 SmartOfficePayroll_ExecuteNonQuery(SQLCommandText);
                             }
@@ -418,6 +421,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 TotalIND = LimitIND25;
                             else if (TotalINDSrCitizen > LimitIND50 && EmployeeAge >= 60)
                                 TotalINDSrCitizen = LimitIND50;
+                            if (TotalIND > LimitIND50 && EmployeeAge >= 60)
+                                TotalIND = LimitIND50;
                             if (TotalPAR > LimitPAR25)
                             {
                                 TotalPAR = LimitPAR25;
@@ -456,14 +461,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         }
 
                         decimal AllSubItemTotal = 0;
-                        var DrDelete = EmployeeTDSExemptionDataTable.Select("TDSExemptionId<>1 and ExemptionCategory='" + SectionName.Replace("'", "''") + "'");
+                        var DrDelete = EmployeeTDSExemptionDataTable.Select("TDSExemptionId<>1 and ISNULL(ExemptionName,'') not like '%80G-%' and ExemptionCategory='" + SectionName.Replace("'", "''") + "'");
                         foreach (var SubItemDr in DrDelete)
                         {
                             AllSubItemTotal += SubItemDr["DeductibleAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(SubItemDr["DeductibleAmount"]);
                         }
                         // The category total is capped by the MaxExemptionLimit of the first row
                         // in that category.
-                        if (AllSubItemTotal > Convert.ToDecimal(MaxLimit))
+                        if (MaxLimit != "" && AllSubItemTotal > Convert.ToDecimal(MaxLimit))
                         {
                             AllSubItemTotal = Convert.ToDecimal(MaxLimit);
                         }
@@ -519,7 +524,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 DataRow[] dr7SubRow = null;
                 decimal TotalActualAmount = 0;
-                dr7SubRow = EmployeeTDSExemptionDataTable.Select("ExemptionName   like '%80G-%'");
+                dr7SubRow = EmployeeTDS80GDataTable.Rows.Count > 0 ? EmployeeTDS80GDataTable.Select("ExemptionName   like '%80G-%'") : new DataRow[0];
                 foreach (var drs in dr7SubRow)
                 {
                     // A missing maximum means 999999, which acts as if there were no cap.
@@ -536,7 +541,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         if (ExcelExemptionCategory.Contains("50% deduction subject to 10% of adjusted gross total income"))
                             Limit = Limit / 2;
                     }
-                    DataRow dr7Sub = EmployeeTDSExemptionDataTable.Select("TDSExemptionId=" + TDSExemptionId).FirstOrDefault();
+                    DataRow dr7Sub = EmployeeTDS80GDataTable.Select("TDSExemptionId=" + TDSExemptionId).FirstOrDefault();
                     if (dr7Sub != null)
                     {
                         decimal ActualAmount = dr7Sub["ActualAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(dr7Sub["ActualAmount"]);
@@ -566,7 +571,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 // Under the new regime, only the employer NPS contribution and the new-regime
                 // standard deduction are taken off.
-                decimal TotalActualAmount = GetNPSEmployerContrDeductibleAmount(null, EmployeeId, SalaryMonth, "L. 80CCD(2)-Contributions made by the employer towards NPS");
+                decimal TotalActualAmount = EmployeeTDSExemptionDataRow == null ? 0 : GetNPSEmployerContrDeductibleAmount(null, EmployeeId, SalaryMonth, "L. 80CCD(2)-Contributions made by the employer towards NPS");
                 TotalExemptedAmount = TotalActualAmount;
                 writelog(string.Format("NPSEmployerDeductionAmount-->{0}", TotalActualAmount));
                 TotalTaxableIncome = TotalannualIncomeas - TotalActualAmount - StanderedDeductionAmountNewRegime;
