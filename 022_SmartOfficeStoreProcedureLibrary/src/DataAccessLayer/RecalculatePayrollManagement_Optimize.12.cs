@@ -173,10 +173,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         // The expression is copied here because the month loop below must start
                         // each month from this partly filled template.
                         string _Expression = Expression;
-                        // An empty formula returns from the whole method, so any later additional
-                        // earning rows for this employee are not processed.
+                        // An empty formula skips only this row, so any later additional
+                        // earning rows for this employee are still processed.
                         if (string.IsNullOrWhiteSpace(Expression))
-                            return;
+                            continue;
                         // With Component tokens, the formula is evaluated once, using the
                         // employee's fixed theoretical rates, rather than once per month.
                         if (_Expression.Contains("Component{"))
