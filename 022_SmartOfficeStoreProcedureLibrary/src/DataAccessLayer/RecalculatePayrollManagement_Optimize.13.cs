@@ -75,11 +75,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     }
                     else if (FormulaId > 0)
                     {
-                        // When FromMonth or ToMonth is null, both fall back to the same far-future
-                        // month. The range loops below then make exactly one pass, over that
-                        // month.
+                        // When FromMonth is null it falls back to a far-future month. A null
+                        // ToMonth becomes SalaryMonth when FromMonth is set, so a range with no
+                        // end runs up to the month being processed; with both null the range is
+                        // that single far-future month.
                         string FromMonth = rAdditionalDeduction["FromMonth"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(rAdditionalDeduction["FromMonth"]).ToString("yyyy-MM-dd");
-                        string ToMonth = rAdditionalDeduction["ToMonth"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(rAdditionalDeduction["ToMonth"]).ToString("yyyy-MM-dd");
+                        string ToMonth = rAdditionalDeduction["ToMonth"] == DBNull.Value ? (rAdditionalDeduction["FromMonth"] == DBNull.Value ? "3000-01-01" : SalaryMonth) : Convert.ToDateTime(rAdditionalDeduction["ToMonth"]).ToString("yyyy-MM-dd");
                         ///exp 
                         string Formula = rAdditionalDeduction["Expression"] == DBNull.Value ? "" : Convert.ToString(rAdditionalDeduction["Expression"]);
                         //Start-From PRoll-EmployeeActualPresentDays
@@ -151,7 +152,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         //and Replace Componet with Value
                         string sqlExcute = Formula;
                         if (string.IsNullOrWhiteSpace(Formula))
-                            return;
+                            continue;
                             // Formulas that use Component{...} are worked out from the theoretical
                             // fixed earning rates of this month only. All other formulas go
                             // through the month-range logic in the else branch.
@@ -222,6 +223,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                         // the inner loop advances SDate to past EDate.
                                         SDate = Convert.ToDateTime(FromMonth).Date;
                                         EDate = Convert.ToDateTime(ToMonth).Date;
+                                        PTGTotal = 0;
                                         decimal LTotal = 0;
                                         string SalaryHeadId = dr["SalaryHeadId"].ToString();
                                         string SalaryHeadName = dr["SalaryHeadName"].ToString();
@@ -274,8 +276,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                             {
                                                 SQL = new StringBuilder().Append("Select PTAmount from PRoll_ActualEmployeePF_ESI_PT_Deductions where EmployeeId=").Append(EmployeeId).Append(" and SalaryMonthYear=#").Append(SDate.ToString("yyyy-MM-dd")).Append("#").ToString();
                                                 MonthPTAmount = SmartOfficePayroll_ExecuteScalarDecimal(SQL, "");
-                                                // This total grows once per salary head, because it
-                                                // sits inside the head loop.
+                                                // This total is reset for each salary head, so it
+                                                // holds a single pass over the range.
                                                 PTGTotal = PTGTotal + MonthPTAmount;
                                             }
 
@@ -304,7 +306,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // below starts from zero.
                                 LICATotal = 0;
                                 PTGTotal = 0;
-                                if (!Formula.Contains("TotalEarned{"))
+                                if (!sqlExcute.Contains("TotalEarned{"))
                                 {
                                     SDate = Convert.ToDateTime(FromMonth).Date;
                                     EDate = Convert.ToDateTime(ToMonth).Date;
