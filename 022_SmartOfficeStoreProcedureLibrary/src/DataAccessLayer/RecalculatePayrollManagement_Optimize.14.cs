@@ -11,6 +11,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 #endregion
 
 namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
@@ -537,9 +538,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private decimal EvaluateExpressionToDecimal(string expression)
         {
             if (string.IsNullOrWhiteSpace(expression)) return 0m;
-            // Any expression containing the text "/0" returns 0 without being evaluated, whatever
-            // follows the zero.
-            if (expression.Contains("/0"))
+            // Any expression dividing by a literal zero, such as "/0" or "/0.0", returns 0 without
+            // being evaluated.
+            if (Regex.IsMatch(expression, @"/0+(\.0*)?(?![\d.])"))
             {
                 writelog($"Expression contains division by zero pattern: {expression}");
                 return 0m;
