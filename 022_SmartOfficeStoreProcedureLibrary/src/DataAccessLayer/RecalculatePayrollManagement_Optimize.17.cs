@@ -284,9 +284,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             DataRow dr2;
             if (Master_EmployeeITSummaryDict.TryGetValue(EmployeeId, out dr2))
             {
-                // The summary row is rewritten only when all three stored values differ from the
-                // new ones. If any single value matches, the row stays as it is.
-                if (Convert.ToDecimal(dr2["TotalTaxableIncome"]) != TotalTaxableIncome && Convert.ToDecimal(dr2["TotalPayableTax"]) != TDS && Convert.ToDecimal(dr2["TotalTaxDeductedAsof"]) != TotalTaxDeductedAsof)
+                // The summary row is rewritten when any of the three stored values differs from the
+                // new ones. If all three match, the row stays as it is.
+                if (Convert.ToDecimal(dr2["TotalTaxableIncome"]) != TotalTaxableIncome || Convert.ToDecimal(dr2["TotalPayableTax"]) != TDS || Convert.ToDecimal(dr2["TotalTaxDeductedAsof"]) != TotalTaxDeductedAsof)
                 {
                     strsql = "UPDATE PRoll_EmployeeITSummary SET " +
                      "TotalTaxableIncome = " + TotalTaxableIncome + ", " +
