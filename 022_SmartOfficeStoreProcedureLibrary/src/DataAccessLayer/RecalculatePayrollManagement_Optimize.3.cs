@@ -53,11 +53,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             FBPCheckMonth = dr["FBPCheckMonth"] == DBNull.Value ? ",3," : Convert.ToString(dr["FBPCheckMonth"]);
             #region code on 05-jun-2021
             string strFBPCheckMonth = "";
-            strFBPCheckMonth = (SalaryMonthDateTime.Month).ToString() + ",";
+            strFBPCheckMonth = "," + (SalaryMonthDateTime.Month).ToString() + ",";
             int FBPCheckMonthIndex = 0;
-            FBPCheckMonthIndex = TaxCalculationMonth.IndexOf(strFBPCheckMonth);
+            FBPCheckMonthIndex = ("," + TaxCalculationMonth).IndexOf(strFBPCheckMonth);
 
-            if (FBPCheckMonthIndex > 0)
+            if (FBPCheckMonthIndex >= 0)
             {
                 IsCalculateTax = true;
             }
@@ -131,7 +131,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             #region PRoll_StopEmployeeSalary
             query = $"select * from PRoll_StopEmployeeSalary where " + empInClause + " and PayrollMonth <= #" + SalaryMonthDate + "#";
             DataTable dt_Master_PRoll_StopEmployeeSalary = objDGBLL.getDataGridRecordsWithSQL(query, CloudAccountName);
-            Master_StopEmployeeSalaryDictionary= dt_Master_PRoll_StopEmployeeSalary.AsEnumerable().ToDictionary(r => r.Field<int>("EmployeeId"), r => r);
+            Master_StopEmployeeSalaryDictionary= dt_Master_PRoll_StopEmployeeSalary.AsEnumerable().GroupBy(r => r.Field<int>("EmployeeId")).ToDictionary(g => g.Key, g => g.OrderByDescending(r => r.Field<DateTime>("PayrollMonth")).First());
             #endregion
 
             #region PRoll_HoldEmployeesSalary
