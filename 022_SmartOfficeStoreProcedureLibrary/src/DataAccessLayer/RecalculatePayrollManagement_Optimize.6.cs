@@ -144,6 +144,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     string Remarks = dr1["Remarks"] == DBNull.Value ? "" : dr1["Remarks"].ToString();
                                     sql_command = new StringBuilder().Append("Insert into PRoll_FBPMonthlyPaidProofDetails(EmployeeId,SalaryHeadId,PaidInMonth,SubmittedProffAmount,IsApproved,LastModifiedDate,LastModifiedBy,Remarks,InvoiceNumber,InvoiceDate) select ")
                                         .Append(EmployeeId).Append(",").Append(FBPSalaryHeadId).Append(",'").Append(SalaryMonth).Append("',").Append(SubmittedProffAmount).Append(",1,#").Append(LastModifiedDate).Append("#,'").Append(LastModifiedBy).Append("','").Append(Remarks).Append("','").Append(INVOICENUMBER).Append("','").Append(INVOICEDATE).Append("'").ToString();
+                                    SmartOfficePayroll_ExecuteNonQuery(sql_command, "");
                                 }
                             }
                         }
@@ -328,7 +329,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             int noHolidays = 0;
             if (HolidayGroup > 0)
             {
-                sql = "select Count(*) from holidays where (CompanyId=0 or HolidayGroupId=1) and HolidayDate Between #" + FromDate + "# and #" + ToDate
+                sql = "select Count(*) from holidays where (CompanyId=0 or HolidayGroupId=" + HolidayGroup.ToString() + ") and HolidayDate Between #" + FromDate + "# and #" + ToDate
                        + "# and HolidayDate<=#" + DOR.ToString("yyyy-MM-dd") + " 23:59# and holidays.RecordStatus=1 "
                        + " and HolidayDate not in (select ShiftDate from ShiftRosterShifts  "
                        + " where ShiftId=1 and ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ShiftRotationMasterId=" + ShiftRotationMasterId.ToString() + ")";
@@ -347,7 +348,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             int noHolidays = 0;
             if (HolidayGroup > 0)
             {
-                sql = "select Count(*) from holidays where (CompanyId=0 or HolidayGroupId=1) and HolidayDate Between #" + FromDate + "# and #" + ToDate
+                sql = "select Count(*) from holidays where (CompanyId=0 or HolidayGroupId=" + HolidayGroup.ToString() + ") and HolidayDate Between #" + FromDate + "# and #" + ToDate
                        + "#  and holidays.RecordStatus=1 "
                        + " and HolidayDate not in (select ShiftDate from ShiftRosterShifts  "
                        + " where ShiftId=1 and ShiftDate between #" + FromDate + "# and #" + ToDate + "# and ShiftRotationMasterId=" + ShiftRotationMasterId.ToString() + ")";
