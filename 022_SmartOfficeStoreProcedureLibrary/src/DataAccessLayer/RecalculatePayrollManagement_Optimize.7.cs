@@ -285,8 +285,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                     }
                     //Other Counts
-                    ComplinFreeOverTime = Convert.ToInt32(Local_AttendanceLogsDetails.Compute("SUM(ComplinFreeOverTime)", "") ?? 0);
-                    OTProductionIncentive = Convert.ToInt32(Local_AttendanceLogsDetails.Compute("SUM(OTProductionIncentive)", "") ?? 0);
+                    ComplinFreeOverTime = Convert.ToInt32(SafeComputeSum(Local_AttendanceLogsDetails, "ComplinFreeOverTime", ""));
+                    OTProductionIncentive = Convert.ToInt32(SafeComputeSum(Local_AttendanceLogsDetails, "OTProductionIncentive", ""));
 
                     HourMins = Convert.ToString((TotalOTCount / Convert.ToDouble(60)));
                     HourMinsOT1 = Convert.ToString((TotalOT1Count / Convert.ToDouble(60)));
@@ -399,7 +399,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             else if (TenPersent > 15 && TenPersent <= 30)
                                 DurationWorkedMins = DurationWorkedMins - TenPersent + 30;
                             else if (TenPersent > 30 && TenPersent <= 45)
-                                DurationWorkedMins = DurationWorkedMins - TenPersent + 30;
+                                DurationWorkedMins = DurationWorkedMins - TenPersent + 45;
                             else if (TenPersent > 45 && TenPersent <= 60)
                                 DurationWorkedMins = DurationWorkedMins - TenPersent + 60;
                             TotalDurationWorkedHours = Convert.ToDecimal(DurationWorkedMins) / Convert.ToDecimal(60);
