@@ -191,7 +191,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             if (IsZeroLWF == true)
                 return;
 
-            EmployeeContribution = 0; EmployerContribution = 0;
+            EmployeeContribution = 0; EmployerContribution = 0; EmployeeContriFormula = 0; EmployerContriFormula = 0;
             // 1900-01-01 is the "no period" marker tested by the Year != 1900 checks below.
             ContributionPeroid1 = Convert.ToDateTime("1900-01-01");
             ContributionPeroid2 = Convert.ToDateTime("1900-01-01");
