@@ -290,7 +290,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // which also removes the earlier months.
                                 if (IsPFNo && PFGroupId > 0)
                                 {
-                                    SqlQuery = "update PRoll_EmployeeArrearAmount set EmployeePFGrossAmount=" + PFGross + ",EmployeePFAmount=" + SuppEmployeePFAmount1 + " where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + ArrearFromDate.ToString("yyyy-MM-dd") + "#";
+                                    SqlQuery = "update PRoll_EmployeeArrearAmount set EmployeePFGrossAmount=" + PFGross + ",EmployeePFAmount=" + SuppEmployeePFAmount1 + " where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + ArrearFromDate.ToString("yyyy-MM-dd") + "# and PayrollMonth=#" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "#";
                                     SmartOfficePayroll_ExecuteNonQuery(SqlQuery, "");
                                 }
                                 else
@@ -338,8 +338,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // the month.
                                 if (IsZeroPension)
                                 {
-                                    NEmployerPensionFundAmount = decimal.Zero;
                                     NEmployerPFAmount = NEmployerPFAmount + NEmployerPensionFundAmount;
+                                    NEmployerPensionFundAmount = decimal.Zero;
                                 }
 
                                 decimal NEmployerPensionFundAmount1 = decimal.Zero;
@@ -375,7 +375,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // zero, including the amounts from earlier months.
                                 if (IsPFNo && PFGroupId > 0)
                                 {
-                                    SqlQuery = "update PRoll_EmployeeArrearAmount set EmployerPFGrossAmount=" + Remainingammount + ",EmployerPFAmount=" + NEmployerPFAmount + ",EmployerPensionFundAmount=" + NEmployerPensionFundAmount + " where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + ArrearFromDate.ToString("yyyy-MM-dd") + "#";
+                                    SqlQuery = "update PRoll_EmployeeArrearAmount set EmployerPFGrossAmount=" + Remainingammount + ",EmployerPFAmount=" + NEmployerPFAmount + ",EmployerPensionFundAmount=" + NEmployerPensionFundAmount + " where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + ArrearFromDate.ToString("yyyy-MM-dd") + "# and PayrollMonth=#" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "#";
                                     SmartOfficePayroll_ExecuteNonQuery(SqlQuery, "");
                                 }
                                 else
@@ -412,7 +412,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // totals below add up either way.
                                 if (IsESINo && ESIGroupId > 0)
                                 {
-                                    SqlQuery = "update PRoll_EmployeeArrearAmount set ESIGrossAmount=" + ESIGross + ",SuppEmployeeESIAmount=" + SuppEmployeeESIAmount1 + ",SuppEmployerESIAmount=" + SuppEmployerESIAmount1 + " where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + ArrearFromDate.ToString("yyyy-MM-dd") + "#";
+                                    SqlQuery = "update PRoll_EmployeeArrearAmount set ESIGrossAmount=" + ESIGross + ",SuppEmployeeESIAmount=" + SuppEmployeeESIAmount1 + ",SuppEmployerESIAmount=" + SuppEmployerESIAmount1 + " where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + ArrearFromDate.ToString("yyyy-MM-dd") + "# and PayrollMonth=#" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "#";
                                     SmartOfficePayroll_ExecuteNonQuery(SqlQuery, "");
                                 }
                                 SupplementaryEmployeeESI = SupplementaryEmployeeESI + SuppEmployeeESIAmount1;
