@@ -376,17 +376,20 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     string LanlordPANNumber = (item["LanlordPANNumber"] == DBNull.Value ? "" : Convert.ToString(item["LanlordPANNumber"]));
                     string LanlordName = (item["LanlordName"] == DBNull.Value ? "" : Convert.ToString(item["LanlordName"]));
                     // Landlords without a PAN are skipped and do not use up a slot. The columns
-                    // only go up to LandLord4, so a fifth distinct PAN would throw when the column
-                    // lookup fails.
+                    // only go up to LandLord4, so a fifth distinct PAN is counted but its details
+                    // are not written.
                     if (!string.IsNullOrWhiteSpace(LanlordPANNumber))
                     {
 
-                        dr[string.Format("LandLord{0}PANNo", rentPAN)] = LanlordPANNumber;
-                        dr[string.Format("LandLord{0}Name", rentPAN)] = LanlordName;
+                        if (dtSummary.Columns.Contains(string.Format("LandLord{0}PANNo", rentPAN)))
+                        {
+                            dr[string.Format("LandLord{0}PANNo", rentPAN)] = LanlordPANNumber;
+                            dr[string.Format("LandLord{0}Name", rentPAN)] = LanlordName;
+                        }
                         rentPAN++;
                     }
                 }
-                // rentPAN starts at 1 and is incremented after each stored landlord, so the count
+                // rentPAN starts at 1 and is incremented after each landlord with a PAN, so the count
                 // is rentPAN - 1.
                 dr["CountOfPANLandLord"] = rentPAN - 1;
 
@@ -426,9 +429,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
 
-                    // The NOT LIKE patterns use leading wildcards, so any name merely containing
-                    // these strings is excluded. This is broader than the prefix match above.
-                    DataRow[] RowsNot = dtExemption.Select("EmployeeId=" + Emp + " and ExemptionName not like '%80C -%' and ExemptionName not like '%PF Deduction%' and ExemptionName not like '%80CCC - Contribution to Pension Fund%'");
+                    // This filter is the exact complement of the 80C-group filter above, so every
+                    // item lands in exactly one of the two lists.
+                    DataRow[] RowsNot = dtExemption.Select("EmployeeId=" + Emp + " and not (ExemptionName like '80C - %' or ExemptionName='PF Deduction' or ExemptionName='80CCC - Contribution to Pension Fund')");
                     if (RowsNot.Length > 0)
                     {
 
