@@ -171,9 +171,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // 80.
                 string gender = "G";
                 if (strGender == "Female") gender = "W";
-                // Age is measured to today's date, not to the end of the financial year, so
-                // regenerating the same year later can move an employee into an older band.
-                double age = CommonFunction.DateDiff(DateInterval.Year, Convert.ToDateTime(dataRow["DOB"]).Date, DateTime.Now.Date);
+                // Age is measured to the last day of the financial year, so regenerating the same
+                // year later keeps the same band.
+                double age = CommonFunction.DateDiff(DateInterval.Year, Convert.ToDateTime(dataRow["DOB"]).Date, Convert.ToDateTime(fromDateStr).Date.AddYears(1).AddDays(-1));
                 // The 80 check must come before the 60 check, otherwise no one would receive "O".
                 // The age band replaces the gender code, so a woman aged 60 or more gets "S", not
                 // "W".
