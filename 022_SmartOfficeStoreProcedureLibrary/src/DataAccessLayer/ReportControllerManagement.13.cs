@@ -379,8 +379,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                         drEarningsAndDeductions6.AttendanceDate = Convert.ToDateTime(drRow["AttendanceDate"]).ToString("dd-MMM-yyyy");
                         drEarningsAndDeductions6.SalaryHeadName = drRow["SalaryHeadName"].ToString();
-                        // Here a null amount is not defaulted to 0, unlike the other amounts.
-                        drEarningsAndDeductions6.SalaryHeadAmount = Convert.ToDecimal(drRow["SalaryHeadAmount"]);
+                        // A null amount is stored as 0, like the other amounts.
+                        drEarningsAndDeductions6.SalaryHeadAmount = drRow["SalaryHeadAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(drRow["SalaryHeadAmount"]);
                         drEarningsAndDeductions6.IsEarning = false;
                         dtEarningsAndDeductions.AddEmployeeDailyWagesRow(drEarningsAndDeductions6);
                     }
@@ -467,16 +467,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                     string PFNo = EmployeeDetailsModelData.PFNo;
                     string UAN = EmployeeDetailsModelData.UANNo;
-                    string UANNo = EmployeeDetailsModelData.BankAccountNumber;
+                    string UANNo = EmployeeDetailsModelData.UANNo;
                     string EmpCode = EmployeeDetailsModelData.EmployeeCode;
                     dtrow.MemberID = PFNo;
                     dtrow.UANNo = UAN;
                     dtrow.MemberName = EmployeeDetailsModelData.EmployeeName;
                     bool IsNameIsInValid = false;
                     IsNameIsInValid = ContainsSpecialChars(dtrow.MemberName);
-                    // The UAN check reads BankAccountNumber. A name with special characters is
+                    // The UAN check reads the employee's UAN. A name with special characters is
                     // reported only when that value is present.
-                    if (UANNo.Trim() == "")
+                    if (string.IsNullOrWhiteSpace(UANNo))
                         Error += "UAN Number is not available for EmployeeCode-" + EmpCode + "." + Environment.NewLine;
                     else if (IsNameIsInValid)
                         Error += "Name should not contains Special Character for EmployeeCode-" + EmpCode + "." + Environment.NewLine;
@@ -497,7 +497,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     {
                         // Joining and personal details are set only for employees whose status is
                         // exactly "Working".
-                        dtrow.DateOfJoiningEPF = Convert.ToDateTime(EmployeeDetailsModelData.DateOfJoiningPF).ToString("dd/MM/yyyy");
+                        dtrow.DateOfJoiningEPF = Convert.ToDateTime(EmployeeDetailsModelData.DateOfJoiningPF).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                         dtrow.Gender = EmployeeDetailsModelData.Gender == "Male" ? "M" : "F";
                         dtrow.FatherHusbandName = dtrow.Gender == "M" ? Convert.ToString((EmployeeDetailsModelData.FatherName)) : Convert.ToString(EmployeeDetailsModelData.FatherName);
                         dtrow.RelationWithMember = dtrow.Gender == "M" ? "F" : "S";
@@ -510,7 +510,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         // joining, formatted dd/MM/yyyy.
                         if (dtrow.DateOfJoiningEPF == "")
                             dtrow.DateOfJoiningEPF = DOJ.ToString("dd/MM/yyyy");
-                        else if (Convert.ToDateTime(dtrow.DateOfJoiningEPF) == DateTime.MinValue)
+                        else if (DateTime.ParseExact(dtrow.DateOfJoiningEPF, "dd/MM/yyyy", CultureInfo.InvariantCulture) == DateTime.MinValue)
                             dtrow.DateOfJoiningEPF = DOJ.ToString("dd/MM/yyyy");
 
                         // The EPS joining date always mirrors the EPF joining date.
@@ -526,14 +526,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     // Exit details are set only for status "Resigned".
                     if (Status == "Resigned")
                     {
-                        dtrow.DateOfExitingEPF = Convert.ToDateTime(EmployeeDetailsModelData.DateOfExitPF).ToString("dd/MM/yyyy");
+                        dtrow.DateOfExitingEPF = Convert.ToDateTime(EmployeeDetailsModelData.DateOfExitPF).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                         dtrow.DateOfExitingEPS = Convert.ToDateTime(EmployeeDetailsModelData.DateOfExitPF).ToString("dd/MM/yyyy");
                         // Only the first character of the leaving reason is kept, or empty when
                         // there is no reason.
                         dtrow.ReasonForLeaving = (EmployeeDetailsModelData.ReasonForLeaving == string.Empty) ? "" : EmployeeDetailsModelData.ReasonForLeaving.Substring(0, 1);
                         if (dtrow.DateOfExitingEPF == "")
                             dtrow.DateOfExitingEPF = DOR.ToString("dd/MM/yyyy");
-                        else if (Convert.ToDateTime(dtrow.DateOfExitingEPF) == DateTime.MinValue)
+                        else if (DateTime.ParseExact(dtrow.DateOfExitingEPF, "dd/MM/yyyy", CultureInfo.InvariantCulture) == DateTime.MinValue)
                             dtrow.DateOfExitingEPF = DOR.ToString("dd/MM/yyyy");
                     }
 
@@ -641,6 +641,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     decEPSContriSum += Convert.ToInt64(drs["EPSContriRemitt"]);
                     decAccNo21Sum += Convert.ToInt64(drs["AccNo21Amount"]);
                 }
+
+                decAccNo21Sum = decEmployerPFGrossSum * Convert.ToDecimal(decEPF_EmployeerRate / 100);
+                if (decAccNo21Sum < Convert.ToDecimal(decEPFEmpr_Minrate))
+                    decAccNo21Sum = Convert.ToDecimal(decEPFEmpr_Minrate);
 
                 // The same rule applies as in the register: total EPF wage times a percentage,
                 // raised to its minimum. For example, 20000 at 0.5% gives 100, and with a minimum
