@@ -67,7 +67,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             }
                         }
                         ESIChallanReportDataTable.AddESIChallanReportRow(ESIChallanReportRow);
-                        DataTableList.Add(ESIChallanReportDataTable);
                     }
                 }
             }
