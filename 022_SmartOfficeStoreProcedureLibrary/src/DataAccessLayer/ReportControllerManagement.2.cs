@@ -9,6 +9,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
     public partial class ReportControllerManagement : DatabaseGlobal
     {
         public Payroll.FormUDataTable FormUReportDataTable(string EmployeeIds, string FinancialYearBeginMonth, string FinancialYearEndMonth) {
+            EmployeeIds = ToSafeIdList(EmployeeIds);
+            FinancialYearBeginMonth = SqlSafeDate(FinancialYearBeginMonth);
+            FinancialYearEndMonth = SqlSafeDate(FinancialYearEndMonth);
             Payroll.FormUDataTable dataTable = new Payroll.FormUDataTable();
             Payroll.FormURow dr = dataTable.NewFormURow();
 
@@ -77,6 +80,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
 
         public Payroll.EmployeeSickLeaveDataTable FormHReportSick(string EmployeeIds, int Year) {
+            EmployeeIds = ToSafeIdList(EmployeeIds);
             string sSql = "SELECT Employees.EmployeeId,Employees.EmployeeCode, Employees.EmployeeName, Employees.FatherName, Employees.DOJ,ESINo,PFNo,Gender, Employees.DOR, Employees.DOB, Employees.ContactNo, Employees.MaritialStatus, Employees.Email, Employees.UIDNo, Employees.PANNo, Employees.BankAccountNumber, Employees.ResidentialAddress, Employees.PermanentAddress, Employees.Nomenee1, Employees.Nomenee2, Employees.Nomenee1Per, Employees.Nomenee2Per, Designations.DesignationsName, Companies.CompanySName, Departments.DepartmentSName, Locations.LocationName FROM            Employees INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId INNER JOIN Designations ON Employees.Designation = Designations.DesignationId INNER JOIN Locations ON Employees.Location = Locations.LocationId where Employees.RecordStatus=1";
             sSql = sSql + " and EmployeeId in (" + EmployeeIds + ")";
 
@@ -130,6 +134,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
 
         public Payroll.FormDDataTableDataTable FormDReportData(string FilterEmployeeIds, string FinancialYearBeginMonth, string FinancialYearEndMonth) {
+            FilterEmployeeIds = ToSafeIdList(FilterEmployeeIds);
+            FinancialYearBeginMonth = SqlSafeDate(FinancialYearBeginMonth);
+            FinancialYearEndMonth = SqlSafeDate(FinancialYearEndMonth);
             Payroll.FormDDataTableDataTable dataTable = new Payroll.FormDDataTableDataTable();
 
             // Loop by designation to get employees
@@ -226,6 +233,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
         public Payroll.EmployeeDetailsDataTable MonthlyDOJ_DOLReport(string EmployeeIds, string FromMonth, string ToMonth, string StatusType) {
             string Wherecondition = "";
+            FromMonth = SqlSafeDate(FromMonth);
             ToMonth = Convert.ToDateTime(ToMonth).ToString("yyyy-MM") + "-" + DateTime.DaysInMonth(Convert.ToDateTime(ToMonth).Year, Convert.ToDateTime(ToMonth).Month);
             if (StatusType == "Working")
                 Wherecondition = " DOJ Between #" + FromMonth + "# and #" + ToMonth + "#";
@@ -263,6 +271,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             }
             return empDataTable;
+        }
+
+        private static string SqlSafeDate(string value) {
+            DateTime parsed;
+            if (!DateTime.TryParse(value, out parsed))
+                throw new ArgumentException("Invalid date value.");
+            return value;
         }
     }
 }
