@@ -74,16 +74,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
                 // resolved to names through the lookup tables. An unknown or empty id leaves the
                 // name blank. Select builds an expression from the raw value, so a non-numeric
                 // value would fail to parse.
-                DataRow drDesignation1 = dtDestgination.Select("DesignationId=" + drEarning["Designation"].ToString()).FirstOrDefault();
+                DataRow drDesignation1 = string.IsNullOrEmpty(drEarning["Designation"].ToString()) ? null : dtDestgination.Select("DesignationId=" + drEarning["Designation"].ToString()).FirstOrDefault();
                 if (drDesignation1 != null) { DesignationName = drDesignation1["DesignationsName"].ToString(); }
                 string EmploymentTypeName = "";
-                DataRow drEmploymentType = dtEmploymentType.Select("EmploymentTypeId=" + drEarning["EmployementType"].ToString()).FirstOrDefault();
+                DataRow drEmploymentType = string.IsNullOrEmpty(drEarning["EmployementType"].ToString()) ? null : dtEmploymentType.Select("EmploymentTypeId=" + drEarning["EmployementType"].ToString()).FirstOrDefault();
                 if (drEmploymentType != null) { EmploymentTypeName = drEmploymentType["EmploymentTypeName"].ToString(); }
                 string GradeName = "";
-                DataRow drGrade = dtGrade.Select("GradeId=" + drEarning["Grade"].ToString()).FirstOrDefault();
+                DataRow drGrade = string.IsNullOrEmpty(drEarning["Grade"].ToString()) ? null : dtGrade.Select("GradeId=" + drEarning["Grade"].ToString()).FirstOrDefault();
                 if (drGrade != null) { GradeName = drGrade["GradeName"].ToString(); }
                 string TeamName = "";
-                DataRow drTeam = dtTeam.Select("TeamId=" + drEarning["Team"].ToString()).FirstOrDefault();
+                DataRow drTeam = string.IsNullOrEmpty(drEarning["Team"].ToString()) ? null : dtTeam.Select("TeamId=" + drEarning["Team"].ToString()).FirstOrDefault();
                 if (drTeam != null) { TeamName = drTeam["TeamName"].ToString(); }
                 Payroll.EmployeeEarningsDetailsRow newEmployeeEarningsDetailsRow = objEmployeeEarningsDetailsDataTableclient.NewEmployeeEarningsDetailsRow();
                 newEmployeeEarningsDetailsRow.EmployeeCode = drEarning["EmployeeCode"].ToString();
