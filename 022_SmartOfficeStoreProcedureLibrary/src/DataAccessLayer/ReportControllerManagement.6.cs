@@ -121,10 +121,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 foreach (DataRow drEmployeeSalaryRow in dtDistinctEmployeeId.Rows)
                 {
                     string EmployeeId = drEmployeeSalaryRow["EmployeeId"].ToString();
-                    // The select covers every pay-mode row for the employee, not only those
-                    // matching ModeOfPayment. The distinct list only decides which employees
+                    // The select covers only the employee's pay-mode rows matching
+                    // ModeOfPayment. The distinct list decides which employees
                     // appear.
-                    DataRow[] dataRowsSalary = dataTableSalaryPayModes.Select("EmployeeId=" + EmployeeId);
+                    DataRow[] dataRowsSalary = dataTableSalaryPayModes.Select("EmployeeId=" + EmployeeId + " and ModeOfPayment='" + ModeOfPayment + "'");
                     Employee objEmp = objEmployeeManagement.GetEmployeeDetails(Convert.ToInt32(EmployeeId), "");
                     Payroll.BankStatementRow newData = objBankStatementDataTable.NewBankStatementRow();
                     newData.EmployeeCode = objEmp.EmployeeCode;
@@ -382,7 +382,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 foreach (DataRow drEmployeeSalaryRow in dtDistinctEmployeeId.Rows)
                 {
                     string EmployeeId = drEmployeeSalaryRow["EmployeeId"].ToString();
-                    DataRow[] dataRowsSalary = tblEmployeeSalaryPayModes.Select("EmployeeId=" + EmployeeId);
+                    DataRow[] dataRowsSalary = tblEmployeeSalaryPayModes.Select("EmployeeId=" + EmployeeId + " and ModeOfPayment='BankTransfer'");
                     EmployeeManagement objEmployeeManagement = new EmployeeManagement(_tenantDbContext, objSessionSystemUser);
                     Employee objEmp = objEmployeeManagement.GetEmployeeDetails(Convert.ToInt32(EmployeeId), "");
                     string Location = objEmp.Location.ToString();
