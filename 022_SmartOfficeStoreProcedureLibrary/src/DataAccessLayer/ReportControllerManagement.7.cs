@@ -207,9 +207,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 DataRow dtESI = dtESIDetails.Select("EmployeeId=" + EmployeeId).FirstOrDefault();
                 DataRow dtSuppSalaryGenerationDetail = dtEmployeeLastWorkingDay.Select("EmployeeId=" + EmployeeId).FirstOrDefault();
                 var Status = dr["Status"].ToString();
-                // Convert.ToDateTime throws on a DBNull DOR, so this method expects every employee
-                // row to carry DOR.
-                DateTime DOR = Convert.ToDateTime(dr["DOR"]);
+                // A DBNull DOR is taken as the salary month, so no last working day is set from it.
+                DateTime DOR = dr["DOR"] == DBNull.Value ? SalaryMonth : Convert.ToDateTime(dr["DOR"]);
                 // Employees who are not working and whose DOR falls in a different month from the
                 // salary month get their last working day and reason code "2". The comparison is
                 // on year and month only.
@@ -418,9 +417,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             System.Data.DataTable dtGratuityDetails = objDataSet.Tables[0];
             System.Data.DataTable dtMonthWiseDetailsHeader = new System.Data.DataTable();
 
-            // The outer loop runs once per detail row, not once per employee. The inner loop then
-            // adds a row for every detail row of that employee.
-            foreach (System.Data.DataRow dtMonthWise in dtGratuityDetails.Rows)
+            // The outer loop runs once per employee. The inner loop then adds a row for every
+            // detail row of that employee.
+            foreach (System.Data.DataRow dtMonthWise in dtGratuityDetails.Select().GroupBy(objDataRow => objDataRow["EmployeeId"]).Select(x => x.First()))
             {
                 DataRow[] EmployeeGratuityDetails = dtGratuityDetails.Select("EmployeeId=" + dtMonthWise["EmployeeId"]?.ToString());
                 foreach (DataRow dr in EmployeeGratuityDetails)
