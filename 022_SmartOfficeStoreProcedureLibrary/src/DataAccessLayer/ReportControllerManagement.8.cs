@@ -78,11 +78,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         row.PrePayAmount = item["AdjusteddAmountToRecover"] == DBNull.Value ? decimal.Zero:Convert.ToDecimal(item["AdjusteddAmountToRecover"]);
                         row.AdvanceName = item["AdvanceName"].ToString();
 
-                        // The advance details are looked up through the employee row chosen by the
-                        // grouping above, not through the current transaction row. When no
+                        // The advance details are looked up through the current transaction row. When no
                         // matching advance row exists, IssueDate, PrincipalAmount and
                         // RateOfInterest are left unset on the row.
-                        int employeeAdvanceId = orow["EmployeeAdvanceId"] == DBNull.Value ? 0 : Convert.ToInt32(orow["EmployeeAdvanceId"]);
+                        int employeeAdvanceId = item["EmployeeAdvanceId"] == DBNull.Value ? 0 : Convert.ToInt32(item["EmployeeAdvanceId"]);
                         DataRow itemDadvance = dtAdvance.Select(" EmployeeAdvanceId=" + employeeAdvanceId)
                         .FirstOrDefault();
 
