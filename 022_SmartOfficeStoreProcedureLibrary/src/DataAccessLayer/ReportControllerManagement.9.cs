@@ -35,9 +35,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             // Both dates are moved to the first of their month. The month loops below compare and
             // step on first-of-month values, and table lookups use "yyyy-MM-dd" strings, so the
-            // day must be 01. This line requires TentativeLeavingDate to have a value, which line
-            // 17 supplies for resigned employees.
-            objEmployee.TentativeLeavingDate = Convert.ToDateTime(objEmployee.TentativeLeavingDate.Value.ToString("yyyy-MM") + "-01");
+            // day must be 01. TentativeLeavingDate is moved only when it has a value; line 17
+            // supplies one for resigned employees.
+            if (objEmployee.TentativeLeavingDate.HasValue) objEmployee.TentativeLeavingDate = Convert.ToDateTime(objEmployee.TentativeLeavingDate.Value.ToString("yyyy-MM") + "-01");
             objEmployee.DOR = Convert.ToDateTime(objEmployee.DOR.ToString("yyyy-MM") + "-01");
 
             DateTime TaxComputedLastMonth;
