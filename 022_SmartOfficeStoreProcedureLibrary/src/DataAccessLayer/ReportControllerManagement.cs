@@ -352,7 +352,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (DRCommon != null)
                 {
                     lwfReturnRow.DOJ = Convert.ToDateTime(DRCommon["DOJ"]).ToString("dd-MMM-yyyy");
-                    lwfReturnRow.DOL = Convert.ToDateTime(DRCommon["DOR"]).ToString("dd-MMM-yyyy");
+                    lwfReturnRow.DOL = DRCommon["DOR"] == DBNull.Value ? "" : Convert.ToDateTime(DRCommon["DOR"]).ToString("dd-MMM-yyyy");
                     lwfReturnRow.DOB = Convert.ToDateTime(DRCommon["DOB"]).ToString("dd-MMM-yyyy");
                     lwfReturnRow.FatherName = DRCommon["FatherName"] == DBNull.Value ? "" : DRCommon["FatherName"].ToString();
                     lwfReturnRow.AadharNumber = DRCommon["UIDNo"] == DBNull.Value ? "" : DRCommon["UIDNo"].ToString();
@@ -427,7 +427,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 rowForm11.Gender = drEmployee["Gender"].ToString();
                 rowForm11.MobileNo = drEmployee["ContactNo"] == DBNull.Value ? "" : drEmployee["ContactNo"].ToString();
                 rowForm11.DOJ = Convert.ToDateTime(drEmployee["DOJ"]).ToString("dd-MMM-yyyy");
-                rowForm11.DOL = Convert.ToDateTime(drEmployee["DOR"]).ToString("dd-MMM-yyyy");
+                rowForm11.DOL = drEmployee["DOR"] == DBNull.Value ? "" : Convert.ToDateTime(drEmployee["DOR"]).ToString("dd-MMM-yyyy");
                 rowForm11.DOB = Convert.ToDateTime(drEmployee["DOB"]).ToString("dd-MMM-yyyy");
 
                 // A missing marital status is reported as "Unmarried" rather than blank.
