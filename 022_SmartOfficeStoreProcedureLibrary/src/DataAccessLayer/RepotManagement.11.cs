@@ -366,7 +366,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     decimal TotalHRAReceivedtmp = 0;
                     DataRow[] drsCurTranches = objPRoll_EmployeeTheoriticalFixedEarningSalaryRateDetailsDataTable.Select("TDSRefId=3 and SalaryMonthYear='" + i.ToString("yyyy-MM-dd") + "'");
                     // A month with no HRA rows reuses TotalHRAReceived from an earlier month, and
-                    // that holds the amount of the last head read there. Before any month has rows
+                    // that holds the sum of the head amounts read there. Before any month has rows
                     // the value is 0.
                     if (drsCurTranches.Length == 0)
                         TotalHRAReceivedtmp = TotalHRAReceivedtmp + TotalHRAReceived;//static amount
@@ -378,9 +378,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             TotalHRAReceivedtmp = TotalHRAReceivedtmp + Convert.ToDecimal(dr["SalaryHeadAmount"]);
                             string sHeadId = dr["SalaryHeadId"].ToString();
                             string Qry = "select SalaryHeadAmount from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where employeeid=" + EmployeeId + " and SalaryMonthYear=#" + i.ToString("yyyy-MM-dd") + "# and SalaryHeadId=" + sHeadId;
-                            // This holds only the current head's amount for carry-forward, while
-                            // arrears are added to the month's total alone.
-                            TotalHRAReceived = SmartOfficePayroll_ExecuteScalarDecimal(Qry, "");
+                            // This sums the heads' amounts for carry-forward, while arrears are
+                            // added to the month's total alone.
+                            TotalHRAReceived += SmartOfficePayroll_ExecuteScalarDecimal(Qry, "");
                             string Qry1 = "select ArrearAmount from PRoll_EmployeeArrearAmount where employeeid=" + EmployeeId + " and ArrearEarnedMonth=#" + i.ToString("yyyy-MM-dd") + "# and SalaryHeadId=" + sHeadId;
                             decimal ArrearAmount = SmartOfficePayroll_ExecuteScalarDecimal(Qry1, "");
                             TotalHRAReceivedtmp = TotalHRAReceivedtmp + ArrearAmount;
