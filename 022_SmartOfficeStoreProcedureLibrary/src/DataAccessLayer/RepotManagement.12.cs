@@ -136,6 +136,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             DataTable objDailyStatuoryDataTble = new DataTable();
             DataTable objDailyActualPresentDataTable = new DataTable();
             DataTable objDailyDeductionTable = new DataTable();
+            FromDate = Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd");
+            ToDate = Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd");
+            EmployeeIds = SafeIdList(EmployeeIds);
             DataSet objDataSet = new DataSet();
             try
             {
@@ -170,10 +173,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 int GratutityHeadId = objMasterCompany.GratuityDedutionSalaryHeadId;
                 if (GratutityHeadId > 0)
                 {
+                    SalaryMonthYear = Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd");
                     string TextCmd = "Select top 1 FormulaId from PRoll_SalaryStructureHeads where SalaryStructureId=" + SalaryStructureId.ToString() + " and SalaryHeadId=" + GratutityHeadId + " and #" + SalaryMonthYear + "# between ValidFrom and ValidTo order by ValidFrom desc";
                     int FormulaId = SmartOfficePayroll_ExecuteScalarInt(TextCmd);
                     TextCmd = "Select top 1 Expression from PRoll_Formula where FormulaId=" + FormulaId.ToString();
                     string FormulaExpression = SmartOfficePayroll_ExecuteScalarString(TextCmd);
+                    if (string.IsNullOrEmpty(FormulaExpression))
+                        return decGratuityAmount;
                     for (int i = 0; i < objTheoriticalDataTable.Rows.Count; i++)
                     {
                         Decimal decAmount = Convert.ToDecimal(objTheoriticalDataTable.Rows[i]["SalaryHeadAmount"]);
@@ -226,9 +232,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             DataTable EmployeeArrearTable = new DataTable();
             EmployeeArrearTable.Columns.Add("EmployeeCode");
             EmployeeArrearTable.Columns.Add("EmployeeName");
+            EmployeeIds = SafeIdList(EmployeeIds);
             string TextCmd = " SELECT PRoll_EmployeeArrearAmount.*, PRoll_SalaryHeads.SalaryHeadName, Employees.EmployeeCode, Employees.EmployeeName " +
                              " FROM(PRoll_EmployeeArrearAmount INNER JOIN Employees ON PRoll_EmployeeArrearAmount.EmployeeId = Employees.EmployeeId) INNER JOIN PRoll_SalaryHeads ON PRoll_EmployeeArrearAmount.SalaryHeadId = PRoll_SalaryHeads.SalaryHeadId" +
-                             " where Employees.EmployeeId in(" + EmployeeIds + ") and PRoll_EmployeeArrearAmount.PayrollMonth=#" + SalaryMonthYear + "# " + SortBy + "";
+                             " where Employees.EmployeeId in(" + EmployeeIds + ") and PRoll_EmployeeArrearAmount.PayrollMonth=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "# " + SortBy + "";
 
             SmartOfficePayroll_FillDataTable(TextCmd, "", ArrearTable);
 
