@@ -108,9 +108,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     DOB = Convert.ToDateTime(Row["DOB"]);
                     Gender = Convert.ToString(Row["Gender"]);
                 }
-                // Age is counted to today's date, not to any date in the financial year. The slab
-                // chosen therefore depends on when the report is run.
-                int age = CommonFunction.DateDiff_int(DateInterval.Year, DOB, System.DateTime.Now.Date);
+                // Age is counted to the end of the month range, so the slab chosen follows the
+                // period being computed rather than the date the report is run.
+                int age = CommonFunction.DateDiff_int(DateInterval.Year, DOB, EndMonth.Date);
 
                 // Only exemptions with a positive declared amount and a TDSExemptionId above 1 for
                 // this financial year are returned.
