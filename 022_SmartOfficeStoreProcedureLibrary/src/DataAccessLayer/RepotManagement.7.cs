@@ -393,7 +393,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (IsOptedForNewRegime == false)
                 {
                     // Distinct head ids collapse the month-by-month rows into one yearly row per
-                    // head. A positive YearlyTotalAmount replaces the summed months.
+                    // head. A positive YearlyTotalAmount, else a positive FBP declared amount,
+                    // replaces the summed months.
                     DataTable dtHeadsExTXmore1 = dtTaxExempted.DefaultView.ToTable(true, "SalaryHeadId");
                     foreach (DataRow drtaximore1 in dtHeadsExTXmore1.Rows)
                     {
@@ -408,6 +409,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 Name = drsal["AllowanceName"].ToString();
                                 TotalAmount += Convert.ToDecimal(drsal["ExemptedAmount"]);
                             }
+                            var declaredForYear = SmartOfficePayroll_ExecuteScalarDecimal(string.Format("select FBPDeclaredAmount from PRoll_EmployeeFBPMonthly where EmployeeId={0} and SalaryHeadId={1} and FinancialYear={2}", EmployeeId, salheadid, FinancialYear), "");
+                            if (declaredForYear > 0)
+                                TotalAmount = declaredForYear;
                             var totalafterDeclared = SmartOfficePayroll_ExecuteScalarDecimal("select  YearlyTotalAmount from PRoll_EmployeeFBPMonthly  where EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear.ToString() + " and SalaryHeadId=" + salheadid, "");
                             if (totalafterDeclared > 0)
                                 TotalAmount = totalafterDeclared;
@@ -490,13 +494,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 decimal EmployeeProfessionalTax = 0;
                 strSql = "select IncomeAfterExemption,ProvidentFund,ProfessionalTax from PRoll_PreviousEmploymentIncomes where EmployeeId=" + EmployeeId.ToString() + " and FinancialYear=" + FinancialYear.ToString();
                 SmartOfficePayroll_FillDataTable(strSql, "", dtPreviousIncome, "");
-                // With more than one previous-employment row, each pass overwrites the values, so
-                // only the last row read is used.
+                // With more than one previous-employment row, the values of all rows are added
+                // together.
                 foreach (DataRow drPrevious in dtPreviousIncome.Rows)
                 {
-                    IncomeAfterExemption = Convert.ToDecimal(drPrevious["IncomeAfterExemption"]);
-                    ProvidentFund = Convert.ToDecimal(drPrevious["ProvidentFund"]);
-                    EmployeeProfessionalTax = Convert.ToDecimal(drPrevious["ProfessionalTax"]);
+                    IncomeAfterExemption += Convert.ToDecimal(drPrevious["IncomeAfterExemption"]);
+                    ProvidentFund += Convert.ToDecimal(drPrevious["ProvidentFund"]);
+                    EmployeeProfessionalTax += Convert.ToDecimal(drPrevious["ProfessionalTax"]);
 
 
                 }
@@ -604,7 +608,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     foreach (DataRow drSection80G in dtSection80G.Rows)
                     {
                         Section80GTotalQualifiedAmount += Convert.ToDecimal(drSection80G["ActualAmount"]);
-                        Section80GTotalGrossAmount = Section80GTotalQualifiedAmount + Convert.ToDecimal(drSection80G["DeclaredAmount"]);
+                        Section80GTotalGrossAmount += Convert.ToDecimal(drSection80G["ActualAmount"]) + Convert.ToDecimal(drSection80G["DeclaredAmount"]);
                         // Deductible amounts for both 80G and 80GGC rows build up in
                         // Section80CCGDeductibleAmount. That value is what the report prints as
                         // Section80CCGDeductibleAmount.
