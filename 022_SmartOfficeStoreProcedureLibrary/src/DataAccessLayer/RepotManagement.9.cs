@@ -315,7 +315,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         " where EmployeeId=" + employeeId;
 
                     SmartOfficePayroll_FillDataTable(ss1, "", dtEmpMaster);
-                    var EmployeeAge = CommonFunction.DateDiff_int(DateInterval.Year, Convert.ToDateTime(dtEmpMaster.Rows[0]["DOB"]), System.DateTime.Now.Date);
+                    var EmployeeAge = Convert.IsDBNull(dtEmpMaster.Rows[0]["DOB"]) ? (object)"" : CommonFunction.DateDiff_int(DateInterval.Year, Convert.ToDateTime(dtEmpMaster.Rows[0]["DOB"]), System.DateTime.Now.Date);
                     dt.Rows.Add(
                         dtEmpMaster.Rows[0]["EmployeeName"],
                         dtEmpMaster.Rows[0]["EmployeeCode"],
@@ -323,9 +323,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         FactoryName,
                         FactoryAct,
                         State,
-                        Convert.ToDateTime(dtEmpMaster.Rows[0]["DOJ"]).ToString("dd-MMM-yyyy"),
-                        Convert.ToDateTime(dtEmpMaster.Rows[0]["DOB"]).ToString("dd-MMM-yyyy"),
-                        Convert.ToDateTime(dtEmpMaster.Rows[0]["DOC"]).ToString("dd-MMM-yyyy"),
+                        Convert.IsDBNull(dtEmpMaster.Rows[0]["DOJ"]) ? "" : Convert.ToDateTime(dtEmpMaster.Rows[0]["DOJ"]).ToString("dd-MMM-yyyy"),
+                        Convert.IsDBNull(dtEmpMaster.Rows[0]["DOB"]) ? "" : Convert.ToDateTime(dtEmpMaster.Rows[0]["DOB"]).ToString("dd-MMM-yyyy"),
+                        Convert.IsDBNull(dtEmpMaster.Rows[0]["DOC"]) ? "" : Convert.ToDateTime(dtEmpMaster.Rows[0]["DOC"]).ToString("dd-MMM-yyyy"),
                         dtEmpMaster.Rows[0]["FatherName"],
                         dtEmpMaster.Rows[0]["ResidentialAddress"],
                         dtEmpMaster.Rows[0]["Gender"],
