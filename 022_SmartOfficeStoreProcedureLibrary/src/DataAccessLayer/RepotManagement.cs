@@ -35,6 +35,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             return String.Join(",", safeIds);
         }
 
+        private static decimal SumOrZero(object value)
+        {
+            return value == DBNull.Value ? 0 : Convert.ToDecimal(value);
+        }
+
         public void SavePayslipBase64(string EmployeeId,string PayrollMonth, string PayslipBase64)
         {
             try
@@ -111,12 +116,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string Amount;
 
                 //EDLI Amount
-                decimal EDLIAmount = Convert.ToDecimal(dtblEPFESIPT.Compute("Sum(EDLIAmount)", ""));
+                decimal EDLIAmount = SumOrZero(dtblEPFESIPT.Compute("Sum(EDLIAmount)", ""));
                 Amount = EDLIAmount.ToString("0000000000000000000.00C");
                 dtbl.Rows.Add("000001", "DEPLINK", objMC.EDLIPanIndiaAccountNumber, Amount);
 
                 //EPS Amount
-                decimal EPSAmount = Convert.ToDecimal(dtblEPFESIPT.Compute("Sum(EPS)", ""));
+                decimal EPSAmount = SumOrZero(dtblEPFESIPT.Compute("Sum(EPS)", ""));
                 Amount = EPSAmount.ToString("0000000000000000000.00C");
                 dtbl.Rows.Add("000001", "EMPPEN", objMC.EPSPanIndiaAccountNumber, Amount);
 
@@ -190,17 +195,17 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
 
                 //PTAmount
-                decimal PT = Convert.ToDecimal(dtblEPFESIPT.Compute("Sum(PTAmount)", ""));
+                decimal PT = SumOrZero(dtblEPFESIPT.Compute("Sum(PTAmount)", ""));
                 Amount = PT.ToString("0000000000000000000.00C");
                 dtbl.Rows.Add("000001", "SPTAX", objMC.PTPanIndiaAccountNumber, Amount);
 
                 //PF Admin Charge Amount
-                decimal PFAminC = Convert.ToDecimal(dtblEPFESIPT.Compute("Sum(EDLIAmount)", ""));
+                decimal PFAminC = SumOrZero(dtblEPFESIPT.Compute("Sum(EDLIAmount)", ""));
                 Amount = PFAminC.ToString("0000000000000000000.00C");
                 dtbl.Rows.Add("000001", "STAFADM", objMC.PFAminPanIndiaAccountNumber, Amount);
 
                 //IT Amount
-                decimal ITAmount = Convert.ToDecimal(dtblEPFESIPT.Compute("Sum(TotalTaxDeducted)", ""));
+                decimal ITAmount = SumOrZero(dtblEPFESIPT.Compute("Sum(TotalTaxDeducted)", ""));
                 Amount = ITAmount.ToString("0000000000000000000.00C");
                 dtbl.Rows.Add("000001", "STAFINC", objMC.StaffITPanIndiaAccountNumber, Amount);
 
@@ -210,11 +215,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 Amount = ADDAmount.ToString("0000000000000000000.00C");
                 dtbl.Rows.Add("000001", "STAFINS", objMC.StaffInsurancePanIndiaAccountNumber, Amount);
 
-                decimal epf = Convert.ToDecimal(dtblEPFESIPT.Compute("Sum(EPF)", ""));
+                decimal epf = SumOrZero(dtblEPFESIPT.Compute("Sum(EPF)", ""));
                 Amount=epf.ToString("0000000000000000000.00C");
                 dtbl.Rows.Add("000001", "STAFPRO", objMC.StaffPanIndiaAccountNumber, Amount);
 
-                decimal pf = Convert.ToDecimal(dtblEPFESIPT.Compute("Sum(PF)", ""));
+                decimal pf = SumOrZero(dtblEPFESIPT.Compute("Sum(PF)", ""));
                 Amount = pf.ToString("0000000000000000000.00C");
                 dtbl.Rows.Add("000001", "STAFPRO", objMC.StaffPanIndiaAccountNumber, Amount);
 
