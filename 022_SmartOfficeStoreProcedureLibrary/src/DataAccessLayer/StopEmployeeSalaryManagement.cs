@@ -128,8 +128,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    // Convert.ToInt16 overflows for ids above 32767 and throws in that case.
-                    objStopEmployeeSalary.StopEmployeeSalaryId = Convert.ToInt16(ds.Tables[0].Rows[0]["StopEmployeeSalaryId"]);
+                    // Read as a 32-bit integer, matching the id parameter.
+                    objStopEmployeeSalary.StopEmployeeSalaryId = Convert.ToInt32(ds.Tables[0].Rows[0]["StopEmployeeSalaryId"]);
                     objStopEmployeeSalary.EmployeeId = Convert.ToInt32(ds.Tables[0].Rows[0]["EmployeeId"]);
                     objStopEmployeeSalary.EmployeeCode = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeCode"]);
                     objStopEmployeeSalary.EmployeeName = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeName"]);
