@@ -68,9 +68,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 OpenConnection();
                 int yr = 0;
                 DateTime dt1 = Convert.ToDateTime(ValidFrom);
-                // January and February count toward the year before. March and later count toward
-                // the same year. For example, 2024-02-15 gives 2023, and 2024-03-01 gives 2024.
-                if (dt1.Month < 3)
+                // January to March count toward the year before. April and later count toward
+                // the same year. For example, 2024-03-15 gives 2023, and 2024-04-01 gives 2024.
+                if (dt1.Month < 4)
                     yr = dt1.Year - 1;
                 else yr = dt1.Year;
 
@@ -298,7 +298,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // date decide what counts toward PF.
                 DataTable dtHeads = objEmployeeManagement.GetSalaryStructureHeadsDataTable(objEmployee.SalaryStructureId, EffectiveFrom.ToString("yyyy-MM-dd"), true, "");
                 string SQLQry = "select * from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails " +
-                                "    where EmployeeId=" + EmployeeId.ToString() + " and SalaryMonthYear=#" + EffectiveFrom.ToString() + "#";
+                                "    where EmployeeId=" + EmployeeId.ToString() + " and SalaryMonthYear=#" + EffectiveFrom.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#";
 
                 DataTable dtEarnings = new DataTable();
                 SmartOfficePayroll_FillDataTable(SQLQry, "", dtEarnings, "");
@@ -324,7 +324,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 }
                 // By default, takes the latest rate row on or before EffectiveFrom across all
                 // companies.
-                SQLQry = "select top 1 *  from PRoll_PF_ESICRates where #" + EffectiveFrom.ToString() + "#>=EffectiveFrom order by EffectiveFrom desc";
+                SQLQry = "select top 1 *  from PRoll_PF_ESICRates where #" + EffectiveFrom.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#>=EffectiveFrom order by EffectiveFrom desc";
 
                 Int32 CompanyId = objEmployeeManagement.GetCompanyIdByEmployeeId(EmployeeId, "");
 
@@ -336,7 +336,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // When the employee's company has rate rows of its own, the lookup is narrowed to
                 // that company.
                 if (Rows > 0)
-                    SQLQry = "select top 1 *  from PRoll_PF_ESICRates where #" + EffectiveFrom.ToString() + "#>=EffectiveFrom and CompanyId=" + CompanyId.ToString() + " order by EffectiveFrom desc";
+                    SQLQry = "select top 1 *  from PRoll_PF_ESICRates where #" + EffectiveFrom.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#>=EffectiveFrom and CompanyId=" + CompanyId.ToString() + " order by EffectiveFrom desc";
 
                 DataTable dtPFRates = new DataTable();
                 SmartOfficePayroll_FillDataTable(SQLQry, "", dtPFRates, "");
