@@ -87,14 +87,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             string ValidMonthString = "";
 
-            // Searches for "month," in the list, e.g. "4," for April.
+            // Searches for ",month," in the list wrapped in commas, e.g. ",4," for April.
             ValidMonthString = SalaryMonthDateTime.Month.ToString() + ",";
 
             int intIndex = 0;
 
-            intIndex = MonthydIncomeTax.IndexOf(ValidMonthString);
+            intIndex = ("," + MonthydIncomeTax + ",").IndexOf("," + ValidMonthString);
 
-            if (intIndex > 0)
+            if (intIndex >= 0)
                 IsCalculateTax = true;
 
             // A list holding only a comma also turns tax calculation on.
@@ -377,9 +377,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 DateTime LastDate1 = Convert.ToDateTime(SalaryMonthDateTime.ToString("yyyy-MM") + "-" + System.DateTime.DaysInMonth(SalaryMonthDateTime.Year, SalaryMonthDateTime.Month).ToString());
 
                 // Example for joining on the 10th with 30 calendar days: the gap from the 1st is
-                // 9, so 21 days are added as absent.
+                // 9, so 9 days are added as absent.
                 if (Convert.ToDateTime(DOJ) > SalaryMonthDateTime)
-                    PayDays1 = CommonFunction.DateDiff_int(DateInterval.Day, SalaryMonthDateTime, Convert.ToDateTime(DOJ));
+                    PayDays1 = SalaryCalendayDays - CommonFunction.DateDiff_int(DateInterval.Day, SalaryMonthDateTime, Convert.ToDateTime(DOJ));
 
                 // The day difference runs from the last day back to DOR, so it is negative.
                 // Example: leaving on the 20th of a 30-day month gives -10, PayDays1 is 20, and 10
@@ -591,6 +591,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 IsConsiderFutureTaxProjection = Convert.ToBoolean(drFBPRow["IsConsiderFutureTaxProjection"]);
                 NonTaxableUpperLimit = Convert.ToInt32(drFBPRow["NonTaxableUpperLimit"]);
                 IsFullyExempted = Convert.ToBoolean(drFBPRow["IsFullyExempted"]);
+                NonTaxableUpperLimitYearly = Convert.ToBoolean(drFBPRow["NonTaxableUpperLimitYearly"]);
 
                 rescount = SmartOfficePayroll_ExecuteScalarInt("select 1 from PRoll_SalaryHeads where SalaryHeadId=" + SalaryHeadId.ToString() + " and IsFBP='true'", "");
 
@@ -1026,7 +1027,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             foreach (DataRow dr in objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Rows)
             {
                 // Amounts are stored as whole numbers by Convert.ToInt64.
-                string str = "insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) select " + dr["EmployeeId"].ToString() + ",'" + Convert.ToDateTime(dr["SalaryMonthYear"]).ToString("yyyy-MM-dd") + "'," + dr["SalaryHeadId"].ToString() + "," + Convert.ToInt64(dr["ActualEarningAmount"]).ToString();
+                string str = "insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) select " + dr["EmployeeId"].ToString() + ",'" + Convert.ToDateTime(dr["SalaryMonthYear"]).ToString("yyyy-MM-dd") + "'," + dr["SalaryHeadId"].ToString() + "," + Convert.ToInt64(dr["SalaryHeadAmount"]).ToString();
                 SmartOfficePayroll_ExecuteNonQuery(str, "");
             }
 
@@ -1054,7 +1055,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             foreach (DataRow dr in objtmpPRoll_EmployeeActualDeductionSalaryHeads.Rows)
             {
-                string str = "insert into PRoll_EmployeeActualDeductionSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) select " + dr["EmployeeId"].ToString() + ",'" + dr["SalaryMonthYear"].ToString() + "'," + dr["SalaryHeadId"].ToString() + ",ROUND(" + dr["ActualDeductionAmount"].ToString() + ",@RoundLength) ";
+                string str = "insert into PRoll_EmployeeActualDeductionSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) select " + dr["EmployeeId"].ToString() + ",'" + dr["SalaryMonthYear"].ToString() + "'," + dr["SalaryHeadId"].ToString() + ",ROUND(" + dr["SalaryHeadAmount"].ToString() + ",@RoundLength) ";
                 SmartOfficePayroll_ExecuteNonQuery(str, "");
 
             }
