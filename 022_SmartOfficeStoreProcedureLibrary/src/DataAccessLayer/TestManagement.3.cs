@@ -19,7 +19,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 DataRow drActualEmployeeSalaryHeadsData = objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Select("SalaryHeadId=" + dr["SalaryHeadId"] + "").FirstOrDefault();
                 if (drActualEmployeeSalaryHeadsData != null)
-                    PFGross = PFGross + (Convert.ToDecimal(PFPercentage) / 100) * Convert.ToDecimal(drActualEmployeeSalaryHeadsData["ActualEarningAmount"]);
+                    PFGross = PFGross + (Convert.ToDecimal(dr["PFPercentage"]) / 100) * Convert.ToDecimal(drActualEmployeeSalaryHeadsData["SalaryHeadAmount"]);
             }
 
             decimal ExecuteScalarValue;
@@ -150,8 +150,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 decimal PFEmployeerPensionFundExcessAmount = 0;
                 if (IsZeroPension == true)
                 {
-                    PFEmployeerPensionFundAmount = 0;
                     PFEmployeerPensionFundExcessAmount = PFEmployeerPensionFundAmount;
+                    PFEmployeerPensionFundAmount = 0;
                 }
                 else if (EmployeeAge < SmartOfficePayroll_ExecuteScalarInt("select top 1 ZeroPensionAge from PRoll_PFZeroPensionSetting where #" + SalaryMonth + "#>=EffectiveFrom order by EffectiveFrom desc", ""))
                 {
@@ -211,7 +211,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 {
                     DataRow drActualEmployeeSalaryHeadsData = objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Select("SalaryHeadId=" + dr["SalaryHeadId"] + "").FirstOrDefault();
                     if (drActualEmployeeSalaryHeadsData != null)
-                        ESIGross = ESIGross + (Convert.ToDecimal(drActualEmployeeSalaryHeadsData["ActualEarningAmount"]) * (Convert.ToDecimal(dr["ESICPercentage"]) / 100));
+                        ESIGross = ESIGross + (Convert.ToDecimal(drActualEmployeeSalaryHeadsData["SalaryHeadAmount"]) * (Convert.ToDecimal(dr["ESICPercentage"]) / 100));
                 }
 
                 SqlText = " select SUM(Amount*(ESICPercentage/100))  from PRoll_ActualEmployeeAdditionalEarning  inner join PRoll_AdditionalEarning on  PRoll_ActualEmployeeAdditionalEarning.AdditionalEarningId=PRoll_AdditionalEarning.AdditionalEarningId   where EmployeeId=" + EmployeeId + " and IsESICDependOn='true' and SalaryMonthYear=#" + SalaryMonth + "#";
@@ -255,7 +255,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 {
                     DataRow drActualEmployeeSalaryHeadsData = objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Select("SalaryHeadId=" + dr["SalaryHeadId"] + "").FirstOrDefault();
                     if (drActualEmployeeSalaryHeadsData != null)
-                        PTGross = PTGross + Convert.ToDecimal(drActualEmployeeSalaryHeadsData["ActualEarningAmount"]);
+                        PTGross = PTGross + Convert.ToDecimal(drActualEmployeeSalaryHeadsData["SalaryHeadAmount"]);
 
                 }
                 decimal ExecuteScalarValue;
