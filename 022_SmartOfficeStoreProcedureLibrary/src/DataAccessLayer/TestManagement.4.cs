@@ -194,6 +194,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             decimal PFGrossTemp;
                             PFGrossTemp = 0;
                             PFGrossTemp = PFGross;
+                            decimal MonthEmployeePFAmount;
+                            MonthEmployeePFAmount = 0;
                             if (PFGross > 0)
                             {
                                 decimal SupplPFAmount;
@@ -216,9 +218,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 }
                                 SupplPFAmount = PFGross * (PF_EmployeePercentage / 100);
 
-                                SupplementaryEmployeePF = SupplPFAmount;
+                                MonthEmployeePFAmount = SupplPFAmount;
+                                SupplementaryEmployeePF = SupplementaryEmployeePF + SupplPFAmount;
                             }
-                            sql = "update PRoll_EmployeeArrearAmount   set EmployeePFGrossAmount=" + PFGross.ToString() + ",EmployeePFAmount=" + SupplementaryEmployeePF.ToString() + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#"+ ArrearFromDate.ToString("yyyy-MM-dd") + "#";
+                            sql = "update PRoll_EmployeeArrearAmount   set EmployeePFGrossAmount=" + PFGross.ToString() + ",EmployeePFAmount=" + MonthEmployeePFAmount.ToString() + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#"+ ArrearFromDate.ToString("yyyy-MM-dd") + "#";
                             SmartOfficePayroll_ExecuteNonQuery(sql, "");
 
 
@@ -278,12 +281,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     decimal TotalEngagedMonthEmpPensionFundAmount;
                                     TotalEngagedMonthEmpPensionFundAmount = 0;
                                     TotalEngaedMonthEmployeerPensionAmount = SmartOfficePayroll_ExecuteScalarDecimal("select  PFEmployeerPensionFundAmount from PRoll_ActualEmployeePF_ESI_PT_Deductions  where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ ArrearFromDate.ToString("yyyy-MM-dd") + "#", "");
-                                    TotalEngagedMonthEmpPensionFundAmount = TotalEngaedMonthEmployeerPensionAmount + SupplementaryEmployerPensionFundPFAmount;
+                                    TotalEngagedMonthEmpPensionFundAmount = TotalEngaedMonthEmployeerPensionAmount + PensionFundPFAmount;
 
                                     if (TotalEngaedMonthEmployeerPensionAmount >= MaxEPSContri)
                                     {
-                                        SupplementaryEmployerPF = SupplementaryEmployerPF + SupplementaryEmployerPensionFundPFAmount;
-                                         SupplementaryEmployerPensionFundPFAmount = 0;
+                                        SupplementaryEmployerPF = SupplementaryEmployerPF + PensionFundPFAmount;
+                                         SupplementaryEmployerPensionFundPFAmount = SupplementaryEmployerPensionFundPFAmount - PensionFundPFAmount;
                                     }
                                         else if (TotalEngagedMonthEmpPensionFundAmount>=MaxEPSContri)
                                         {
@@ -293,10 +296,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                         EPSAmountSurpassingMaxEPPSFundContri = 0;
 
                                         EmployerPensionAmountLessThanMaxEPPSContri = MaxEPSContri - TotalEngaedMonthEmployeerPensionAmount;
-                                            EPSAmountSurpassingMaxEPPSFundContri= SupplementaryEmployerPensionFundPFAmount - EmployerPensionAmountLessThanMaxEPPSContri;
+                                            EPSAmountSurpassingMaxEPPSFundContri= PensionFundPFAmount - EmployerPensionAmountLessThanMaxEPPSContri;
 
                                             SupplementaryEmployerPF = SupplementaryEmployerPF + EPSAmountSurpassingMaxEPPSFundContri;
-                                          SupplementaryEmployerPensionFundPFAmount = EmployerPensionAmountLessThanMaxEPPSContri;
+                                          SupplementaryEmployerPensionFundPFAmount = SupplementaryEmployerPensionFundPFAmount - EPSAmountSurpassingMaxEPPSFundContri;
                                         }
 
 
@@ -454,16 +457,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         Reversal2Month = System.Convert.ToDateTime(objPRoll_EmployeeOTAndLOPReversalDetailsDataTable.Rows[0]["LOPReversalRefer2Month"]);
                     }
 
-                    Reversal1MonthCalendarDays = SmartOfficePayroll_ExecuteScalarDecimal("select SalaryCalendarDays   from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ Reversal1Month.ToString() + "#", "");
-                    Reversal2MonthCalendarDays = SmartOfficePayroll_ExecuteScalarDecimal("select SalaryCalendarDays   from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ Reversal2Month.ToString() + "#", "");
+                    Reversal1MonthCalendarDays = SmartOfficePayroll_ExecuteScalarDecimal("select SalaryCalendarDays   from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ Reversal1Month.ToString("yyyy-MM-dd") + "#", "");
+                    Reversal2MonthCalendarDays = SmartOfficePayroll_ExecuteScalarDecimal("select SalaryCalendarDays   from PRoll_EmployeeActualPresentDays where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ Reversal2Month.ToString("yyyy-MM-dd") + "#", "");
 
 
                 decimal EarnedGrossAmount1;
                 EarnedGrossAmount1 = 0;
                 decimal EarnedGrossAmount2;
                 EarnedGrossAmount2 = 0;
-                EarnedGrossAmount1 = SmartOfficePayroll_ExecuteScalarDecimal("select SUM(SalaryHeadAmount) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ Reversal1Month.ToString() + "#", "");
-                    EarnedGrossAmount2 = SmartOfficePayroll_ExecuteScalarDecimal("select SUM(SalaryHeadAmount) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ Reversal2Month.ToString() + "#", "");
+                EarnedGrossAmount1 = SmartOfficePayroll_ExecuteScalarDecimal("select SUM(SalaryHeadAmount) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ Reversal1Month.ToString("yyyy-MM-dd") + "#", "");
+                    EarnedGrossAmount2 = SmartOfficePayroll_ExecuteScalarDecimal("select SUM(SalaryHeadAmount) from PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails where EmployeeId=" + EmployeeId + " and SalaryMonthYear=#"+ Reversal2Month.ToString("yyyy-MM-dd") + "#", "");
 
                 decimal LOPMonth1Amount;
                 LOPMonth1Amount = 0;
@@ -476,7 +479,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         LOPMonth2Amount = (EarnedGrossAmount2 / Reversal2MonthCalendarDays) * Reversal2Days;
                     if (IsLOPReversal1Applicable)
                     {
-                            sql = "delete from PRoll_EmployeeLOPReversalAmount where EmployeeId=" + EmployeeId + " and LOPReversalRefMonth=#"+ Reversal1Month.ToString() + "#";
+                            sql = "delete from PRoll_EmployeeLOPReversalAmount where EmployeeId=" + EmployeeId + " and LOPReversalRefMonth=#"+ Reversal1Month.ToString("yyyy-MM-dd") + "#";
                         SmartOfficePayroll_ExecuteNonQuery(sql, "");
                         DataRow LOPReversalSalaryHead = objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Select("EmployeeId=" + EmployeeId + " and SalaryHeadId=12 and SalaryMonthYear='" + SalaryMonth + "'").FirstOrDefault();
                         if (LOPReversalSalaryHead != null)
