@@ -118,19 +118,17 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     foreach (DataRow row in objPRoll_EmployeeActualEarningSalaryHeadsDataTable3.Rows)
                                     {
                                         decimal cost1 = Convert.ToDecimal(row["SalaryHeadAmount"]);
-                                        TotalamountNew = TotalamountNew + cost1;
                                         if (cost1 > NonTaxableUpperLimit)
                                             TotalamountNew = TotalamountNew + NonTaxableUpperLimit;
                                         else
                                             TotalamountNew = TotalamountNew + cost1;
                                     }
-                                    objPRoll_EmployeeActualEarningSalaryHeadsDataTable3 = new DataTable();
+                                    objPRoll_EmployeeActualEarningSalaryHeadsDataTable4 = new DataTable();
                                     SqlCommand = "select * from PRoll_EmployeeActualEarningSalaryHeads where SalaryMonthYear =#" + SalaryMonth + "#  and EmployeeId=" + EmployeeId + " and SalaryHeadId=" + SalaryheadId;
                                     this.SmartOfficePayroll_FillDataTable(SqlCommand, "", objPRoll_EmployeeActualEarningSalaryHeadsDataTable4, "");
-                                    foreach (DataRow row in objPRoll_EmployeeActualEarningSalaryHeadsDataTable3.Rows)
+                                    foreach (DataRow row in objPRoll_EmployeeActualEarningSalaryHeadsDataTable4.Rows)
                                     {
                                         decimal Cost2 = Convert.ToDecimal(row["SalaryHeadAmount"]);
-                                        TotalamountNew = TotalamountNew + Cost2;
                                         if (Cost2 > NonTaxableUpperLimit)
                                             Declared = Declared + NonTaxableUpperLimit;
                                         else
@@ -361,7 +359,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 bool IsMetro1 = false;
                 // This first read is replaced by the read inside the loop before it is used.
-                IsMetro1 = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + FromDate.ToString() + "# and EmployeeId=" + EmployeeId, "");
+                IsMetro1 = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + FromDate.ToString("yyyy-MM-dd") + "# and EmployeeId=" + EmployeeId, "");
 
                 decimal RentPaid3 = 0, TotalAmount1 = 0, Totalbasic1 = 0, TotalAmount2 = 0;
                 // The loop runs over every month of the financial year, including the end month.
@@ -370,7 +368,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 while (FromDate <= ToDate)
                 {
 
-                    IsMetro1 = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + FromDate.ToString() + "# and EmployeeId=" + EmployeeId, "");
+                    IsMetro1 = SmartOfficePayroll_ExecuteScalarBool("select IsMetro from Proll_EmployeeMonthlyRentPaid where RentPaidMonth=#" + FromDate.ToString("yyyy-MM-dd") + "# and EmployeeId=" + EmployeeId, "");
 
 
                     decimal ActualHRAReceived = 0, HRAArrear = 0, Total1 = 0, Total2 = 0, RentLess10Basic = 0, BasicAndDAFortheMonth = 0;
