@@ -344,9 +344,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 SlabPercentage = 20;
                             TDS += (AmountMaximum - AmountMinimum) * SlabPercentage / 100;
                         }
-                        // An income exactly equal to AmountMaximum matches neither test, so that
-                        // band adds nothing.
-                        if (TotalTaxableIncome > AmountMinimum && TotalTaxableIncome < AmountMaximum)
+                        // An income exactly equal to AmountMaximum is taxed here on the part above
+                        // the minimum.
+                        if (TotalTaxableIncome > AmountMinimum && TotalTaxableIncome <= AmountMaximum)
                         {
                             if (SlabPercentage == 10 && !IsPanAvailable)
                                 SlabPercentage = 20;
@@ -411,11 +411,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     MonthsLeft = CommonFunction.DateDiff_int(DateInterval.Month, SalaryMonthDateTime, DOR);
                 else
                     MonthsLeft = CommonFunction.DateDiff_int(DateInterval.Month, SalaryMonth, (FinancialYear + 1).ToString() + "-03-30");
+                if (MonthsLeft == 0)
+                    MonthsLeft = 1;
 
                 if (IsCalculateTax)
                 {
-                    // When MonthsLeft is 0, which can happen in the last month or when DOR is the
-                    // salary month, this decimal division throws DivideByZeroException.
+                    // In the last month, or when DOR is the salary month, MonthsLeft is 1, so the
+                    // whole remaining balance is taken in this month.
                     CurrentMonthTax = TaxToBeDeducted / MonthsLeft;
                 }
             }
