@@ -535,6 +535,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             IsAttendanceLocked = false;
             RoundLength = Convert.ToInt32(0);
             LTAId = Convert.ToInt32(0);
+            IsCalculateEarnedGross = false;
             EmployeeCode = "";
             PANNo = "";
             CategoryId = Convert.ToInt32(0);
