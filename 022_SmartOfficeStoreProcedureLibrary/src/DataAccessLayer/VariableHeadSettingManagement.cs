@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using SmartOfficeStoreProcedureLibrary.Models;
 
@@ -33,7 +34,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
-                var qry = "select 1 from PRoll_VariableHeadSettings where SalaryHeadId='" + objVariableHeadSetting.SalaryHeadId.ToString() + "' and SalaryStructureId='" + objVariableHeadSetting.SalaryStructureId.ToString() + "' and PayMonth='" + objVariableHeadSetting.PayMonth.ToString() + "'";
+                var qry = "select 1 from PRoll_VariableHeadSettings where SalaryHeadId='" + objVariableHeadSetting.SalaryHeadId.ToString() + "' and SalaryStructureId='" + objVariableHeadSetting.SalaryStructureId.ToString() + "' and PayMonth='" + ToSqlDateText(objVariableHeadSetting.PayMonth) + "'";
                 var id = SmartOfficePayroll_ExecuteScalarInt(qry, "");
                 if (id > 0)
                 {
@@ -45,9 +46,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                              " IsConsiderMinWorkingDaysEmployee, MinWorkingDays)"+
                              " Values ('" + objVariableHeadSetting.SalaryHeadId.ToString() + 
                              "', '" + objVariableHeadSetting.SalaryStructureId.ToString() + 
-                             "', '" + objVariableHeadSetting.CalculateFromMonth.ToString() +
-                             "', '" + objVariableHeadSetting.CalculateToMonth.ToString() +
-                             "', '" + objVariableHeadSetting.PayMonth.ToString() +
+                             "', '" + ToSqlDateText(objVariableHeadSetting.CalculateFromMonth) +
+                             "', '" + ToSqlDateText(objVariableHeadSetting.CalculateToMonth) +
+                             "', '" + ToSqlDateText(objVariableHeadSetting.PayMonth) +
                              "', '" + objVariableHeadSetting.MaxAmount.ToString() +
                              "', '" + objVariableHeadSetting.IsConsiderMinWorkingDaysEmployee.ToString() +
                              "', '" + objVariableHeadSetting.MinWorkingDays.ToString() + "')";
@@ -75,9 +76,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 var sqlEmp = "UPDATE PRoll_VariableHeadSettings" +
                                " SET    SalaryHeadId = '" + objVariableHeadSetting.SalaryHeadId.ToString() +
                                "', SalaryStructureId = '" + objVariableHeadSetting.SalaryStructureId.ToString() +
-                               "', CalculateFromMonth = '" + objVariableHeadSetting.CalculateFromMonth.ToString() +
-                               "', CalculateToMonth = '" + objVariableHeadSetting.CalculateToMonth.ToString() +
-                               "', PayMonth = '" + objVariableHeadSetting.PayMonth.ToString() +
+                               "', CalculateFromMonth = '" + ToSqlDateText(objVariableHeadSetting.CalculateFromMonth) +
+                               "', CalculateToMonth = '" + ToSqlDateText(objVariableHeadSetting.CalculateToMonth) +
+                               "', PayMonth = '" + ToSqlDateText(objVariableHeadSetting.PayMonth) +
                                "', MaxAmount = '" + objVariableHeadSetting.MaxAmount.ToString() +
                                "', IsConsiderMinWorkingDaysEmployee = '" + objVariableHeadSetting.IsConsiderMinWorkingDaysEmployee.ToString() +
                                "', MinWorkingDays = '" + objVariableHeadSetting.MinWorkingDays.ToString() +
@@ -206,6 +207,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 CloseConnection();
             }
+        }
+
+        private static string ToSqlDateText(DateTime? value)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-ddTHH:mm:ss.fff}", value);
         }
 
     }
