@@ -199,9 +199,9 @@ namespace ThirdPartyAPIIntegration.Data_Access_Layler
             // sent as the JSON body.
             request.AddJsonBody(MailContent);
             RestResponse response = client.Execute(request);
-            dynamic data = JsonConvert.DeserializeObject(response.Content);
             try
             {
+                dynamic data = JsonConvert.DeserializeObject(response.Content);
                 // A blank JSON string from the relay counts as success. When the content is a JSON
                 // object rather than a string, this check throws and control falls to the catch,
                 // which returns false with the raw content.
@@ -209,7 +209,7 @@ namespace ThirdPartyAPIIntegration.Data_Access_Layler
                 {
                     return Tuple.Create(true, "");
                 }
-                else if (!string.IsNullOrWhiteSpace(response.Content) && response.Content.ToString().ToLower().Contains("id"))
+                else if (!string.IsNullOrWhiteSpace(response.Content) && System.Text.RegularExpressions.Regex.IsMatch(response.Content, @"\bid\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                 {
                     return Tuple.Create(true, "");
                 }
