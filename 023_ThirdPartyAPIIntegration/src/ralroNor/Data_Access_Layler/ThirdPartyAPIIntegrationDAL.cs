@@ -68,8 +68,8 @@ namespace ralroNor.Data_Access_Layler
                     if (IsAPIRunning == false)
                     {
                         IsAPIRunning = true;
-                        SendAPIData();
-                        IsAPIRunning = false;
+                        try { SendAPIData(); }
+                        finally { IsAPIRunning = false; }
                     }
                 }
                 catch (Exception ex)
@@ -216,7 +216,7 @@ namespace ralroNor.Data_Access_Layler
                                     if (APIURLtosend.ToLower().Contains("https"))
                                     {
                                         ServicePointManager.Expect100Continue = true;
-                                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                                     }
                                     using (var client = new WebClient())
                                     {
