@@ -439,7 +439,7 @@ public class Part021Tests
     }
 
     [Fact]
-    public void Self_occupied_property_with_a_row_id_above_32767_is_loaded()
+    public void Self_occupied_property_and_previous_employment_with_row_ids_above_32767_are_loaded()
     {
         var emp = Employee();
         int id = Math.Max(40000, Convert.ToInt32(Sql("select coalesce(max(EmployeeSelfOccupiedHousePropertyId), 0) from PRoll_EmployeeSelfOccupiedHouseProperty"))) + 1;
@@ -449,6 +449,13 @@ public class Part021Tests
         var json = Post(client, "EmployeeTDSExemption/EmployeeSelfOccupiedProperty", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() } }).Html;
         Assert.Contains("\"EmployeeSelfOccupiedHousePropertyId\":" + id, json);
         Assert.Contains("\"InterestPaidDuringYear\":180000", json);
+
+        id = Math.Max(40000, Convert.ToInt32(Sql("select coalesce(max(PreviousEmploymentIncomeId), 0) from PRoll_PreviousEmploymentIncomes"))) + 1;
+        Sql("set identity_insert PRoll_PreviousEmploymentIncomes on; insert into PRoll_PreviousEmploymentIncomes(PreviousEmploymentIncomeId, EmployeeId, FinancialYear, IncomeAfterExemption, " +
+            "ProfessionalTax, ProvidentFund, RawTax, SurCharge, EducationCess) values(@p0, @p1, @p2, 350000, 2500, 21600, 5000, 0, 200); set identity_insert PRoll_PreviousEmploymentIncomes off", id, emp.Id, Year);
+        json = Post(client, "EmployeeTDSExemption/EmployeePreviousEmployment", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", Year.ToString() } }).Html;
+        Assert.Contains("\"PreviousEmploymentIncomeId\":" + id, json);
+        Assert.Contains("\"IncomeAfterExemption\":350000", json);
     }
 
     [Fact]
