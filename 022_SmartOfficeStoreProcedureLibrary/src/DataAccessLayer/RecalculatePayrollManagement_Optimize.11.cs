@@ -250,7 +250,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 				//If income is less than 500000/700000 then donot give 4% cess and exemption amount is adusted from income tax
 				if (TotalTaxableIncome >= RebateMinTaxableAmount && TotalTaxableIncome <= RebateMaxTaxableAmount && IsPanAvailable == true)
 					TDS = TDS - RebateAmount;
-				else if (IsNewTaxRegime && CalculatedRawTax > AmountWithoutIncomeTax)//IsNewTaxRegime when true
+				else if (IsNewTaxRegime && AmountWithoutIncomeTax > 0 && CalculatedRawTax > AmountWithoutIncomeTax)//IsNewTaxRegime when true
 				{
 					RebateAmount = CalculatedRawTax - AmountWithoutIncomeTax;
 					TDS = CalculatedRawTax - RebateAmount;
