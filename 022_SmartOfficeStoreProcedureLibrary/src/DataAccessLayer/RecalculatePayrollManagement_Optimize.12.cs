@@ -76,11 +76,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     }
                     else if (tempFormulaId > 0)
                     {
-                        // A missing FromMonth or ToMonth becomes the first day of the year 3000.
+                        // A missing FromMonth becomes the first day of the year 3000. A missing
+                        // ToMonth becomes SalaryMonth when FromMonth is set, otherwise 3000-01-01.
                         // With both missing, the range covers that single date, so the
                         // present-days query and the month loops work on that one month.
                         string AFromMonth = dr["FromMonth"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(dr["FromMonth"]).ToString("yyyy-MM-dd");
-                        string ToMonth = dr["ToMonth"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(dr["ToMonth"]).ToString("yyyy-MM-dd");
+                        string ToMonth = dr["ToMonth"] == DBNull.Value ? (dr["FromMonth"] == DBNull.Value ? "3000-01-01" : SalaryMonth) : Convert.ToDateTime(dr["ToMonth"]).ToString("yyyy-MM-dd");
                         string Expression = dr["Expression"] == DBNull.Value ? "" : dr["Expression"].ToString();
 
                         decimal TotalPayDays;
