@@ -402,7 +402,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 DurationWorkedMins = DurationWorkedMins - TenPersent + 45;
                             else if (TenPersent > 45 && TenPersent <= 60)
                                 DurationWorkedMins = DurationWorkedMins - TenPersent + 60;
-                            TotalDurationWorkedHours = Convert.ToDecimal(DurationWorkedMins) / Convert.ToDecimal(60);
+                            TotalDurationWorkedHours = Convert.ToDecimal(DurationWorkedMins) / Convert.ToDecimal(60) + ActualMonthlyHoursWOH;
                         }
                         else if (RoundOff == "30")
                         {
@@ -412,7 +412,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 DurationWorkedMins = DurationWorkedMins - TenPersent + 30;
                             else if (TenPersent >= 45)
                                 DurationWorkedMins = DurationWorkedMins - TenPersent + 60;
-                            TotalDurationWorkedHours = Convert.ToDecimal(DurationWorkedMins) / Convert.ToDecimal(60);
+                            TotalDurationWorkedHours = Convert.ToDecimal(DurationWorkedMins) / Convert.ToDecimal(60) + ActualMonthlyHoursWOH;
                         }
                         else if (RoundOff == "60")
                         {
@@ -420,7 +420,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 DurationWorkedMins -= TenPersent;
                             else if (TenPersent > 30)
                                 DurationWorkedMins = DurationWorkedMins - TenPersent + 60;
-                            TotalDurationWorkedHours = Convert.ToDecimal(DurationWorkedMins) / Convert.ToDecimal(60);
+                            TotalDurationWorkedHours = Convert.ToDecimal(DurationWorkedMins) / Convert.ToDecimal(60) + ActualMonthlyHoursWOH;
                         }
                         writelog($"MonthlyHour Calculation TotalCompletePaidHours-{TotalDurationWorkedHours}");
                         if (AttSettingsRuleObj.KeepTotMonHrsToMaxMonHrs == 1 && TotalDurationWorkedHours > ActualMonthlyHours)
