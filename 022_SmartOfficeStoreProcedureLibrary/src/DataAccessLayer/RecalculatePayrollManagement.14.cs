@@ -66,7 +66,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 else if (FormulaId > 0)
                 {
                     string FromMonth = rAdditionalDeduction["FromMonth"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(rAdditionalDeduction["FromMonth"]).ToString("yyyy-MM-dd");
-                    string ToMonth = rAdditionalDeduction["ToMonth"] == DBNull.Value ? "3000-01-01" : Convert.ToDateTime(rAdditionalDeduction["ToMonth"]).ToString("yyyy-MM-dd");
+                    string ToMonth = rAdditionalDeduction["ToMonth"] == DBNull.Value ? (rAdditionalDeduction["FromMonth"] == DBNull.Value ? "3000-01-01" : SalaryMonth) : Convert.ToDateTime(rAdditionalDeduction["ToMonth"]).ToString("yyyy-MM-dd");
                     string Formula = rAdditionalDeduction["Expression"] == DBNull.Value ? "" : Convert.ToString(rAdditionalDeduction["Expression"]);
 
                     // Attendance totals of the salary month.
@@ -117,9 +117,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         }
                     }
 
-                    // An empty formula ends the whole method, as for additional earnings.
+                    // An empty formula skips only this deduction, as for additional earnings.
                     if (string.IsNullOrWhiteSpace(Formula))
-                        return;
+                        continue;
 
                     decimal Calcamt = 0;
                     if (Formula.Contains("Component{"))
