@@ -208,7 +208,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         SupplementaryEmployeePF += tmpSupplementaryEmployeePF;
                         if (IsPFNo && PFGroupId > 0)
                         {
-                            mySQLServStmt = "update PRoll_EmployeeArrearAmount   set EmployeePFGrossAmount=" + SuppEmployeePFAmount + ",EmployeePFAmount=" + tmpSupplementaryEmployeePF + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + tmpSalaryMonth.ToString("yyyy-MM-dd") + "#";
+                            mySQLServStmt = "update PRoll_EmployeeArrearAmount   set EmployeePFGrossAmount=" + SuppEmployeePFAmount + ",EmployeePFAmount=" + tmpSupplementaryEmployeePF + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + tmpSalaryMonth.ToString("yyyy-MM-dd") + "# and PayrollMonth=#" + SalaryMonth + "#";
                             SmartOfficePayroll_ExecuteNonQuery(mySQLServStmt, "");
                         }
                         else
@@ -245,8 +245,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         tmpSupplementaryEmployerPF = tmpSuppEmployeePFAmount * (EmployeerRemainingPercentage / 100);
                         if (IsZeroPension)
                         {
-                            tmpSupplementaryEmployerPensionFundPFAmount = 0;
                             tmpSupplementaryEmployerPF += tmpSupplementaryEmployerPensionFundPFAmount;
+                            tmpSupplementaryEmployerPensionFundPFAmount = 0;
                         }
                         decimal tmpPFEmployeerPensionFundAmount;
                         decimal TotalArrearPensionAmount = 0;
@@ -268,7 +268,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         SupplementaryEmployerPF += tmpSupplementaryEmployerPF;
                         if (IsPFNo && PFGroupId > 0)
                         {
-                            mySQLServStmt = " update PRoll_EmployeeArrearAmount   set EmployerPFGrossAmount= " + tmpSuppEmployeePFAmount + ",EmployerPFAmount=" + tmpSupplementaryEmployerPF + ",EmployerPensionFundAmount=" + tmpSupplementaryEmployerPensionFundPFAmount + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + tmpSalaryMonth.ToString("yyyy-MM-dd") + "#";
+                            mySQLServStmt = " update PRoll_EmployeeArrearAmount   set EmployerPFGrossAmount= " + tmpSuppEmployeePFAmount + ",EmployerPFAmount=" + tmpSupplementaryEmployerPF + ",EmployerPensionFundAmount=" + tmpSupplementaryEmployerPensionFundPFAmount + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + tmpSalaryMonth.ToString("yyyy-MM-dd") + "# and PayrollMonth=#" + SalaryMonth + "#";
                             SmartOfficePayroll_ExecuteNonQuery(mySQLServStmt, "");
                         }
                         else
@@ -297,7 +297,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         decimal tmpSupplementaryEmployerESIAmount = SuppEmployeeESIAmount * (ESIC_EmployeerPercentage / 100);
                         if (IsESINo && ESIGroupId > 0)
                         {
-                            mySQLServStmt = " update PRoll_EmployeeArrearAmount   set ESIGrossAmount= " + SuppEmployeeESIAmount + ",SuppEmployeeESIAmount=" + tmpSupplementaryEmployeeESIAmount + ",SuppEmployerESIAmount=" + tmpSupplementaryEmployerESIAmount + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + tmpSalaryMonth.ToString("yyyy-MM-dd") + "#";
+                            mySQLServStmt = " update PRoll_EmployeeArrearAmount   set ESIGrossAmount= " + SuppEmployeeESIAmount + ",SuppEmployeeESIAmount=" + tmpSupplementaryEmployeeESIAmount + ",SuppEmployerESIAmount=" + tmpSupplementaryEmployerESIAmount + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#" + tmpSalaryMonth.ToString("yyyy-MM-dd") + "# and PayrollMonth=#" + SalaryMonth + "#";
                             SmartOfficePayroll_ExecuteNonQuery(mySQLServStmt, "");
                         }
 
