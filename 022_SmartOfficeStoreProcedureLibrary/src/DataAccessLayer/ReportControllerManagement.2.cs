@@ -257,7 +257,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 empRow.PFNo = item["PFNo"].ToString();
                 empRow.Gender = item["Gender"].ToString();
                 empRow.DOJ = Convert.ToDateTime(item["DOJ"]).ToString("dd-MMM-yyyy");
-                empRow.DOL = Convert.ToDateTime(item["DOR"]).ToString("dd-MMM-yyyy");
+                empRow.DOL = item["DOR"] == DBNull.Value ? "" : Convert.ToDateTime(item["DOR"]).ToString("dd-MMM-yyyy");
                 empRow.DOB = Convert.ToDateTime(item["DOB"]).ToString("dd-MMM-yyyy");
                 empRow.MaritialStatus = item["MaritialStatus"].ToString();
                 empRow.Email = item["Email"].ToString();
