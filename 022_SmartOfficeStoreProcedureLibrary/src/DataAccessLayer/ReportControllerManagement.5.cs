@@ -105,7 +105,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string EmployeeId = drEmployee["EmployeeId"].ToString();
                 DateTime dtDOB = Convert.ToDateTime(drEmployee["DOB"]);
                 DateTime dtDateOfJoining = Convert.ToDateTime(drEmployee["DOJ"]);
-                DateTime dtDateOfRelieving = Convert.ToDateTime(drEmployee["DOR"]);
+                DateTime dtDateOfRelieving = drEmployee["DOR"] == DBNull.Value ? new DateTime(3000, 1, 1) : Convert.ToDateTime(drEmployee["DOR"]);
                 string strStatus = drEmployee["Status"].ToString();
 
                 // Joining details are filled only for employees marked Working who joined in the
@@ -396,7 +396,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string EmployeeId = drEmployee["EmployeeId"].ToString();
                 DateTime dtDOB = Convert.ToDateTime(drEmployee["DOB"]);
                 DateTime dtDateOfJoining = Convert.ToDateTime(drEmployee["DOJ"]);
-                DateTime dtDateOfRelieving = Convert.ToDateTime(drEmployee["DOR"]);
+                DateTime dtDateOfRelieving = drEmployee["DOR"] == DBNull.Value ? new DateTime(3000, 1, 1) : Convert.ToDateTime(drEmployee["DOR"]);
                 string strStatus = drEmployee["Status"].ToString();
 
                 if (strStatus == "Working" && dtDateOfJoining.Month == dtSalaryMonth.Month && dtDateOfJoining.Year == dtSalaryMonth.Year)
