@@ -450,7 +450,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     string CategoryId = dr_emplyee["CategoryId"].ToString();
                     string EmployeeSalaryStructureId = dr_emplyee["SalaryStructureId"].ToString();
                     string DOJ = Convert.ToDateTime(dr_emplyee["DOJ"]).ToString("dd-MMM-yyyy");
-                    string DOR = Convert.ToDateTime(dr_emplyee["DOR"]).ToString("dd-MMM-yyyy");
+                    string DOR = dr_emplyee["DOR"] == DBNull.Value ? "" : Convert.ToDateTime(dr_emplyee["DOR"]).ToString("dd-MMM-yyyy");
                     int eIndex = Convert.ToInt32(dr_emplyee["EmployeeId"]);
                     int cIndex = Convert.ToInt32(dr_emplyee["CompanyId"]);
                     int dIndex = Convert.ToInt32(dr_emplyee["DepartmentId"]);
