@@ -405,7 +405,7 @@ public class Reports_MultiWeekReport : System.Web.UI.Page
                     string EmployeeType = "";
                     // When the employment type id has no match, the type stays an empty string
                     // instead of failing.
-                    DataRow drEmploymentType = dtEmploymentType.Select("EmploymentTypeId=" + objEmployeeDetailsDataTable.Rows[0]["EmployementType"].ToString()).FirstOrDefault();
+                    DataRow drEmploymentType = string.IsNullOrEmpty(objEmployeeDetailsDataTable.Rows[0]["EmployementType"].ToString()) ? null : dtEmploymentType.Select("EmploymentTypeId=" + objEmployeeDetailsDataTable.Rows[0]["EmployementType"].ToString()).FirstOrDefault();
                     if(drEmploymentType!=null)
                     {
                         EmployeeType = drEmploymentType["EmploymentTypeName"].ToString();
