@@ -400,18 +400,18 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             if (DOR.Year == 3000)
                                 objWorkDurationRow.DOR = "";
                             string DesignationName = "";
-                            DataRow[] rowsDesignation = objDesignations.Select("DesignationId=" + objAttendanceLogsDataTableEmp.Rows[0]["Designation"].ToString());
+                            DataRow[] rowsDesignation = string.IsNullOrEmpty(objAttendanceLogsDataTableEmp.Rows[0]["Designation"].ToString()) ? new DataRow[0] : objDesignations.Select("DesignationId=" + objAttendanceLogsDataTableEmp.Rows[0]["Designation"].ToString());
                             if (rowsDesignation.FirstOrDefault() != null) DesignationName = rowsDesignation[0]["DesignationsName"].ToString();
                             string EmploymentType = "";
-                            DataRow[] rowsSelected = objEmploymentTypes.Select("EmploymentTypeId=" + objAttendanceLogsDataTableEmp.Rows[0]["EmployementType"].ToString());
+                            DataRow[] rowsSelected = string.IsNullOrEmpty(objAttendanceLogsDataTableEmp.Rows[0]["EmployementType"].ToString()) ? new DataRow[0] : objEmploymentTypes.Select("EmploymentTypeId=" + objAttendanceLogsDataTableEmp.Rows[0]["EmployementType"].ToString());
                             if (rowsSelected.FirstOrDefault() != null) EmploymentType = rowsSelected[0]["EmploymentTypeName"].ToString();
 
                             string GradeName = "";
-                            DataRow[] rowsSelectedGrade = objGrades.Select("GradeId=" + objAttendanceLogsDataTableEmp.Rows[0]["Grade"].ToString());
+                            DataRow[] rowsSelectedGrade = string.IsNullOrEmpty(objAttendanceLogsDataTableEmp.Rows[0]["Grade"].ToString()) ? new DataRow[0] : objGrades.Select("GradeId=" + objAttendanceLogsDataTableEmp.Rows[0]["Grade"].ToString());
                             if (rowsSelectedGrade.FirstOrDefault() != null) GradeName = rowsSelectedGrade[0]["GradeName"].ToString();
 
                             string TeamName = "";
-                            DataRow[] rowsSelectedTeam = objTeams.Select("TeamId=" + objAttendanceLogsDataTableEmp.Rows[0]["Team"].ToString());
+                            DataRow[] rowsSelectedTeam = string.IsNullOrEmpty(objAttendanceLogsDataTableEmp.Rows[0]["Team"].ToString()) ? new DataRow[0] : objTeams.Select("TeamId=" + objAttendanceLogsDataTableEmp.Rows[0]["Team"].ToString());
                             if (rowsSelectedTeam.FirstOrDefault() != null) TeamName = rowsSelectedTeam[0]["TeamName"].ToString();
 
                             objWorkDurationRow.EmployeeName = objAttendanceLogsDataTableEmp.Rows[0]["EmployeeName"].ToString();
