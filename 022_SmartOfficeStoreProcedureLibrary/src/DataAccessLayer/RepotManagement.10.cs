@@ -104,7 +104,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         IsESINo = dtEmployee.Rows[0]["IsESINo"] != DBNull.Value ? Convert.ToBoolean(dtEmployee.Rows[0]["IsESINo"]) : false;
                         IsPFNo = dtEmployee.Rows[0]["IsPFNo"] != DBNull.Value ? Convert.ToBoolean(dtEmployee.Rows[0]["IsPFNo"]) : false;
                         IsZeroPT = dtEmployee.Rows[0]["IsZeroPT"] != DBNull.Value ? Convert.ToBoolean(dtEmployee.Rows[0]["IsZeroPT"]) : false;
-                        EmployeeAge = CommonFunction.DateDiff_int(DateInterval.Year, DOB, DateTime.Now.Date);
+                        EmployeeAge = CommonFunction.DateDiff_int(DateInterval.Year, DOB, Convert.ToDateTime(SalaryMonthYear));
                         Designation = dtEmployee.Rows[0]["Designation"].ToString();
                         DepartmentSName = dtEmployee.Rows[0]["DepartmentSName"].ToString();
                         BranchAddress = dtEmployee.Rows[0]["CompanyAddress"].ToString();
