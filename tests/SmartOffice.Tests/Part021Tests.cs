@@ -497,6 +497,21 @@ public class Part021Tests
     }
 
     [Fact]
+    public void IT_projection_takes_the_tax_slab_of_the_age_in_that_financial_year()
+    {
+        int fy = Year - 10;   // 59 at the year's end (March fy+1), 68 today
+        var emp = Employee();
+        Sql("update Employees set DOB=@p1 where EmployeeId=@p0", emp.Id, new DateTime(fy + 1 - 59, 6, 15));
+        Sql("insert into PRoll_ITSlab(EffectiveFromFinancialYear, Gender, MinAge, MaxAge, DeductionPercentage) values(@p0, 'Male', 0, 59, 3.1111), (@p0, 'Male', 60, 200, 6.2222)", fy);
+        var client = SignedIn(emp.Login);
+        var form = client.Get("EmployeeITProjection/Index");
+        var page = Post(client, "EmployeeITProjection/EmployeeITProjectionClick", new Dictionary<string, string> { { "drp_FinancialYearList", fy.ToString() },
+            { "__RequestVerificationToken", form.Input("__RequestVerificationToken") } });
+        Assert.Contains("3.1111", page.Html);
+        Assert.DoesNotContain("6.2222", page.Html);
+    }
+
+    [Fact]
     public void IT_statement_is_downloaded_as_a_PDF_of_the_employees_declarations()
     {
         var emp = Employee();
