@@ -20,6 +20,7 @@ namespace SmartOfficeStoreProcedureLibrary
         public const string SQLDatabaseEndCode = "8405";
         public const string OracleDatabaseEndCode = "6281";
 
+        [ThreadStatic]
         public static OleDbConnection objOleDbConnection;//For Local & Web App
 
         public static string Cloud_ConnectionString_SQLClient = "";//For Cloud App
