@@ -352,7 +352,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (string.IsNullOrWhiteSpace(Address))
                     {
                         ServicePointManager.Expect100Continue = true;
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                         string stringResult = string.Format("https://api.olamaps.io/places/v1/reverse-geocode?latlng={0},{1}&api_key=YOUR_OLA_MAPS_API_KEY", objLiveEmployeeLocationData.lat, objLiveEmployeeLocationData.lng);
                         using (var WebClient = new WebClient())
