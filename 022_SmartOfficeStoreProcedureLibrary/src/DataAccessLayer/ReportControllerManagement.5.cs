@@ -129,9 +129,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     // always copies the EPF date, so the EPS check below can only fail when the
                     // EPF one does.
                     if (pc.DateOfJoiningEPF == "")
-                        pc.DateOfJoiningEPF = dtDateOfJoining.ToString("dd/MM/yyyy");
+                        pc.DateOfJoiningEPF = dtDateOfJoining.ToShortDateString();
                     else if (Convert.ToDateTime(pc.DateOfJoiningEPF) == DateTime.MinValue)
-                        pc.DateOfJoiningEPF = dtDateOfJoining.ToString("dd/MM/yyyy");
+                        pc.DateOfJoiningEPF = dtDateOfJoining.ToShortDateString();
 
                     pc.DateOfJoiningEPS = pc.DateOfJoiningEPF;
 
@@ -413,9 +413,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     IsSpecialcharExist = ContainsSpecialChars(pc.FatherHusbandName);
 
                     if (pc.DateOfJoiningEPF == "")
-                        pc.DateOfJoiningEPF = dtDateOfJoining.ToString("dd/MM/yyyy");
+                        pc.DateOfJoiningEPF = dtDateOfJoining.ToShortDateString();
                     else if (Convert.ToDateTime(pc.DateOfJoiningEPF) == DateTime.MinValue)
-                        pc.DateOfJoiningEPF = dtDateOfJoining.ToString("dd/MM/yyyy");
+                        pc.DateOfJoiningEPF = dtDateOfJoining.ToShortDateString();
 
                     pc.DateOfJoiningEPS = pc.DateOfJoiningEPF;
 
