@@ -303,10 +303,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     // 0.5 gives 500.
                     TotalEmployeeerPF = TotalPFGross * Convert.ToDecimal(AccNo2Percentage / 100);
                     TotalChargesEDLI = TotalEPSGross * Convert.ToDecimal(AccNo22Percentage / 100);
-                    // Account 21 has no minimum applied, unlike accounts 2 and 22. The
+                    // Account 21 is raised to its minimum like accounts 2 and 22. The
                     // AccNo21Amount values summed in the loop are replaced here by the rate-based
                     // figure.
                     TotalChargesPensionFund = TotalEPSGross * Convert.ToDecimal(AccNo21Percentage / 100);
+                    if (TotalChargesPensionFund < Convert.ToDecimal(AccNo21MinCharges))
+                        TotalChargesPensionFund = Convert.ToDecimal(AccNo21MinCharges);
                    if (TotalEmployeeerPF < Convert.ToDecimal(AccNo2MinCharges))
                         TotalEmployeeerPF = Convert.ToDecimal(AccNo2MinCharges);
                     if (TotalChargesEDLI < Convert.ToDecimal(AccNo22MinCharges))
