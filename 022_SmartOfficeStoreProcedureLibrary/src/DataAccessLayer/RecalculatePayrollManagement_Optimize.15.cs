@@ -49,7 +49,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
            
                 string ShiftId = dr["ShiftId"].ToString();
                 string CompleteShiftCode = "Select ShiftCode From Shifts where ShiftId=" + ShiftId;
-                string SearchString = SmartOfficePayroll_ExecuteScalarString(CompleteShiftCode, "");
+                string SearchString = ShiftId == "" ? "" : SmartOfficePayroll_ExecuteScalarString(CompleteShiftCode, "");
                 string DailyShihtDurationPresent = "ShiftDaily{" + SearchString + "}";
 
 
