@@ -303,8 +303,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             else
                 RemainingMonth = CommonFunction.DateDiff_int(DateInterval.Month, SalaryMonthDateTime, Convert.ToDateTime((FinancialYear + 1).ToString() + "-03-01"));
 
-            // Age is measured against today, not the salary month.
-            EmployeeAge = CommonFunction.DateDiff_int(DateInterval.Year, DOB, DateTime.Now.Date);
+            // Age is measured at the salary month.
+            EmployeeAge = CommonFunction.DateDiff_int(DateInterval.Year, DOB, SalaryMonthDateTime);
 
 
 
