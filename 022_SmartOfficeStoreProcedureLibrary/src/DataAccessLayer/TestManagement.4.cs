@@ -221,7 +221,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 MonthEmployeePFAmount = SupplPFAmount;
                                 SupplementaryEmployeePF = SupplementaryEmployeePF + SupplPFAmount;
                             }
-                            sql = "update PRoll_EmployeeArrearAmount   set EmployeePFGrossAmount=" + PFGross.ToString() + ",EmployeePFAmount=" + MonthEmployeePFAmount.ToString() + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#"+ ArrearFromDate.ToString("yyyy-MM-dd") + "#";
+                            sql = "update PRoll_EmployeeArrearAmount   set EmployeePFGrossAmount=" + PFGross.ToString() + ",EmployeePFAmount=" + MonthEmployeePFAmount.ToString() + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#"+ ArrearFromDate.ToString("yyyy-MM-dd") + "# and ArrearRefMonth=#"+ SalaryMonthThru.ToString("yyyy-MM-dd") + "#";
                             SmartOfficePayroll_ExecuteNonQuery(sql, "");
 
 
@@ -270,7 +270,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
 
-                            sql = " update PRoll_EmployeeArrearAmount   set EmployerPFGrossAmount= " + PFGrossTemp.ToString() + ",EmployerPFAmount=" + EmployeerPFAmount.ToString() + ",EmployerPensionFundAmount=" + PensionFundPFAmount.ToString() + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#"+ ArrearFromDate.ToString("yyyy-MM-dd") + "#";
+                            sql = " update PRoll_EmployeeArrearAmount   set EmployerPFGrossAmount= " + PFGrossTemp.ToString() + ",EmployerPFAmount=" + EmployeerPFAmount.ToString() + ",EmployerPensionFundAmount=" + PensionFundPFAmount.ToString() + "  where EmployeeId=" + EmployeeId + " and ArrearEarnedMonth=#"+ ArrearFromDate.ToString("yyyy-MM-dd") + "# and ArrearRefMonth=#"+ SalaryMonthThru.ToString("yyyy-MM-dd") + "#";
                                     SmartOfficePayroll_ExecuteNonQuery(sql, "");
 
                                     SupplementaryEmployerPensionFundPFAmount = SupplementaryEmployerPensionFundPFAmount + PensionFundPFAmount;
