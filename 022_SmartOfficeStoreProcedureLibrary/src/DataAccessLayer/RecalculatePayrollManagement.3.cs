@@ -978,14 +978,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
 
-                    // If there are several previous-employment rows, only the last one's values
-                    // are kept in these fields, while the income added above is summed over all
-                    // rows.
+                    // If there are several previous-employment rows, these fields add up their
+                    // values, as the income added above is summed over all rows.
                     foreach (DataRow rowInfo in objPRoll_PreviousEmploymentIncomes.Rows)
                     {
-                        TotalIncomePreviousEmployment = Convert.ToDecimal(rowInfo["IncomeAfterExemption"]);
-                        TotalPFPreviousEmployment = Convert.ToDecimal(rowInfo["ProvidentFund"]);
-                        TotalPTPreviousEmployment = Convert.ToDecimal(rowInfo["ProfessionalTax"]);
+                        TotalIncomePreviousEmployment += Convert.ToDecimal(rowInfo["IncomeAfterExemption"]);
+                        TotalPFPreviousEmployment += Convert.ToDecimal(rowInfo["ProvidentFund"]);
+                        TotalPTPreviousEmployment += Convert.ToDecimal(rowInfo["ProfessionalTax"]);
                     }
                     writelog("TotalannualwithPreviousEmployment from earned-" + TotalannualIncomeas.ToString());
                     decimal TotalFutureProjectionIncomeMonth = 0;
@@ -1159,12 +1158,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                     foreach (DataRow rowInfo in objPreviousEmploymentDataTable.Rows)
                     {
-                        PreviousEmploymentRawTax = Convert.ToDecimal(rowInfo["RawTax"]);
-                        PreviousEmploymentEducationCess = Convert.ToDecimal(rowInfo["EducationCess"]);
-                        PreviousEmploymentSurCharge = Convert.ToDecimal(rowInfo["SurCharge"]);
-                        ProvidentFund = Convert.ToDecimal(rowInfo["ProvidentFund"]);
-                        ProfessionalTax = Convert.ToDecimal(rowInfo["ProfessionalTax"]);
-                        PreviousIncomeTax = rowInfo["IncomeTax"] == DBNull.Value ? 0 : Convert.ToDecimal(rowInfo["IncomeTax"]);
+                        PreviousEmploymentRawTax += Convert.ToDecimal(rowInfo["RawTax"]);
+                        PreviousEmploymentEducationCess += Convert.ToDecimal(rowInfo["EducationCess"]);
+                        PreviousEmploymentSurCharge += Convert.ToDecimal(rowInfo["SurCharge"]);
+                        ProvidentFund += Convert.ToDecimal(rowInfo["ProvidentFund"]);
+                        ProfessionalTax += Convert.ToDecimal(rowInfo["ProfessionalTax"]);
+                        PreviousIncomeTax += rowInfo["IncomeTax"] == DBNull.Value ? 0 : Convert.ToDecimal(rowInfo["IncomeTax"]);
                     }
 
                     decimal TotalPTDeductionBefore = 0;
@@ -1173,7 +1172,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     TotalPTDeductionBefore = SmartOfficePayroll_ExecuteScalarDecimal(" select SUM(PTAmount) from PRoll_ActualEmployeePF_ESI_PT_Deductions  where SalaryMonthYear>= #" + FinancialYearBeginMonthCheck + "# and  SalaryMonthYear<=#" + SalaryMonth + "# and EmployeeId=" + EmployeeId, "");
                     writelog("PTDeductedAsof-" + TotalPTDeductionBefore.ToString());
                     writelog("Current Month PT-" + ProfessionalTax.ToString());
-                    // ProfessionalTax holds the value from the last previous-employment row, or
+                    // ProfessionalTax holds the total of the previous-employment rows, or
                     // whatever was set before if there is no such row. It is added to the PT
                     // deducted this year so far.
                     TotalPTDeductionBefore = TotalPTDeductionBefore + ProfessionalTax;
