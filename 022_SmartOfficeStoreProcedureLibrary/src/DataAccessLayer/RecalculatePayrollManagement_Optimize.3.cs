@@ -419,7 +419,15 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             query = string.Format("select * from PRoll_PreviousEmploymentIncomes where {0}  and FinancialYear={1}", empInClause, FinancialYear);
             DataTable dt_Master_PreviousEmploymentIncomes = objDGBLL.getDataGridRecordsWithSQL(query, CloudAccountName);
-            Master_PreviousEmploymentIncomesDictionary = dt_Master_PreviousEmploymentIncomes.AsEnumerable().ToDictionary(r => r.Field<int>("EmployeeId"), r => r);
+            // Several previous employers in the year: the amounts of the later rows are added to the first.
+            Master_PreviousEmploymentIncomesDictionary = dt_Master_PreviousEmploymentIncomes.AsEnumerable().GroupBy(r => r.Field<int>("EmployeeId")).ToDictionary(g => g.Key, g =>
+            {
+                foreach (DataRow r in g.Skip(1))
+                    foreach (string c in new[] { "IncomeAfterExemption", "ProvidentFund", "ProfessionalTax", "RawTax", "EducationCess", "SurCharge", "IncomeTax" })
+                        if (r[c] != DBNull.Value)
+                            g.First()[c] = (g.First()[c] == DBNull.Value ? 0 : Convert.ToDecimal(g.First()[c])) + Convert.ToDecimal(r[c]);
+                return g.First();
+            });
             #endregion
 
             #region Master_OtherIncomeDetails
