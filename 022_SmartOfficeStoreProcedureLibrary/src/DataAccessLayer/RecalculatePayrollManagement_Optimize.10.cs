@@ -70,7 +70,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             }
                             if (IsArrearIncluded)
                             {
-                                DataRow[] ArrearBasicDr = PRoll_EmployeeArrearEarningSalaryAsOfDataTable.Select("TDSExemptionReferenceId=3 and ArrearEarnedMonth='" + SMonth.ToString() + "'");
+                                DataRow[] ArrearBasicDr = PRoll_EmployeeArrearEarningSalaryAsOfDataTable.Select("TDSExemptionReferenceId=3 and ArrearEarnedMonth='" + SMonth.ToString("yyyy-MM-dd") + "'");
                                 foreach (var dr in ArrearBasicDr)
                                 {
                                     ArrearAmount += Convert.ToDecimal(dr["ArrearAmount"]);
@@ -142,7 +142,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             }
                             if (IsArrearIncluded)
                             {
-                                DataRow[] ArrearBasicDr = PRoll_EmployeeArrearEarningSalaryAsOfDataTable.Select("TDSExemptionReferenceId in(2,12) and ArrearEarnedMonth='" + SMonth.ToString() + "'");
+                                DataRow[] ArrearBasicDr = PRoll_EmployeeArrearEarningSalaryAsOfDataTable.Select("TDSExemptionReferenceId in(2,12) and ArrearEarnedMonth='" + SMonth.ToString("yyyy-MM-dd") + "'");
                                 foreach (var dr in ArrearBasicDr)
                                 {
                                     BArrear += Convert.ToDecimal(dr["ArrearAmount"]);
@@ -431,9 +431,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             {
                                 TotalPARSrCitizen = LimitPAR50;
                             }
-                            // A regular total above zero wins over the senior total, so only one
-                            // of the two counts for self and only one for parents.
-                            if (TotalIND > 0)
+                            // Only one of the regular and senior totals counts for self and only
+                            // one for parents: for self of 60 or over the larger total wins,
+                            // otherwise a regular total above zero wins.
+                            if (EmployeeAge >= 60 && TotalINDSrCitizen > TotalIND)
+                                TotalIND = 0;
+                            else if (TotalIND > 0)
                                 TotalINDSrCitizen = 0;
                             if (TotalPAR > 0)
                                 TotalPARSrCitizen = 0;
