@@ -507,13 +507,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         if (RoundOffToNearest == "15")
                         {
                             // The 15-minute rule follows these exact bands. For example, a
-                            // remainder of 40 gives +30 minutes and a remainder of 50 gives +60.
+                            // remainder of 40 gives +45 minutes and a remainder of 50 gives +60.
                             if (remainder <= 15)
                                 TotalDurationWorkMins -= remainder;
                             else if (remainder > 15 && remainder <= 30)
                                 TotalDurationWorkMins = TotalDurationWorkMins - remainder + 30;
                             else if (remainder > 30 && remainder <= 45)
-                                TotalDurationWorkMins = TotalDurationWorkMins - remainder + 30;
+                                TotalDurationWorkMins = TotalDurationWorkMins - remainder + 45;
                             else if (remainder > 45 && remainder <= 60)
                                 TotalDurationWorkMins = TotalDurationWorkMins - remainder + 60;
                             TotalDurationWorkedHours = Convert.ToDecimal(TotalDurationWorkMins) / Convert.ToDecimal(60) + TotalWOHODurationHours;
