@@ -143,7 +143,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     string LastModifiedBy = dr1["LastModifiedBy"] == DBNull.Value ? "" : dr1["LastModifiedBy"].ToString();
                                     string Remarks = dr1["Remarks"] == DBNull.Value ? "" : dr1["Remarks"].ToString();
                                     sql_command = new StringBuilder().Append("Insert into PRoll_FBPMonthlyPaidProofDetails(EmployeeId,SalaryHeadId,PaidInMonth,SubmittedProffAmount,IsApproved,LastModifiedDate,LastModifiedBy,Remarks,InvoiceNumber,InvoiceDate) select ")
-                                        .Append(EmployeeId).Append(",").Append(FBPSalaryHeadId).Append(",'").Append(SalaryMonth).Append("',").Append(SubmittedProffAmount).Append(",1,#").Append(LastModifiedDate).Append("#,'").Append(LastModifiedBy).Append("','").Append(Remarks).Append("','").Append(INVOICENUMBER).Append("','").Append(INVOICEDATE).Append("'").ToString();
+                                        .Append(EmployeeId).Append(",").Append(FBPSalaryHeadId).Append(",'").Append(SalaryMonth).Append("',").Append(SubmittedProffAmount).Append(",1,#").Append(LastModifiedDate).Append("#,'").Append(LastModifiedBy.Replace("'", "''")).Append("','").Append(Remarks.Replace("'", "''")).Append("','").Append(INVOICENUMBER.Replace("'", "''")).Append("','").Append(INVOICEDATE).Append("'").ToString();
                                     SmartOfficePayroll_ExecuteNonQuery(sql_command, "");
                                 }
                             }
