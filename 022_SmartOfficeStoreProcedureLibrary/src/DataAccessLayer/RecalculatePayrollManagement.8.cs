@@ -267,9 +267,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             TotalExemptionAmount += objtmpExemptionTDSRow["DeductibleAmount"] == DBNull.Value ? 0m : Convert.ToDecimal(objtmpExemptionTDSRow["DeductibleAmount"]);
 
 
-                        // The category total is capped by the master limit; MaxExemptionLimit must
-                        // parse as a decimal or Convert throws.
-                        if (TotalExemptionAmount > Convert.ToDecimal(MaxExemptionLimit))
+                        // The category total is capped by the master limit, if it has one.
+                        if (MaxExemptionLimit != "" && TotalExemptionAmount > Convert.ToDecimal(MaxExemptionLimit))
                         {
                             writelog(ExemptionCategory + " - Qualify Limit " + TotalExemptionAmount + " - MaxExemptionLimit " + MaxExemptionLimit);
                             TotalExemptionAmount = Convert.ToDecimal(MaxExemptionLimit);
