@@ -172,7 +172,7 @@ public partial class ReportTests
         }
     }
 
-    /// <summary>The recalculation over a day with an approved out-door entry (issue 31.2).</summary>
+    /// <summary>The recalculation over a day with an approved out-door entry.</summary>
     [Fact]
     public void The_recalculation_works_out_a_day_with_an_approved_out_door_entry()
     {

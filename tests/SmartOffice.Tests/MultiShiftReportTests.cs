@@ -9,7 +9,7 @@ using eTimeMate_Library.Data_Access_Layler;
 using Xunit;
 using static Part004BTests;
 
-// Issue 11, the multi-shift reports of parts 007 and 010: an employee who works a morning (09:00-13:00)
+// The multi-shift reports of parts 007 and 010: an employee who works a morning (09:00-13:00)
 // and an afternoon (14:00-18:00) multi shift punches at a device of the test; each report page
 // recalculates the day (CalculateAttendance_MultiShift) and hands its rows to the report viewer.
 [Collection("site")]

@@ -12,7 +12,7 @@ using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
-// Issue 7, parts 003 and 012: each job through the started site, signed in behind the licence
+// Parts 003 and 012: each job through the started site, signed in behind the licence
 // check, on rows made for the try.
 [Collection("site")]
 public class Part003And012Tests

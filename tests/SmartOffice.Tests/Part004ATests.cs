@@ -8,7 +8,7 @@ using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
-// Issue 8, part 004 (files A-E): each job through the started site, signed in behind the licence
+// Part 004 (files A-E): each job through the started site, signed in behind the licence
 // check, on rows made for the try. Browser and Page are Part004BTests' own.
 [Collection("site")]
 public class Part004ATests

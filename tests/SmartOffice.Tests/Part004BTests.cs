@@ -13,7 +13,7 @@ using System.Web;
 using ClosedXML.Excel;
 using Xunit;
 
-// Issue 8, part 004 (files F-Z and the subfolders): each job through the started site, signed in
+// Part 004 (files F-Z and the subfolders): each job through the started site, signed in
 // behind the licence check, on rows made for the try.
 [Collection("site")]
 public class Part004BTests

@@ -10,7 +10,7 @@ using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
-// Issue 9, part 005: each job through the started site, signed in behind the licence check, on
+// Part 005: each job through the started site, signed in behind the licence check, on
 // rows made for the try.
 [Collection("site")]
 public class Part005Tests

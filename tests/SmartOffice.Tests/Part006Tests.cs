@@ -7,7 +7,7 @@ using System.Web;
 using Xunit;
 using static Part004BTests;
 
-// Issue 10, part 006: each job through the started site, signed in behind the licence check, on
+// Part 006: each job through the started site, signed in behind the licence check, on
 // rows made for the try (browser helpers of Part004BTests).
 [Collection("site")]
 public class Part006Tests

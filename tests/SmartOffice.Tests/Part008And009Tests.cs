@@ -12,7 +12,7 @@ using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
-// Issue 12, parts 008 and 009: each job through the started site, signed in behind the licence
+// Parts 008 and 009: each job through the started site, signed in behind the licence
 // check, on rows made for the try.
 [Collection("site")]
 public class Part008And009Tests

@@ -9,7 +9,7 @@ using static Part004BTests;
 using Browser = Part004BTests.Browser;
 using Page = Part004BTests.Page;
 
-// Issue 13: 014's AddEditShiftRoster, the HRMS pages of 015 and 016's leave balance import/export
+// 014's AddEditShiftRoster, the HRMS pages of 015 and 016's leave balance import/export
 // and photo registration, through the started site, signed in behind the licence check, on rows
 // made for the try.
 [Collection("site")]

@@ -11,7 +11,7 @@ using System.Web.SessionState;
 using Xunit;
 using static Part004BTests;
 
-// Issue 16, part 021 (the employee self-service MVC controllers): each job through the started
+// Part 021 (the employee self-service MVC controllers): each job through the started
 // site for employees made for the try, signed in behind the licence check (ESSSignIn.ashx below).
 [Collection("site")]
 public class Part021Tests
@@ -623,7 +623,7 @@ public class Part021Tests
     }
 
     /// <summary>A present day calculated from punches (the menu's recalculation page, for a department of the employee's own) is
-    /// overridden to a half day from the team requests list's Att Override row; no page files the request: its row is written (issue 26.2).</summary>
+    /// overridden to a half day from the team requests list's Att Override row; no page files the request: its row is written.</summary>
     [Fact]
     public void Manager_overrides_a_calculated_day_from_the_team_requests()
     {

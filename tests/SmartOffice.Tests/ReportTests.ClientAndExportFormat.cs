@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 11, part 010's client-customised daily report and attendance-log export format: each job
+// Part 010's client-customised daily report and attendance-log export format: each job
 // through the started site, signed in behind the licence check, on rows made for the try (ReportTests' helpers).
 public partial class ReportTests
 {

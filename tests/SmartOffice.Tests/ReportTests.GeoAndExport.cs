@@ -5,7 +5,7 @@ using System.Web;
 using Xunit;
 using static Part004BTests;
 
-// Issue 11, part 010's geo-distance and branch/zone reports and 007's device-log export: each job on
+// Part 010's geo-distance and branch/zone reports and 007's device-log export: each job on
 // the started site, on punches and rows made for the try (ReportTests' helpers).
 public partial class ReportTests
 {

@@ -8,7 +8,7 @@ using System.Web;
 using Xunit;
 using static Part004BTests;
 
-// Issue 20: jobs that tripped on db/schema.sql's columns and on the web root's folders, on a fresh
+// Jobs that tripped on db/schema.sql's columns and on the web root's folders, on a fresh
 // database, through the started site.
 [Collection("site")]
 public class SchemaColumnsTests : IDisposable

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static Part004BTests;
 
-// Issue 20: the seed rows of db/schema.sql, read by the pages as a fresh database holds them (no test fills them first).
+// The seed rows of db/schema.sql, read by the pages as a fresh database holds them (no test fills them first).
 [Collection("site")]
 public class SeedRowsTests
 {

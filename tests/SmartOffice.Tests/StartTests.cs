@@ -10,7 +10,7 @@ using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 using Xunit;
 
-// Issue 4: the login page, the main shell, LogOff and ChangePassword, through the started site.
+// The login page, the main shell, LogOff and ChangePassword, through the started site.
 [Collection("site")]
 public class StartTests
 {
