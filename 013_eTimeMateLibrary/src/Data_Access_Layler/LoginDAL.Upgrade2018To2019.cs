@@ -123,7 +123,6 @@ namespace eTimeMate_Library.Data_Access_Layler
                     sQuery = "alter table DEVICES ADD IsUploadVisitor int";
                     eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
 
-                    //Adding issue fix
                     sQuery = "alter table LeaveTypes ADD IsCheckProratedTillNexyYear int";
                     eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
                     // ExecuteScalarInt returning 0 is treated as "no row found", so the insert

@@ -177,7 +177,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     SQL = "create table [dbo].[DeviceCommands_bck]([DeviceCommandId] [int] IDENTITY(1,1) NOT NULL,[Title] [varchar](255) NULL,[DeviceCommand] [ntext] NULL,[SerialNumber] [varchar](50) NULL,[Status] [varchar](50) NULL,[CreationDate] [varchar](50) NULL,[ExecutionDate] [varchar](50) NULL,[ReturnValue] [varchar](400) NULL, CONSTRAINT [DeviceCommands_bck_PK] PRIMARY KEY CLUSTERED ([DeviceCommandId] ASC)WITH (PAD_INDEX = OFF, STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON [PRIMARY]) ON [PRIMARY] TEXTIMAGE_ON [PRIMARY]";
                     eTime_ExecuteNonQueryWithTryCatch(SQL);
 
-                    #region EAS302 - Timesheet
+                    #region Timesheet
                     // The timesheet tables declare no foreign keys. ClientId, ProjectId,
                     // EmployeeId and the other ids are plain int columns, so no referential rule
                     // is enforced by the database.
