@@ -604,7 +604,7 @@ VALUES
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["RootAllAccountAppFolder"] != null)
                 {
-                    payslipsRootFolder = System.Configuration.ConfigurationManager.AppSettings["RootAllAccountAppFolder"].ToString() + "\\" + DBName + "\\EmployeesDocuments";
+                    payslipsRootFolder = System.Configuration.ConfigurationManager.AppSettings["RootAllAccountAppFolder"] + "\\" + DBName + "\\EmployeesDocuments";
                 }
             }
             if (!System.IO.Directory.Exists(payslipsRootFolder))

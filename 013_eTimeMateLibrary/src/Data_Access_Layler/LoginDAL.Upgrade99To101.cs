@@ -385,7 +385,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     for (DateTime dt = System.DateTime.Now.AddMonths(-5); dt <= DateTime.Now; dt = dt.AddMonths(1))
                     {
                         string TableName = "AttendanceLogs_" + dt.Month + "_" + dt.Year;
-                        strQuery = "alter table " + TableName.ToUpper().ToString() + " ADD (ACTUALHOURINTIME VARCHAR2(50),ACTUALHOUROUTTIME VARCHAR2(50),ACTUALHOURWORKED VARCHAR2(50))";
+                        strQuery = "alter table " + TableName.ToUpper() + " ADD (ACTUALHOURINTIME VARCHAR2(50),ACTUALHOUROUTTIME VARCHAR2(50),ACTUALHOURWORKED VARCHAR2(50))";
                         eTime_ExecuteNonQueryWithTryCatch(strQuery, "");
                     }
                 }
