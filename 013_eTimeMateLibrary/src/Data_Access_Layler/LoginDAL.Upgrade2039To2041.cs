@@ -257,8 +257,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                         Sqlstr = "alter table Categories add OTAppliedWithIn_Days int";
                         eTime_ExecuteNonQuery(Sqlstr, "");
                         Sqlstr = "select ODAppliedBeforeDays from MasterSettings";
-                        int GPAttReg = eTime_ExecuteScalarInt(Sqlstr, "");
-                        Sqlstr = "Update Categories set OTAppliedWithIn_Days=" + GPAttReg.ToString();
+                        int ODAppliedBeforeDays = eTime_ExecuteScalarInt(Sqlstr, "");
+                        Sqlstr = "Update Categories set OTAppliedWithIn_Days=" + ODAppliedBeforeDays.ToString();
                         eTime_ExecuteNonQuery(Sqlstr, "");
                     }
                     catch (Exception ex) { }
