@@ -106,8 +106,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     string errorMessage = "";
                     if (AuthenticateAD(objSystemUser.LoginName, objSystemUser.LoginPassword, out errorMessage))
                     {
-                        string imgstr = "select * from SystemUsers where LoginName ='" + (objSystemUser.LoginName ?? "").Replace("'", "''") + "'";
-                        if (IsWebApplication) dtSqlData = await eTime_ReturnDataTable_CloudAsync(imgstr, CloudAccountName).ConfigureAwait(false); else dtSqlData = eTime_ReturnDataTable(imgstr, CloudAccountName);
+                        string strUserSql = "select * from SystemUsers where LoginName ='" + (objSystemUser.LoginName ?? "").Replace("'", "''") + "'";
+                        if (IsWebApplication) dtSqlData = await eTime_ReturnDataTable_CloudAsync(strUserSql, CloudAccountName).ConfigureAwait(false); else dtSqlData = eTime_ReturnDataTable(strUserSql, CloudAccountName);
                     }
                 }
                 else
