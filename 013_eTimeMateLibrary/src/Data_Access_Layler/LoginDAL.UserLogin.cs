@@ -210,9 +210,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                         strSql = "SELECT UserPermissions.UserId,Permissions.PermissionId, Permissions.Permission FROM UserPermissions INNER JOIN Permissions ON UserPermissions.PermissionId = Permissions.PermissionId where UserId=" + objSystemUser.UserId;
                         if (IsWebApplication) dtSqlData = await eTime_ReturnDataTable_CloudAsync(strSql, CloudAccountName).ConfigureAwait(false); else dtSqlData = eTime_ReturnDataTable(strSql, CloudAccountName);
 
-                        foreach (DataRow drUserCompany in dtSqlData.Rows)
+                        foreach (DataRow drUserPermission in dtSqlData.Rows)
                         {
-                            objSystemUser.PermissionIds.Add(Convert.ToInt16(drUserCompany["PermissionId"]));
+                            objSystemUser.PermissionIds.Add(Convert.ToInt16(drUserPermission["PermissionId"]));
                         }
                         dtSqlData.Dispose();
                         strCompanyIds = null;
