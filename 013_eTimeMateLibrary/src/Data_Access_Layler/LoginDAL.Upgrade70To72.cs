@@ -79,24 +79,24 @@ namespace eTimeMate_Library.Data_Access_Layler
                         eTime_ExecuteNonQuery(strSql, "");
                         // AddMonths(-1) gives the previous month number and its year. In
                         // March 2019 this gives DeviceLogs_2_2019.
-                        var tableNameCurMonth = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
-                        strSql = "alter table " + tableNameCurMonth + " Add Lattitude text(50),Longitude text(50)";
+                        var tableNamePrevMonth = "DeviceLogs_" + DateTime.Now.AddMonths(-1).Month.ToString() + "_" + DateTime.Now.AddMonths(-1).Year.ToString();
+                        strSql = "alter table " + tableNamePrevMonth + " Add Lattitude text(50),Longitude text(50)";
                         eTime_ExecuteNonQuery(strSql, "");
 
                         // This UPDATE runs only if both ALTERs above succeeded. If the
                         // current-month table is missing, the first ALTER throws, and this and the
                         // rest of the block are skipped.
-                        strSql = "Update " + tableNameCurMonth + " set Lattitude='',Longitude=''";
+                        strSql = "Update " + tableNamePrevMonth + " set Lattitude='',Longitude=''";
                         eTime_ExecuteNonQuery(strSql, "");
 
                         // Adds the attendance-marking columns to the previous month's table.
                         // varchar(50) is written here where other Access steps use Text(n).
-                        strSql = "alter table " + tableNameCurMonth + " Add AttenndanceMarkingType varchar(50),AttMarkAndroidIMEINo varchar(50),ManagerRemarks varchar(200),LogRecordLocation varchar(50)";
+                        strSql = "alter table " + tableNamePrevMonth + " Add AttenndanceMarkingType varchar(50),AttMarkAndroidIMEINo varchar(50),ManagerRemarks varchar(200),LogRecordLocation varchar(50)";
                         eTime_ExecuteNonQuery(strSql, "");
 
                         // Existing rows are marked 'Biometric'. Rows from the other marking
                         // sources are expected to set this value themselves.
-                        strSql = "Update " + tableNameCurMonth + " set AttenndanceMarkingType='Biometric',AttMarkAndroidIMEINo='',ManagerRemarks='',LogRecordLocation='',Lattitude='',Longitude=''";
+                        strSql = "Update " + tableNamePrevMonth + " set AttenndanceMarkingType='Biometric',AttMarkAndroidIMEINo='',ManagerRemarks='',LogRecordLocation='',Lattitude='',Longitude=''";
                         eTime_ExecuteNonQuery(strSql, "");
                     }
                     catch { }
