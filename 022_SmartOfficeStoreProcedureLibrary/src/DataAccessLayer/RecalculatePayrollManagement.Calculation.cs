@@ -488,8 +488,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         // Expected hours are daily hours times calendar days, for example 8 × 30 =
                         // 240. If DailyHours is 0, the division at line 406 throws
                         // DivideByZeroException.
-                        TotalMonthlyHours = Convert.ToDecimal(DailyHours * Convert.ToDecimal(NoOfDays));
-                        TotalWOHODurationHours = Convert.ToDecimal(DailyHours * Convert.ToDecimal(TotalPayLeaveWeekOffHoliday));
+                        TotalMonthlyHours = DailyHours * NoOfDays;
+                        TotalWOHODurationHours = DailyHours * TotalPayLeaveWeekOffHoliday;
                         writelog("MonthlyHour Calculation NoOfDays-" + NoOfDays);
                         writelog("MonthlyHour Calculation TotalMonthlyHours-" + TotalMonthlyHours);
                         writelog("MonthlyHour Calculation TotalDurationWorkedHours-" + TotalDurationWorkedHours);

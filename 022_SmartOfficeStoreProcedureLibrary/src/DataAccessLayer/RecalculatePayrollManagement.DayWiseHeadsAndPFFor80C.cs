@@ -189,9 +189,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 decimal Amount = decimal.Zero;
                 if (CalcBasis == "PayDays")
-                    Amount = (Convert.ToDecimal(salaryHeadDailyAmt) / SalaryCalendayDays) * PayDays;
+                    Amount = (salaryHeadDailyAmt / SalaryCalendayDays) * PayDays;
                 else
-                    Amount = Convert.ToDecimal(salaryHeadDailyAmt);
+                    Amount = salaryHeadDailyAmt;
 
                 if (objSalaryHead.IsAllowNegativeValue == false && Amount < decimal.Zero)
                     Amount = decimal.Zero;
@@ -204,9 +204,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 decimal Amount = decimal.Zero;
                 if (CalcBasis == "PayDays")
-                    Amount = (Convert.ToDecimal(salaryHeadDailyAmt) / SalaryCalendayDays) * PayDays;
+                    Amount = (salaryHeadDailyAmt / SalaryCalendayDays) * PayDays;
                 else
-                    Amount = Convert.ToDecimal(salaryHeadDailyAmt);
+                    Amount = salaryHeadDailyAmt;
 
                 if (objSalaryHead.IsAllowNegativeValue == false && Amount < decimal.Zero)
                     Amount = decimal.Zero;
@@ -218,7 +218,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                  string str = "insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount,IsSalaryStop) select " +
                     Convert.ToInt32(EmployeeId).ToString() + ",'" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "'," + objSalaryHead.SalaryHeadId.ToString() + "," +
-                    Convert.ToDecimal(Amount).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + IsSalaryOnStop.ToString();
+                    Amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + IsSalaryOnStop.ToString();
                 SmartOfficePayroll_ExecuteNonQuery(str, "");
 
                 objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Rows.Add(new object[]

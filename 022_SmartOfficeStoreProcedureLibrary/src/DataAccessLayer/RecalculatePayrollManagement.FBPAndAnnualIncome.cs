@@ -80,7 +80,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     if (IsRoundFigureAmount_Earned)
                         objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Rows.Add(EmployeeId, SalaryMonth, SalaryHeadId, Convert.ToInt64(Math.Round(FBPCalculatedAmount, 2)), true, false);
                     else
-                        objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Rows.Add(EmployeeId, SalaryMonth, SalaryHeadId, Convert.ToDecimal(FBPCalculatedAmount), true, false);
+                        objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Rows.Add(EmployeeId, SalaryMonth, SalaryHeadId, FBPCalculatedAmount, true, false);
                     DataTable ApprovedProfList = SmartOfficePayroll_ReturnDataTable("select  *  from PRoll_FBPEmployeeProfSubmissionDetails where PaidInMonth = #" + SalaryMonth + "# and IsApproved=1 and EmployeeId=" + EmployeeId + " and SalaryHeadId=" + SalaryHeadId + "");
                     if (ApprovedProfList.Rows.Count > 0)
                     {

@@ -315,7 +315,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (IsCalculateTax)
                 {
                     CurrentMonthRawTax = (RawTaxToBeDeducted / RemainingMonth);
-                    CurrentMonthRawTax = (decimal)CurrentMonthRawTax + rawTaxOntwelvepercent2;
+                    CurrentMonthRawTax = CurrentMonthRawTax + rawTaxOntwelvepercent2;
 
                     _CurrentMonthTax = CurrentMonthRawTax;
 

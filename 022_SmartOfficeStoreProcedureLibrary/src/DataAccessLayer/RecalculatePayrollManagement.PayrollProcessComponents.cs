@@ -470,12 +470,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     decimal ActualPayrollProcessEarningAmount = 0;
                                     if (objSalaryStructureHeadDataRow["CalcBasis"].ToString() == "PayDays")
                                     {
-                                        ActualPayrollProcessEarningAmount = (Convert.ToDecimal(decPayrollProcessEarningAmount) / SalaryCalendayDays) * PayDays;
+                                        ActualPayrollProcessEarningAmount = (decPayrollProcessEarningAmount / SalaryCalendayDays) * PayDays;
                                         writelog("The formula is based on pay days and pays days is-" + PayDays.ToString());
                                     }
                                     else
                                     {
-                                        ActualPayrollProcessEarningAmount = Convert.ToDecimal(decPayrollProcessEarningAmount);
+                                        ActualPayrollProcessEarningAmount = decPayrollProcessEarningAmount;
                                         writelog("The formula is based on SalaryCalendayDays and SalaryCalendayDays is-" + SalaryCalendayDays.ToString());
                                     }
 
@@ -505,7 +505,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                     if (IsRoundFigureAmount_Earned)
                                         objProcessedCalOnPayrollProcess.Rows.Add(Convert.ToString(objSalaryStructureHeadDataRow["SalaryHeadId"]), Convert.ToInt64(Math.Round(Convert.ToDecimal(ActualPayrollProcessEarningAmount), 2)));
                                     else
-                                        objProcessedCalOnPayrollProcess.Rows.Add(Convert.ToString(objSalaryStructureHeadDataRow["SalaryHeadId"]), Convert.ToDecimal(ActualPayrollProcessEarningAmount));
+                                        objProcessedCalOnPayrollProcess.Rows.Add(Convert.ToString(objSalaryStructureHeadDataRow["SalaryHeadId"]), ActualPayrollProcessEarningAmount);
                                 }
                                 #endregion Pay Stop System
                             }

@@ -481,14 +481,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 decimal NPS80CCDPercentage = SmartOfficePayroll_ExecuteScalarDecimal(Query, "");
                 // The stored percentage is whole-number; 10 becomes 0.10, so 600000 allows 60000.
                 NPS80CCDPercentage = NPS80CCDPercentage / 100;
-                decimal TotalEligible80CCd2Amount = (TotalAmount * Convert.ToDecimal(NPS80CCDPercentage));
+                decimal TotalEligible80CCd2Amount = (TotalAmount * NPS80CCDPercentage);
                 // Government companies use their own percentage in place of the private one.
                 if (MasterCompanyType == "Government")
                 {
                     Query = "Select NPSGovermentPercentage from proll_NPS80CCDLimit where EffectiveFinancialYear=" + FinancialYear;
                     decimal NPSGovermentPercentage = SmartOfficePayroll_ExecuteScalarDecimal(Query, "");
                     NPSGovermentPercentage = NPSGovermentPercentage / 100;
-                    TotalEligible80CCd2Amount = TotalAmount * Convert.ToDecimal(NPSGovermentPercentage);
+                    TotalEligible80CCd2Amount = TotalAmount * NPSGovermentPercentage;
                 }
 
                 if (Total80CCD2DeductibleAmount > TotalEligible80CCd2Amount)

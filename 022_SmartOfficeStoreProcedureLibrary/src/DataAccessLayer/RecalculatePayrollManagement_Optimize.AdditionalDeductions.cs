@@ -198,7 +198,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // branch) only sees it when the PT deduction comes earlier in
                                 // rows.
                                 if (AdditionalDeductionId == PT_AdditionalDeductionId)
-                                    PTAmount = Convert.ToDecimal(Calcamt);
+                                    PTAmount = Calcamt;
 
                             }
                             else
@@ -426,7 +426,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // The PT deduction's total is kept in PTAmount for deductions that
                                 // are processed after it.
                                 if (AdditionalDeductionId == PT_AdditionalDeductionId)
-                                    PTAmount = Convert.ToDecimal(LICEmp);
+                                    PTAmount = LICEmp;
                             }
 
                     }

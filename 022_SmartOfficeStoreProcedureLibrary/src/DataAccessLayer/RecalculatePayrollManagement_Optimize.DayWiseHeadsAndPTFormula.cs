@@ -224,15 +224,15 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 //Overwrite the EmployeeTotalAmount with Paydays Amount
                 decimal EmployeeTotalAmount1 = 0;
                 if (CalcBasis == "PayDays")
-                    EmployeeTotalAmount1 = ((Convert.ToDecimal(EmployeeTotalAmount)) / SalaryCalendayDays) * PayDays;
+                    EmployeeTotalAmount1 = (EmployeeTotalAmount / SalaryCalendayDays) * PayDays;
                 else
-                    EmployeeTotalAmount1 = Convert.ToDecimal(EmployeeTotalAmount);
+                    EmployeeTotalAmount1 = EmployeeTotalAmount;
 
 
                 if (IsAllowNegativeValue == false && EmployeeTotalAmount1 < 0)
                     EmployeeTotalAmount1 = 0;
 
-                EmployeeActualDeductionSalaryHeadsDataTable.Rows.Add(Convert.ToInt32(EmployeeId), Convert.ToDateTime(SalaryMonth), SalaryHeadId, IsShowInTotalDeduction, EmployeeTotalAmount1);
+                EmployeeActualDeductionSalaryHeadsDataTable.Rows.Add(EmployeeId, Convert.ToDateTime(SalaryMonth), SalaryHeadId, IsShowInTotalDeduction, EmployeeTotalAmount1);
                 return EmployeeTotalAmount1;
             }
             else
@@ -240,9 +240,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 //Overwrite the EmployeeTotalAmount with Paydays Amount
                 decimal EmployeeTotalAmount1 = 0;
                 if (CalcBasis == "PayDays")
-                    EmployeeTotalAmount1 = ((Convert.ToDecimal(EmployeeTotalAmount)) / SalaryCalendayDays) * PayDays;
+                    EmployeeTotalAmount1 = (EmployeeTotalAmount / SalaryCalendayDays) * PayDays;
                 else
-                    EmployeeTotalAmount1 = Convert.ToDecimal(EmployeeTotalAmount);
+                    EmployeeTotalAmount1 = EmployeeTotalAmount;
 
 
                 if (IsAllowNegativeValue == false && EmployeeTotalAmount1 < 0)
@@ -253,7 +253,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 else
                     EmployeeTotalAmount1 = Convert.ToDecimal(EmployeeTotalAmount1);
 
-                EmployeeTotalAmount1 = IsRoundFigureAmount_Earned ? CommonFunction.ConvertToLong(EmployeeTotalAmount1) : Convert.ToDecimal(EmployeeTotalAmount1);
+                EmployeeTotalAmount1 = IsRoundFigureAmount_Earned ? CommonFunction.ConvertToLong(EmployeeTotalAmount1) : EmployeeTotalAmount1;
 
                 InsertEmployeeActualEarningSalaryHeads(EmployeeId, SalaryHeadId, EmployeeTotalAmount1, SalaryMonth, IsOpenComponent, TDSExemptionReferenceId);
 

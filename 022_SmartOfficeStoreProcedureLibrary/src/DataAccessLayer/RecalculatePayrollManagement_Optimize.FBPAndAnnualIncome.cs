@@ -129,7 +129,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             if (IsRoundFigureAmount_Earned)
                                 EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, FBPSalaryHeadId, SalaryHeadNameForEarning, Convert.ToInt64(Math.Round(FBPx, 2)), true, false);
                             else
-                                EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, FBPSalaryHeadId, SalaryHeadNameForEarning, Convert.ToDecimal(FBPx), true, false);
+                                EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, FBPSalaryHeadId, SalaryHeadNameForEarning, FBPx, true, false);
 
                             var key = (EmployeeId, FBPSalaryHeadId);
                             if (Master_FBPEmployeeProfSubmissionDetailsDictionary.TryGetValue(key, out DataRow[] SubmitProofs))

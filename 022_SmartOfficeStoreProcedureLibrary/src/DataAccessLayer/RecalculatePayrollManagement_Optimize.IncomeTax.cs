@@ -41,14 +41,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 				queryTextBasicDAEarnedAmountTiilNow = "Select NPSPrivatePercentage from proll_NPS80CCDLimit where EffectiveFinancialYear=" + FinancialYear;
 				decimal NPSPrivatePercentage = SmartOfficePayroll_ExecuteScalarDecimal(queryTextBasicDAEarnedAmountTiilNow);
 				NPSPrivatePercentage = NPSPrivatePercentage / 100;
-				decimal TotalEligible80CCd2Amount = (TotalBasicDAAmountFinancialYearAmount * Convert.ToDecimal(NPSPrivatePercentage));
+				decimal TotalEligible80CCd2Amount = (TotalBasicDAAmountFinancialYearAmount * NPSPrivatePercentage);
 
 				if (MasterCompanyType == "Government")
 				{
 					queryTextBasicDAEarnedAmountTiilNow = "Select NPSGovermentPercentage from proll_NPS80CCDLimit where EffectiveFinancialYear=" + FinancialYear;
 					decimal NPSGovermentPercentage = SmartOfficePayroll_ExecuteScalarDecimal(queryTextBasicDAEarnedAmountTiilNow);
 					NPSGovermentPercentage = NPSGovermentPercentage / 100;
-					TotalEligible80CCd2Amount = (TotalBasicDAAmountFinancialYearAmount * Convert.ToDecimal(NPSGovermentPercentage));
+					TotalEligible80CCd2Amount = (TotalBasicDAAmountFinancialYearAmount * NPSGovermentPercentage);
 				}
 
 				if (lTotal80CCD2DeductibleAmount > TotalEligible80CCd2Amount)

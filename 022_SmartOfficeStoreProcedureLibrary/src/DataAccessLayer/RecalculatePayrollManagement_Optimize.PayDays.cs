@@ -373,12 +373,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                         decimal ActualMonthlyHours = 0;
                         decimal ActualMonthlyHoursWOH = 0;
-                        decimal TempSalaryCalendarDays = (decimal)SalaryCalendayDays;
+                        decimal TempSalaryCalendarDays = SalaryCalendayDays;
                         if (AttSettingsRuleObj.DailyHrsDuration > 0)
                             DailyHours = Convert.ToDecimal(AttSettingsRuleObj.DailyHrsDuration);
 
-                        ActualMonthlyHours = Convert.ToDecimal(DailyHours * Convert.ToDecimal(TempSalaryCalendarDays));
-                        ActualMonthlyHoursWOH = Convert.ToDecimal(DailyHours * Convert.ToDecimal(TotalPayLeaveWeekOffHoliday));
+                        ActualMonthlyHours = DailyHours * TempSalaryCalendarDays;
+                        ActualMonthlyHoursWOH = DailyHours * TotalPayLeaveWeekOffHoliday;
                         writelog($"MonthlyHour Calculation NoOfDays-{TempSalaryCalendarDays}");
                         writelog($"MonthlyHour Calculation TotalMonthlyHours-{ActualMonthlyHours}");
                         writelog($"MonthlyHour Calculation TotalDurationWorkedHours-{TotalDurationWorkedHours}");
@@ -527,10 +527,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             if (ShiftRotationMasterId > 0)
             {
                 SqlQuery = "select count(*) from ShiftRosterShifts   where ShiftId=1 and ShiftDate between #" + SalaryStartDate + "# and #" + SalaryEndDate + "# and ShiftDate<=#" + DOR.ToString("yyyy-MM-dd") + " 23:59# and ShiftRotationMasterId=" + ShiftRotationMasterId.ToString() + "";
-                ShiftRosterWeeklyOff = (int)SmartOfficePayroll_ExecuteScalarInt(SqlQuery, "");
+                ShiftRosterWeeklyOff = SmartOfficePayroll_ExecuteScalarInt(SqlQuery, "");
 
                 SqlQuery = "select count(*) from ShiftRosterShifts   where ShiftId=1 and ShiftDate between #" + SalaryStartDate + "# and #" + SalaryEndDate + "#  and ShiftRotationMasterId=" + ShiftRotationMasterId.ToString() + "";
-                ShiftRosterWeeklyOffSalaryCalendayDays = (int)SmartOfficePayroll_ExecuteScalarInt(SqlQuery, "");
+                ShiftRosterWeeklyOffSalaryCalendayDays = SmartOfficePayroll_ExecuteScalarInt(SqlQuery, "");
             }
             TotalHolidayGroupHolidayCount = 0;
             TotalHolidayGroupHolidayCountSalaryCalendar = 0;
@@ -672,7 +672,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 else
                 {
                     InsertCountQuery = "Insert into PRoll_EmployeeActualPresentDays(ActualSalaryCalendarDays,EmployeeId,SalaryMonthYear,SalaryPayDays,PresentDays,SalaryCalendarDays,AbsentDays,IsOverrideValue,TotalLOPLeaveCount,HourMins,TotalPaidLeaveTaken,TotalLateByMins,TotalEarlyByMins,TotalNonPayDays,PenaltyDays,TotalPaidHolidaysCount,TotalWeekOffPresentCount,TotalWeekOffWithoutPresentCount,CLCount,SLCount,PLCount,OtherLeaveCount,TotalPaidHolidaysWithPresentCount,TotalPaidHolidaysWithoutPresentCount,TotalOTMins,TotalOTDays,ActualPayDays,CoffCount,RHOCount,Duration,TotalDuration,PLBalance,CLBalance,SLBalance,OtherLeaveBalance,CoffBalance,RHOBalance,GrossSalary,CTC)" +
-                        " values(" + SalaryCalendarDays + "," + EmployeeId + ",#" + SalaryMonthYear + "#," + Convert.ToDecimal(DBPayDays) + "," + Convert.ToDecimal(TotalPresentCount) + "," + Convert.ToDecimal(SalaryCalendayDays) + "," + Convert.ToDecimal(TotalAbsentCount) + "," + (IsOverrideValue) + "," + Convert.ToDecimal(TotalLOPLeaveCount) + ",'" + HourMins + "','" + TotalLeaveCount + "','" + TotalLateByMins + "','" + TotalEarlyByMins + "','" + DOR_BeforeCurMonthPayPeriod + "','" + TotalPenaltyCount + "','" + TotalPaidHolidaysCount + "','" + TotalWeekOffPresentCount + "','" + TotalWeekOffWithoutPresentCount + "','" + CLCount + "','" + SLCount + "','" + PLCount + "','" + OtherLeaveCount + "','" + TotalPaidHolidaysWithPresentCount + "','" + TotalPaidHolidaysWithoutPresentCount + "'," + TotalOTCount + "," + TotalOTDays + "," + EmployeePresentDays + "," + CoffCount + "," + RHOCount + ",'" + Duration + "','" + TotalDuration + "'," + PLBalance + "," + CLBalance + "," + SLBalance + "," + OtherLeaveBalance + "," + CoffBalance + "," + RHOBalance + "," + GrossSalary + "," + CTC + ")";
+                        " values(" + SalaryCalendarDays + "," + EmployeeId + ",#" + SalaryMonthYear + "#," + DBPayDays + "," + TotalPresentCount + "," + SalaryCalendayDays + "," + TotalAbsentCount + "," + (IsOverrideValue) + "," + TotalLOPLeaveCount + ",'" + HourMins + "','" + TotalLeaveCount + "','" + TotalLateByMins + "','" + TotalEarlyByMins + "','" + DOR_BeforeCurMonthPayPeriod + "','" + TotalPenaltyCount + "','" + TotalPaidHolidaysCount + "','" + TotalWeekOffPresentCount + "','" + TotalWeekOffWithoutPresentCount + "','" + CLCount + "','" + SLCount + "','" + PLCount + "','" + OtherLeaveCount + "','" + TotalPaidHolidaysWithPresentCount + "','" + TotalPaidHolidaysWithoutPresentCount + "'," + TotalOTCount + "," + TotalOTDays + "," + EmployeePresentDays + "," + CoffCount + "," + RHOCount + ",'" + Duration + "','" + TotalDuration + "'," + PLBalance + "," + CLBalance + "," + SLBalance + "," + OtherLeaveBalance + "," + CoffBalance + "," + RHOBalance + "," + GrossSalary + "," + CTC + ")";
 
                     SmartOfficePayroll_ExecuteNonQuery(InsertCountQuery, "");
                 }

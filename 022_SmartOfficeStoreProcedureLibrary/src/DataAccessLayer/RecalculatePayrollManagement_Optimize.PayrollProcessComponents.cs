@@ -435,7 +435,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         if (calcBasis == "PayDays") deductionAmt = (eValue / SalaryCalendayDays) * PayDays; else deductionAmt = eValue;
                         // Negative results become 0 unless the head allows negative values.
                         if (!IsAllowNegativeValue && deductionAmt < 0) deductionAmt = 0;
-                        EmployeeActualDeductionSalaryHeadsDataTable.Rows.Add(Convert.ToInt32(EmployeeId), Convert.ToDateTime(SalaryMonth), SalaryHeadId, IsShowInTotalDeduction, deductionAmt);
+                        EmployeeActualDeductionSalaryHeadsDataTable.Rows.Add(EmployeeId, Convert.ToDateTime(SalaryMonth), SalaryHeadId, IsShowInTotalDeduction, deductionAmt);
                     }
                     else
                     {
@@ -453,7 +453,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         if (!IsAllowNegativeValue && eValue_new < 0) eValue_new = 0;
                         // When round figures are on, the value is changed before it is stored, so
                         // every output below receives the same rounded amount.
-                        eValue_new = IsRoundFigureAmount_Earned ? (decimal)CommonFunction.ConvertToLong(eValue_new) : Convert.ToDecimal(eValue_new);
+                        eValue_new = IsRoundFigureAmount_Earned ? (decimal)CommonFunction.ConvertToLong(eValue_new) : eValue_new;
                         InsertEmployeeActualEarningSalaryHeads(EmployeeId, SalaryHeadId, eValue_new, SalaryMonth, IsOpenComponent, TDSExemptionReferenceId);
                         // Closed components go into the all-component table. Open components only
                         // update their Earned token, so later heads read the new amount.
@@ -462,7 +462,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             if (IsRoundFigureAmount_Earned)
                                 EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, SalaryHeadId, SalaryHeadName, CommonFunction.ConvertToLong(eValue_new), true, false);
                             else
-                                EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, SalaryHeadId, SalaryHeadName, Convert.ToDecimal(eValue_new), true, false);
+                                EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, SalaryHeadId, SalaryHeadName, eValue_new, true, false);
                         }
                         else
                         {
@@ -472,9 +472,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         }
                         // Processed results are keyed by the head id as text.
                         if (IsRoundFigureAmount_Earned)
-                            objProcessedCalOnPayrollProcess.Rows.Add(Convert.ToString(dr["SalaryHeadId"]), Convert.ToInt64(Math.Round(Convert.ToDecimal(eValue_new), 2)));
+                            objProcessedCalOnPayrollProcess.Rows.Add(Convert.ToString(dr["SalaryHeadId"]), Convert.ToInt64(Math.Round(eValue_new, 2)));
                         else
-                            objProcessedCalOnPayrollProcess.Rows.Add(Convert.ToString(dr["SalaryHeadId"]), Convert.ToDecimal(eValue_new));
+                            objProcessedCalOnPayrollProcess.Rows.Add(Convert.ToString(dr["SalaryHeadId"]), eValue_new);
                     }
                 }
                 catch (Exception ex)
