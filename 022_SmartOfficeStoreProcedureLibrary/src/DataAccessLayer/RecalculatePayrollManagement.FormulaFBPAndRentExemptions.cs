@@ -270,17 +270,17 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
 				BasicLess40Annual = BasicLess40Annual + BasicLess40;
 
 																	//MIN
-				decimal Tosend = 0;
+				decimal MinOfHRAAndRent = 0;
 				decimal Minimum = 0;
 				if (TotalBasic > RentPaidLess10Basic)
-					Tosend = RentPaidLess10Basic;
+					MinOfHRAAndRent = RentPaidLess10Basic;
 				else
-					Tosend = TotalBasic;
+					MinOfHRAAndRent = TotalBasic;
 
-				if (Tosend > BasicLess40)
+				if (MinOfHRAAndRent > BasicLess40)
 					Minimum = BasicLess40;
 				else
-					Minimum = Tosend;
+					Minimum = MinOfHRAAndRent;
 				decimal Exemption = 0;
 				Exemption = Minimum;
 				if (Exemption < 0)
@@ -313,7 +313,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
 				DateTime StartDate = Convert.ToDateTime(FinalcialYearBeginMonth);
 				DateTime dtEndDate = Convert.ToDateTime(FinalcialYearEndMonth);
 				decimal TotalRentPaid = 0;
-				int IllogicalLimit = 5000;
+				int MonthlyLimit80GG = 5000;
 				decimal RentalRestrictionLimit = 0;
 				decimal TotalTaxableEarningAmount = 0;
 				decimal TotalTaxableActualEarningAmount = 0;
@@ -329,7 +329,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
 					TotalRentPaid = TotalRentPaid + RentPaid;
 
 					if (RentPaid > decimal.Zero) {
-						RentalRestrictionLimit = RentalRestrictionLimit + IllogicalLimit;
+						RentalRestrictionLimit = RentalRestrictionLimit + MonthlyLimit80GG;
 					}
 					if (StartDate <= SalaryMonthDateTime) {
 						DataRow[] objRows = objtmpPRoll_EmployeeActualEarningSalaryAsOf.Select("TDSExemptionReferenceId=3 and SalaryMonthYear='" + StartDate.ToString("yyyy-MM-dd") + "'");

@@ -83,7 +83,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         continue;
                     }
 
-                    decimal FBPx = 0;
+                    decimal FBPCalculatedAmount = 0;
                     decimal FBPDeclaredAmount = 0;
                     bool IsProfSubmission = CommonFunction.GetBool(dr, "IsProfSubmissionRequired", false);
                     bool IsAcceptDeclaration = CommonFunction.GetBool(dr, "IsAcceptDeclaration", false);
@@ -93,43 +93,43 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         var FBP = fbps.FirstOrDefault(r => r.Field<int>("SalaryHeadId") == FBPSalaryHeadId);
                         if (FBP != null)
                             FBPDeclaredAmount = FBP.Field<decimal>("FBPAmount");
-                        FBPx = FBPDeclaredAmount;
-                        decimal FBPa = FBPDeclaredAmount;
+                        FBPCalculatedAmount = FBPDeclaredAmount;
+                        decimal EligibleAmount = FBPDeclaredAmount;
                         DataRow FBPTheoriticalAmoutDatarow = EmployeeTheoriticalFixedEarningSalaryRateDetailsDataTable.Select("SalaryHeadId=" + FBPSalaryHeadId.ToString()).FirstOrDefault();
                         string SalaryHeadNameForEarning = "";
 
                         if (FBPTheoriticalAmoutDatarow != null)
                         {
-                            FBPa = Convert.ToDecimal(FBPTheoriticalAmoutDatarow["SalaryHeadAmount"]);
+                            EligibleAmount = Convert.ToDecimal(FBPTheoriticalAmoutDatarow["SalaryHeadAmount"]);
                             SalaryHeadNameForEarning = Convert.ToString(FBPTheoriticalAmoutDatarow["SalaryHeadName"]);
                         }
 
-                        FBPx = FBPa;
+                        FBPCalculatedAmount = EligibleAmount;
 
                         if (CalcBasis == "PayDays")
-                            FBPx = (FBPx / SalaryCalendayDays) * PayDays;
+                            FBPCalculatedAmount = (FBPCalculatedAmount / SalaryCalendayDays) * PayDays;
 
                         if (Master_EmployeeEarnedFBPMonthWiseAmountDictionary.TryGetValue((EmployeeId, FBPSalaryHeadId), out decimal val))
                         {
-                            if (FBPx != val)
+                            if (FBPCalculatedAmount != val)
                             {
-                                sql_command = string.Format(@"UPDATE PRoll_EmployeeEarnedFBPMonthWise SET FBPAmount = {0}  WHERE EmployeeId = {1}   AND SalaryHeadId = {2}  AND SalaryMonthYear = #{3}#", FBPx, EmployeeId, FBPSalaryHeadId, SalaryMonth);
+                                sql_command = string.Format(@"UPDATE PRoll_EmployeeEarnedFBPMonthWise SET FBPAmount = {0}  WHERE EmployeeId = {1}   AND SalaryHeadId = {2}  AND SalaryMonthYear = #{3}#", FBPCalculatedAmount, EmployeeId, FBPSalaryHeadId, SalaryMonth);
                                 SmartOfficePayroll_ExecuteNonQuery(sql_command, "");
                             }
                         }
                         else
                         {
                             sql_command = new StringBuilder("Insert into PRoll_EmployeeEarnedFBPMonthWise(EmployeeId,SalaryHeadId,SalaryMonthYear,FBPAmount) select ")
-                                .Append(EmployeeId).Append(",").Append(FBPSalaryHeadId).Append(",'").Append(SalaryMonth).Append("',").Append(Convert.ToInt64(FBPx)).ToString();
+                                .Append(EmployeeId).Append(",").Append(FBPSalaryHeadId).Append(",'").Append(SalaryMonth).Append("',").Append(Convert.ToInt64(FBPCalculatedAmount)).ToString();
                             SmartOfficePayroll_ExecuteNonQuery(sql_command, "");
                         }
 
                         if (!IsProfSubmission)
                         {
                             if (IsRoundFigureAmount_Earned)
-                                EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, FBPSalaryHeadId, SalaryHeadNameForEarning, Convert.ToInt64(Math.Round(FBPx, 2)), true, false);
+                                EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, FBPSalaryHeadId, SalaryHeadNameForEarning, Convert.ToInt64(Math.Round(FBPCalculatedAmount, 2)), true, false);
                             else
-                                EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, FBPSalaryHeadId, SalaryHeadNameForEarning, FBPx, true, false);
+                                EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Rows.Add(EmployeeId, SalaryMonth, FBPSalaryHeadId, SalaryHeadNameForEarning, FBPCalculatedAmount, true, false);
 
                             var key = (EmployeeId, FBPSalaryHeadId);
                             if (Master_FBPEmployeeProfSubmissionDetailsDictionary.TryGetValue(key, out DataRow[] SubmitProofs))

@@ -710,11 +710,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             if (!string.IsNullOrWhiteSpace(SalaryHeadsIds))
             {
                 SalaryHeadsIds = SalaryHeadsIds + "0";
-                var rg = EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Select("SalaryHeadId Not in (" + SalaryHeadsIds + ")");
-                if (rg.Length > 0)
+                var RowsWithoutOpenComponents = EmployeeActualEarningSalaryHeadsWithAllComponentDataTable.Select("SalaryHeadId Not in (" + SalaryHeadsIds + ")");
+                if (RowsWithoutOpenComponents.Length > 0)
                 {
                     EmployeeActualEarningSalaryHeadsWithAllComponentDataTable = new DataTable();
-                    EmployeeActualEarningSalaryHeadsWithAllComponentDataTable = rg.CopyToDataTable();
+                    EmployeeActualEarningSalaryHeadsWithAllComponentDataTable = RowsWithoutOpenComponents.CopyToDataTable();
                 }
             }
 

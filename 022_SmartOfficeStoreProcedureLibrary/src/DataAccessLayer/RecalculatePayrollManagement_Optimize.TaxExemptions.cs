@@ -165,21 +165,21 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         else
                             Basic40Per = TotalSalary * Convert.ToDecimal(0.5);
                         SumOfBasicCalc += Basic40Per;
-                        decimal item3 = 0; decimal item4 = 0;
+                        decimal MinOfHRAAndRent = 0; decimal Minimum = 0;
                         // The monthly exemption is the least of the HRA received, the rent over
                         // 10% of the base, and the percentage cap. For example, min(12000, 11000,
                         // 16000) = 11000.
                         if (ActualHRAReceived > HRAEligibleToExempt)
-                            item3 = HRAEligibleToExempt;
+                            MinOfHRAAndRent = HRAEligibleToExempt;
                         else
-                            item3 = ActualHRAReceived;
+                            MinOfHRAAndRent = ActualHRAReceived;
 
-                        if (item3 > Basic40Per)
-                            item4 = Basic40Per;
+                        if (MinOfHRAAndRent > Basic40Per)
+                            Minimum = Basic40Per;
                         else
-                            item4 = item3;
+                            Minimum = MinOfHRAAndRent;
 
-                        HRAExemptionPerMonth = item4;
+                        HRAExemptionPerMonth = Minimum;
                         if (HRAExemptionPerMonth < 0)
                             HRAExemptionPerMonth = 0;
                         // Convert.ToInt64 rounds each month to a whole amount with banker's
@@ -384,13 +384,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             // it. For example, 3000 + 4000 lowers the row with 3000 to 1000.
                             if (TotalAmountPrevOthers > 5000)
                             {
-                                decimal EXamountdedube = TotalAmountPrevOthers - 5000;
+                                decimal ExcessAmount = TotalAmountPrevOthers - 5000;
                                 foreach (DataRow Prevrow in Prevrows)
                                 {
                                     decimal DeclaredAmount = Prevrow["DeclaredAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(Prevrow["DeclaredAmount"]);
-                                    if(DeclaredAmount >= EXamountdedube)
+                                    if(DeclaredAmount >= ExcessAmount)
                                     {
-                                        Prevrow["ActualAmount"] = DeclaredAmount - EXamountdedube;
+                                        Prevrow["ActualAmount"] = DeclaredAmount - ExcessAmount;
                                         break;
                                     }
                                 }
@@ -533,14 +533,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     // A missing maximum means 999999, which acts as if there were no cap.
                     decimal Limit = drs["MaxExemptionLimit"] == DBNull.Value ? 999999 : Convert.ToDecimal(drs["MaxExemptionLimit"]);
                     decimal Per = drs["DeductionPercentage"] == DBNull.Value ? 0 : Convert.ToDecimal(drs["DeductionPercentage"]);
-                    decimal MaxEbep = drs["MaxExemptionOfGross"] == DBNull.Value ? 0 : Convert.ToDecimal(drs["MaxExemptionOfGross"]);
+                    decimal MaxExemptionOfGross = drs["MaxExemptionOfGross"] == DBNull.Value ? 0 : Convert.ToDecimal(drs["MaxExemptionOfGross"]);
                     string ExcelExemptionCategory = Convert.ToString(drs["ExemptionName"]);
                     int TDSExemptionId = Convert.ToInt16(drs["TDSExemptionId"]);
-                    if (MaxEbep > 0)
+                    if (MaxExemptionOfGross > 0)
                     {
                         // A percentage-of-income limit replaces the fixed limit. For example, 10%
                         // of 500000 gives 50000, and the 50% category halves that to 25000.
-                        Limit = ((TotalTaxableIncome) * MaxEbep) / 100;
+                        Limit = ((TotalTaxableIncome) * MaxExemptionOfGross) / 100;
                         if (ExcelExemptionCategory.Contains("50% deduction subject to 10% of adjusted gross total income"))
                             Limit = Limit / 2;
                     }
