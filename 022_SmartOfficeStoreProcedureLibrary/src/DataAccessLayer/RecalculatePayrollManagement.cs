@@ -538,10 +538,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             // The flag is copied into the field before processing so the rest of the run can read
             // it without it being passed along.
             IsShowPrint = IsShowLogPrint;
-            // This local hides the ReturnMessage field, so the field keeps whatever value it had
-            // and only the value returned by ProcessEmployeePayroll reaches the caller.
-            string ReturnMessage = ProcessEmployeePayroll(EmployeeId, SalaryMonth, IsShowPrint);
-            return ReturnMessage;
+            // The ReturnMessage field is not set here; it keeps whatever value it had and only
+            // the value returned by ProcessEmployeePayroll reaches the caller.
+            return ProcessEmployeePayroll(EmployeeId, SalaryMonth, IsShowPrint);
         }
     }
 }

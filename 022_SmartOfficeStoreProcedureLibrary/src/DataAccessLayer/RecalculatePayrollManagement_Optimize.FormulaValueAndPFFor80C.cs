@@ -151,9 +151,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             // NCalc as a parameter rather than a number.
             var temp = new NCalc.Expression(Expression);
             var Value = temp.Evaluate();
-            var FormulaValue = Convert.ToDecimal(Value);
 
-            return FormulaValue;
+            return Convert.ToDecimal(Value);
         }
         #endregion
 
