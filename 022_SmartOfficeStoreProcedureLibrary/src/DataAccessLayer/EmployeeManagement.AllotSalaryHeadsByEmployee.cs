@@ -204,7 +204,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         {
                             // With no matching row, CTC and Gross are both 0, so every CTC or
                             // Gross formula is evaluated over zero.
-                            objEmployeeGrossCTC.EmployeeId = Convert.ToInt32(EmployeeId);
+                            objEmployeeGrossCTC.EmployeeId = EmployeeId;
                             objEmployeeGrossCTC.CTC = 0;
                             objEmployeeGrossCTC.GrossSalary = 0;
                             objEmployeeGrossCTC.EffectiveFrom = EffectiveFrom;
@@ -332,7 +332,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                         // A NaN result, such as 0/0 evaluated as double, and any
                                         // result that does not convert to decimal are both stored
                                         // as 0.
-                                        if (strResult.ToString() == "NaN")
+                                        if (strResult == "NaN")
                                             strResult = "0";
                                         try
                                         {
@@ -370,7 +370,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         IEnumerable<dynamic> salaryHeadIds;
                         // Keeps heads whose validity covers the month, grouped by head with the
                         // latest ValidFrom first. rn = 1 then picks that latest row for each head.
-                        salaryHeadIds = (from g in objData.Where(obj => Convert.ToDateTime(EffectiveFrom) >= obj.ValidFrom && Convert.ToDateTime(EffectiveFrom) <= obj.ValidTo).OrderByDescending(x => x.ValidFrom).GroupBy(x => x.SalaryHeadId)
+                        salaryHeadIds = (from g in objData.Where(obj => EffectiveFrom >= obj.ValidFrom && EffectiveFrom <= obj.ValidTo).OrderByDescending(x => x.ValidFrom).GroupBy(x => x.SalaryHeadId)
                                          let count = g.Count()
                                          select new { g, count })
                             .SelectMany(t => t.g.Select(b => b)
@@ -436,7 +436,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 });
             }
             IEnumerable<dynamic> salaryHeadIds;
-            salaryHeadIds = (from g in objData.Where(obj => Convert.ToDateTime(EffectiveFrom) >= obj.ValidFrom && Convert.ToDateTime(EffectiveFrom) <= obj.ValidTo).OrderByDescending(x => x.ValidFrom).GroupBy(x => x.SalaryHeadId)
+            salaryHeadIds = (from g in objData.Where(obj => EffectiveFrom >= obj.ValidFrom && EffectiveFrom <= obj.ValidTo).OrderByDescending(x => x.ValidFrom).GroupBy(x => x.SalaryHeadId)
                              let count = g.Count()
                              select new { g, count })
                 .SelectMany(t => t.g.Select(b => b)
@@ -454,7 +454,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             }
 
             // Both lists can be empty when no deduction head is valid for the month.
-            AllotEmployeeTheoriticalFixedDeductionSalaryRateDetailsAssignSalaryHeadsCurrentMonthInsert(EmployeeId.ToString(), EffectiveFrom.ToString("yyyy-MM-dd"), strSalaryHeadId, strSalaryHeadAmount);
+            AllotEmployeeTheoriticalFixedDeductionSalaryRateDetailsAssignSalaryHeadsCurrentMonthInsert(EmployeeId, EffectiveFrom.ToString("yyyy-MM-dd"), strSalaryHeadId, strSalaryHeadAmount);
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         private void Min(string name, FunctionArgs functionArgs)
         {
             if (name != "Min") return;
-            double div1 = (double)10000000, div2 = (double)10000000, div3 = (double)10000000, div4 = (double)10000000, div5 = (double)10000000, div6 = (double)10000000;
+            double div1 = 10000000, div2 = 10000000, div3 = 10000000, div4 = 10000000, div5 = 10000000, div6 = 10000000;
             if (functionArgs.Parameters.Count() >= 1)
                 div1 = Convert.ToDouble(functionArgs.Parameters[0].Evaluate());
             if (functionArgs.Parameters.Count() >= 2)
@@ -296,7 +296,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         if (isDecimalFloor==true)
                             TotalGross = TotalGross + (decimal)Convert.ToInt64(amount);
                         else
-                        TotalGross = TotalGross + Convert.ToDecimal(amount);
+                        TotalGross = TotalGross + amount;
                     }
                 }
                 foreach (DataRow dr in pTGroupedSalaryRateDt.Rows)

@@ -152,7 +152,7 @@ public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : Dat
             {
 
                 var objJVManagement = new JVManagement(_tenantDbContext, objSessionSystemUser);
-                var objJVDetails = objJVManagement.GetJVDetailsBySalaryHeadId(Convert.ToInt32(Convert.ToInt32(salaryHead["SalaryHeadId"])));
+                var objJVDetails = objJVManagement.GetJVDetailsBySalaryHeadId(Convert.ToInt32(salaryHead["SalaryHeadId"]));
                 // Static deductions are shown on the payslip and counted in the total unless their
                 // flags say otherwise.
                 deductionLst.Add(new Deduction()
@@ -180,7 +180,7 @@ public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : Dat
             {
                 maxNum = maxNum + 1;
                 var objJVManagement = new JVManagement(_tenantDbContext, objSessionSystemUser);
-                var objJVDetails = objJVManagement.GetJVDetailsByAdditionalEarningId(Convert.ToInt32(Convert.ToInt32(empAdditionalEarning["AdditionalEarningId"])));
+                var objJVDetails = objJVManagement.GetJVDetailsByAdditionalEarningId(Convert.ToInt32(empAdditionalEarning["AdditionalEarningId"]));
                 // The additional earning's IsPaidInSalary value also decides its payslip flag.
                 earningLst.Add(new Earning()
                 {
@@ -204,7 +204,7 @@ public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : Dat
             foreach (DataRow empAdditionalDeduction in empActualAdditionalDeduction.Rows)
             {
                 var objJVManagement = new JVManagement(_tenantDbContext, objSessionSystemUser);
-                var objJVDetails = objJVManagement.GetJVDetailsByAdditionalDeductionId(Convert.ToInt32(Convert.ToInt32(empAdditionalDeduction["AdditionalDeductionId"])));
+                var objJVDetails = objJVManagement.GetJVDetailsByAdditionalDeductionId(Convert.ToInt32(empAdditionalDeduction["AdditionalDeductionId"]));
                 maxNum = maxNum + 1;
                 // Additional deductions, advances and loans always show on the payslip and count
                 // in the total deduction.
@@ -229,7 +229,7 @@ public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : Dat
             {
                 maxNum = maxNum + 1;
                 var objJVManagement = new JVManagement(_tenantDbContext, objSessionSystemUser);
-                var objJVDetails = objJVManagement.GetJVDetailsByAdvanceId(Convert.ToInt32(Convert.ToInt32(empAdvance["AdvanceId"])));
+                var objJVDetails = objJVManagement.GetJVDetailsByAdvanceId(Convert.ToInt32(empAdvance["AdvanceId"]));
                 deductionLst.Add(new Deduction()
                 {
                     JVCode = objJVDetails.JVCode,

@@ -859,10 +859,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 // stored advance name, spaces included, is used for the match.
                                 var storedAdvanceName = objEmployeeAdvancePaymentDetails_List.Select(p => p.AdvanceName).FirstOrDefault(n => n != null && n.Replace(" ", "") == AdvancePaymentName) ?? AdvancePaymentName;
                                 var sql = "select sum(AmountToRecover) from PRoll_EmployeeAdvancePaymentDetails inner join PRoll_Advance on PRoll_EmployeeAdvancePaymentDetails.AdvanceId=PRoll_Advance.AdvanceId where EmployeeId = " + EmployeeId + " and AdvanceName = '" + storedAdvanceName.Replace("'", "''") + "' and IsRecovered = 0";
-                                decimal balance = (decimal)(SmartOfficePayroll_ExecuteScalarDecimal(sql, CloudAccountName));
-                                dr_[AdvancePaymentName.ToString().Replace(" ", "")] = advanceAmountGiven;
-                                dr_[advanceAmountGivenName.ToString().Replace(" ", "")] = advanceAmountGivenLump;
-                                dr_[advanceAmountPendingName.ToString().Replace(" ", "")] = balance;
+                                decimal balance = SmartOfficePayroll_ExecuteScalarDecimal(sql, CloudAccountName);
+                                dr_[AdvancePaymentName.Replace(" ", "")] = advanceAmountGiven;
+                                dr_[advanceAmountGivenName.Replace(" ", "")] = advanceAmountGivenLump;
+                                dr_[advanceAmountPendingName.Replace(" ", "")] = balance;
                             }
                         }
                     }
