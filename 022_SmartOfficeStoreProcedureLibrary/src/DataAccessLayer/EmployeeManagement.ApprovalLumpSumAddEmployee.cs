@@ -240,14 +240,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             string SQL = "select EmployeeName from employeereportingmanagers " +
                           "inner join employees on employeereportingmanagers.ReportingManagerId=employees.EmployeeId " +
                           "where employeereportingmanagers.employeeid=" + EmployeeId + " and employees.Status='Working'";
-            string Manager = SmartOfficePayroll_ExecuteScalarString(SQL, "");
-            return Manager;
+            return SmartOfficePayroll_ExecuteScalarString(SQL, "");
         }
         public int GetApplicableFinancialYearSettingByEmployeeId(object EmployeeId)
         {
             string SQL = "select top 1 ApplicableFinancialYearSetting from Employees where EmployeeId=" + EmployeeId.ToString();
-            int ApplicabalFinancialYearSetting = SmartOfficePayroll_ExecuteScalarInt(SQL, "");
-            return ApplicabalFinancialYearSetting;
+            return SmartOfficePayroll_ExecuteScalarInt(SQL, "");
         }
         public DataTable GetEmployeeFinalClosingBalance(string EmployeeId)
         {
@@ -268,8 +266,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
           " where EmployeesLeavesBalance.employeeid=" + EmployeeId + " and  IsLeaveEncashment=1 " +
           " and leaveyear=" + FinancialYear;
 
-            DataTable dt = SmartOfficePayroll_FillDataTable(SQL, "");
-            return dt;
+            return SmartOfficePayroll_FillDataTable(SQL, "");
         }
         public void UpdateSalaryHeadLumpSum(string EmployeeIds, string ScreenName, string SalaryHeadIds, string SalaryMonthYear, string Amounts)
         {

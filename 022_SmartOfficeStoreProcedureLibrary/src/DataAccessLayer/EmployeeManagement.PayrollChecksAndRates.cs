@@ -72,8 +72,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public List<Employee> GetEmployeeswithGrossIncome(int SalaryStructureId)
         {
             DataTable dtemp = GetEmployeeswithGrossIncomeDataTable(SalaryStructureId);
-            List<Employee> employees = CommonFunction.ConvertDataTable<Employee>(dtemp);
-            return employees;
+            return CommonFunction.ConvertDataTable<Employee>(dtemp);
 
 
         }
@@ -164,9 +163,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public int GetReasonCodeByNameDetails(string Reason)
         {
             string query = "SELECT ReasonCode FROM   Proll_ZeroPayDaysESIReasonCodes WHERE  (Reason = '"+ Reason?.Replace("'", "''") + "')  ";
-            int dtresult = SmartOfficePayroll_ExecuteScalarInt(query, "");
-
-            return dtresult;
+            return SmartOfficePayroll_ExecuteScalarInt(query, "");
         }
 
         public List<EsiReasonCodes> GetZeroPayDaysESIReasonCode()
@@ -209,9 +206,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                     if (dtresult != null)
                     {
-                        string reasonid = Convert.ToString( dtresult["ReasonCode"]);
-
-                        dr["ReasonCode"] = reasonid;
+                        dr["ReasonCode"] = Convert.ToString(dtresult["ReasonCode"]);
 
                     }
 
@@ -252,8 +247,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         {//Proll_EmployeesZeroPayDaysESIReason
 
             string query = "select ReasonCode from Proll_EmployeesZeroPayDaysESIReason where EmployeeId=" + Convert.ToInt32(EmployeeId).ToString() + " and PayrollMonth=#"+Convert.ToDateTime(PayrollMonth).ToString("yyyy-MM-dd")+"#";
-            string reasoncode = SmartOfficePayroll_ExecuteScalarString(query, "");
-            return reasoncode;
+            return SmartOfficePayroll_ExecuteScalarString(query, "");
 
 
         }
@@ -307,8 +301,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public int GetTotalEmployeesCountBySalaryStructureId(int SalaryStructureId)
         {
             string SQLCommand = "Select count(*) from employees where RecordStatus=1 and SalaryStructureId=" + SalaryStructureId.ToString();
-            int iTotalEmployees = Convert.ToInt32(SmartOfficePayroll_ExecuteScalar(SQLCommand, ""));
-            return iTotalEmployees;
+            return Convert.ToInt32(SmartOfficePayroll_ExecuteScalar(SQLCommand, ""));
         }
         public string GetEmployeeIdsBySalaryStructureId(int SalaryStructureId)
         {
@@ -347,8 +340,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public int GetTotalEmployeesCountBySalaryMonth(string SalaryMonthYear,int SalaryStructureId)
         {//EmployeesGrossCTC
             string SQLCommand = "select count(*) from (SELECT distinct Employees.EmployeeId FROM  EmployeesGrossCTC INNER JOIN Employees ON EmployeesGrossCTC.EmployeeId = Employees.EmployeeId where RecordStatus=1 and SalaryStructureId=" + SalaryStructureId.ToString() + " and  #" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd HH:mm:ss") + "# >= EmployeesGrossCTC.EffectiveFrom) as a";
-            int iTotalEmployees = Convert.ToInt32(SmartOfficePayroll_ExecuteScalar(SQLCommand, ""));
-            return iTotalEmployees;
+            return Convert.ToInt32(SmartOfficePayroll_ExecuteScalar(SQLCommand, ""));
 
         }
         public int GetTotalEmployeeActualSalaryCountBySalaryMonth(string SalaryMonthYear, int SalaryStructureId)
@@ -356,8 +348,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             string SQLCommand = "select count(*) from (select distinct  PRoll_EmployeeActualEarningSalaryHeads.EmployeeId\r\n" +
                 "FROM PRoll_EmployeeActualEarningSalaryHeads INNER JOIN Employees ON PRoll_EmployeeActualEarningSalaryHeads.EmployeeId = Employees.EmployeeId\r\n" +
                 "where SalaryMonthYear=#" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd HH:mm:ss") + "# and RecordStatus=1 and SalaryStructureId=" + SalaryStructureId.ToString() + ") as a";
-            int iTotalEmployees = Convert.ToInt32(SmartOfficePayroll_ExecuteScalar(SQLCommand, ""));
-            return iTotalEmployees;
+            return Convert.ToInt32(SmartOfficePayroll_ExecuteScalar(SQLCommand, ""));
 
         }
        
@@ -545,8 +536,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             }
 
-            Tuple<List<EmployeeTheoriticalFixedSalaryRateDetails>, List<EmployeeGrossCTC>> resultTuple = Tuple.Create(result, empgrosslist);
-            return resultTuple;
+            return Tuple.Create(result, empgrosslist);
 
 
 

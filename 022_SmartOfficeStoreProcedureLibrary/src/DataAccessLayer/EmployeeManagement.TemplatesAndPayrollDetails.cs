@@ -326,9 +326,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
         public int GetEmployeeIdByEmployeeCode(string EmployeeCode)
         {
-            int EmployeeId = base.SmartOfficePayroll_ExecuteScalarInt("Select EmployeeId from employees where EmployeeCode='" + EscapePayrollSqlValue(EmployeeCode.Trim()) + "'","");
-
-            return EmployeeId;
+            return base.SmartOfficePayroll_ExecuteScalarInt("Select EmployeeId from employees where EmployeeCode='" + EscapePayrollSqlValue(EmployeeCode.Trim()) + "'","");
         }
 
         public void GetEmployeeIdsDepartmentIds(string filterExpression, ref string EmployeeIds, ref string DepartmentIds)

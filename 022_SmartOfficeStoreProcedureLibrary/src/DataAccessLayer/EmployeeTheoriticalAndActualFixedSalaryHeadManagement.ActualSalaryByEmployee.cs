@@ -464,8 +464,7 @@ public partial class EmployeeTheoriticalAndActualFixedSalaryHeadManagement : Dat
             }
             // Item1 holds the earnings and Item2 the deductions, each in the order the groups
             // above were added.
-            var objTUple=new Tuple<List<Earning>, List<Deduction>> (earningLst, deductionLst);
-            return objTUple;
+            return new Tuple<List<Earning>, List<Deduction>> (earningLst, deductionLst);
         }
         /// <summary>
         /// Groups approved FBP proofs for the given month by employee. An employee with no approved
