@@ -36,8 +36,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 
                 SQL = "select count(*) from " + MultiApproverTableName + " where " + FilterExpression;
-                int Atts = SmartOfficePayroll_ExecuteScalarInt(SQL, "");
-                if (Atts == 0)
+                int ApprovalRowCount = SmartOfficePayroll_ExecuteScalarInt(SQL, "");
+                if (ApprovalRowCount == 0)
                 {
                     SmartOfficePayroll_ExecuteNonQuery(InsertQuery, "");
                 }

@@ -203,7 +203,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         {
             string EmployeeIds = "";
             string strExpression = "select top 1 ESIC_CutOff   from PRoll_PF_ESICRates where #" + SalaryMonthYear + "#>=EffectiveFrom order by EffectiveFrom desc";
-            decimal ESICPercentage = SmartOfficePayroll_ExecuteScalarDecimal(strExpression, "");
+            decimal ESICCutOff = SmartOfficePayroll_ExecuteScalarDecimal(strExpression, "");
             strExpression = "select *  from PRoll_SalaryStructureHeads";
             DataTable dtSalaryStructureHeads = new DataTable();
             SmartOfficePayroll_FillDataTable(strExpression, "", dtSalaryStructureHeads, "");
@@ -218,12 +218,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 strExpression = "select * from Employees where SalaryStructureId=" + SalaryStructureId.ToString() + " and DOR>=#" + SalaryMonthYear + "#";
                 DataTable dtEmployee = new DataTable();
                 SmartOfficePayroll_FillDataTable(strExpression, "", dtEmployee, "");
-                foreach (DataRow dr23 in dtEmployee.Rows)
+                foreach (DataRow drEmployee in dtEmployee.Rows)
                 {
-                    bool ISESINo = dr23["ISESINo"] != DBNull.Value && Convert.ToBoolean(dr23["ISESINo"]);
+                    bool ISESINo = drEmployee["ISESINo"] != DBNull.Value && Convert.ToBoolean(drEmployee["ISESINo"]);
 
 
-                    strExpression = "SELECT     *  FROM    PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails   where EmployeeId=" + dr23["EmployeeId"].ToString() + " and SalaryMonthYear=#" + SalaryMonthYear + "#";
+                    strExpression = "SELECT     *  FROM    PRoll_EmployeeTheoriticalFixedEarningSalaryRateDetails   where EmployeeId=" + drEmployee["EmployeeId"].ToString() + " and SalaryMonthYear=#" + SalaryMonthYear + "#";
                     DataTable dtEmployeeEarningSalaryRateDetails = new DataTable();
                     SmartOfficePayroll_FillDataTable(strExpression, "", dtEmployeeEarningSalaryRateDetails, "");
                     decimal TotalGross = 0;
@@ -237,10 +237,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             TotalGross = TotalGross + SalaryHeadAmount;
                         }
                     }
-                    if (TotalGross > 0 && TotalGross <= ESICPercentage && IsLessThan && ISESINo == false)
-                        EmployeeIds = EmployeeIds + dr23["EmployeeId"] + ",";
-                    else if (TotalGross > 0 && TotalGross > ESICPercentage && !IsLessThan && ISESINo == true)
-                        EmployeeIds = EmployeeIds + dr23["EmployeeId"] + ",";
+                    if (TotalGross > 0 && TotalGross <= ESICCutOff && IsLessThan && ISESINo == false)
+                        EmployeeIds = EmployeeIds + drEmployee["EmployeeId"] + ",";
+                    else if (TotalGross > 0 && TotalGross > ESICCutOff && !IsLessThan && ISESINo == true)
+                        EmployeeIds = EmployeeIds + drEmployee["EmployeeId"] + ",";
                 }
                 dtSalaryStructureHeads.AsEnumerable().Where(objRow => objRow["SalaryStructureId"].ToString() == SalaryStructureId.ToString()).ToList().ForEach(r => r.Delete());
                 dtSalaryStructureHeads.AcceptChanges();

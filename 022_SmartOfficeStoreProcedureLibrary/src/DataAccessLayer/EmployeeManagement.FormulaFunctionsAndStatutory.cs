@@ -214,9 +214,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
           SelectQuery = "select ISESINo  from Employees where EmployeeId=" + EmployeeId;
-            bool isPF = SmartOfficePayroll_ExecuteScalarBool(SelectQuery, CloudAccountName);
+            bool isESI = SmartOfficePayroll_ExecuteScalarBool(SelectQuery, CloudAccountName);
             decimal ESIEmployeeShare = 0, ESIEmployeerShare = 0;
-            if (isPF == true)
+            if (isESI == true)
             {
                 if (dt.Rows.Count > 0)
                 {

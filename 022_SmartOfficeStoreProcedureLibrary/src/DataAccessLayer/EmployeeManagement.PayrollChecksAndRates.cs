@@ -47,7 +47,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 DataTable dtemployeeid = dt.DefaultView.ToTable(true, "EmployeeId");
                 foreach(DataRow dr in dtemployeeid.Rows)
                 {
-                    DataRow dtemplp = dt.Select("EmployeeId = " + dr["EmployeeId"].ToString(), "EffectiveFrom desc")?.FirstOrDefault();
+                    DataRow drEmployee = dt.Select("EmployeeId = " + dr["EmployeeId"].ToString(), "EffectiveFrom desc")?.FirstOrDefault();
                     DataRow[] dtSalaryHeads = dtsalarydetails.Select("EmployeeId = " + dr["EmployeeId"].ToString(), "");
                     decimal Total = 0;
                     foreach (DataRow SalaryHead in dtSalaryHeads)
@@ -55,8 +55,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         Total = Total + Convert.ToDecimal(SalaryHead["SalaryHeadAmount"]);
                     }
 
-                    if (dtemplp != null)
-                        dtResult.Rows.Add(dtemplp["EmployeeId"].ToString(), dtemplp["CompanyId"].ToString(), dtemplp["EmployeeCode"].ToString(), dtemplp["EmployeeName"].ToString(), dtemplp["CompanySName"].ToString(), dtemplp["CategorySName"].ToString(), dtemplp["DepartmentSName"].ToString(), dtemplp["Designation"].ToString(), dtemplp["Status"].ToString(), dtemplp["CTC"] == DBNull.Value ? 0 : Convert.ToDecimal(dtemplp["CTC"]), dtemplp["GrossSalary"] == DBNull.Value ? 0 : Convert.ToDecimal(dtemplp["GrossSalary"]), Total);
+                    if (drEmployee != null)
+                        dtResult.Rows.Add(drEmployee["EmployeeId"].ToString(), drEmployee["CompanyId"].ToString(), drEmployee["EmployeeCode"].ToString(), drEmployee["EmployeeName"].ToString(), drEmployee["CompanySName"].ToString(), drEmployee["CategorySName"].ToString(), drEmployee["DepartmentSName"].ToString(), drEmployee["Designation"].ToString(), drEmployee["Status"].ToString(), drEmployee["CTC"] == DBNull.Value ? 0 : Convert.ToDecimal(drEmployee["CTC"]), drEmployee["GrossSalary"] == DBNull.Value ? 0 : Convert.ToDecimal(drEmployee["GrossSalary"]), Total);
 
                 }
 
@@ -202,11 +202,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 {
                     string employeeid = dr["EmployeeId"].ToString();
 
-                    DataRow dtresult = dtasignedreason.Select("EmployeeId=" + employeeid).FirstOrDefault();
+                    DataRow drAssignedReason = dtasignedreason.Select("EmployeeId=" + employeeid).FirstOrDefault();
 
-                    if (dtresult != null)
+                    if (drAssignedReason != null)
                     {
-                        dr["ReasonCode"] = Convert.ToString(dtresult["ReasonCode"]);
+                        dr["ReasonCode"] = Convert.ToString(drAssignedReason["ReasonCode"]);
 
                     }
 
@@ -544,7 +544,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
         public List<EmployeeTheoriticalFixedDeductionRates> GetEmployeeTheoriticalFixedDeductionByEmployeeIdSalaryMonthYear(int EmployeeId, DateTime SalaryMonthYear)
         {
-            DataSet AttendanceDs = new DataSet();
+            DataSet DeductionRatesDs = new DataSet();
 
 
             List<EmployeeTheoriticalFixedDeductionRates> objResult = new List<EmployeeTheoriticalFixedDeductionRates>();
@@ -554,12 +554,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 OpenConnection();
                 string SQLCommand = " select * from PRoll_EmployeeTheoriticalFixedDeductionRates where EmployeeId=" + EmployeeId.ToString() + " and SalaryMonthYear=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
 
-                SmartOfficePayroll_FillDataset(SQLCommand, "", AttendanceDs);
-                objResult = CommonFunction.ConvertDataTable<EmployeeTheoriticalFixedDeductionRates>(AttendanceDs.Tables[0]);
+                SmartOfficePayroll_FillDataset(SQLCommand, "", DeductionRatesDs);
+                objResult = CommonFunction.ConvertDataTable<EmployeeTheoriticalFixedDeductionRates>(DeductionRatesDs.Tables[0]);
             }
             finally
             {
-                AttendanceDs.Dispose();
+                DeductionRatesDs.Dispose();
                 CloseConnection();
 
             }
@@ -568,7 +568,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
         public DataTable GetEmployeeTheoriticalFixedDeductionByEmployeeIdSalaryMonthYearDataTable(int EmployeeId, DateTime SalaryMonthYear)
         {
-            DataSet AttendanceDs = new DataSet();
+            DataSet DeductionRatesDs = new DataSet();
 
 
             List<EmployeeTheoriticalFixedDeductionRates> objResult = new List<EmployeeTheoriticalFixedDeductionRates>();
@@ -578,7 +578,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 OpenConnection();
                 string SQLCommand = " select * from PRoll_EmployeeTheoriticalFixedDeductionRates where EmployeeId=" + EmployeeId.ToString() + " and SalaryMonthYear=#" + SalaryMonthYear.ToString("yyyy-MM-dd") + "#";
 
-                SmartOfficePayroll_FillDataset(SQLCommand, "", AttendanceDs);
+                SmartOfficePayroll_FillDataset(SQLCommand, "", DeductionRatesDs);
             }
             finally
             {
@@ -586,7 +586,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             }
 
-            return AttendanceDs.Tables[0];
+            return DeductionRatesDs.Tables[0];
         }
 
 

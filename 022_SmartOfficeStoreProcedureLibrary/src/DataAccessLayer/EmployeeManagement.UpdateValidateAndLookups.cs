@@ -345,10 +345,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             List<int> MaxPFNo = new List<int>();
 
-            foreach (DataRow objTestRow in objDT.Rows)
+            foreach (DataRow objEmployeeRow in objDT.Rows)
             {
-                if (CommonFunction.IsValidNumeric(objTestRow["PFNoDeptFile"].ToString()))
-                    MaxPFNo.Add(Convert.ToInt32(objTestRow["PFNoDeptFile"]));
+                if (CommonFunction.IsValidNumeric(objEmployeeRow["PFNoDeptFile"].ToString()))
+                    MaxPFNo.Add(Convert.ToInt32(objEmployeeRow["PFNoDeptFile"]));
 
             }
             int PFNo = 0;
@@ -580,14 +580,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             DataTable objDT = new DataTable();
             objDataGridDAL.getDataGridRecordsWithSQL(strSQL, ref objDT);
 
-            foreach (DataRow objTestRow in objDT.Rows)
+            foreach (DataRow objEmployeeRow in objDT.Rows)
             {
                 // A failure on one row is swallowed, so the remaining employees are still
                 // processed. A row that fails keeps its old PFNoDeptFile.
                 try
                 {
-                    string strPFNo = objTestRow["PFNo"].ToString();
-                    string EmployeeId = objTestRow["EmployeeId"].ToString();
+                    string strPFNo = objEmployeeRow["PFNo"].ToString();
+                    string EmployeeId = objEmployeeRow["EmployeeId"].ToString();
                     string pfNoDeptFile = "";
                     if (!string.IsNullOrWhiteSpace(strPFNo))
                     {
