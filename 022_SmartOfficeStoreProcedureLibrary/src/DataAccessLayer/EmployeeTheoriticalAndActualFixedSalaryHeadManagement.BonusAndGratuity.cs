@@ -145,9 +145,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         DataTable SalaryHeads = new DataTable();
                         SQLCommand = "select SalaryHeadName from Proll_SalaryHeads";
                         SmartOfficePayroll_FillDataTable(SQLCommand, "", SalaryHeads);
-                        foreach (DataRow EarnedString in SalaryHeads.Rows)
+                        foreach (DataRow drSalaryHead in SalaryHeads.Rows)
                         {
-                            var SalaryHeadNameString = EarnedString["SalaryHeadName"].ToString();
+                            var SalaryHeadNameString = drSalaryHead["SalaryHeadName"].ToString();
                             expression = expression.Replace("Earned{" + SalaryHeadNameString + "}", "0").Replace("Component{" + SalaryHeadNameString + "}", "0");
                         }
                     }
