@@ -405,8 +405,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 strsql = "Select 1 from PRoll_SalaryStructureHeads where SalaryStructureId=" + ToSqlInteger(SalaryStructureId) + " and FormulaId=" + intFormumlaId + " and IsCalOnPayrollProcess=1";
 
-                bool IsCalOnPayrollProcess = SmartOfficePayroll_ExecuteScalarBool(strsql);
-                return IsCalOnPayrollProcess;
+                return SmartOfficePayroll_ExecuteScalarBool(strsql);
             }
 
         }
@@ -429,8 +428,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 strsql = "Select 1 from PRoll_SalaryStructureHeads where SalaryStructureId=" + ToSqlInteger(SalaryStructureId) + " and FormulaId=" + intFormumlaId + " and IsCalOnPayrollProcess=1";
 
-                bool IsCalOnPayrollProcess = SmartOfficePayroll_ExecuteScalarBool(strsql);
-                return IsCalOnPayrollProcess;
+                return SmartOfficePayroll_ExecuteScalarBool(strsql);
             }
 
 

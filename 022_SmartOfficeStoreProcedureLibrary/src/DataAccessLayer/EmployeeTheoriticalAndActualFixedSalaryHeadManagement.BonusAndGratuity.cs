@@ -203,8 +203,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             }
             NCalc.Expression e1 = new NCalc.Expression(expression);
             object retval1 = e1.Evaluate();
-            var val1 = Convert.ToDecimal(retval1);
-            return val1;
+            return Convert.ToDecimal(retval1);
         }
     }
 }

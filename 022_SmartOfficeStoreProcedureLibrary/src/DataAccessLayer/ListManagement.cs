@@ -88,8 +88,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         #endregion
         public List<SelectListItem> GetSelectList(string EntityName, string ValuefieldName, string TextfieldName, string FilterExpression, bool IsDistinct = false, bool isAllAdded = false, bool isNoneAdded = false, string OriginateFrom = "")
         {
-            List<SelectListItem> objSelectListitems = GetSelectListItems(EntityName, ValuefieldName, TextfieldName, FilterExpression, IsDistinct, isAllAdded, isNoneAdded, OriginateFrom);
-            return objSelectListitems;
+            return GetSelectListItems(EntityName, ValuefieldName, TextfieldName, FilterExpression, IsDistinct, isAllAdded, isNoneAdded, OriginateFrom);
         }
         /// <summary>
         /// The lists of GetRecordList as drop-down items, plus two lists that have no table:
@@ -149,10 +148,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
         public string GetCustomizeFormatFieldName(int CustomizePayrollReportId)
         {
-            List<SelectListItem> list = new List<SelectListItem>();
             string CommandSQL = "select FieldName from PRoll_CustomizePayrollReport where CustomizePayrollReportId=" + CustomizePayrollReportId.ToString() + "";
-            string val = SmartOfficePayroll_ExecuteScalarString(CommandSQL, "");
-            return val;
+            return SmartOfficePayroll_ExecuteScalarString(CommandSQL, "");
         }
 
         public List<SelectListItem> GetCustomizeFormat_FieldHeader(int CustomizePayrollReportId)
