@@ -32,9 +32,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             
 
             DataTable dtEmployeeEarnedEarningSalaryRates = new DataTable();
-            #region/2----------------5
+            #region Build the earned salary table
 
-            #region/2.1: create dt.Columns
+            #region create dt.Columns
 
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("EmployeeFixedEarningSalaryRateDetailsId", typeof(int));
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("EmployeeId", typeof(int));
@@ -57,14 +57,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("SalaryMonthYear", typeof(DateTime));
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("PayDays", typeof(decimal));
-            #endregion/2.1: create dt.Columns
+            #endregion create dt.Columns
 
 
-            #region/2.2: create Totalearing,totaldeduction,nettotal columns
+            #region create Totalearing,totaldeduction,nettotal columns
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("TotalEarning", typeof(decimal));
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("DeductionTotal", typeof(decimal));
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("NetTotal", typeof(decimal));
-            #endregion/2.2
+            #endregion
 
             // The loop that builds MonthYear moves SalaryMonthYear forward, so the first month is
             // kept here for the row-building loop further down.
@@ -107,7 +107,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             lstEmployeeAdditionalDeductions = CommonFunction.ConvertDataTable<EmployeeAdditionalDeduction>(dsSalaryRate.Tables[7]);
             lstEmployeeAdvancePaymentDetails = CommonFunction.ConvertDataTable<EmployeeAdvancePaymentDetails>(dsSalaryRate.Tables[8]);
 
-            #region/5.1: create Total Columns
+            #region create Total Columns
             DataTable dtEarningSalaryRates = dsSalaryRate.Tables[4];//5
             DataTable dtDeductionSalaryRates = dsSalaryRate.Tables[5];//6
             DataTable dtAdditionalEarnings = dsSalaryRate.Tables[6];//7
@@ -132,7 +132,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
 
-            #region/6.2.2.7: add  PF,ESI,PT,LWF,TDS column-----  total = 5
+            #region add  PF,ESI,PT,LWF,TDS column-----  total = 5
             // Columns are added in this order: earning heads, additional earnings, deduction
             // heads, additional deductions, advances, gratuity, then the statutory columns. The
             // report layout follows this order.
@@ -197,12 +197,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("SUP_VOL_PF", typeof(decimal));
             dtEmployeeEarnedEarningSalaryRates.Columns.Add("LWFEmployeeContri", typeof(decimal));
 
-            #endregion/6.2.2.7
+            #endregion
 
 
-            #endregion/5.1
+            #endregion
 
-            #region/5.2: Fill Total columns in dt
+            #region Fill Total columns in dt
             SalaryStructureManagement objStruc = new SalaryStructureManagement(_tenantDbContext, objSessionSystemUser);
 
             // With no earning rows at all, the table is returned with its columns but no rows.
@@ -299,7 +299,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         drow["DOJ"] = DOJ;
                         drow["JoiningDate"] = DOJ.ToString("dd-MMM-yyyy");
                         drow["SalaryStructureName"] = SalaryStructureName;
-                        //=================[6.2.4.1]
 
                         drow["EmployeeId"] = EmployeeId;
                         drow["CompanyId"] = CompanyId;
@@ -310,10 +309,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         decimal TotalDeduction = 0;
                         decimal NetTotal = 0;
 
-                        #region/2.1: Earning
+                        #region Earning
                         if (!string.IsNullOrWhiteSpace(spEarnedEarningSalaryHeads))
                         {
-                            //a4.1: Get EMPLOYEE MONTHLY EARNING GROSS SALARY 
+                            // Get EMPLOYEE MONTHLY EARNING GROSS SALARY 
                             foreach (string SalaryHeadName in spEarnedEarningSalaryHeads.Split(','))
                             {
                                 // Each earning head present in the range gets a value, with 0 for
@@ -357,12 +356,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 TotalEarning = TotalEarning + Convert.ToDecimal(AdditionalEarningAmount);
                             }
                         }
-                        #endregion/2.1: Earning
+                        #endregion Earning
 
-                        #region/2.2: Deduction
+                        #region Deduction
                         if (!string.IsNullOrWhiteSpace(spEarnedDeductionSalaryHeads))
                         {
-                            //a4.1: Get EMPLOYEE MONTHLY DEDUCTION GROSS SALARY 
+                            // Get EMPLOYEE MONTHLY DEDUCTION GROSS SALARY 
                             foreach (string SalaryHeadName in spEarnedDeductionSalaryHeads.Split(','))
                             {
                                 // Only the first matching deduction row is used for each head.
@@ -452,7 +451,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                              (dTotalAmount["SupplementaryVOLPF"] == DBNull.Value ? default(decimal) : Convert.ToDecimal(dTotalAmount["SupplementaryVOLPF"]));
                         }
 
-                        #endregion/2.2:Deduction
+                        #endregion Deduction
                        
                         NetTotal = TotalEarning - TotalDeduction; ;
 
@@ -481,12 +480,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
 
                     }
-                    //6.2.4.2: foreach employee get Month
+                    // foreach employee get Month
                 }
             }
 
-            #endregion/5.2
-            #endregion/5
+            #endregion
+            #endregion
 
             // The result table is built separately, so it does not depend on the disposed DataSet.
             dsSalaryRate.Dispose();
