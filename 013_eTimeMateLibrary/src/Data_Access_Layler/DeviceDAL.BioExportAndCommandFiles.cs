@@ -44,12 +44,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                 if (!string.IsNullOrWhiteSpace(EmployeeCodeInDevice))
                 {
                     DateTime start = DateTime.Now;
-                    DateTime last6monthDate = DateTime.Now.AddMonths(-15);
+                    DateTime oldestMonthDate = DateTime.Now.AddMonths(-15);
                     int DeviceId = 0;
                     // The loop walks monthly log tables from the current month back 15 months, for
                     // example DeviceLogs_6_2024, DeviceLogs_5_2024, and so on. It stops at the
                     // first month that yields a device id.
-                    for (; start >= last6monthDate; start = start.AddMonths(-1))
+                    for (; start >= oldestMonthDate; start = start.AddMonths(-1))
                     {
                         string deviceLogsTable = "DeviceLogs_" + start.ToString("M_yyyy");
                         selectsql = "SELECT DeviceId FROM " + deviceLogsTable + " WHERE UserId='" + EscapeSqlText(EmployeeCodeInDevice) + "' AND DeviceId in (SELECT DeviceId FROM Devices WHERE IsNonUsableDevice=0 and IsMEDevice=0) order by LogDate Desc";

@@ -189,22 +189,22 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             string SelectQuery = "SELECT CompanyId from Devices where DeviceId='" + DeviceId.ToString() + "'";
-            object pobjobject = eTime_ExecuteScalar(SelectQuery);
+            object CompanyIdValue = eTime_ExecuteScalar(SelectQuery);
             // A missing row, a null CompanyId and a CompanyId of 0 all fall back to company 1.
-            if (pobjobject == DBNull.Value)
+            if (CompanyIdValue == DBNull.Value)
             {
                 return 1;
             }
-            if (pobjobject == null)
+            if (CompanyIdValue == null)
             {
                 return 1;
             }
-            if (Convert.ToInt16(pobjobject) == 0)
+            if (Convert.ToInt16(CompanyIdValue) == 0)
             {
                 return 1;
             }
             // Convert.ToInt16 throws OverflowException for a CompanyId above 32767.
-            return Convert.ToInt16(pobjobject);
+            return Convert.ToInt16(CompanyIdValue);
         }
 
 

@@ -614,7 +614,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objHashtable["LogDate"] = objHashtable["LogDate"].ToString().Replace(".", ":");
                 objHashtable["DownloadDate"] = objHashtable["DownloadDate"].ToString().Replace(".", ":");
                 string strSQL = string.Empty;
-                string strMonth = "";
+                string strLogTableName = "";
                 string strEmpcount = "Select count(*) from Employees where EmployeeCodeInDevice='" +
                                      objHashtable["UserId"]?.ToString()?.Replace("'", "''") + "' and RecordStatus=1";
 
@@ -766,16 +766,16 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     if (DatabaseType == "SQL Server")
                     {
-                        strMonth = "dbo.DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month + "_" +
+                        strLogTableName = "dbo.DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month + "_" +
                                    Convert.ToDateTime(objHashtable["LogDate"]).Year;
                     }
                     else
                     {
-                        strMonth = "DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month + "_" +
+                        strLogTableName = "DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month + "_" +
                                    Convert.ToDateTime(objHashtable["LogDate"]).Year;
                     }
 
-                    strSQL = "Select count(*) from " + strMonth + " where UserId='" +
+                    strSQL = "Select count(*) from " + strLogTableName + " where UserId='" +
                              objHashtable["UserId"].ToString().Replace("'", "''") + "' and LogDate=#" +
                              objHashtable["LogDate"].ToString() + "#";
                     writelogs("strDuplicateSQL-" + strSQL);
@@ -785,7 +785,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         var objAttendanceLogDaL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
                         objAttendanceLogDaL.UpdateAttendanceEntryByEmployeeCodeInDevice(
                             objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
-                        string strInsertSQL = generateInsertCommand(strMonth, objHashtable);
+                        string strInsertSQL = generateInsertCommand(strLogTableName, objHashtable);
                         writelogs("strSQL-" + strInsertSQL);
                         eTime_ExecuteNonQuery(strInsertSQL, "");
                         string strLogTable =
@@ -803,11 +803,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (ex.Message.Contains("Invalid object name 'dbo.DeviceLogs_") &&
                         DatabaseType == "SQL Server")
                     {
-                        CreateDeviceLogsTableSQLAndMSAccess(strMonth, GetTenantKey());
+                        CreateDeviceLogsTableSQLAndMSAccess(strLogTableName, GetTenantKey());
                         var objAttendanceLogDaL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
                         objAttendanceLogDaL.UpdateAttendanceEntryByEmployeeCodeInDevice(
                             objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
-                        string strInsertSQL = generateInsertCommand(strMonth, objHashtable);
+                        string strInsertSQL = generateInsertCommand(strLogTableName, objHashtable);
                         eTime_ExecuteNonQuery(strInsertSQL, "");
                         string strLogTable =
                             "Update Devices set LastLogDownloadDate=#" + objHashtable["LogDate"].ToString() +
@@ -817,11 +817,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                     else if (ex.Message.Contains("cannot find the input table or query 'DeviceLogs_") &&
                              DatabaseType == "MS Access")
                     {
-                        CreateDeviceLogsTableSQLAndMSAccess(strMonth, _tenantDbContext.DatabaseName);
+                        CreateDeviceLogsTableSQLAndMSAccess(strLogTableName, _tenantDbContext.DatabaseName);
                         var objAttendanceLogDaL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
                         objAttendanceLogDaL.UpdateAttendanceEntryByEmployeeCodeInDevice(
                             objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
-                        string strInsertSQL = generateInsertCommand(strMonth, objHashtable);
+                        string strInsertSQL = generateInsertCommand(strLogTableName, objHashtable);
                         eTime_ExecuteNonQuery(strInsertSQL, "");
                         string strLogTable =
                             "Update Devices set LastLogDownloadDate=#" + objHashtable["LogDate"].ToString() +
@@ -945,7 +945,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             try
             {
                 var strSQL = string.Empty;
-                var strMonth = string.Empty;
+                var strLogTableName = string.Empty;
                 String strEmpcount = "Select count(*) from Employees where EmployeeCodeInDevice='" +
                                      objHashtable["UserId"]?.ToString()?.Replace("'", "''") + "' and RecordStatus=1";
 
@@ -953,17 +953,17 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     if (DatabaseType == "SQL Server")
                     {
-                        strMonth = "dbo.DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month + "_" +
+                        strLogTableName = "dbo.DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month + "_" +
                                    Convert.ToDateTime(objHashtable["LogDate"]).Year;
                     }
                     else
                     {
-                        strMonth = "DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month + "_" +
+                        strLogTableName = "DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month + "_" +
                                    Convert.ToDateTime(objHashtable["LogDate"]).Year;
                     }
 
 
-                    var strCheckDuplicateSQL = "Select count(*) from " + strMonth + " where UserId='" +
+                    var strCheckDuplicateSQL = "Select count(*) from " + strLogTableName + " where UserId='" +
                                                objHashtable["UserId"].ToString().Replace("'", "''") + "' and LogDate=#" +
                                                objHashtable["LogDate"].ToString() + "#";
                     string query = FilterCommand(strCheckDuplicateSQL);
@@ -980,7 +980,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             objAttendanceLogDaL.UpdateAttendanceEntryByEmployeeCodeInDevice(
                                 objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
 
-                            strSQL = generateInsertCommand(strMonth, objHashtable);
+                            strSQL = generateInsertCommand(strLogTableName, objHashtable);
                             eTime_ExecuteNonQuery(strSQL);
                             String strLogTable =
                                 "Update Devices set LastLogDownloadDate=#" +
@@ -1000,8 +1000,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (ex.Message.Contains("Invalid object name 'dbo.DeviceLogs_") &&
                         DatabaseType == "SQL Server")
                     {
-                        CreateDeviceLogsTableSQLAndMSAccess(strMonth, GetTenantKey());
-                        strSQL = generateInsertCommand(strMonth, objHashtable);
+                        CreateDeviceLogsTableSQLAndMSAccess(strLogTableName, GetTenantKey());
+                        strSQL = generateInsertCommand(strLogTableName, objHashtable);
                         eTime_ExecuteNonQuery(strSQL);
                         string strLogTable =
                             "Update Devices set LastLogDownloadDate=#" +
@@ -1012,8 +1012,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     else if (ex.Message.Contains("cannot find the input table or query 'DeviceLogs_") &&
                              DatabaseType == "MS Access")
                     {
-                        CreateDeviceLogsTableSQLAndMSAccess(strMonth, _tenantDbContext.DatabaseName);
-                        strSQL = generateInsertCommand(strMonth, objHashtable);
+                        CreateDeviceLogsTableSQLAndMSAccess(strLogTableName, _tenantDbContext.DatabaseName);
+                        strSQL = generateInsertCommand(strLogTableName, objHashtable);
                         eTime_ExecuteNonQuery(strSQL);
                         string strLogTable =
                             "Update Devices set LastLogDownloadDate=#" +

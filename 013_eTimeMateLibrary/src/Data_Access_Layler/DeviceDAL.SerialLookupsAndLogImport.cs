@@ -281,7 +281,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             try
             {
                 string Query = string.Empty;
-                string ErrorMessgae = "";
+                string LogTableName = "";
                 Query = "Select count(*) from Employees where EmployeeCodeInDevice='" + EscapeQuotedValue(objHashtable["UserId"]?.ToString()) + "' " + "and RecordStatus=1";
                 if (Convert.ToInt16(eTime_ExecuteScalar(Query)) == 0)
                 {
@@ -321,13 +321,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     if (eTimeMate.DatabaseGlobal.DatabaseType == "SQL Server")
                     {
-                        ErrorMessgae = "dbo.DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month.ToString() + "_" + Convert.ToDateTime(objHashtable["LogDate"]).Year.ToString() + "";
+                        LogTableName = "dbo.DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month.ToString() + "_" + Convert.ToDateTime(objHashtable["LogDate"]).Year.ToString() + "";
                     }
                     else
                     {
-                        ErrorMessgae = "DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month.ToString() + "_" + Convert.ToDateTime(objHashtable["LogDate"]).Year.ToString() + "";
+                        LogTableName = "DeviceLogs_" + Convert.ToDateTime(objHashtable["LogDate"]).Month.ToString() + "_" + Convert.ToDateTime(objHashtable["LogDate"]).Year.ToString() + "";
                     }
-                    Query = "Select count(*) from " + ErrorMessgae + " where UserId='" + EscapeQuotedValue(objHashtable["UserId"].ToString()) + "' and LogDate=#" + objHashtable["LogDate"].ToString() + "#";
+                    Query = "Select count(*) from " + LogTableName + " where UserId='" + EscapeQuotedValue(objHashtable["UserId"].ToString()) + "' and LogDate=#" + objHashtable["LogDate"].ToString() + "#";
                     Query = FilterCommand(Query);
                     short result = Convert.ToInt16(eTime_ExecuteScalar(Query));
 
@@ -339,7 +339,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
                         objAttendanceLogDAL.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
 
-                        Query = generateInsertCommand(ErrorMessgae, objHashtable);
+                        Query = generateInsertCommand(LogTableName, objHashtable);
                         eTime_ExecuteNonQuery(Query);
                     }
                     // Update last log download date
@@ -351,12 +351,12 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     if (ex.Message.Contains("Invalid object name 'dbo.DeviceLogs_") && eTimeMate.DatabaseGlobal.DatabaseType == "SQL Server")
                     {
-                        CreateDeviceLogsTableSQLAndMSAccess(ErrorMessgae, _tenantDbContext.DatabaseName);
+                        CreateDeviceLogsTableSQLAndMSAccess(LogTableName, _tenantDbContext.DatabaseName);
 
                         AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
                         objAttendanceLogDAL.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
 
-                        Query = generateInsertCommand(ErrorMessgae, objHashtable);
+                        Query = generateInsertCommand(LogTableName, objHashtable);
                         eTime_ExecuteNonQuery(Query);
 
                         // Update last log download date
@@ -365,12 +365,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     else if (ex.Message.Contains("cannot find the input table or query 'DeviceLogs_") && eTimeMate.DatabaseGlobal.DatabaseType == "MS Access")
                     {
-                        CreateDeviceLogsTableSQLAndMSAccess(ErrorMessgae, _tenantDbContext.DatabaseName);
+                        CreateDeviceLogsTableSQLAndMSAccess(LogTableName, _tenantDbContext.DatabaseName);
 
                         AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(_tenantDbContext, objSessionSystemUser);
                         objAttendanceLogDAL.UpdateAttendanceEntryByEmployeeCodeInDevice(objHashtable["UserId"].ToString(), objHashtable["LogDate"].ToString(), 1);
 
-                        Query = generateInsertCommand(ErrorMessgae, objHashtable);
+                        Query = generateInsertCommand(LogTableName, objHashtable);
                         eTime_ExecuteNonQuery(Query);
 
                         // Update last log download date

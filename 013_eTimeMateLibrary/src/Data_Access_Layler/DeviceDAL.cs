@@ -445,7 +445,7 @@ ORDER BY E.EmployeeName";
             try
             {
                 SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
-                DeviceDAL objEverDAL = new DeviceDAL(_tenantDbContext, objSessionSystemUser);
+                DeviceDAL objDeviceDAL = new DeviceDAL(_tenantDbContext, objSessionSystemUser);
                 DateTime DeviceCommandMigrationLastRun = objSettingsDAL.GetSettingsScalerDateTime("DataCollectorService", "DeviceCommandMigrationLastRun", AccountName);
                 string DeviceCommandMigrationScheduleOn = objSettingsDAL.GetSettingsScalerStr("DataCollectorService", "DeviceCommandMigrationScheduleOn", AccountName);
                 DeviceCommandMigrationLastRun = Convert.ToDateTime(DeviceCommandMigrationLastRun.ToString("yyyy-MM-dd") + " " + DeviceCommandMigrationScheduleOn);
@@ -521,11 +521,11 @@ ORDER BY E.EmployeeName";
                     dtHDeviceCommandError = objDataGridDAL.getDataGridRecordsWithSQL("select Title,DeviceCommand,DeviceCommands.SerialNumber,Status,CreationDate,ExecutionDate,ReturnValue,CommandExecutedBy from DeviceCommands inner join Devices on DeviceCommands.SerialNumber=Devices.SerialNumber  where Status<>'Pending' or LastPing<='" + DateTime.Now.AddDays(-5).ToString("yyyy-MM-dd") + "'", AccountName);
 
 
-                    objEverDAL.AddDeviceCommandBulkInsert(dtHDeviceCommandError, "DeviceCommands_bck", false, objHashtable, AccountName);
+                    objDeviceDAL.AddDeviceCommandBulkInsert(dtHDeviceCommandError, "DeviceCommands_bck", false, objHashtable, AccountName);
 
                     string Query = "truncate table DeviceCommands";
                     eTime_ExecuteNonQuery(Query, AccountName);
-                    objEverDAL.AddDeviceCommandBulkInsert(dtDeviceCommandError, "DeviceCommands", false, objHHashtable, AccountName);
+                    objDeviceDAL.AddDeviceCommandBulkInsert(dtDeviceCommandError, "DeviceCommands", false, objHHashtable, AccountName);
                 }
             }
             catch (Exception ex)
