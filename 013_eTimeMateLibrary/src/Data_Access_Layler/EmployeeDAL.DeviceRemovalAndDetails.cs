@@ -71,12 +71,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DeviceDAL objDAL = new DeviceDAL( _tenantDbContext,  objSessionSystemUser);
                     DevicePunchesDevices = objDAL.GetDevicePunchesDevices(EmployeeCodeInDevice);//add kioskdevice and devices id
                 }
-                string SerialNumber_EmployeeBankDetails;
+                string SerialNumber;
                 string DeviceId;
                 foreach (DataRow row in dtDevices.Rows)
                 {
 
-                    SerialNumber_EmployeeBankDetails = row["SerialNumber"].ToString();
+                    SerialNumber = row["SerialNumber"].ToString();
                     DeviceId = row["DeviceId"].ToString();
                     // Each id is followed by a comma so the punch-device list can be appended
                     // directly, e.g. "3,7," + "9,12" gives "3,7,9,12".
@@ -119,7 +119,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             foreach (DataRow row in dtDevices.Rows)
             {
-                string SerialNumber_EmployeeBankDetails = row["SerialNumber"].ToString();
+                string SerialNumber = row["SerialNumber"].ToString();
                 string DeviceId = row["DeviceId"].ToString();
                 strDevices = strDevices + DeviceId + ",";
             }

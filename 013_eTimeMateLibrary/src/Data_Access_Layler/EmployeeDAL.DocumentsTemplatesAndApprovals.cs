@@ -240,8 +240,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                             string FaceId = r["FaceId"]?.ToString() ?? string.Empty;
 
                             int fId = r["FID"] != DBNull.Value ? Convert.ToInt32(r["FID"]) : 0;
-                            string fp = r["FingerPrint"]?.ToString() ?? string.Empty;
-                            string dId = r["DeviceInfo"]?.ToString() ?? string.Empty;
+                            string fingerPrint = r["FingerPrint"]?.ToString() ?? string.Empty;
+                            string deviceInfo = r["DeviceInfo"]?.ToString() ?? string.Empty;
                             if (string.IsNullOrWhiteSpace(FaceId) || FaceId == "12")
                             {
                                 FaceId = Guid.NewGuid().ToString("N");
@@ -267,14 +267,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                             }
 
                             var current = templates[EmployeeCodeInDevice];
-                            string updatedFP = current.Item1 + (string.IsNullOrEmpty(current.Item1) ? "" : delimiter) + fp;
+                            string updatedFP = current.Item1 + (string.IsNullOrEmpty(current.Item1) ? "" : delimiter) + fingerPrint;
                             string updatedFID = current.Item2 + (string.IsNullOrEmpty(current.Item2) ? "" : delimiter) + fId.ToString();
                             string updatedType = current.Item3 + (string.IsNullOrEmpty(current.Item3) ? "" : delimiter) + BioType.ToString();
                             string updatedSize = current.Item4 + (string.IsNullOrEmpty(current.Item4) ? "" : delimiter) + Size.ToString();
-                            string updatedDeviceId = current.Item5 + (string.IsNullOrEmpty(current.Item5) ? "" : "$") + dId.ToString();
+                            string updatedDeviceInfo = current.Item5 + (string.IsNullOrEmpty(current.Item5) ? "" : "$") + deviceInfo.ToString();
                             string updatedFaceId = current.Item6 + (string.IsNullOrEmpty(current.Item6) ? "" : delimiter) + FaceId.ToString();
 
-                            templates[EmployeeCodeInDevice] = Tuple.Create(updatedFP, updatedFID, updatedType, updatedSize, updatedDeviceId, updatedFaceId);
+                            templates[EmployeeCodeInDevice] = Tuple.Create(updatedFP, updatedFID, updatedType, updatedSize, updatedDeviceInfo, updatedFaceId);
                         }
                     }
                 }

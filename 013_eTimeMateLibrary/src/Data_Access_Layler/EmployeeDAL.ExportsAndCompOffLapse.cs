@@ -298,17 +298,17 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public string ExportEmployeeOtherDetails(string Status = "All")
         {
-            string LogNow = "select * from Employees ";
+            string EmployeesQuery = "select * from Employees ";
             string WhereQuery = "";
             if (Status != "All") { WhereQuery = "Employees.Status='" + Status?.Replace("'", "''") + "'"; }
             string FilterExpression = GetSystemUserfilterExpression(WhereQuery, false);
 
-            DataTable objLogData = new DataTable();
-            eTime_FillDataTable(LogNow, FilterExpression, objLogData);
+            DataTable dtEmployees = new DataTable();
+            eTime_FillDataTable(EmployeesQuery, FilterExpression, dtEmployees);
 
             string HeaderText = "EmployeeCode,FatherName,MotherName,ResidentialAddress,PermanentAddress,ContactNo,Email,DOB,PlaceOfBirth,Nominee1,Nominee2,Remarks,BloodGroup,PersonaleMailID" + "\n";
 
-            foreach (DataRow objRow in objLogData.Rows)
+            foreach (DataRow objRow in dtEmployees.Rows)
             {
                 string data = "";
                 data = data + objRow["EmployeeCode"].ToString().Trim() + ",";
@@ -336,7 +336,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string strCompanyId = "";
             string strDepartmentId = "";
             string strLocationId = "";
-            string LogNow = "select * from Employees where RecordStatus=1";
+            string EmployeesQuery = "select * from Employees where RecordStatus=1";
 
             DataTable MyDataTAble = new DataTable();
             MyDataTAble.Columns.Add("EmployeeCode");
@@ -374,22 +374,22 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             if (strCompanyId != "")
             {
-                LogNow = LogNow + " and CompanyId in (" + strCompanyId + ")";
+                EmployeesQuery = EmployeesQuery + " and CompanyId in (" + strCompanyId + ")";
 
             }
             if (!String.IsNullOrWhiteSpace(strDepartmentId))
             {
-                LogNow = LogNow + " and DepartmentId in (" + strDepartmentId + ")";
+                EmployeesQuery = EmployeesQuery + " and DepartmentId in (" + strDepartmentId + ")";
 
             }
             if (!String.IsNullOrWhiteSpace(strLocationId))
             {
-                LogNow = LogNow + " and Location in (" + strLocationId + ")";
+                EmployeesQuery = EmployeesQuery + " and Location in (" + strLocationId + ")";
 
             }
-            DataTable objLogData = new DataTable();
-            eTime_FillDataTable(LogNow, "", objLogData);
-            foreach (DataRow objRow in objLogData.Rows)
+            DataTable dtEmployees = new DataTable();
+            eTime_FillDataTable(EmployeesQuery, "", dtEmployees);
+            foreach (DataRow objRow in dtEmployees.Rows)
             {
                 MyDataTAble.Rows.Add(
                     objRow["EmployeeCode"].ToString().Trim()
@@ -417,8 +417,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         {
             string hashedPassword = CommonFunction.Encrypt(Password);
-            string dcnquery = "Select EmployeeCode From Employees where LoginName='" + LoginName?.Replace("'", "''") + "' and loginpassword='" + hashedPassword?.Replace("'", "''") + "' and RecordStatus=1 and Status='Working'";
-            string EmployeeCode = eTime_ExecuteScalarStr(dcnquery);
+            string Query = "Select EmployeeCode From Employees where LoginName='" + LoginName?.Replace("'", "''") + "' and loginpassword='" + hashedPassword?.Replace("'", "''") + "' and RecordStatus=1 and Status='Working'";
+            string EmployeeCode = eTime_ExecuteScalarStr(Query);
             return EmployeeCode;
         }
         /// <summary>

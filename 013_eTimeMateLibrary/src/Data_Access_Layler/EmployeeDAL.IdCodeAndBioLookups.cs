@@ -594,15 +594,15 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string GetEmployeeNameByEmployeeCodeInDevice(string EmployeeCodeInDevice)
         {
             string Str = string.Empty;
-            string CompanyId = "";
+            string EmployeeName = "";
             Str = "select EmployeeName from Employees where RecordStatus=1 and EmployeeCodeInDevice='" + EscapeSqlValue(EmployeeCodeInDevice) + "'";
             object Result = eTime_ExecuteScalar(Str);
             if (Result == null || Result == DBNull.Value) {
-                CompanyId = "";
+                EmployeeName = "";
             } else {
-                CompanyId = Convert.ToString(Result);
+                EmployeeName = Convert.ToString(Result);
             }
-            return CompanyId;
+            return EmployeeName;
         }
         public int GetEmployeeIdByEmployeeCodeReportingManager(string EmployeeCode)
         {
@@ -620,15 +620,15 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string GetEmployeeCodeInDeviceByEmployeeCode(string EmployeeCode)
         {
             string Str = string.Empty;
-            string CompanyId = "";
+            string EmployeeCodeInDevice = "";
             Str = "select EmployeeCodeInDevice from Employees where RecordStatus=1 and EmployeeCode='" + EscapeSqlValue(EmployeeCode) + "'";
             object Result = eTime_ExecuteScalar(Str);
             if (Result == null || Result == DBNull.Value) {
-                CompanyId = "";
+                EmployeeCodeInDevice = "";
             } else {
-                CompanyId = Convert.ToString(Result);
+                EmployeeCodeInDevice = Convert.ToString(Result);
             }
-            return CompanyId;
+            return EmployeeCodeInDevice;
         }
         public string GetEmployeeeMailByLogin(string LoginName)
         {

@@ -721,10 +721,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
                 SQL = "select count(*) from Locations where LocationCode='" + EscapeSqlLiteral(Location) + "'";
-                object q = eTime_ExecuteScalar(SQL);
-                if (q != null)
+                object LocationCountValue = eTime_ExecuteScalar(SQL);
+                if (LocationCountValue != null)
                 {
-                    LocationCount = Convert.ToInt16(q);
+                    LocationCount = Convert.ToInt16(LocationCountValue);
                 }
                 if (LocationCount == 0)
                 {
@@ -740,10 +740,10 @@ namespace eTimeMate_Library.Data_Access_Layler
             if (!string.IsNullOrWhiteSpace(Designation))
             {
                 SQL = "select count(*) from Designations where DesignationsName='" + EscapeSqlLiteral(Designation) + "'";
-                object w = eTime_ExecuteScalar(SQL);
-                if (w != null)
+                object DesignationCountValue = eTime_ExecuteScalar(SQL);
+                if (DesignationCountValue != null)
                 {
-                    DesignationCount = Convert.ToInt16(w);
+                    DesignationCount = Convert.ToInt16(DesignationCountValue);
                 }
                 if (DesignationCount == 0)
                 {

@@ -32,9 +32,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             string Command = "select LeaveTypeCode,LeaveDate,ToDate,IsApproved,LeaveStatus,Remarks from EmployeeLeaveEntries inner join leavetypes on EmployeeLeaveEntries.leavetypeid=leavetypes.LeaveTypeId where EmployeeId=" + StaffId.ToString() + " order by leavedate desc";
             DataTable objDataTable = eTime_ReturnDataTable(Command);
-            var lEmployeeAddress = CommonFunction.ConvertDataTable<EmployeeLeaveEntry>(objDataTable);
+            var lEmployeeLeaveEntries = CommonFunction.ConvertDataTable<EmployeeLeaveEntry>(objDataTable);
             objDataTable.Dispose();
-            return lEmployeeAddress;
+            return lEmployeeLeaveEntries;
         }
         public List<EmployeeSalaryRevisionHistory> GetEmployeeSalaryRevisionHistory(int StaffId)
         {

@@ -88,9 +88,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     if (dr[dc.ColumnName] != DBNull.Value)
                                     {
                                         ColumnValue = Convert.ToString(dr[dc.ColumnName]);
-                                        string ss = dc.ColumnName.Trim();
-                                        if (ss.Equals("DOB") || ss.Equals("DOJ") || ss.Equals("DOC") || ss.Equals("DOR")
-                                            || ss.Equals("SalaryCalculateFrom"))
+                                        string ColumnName = dc.ColumnName.Trim();
+                                        if (ColumnName.Equals("DOB") || ColumnName.Equals("DOJ") || ColumnName.Equals("DOC") || ColumnName.Equals("DOR")
+                                            || ColumnName.Equals("SalaryCalculateFrom"))
                                         {
 
                                             if (!CommonFunction.IsCorrectddMMyyyFormat(ColumnValue))
@@ -100,16 +100,16 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                                             string[] dd = ColumnValue.Split('.');
                                             string fullStartdate = dd[2] + "-" + dd[1] + "-" + dd[0];
-                                            UpdateEmployeeSelectedDetails(Convert.ToInt32(EmployeeId), ss, fullStartdate);
+                                            UpdateEmployeeSelectedDetails(Convert.ToInt32(EmployeeId), ColumnName, fullStartdate);
                                         }
-                                        else if (ss.Equals("LoginPassword"))
+                                        else if (ColumnName.Equals("LoginPassword"))
                                         { 
-                                            UpdateEmployeeSelectedDetails(Convert.ToInt32(EmployeeId), ss, CommonFunction.Encrypt(ColumnValue));
+                                            UpdateEmployeeSelectedDetails(Convert.ToInt32(EmployeeId), ColumnName, CommonFunction.Encrypt(ColumnValue));
 
                                         }
                                         else
                                         { 
-                                            UpdateEmployeeSelectedDetails(Convert.ToInt32(EmployeeId), ss, ColumnValue);
+                                            UpdateEmployeeSelectedDetails(Convert.ToInt32(EmployeeId), ColumnName, ColumnValue);
                                         }
                                     }
                                 }
