@@ -268,18 +268,18 @@ namespace eTimeMate_Library.Data_Access_Layler
                 try
                 {
                     DateTime TrAttDate = Convert.ToDateTime(dataRow["WOP_HPDate"]);
-                    string Tksql = TrAttDate.ToString("yyyy-MM-dd");
+                    string CompOffDate = TrAttDate.ToString("yyyy-MM-dd");
                     double TrFHAdj = dataRow["LeaveStatus"] == DBNull.Value ? 0 : Convert.ToDouble(dataRow["LeaveStatus"]);
                     Credited += TrFHAdj;
 
-                    string TrTable = "AttendanceLogs_" + Convert.ToDateTime(Tksql).ToString("M_yyyy");
+                    string TrTable = "AttendanceLogs_" + Convert.ToDateTime(CompOffDate).ToString("M_yyyy");
                     if (IsSingleAttTable)
                     {
                         TrTable = "AttendanceLogs";
                     }
-                    string tksql_Ck = "select top 1 CompOff from " + TrTable + " where EmployeeId=" + EmployeeId + " and AttendanceDate='" + Tksql + "'";
+                    string CompOffQuery = "select top 1 CompOff from " + TrTable + " where EmployeeId=" + EmployeeId + " and AttendanceDate='" + CompOffDate + "'";
 
-                    eTime_ExecuteScalarDouble(tksql_Ck, "");
+                    eTime_ExecuteScalarDouble(CompOffQuery, "");
 
                 }
                 catch(Exception)

@@ -314,11 +314,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 if (IsApproved)
                 {
                     strsql = "select count(*) from  EmployeesLeavesBalance  where LeaveTypeId=" + LeaveTypeId + " and EmployeeId=" + dr["EmployeeId"].ToString() + " and LeaveYear=" + LeaveYear.ToString();
-                    object ii = eTime_ExecuteScalar(strsql, "");
+                    object BalanceRowCount = eTime_ExecuteScalar(strsql, "");
                     // A null count is treated as 0, so the balance row gets inserted with the
                     // restored days as its opening value.
-                    if (ii == null) ii = 0;
-                    if (Convert.ToInt16(ii) == 0)
+                    if (BalanceRowCount == null) BalanceRowCount = 0;
+                    if (Convert.ToInt16(BalanceRowCount) == 0)
                     {
                         strsql = "Insert into EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear) values('" + dr["EmployeeId"].ToString() + "','" + LeaveTypeId + "','" + LeaveDays.ToString() + "','" + LeaveYear.ToString() + "')";
                     }

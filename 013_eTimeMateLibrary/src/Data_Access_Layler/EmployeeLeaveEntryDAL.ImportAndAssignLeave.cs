@@ -167,8 +167,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public ArrayList SplitDateWithWOAndHO(string EmployeeId, DateTime FromDate, DateTime ToDate)
         {
-            string WOSat = "";
-            string HOSat = "";
+            string WeeklyOffDates = "";
+            string HolidayDates = "";
 
             EmployeeDAL objEmployeeDAL = new EmployeeDAL(_tenantDbContext, objSessionSystemUser);
             Staff CurrentStaff = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt32(EmployeeId), "");
@@ -189,7 +189,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         if (date.DayOfWeek.ToString() == WeeklyOff1Day)
                         {
-                            WOSat = WOSat + date.ToString("yyyy-MM-dd") + ",";
+                            WeeklyOffDates = WeeklyOffDates + date.ToString("yyyy-MM-dd") + ",";
                             // A day already counted as a weekly off is not also checked against
                             // holidays.
                             continue;
@@ -202,14 +202,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // weekday the month starts on.
                         if (date.DayOfWeek.ToString() == WeeklyOff2Day && WeeklyOff2Days.Contains(GetDateForWeekDay(date)))
                         {
-                            WOSat = WOSat + date.ToString("yyyy-MM-dd") + ",";
+                            WeeklyOffDates = WeeklyOffDates + date.ToString("yyyy-MM-dd") + ",";
                             continue;
                         }
                     }
                     string Query = "Select HolidayId from Holidays where HolidayDate=#" + date.ToString("yyyy-MM-dd") + "# and HolidayType='Mandatory'  and (CompanyId=0 or CompanyId=" + CurrentStaff.BranchId.ToString() + ") and HolidayGroupId=" + CurrentStaff.HolidayGroup.ToString();
                     if (eTime_ExecuteScalarInt(Query,"") > 0)
                     {
-                        HOSat = HOSat + date.ToString("yyyy-MM-dd") + ",";
+                        HolidayDates = HolidayDates + date.ToString("yyyy-MM-dd") + ",";
 
                     }
                 }
@@ -222,12 +222,12 @@ namespace eTimeMate_Library.Data_Access_Layler
             // the previous day and restarts it. Example: Sat 6 is off, so "…,Fri 5" is added.
             while (FromDate <= ToDate)
             {
-                if (WOSat.Contains(FromDate.ToString("yyyy-MM-dd")))
+                if (WeeklyOffDates.Contains(FromDate.ToString("yyyy-MM-dd")))
                 {
                     arr.Add(LeaveDate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
                     LeaveDate = FromDate.ToString("yyyy-MM-dd");
                 }
-                else if (HOSat.Contains(FromDate.ToString("yyyy-MM-dd")))
+                else if (HolidayDates.Contains(FromDate.ToString("yyyy-MM-dd")))
                 {
                     arr.Add(LeaveDate + "," + FromDate.AddDays(-1).ToString("yyyy-MM-dd"));
                     LeaveDate = FromDate.ToString("yyyy-MM-dd");
@@ -236,9 +236,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 // If the segment start is itself an off day, move it to the next day. This way
                 // consecutive off days add zero-length segments, not a range that starts on an off
                 // day.
-                if (WOSat.Contains(LeaveDate))
+                if (WeeklyOffDates.Contains(LeaveDate))
                 { Isupdate = true; }
-                else if (HOSat.Contains(LeaveDate))
+                else if (HolidayDates.Contains(LeaveDate))
                 { Isupdate = true; }
 
                 FromDate = FromDate.AddDays(1);
@@ -256,15 +256,15 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// Maps the day of month to its week of month: days 1–7 give "1" and so on, and days 29–31
         /// give "5".
         /// </summary>
-        private string GetDateForWeekDay(DateTime dtSat)
+        private string GetDateForWeekDay(DateTime date)
         {
-            if (dtSat.Day >= 1 && dtSat.Day <= 7)
+            if (date.Day >= 1 && date.Day <= 7)
             { return "1"; }
-            else if (dtSat.Day >= 8 && dtSat.Day <= 14)
+            else if (date.Day >= 8 && date.Day <= 14)
             { return "2"; }
-            else if (dtSat.Day >= 15 && dtSat.Day <= 21)
+            else if (date.Day >= 15 && date.Day <= 21)
             { return "3"; }
-            else if (dtSat.Day >= 22 && dtSat.Day <= 28)
+            else if (date.Day >= 22 && date.Day <= 28)
             { return "4"; }
             else { return "5"; }
 
