@@ -259,8 +259,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                                     // 1900-01-01 placeholder, not just this employee's. The
                                     // current row was already read, so it still falls back to
                                     // 1900-01-01 below.
-                                    var aa = "Update Employees set actualdoj='1900-01-01' where actualdoj is null ";
-                                    objSettingsDAL.eTime_ExecuteNonQuery(aa, objDataCollectorService.CloudAccountName);
+                                    var UpdateActualDOJQuery = "Update Employees set actualdoj='1900-01-01' where actualdoj is null ";
+                                    objSettingsDAL.eTime_ExecuteNonQuery(UpdateActualDOJQuery, objDataCollectorService.CloudAccountName);
                                 }
                                 var actJOd = employe["actualdoj"] != DBNull.Value ? Convert.ToDateTime(employe["actualdoj"]).ToString("yyyy-MM-dd") : "1900-01-01";
                                 // Whole years between the joining date and today. With the
