@@ -22,7 +22,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 DataCollectorService objSendMailService = objSettingsDAL.GetDataCollectorServiceDetails(cloudAccountName);
 
                 WriteLogFile("{" + DateTime.Now.ToString() + "}Fetch DataCollectorService Details", cloudAccountName);
-                bool IsIncludeReportManagers = Convert.ToBoolean(objSettingsDAL.GetSettingsScalerBool("DataCollectorService", "SendMailReportToAbsent", cloudAccountName));
+                bool IsIncludeReportManagers = objSettingsDAL.GetSettingsScalerBool("DataCollectorService", "SendMailReportToAbsent", cloudAccountName);
                 AttendanceLogDAL objAttendanceLogDAL = new AttendanceLogDAL(objTenantDbContext, objSystemUser);
 
                 // The stored last-run text may carry a "Last Run at " prefix, which is stripped
@@ -32,7 +32,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 DateTime dtLastRundate = dtLastRun.Date;
                 DateTime dtTodate = DateTime.Now.Date;
 
-                DateTime dtFromDate = Convert.ToDateTime(dtLastRundate).AddDays(Convert.ToDouble(-1));
+                DateTime dtFromDate = dtLastRundate.AddDays(-1);
                 DateTime dtToDate = DateTime.Now.Date;
                 new SettingsDAL(objTenantDbContext, objSystemUser);
                 bool IsIncludeCurrentDayInMailer = false;

@@ -314,7 +314,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 // The manager summary runs only when the setting is on and the day has attendance
                 // rows.
-                if (Convert.ToBoolean(objSettingDAL.GetSettingsScalerBool("DataCollectorService", "SendMailReportToAbsent", strCompayName)) && objEmployeeDataTable.Rows.Count > 0)
+                if (objSettingDAL.GetSettingsScalerBool("DataCollectorService", "SendMailReportToAbsent", strCompayName) && objEmployeeDataTable.Rows.Count > 0)
                 {
                     string strEmpIds = "";
                     foreach (DataRow dr in objEmployeeDataTable.Rows)

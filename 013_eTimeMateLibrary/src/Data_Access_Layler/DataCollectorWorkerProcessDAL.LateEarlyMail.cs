@@ -58,7 +58,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 // This setting controls the manager CSV summaries. It is separate from
                 // SendMailLateEarly, which controls the per-employee memos.
-                var IsSendMailToReportingManager = Convert.ToBoolean(objSettingsDAL1.GetSettingsScalerBool("DataCollectorService", "SendMailReportToLate", accountName));
+                var IsSendMailToReportingManager = objSettingsDAL1.GetSettingsScalerBool("DataCollectorService", "SendMailReportToLate", accountName);
 
                 DataTable dtAttendanceCustomizeReportSettings = objSettingsDAL1.GetAttendanceCustomizeReportSettingsDetails_DataTable(accountName);
                 /*Code for Customized Time Table /Report*/

@@ -101,7 +101,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string NoneLocationCodeQuery = "select locationid from locations where LocationCode='None'";
             // This reads the 'None' location id before the setting check. Unlike
             // GetNoneLocationId, it never inserts that location when it is missing.
-            int LocationId = (int)eTime_ExecuteScalarInt(NoneLocationCodeQuery);
+            int LocationId = eTime_ExecuteScalarInt(NoneLocationCodeQuery);
 
             SettingsDAL objSettingsDAL = new SettingsDAL(_tenantDbContext, objSessionSystemUser);
             // Registration only happens when MasterSettings.IsAutoDeviceAdd is on. Otherwise the
@@ -310,7 +310,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             // Log rows live in one table per month, and the month is not zero-padded. A LogDate in
             // month 3 reads DeviceLogs_3_<year>.
-            string LogTableName1 = "DeviceLogs_" + Convert.ToDateTime(LogDate).Month.ToString() + "_" + Convert.ToDateTime(LogDate).Year.ToString();
+            string LogTableName1 = "DeviceLogs_" + LogDate.Month.ToString() + "_" + LogDate.Year.ToString();
             BiometricLogs ObjBiometriclogs = new BiometricLogs();
             long NumericDeviceLogId;
             // The id must parse as a long, or an empty object is returned without any query. That

@@ -76,13 +76,13 @@ namespace eTimeMate_Library.Data_Access_Layler
             if (objParallelDatabaseExport.DatabaseType != "Oracle")
             {
                 // Stamped from the local clock at export time, not from the punch.
-                DownloadDateValue = "'" + Convert.ToDateTime(System.DateTime.Now).ToString(objParallelDatabaseExport.DownloadDateFormat.Trim() == "" ? "yyyy-MM-dd HH:mm:ss" : objParallelDatabaseExport.DownloadDateFormat) + "'";
+                DownloadDateValue = "'" + System.DateTime.Now.ToString(objParallelDatabaseExport.DownloadDateFormat.Trim() == "" ? "yyyy-MM-dd HH:mm:ss" : objParallelDatabaseExport.DownloadDateFormat) + "'";
             }
             else
             {
                 // Same rule as the log date-time: a custom DownloadDateFormat must still match
                 // YYYY-MM-DD HH24:MI:SS.
-                DownloadDateValue = "To_Date('" + Convert.ToDateTime(System.DateTime.Now).ToString(objParallelDatabaseExport.DownloadDateFormat.Trim() == "" ? "yyyy-MM-dd HH:mm:ss" : objParallelDatabaseExport.DownloadDateFormat) + "','YYYY-MM-DD HH24:MI:SS')";
+                DownloadDateValue = "To_Date('" + System.DateTime.Now.ToString(objParallelDatabaseExport.DownloadDateFormat.Trim() == "" ? "yyyy-MM-dd HH:mm:ss" : objParallelDatabaseExport.DownloadDateFormat) + "','YYYY-MM-DD HH24:MI:SS')";
             }
 
 
@@ -307,7 +307,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             if (Convert.ToBoolean(objParallelDatabaseExport.IsRFIDNoWithIssueNoUnique))
             {
-                String RFIDNoWithIssueNoValueTemp = AccessCardNumberIssued.ToString() + RFIDValue.ToString();
+                String RFIDNoWithIssueNoValueTemp = AccessCardNumberIssued + RFIDValue;
                 select = select + objParallelDatabaseExport.RFIDNoWithIssueNoMappedField + "='" + RFIDNoWithIssueNoValueTemp + "' AND ";
             }
             if (select.EndsWith("WHERE "))

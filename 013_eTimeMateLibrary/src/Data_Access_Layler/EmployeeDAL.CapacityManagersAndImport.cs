@@ -214,15 +214,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     DateLeaveBalanceAllotOn = NewDOC;
                                 }
-                                if (Convert.ToDateTime(DateLeaveBalanceAllotOn) < Convert.ToDateTime(DateTime.Now.Year.ToString() + "-01-01"))
+                                if (DateLeaveBalanceAllotOn < Convert.ToDateTime(DateTime.Now.Year.ToString() + "-01-01"))
                                 {
                                     if (dr["AllotFrom"].ToString() == "JoiningDate")
                                     {
-                                        DateLeaveBalanceAllotOn = Convert.ToDateTime(DateTime.Now.Year.ToString() + "-01-" + Convert.ToDateTime(NewDOJ).ToString("dd"));
+                                        DateLeaveBalanceAllotOn = Convert.ToDateTime(DateTime.Now.Year.ToString() + "-01-" + NewDOJ.ToString("dd"));
                                     }
                                     else if (dr["AllotFrom"].ToString() == "ConfirmationDate")
                                     {
-                                        DateLeaveBalanceAllotOn = Convert.ToDateTime(DateTime.Now.Year.ToString() + "-01-" + Convert.ToDateTime(NewDOC).ToString("dd"));
+                                        DateLeaveBalanceAllotOn = Convert.ToDateTime(DateTime.Now.Year.ToString() + "-01-" + NewDOC.ToString("dd"));
                                     }
                                 }
                                 if (dr["AllotmentType"].ToString() == "Monthly")

@@ -269,10 +269,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                             var current = templates[EmployeeCodeInDevice];
                             string updatedFP = current.Item1 + (string.IsNullOrEmpty(current.Item1) ? "" : delimiter) + fingerPrint;
                             string updatedFID = current.Item2 + (string.IsNullOrEmpty(current.Item2) ? "" : delimiter) + fId.ToString();
-                            string updatedType = current.Item3 + (string.IsNullOrEmpty(current.Item3) ? "" : delimiter) + BioType.ToString();
-                            string updatedSize = current.Item4 + (string.IsNullOrEmpty(current.Item4) ? "" : delimiter) + Size.ToString();
-                            string updatedDeviceInfo = current.Item5 + (string.IsNullOrEmpty(current.Item5) ? "" : "$") + deviceInfo.ToString();
-                            string updatedFaceId = current.Item6 + (string.IsNullOrEmpty(current.Item6) ? "" : delimiter) + FaceId.ToString();
+                            string updatedType = current.Item3 + (string.IsNullOrEmpty(current.Item3) ? "" : delimiter) + BioType;
+                            string updatedSize = current.Item4 + (string.IsNullOrEmpty(current.Item4) ? "" : delimiter) + Size;
+                            string updatedDeviceInfo = current.Item5 + (string.IsNullOrEmpty(current.Item5) ? "" : "$") + deviceInfo;
+                            string updatedFaceId = current.Item6 + (string.IsNullOrEmpty(current.Item6) ? "" : delimiter) + FaceId;
 
                             templates[EmployeeCodeInDevice] = Tuple.Create(updatedFP, updatedFID, updatedType, updatedSize, updatedDeviceInfo, updatedFaceId);
                         }

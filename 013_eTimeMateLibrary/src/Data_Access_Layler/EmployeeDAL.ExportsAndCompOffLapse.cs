@@ -639,7 +639,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             string WOP_HPDateAsString = Convert.ToDateTime(EmployeeCompOffRequestRow["WOP_HPDate"]).ToString("yyyy-MM-dd");
                             string EmployeeCompOffRequestId = EmployeeCompOffRequestRow["EmployeeCompOffRequestId"].ToString();
                             DateTime WOP_HPDate = Convert.ToDateTime(WOP_HPDateAsString).Date;
-                            double LeaveStatus = ((EmployeeCompOffRequestRow["LeaveStatus"] == DBNull.Value ? Convert.ToDouble(0) : Convert.ToDouble(EmployeeCompOffRequestRow["LeaveStatus"])));
+                            double LeaveStatus = ((EmployeeCompOffRequestRow["LeaveStatus"] == DBNull.Value ? 0 : Convert.ToDouble(EmployeeCompOffRequestRow["LeaveStatus"])));
 
                             DateTime CurrentDate = DateTime.Now.AddDays(-Convert.ToInt16(LapseCompOffDays)).Date;
                             if (WOP_HPDate < CurrentDate)
@@ -700,7 +700,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             string WOP_HPDateAsString = Convert.ToDateTime(EmployeeCompOffRequestRow["WOP_HPDate"]).ToString("yyyy-MM-dd");
                             string EmployeeCompOffRequestId = EmployeeCompOffRequestRow["EmployeeCompOffRequestId"].ToString();
                             DateTime WOP_HPDate = Convert.ToDateTime(WOP_HPDateAsString).Date;
-                            double LeaveStatus = ((EmployeeCompOffRequestRow["LeaveStatus"] == DBNull.Value ? Convert.ToDouble(0) : Convert.ToDouble(EmployeeCompOffRequestRow["LeaveStatus"])));
+                            double LeaveStatus = ((EmployeeCompOffRequestRow["LeaveStatus"] == DBNull.Value ? 0 : Convert.ToDouble(EmployeeCompOffRequestRow["LeaveStatus"])));
 
                             DateTime CurrentDate = DateTime.Now.AddDays(-Convert.ToInt16(LapseCompOffDays)).Date;
                             if (WOP_HPDate < CurrentDate)

@@ -213,17 +213,17 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 EmployeeImportantDate obj1 = new EmployeeImportantDate();
                 obj1.ImportantDate = "DOB";
-                obj1.Date = (objDataTable.Rows[0]["DOB"] == (object)DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataTable.Rows[0]["DOB"]).ToString("dd-MMM-yyyy"));
+                obj1.Date = (objDataTable.Rows[0]["DOB"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataTable.Rows[0]["DOB"]).ToString("dd-MMM-yyyy"));
                 list.Add(obj1);
 
                 EmployeeImportantDate obj2 = new EmployeeImportantDate();
                 obj2.ImportantDate = "PartnerDOB";
-                obj2.Date = (objDataTable.Rows[0]["PartnerDOB"] == (object)DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataTable.Rows[0]["PartnerDOB"]).ToString("dd-MMM-yyyy"));
+                obj2.Date = (objDataTable.Rows[0]["PartnerDOB"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataTable.Rows[0]["PartnerDOB"]).ToString("dd-MMM-yyyy"));
                 list.Add(obj2);
 
                 EmployeeImportantDate obj3 = new EmployeeImportantDate();
                 obj3.ImportantDate = "MarriageAnniversary";
-                obj3.Date = (objDataTable.Rows[0]["MarriageAnniversary"] == (object)DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataTable.Rows[0]["MarriageAnniversary"]).ToString("dd-MMM-yyyy"));
+                obj3.Date = (objDataTable.Rows[0]["MarriageAnniversary"] == DBNull.Value ? "1900-01-01" : Convert.ToDateTime(objDataTable.Rows[0]["MarriageAnniversary"]).ToString("dd-MMM-yyyy"));
                 list.Add(obj3);
 
             }

@@ -205,7 +205,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 SQLstr = "Select top 1 BetweenDaysCount from EmployeeLeaveEntries where LeaveDate=#" + LeaveDate + "# and ToDate=#" + ToDate + "# and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId;
             }
 
-            return Convert.ToDouble(eTime_ExecuteScalarDouble(SQLstr));
+            return eTime_ExecuteScalarDouble(SQLstr);
         }
 
         public void UpdateEmployeeCompOffRequestEntries(string WOP_HPDate, string LeaveTakenOn, int IsLeaveTaken, int IsApplied,string EmployeeId,string CloudAccountName = "")
