@@ -27,8 +27,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 sqlquery = $@"SELECT CASE WHEN EXISTS (SELECT 1 FROM DeviceCommands WHERE SerialNumber = '{SqlEscape(SerialNumber)}' AND Status = 'Pending') THEN 1 ELSE 0 END;";
             }
 
-            int recordCount = await eTime_ExecuteScalarInt_CloudAsync(sqlquery, "").ConfigureAwait(false);
-            return recordCount;
+            return await eTime_ExecuteScalarInt_CloudAsync(sqlquery, "").ConfigureAwait(false);
         }
 
         public async Task<bool> IsWorkerUserFPAsync(string EmployeeCodeInDevice)

@@ -320,8 +320,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
             }
 
-            string mssg = "Total " + i + " Logs Imported Successfully.";
-            return mssg;
+            return "Total " + i + " Logs Imported Successfully.";
         }
 
         private void writeLog(string message)

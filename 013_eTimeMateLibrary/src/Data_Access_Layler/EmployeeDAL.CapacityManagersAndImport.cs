@@ -286,8 +286,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string GetEmployeeReportingManagerLevel(string EmployeeId, string ReportingManagerId)
         {
             string StrSQL = "Select  ManagerLevel from EmployeeReportingManagers where EmployeeId="+ SqlIdValue(EmployeeId) + " and ReportingManagerId="+ SqlIdValue(ReportingManagerId);
-            string ManagerLevel = eTime_ExecuteScalarStr(StrSQL, "");
-            return ManagerLevel;
+            return eTime_ExecuteScalarStr(StrSQL, "");
         }
         public Tuple<bool, bool, bool, bool> GetEmployeeManagerLevel_MultiApprover(string EmployeeId, string ReportingManagerId)
         {

@@ -213,12 +213,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public String GetEmployeeCodeWithEmployeeNameDolorByEmployeeId(String EmployeeId, String APIAccountName = "")
         {
-            String result = "";
             String strSQL = "select EmployeeCode+'$'+EmployeeName from Employees where EmployeeId=" + ToSqlInteger(EmployeeId);
 
-            result = eTime_ExecuteScalarStr(strSQL, APIAccountName);
-
-            return result;
+            return eTime_ExecuteScalarStr(strSQL, APIAccountName);
         }
 
         /// <summary>
@@ -227,12 +224,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public async Task<String> GetEmployeeCodeWithEmployeeNameDolorByEmployeeIdAsync(String EmployeeId, String APIAccountName = "")
         {
-            String result = "";
             String strSQL = "select EmployeeCode+'$'+EmployeeName from Employees where EmployeeId=" + ToSqlInteger(EmployeeId);
 
-            result = await eTime_ExecuteScalarStrAsync(strSQL, APIAccountName);
-
-            return result;
+            return await eTime_ExecuteScalarStrAsync(strSQL, APIAccountName);
         }
 
         /// <summary>
@@ -241,20 +235,16 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public String GetEmployeeCodeWithEmployeeNameDolorByEmployeeCodeInDevice(String EmployeeCodeInDevice, String APIAccountName = "")
         {
-            String result = "";
             String strSQL = "select EmployeeCode+'$'+EmployeeName from Employees where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice.ToString()) + "' and RecordStatus=1";
-            result = eTime_ExecuteScalarStr(strSQL, APIAccountName);
 
-            return result;
+            return eTime_ExecuteScalarStr(strSQL, APIAccountName);
         }
 
         public async Task<String> GetEmployeeCodeWithEmployeeNameDolorByEmployeeCodeInDeviceAsync(String EmployeeCodeInDevice, String APIAccountName = "")
         {
-            String result = "";
             String strSQL = "select EmployeeCode+'$'+EmployeeName from Employees where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice.ToString()) + "' and RecordStatus=1";
-            result = await eTime_ExecuteScalarStrAsync(strSQL, APIAccountName);
 
-            return result;
+            return await eTime_ExecuteScalarStrAsync(strSQL, APIAccountName);
         }
 
         /// <summary>
@@ -289,11 +279,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public String GetEmployeeCodeWithEmployeeNameWithBiometricQRCodeDolorByEmployeeCodeInDevice(String EmployeeCodeInDevice)
         {
-            String result = "";
             String strSQL = "select EmployeeCode+'$'+EmployeeName+'$'+isnull(BiometricQRCode,'')+'$'+isnull(BiometricCardNumber,'') from Employees where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice.ToString()) + "' and RecordStatus=1";
-            result = eTime_ExecuteScalarStr(strSQL);
 
-            return result;
+            return eTime_ExecuteScalarStr(strSQL);
         }
 
         /// <summary>
@@ -302,11 +290,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public String RestBiometricQRCodeByEmployeeCodeInDevice(String EmployeeCodeInDevice)
         {
-            String result = "";
             String strSQL = "Update Employees set BiometricQRCode='' where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice.ToString()) + "' and RecordStatus=1";
-            result = eTime_ExecuteScalarStr(strSQL);
 
-            return result;
+            return eTime_ExecuteScalarStr(strSQL);
         }
 
         /// <summary>
@@ -315,11 +301,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public String RestBiometricCardNumberByEmployeeCodeInDevice(String EmployeeCodeInDevice)
         {
-            String result = "";
             String strSQL = "Update Employees set BiometricCardNumber='' where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice.ToString()) + "' and RecordStatus=1";
-            result = eTime_ExecuteScalarStr(strSQL);
 
-            return result;
+            return eTime_ExecuteScalarStr(strSQL);
         }
 
 
@@ -360,11 +344,9 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public String GetEmployeeDepartmentId(String EmployeeId)
         {
-            String result = "";
             String strSQL = "select DepartmentId from Employees where EmployeeId=" + ToSqlInteger(EmployeeId);
-            result = eTime_ExecuteScalarStr(strSQL);
 
-            return result;
+            return eTime_ExecuteScalarStr(strSQL);
         }
 
         /// <summary>

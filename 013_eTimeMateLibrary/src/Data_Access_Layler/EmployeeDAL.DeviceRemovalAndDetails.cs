@@ -156,8 +156,6 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public string DeleteEmployee(int EmployeeId, string EmployeeCodeInDevice)
         {
-            string msg;
-
             #region Old Delete Code
             string str_EmployeesBio = "Delete from EmployeesBio where EmployeeCodeInDevice='" + EscapeSqlLiteral(EmployeeCodeInDevice) + "'";
             // The Del_ prefix means lookups by the original EmployeeCode or EmployeeCodeInDevice
@@ -179,8 +177,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             objLoggingManagement.InserLog("Delete Employee - " + EmployeeId.ToString(), EmployeeId.ToString(), "0", "");
             objLoggingManagement.InserLog("Delete EmployeeReportingManagers - " + EmployeeId.ToString(), EmployeeId.ToString(), "0", "");
 
-            msg = "Employee Deleted Successfully.";
-            return msg;
+            return "Employee Deleted Successfully.";
         }
         /// <summary>
         /// Get Employee Details from the Database.

@@ -246,8 +246,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public int GetReportingSystemUserIdByEmployeeId(string EmployeeId)
         {
             string gettingsql = "select UserId from EmployeeReportingManagers where EmployeeId=" + ToIdLiteral(EmployeeId);
-            int ReportingSystemUserId = eTime_ExecuteScalarInt(gettingsql);
-            return ReportingSystemUserId;
+            return eTime_ExecuteScalarInt(gettingsql);
         }
         public string GetCategoryIdByEmployeeId(string EmployeeId)
         {
@@ -418,8 +417,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             string hashedPassword = CommonFunction.Encrypt(Password);
             string Query = "Select EmployeeCode From Employees where LoginName='" + LoginName?.Replace("'", "''") + "' and loginpassword='" + hashedPassword?.Replace("'", "''") + "' and RecordStatus=1 and Status='Working'";
-            string EmployeeCode = eTime_ExecuteScalarStr(Query);
-            return EmployeeCode;
+            return eTime_ExecuteScalarStr(Query);
         }
         /// <summary>
         /// validate employeename,employeecode,companyid,DOJ,DOC,DOR,duplicate employee code,duplicate employee code in device

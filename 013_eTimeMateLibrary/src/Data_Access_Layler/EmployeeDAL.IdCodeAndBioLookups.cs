@@ -326,8 +326,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 { "EmployeeCodeInDevice", EmployeeCodeInDevice, "String" }
             };
-            string result = await Task.Run(() => eTime_ExecuteScalarString_Parameterize(QueryString, "", ("@" + parameters[0, 0], parameters[0, 1])));
-            return result;
+            return await Task.Run(() => eTime_ExecuteScalarString_Parameterize(QueryString, "", ("@" + parameters[0, 0], parameters[0, 1])));
         }
         public string GetEmployeeCodeWithNameByEmployeeId(string EmployeeId)
         {
