@@ -426,7 +426,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     // down, and values ending in 6 to 9 round up.
                     if (row.TotalIncomeAfterDeductibleAmountUnderChapterV1A<0)
                         row.TotalIncomeAfterDeductibleAmountUnderChapterV1A = 0;
-                    else row.TotalIncomeAfterDeductibleAmountUnderChapterV1A = (decimal)(Convert.ToInt64(row.TotalIncomeAfterDeductibleAmountUnderChapterV1A/10) * 10);
+                    else row.TotalIncomeAfterDeductibleAmountUnderChapterV1A = Convert.ToInt64(row.TotalIncomeAfterDeductibleAmountUnderChapterV1A/10) * 10;
                     objdtForm16.AddForm16Row(row);
                 }
                 // Both tables are added once per employee id, after all that employee's summary

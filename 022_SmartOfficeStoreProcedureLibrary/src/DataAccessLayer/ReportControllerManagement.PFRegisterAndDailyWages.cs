@@ -139,9 +139,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             decEPF_EmployerRate = PFESIRateDetailsModel.AccNo2Percentage;
             decEPFEmployer_EmpRate = PFESIRateDetailsModel.AccNo22Percentage;
             decEPS_EmployerRate = PFESIRateDetailsModel.AccNo21Percentage;
-            decEPF_MinContributionRs = (float)PFESIRateDetailsModel.AccNo2MinCharges;
-            decEPFEmpr_Minrate = (float)PFESIRateDetailsModel.AccNo22MinCharges;
-            decEPS_MinContributionRs = (float)PFESIRateDetailsModel.AccNo21MinCharges;
+            decEPF_MinContributionRs = PFESIRateDetailsModel.AccNo2MinCharges;
+            decEPFEmpr_Minrate = PFESIRateDetailsModel.AccNo22MinCharges;
+            decEPS_MinContributionRs = PFESIRateDetailsModel.AccNo21MinCharges;
 
             //Calculate
             foreach (DataRow dr in dtPFMonthlyReport.Rows)
@@ -154,8 +154,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 // Account 1 is employee EPF plus employer EPF (including the difference) plus VPF,
                 // summed over all rows.
-                decAccountNoamount += (decimal)(Convert.ToInt64(dr["EmployeeContriEPF"]) + Convert.ToInt64(dr["EmployerContritEPF"]) + Convert.ToInt64(dr["VPFAmount"]));
-                decAccountTotalDue += (decimal)((dr["EmployerContritEPS"] == DBNull.Value ? 0 : Convert.ToInt64(dr["EmployerContritEPS"])));
+                decAccountNoamount += Convert.ToInt64(dr["EmployeeContriEPF"]) + Convert.ToInt64(dr["EmployerContritEPF"]) + Convert.ToInt64(dr["VPFAmount"]);
+                decAccountTotalDue += dr["EmployerContritEPS"] == DBNull.Value ? 0 : Convert.ToInt64(dr["EmployerContritEPS"]);
             }
 
             // Each account charge is a total gross times a percentage, raised to its minimum when
@@ -571,7 +571,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     dtrow.AccNo21Amount = AccNo21Amount;
                     dtrow.EmployerEPFContriDue = EmployeerEPFAmount;
                     dtrow.EmployerEPFContriRemitt = EmployeerEPFAmount;
-                    dtrow.NCPDays = (decimal)(Convert.ToInt16(AbsentDays));
+                    dtrow.NCPDays = Convert.ToInt16(AbsentDays);
                     dtPFChallanReport.AddPFChallanReportRow(dtrow);
                 }
             }
@@ -623,9 +623,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             decEPF_EmployerRate = PFESIRateDetailsModel.AccNo2Percentage;
             decEPF_EmployeerRate = PFESIRateDetailsModel.AccNo21Percentage;
             decEPS_EmployerRate = PFESIRateDetailsModel.AccNo22Percentage;
-            decEPF_MinContributionRs = (float)PFESIRateDetailsModel.AccNo2MinCharges;
-            decEPFEmpr_Minrate = (float)PFESIRateDetailsModel.AccNo21MinCharges;
-            decEPS_MinContributionRs = (float)PFESIRateDetailsModel.AccNo22MinCharges;
+            decEPF_MinContributionRs = PFESIRateDetailsModel.AccNo2MinCharges;
+            decEPFEmpr_Minrate = PFESIRateDetailsModel.AccNo21MinCharges;
+            decEPS_MinContributionRs = PFESIRateDetailsModel.AccNo22MinCharges;
 
             // The account totals block is appended only to CSV output.
             if (IsCSVFile)

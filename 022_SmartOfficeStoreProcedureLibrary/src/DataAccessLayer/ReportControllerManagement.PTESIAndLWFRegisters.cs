@@ -59,7 +59,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 {
                     // Slab text, limits, rate and gender come from the first matching row only, so
                     // all rows sharing a PTGroupRateId are expected to carry the same slab values.
-                    ptSummaryDR.PTSlab = Convert.ToString("Salary> " + filtered_ET_Rows[0]["MiniumSlab"] + " and <=" + filtered_ET_Rows[0]["MaxiumSlab"]);
+                    ptSummaryDR.PTSlab = "Salary> " + filtered_ET_Rows[0]["MiniumSlab"] + " and <=" + filtered_ET_Rows[0]["MaxiumSlab"];
                     ptSummaryDR.PTAmount = Convert.ToDecimal(filtered_ET_Rows[0]["PTRate"]);
                     ptSummaryDR.Gender = Convert.ToString(filtered_ET_Rows[0]["Gender"]);
                     ptSummaryDR.TotalEmployeeCount = filtered_ET_Rows.Length;

@@ -184,12 +184,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // matched on group, gender and a gross between MiniumSlab and MaxiumSlab. With no
                 // match the scalar helper's default is used.
                 PTProfessionTax = SmartOfficePayroll_ExecuteScalarDecimal("select top 1 PTRate from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
-                int PTRateId = (int)SmartOfficePayroll_ExecuteScalarInt("select top 1 PTGroupRateId from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
+                int PTRateId = SmartOfficePayroll_ExecuteScalarInt("select top 1 PTGroupRateId from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
                 var PTRemoveRateId = 0;
 
 
                 PTRemoveMonth = SmartOfficePayroll_ExecuteScalarInt("select top 1 LastMonth from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom  and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
-                PTRemoveAmount = (int)SmartOfficePayroll_ExecuteScalarInt("select top 1 LastMonthAmount from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom  and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
+                PTRemoveAmount = SmartOfficePayroll_ExecuteScalarInt("select top 1 LastMonthAmount from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom  and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
                 PTRemoveRateId = SmartOfficePayroll_ExecuteScalarInt("select top 1 PTGroupRateId from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom  and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
 
                 // The LastMonth override applies only when MonthMultiply is 1. It replaces the
@@ -486,14 +486,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string ReturnPeriod = "";
                 ReturnPeriod = SmartOfficePayroll_ExecuteScalarString("select ReturnPeriod from PRoll_PTGroup where PTGroupId=" + PTGroupId + "", "");
                 PTProfessionTax = SmartOfficePayroll_ExecuteScalarDecimal("select top 1 PTRate from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
-                int PTRateId = (int)SmartOfficePayroll_ExecuteScalarInt("select top 1 PTGroupRateId from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
+                int PTRateId = SmartOfficePayroll_ExecuteScalarInt("select top 1 PTGroupRateId from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
                 var PTRemoveMonth = 0;
                 decimal PTRemoveAmount = 0;
                 var PTRemoveRateId = 0;
 
 
                 PTRemoveMonth = SmartOfficePayroll_ExecuteScalarInt("select top 1 LastMonth from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom  and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
-                PTRemoveAmount = (int)SmartOfficePayroll_ExecuteScalarInt("select top 1 LastMonthAmount from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom  and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
+                PTRemoveAmount = SmartOfficePayroll_ExecuteScalarInt("select top 1 LastMonthAmount from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom  and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
                 PTRemoveRateId = SmartOfficePayroll_ExecuteScalarInt("select top 1 PTGroupRateId from PRoll_PTGroupRate where PTGroupId=" + PTGroupId + " and #" + SalaryMonthDate + "#>=EffectiveFrom  and " + GrossEarning + " between MiniumSlab and MaxiumSlab and Gender='" + GenderText + "' order by EffectiveFrom desc", "");
 
                 // Unlike CalculatePT, the last-month override here does not depend on any month
