@@ -78,7 +78,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
                 string uanNo = drEmployee["UANNo"].ToString();
 
-                string hh1 = uanNo;
                 string employeeCode = drEmployee["EmployeeCode"].ToString();
                 pc.MemberID = numbers[numbers.Length - 1];
                 pc.UANNo = uanNo;
@@ -91,7 +90,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 IsSpecialcharExist = ContainsSpecialChars(pc.MemberName);
                 // Validation stops at the first failing employee. Rows built earlier are discarded
                 // and only the "Error-" text is returned.
-                if (hh1.Trim() == "")
+                if (uanNo.Trim() == "")
                     strErrorMessage = strErrorMessage + "UAN Number is not available for EmployeeCode-" + employeeCode + "." + Environment.NewLine;
                 else if (IsSpecialcharExist)
                     strErrorMessage = strErrorMessage + "Name should not contains Special Character for EmployeeCode-" + employeeCode + "." + Environment.NewLine;
@@ -375,7 +374,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string uanNo = drEmployee["UANNo"].ToString();
               
 
-                string hh1 = uanNo;
                 
                 string employeeCode = drEmployee["EmployeeCode"].ToString();
                 pc.MemberID = numbers[numbers.Length - 1];
@@ -386,7 +384,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 bool IsSpecialcharExist = false;
 
                 IsSpecialcharExist = ContainsSpecialChars(pc.MemberName);
-                if (hh1.Trim() == "")
+                if (uanNo.Trim() == "")
                     strErrorMessage = strErrorMessage + "UAN Number is not available for EmployeeCode-" + employeeCode + "." + Environment.NewLine;
                 else if (IsSpecialcharExist)
                     strErrorMessage = strErrorMessage + "Name should not contains Special Character for EmployeeCode-" + employeeCode + "." + Environment.NewLine;
@@ -537,7 +535,6 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 Payroll.SupplimentryPFReportRow sp = supplimentryPFReportDataTable.NewSupplimentryPFReportRow();
 
                 string uanNo = drEmployee["UANNo"].ToString();
-                string hh1 = uanNo;
                 string employeeCode = drEmployee["EmployeeCode"].ToString();
                 sp.EmployeeCode = employeeCode;
                 sp.MasterCompanyName = masterCompany.MasterCompanyName;

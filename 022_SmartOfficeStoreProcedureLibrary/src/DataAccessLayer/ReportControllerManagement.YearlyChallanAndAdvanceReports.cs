@@ -640,8 +640,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             (_tenantDbContext, objSessionSystemUser);
 
             // Only the listed employees on the given salary structure are reported.
-            DataSet TDSCompuationReport = _objCommonFunction.TDSBreakUpReport_EmployeeITComputation(new eTimeMate_Library.Data_Access_Layler.EmployeeDAL(_tenantDbContext, objSessionSystemUser).GetEmployeeIds(EmployeeId, SalaryStructureId), FinancialYear);
-            return TDSCompuationReport;
+            return _objCommonFunction.TDSBreakUpReport_EmployeeITComputation(new eTimeMate_Library.Data_Access_Layler.EmployeeDAL(_tenantDbContext, objSessionSystemUser).GetEmployeeIds(EmployeeId, SalaryStructureId), FinancialYear);
         }
     }
 }
