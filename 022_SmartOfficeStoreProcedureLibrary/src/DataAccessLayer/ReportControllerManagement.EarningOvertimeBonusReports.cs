@@ -269,7 +269,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
             // month is picked. The inner query finds the maximum EffectiveFrom per employee, and
             // the join then fetches that row. If two rows share that date, the ToDictionary below
             // throws on the duplicate key.
-            string SQLClientition = "SELECT e.EmployeeId, e.GrossSalary, e.CTC, e.EffectiveFrom FROM EmployeesGrossCTC e " +
+            string LatestGrossCTCSql = "SELECT e.EmployeeId, e.GrossSalary, e.CTC, e.EffectiveFrom FROM EmployeesGrossCTC e " +
                         "INNER JOIN ( " +
                         "    SELECT EmployeeId, MAX(EffectiveFrom) AS MaxEffectiveFrom " +
                         "    FROM EmployeesGrossCTC  " +
@@ -277,7 +277,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
                         "  and " +
                         " EffectiveFrom <= #" + Convert.ToDateTime(SalaryMonthYear).ToString("yyyy-MM-dd") + "#  " +
                         "    GROUP BY EmployeeId) latest ON e.EmployeeId = latest.EmployeeId AND e.EffectiveFrom = latest.MaxEffectiveFrom";
-            DataTable dtGrossCTC = SmartOfficePayroll_ReturnDataTable(SQLClientition, "");
+            DataTable dtGrossCTC = SmartOfficePayroll_ReturnDataTable(LatestGrossCTCSql, "");
 
             Dictionary<int, DataRow> dictionaryGrossCTC = dtGrossCTC.AsEnumerable()
          .ToDictionary(row => Convert.ToInt32(row["EmployeeId"].ToString()), row => row);
@@ -295,17 +295,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
                     }
                     tableData.TryGetValue(EmployeeId, out var rows);
                     int OTMinute = 0;
-                    DateTime getEndDate = objPRollMonth.PayrollBeginDate.Date;
-                    DateTime getBeginDate = objPRollMonth.PayrollEndDate.Date;
+                    DateTime payrollBeginDate = objPRollMonth.PayrollBeginDate.Date;
+                    DateTime payrollEndDate = objPRollMonth.PayrollEndDate.Date;
                     int AttendanceCount = 1;
 
                     if (dtFilter.Rows.Count > 0) {
-                        // getEndDate holds the payroll begin date and getBeginDate holds the end
-                        // date, so this loop walks forward one day at a time across the whole
-                        // payroll period. AttendanceCount numbers those days from 1, giving Day1,
+                        // This loop walks forward one day at a time across the whole payroll
+                        // period. AttendanceCount numbers those days from 1, giving Day1,
                         // Day2 and so on. For example, a period from the 26th to the 25th of the
                         // next month fills Day1 for the 26th.
-                        for (DateTime sql_date = getEndDate; sql_date <= getBeginDate; sql_date = sql_date.AddDays(1.0)) {
+                        for (DateTime sql_date = payrollBeginDate; sql_date <= payrollEndDate; sql_date = sql_date.AddDays(1.0)) {
                             DataRow itemRow = dtFilter.Select("AttendanceDate='" + sql_date.ToString("yyyy-MM-dd") + "'").FirstOrDefault();
 
                             string DayColumn = "Day" + AttendanceCount.ToString();
@@ -386,8 +385,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
             // non-numeric ids but leaves an empty string as it is.
             foreach (string EmployeesId in EmployeesIds.Split(',')) {
 
-                DateTime getEndDate = objPRollMonth.PayrollBeginDate.Date;
-                DateTime getBeginDate = objPRollMonth.PayrollEndDate.Date;
+                DateTime payrollBeginDate = objPRollMonth.PayrollBeginDate.Date;
+                DateTime payrollEndDate = objPRollMonth.PayrollEndDate.Date;
 
                 EmployeeDAL objEmployeeDAL = new EmployeeDAL(_tenantDbContext, objSessionSystemUser);
                 eTimeMate_Library.ClassObj.Staff objstaff = objEmployeeDAL.GetEmployeeDetails(Convert.ToInt64(EmployeesId));
@@ -401,7 +400,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer {
                 DataRow item = dtstaffsalary.Select("EmployeeId=" + EmployeesId).FirstOrDefault();
                 decimal GrossSalary = 0;
                 if (item != null) GrossSalary = item["SalaryHeadAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(item["SalaryHeadAmount"]);
-                for (DateTime sql_date = getEndDate; sql_date <= getBeginDate; sql_date = sql_date.AddDays(1.0)) {
+                for (DateTime sql_date = payrollBeginDate; sql_date <= payrollEndDate; sql_date = sql_date.AddDays(1.0)) {
                     DataRow itemRow = dtAttendanceLogs.Select("EmployeeId=" + EmployeesId + " and AttendanceDate='" + sql_date.ToString("yyyy-MM-dd") + "'").FirstOrDefault();
                     if (itemRow != null) {
                         // Convert.ToInt16 overflows above 32767 minutes. Only positive values

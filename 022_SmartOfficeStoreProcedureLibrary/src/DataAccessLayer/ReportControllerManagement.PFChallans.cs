@@ -56,9 +56,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // company is in that group. Both values must fit in Int16.
                 if(Convert.ToInt16(drp_PFGroup)!=0)
                 {
-                    int hh = Convert.ToInt16(drEmployee["CompanyId"]);
-                    int hh2=Convert.ToInt16(drp_PFGroup);
-                    DataRow drSelectedPFGruop = dtPFGroup.Select("CompanyId=" + hh.ToString() + " and PFGroupId=" + hh2.ToString()).FirstOrDefault();
+                    int companyId = Convert.ToInt16(drEmployee["CompanyId"]);
+                    int pfGroupId=Convert.ToInt16(drp_PFGroup);
+                    DataRow drSelectedPFGruop = dtPFGroup.Select("CompanyId=" + companyId.ToString() + " and PFGroupId=" + pfGroupId.ToString()).FirstOrDefault();
                     if (drSelectedPFGruop == null)
                         continue;
                 }
@@ -354,9 +354,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 if (Convert.ToInt16(drp_PFGroup) != 0)
                 {
-                    int hh = Convert.ToInt16(drEmployee["CompanyId"]);
-                    int hh2 = Convert.ToInt16(drp_PFGroup);
-                    DataRow drSelectedPFGruop = dtPFGroup.Select("CompanyId=" + hh.ToString() + " and PFGroupId=" + hh2.ToString()).FirstOrDefault();
+                    int companyId = Convert.ToInt16(drEmployee["CompanyId"]);
+                    int pfGroupId = Convert.ToInt16(drp_PFGroup);
+                    DataRow drSelectedPFGruop = dtPFGroup.Select("CompanyId=" + companyId.ToString() + " and PFGroupId=" + pfGroupId.ToString()).FirstOrDefault();
                     if (drSelectedPFGruop == null)
                         continue;
                 }

@@ -162,13 +162,13 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             // lower. For example, 100000 at 0.5% gives 500, and with a minimum of 750 the result
             // is 750.
             decTotalContributionWages = decTotalEmployeePFGross * Convert.ToDecimal(decEPF_EmployerRate / 100);
-            var OutpuEmployeertebalanceVpf = decTotalEmployerPFGross * Convert.ToDecimal(decEPS_EmployerRate / 100);
+            var Account21Amount = decTotalEmployerPFGross * Convert.ToDecimal(decEPS_EmployerRate / 100);
             var OutputEmployerEPF = decTotalEmployerPFGross * Convert.ToDecimal(decEPFEmployer_EmpRate / 100);
             if (decTotalContributionWages < Convert.ToDecimal(decEPF_MinContributionRs))
                 decTotalContributionWages = Convert.ToDecimal(decEPF_MinContributionRs);
 
-            if (OutpuEmployeertebalanceVpf < Convert.ToDecimal(decEPS_MinContributionRs))
-                OutpuEmployeertebalanceVpf = Convert.ToDecimal(decEPS_MinContributionRs);
+            if (Account21Amount < Convert.ToDecimal(decEPS_MinContributionRs))
+                Account21Amount = Convert.ToDecimal(decEPS_MinContributionRs);
 
             if (OutputEmployerEPF < Convert.ToDecimal(decEPFEmpr_Minrate))
                 OutputEmployerEPF = Convert.ToDecimal(decEPFEmpr_Minrate);
@@ -182,7 +182,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 dtPFMonthlyReport.Rows[0]["CompleteAcc1Amount"] = Convert.ToInt64(decAccountNoamount);
                 dtPFMonthlyReport.Rows[0]["CompleteAcc2Amount"] = Convert.ToInt64(decTotalContributionWages);
                 dtPFMonthlyReport.Rows[0]["CompleteAcc10Amount"] = Convert.ToInt64(decAccountTotalDue);
-                dtPFMonthlyReport.Rows[0]["CompleteAcc21Amount"] = Convert.ToInt64(OutpuEmployeertebalanceVpf);
+                dtPFMonthlyReport.Rows[0]["CompleteAcc21Amount"] = Convert.ToInt64(Account21Amount);
                 dtPFMonthlyReport.Rows[0]["CompleteAcc22Amount"] = Convert.ToInt64(OutputEmployerEPF);
             }
 
@@ -650,12 +650,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 // raised to its minimum. For example, 20000 at 0.5% gives 100, and with a minimum
                 // of 500 the result is 500.
                 decimal TotalContributionWages = decEmployerPFGrossSum * Convert.ToDecimal(decEPF_EmployerRate / 100);
-                decimal Outcome2zerorate = decEmployeeEPSSum * Convert.ToDecimal(decEPS_EmployerRate / 100);
+                decimal Account22Amount = decEmployeeEPSSum * Convert.ToDecimal(decEPS_EmployerRate / 100);
                 if (TotalContributionWages < Convert.ToDecimal(decEPF_MinContributionRs))
                     TotalContributionWages = Convert.ToDecimal(decEPF_MinContributionRs);
 
-                if (Outcome2zerorate < Convert.ToDecimal(decEPS_MinContributionRs))
-                    Outcome2zerorate = Convert.ToDecimal(decEPS_MinContributionRs);
+                if (Account22Amount < Convert.ToDecimal(decEPS_MinContributionRs))
+                    Account22Amount = Convert.ToDecimal(decEPS_MinContributionRs);
 
 
 
@@ -667,7 +667,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 strData.AppendLine("");
                 strData.AppendLine("TotalPFGross," + decEmployerPFGrossSum.ToString() + ",Account1Amount," + decEmployeeEPFSum.ToString()
                     + ",Account10Amount," + (decEPSContriSum).ToString() + ",Account2Amount," + (TotalContributionWages).ToString()
-                    + ",Account21Amount," + (decAccNo21Sum).ToString() + ",Account22Amount," + (Outcome2zerorate).ToString());
+                    + ",Account21Amount," + (decAccNo21Sum).ToString() + ",Account22Amount," + (Account22Amount).ToString());
             }
 
             return strData;

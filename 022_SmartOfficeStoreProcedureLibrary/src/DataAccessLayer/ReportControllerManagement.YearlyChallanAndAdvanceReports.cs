@@ -237,11 +237,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     // "2" set above.
                     if (objESIChallanReportRow.PayDays == "0")
                     {
-                        string abc = _objCommonFunction.GetESIZeroPayDaysReasonCode(SalaryMonthYear, EmployeeId);
-                        objESIChallanReportRow.ReasonCode = abc;
+                        string zeroPayDaysReasonCode = _objCommonFunction.GetESIZeroPayDaysReasonCode(SalaryMonthYear, EmployeeId);
+                        objESIChallanReportRow.ReasonCode = zeroPayDaysReasonCode;
                         if (Status != "Working")
                         {
-                            objESIChallanReportRow.ReasonCode = abc;
+                            objESIChallanReportRow.ReasonCode = zeroPayDaysReasonCode;
                         }
                     }
                 }
@@ -325,11 +325,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         objESIChallanReportRow.PayDays = dtSuppSalaryGenerationDetail["SalaryPayDays"] == DBNull.Value ? "0" : dtSuppSalaryGenerationDetail["SalaryPayDays"].ToString();
                         if (objESIChallanReportRow.PayDays == "0")
                         {
-                            string abc = _objCommonFunction.GetESIZeroPayDaysReasonCode(SalaryMonthYear, EmployeeId);
-                            objESIChallanReportRow.ReasonCode = abc;
+                            string zeroPayDaysReasonCode = _objCommonFunction.GetESIZeroPayDaysReasonCode(SalaryMonthYear, EmployeeId);
+                            objESIChallanReportRow.ReasonCode = zeroPayDaysReasonCode;
                             if (Status != "Working")
                             {
-                                objESIChallanReportRow.ReasonCode = abc;
+                                objESIChallanReportRow.ReasonCode = zeroPayDaysReasonCode;
                             }
                         }
                     }

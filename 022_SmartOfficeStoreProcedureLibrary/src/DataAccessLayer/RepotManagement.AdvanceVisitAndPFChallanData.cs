@@ -72,7 +72,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 OpenConnection();
                 DataTable dtAdvanceEmployeeMapping = new DataTable();
-                DataTable sss = new DataTable();
+                DataTable dtActualAdvancePayments = new DataTable();
                 DataTable dtReceivedMonths = new DataTable();
                 DateTime FromMonth = Convert.ToDateTime(FromDate);
                 DataTable dtEmpAdvance = new DataTable();
@@ -97,12 +97,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 spq = "SELECT Employees.EmployeeCode, Employees.EmployeeName, PRoll_EmployeeAdvance.EmployeeId, Employees.DepartmentId, Employees.Designation, Employees.EmployementType, Employees.FatherName, Employees.DOB, Employees.Location, Employees.Grade, Employees.Team, PRoll_Advance.AdvanceId, PRoll_Advance.AdvanceName, PRoll_Advance.AdvanceCode, PRoll_EmployeeAdvance.IssueDate, PRoll_EmployeeAdvance.PrincipalAmount, PRoll_EmployeeAdvance.RateOfInterest, PRoll_EmployeeAdvance.RecoverFrom, PRoll_EmployeeAdvance.IsNoToRecover, PRoll_EmployeeAdvance.LumpSum, PRoll_EmployeeAdvance.PrepayAmount, PRoll_EmployeeAdvance.PrepayAmountUpdatedOn, PRoll_EmployeeAdvance.LastModifiedOn, PRoll_EmployeeAdvance.LastModifiedBy, PRoll_EmployeeAdvance.NoOfInstallement, PRoll_EmployeeAdvance.Remarks, Companies.CompanySName, Categories.CategorySName, Departments.DepartmentSName, EmployeeAdvanceId  FROM ((((Employees INNER JOIN PRoll_EmployeeAdvance ON Employees.EmployeeId = PRoll_EmployeeAdvance.EmployeeId) INNER JOIN PRoll_Advance ON PRoll_EmployeeAdvance.AdvanceId = PRoll_Advance.AdvanceId) INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId where  " + WhereClause + " " + SortBy;
                 SmartOfficePayroll_FillDataTable(spq, "", dtAdvanceEmployeeMapping, "");
                 spq = "SELECT EmployeeId, AdvanceId,RecoverMontYear,AmountRecovered  FROM PRoll_ActualEmployeeAdvancePaymentDetails where EmployeeId in (" + EmployeeIds + ")";
-                SmartOfficePayroll_FillDataTable(spq, "", sss, "");
+                SmartOfficePayroll_FillDataTable(spq, "", dtActualAdvancePayments, "");
                 dtReceivedMonths = new DataTable();
                 spq = "SELECT *  FROM PRoll_EmployeeAdvancePaymentDetails where IsRecovered=1 and " + WhereClause;
                 SmartOfficePayroll_FillDataTable(spq, "", dtReceivedMonths, "");
                 dss.Tables.Add(dtAdvanceEmployeeMapping);
-                dss.Tables.Add(sss);
+                dss.Tables.Add(dtActualAdvancePayments);
                 dss.Tables.Add(dtReceivedMonths);
             }
             finally

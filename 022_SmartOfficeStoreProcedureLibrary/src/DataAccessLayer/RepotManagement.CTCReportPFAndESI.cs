@@ -203,11 +203,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     #region ------------Earning B-----------------------
                     Int32 GratuityDedutionSalaryHeadId = objMasterCompany.GratuityDedutionSalaryHeadId;
                     Int32 BonusDedutionSalaryHeadId = objMasterCompany.BonusDedutionSalaryHeadId;
-                    EmployeeTheoriticalAndActualFixedSalaryHeadManagement comptax = new EmployeeTheoriticalAndActualFixedSalaryHeadManagement(_tenantDbContext, objSessionSystemUser);
-                    decimal GratuityDedutionAmount = comptax.GetEmployeeTheoriticalDeductionByEmployeeId(Convert.ToInt32(EmployeeId), Convert.ToDateTime(SalaryMonthYear), GratuityDedutionSalaryHeadId);
+                    EmployeeTheoriticalAndActualFixedSalaryHeadManagement objFixedSalaryHeadManagement = new EmployeeTheoriticalAndActualFixedSalaryHeadManagement(_tenantDbContext, objSessionSystemUser);
+                    decimal GratuityDedutionAmount = objFixedSalaryHeadManagement.GetEmployeeTheoriticalDeductionByEmployeeId(Convert.ToInt32(EmployeeId), Convert.ToDateTime(SalaryMonthYear), GratuityDedutionSalaryHeadId);
                     GratuityDedutionAmount = GratuityDedutionAmount * MonthMultiply;
                     String GratuityDedutionHeadName = objSalaryHead.GetSalaryHeadNameBySalaryHeadId(GratuityDedutionSalaryHeadId, "");
-                    decimal BonusDedutionAmount = comptax.GetEmployeeTheoriticalDeductionByEmployeeId(Convert.ToInt32(EmployeeId), Convert.ToDateTime(SalaryMonthYear), BonusDedutionSalaryHeadId);
+                    decimal BonusDedutionAmount = objFixedSalaryHeadManagement.GetEmployeeTheoriticalDeductionByEmployeeId(Convert.ToInt32(EmployeeId), Convert.ToDateTime(SalaryMonthYear), BonusDedutionSalaryHeadId);
                     BonusDedutionAmount = BonusDedutionAmount * MonthMultiply;
                     String BonusDedutionHeadName = objSalaryHead.GetSalaryHeadNameBySalaryHeadId(BonusDedutionSalaryHeadId, "");
 
@@ -397,7 +397,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     if (drSalaryHeadId != null) PensionBasicSumAmount += Convert.ToDecimal(drSalaryHeadId["SalaryHeadAmount"]);
 
                 }
-                #region sss
+                #region Voluntary PF
 
                 DataTable dtEmpVolPF = new DataTable();
                 // Uses the latest active voluntary PF record effective on or before the month.

@@ -1095,20 +1095,20 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             rescount = SmartOfficePayroll_ExecuteScalarInt("select 1 from PRoll_EmployeeLTAAdjustment where PayrollMonth=#" + SalaryMonth + "# and EmployeeId=" + EmployeeId, "");
             if (rescount == 1)
             {
-                decimal vamt = 0;
+                decimal LTABalanceAmount = 0;
 
                 // The LTA balance is read as an integer. It is stored as an LTA earning, marked
                 // taxable and added to annual income.
-                vamt = SmartOfficePayroll_ExecuteScalarInt("select BalanceAmount from PRoll_EmployeeLTAAdjustment  where PayrollMonth=#" + SalaryMonth + "# and EmployeeId=" + EmployeeId, "");
+                LTABalanceAmount = SmartOfficePayroll_ExecuteScalarInt("select BalanceAmount from PRoll_EmployeeLTAAdjustment  where PayrollMonth=#" + SalaryMonth + "# and EmployeeId=" + EmployeeId, "");
 
-                lStrQuery = "insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) select " + EmployeeId + ",#" + SalaryMonth + "#," + LTAId.ToString() + "," + vamt.ToString();
+                lStrQuery = "insert into PRoll_EmployeeActualEarningSalaryHeads(EmployeeId,SalaryMonthYear,SalaryHeadId,SalaryHeadAmount) select " + EmployeeId + ",#" + SalaryMonth + "#," + LTAId.ToString() + "," + LTABalanceAmount.ToString();
                 SmartOfficePayroll_ExecuteNonQuery(lStrQuery, "");
 
                 objtmpPRoll_EmployeeActualEarningSalaryHeadsWithoutFBP.Rows.Add(
                     EmployeeId,
                     SalaryMonth,
                     LTAId,
-                    vamt,
+                    LTABalanceAmount,
                     true,
                     false);
 
@@ -1117,7 +1117,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SmartOfficePayroll_ExecuteNonQuery(lStrQuery, "");
 
 
-                TotalannualIncomeas = TotalannualIncomeas + vamt;
+                TotalannualIncomeas = TotalannualIncomeas + LTABalanceAmount;
             }
 
             CalculateFBPAtEnd(SalaryMonth, EmployeeId, objtmpPRoll_SalaryStructureHeads);
@@ -1223,14 +1223,14 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             }
             GetActualSalaryWithOutFBPCurrentMonth = Convert.ToDecimal(objtmpTheoriticalSalaryCurrentMonthWithoutFBP.Compute("sum(SalaryHeadAmount)", ""));
 
-            decimal TIncomeA_ = 0;
+            decimal ProjectedTaxableIncome = 0;
 
 
             // The monthly taxable base times the remaining months gives the projected future
             // taxable income.
-            TIncomeA_ = TheotricalSalaryWithCondition * RemainingMonth;
+            ProjectedTaxableIncome = TheotricalSalaryWithCondition * RemainingMonth;
 
-            TotalannualIncomeas = TotalannualIncomeas + TIncomeA_;
+            TotalannualIncomeas = TotalannualIncomeas + ProjectedTaxableIncome;
 
 
             GrossSalaryAandC = GrossSalaryAandC + (GetActualSalaryWithOutFBPCurrentMonth * RemainingMonth);
