@@ -587,7 +587,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                             Tuple<decimal, decimal, decimal, decimal> CalculatePFPerMonth = objRepotCtrl.CalculatePFAndVolPF(objBeginMonth.ToString("yyyy-MM-dd"), objEmployee.EmployeeId.ToString(), dt1, objCompany.PFGroupId, objEmployee.IsZeroPension, Age, objEmployee.ISPFNo);
                             decimal dclEmployeePF = CalculatePFPerMonth.Item1; decimal VolPF = CalculatePFPerMonth.Item4;
                             decimal dclPT = objRepotCtrl.CalculatePT(objBeginMonth.ToString("yyyy-MM-dd"), objEmployee.EmployeeId.ToString(), dt1, objEmployee.IsZeroPT, objCompany.PTGroupId, objEmployee.Gender).Item1;
-                            Tuple<decimal, decimal> CalculateESIPerMonth = objRepotCtrl.CalculateESI(Convert.ToDateTime(objBeginMonth).ToString("yyyy-MM-dd"), objEmployee.EmployeeId.ToString(), dt1, objCompany.ESIGroupId);
+                            Tuple<decimal, decimal> CalculateESIPerMonth = objRepotCtrl.CalculateESI(objBeginMonth.ToString("yyyy-MM-dd"), objEmployee.EmployeeId.ToString(), dt1, objCompany.ESIGroupId);
                             if (DeductHeadName == "EmployeePFAmount") objEmployeeITcomputationDeductionListRow[objBeginMonth.ToString("MMM") + "MonthDeduction"] = dclEmployeePF;
                             // This is a separate if, not an else-if, so the PF branch cannot block
                             // the others. Exactly one column matches each pass.

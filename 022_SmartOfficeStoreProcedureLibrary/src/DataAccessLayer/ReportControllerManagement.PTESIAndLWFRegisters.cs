@@ -104,8 +104,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     PTRegisterDR.CompanySName = staff.CompanySName;
                 }
                 PTRegisterDR.EmployeeName = dr_emp["EmployeeName"].ToString();
-                PTRegisterDR.StatementMonth = Convert.ToString(SalaryMonth);
-                PTRegisterDR.SalaryMonth = Convert.ToString(SalaryMonth);
+                PTRegisterDR.StatementMonth = SalaryMonth;
+                PTRegisterDR.SalaryMonth = SalaryMonth;
                 PTRegisterDR.PTGrossAmount = dr_emp["PTGrossAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(dr_emp["PTGrossAmount"]);
                 PTRegisterDR.PTAmount = dr_emp["PTAmount"] == DBNull.Value ? 0 : Convert.ToDecimal(dr_emp["PTAmount"]);
                 // Empty strings when table 0 had no rows, and the establishment table is then
@@ -136,7 +136,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 var dr_compInfo = objDataSet.Tables[0].Rows[0];
                 var formN_drc = formN_dt.NewCompanyESIDetailsRow();
-                formN_drc.SalaryMonthYear = Convert.ToString(SalaryMonth);
+                formN_drc.SalaryMonthYear = SalaryMonth;
                 formN_drc.EstablishmentName = dr_compInfo["MasterCompanyName"].ToString();
                 MasterCompanyName = dr_compInfo["MasterCompanyName"].ToString();
                 MasterCompanyAddress = dr_compInfo["MasterCompanyAddress"].ToString();
@@ -182,7 +182,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 {
                     formN_DR.CompanySName = staff.CompanySName;
                 }
-                formN_DR.PayrollMonth = Convert.ToString(SalaryMonth);
+                formN_DR.PayrollMonth = SalaryMonth;
                 // Filter built by concatenating the EmployeeId value; with no match, pay days and
                 // present days stay unset.
                 var daysWorked = daysWorkedTable.Select("EmployeeId=" + dr["EmployeeId"])?.FirstOrDefault();
@@ -213,7 +213,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 var dr_compInfo = objDataSet.Tables[0].Rows[0];
                 var formN_drc = formN_dt.NewCompanyESIDetailsRow();
-                formN_drc.SalaryMonthYear = Convert.ToString(SalaryMonth);
+                formN_drc.SalaryMonthYear = SalaryMonth;
                 formN_drc.EstablishmentName = dr_compInfo["MasterCompanyName"].ToString();
                 MasterCompanyName = dr_compInfo["MasterCompanyName"].ToString();
                 MasterCompanyAddress = dr_compInfo["MasterCompanyAddress"].ToString();
@@ -249,7 +249,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 formN_DR.EmployeeShare = Convert.ToDecimal(dr["LWFEmployeeContri"]);
                 formN_DR.EmployerShare = Convert.ToDecimal(dr["LWFEmployerContri"]);
                 formN_DR.CompanySName = Convert.ToString(dr["CompanySName"]);
-                formN_DR.PayrollMonth = Convert.ToString(SalaryMonth);
+                formN_DR.PayrollMonth = SalaryMonth;
                 var daysWorked = daysWorkedTable.Select("EmployeeId=" + dr["EmployeeId"])?.FirstOrDefault();
                 if (daysWorked != null)
                 {

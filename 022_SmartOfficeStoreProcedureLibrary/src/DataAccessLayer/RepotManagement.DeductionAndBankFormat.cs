@@ -93,11 +93,11 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 dataTable.Merge(dataTable2);
                 query = "select * from Proll_EmployeeIndependentEarnings where EmployeeId in (" + EmployeeIds + ") and PayrollMonth=#" + PayrollMonth.ToString("yyyy-MM-dd") + "#";
                 DatabaseGlobal.SmartOfficePayroll_FillDataTable(query, "", dataTable4, "");
-                query = "select * from PRoll_FBPEmployeeProfSubmissionDetails where EmployeeId in (" + EmployeeIds + ") and PaidInMonth= #" + System.Convert.ToDateTime(PayrollMonth).ToString("yyyy-MM-dd") + "# and IsApproved='true'";
+                query = "select * from PRoll_FBPEmployeeProfSubmissionDetails where EmployeeId in (" + EmployeeIds + ") and PaidInMonth= #" + PayrollMonth.ToString("yyyy-MM-dd") + "# and IsApproved='true'";
                 DatabaseGlobal.SmartOfficePayroll_FillDataTable(query.Replace("PRoll_FBPEmployeeProfSubmissionDetails", "PRoll_FBPMonthlyPaidProofDetails"), "", dataTable5, "");
-                query = "select PRoll_EmployeeExpenseClaim.*,PRoll_ExpenseSubCategory.IsPaidInSalary from PRoll_EmployeeExpenseClaim inner join PRoll_ExpenseSubCategory on PRoll_EmployeeExpenseClaim.ExpenseSubCategoryId=PRoll_ExpenseSubCategory.ExpenseSubCategoryId  where  EmployeeId in (" + EmployeeIds + ") and PayrollMonth= #" + System.Convert.ToDateTime(PayrollMonth).ToString("yyyy-MM-dd") + "# and IsApproved='true'";
+                query = "select PRoll_EmployeeExpenseClaim.*,PRoll_ExpenseSubCategory.IsPaidInSalary from PRoll_EmployeeExpenseClaim inner join PRoll_ExpenseSubCategory on PRoll_EmployeeExpenseClaim.ExpenseSubCategoryId=PRoll_ExpenseSubCategory.ExpenseSubCategoryId  where  EmployeeId in (" + EmployeeIds + ") and PayrollMonth= #" + PayrollMonth.ToString("yyyy-MM-dd") + "# and IsApproved='true'";
                 DatabaseGlobal.SmartOfficePayroll_FillDataTable(query, "", dataTable6, "");
-                query = "select * from PRoll_EmployeeExpenseAdvance where ModeOfPayment='in the Payroll' and AdvanceType='Cash' and  EmployeeId in (" + EmployeeIds + ") and PayrollMonth= #" + System.Convert.ToDateTime(PayrollMonth).ToString("yyyy-MM-dd") + "# and IsApproved='true'";
+                query = "select * from PRoll_EmployeeExpenseAdvance where ModeOfPayment='in the Payroll' and AdvanceType='Cash' and  EmployeeId in (" + EmployeeIds + ") and PayrollMonth= #" + PayrollMonth.ToString("yyyy-MM-dd") + "# and IsApproved='true'";
                 DatabaseGlobal.SmartOfficePayroll_FillDataTable(query, "", dataTable7, "");
                 dataSet.Tables.Add(dataTable);
                 dataSet.Tables.Add(dataTable4);

@@ -387,7 +387,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (Convert.ToDateTime(DOR) < LastDate1)
                     PayDays1 += CommonFunction.DateDiff_int(DateInterval.Day, LastDate1, Convert.ToDateTime(DOR));
 
-                var TotalWorkDays1 = SalaryCalendayDays - Convert.ToDecimal(PayDays1);
+                var TotalWorkDays1 = SalaryCalendayDays - PayDays1;
 
                 if (TotalWorkDays1 > 0)
                     TotalAbsentCount = TotalAbsentCount + TotalWorkDays1;

@@ -112,7 +112,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                                 {
                                     var SalaryHeadAmount1 = Convert.ToDecimal(dr["SalaryHeadAmount"]);
                                     var PFPercentage1 = Convert.ToDecimal(dr["PFPercentage"]);
-                                    VolPFGross = VolPFGross + (Convert.ToDecimal(SalaryHeadAmount1) * (Convert.ToDecimal(PFPercentage1) / 100));
+                                    VolPFGross = VolPFGross + (SalaryHeadAmount1 * (PFPercentage1 / 100));
                                 }
 
                             }
