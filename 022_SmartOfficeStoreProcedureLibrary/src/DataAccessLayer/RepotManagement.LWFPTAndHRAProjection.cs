@@ -146,10 +146,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 Expression = Expression.Replace("{TotalSalaryCalendarDays}", (TotalSalaryCalendarDays).ToString());
 
                 NCalc.Expression e = new NCalc.Expression(Expression);
-                object ss = e.Evaluate();
                 // The evaluated object is converted to decimal, so a non-numeric result from the
                 // expression throws here.
-                return Convert.ToDecimal(ss);
+                return Convert.ToDecimal(e.Evaluate());
             }
         }
         public Tuple<decimal, int, decimal> CalculatePT(string SalaryMonth, string EmployeeId, DataTable objSalaryStructureHeadsDataTable, bool IsZeroPT, int PTGroupId, string Gender, int MonthMultiply = 1)
