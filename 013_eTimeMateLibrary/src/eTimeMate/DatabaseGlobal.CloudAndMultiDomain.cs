@@ -77,9 +77,8 @@ namespace eTimeMate
                 {
                     //for MS Access
 
-                    //Step 57 : 08/mar/2011 : Changed MS Access Parameterized Time Column Date Conversion
+                    // MS Access takes the value of a date-time column wrapped in # marks.
                     objOleDbCommand.Parameters.AddWithValue("@" + de.Key.ToString(), "#" + de.Value.ToString() + "#");//for MS Access
-                    //En Step 57 : 08/mar/2011 : Changed MS Access Parameterized Time Column Date Conversion
                 }
                 else
                 {
@@ -101,9 +100,8 @@ namespace eTimeMate
                 {
                     //for MS Access
 
-                    //Step 57 : 08/mar/2011 : Changed MS Access Parameterized Time Column Date Conversion
+                    // MS Access takes the value of a date-time column wrapped in # marks.
                     objOleDbCommand.Parameters.AddWithValue("@" + de.Key.ToString(), "#" + de.Value.ToString() + "#");//for MS Access
-                    //En Step 57 : 08/mar/2011 : Changed MS Access Parameterized Time Column Date Conversion
                 }
                 else
                 {
