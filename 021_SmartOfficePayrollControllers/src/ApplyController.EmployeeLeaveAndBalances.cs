@@ -71,7 +71,7 @@ namespace SmartOfficePayroll.Controllers
                     ESSEmployee employee = Session["objESSEmployee"] as ESSEmployee;
                     SettingsDAL objSettingsDAL = new SettingsDAL();
                     eTimeMate_Library.Data_Access_Layler.LeaveTypeDAL _dal = new eTimeMate_Library.Data_Access_Layler.LeaveTypeDAL();
-                    LeaveType _classObj = _dal.GetLeaveTypeDetails((int)Convert.ToInt16(LeaveTypeId));
+                    LeaveType _classObj = _dal.GetLeaveTypeDetails(Convert.ToInt16(LeaveTypeId));
 
 
                     string isFileUploadedSuccessfully = "";
@@ -171,10 +171,10 @@ namespace SmartOfficePayroll.Controllers
                     objEntry.BetweenDaysCount = BetweenDays;
                     objEntry.EmployeeCodes.Add(EmployeeId.ToString());
                     objEntry.EmployeeIds.Add(EmployeeId.ToString());
-                    objEntry.LeaveTypeId = (int)Convert.ToInt16(LeaveTypeId);
+                    objEntry.LeaveTypeId = Convert.ToInt16(LeaveTypeId);
                     objEntry.LeaveDate = Convert.ToDateTime(FromDate).ToString("yyyy-MM-dd");
                     objEntry.ToDate = Convert.ToDateTime(ToDate).ToString("yyyy-MM-dd");
-                    objEntry.IsApproved = (int)Convert.ToInt16(false);
+                    objEntry.IsApproved = Convert.ToInt16(false);
                     objEntry.ApprovedBy = "";
                     objEntry.Remarks = Remarks;
                     objEntry.Reason = Remarks;
@@ -220,7 +220,7 @@ namespace SmartOfficePayroll.Controllers
 
                                 eTimeMate_Library.ClassObj.SMTPMailSetting objMaildetail = objSettingsDAL.GetMailSettingsDetails();
                                 string subject = "Vacation Plan From " + FromDate + " To " + ToDate;
-                                string result = CommonFunction.SendmailString_Async(objMaildetail.email, objMaildetail.SMTPHost, (int)Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, NotifierMailId, subject, designation, true, false, isFileUploadedSuccessfully);
+                                string result = CommonFunction.SendmailString_Async(objMaildetail.email, objMaildetail.SMTPHost, Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, NotifierMailId, subject, designation, true, false, isFileUploadedSuccessfully);
 
                                 writeLog("Mail Status For Notifier - " + NotifierMailId + "--->" + result, false);
 
@@ -307,11 +307,11 @@ namespace SmartOfficePayroll.Controllers
 
                                 if (IsGMeetUser && !string.IsNullOrWhiteSpace(_googleMeetLink))
                                 {
-                                    result1 = CommonFunction.SendmailString_GMeetURLAsync(objMaildetail.email, objMaildetail.SMTPHost, (int)Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, ReportingManagersMailIds, subject, subject, designation, true, false, isFileUploadedSuccessfully);
+                                    result1 = CommonFunction.SendmailString_GMeetURLAsync(objMaildetail.email, objMaildetail.SMTPHost, Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, ReportingManagersMailIds, subject, subject, designation, true, false, isFileUploadedSuccessfully);
                                 }
                                 else
                                 {
-                                    result1 = CommonFunction.SendmailString_Async(objMaildetail.email, objMaildetail.SMTPHost, (int)Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, ReportingManagersMailIds, subject, designation, true, false, isFileUploadedSuccessfully);
+                                    result1 = CommonFunction.SendmailString_Async(objMaildetail.email, objMaildetail.SMTPHost, Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, ReportingManagersMailIds, subject, designation, true, false, isFileUploadedSuccessfully);
                                 }
 
 
@@ -398,11 +398,11 @@ namespace SmartOfficePayroll.Controllers
 
                                 if (IsGMeetUser && !string.IsNullOrWhiteSpace(_googleMeetLink))
                                 {
-                                    result1 = CommonFunction.SendmailString_GMeetURLAsync(objMaildetail.email, objMaildetail.SMTPHost, (int)Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, ReportingManagersMailIds, subject, subject, designation, true, false, isFileUploadedSuccessfully);
+                                    result1 = CommonFunction.SendmailString_GMeetURLAsync(objMaildetail.email, objMaildetail.SMTPHost, Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, ReportingManagersMailIds, subject, subject, designation, true, false, isFileUploadedSuccessfully);
                                 }
                                 else
                                 {
-                                    result1 = CommonFunction.SendmailString_Async(objMaildetail.email, objMaildetail.SMTPHost, (int)Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, ReportingManagersMailIds, subject, designation, true, false, isFileUploadedSuccessfully);
+                                    result1 = CommonFunction.SendmailString_Async(objMaildetail.email, objMaildetail.SMTPHost, Convert.ToInt16(objMaildetail.Port), Convert.ToBoolean(objMaildetail.EnableSSL), objMaildetail.DisplayName, objMaildetail.SMTPUserName, objMaildetail.SMTPPassword, ReportingManagersMailIds, subject, designation, true, false, isFileUploadedSuccessfully);
                                 }
 
                             }

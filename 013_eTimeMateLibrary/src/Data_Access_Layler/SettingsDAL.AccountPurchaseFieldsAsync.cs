@@ -66,7 +66,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 if (DT.Rows.Count > 0)
                 {
                     TenantDbContext.DatabaseName = AccountName.Trim().ToLower();
-                    TenantDbContext.TenantId = (int)CommonFunction.GetInt16(DT.Rows[0], "TenantId", 0);
+                    TenantDbContext.TenantId = CommonFunction.GetInt16(DT.Rows[0], "TenantId", 0);
                     TenantDbContext.IsUseSQLServerRLS = CommonFunction.GetBool(DT.Rows[0], "IsUseRLS", false);
                     TenantDbContext.MainDBName = CommonFunction.GetString(DT.Rows[0], "MainDBName", "");
                     TenantDbContext.MainDBServerName = CommonFunction.GetString(DT.Rows[0], "MainDBServerName", "");
