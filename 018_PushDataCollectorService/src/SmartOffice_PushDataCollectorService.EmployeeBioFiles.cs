@@ -104,7 +104,7 @@ namespace PushDataCollectorService
                         AddInfoLog("Start Processing File-" + finf.Name);
                         try
                         {
-                            string[] strSplitFileName = finf.Name.ToString().Split('_');
+                            string[] strSplitFileName = finf.Name.Split('_');
                             string DeviceId = ToSqlNumber(strSplitFileName[1].ToString());
 
 

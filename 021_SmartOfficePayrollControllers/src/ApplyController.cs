@@ -173,7 +173,7 @@ namespace SmartOfficePayroll.Controllers
                     newEmployeeLeaveEntry.EmployeeIds = new ArrayList();
 
                     newEmployeeLeaveEntry.LeaveStatus = LeaveStatus;
-                    newEmployeeLeaveEntry.LeaveDuration = Convert.ToInt32(0);
+                    newEmployeeLeaveEntry.LeaveDuration = 0;
 
                     newEmployeeLeaveEntry.EmployeeCodes.Add(EmployeeId.ToString());
 

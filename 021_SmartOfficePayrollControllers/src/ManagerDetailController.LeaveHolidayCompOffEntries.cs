@@ -263,7 +263,7 @@ namespace SmartOfficePayroll.Controllers
             DataTable dt;
             List<EmployeeLeaveEntry> dtfDataGrid;
 
-            dt = dgDA.getDataGridRecordsWithMaxRecords(Convert.ToString("EmployeeLeaveEntry"), strWhere, Convert.ToInt16(strlimit), "", "");
+            dt = dgDA.getDataGridRecordsWithMaxRecords("EmployeeLeaveEntry", strWhere, Convert.ToInt16(strlimit), "", "");
 
 
             dtfDataGrid = CommonFunction.ConvertDataTable<EmployeeLeaveEntry>(dt);
@@ -463,10 +463,10 @@ namespace SmartOfficePayroll.Controllers
             DataTable dt;
             DataTable dtAtt;
 
-            dt = dgDA.getDataGridRecordsWithMaxRecords(Convert.ToString("EmployeeCompOffGrantRequest"), strWhere, Convert.ToInt16(strlimit), "", "");
+            dt = dgDA.getDataGridRecordsWithMaxRecords("EmployeeCompOffGrantRequest", strWhere, Convert.ToInt16(strlimit), "", "");
             dt.Columns.Add("CompOff", typeof(string));
 
-            dtAtt = dgDA.getDataGridRecordsWithMaxRecords(Convert.ToString("AttendanceLogs"), "Employees.EmployeeId in(" + EmployeesCodes + ")", Convert.ToInt16(strlimit), startdate, enddate);
+            dtAtt = dgDA.getDataGridRecordsWithMaxRecords("AttendanceLogs", "Employees.EmployeeId in(" + EmployeesCodes + ")", Convert.ToInt16(strlimit), startdate, enddate);
             foreach (DataRow dr in dt.Rows)
             {
                 var EmpId = dr["EmployeeId"].ToString();

@@ -379,7 +379,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             else
             {
                 string MasterConnectionString = "Data Source=db-server.example;Initial Catalog=" + _tenantDbContext.DatabaseName + ";User ID=hr;Password=YOUR_DB_PASSWORD;";
-                if (Environment.MachineName.ToString().ToUpper() == "DEV-LAPTOP.EXAMPLE")
+                if (Environment.MachineName.ToUpper() == "DEV-LAPTOP.EXAMPLE")
                 {
                     MasterConnectionString = "Data Source=DEV-LAPTOP.EXAMPLE\\SQLEXPRESS;Initial Catalog=" + _tenantDbContext.DatabaseName + ";User ID=sa;Password=YOUR_SA_PASSWORD;";
                 }

@@ -531,7 +531,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public void UpdateMachineName()
         {
-            DatabaseGlobal.MachineName = Environment.MachineName.ToString().ToUpper();
+            DatabaseGlobal.MachineName = Environment.MachineName.ToUpper();
         }
 
         public string UpdateParallelSettings(Hashtable objHashtable, string TableName)

@@ -26,11 +26,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     con.Open();
                     string sql = "select name from sys.Databases  where database_id>=5 and state=0 and user_access=0";
-                    if (MachineName.ToString().ToUpper() == "DEVBOX-7Q2K")
+                    if (MachineName.ToUpper() == "DEVBOX-7Q2K")
                     {
                         sql = "select name from sys.Databases  where database_id>=5 and state=0 and user_access=0 and name='Fenvatix'";
                     }
-                    else if (MachineName.ToString().ToUpper() == "PROGRAMMER")
+                    else if (MachineName.ToUpper() == "PROGRAMMER")
                     {
                         sql = "select name from sys.Databases  where database_id=5 and state=0 and user_access=0";
                     }
