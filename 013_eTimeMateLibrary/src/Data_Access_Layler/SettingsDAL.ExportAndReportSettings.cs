@@ -370,29 +370,29 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             WebSMSSettings objGetWebSMSSettings = new WebSMSSettings();
             string sQuery = "select * from WebSMSSettings";
-            DataTable dtttt = eTime_ReturnDataTable(sQuery);
-            if (dtttt.Rows.Count > 0)
+            DataTable dt = eTime_ReturnDataTable(sQuery);
+            if (dt.Rows.Count > 0)
             {
                 // The three boolean switches have no DBNull check. A NULL in IsAllInOut, IsPresent
                 // or IsAbsent makes Convert.ToBoolean throw InvalidCastException. A string value
                 // must be "True" or "False" (case-insensitive), or it throws FormatException.
-                objGetWebSMSSettings.IsAllInOut = Convert.ToBoolean(dtttt.Rows[0]["IsAllInOut"]);
-                objGetWebSMSSettings.IsPresent = Convert.ToBoolean(dtttt.Rows[0]["IsPresent"]);
-                objGetWebSMSSettings.IsAbsent = Convert.ToBoolean(dtttt.Rows[0]["IsAbsent"]);
-                objGetWebSMSSettings.AllInOutStatus = dtttt.Rows[0]["AllInOutStatus"].ToString();
+                objGetWebSMSSettings.IsAllInOut = Convert.ToBoolean(dt.Rows[0]["IsAllInOut"]);
+                objGetWebSMSSettings.IsPresent = Convert.ToBoolean(dt.Rows[0]["IsPresent"]);
+                objGetWebSMSSettings.IsAbsent = Convert.ToBoolean(dt.Rows[0]["IsAbsent"]);
+                objGetWebSMSSettings.AllInOutStatus = dt.Rows[0]["AllInOutStatus"].ToString();
                 // Schedule times and last-run values are returned as text. If a column is a date
                 // or time type, ToString formats it with the current thread culture, so the same
                 // value can read differently on another machine. A NULL value becomes "".
-                objGetWebSMSSettings.AllInOutLastRun = dtttt.Rows[0]["AllInOutLastRun"].ToString();
-                objGetWebSMSSettings.PresentScheduleTime = dtttt.Rows[0]["PresentScheduleTime"].ToString();
-                objGetWebSMSSettings.PresentCurrentStatus = dtttt.Rows[0]["PresentCurrentStatus"].ToString();
-                objGetWebSMSSettings.PresentLastRun = dtttt.Rows[0]["PresentLastRun"].ToString();
-                objGetWebSMSSettings.AbsentScheduleTime = dtttt.Rows[0]["AbsentScheduleTime"].ToString();
-                objGetWebSMSSettings.AbsentCurrentStatus = dtttt.Rows[0]["AbsentCurrentStatus"].ToString();
-                objGetWebSMSSettings.AbsenttLastRun = dtttt.Rows[0]["AbsenttLastRun"].ToString();
+                objGetWebSMSSettings.AllInOutLastRun = dt.Rows[0]["AllInOutLastRun"].ToString();
+                objGetWebSMSSettings.PresentScheduleTime = dt.Rows[0]["PresentScheduleTime"].ToString();
+                objGetWebSMSSettings.PresentCurrentStatus = dt.Rows[0]["PresentCurrentStatus"].ToString();
+                objGetWebSMSSettings.PresentLastRun = dt.Rows[0]["PresentLastRun"].ToString();
+                objGetWebSMSSettings.AbsentScheduleTime = dt.Rows[0]["AbsentScheduleTime"].ToString();
+                objGetWebSMSSettings.AbsentCurrentStatus = dt.Rows[0]["AbsentCurrentStatus"].ToString();
+                objGetWebSMSSettings.AbsenttLastRun = dt.Rows[0]["AbsenttLastRun"].ToString();
             }
             // The table is disposed on both paths, whether or not a row was found.
-            dtttt.Dispose();
+            dt.Dispose();
             return objGetWebSMSSettings;
         }
         #endregion
