@@ -286,8 +286,8 @@ namespace PushDataCollectorService
                         if (Convert.ToBoolean(IsAIDevice) == false)
                         {
                             DeviceCommandTitle = "Upload User " + EmployeeCodeInDevice + " Face ";
-                            string Base64Str__ = GetEmployeeBase64String(EmployeeCodeInDevice);
-                            CommandString = "DATA UPDATE BIOPHOTO PIN=" + EmployeeCodeInDevice + "\tFileName=" + EmployeeCodeInDevice + ".jpg\tType=9\tSize=" + Base64Str__.Length.ToString() + "\tContent=" + Base64Str__;
+                            string Base64Str = GetEmployeeBase64String(EmployeeCodeInDevice);
+                            CommandString = "DATA UPDATE BIOPHOTO PIN=" + EmployeeCodeInDevice + "\tFileName=" + EmployeeCodeInDevice + ".jpg\tType=9\tSize=" + Base64Str.Length.ToString() + "\tContent=" + Base64Str;
                             Query2 = "Insert into DeviceCommands(Title,DeviceCommand,SerialNumber,Status,CreationDate,ExecutionDate,CmdParmStr,CommandFrom) values('" + DeviceCommandTitle + "','" + CommandString + "','" + SerialNumberTemp + "','Pending','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','1900-01-01','','MasterService')";
                             eTimeMate_ExecuteNonQuery(Query2);
                         }
@@ -417,22 +417,22 @@ namespace PushDataCollectorService
                 int i = 0;
                 JArray fpsArray = new JArray();
                 JArray palmArray = new JArray();
-                foreach (string j in BioSensorTypeArr)
+                foreach (string sensorTypeText in BioSensorTypeArr)
                 {
-                    if (!string.IsNullOrWhiteSpace(j))
+                    if (!string.IsNullOrWhiteSpace(sensorTypeText))
                     {
-                        int k = Convert.ToInt16(j);
-                        if (k >= 0 && k <= 9)
+                        int sensorType = Convert.ToInt16(sensorTypeText);
+                        if (sensorType >= 0 && sensorType <= 9)
                         {
                             if (!string.IsNullOrWhiteSpace(BioSensorSLNoArr[i]))
                                 fpsArray.Add(BioSensorSLNoArr[i].Replace("\r\n", "").Trim());
                         }
-                        else if (k >= 13 && k <= 14)
+                        else if (sensorType >= 13 && sensorType <= 14)
                         {
                             if (!string.IsNullOrWhiteSpace(BioSensorSLNoArr[i]))
                                 palmArray.Add(BioSensorSLNoArr[i].Replace("\r\n", "").Trim());
                         }
-                        else if (k == 15)
+                        else if (sensorType == 15)
                         {
                             if (!string.IsNullOrWhiteSpace(BioSensorSLNoArr[i]))
                             {

@@ -97,9 +97,9 @@ namespace PushDataCollectorService
                     }
 
 
-                    for (int za = 0; za < finfo.Length; za++)
+                    for (int fileIndex = 0; fileIndex < finfo.Length; fileIndex++)
                     {
-                        FileInfo finf = finfo[za];
+                        FileInfo finf = finfo[fileIndex];
 
                         AddInfoLog("Start Processing File-" + finf.Name);
                         try
