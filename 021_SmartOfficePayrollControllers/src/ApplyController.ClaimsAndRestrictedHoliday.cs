@@ -22,7 +22,7 @@ namespace SmartOfficePayroll.Controllers
             {
                 ESSEmployee objEmp = (ESSEmployee)(Session["objESSEmployee"]);
                 EmployeeDAL objEmployeeDal = new EmployeeDAL();
-                SettingsDAL objecttingsDAL = new SettingsDAL();
+                SettingsDAL objSettingsDAL = new SettingsDAL();
                 if (AppliedOT > ActualOT)
                 {
                     return Json(new { Success = false, Message = "AppliedOT should not be greater than ActualOT." });
@@ -61,7 +61,7 @@ namespace SmartOfficePayroll.Controllers
                                 }
                                 body += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
 
-                                var ObjMaildetail = objecttingsDAL.GetMailSettingsDetails();
+                                var ObjMaildetail = objSettingsDAL.GetMailSettingsDetails();
 
                                 string emailsubject = "OT Claim Date " + Convert.ToDateTime(AttendanceDate).ToString("dd-MMM-yyyy");
                                 string strOutput = CommonFunction.SendmailString_Async(ObjMaildetail.email,
@@ -91,7 +91,7 @@ namespace SmartOfficePayroll.Controllers
             {
                 ESSEmployee objEmp = (ESSEmployee)(Session["objESSEmployee"]);
                 EmployeeDAL objEmployeeDal = new EmployeeDAL();
-                SettingsDAL objecttingsDAL = new SettingsDAL();
+                SettingsDAL objSettingsDAL = new SettingsDAL();
                 eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL oAttendanceLog = new eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL();
                 oAttendanceLog.AddEmployeeShiftAllowance(Convert.ToDateTime(AttendanceDate).ToString("yyyy-MM-dd"), objEmp.EmployeeId.ToString(), ShiftId, Present, Remarks);
                 string[] ManagersEmailId = (ReportingManagersMailIds ?? string.Empty).Split(',');
@@ -123,7 +123,7 @@ namespace SmartOfficePayroll.Controllers
                             }
                             body += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
 
-                            var ObjMaildetail = objecttingsDAL.GetMailSettingsDetails();
+                            var ObjMaildetail = objSettingsDAL.GetMailSettingsDetails();
 
                             string emailsubject = "Shift Allowance Date " + Convert.ToDateTime(AttendanceDate).ToString("dd-MMM-yyyy");
                             string strOutput = CommonFunction.SendmailString_Async(ObjMaildetail.email,
