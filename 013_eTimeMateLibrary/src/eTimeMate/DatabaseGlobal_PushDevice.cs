@@ -413,12 +413,12 @@ namespace eTimeMate
         protected string generateInsertCommand(string TableName, Hashtable objHashtable)
         {
             string cmdText = string.Empty;
-            string inset1 = string.Empty;
-            string inset2 = string.Empty;
-            inset1 = "Insert into " + TableName + "(";
+            string insertColumns = string.Empty;
+            string insertValues = string.Empty;
+            insertColumns = "Insert into " + TableName + "(";
             foreach (DictionaryEntry dicEnt in objHashtable)
             {
-                inset1 = inset1 + dicEnt.Key.ToString() + ",";
+                insertColumns = insertColumns + dicEnt.Key.ToString() + ",";
                 bool booDateTimeField = false;
                 if (Array.IndexOf(strDateTimeFields, dicEnt.Key.ToString()) >= 0)
                 {
@@ -426,16 +426,16 @@ namespace eTimeMate
                 }
                 if (DatabaseType == "MS Access" && booDateTimeField == true)
                 {
-                    inset2 = inset2 + "#" + dicEnt.Value.ToString().Replace("#", "") + "#,";
+                    insertValues = insertValues + "#" + dicEnt.Value.ToString().Replace("#", "") + "#,";
                 }
                 else
                 {
-                    inset2 = inset2 + "'" + dicEnt.Value.ToString().Replace("'", "''") + "',";
+                    insertValues = insertValues + "'" + dicEnt.Value.ToString().Replace("'", "''") + "',";
                 }
             }
-            inset1 = inset1.Remove(inset1.LastIndexOf(",")) + ") Values(";
-            inset2 = inset2.Remove(inset2.LastIndexOf(",")) + ")";
-            cmdText = inset1 + inset2;
+            insertColumns = insertColumns.Remove(insertColumns.LastIndexOf(",")) + ") Values(";
+            insertValues = insertValues.Remove(insertValues.LastIndexOf(",")) + ")";
+            cmdText = insertColumns + insertValues;
             return cmdText;
         }
 
@@ -509,17 +509,17 @@ namespace eTimeMate
             }
 
             string cmdText = string.Empty;
-            string inset1 = string.Empty;
-            string inset2 = string.Empty;
-            inset1 = "Insert into " + TableName + "(";
+            string insertColumns = string.Empty;
+            string insertValues = string.Empty;
+            insertColumns = "Insert into " + TableName + "(";
             foreach (DictionaryEntry dicEnt in objHashtable)
             {
-                inset1 = inset1 + dicEnt.Key.ToString() + ",";
-                inset2 = inset2 + "?,";
+                insertColumns = insertColumns + dicEnt.Key.ToString() + ",";
+                insertValues = insertValues + "?,";
             }
-            inset1 = inset1.Remove(inset1.LastIndexOf(",")) + ") Values(";
-            inset2 = inset2.Remove(inset2.LastIndexOf(",")) + ")";
-            cmdText = inset1 + inset2;
+            insertColumns = insertColumns.Remove(insertColumns.LastIndexOf(",")) + ") Values(";
+            insertValues = insertValues.Remove(insertValues.LastIndexOf(",")) + ")";
+            cmdText = insertColumns + insertValues;
             OleDbCommand cmd = new OleDbCommand(cmdText, objOleDbConnection);
             foreach (DictionaryEntry dicEnt in objHashtable)
             {
