@@ -22,7 +22,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             List<string> strListofLocation = new List<string>();
 
-            string query = MultiDomainConnectionString;
+            string connectionString = MultiDomainConnectionString;
 
             DataTable dt = new DataTable();
 
@@ -34,7 +34,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 "from EmployeeWatchGeoLocation " +
                 "where APIAccountName=@AccountName and CaptureTimeStamp between @FromDate and @ToDate and EmployeeId=" + EmployeeId + ") order by CaptureTimeStamp asc";
 
-            using (var conn = new SqlConnection(query))
+            using (var conn = new SqlConnection(connectionString))
             {
                 conn.Open();
                 using (var adapt = new SqlDataAdapter(cmd, conn))
@@ -164,10 +164,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public string GetLiveEmployeeLocation(string AccountName, int EmployeeId)
         {
-            string query = MultiDomainConnectionString;
+            string connectionString = MultiDomainConnectionString;
 
             string Location = "";
-            using (SqlConnection cn = new SqlConnection(query))
+            using (SqlConnection cn = new SqlConnection(connectionString))
             {
                 cn.Open();
 
@@ -229,11 +229,11 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public string AddEditPaymentLogs(Hashtable objHashtable)
         {
-            string query = MultiDomainConnectionString;
+            string connectionString = MultiDomainConnectionString;
 
             string sql = generateInsertCommand("PaymentLogs", objHashtable);
 
-            using (SqlConnection cn = new SqlConnection(query))
+            using (SqlConnection cn = new SqlConnection(connectionString))
             {
                 cn.Open();
 
@@ -321,9 +321,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             SupportLogs sl = new SupportLogs();
             if (SupportLogId > 0)
             {
-                string query = MultiDomainConnectionString;
+                string connectionString = MultiDomainConnectionString;
                 DataTable dt = new DataTable();
-                using (SqlConnection cn = new SqlConnection(query))
+                using (SqlConnection cn = new SqlConnection(connectionString))
                 {
                     cn.Open();
                     using (SqlDataAdapter adapt = new SqlDataAdapter("select * from SupportLogs where SupportLogId=" + SupportLogId, cn))
@@ -346,11 +346,11 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public DataTable GetDealerDetailsByDomainName(string DomainName)
         {
-            string query = MultiDomainConnectionString;
+            string connectionString = MultiDomainConnectionString;
 
             DataTable dt = new DataTable();
 
-            using (SqlConnection cn = new SqlConnection(query))
+            using (SqlConnection cn = new SqlConnection(connectionString))
             {
                 cn.Open();
 

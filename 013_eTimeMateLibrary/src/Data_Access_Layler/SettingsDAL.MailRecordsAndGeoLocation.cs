@@ -134,10 +134,10 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string GetWeeklyMailBodyRecordsDetails(string WeeklyMailsId)
         {
             DataTable dt = new DataTable();
-            string cloudprivateAccountName = DatabaseGlobal.MultiDomainConnectionString;
+            string connectionString = DatabaseGlobal.MultiDomainConnectionString;
             string BodyContent=string.Empty;
 
-            using (SqlConnection conn = new SqlConnection(cloudprivateAccountName))
+            using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 conn.Open();
                 int RecordsCount = 0;
@@ -167,10 +167,10 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string GetESSMailBodyRecordsDetails(string SendMailESSRecordsId)
         {
             DataTable dt = new DataTable();
-            string cloudprivateAccountName = DatabaseGlobal.MultiDomainConnectionString;
+            string connectionString = DatabaseGlobal.MultiDomainConnectionString;
             string BodyContent = string.Empty;
 
-            using (SqlConnection conn = new SqlConnection(cloudprivateAccountName))
+            using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 conn.Open();
                 int RecordsCount = 0;
@@ -210,13 +210,13 @@ namespace eTimeMate_Library.Data_Access_Layler
         public List<EmployeeLocationData> Get_EmployeeLocationData(string AccountName,string filterExpression)
         {
             List<EmployeeLocationData> lstEmployeeLocationData = new List<EmployeeLocationData>();
-            string cloudprivateAccountName = DatabaseGlobal.MultiDomainConnectionString;
+            string connectionString = DatabaseGlobal.MultiDomainConnectionString;
             DataTable dt = new DataTable();
             dt.Columns.Add("EmployeeCode");
             dt.Columns.Add("EmployeeName");
             EmployeeDAL objEmployeeDAL = new EmployeeDAL(_tenantDbContext,objSessionSystemUser);
 
-            using (SqlConnection conn = new SqlConnection(cloudprivateAccountName))
+            using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 conn.Open();
                 using (SqlDataAdapter adapt = new SqlDataAdapter(new SqlCommand("Select * from EmployeeWatchGeoLocation where APIAccountName=@AccountName and " + filterExpression + " Union All Select * from EmployeeWatchGeoLocation_bck where APIAccountName=@AccountName and " + filterExpression, conn)))
@@ -244,13 +244,13 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
             List<EmployeeDistanceTravelled> lstEmployeeDistanceTravelled = new List<EmployeeDistanceTravelled>();
-            string cloudprivateAccountName = DatabaseGlobal.MultiDomainConnectionString;
+            string connectionString = DatabaseGlobal.MultiDomainConnectionString;
             DataTable dt = new DataTable();
             EmployeeDAL objEmployeeDAL = new EmployeeDAL(_tenantDbContext, objSessionSystemUser);
 
             DataTable dtemployeesDetails = objEmployeeDAL.GetEmployeeDetailsByEmployeeIds(EmployeeIds);
 
-            using (SqlConnection conn = new SqlConnection(cloudprivateAccountName))
+            using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 conn.Open();
                 using (SqlDataAdapter adapt = new SqlDataAdapter("Select EmployeeWatchGeoLocationId,odometer,EmployeeId,CaptureTimeStamp from EmployeeWatchGeoLocation where APIAccountName=@AccountName and " + filterExpression + " Union All Select EmployeeWatchGeoLocationId,odometer,EmployeeId,CaptureTimeStamp from EmployeeWatchGeoLocation_bck where APIAccountName=@AccountName and " + filterExpression, conn))
@@ -319,19 +319,19 @@ namespace eTimeMate_Library.Data_Access_Layler
             string ToDate = Convert.ToDateTime(FromDateStr).ToString("yyyy-MM-dd") + " 23:59";
 
             List<LiveEmployeeLocationData> lstEmployeeLocationData = new List<LiveEmployeeLocationData>();
-            string cloudprivateAccountName =DatabaseGlobal.MultiDomainConnectionString;
+            string connectionString =DatabaseGlobal.MultiDomainConnectionString;
             double TotalDistanceTravelled = 0;
             string TableName = "EmployeeWatchGeoLocation";
 
             DataTable dt = new DataTable();
             string sqlcmd = string.Format("Select * from EmployeeWatchGeoLocation where APIAccountName='{0}' and CaptureTimeStamp between '{1}' and '{2}' and EmployeeId={3} order by CaptureTimeStamp asc",(AccountName ?? "").Replace("'", "''"),FromDate,ToDate,EmployeeId);
-            dt = GetDataTable(sqlcmd, cloudprivateAccountName);
+            dt = GetDataTable(sqlcmd, connectionString);
 
             if (dt.Rows.Count == 0)
             {
                 TableName = "EmployeeWatchGeoLocation_bck";
                 sqlcmd = sqlcmd.Replace("EmployeeWatchGeoLocation", "EmployeeWatchGeoLocation_bck");
-                dt = GetDataTable(sqlcmd, cloudprivateAccountName);
+                dt = GetDataTable(sqlcmd, connectionString);
             }
 
             string is_MovingOld = "";
@@ -448,15 +448,15 @@ namespace eTimeMate_Library.Data_Access_Layler
             string FromDate = Convert.ToDateTime(FromDateStr).ToString("yyyy-MM-dd") + " 00:00";
             string ToDate = Convert.ToDateTime(FromDateStr).ToString("yyyy-MM-dd") + " 23:59";
 
-            string cloudprivateAccountName = DatabaseGlobal.MultiDomainConnectionString;
+            string connectionString = DatabaseGlobal.MultiDomainConnectionString;
             DataTable dt = new DataTable();
             string sqlcmd = string.Format("Select Lattitude,Longitude,CustomerName from EmployeeGeoTrack where CloudAccountName='{0}' and UpdateTimeStamp between '{1}' and '{2}' and EmployeeId={3} order by UpdateTimeStamp asc", (AccountName ?? "").Replace("'", "''"), FromDate, ToDate, EmployeeId);
-            dt = GetDataTable(sqlcmd, cloudprivateAccountName);
+            dt = GetDataTable(sqlcmd, connectionString);
 
             if (dt.Rows.Count == 0)
             {
                 sqlcmd = sqlcmd.Replace("EmployeeGeoTrack", "EmployeeGeoTrack_bck");
-                dt = GetDataTable(sqlcmd, cloudprivateAccountName);
+                dt = GetDataTable(sqlcmd, connectionString);
             }
             return dt;
         }
@@ -466,10 +466,10 @@ namespace eTimeMate_Library.Data_Access_Layler
             string FromDate = Convert.ToDateTime(FromDateStr).ToString("yyyy-MM-dd") + " 00:00";
             string ToDate = Convert.ToDateTime(FromDateStr).ToString("yyyy-MM-dd") + " 23:59";
 
-            string cloudprivateAccountName = DatabaseGlobal.MultiDomainConnectionString;
+            string connectionString = DatabaseGlobal.MultiDomainConnectionString;
             DataTable dt = new DataTable();
             string sqlcmd = string.Format("Select EventName,EventValue,UpdatedOn from SalesForceOutage where CloudAccountName='{0}' and UpdatedOn between '{1}' and '{2}' and EmployeeId={3} order by UpdatedOn asc", (AccountName ?? "").Replace("'", "''"), FromDate, ToDate, EmployeeId);
-            return GetDataTable(sqlcmd, cloudprivateAccountName);
+            return GetDataTable(sqlcmd, connectionString);
         }
 
 
