@@ -81,9 +81,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public async Task<DataTable> GetTenantFromDBNameDataTableAsync(string AccountName)
         {
             var query = "select TenantId,IsUseRLS,MainDBName,MainDBServerName from DomainDetails where DomainName='" + AccountName?.Replace("'", "''") + "'";
-            var DT = await this.eTime_ReturnDataTable_MultiDomain_CloudAsync(query).ConfigureAwait(false);
-
-            return DT;
+            return await this.eTime_ReturnDataTable_MultiDomain_CloudAsync(query).ConfigureAwait(false);
         }
 
         public async Task<bool> IsautoCreditleaveAsync(string AccountName)

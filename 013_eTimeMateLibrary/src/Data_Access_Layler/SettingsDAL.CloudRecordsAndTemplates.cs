@@ -129,8 +129,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             var d2 = otherLatitude * (Math.PI / 180.0);
             var num2 = otherLongitude * (Math.PI / 180.0) - num;
             var d3 = Math.Pow(Math.Sin((d2- d1) / 2.0), 2.0) + Math.Cos(d1) * Math.Cos(d2) * Math.Pow(Math.Sin(num2 / 2.0), 2.0);
-            double d = 6376500.0 * (2.0 * Math.Atan2(Math.Sqrt(d3), Math.Sqrt(1.0 - d3)));
-            return d;
+            return 6376500.0 * (2.0 * Math.Atan2(Math.Sqrt(d3), Math.Sqrt(1.0 - d3)));
         }
 
         public int[] GetAllRandomeRoutesInOrder(int RoutesCount)

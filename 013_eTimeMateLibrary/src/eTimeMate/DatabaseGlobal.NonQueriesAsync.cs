@@ -187,10 +187,7 @@ namespace eTimeMate
             }
             else// Multi-Domain
             {
-                bool returnVal;
-                returnVal = eTime_ExecuteScalarbool(cmdText, AccountName);
-
-                return returnVal;
+                return eTime_ExecuteScalarbool(cmdText, AccountName);
             }
         } // End of eTime_ExecuteScalar_Cloud_WO_WithTryCatch_Async
 
