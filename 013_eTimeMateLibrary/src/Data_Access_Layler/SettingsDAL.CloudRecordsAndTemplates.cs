@@ -123,13 +123,13 @@ namespace eTimeMate_Library.Data_Access_Layler
         public double GetDistance(double longitude, double latitude, double otherLongitude, double otherLatitude)
         {
 
-            var d1 = latitude * (Math.PI / 180.0);
+            var latitudeRadians = latitude * (Math.PI / 180.0);
 
-            var num = longitude * (Math.PI / 180.0);
-            var d2 = otherLatitude * (Math.PI / 180.0);
-            var num2 = otherLongitude * (Math.PI / 180.0) - num;
-            var d3 = Math.Pow(Math.Sin((d2- d1) / 2.0), 2.0) + Math.Cos(d1) * Math.Cos(d2) * Math.Pow(Math.Sin(num2 / 2.0), 2.0);
-            return 6376500.0 * (2.0 * Math.Atan2(Math.Sqrt(d3), Math.Sqrt(1.0 - d3)));
+            var longitudeRadians = longitude * (Math.PI / 180.0);
+            var otherLatitudeRadians = otherLatitude * (Math.PI / 180.0);
+            var longitudeDifference = otherLongitude * (Math.PI / 180.0) - longitudeRadians;
+            var haversine = Math.Pow(Math.Sin((otherLatitudeRadians- latitudeRadians) / 2.0), 2.0) + Math.Cos(latitudeRadians) * Math.Cos(otherLatitudeRadians) * Math.Pow(Math.Sin(longitudeDifference / 2.0), 2.0);
+            return 6376500.0 * (2.0 * Math.Atan2(Math.Sqrt(haversine), Math.Sqrt(1.0 - haversine)));
         }
 
         public int[] GetAllRandomeRoutesInOrder(int RoutesCount)
