@@ -682,7 +682,7 @@ namespace PushDataCollectorService
 
             FPCONV_Init();
             nRetVal = FPCONV_GetFpDataVersionAndSize(abytSrcFpData, ref nSrcFpDataVer, ref nSrcFpDataSize);
-            if (nRetVal != 0)
+            if (nRetVal != FPCONV_ERR_NONE)
             {
                 return false;
             }
@@ -703,13 +703,13 @@ namespace PushDataCollectorService
 
             // The output buffer is sized from the target version, not from the source length.
             nRetVal = FPCONV_GetFpDataSize(anDstFpDataVer, ref nDstFpDataSize);
-            if (nRetVal != 0)
+            if (nRetVal != FPCONV_ERR_NONE)
             {
                 return false;
             }
             abytDstFpData =new byte[nDstFpDataSize];
             nRetVal = FPCONV_Convert(nSrcFpDataVer, abytSrcFpData, anDstFpDataVer, abytDstFpData);
-            if (nRetVal != 0)
+            if (nRetVal != FPCONV_ERR_NONE)
             {
                 abytDstFpData = new byte[0];
                 return false;
@@ -729,12 +729,12 @@ namespace PushDataCollectorService
             // VER_FACEINFO_2_H values. Other values are passed on unchanged.
             switch (anDstFaceDataVer)
             {
-                case 100:
+                case FACEDATAVER_100:
                     {
                         anDstFaceDataVer = VER_FACEINFO_1;
                         break;
                     }
-                case 200:
+                case FACEDATAVER_200:
                     {
                         anDstFaceDataVer = VER_FACEINFO_2_H;
                         break;
