@@ -523,11 +523,11 @@ namespace PushDataCollectorService
                                                                 DOR = "3000-01-01";
                                                             }
 
-                                                            System.DateTime T = System.Convert.ToDateTime("3000-01-01");
+                                                            System.DateTime relievingDate = System.Convert.ToDateTime("3000-01-01");
                                                             try
                                                             {
 
-                                                                T = System.Convert.ToDateTime(DOR);
+                                                                relievingDate = System.Convert.ToDateTime(DOR);
 
                                                             }
                                                             catch (System.Exception)
@@ -538,7 +538,7 @@ namespace PushDataCollectorService
                                                             // today are not exported. A missing or unparsable
                                                             // DOR falls back to 3000-01-01, so that employee's
                                                             // punches are always exported.
-                                                            if (T.Date < System.DateTime.Now.Date)
+                                                            if (relievingDate.Date < System.DateTime.Now.Date)
                                                             {
                                                                 continue;
                                                             }
