@@ -26,16 +26,16 @@ namespace eTimeMate_Library.Data_Access_Layler
             try
             {
                 Query = "select IsResignEmpNotPFor,ResignEmpNotPForLastRun from MasterSettings";
-                DataTable DTmand = eTime_ReturnDataTable(Query, AccountName);
+                DataTable dtMasterSettings = eTime_ReturnDataTable(Query, AccountName);
                 // Only the first row is used. With no rows, both fields keep their initial values.
-                if (DTmand.Rows.Count > 0)
+                if (dtMasterSettings.Rows.Count > 0)
                 {
                     // NULL counts as false. A non-null value goes through Convert.ToBoolean, so a
                     // bit column or any nonzero number gives true.
-                    dataCollectorServiceDet.IsResignEmpNotPFor = DTmand.Rows[0]["IsResignEmpNotPFor"] != DBNull.Value && Convert.ToBoolean(DTmand.Rows[0]["IsResignEmpNotPFor"]);
+                    dataCollectorServiceDet.IsResignEmpNotPFor = dtMasterSettings.Rows[0]["IsResignEmpNotPFor"] != DBNull.Value && Convert.ToBoolean(dtMasterSettings.Rows[0]["IsResignEmpNotPFor"]);
                     // NULL maps to 1900-01-01, the same fallback date used for the last-run values
                     // below.
-                    dataCollectorServiceDet.ResignEmpNotPForLastRun = DTmand.Rows[0]["ResignEmpNotPForLastRun"] == DBNull.Value ? Convert.ToDateTime("1900-01-01") : Convert.ToDateTime(DTmand.Rows[0]["ResignEmpNotPForLastRun"]);
+                    dataCollectorServiceDet.ResignEmpNotPForLastRun = dtMasterSettings.Rows[0]["ResignEmpNotPForLastRun"] == DBNull.Value ? Convert.ToDateTime("1900-01-01") : Convert.ToDateTime(dtMasterSettings.Rows[0]["ResignEmpNotPForLastRun"]);
                 }
 
                 Query = "select LastCompOffLapseUpdatedOn from MasterSettings";
