@@ -65,7 +65,7 @@ public class DeviceLogHandler : System.Web.UI.Page, System.Web.IHttpHandler
             if (Request.ServerVariables["request_method"] == "POST")
             {
                 string strPostedString = "";
-                int nTotalReadBytes = (int)Request.TotalBytes;
+                int nTotalReadBytes = Request.TotalBytes;
                 byte[] binRead = Request.BinaryRead(nTotalReadBytes);
                 Encoding srcenc = Encoding.UTF8;
                 Encoding deecnc = Encoding.GetEncoding(936);

@@ -53,9 +53,9 @@ public class WelsatoSmartWebService : System.Web.Services.WebService
         {
             return "false";
         }
-        string SerialNumber = (string)m2["dev_id"];
-        string TokenNumber = (string)m2["token"];
-        string firmware = (string)m2["firmware"];
+        string SerialNumber = m2["dev_id"];
+        string TokenNumber = m2["token"];
+        string firmware = m2["firmware"];
         SerialNumber = SerialNumber.Trim();
         firmware = firmware.Trim();
 
@@ -555,17 +555,17 @@ public class WelsatoSmartWebService : System.Web.Services.WebService
             else
             {
                 Hashtable hshDeviceUserBio = new Hashtable();
-                hshDeviceUserBio.Add("EmployeeCodeInDevice", (string)idd);
-                hshDeviceUserBio.Add("EmployeeName", (string)name);
-                hshDeviceUserBio.Add("Privilege", (string)is_admin);
+                hshDeviceUserBio.Add("EmployeeCodeInDevice", idd);
+                hshDeviceUserBio.Add("EmployeeName", name);
+                hshDeviceUserBio.Add("Privilege", is_admin);
                 hshDeviceUserBio.Add("BioVersion", "9");
                 hshDeviceUserBio.Add("BioId", "0");
                 hshDeviceUserBio.Add("Bio", "");
-                hshDeviceUserBio.Add("BioPassword", (string)passwd);
-                hshDeviceUserBio.Add("CardNumber", (string)Card);
-                hshDeviceUserBio.Add("DeviceId", (int)objDevice.BiometricId);
-                hshDeviceUserBio.Add("ValidFromDate", (string)starttime);
-                hshDeviceUserBio.Add("ValidToDate", (string)endtime);
+                hshDeviceUserBio.Add("BioPassword", passwd);
+                hshDeviceUserBio.Add("CardNumber", Card);
+                hshDeviceUserBio.Add("DeviceId", objDevice.BiometricId);
+                hshDeviceUserBio.Add("ValidFromDate", starttime);
+                hshDeviceUserBio.Add("ValidToDate", endtime);
                 dalDevice.AddPushEmployeeBioBasicInformation(hshDeviceUserBio);
             }
         }
@@ -707,12 +707,12 @@ public class WelsatoSmartWebService : System.Web.Services.WebService
                     if (!IsUsePushDataCollectorService)
                     {
                         Hashtable hshDeviceUserFPBio = new Hashtable();
-                        hshDeviceUserFPBio.Add("EmployeeCodeInDevice", (string)EmployeeCodeInDevice);
-                        hshDeviceUserFPBio.Add("BioVersion", (string)BioVersion);
-                        hshDeviceUserFPBio.Add("FID", (string)FID);
-                        hshDeviceUserFPBio.Add("FingerPrint", (string)FingerPrint);
-                        hshDeviceUserFPBio.Add("DeviceId", (int)objDevice.BiometricId);
-                        hshDeviceUserFPBio.Add("BioType", (string)SerialNumber);
+                        hshDeviceUserFPBio.Add("EmployeeCodeInDevice", EmployeeCodeInDevice);
+                        hshDeviceUserFPBio.Add("BioVersion", BioVersion);
+                        hshDeviceUserFPBio.Add("FID", FID);
+                        hshDeviceUserFPBio.Add("FingerPrint", FingerPrint);
+                        hshDeviceUserFPBio.Add("DeviceId", objDevice.BiometricId);
+                        hshDeviceUserFPBio.Add("BioType", SerialNumber);
                         dalDevice.AddPushEmployeeBioFingerPrintInformation(hshDeviceUserFPBio);
                     }
                     else
@@ -914,10 +914,10 @@ public class WelsatoSmartWebService : System.Web.Services.WebService
         byte[] newsn = CommonFunction.setDeviceDateTime(time);
         cmd = CommonFunction.ConvertBytesToString(newsn);
         Hashtable hshDeviceCommand = new Hashtable();
-        hshDeviceCommand.Add("Title", (string)Title);
+        hshDeviceCommand.Add("Title", Title);
         hshDeviceCommand.Add("DeviceCommand", Command);
         hshDeviceCommand.Add("HDeviceCommand", Command);
-        hshDeviceCommand.Add("SerialNumber", (string)SerialNumber);
+        hshDeviceCommand.Add("SerialNumber", SerialNumber);
         hshDeviceCommand.Add("Status", "Pending");
         hshDeviceCommand.Add("CreationDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
         hshDeviceCommand.Add("ExecutionDate", "1900-01-01");
@@ -938,10 +938,10 @@ public class WelsatoSmartWebService : System.Web.Services.WebService
             cmd = CommonFunction.ConvertBytesToString(vfString);
 
             Hashtable hshDeviceCommand = new Hashtable();
-            hshDeviceCommand.Add("Title", (string)Title);
+            hshDeviceCommand.Add("Title", Title);
             hshDeviceCommand.Add("DeviceCommand", Command);
             hshDeviceCommand.Add("HDeviceCommand", Command);
-            hshDeviceCommand.Add("SerialNumber", (string)SerialNumber);
+            hshDeviceCommand.Add("SerialNumber", SerialNumber);
             hshDeviceCommand.Add("Status", "Pending");
             hshDeviceCommand.Add("CreationDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             hshDeviceCommand.Add("ExecutionDate", "1900-01-01");

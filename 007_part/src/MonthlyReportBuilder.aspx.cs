@@ -82,19 +82,19 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
             MessageBox("To Date should not be greater than Current Date.");
             return;
         }
-        else if ((CommonFunction.DateDiff(DateInterval.Day, ((DateTime)dtp_FromDate.SelectedDate.Value), ((DateTime)dtp_ToDate.SelectedDate.Value)) > 31))
+        else if ((CommonFunction.DateDiff(DateInterval.Day, (dtp_FromDate.SelectedDate.Value), (dtp_ToDate.SelectedDate.Value)) > 31))
         {
             MessageBox("This report can be generated for maximum 31 days.");
             return;
         }
 
-        double NoOfDates = CommonFunction.DateDiff(DateInterval.Day, ((DateTime)dtp_FromDate.SelectedDate.Value), ((DateTime)dtp_ToDate.SelectedDate.Value));
+        double NoOfDates = CommonFunction.DateDiff(DateInterval.Day, (dtp_FromDate.SelectedDate.Value), (dtp_ToDate.SelectedDate.Value));
 
         #region Recalculate Start
         if (chk_IsRecalculateAttendance.Checked)
         {
             AttMonthDAL objAttMonthDAL = new AttMonthDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-            bool isAttendanceLocked = objAttMonthDAL.IsAttendanceLocked(((DateTime)dtp_FromDate.SelectedDate.Value.Date).ToString("yyyy-MM-dd"), ((DateTime)dtp_ToDate.SelectedDate.Value.Date).ToString("yyyy-MM-dd"));
+            bool isAttendanceLocked = objAttMonthDAL.IsAttendanceLocked((dtp_FromDate.SelectedDate.Value.Date).ToString("yyyy-MM-dd"), (dtp_ToDate.SelectedDate.Value.Date).ToString("yyyy-MM-dd"));
             if (isAttendanceLocked == true)
             {
                 MessageBox("Recalculation cannot occured. Since,Attendance month is locked for the selected date range");
@@ -130,16 +130,16 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
                 }
             }
             p_Filter = p_Filter.Remove(p_Filter.LastIndexOf(" or "));
-            p_Filter = p_Filter + " and  AttendanceDate between #" + ((DateTime)dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and #" + ((DateTime)dtp_ToDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# order by AttendanceLogs.EmployeeId,AttendanceDate";
+            p_Filter = p_Filter + " and  AttendanceDate between #" + (dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and #" + (dtp_ToDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# order by AttendanceLogs.EmployeeId,AttendanceDate";
         }
         else
         {
-            p_Filter = "Employees.EmployeeId in(" + EmployeeIds + ") and  AttendanceDate between #" + ((DateTime)dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and #" + ((DateTime)dtp_ToDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# order by AttendanceLogs.EmployeeId,AttendanceDate";
+            p_Filter = "Employees.EmployeeId in(" + EmployeeIds + ") and  AttendanceDate between #" + (dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and #" + (dtp_ToDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# order by AttendanceLogs.EmployeeId,AttendanceDate";
         }
 
         if (IsAnyEmployeeFilterChecked == false)
         {
-            p_Filter = " AttendanceDate between #" + ((DateTime)dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and #" + ((DateTime)dtp_ToDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# order by AttendanceLogs.EmployeeId,AttendanceDate";
+            p_Filter = " AttendanceDate between #" + (dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and #" + (dtp_ToDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# order by AttendanceLogs.EmployeeId,AttendanceDate";
         }
         ReportBuilderDAL objReportBuilderDAL = new ReportBuilderDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
         string GeneratedExceltFile = objReportBuilderDAL.GenerateReportBuilder(Convert.ToInt16(drp_CustomizeAttendanceReportName.SelectedValue), p_Filter, EmployeeFilterExpression, dtp_FromDate.SelectedDate.Value, dtp_ToDate.SelectedDate.Value, EmployeeIds, false, "", System.Threading.CancellationToken.None);
@@ -317,7 +317,7 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
                 //Include the employees who resigned after or on from-date
                 if (dtp_FromDate.SelectedDate != null)
                 {
-                    FilterExp += " DOR>=#" + ((DateTime)dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and ";
+                    FilterExp += " DOR>=#" + (dtp_FromDate.SelectedDate.Value).ToString("yyyy-MM-dd") + "# and ";
                 }
 
                 if (FilterExp != "")

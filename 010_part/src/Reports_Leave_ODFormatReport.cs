@@ -133,7 +133,7 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 		// rows are numbered through the whole file.
 		HashSet<string> writtenEntryIds = new HashSet<string>();
 		int cnt = 0;
-		for (DateTime dDay = FromDate; dDay <= (DateTime)ToDate; dDay = dDay.AddDays(1))
+		for (DateTime dDay = FromDate; dDay <= ToDate; dDay = dDay.AddDays(1))
 		{
 
 			if (exportType.Equals("leave uploading format"))
@@ -214,7 +214,7 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 					}
 					sb.AppendLine(exportString);
 				}
-				var TotalColumn = CommonFunction.DateDiff(DateInterval.Day, dDay, (DateTime)ToDate);
+				var TotalColumn = CommonFunction.DateDiff(DateInterval.Day, dDay, ToDate);
 				CurrentColomn++;
 				int percent = (int)((CurrentColomn / TotalColumn) * 100);
 				if (percent > 100)

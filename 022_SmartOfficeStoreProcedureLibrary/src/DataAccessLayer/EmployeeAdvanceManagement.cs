@@ -38,7 +38,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public string ValidateEmployeeAdvancePolicy(EmployeeAdvance objEmployeeAdvance, Models.Employee objEmployee)
         {
             AdvancePolicyManagement objAdvancePolicyManagement = new AdvancePolicyManagement(_tenantDbContext, objSessionSystemUser);
-            var advancePolicyDetails = objAdvancePolicyManagement.GetGetAdvancePolicyDetails((int)objEmployee.AdvancePolicyId);
+            var advancePolicyDetails = objAdvancePolicyManagement.GetGetAdvancePolicyDetails(objEmployee.AdvancePolicyId);
 
             string sqltext = string.Format("select TOP 1  1 from PRoll_EmployeeAdvance where EmployeeId={0} and IsApproved=0", objEmployeeAdvance.EmployeeId);
             bool IsExists = SmartOfficePayroll_ExecuteScalarBool(sqltext);
@@ -53,7 +53,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             {
                 string sqltextAmt = string.Format(@"select top 1 GrossSalary from EmployeesGrossCTC where  employeeid = {0} order by EffectiveFrom desc", objEmployeeAdvance.EmployeeId);
                 decimal GrossSalary = SmartOfficePayroll_ExecuteScalarDecimal(sqltextAmt);
-                int amountNTimes = Convert.ToInt32(GrossSalary) * (int)advancePolicyDetails.MaxAdvanceNTimeGross;
+                int amountNTimes = Convert.ToInt32(GrossSalary) * advancePolicyDetails.MaxAdvanceNTimeGross;
                 if (objEmployeeAdvance.PrincipalAmount > amountNTimes)
                     return $"{objEmployee.EmployeeName}({objEmployee.EmployeeCode}) The principal amount of your request, which stands at {objEmployeeAdvance.PrincipalAmount}, exceeds the maximum allowable limit based on your gross salary, which is {amountNTimes}";
             }
@@ -66,7 +66,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     return objEmployee.EmployeeName + "(" + objEmployee.EmployeeCode + ") it cannot be processed at this time. According to our advance policy, additional advances are not permitted while a current advance is still outstanding.";
             }
 
-            if ((int)advancePolicyDetails.MaxEligibleAdvanceAmount > 0)
+            if (advancePolicyDetails.MaxEligibleAdvanceAmount > 0)
             {
                 DateTime issueDate = Convert.ToDateTime(objEmployeeAdvance.AppliedOn);
                 string YearStartDate = issueDate.Year.ToString() + "-01-01";

@@ -233,7 +233,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 if (objEmployeeLoanPaymentDetails.IsAdjustInNewMonth)
                 {
                     string max_date = "SELECT top 1 LoanRecoverMontYear from PRoll_EmployeeLoanPaymentDetails where EmployeeId=" + iEmployeeId + " and  LoanId=" + iLoanId + " order by LoanRecoverMontYear desc";
-                    ExistingDate = (DateTime)this.SmartOfficePayroll_ExecuteScalarDateTime(max_date);
+                    ExistingDate = this.SmartOfficePayroll_ExecuteScalarDateTime(max_date);
                     dtMaxDate = ExistingDate.AddMonths(1);
 
                     string strgiveingNewMonth = " insert into PRoll_EmployeeLoanPaymentDetails(EmployeeId, LoanId, LoanRecoverMontYear, LoanAmountToRecover, IsRecovered, LastModifiedDate,EmployeeLoanId) Values ( " + iEmployeeId + ", " + objEmployeeLoanPaymentDetails.LoanId + ", " + dtMaxDate + ",  " + CurrentPendingAmountFromDB1 + ",  " + false + ",  " + System.DateTime.Now + ", " + objEmployeeLoanPaymentDetails.EmployeeLoanId + " ) ";
