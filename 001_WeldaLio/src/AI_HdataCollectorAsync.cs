@@ -226,12 +226,12 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
                 WriteLogFile("sRequest length - " + sRequest.Length, ctx);
                 JObject jRequest;
                 jRequest = JObject.Parse(sRequest);
-                int usersCount = Convert.ToInt32(jRequest["usersCount"].ToString().ToString());
-                int packageId = Convert.ToInt32(jRequest["packageId"].ToString().ToString());
+                int usersCount = Convert.ToInt32(jRequest["usersCount"].ToString());
+                int packageId = Convert.ToInt32(jRequest["packageId"].ToString());
                 if (usersCount > 0)
                 {
                     JArray jUsers;
-                    jUsers = JArray.Parse(jRequest["users"].ToString().ToString());
+                    jUsers = JArray.Parse(jRequest["users"].ToString());
 
                     foreach (JObject jUserData in jUsers.Children<JObject>())
                     {
@@ -293,13 +293,13 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
 
             JObject jRequest;
             jRequest = JObject.Parse(asRequest);
-            int usersCount = Convert.ToInt32(jRequest["usersCount"].ToString().ToString());
-            int packageId = Convert.ToInt32(jRequest["packageId"].ToString().ToString());
+            int usersCount = Convert.ToInt32(jRequest["usersCount"].ToString());
+            int packageId = Convert.ToInt32(jRequest["packageId"].ToString());
 
             if (usersCount > 0)
             {
                 JArray jArray;
-                jArray = JArray.Parse(jRequest["usersId"].ToString().ToString());
+                jArray = JArray.Parse(jRequest["usersId"].ToString());
                 string sUserId;
                 sUserId = "";
                 foreach (JObject jUser in jArray.Children<JObject>())
@@ -458,9 +458,9 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
             WriteLogFile("sRequest - " + sResult, ctx);
             JObject jRequest;
             jRequest = JObject.Parse(sResult);
-            int allLogCount = Convert.ToInt32(jRequest["allLogCount"].ToString().ToString());
-            int logCount = Convert.ToInt32(jRequest["logCount"].ToString().ToString());
-            int packageId = Convert.ToInt32(jRequest["packageId"].ToString().ToString());
+            int allLogCount = Convert.ToInt32(jRequest["allLogCount"].ToString());
+            int logCount = Convert.ToInt32(jRequest["logCount"].ToString());
+            int packageId = Convert.ToInt32(jRequest["packageId"].ToString());
             WriteLogFile("allLogCount - " + allLogCount, ctx);
             WriteLogFile("logCount - " + logCount, ctx);
             WriteLogFile("packageId - " + packageId, ctx);
@@ -469,7 +469,7 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
             strAllLogDatetime = "";
             var sbToWrite = new StringBuilder();
             JArray jLogs;
-            jLogs = JArray.Parse(jRequest["logs"].ToString().ToString());
+            jLogs = JArray.Parse(jRequest["logs"].ToString());
 
             foreach (JObject jLog in jLogs.Children<JObject>())
             {

@@ -330,7 +330,7 @@ public class TaskResultController : ApiController
                     String sTitle = "Update Time for Biometric - " + objBiometric.BiometricSName;
                     sBiometricCommandType = "SET_TIME";
 
-                    DateTime d = Convert.ToDateTime(DateTime.Now);
+                    DateTime d = DateTime.Now;
                     d = d.ToUniversalTime();
                     var timezoneHour = d.ToUniversalTime().Subtract(new DateTime(1970, 1, 1, 0, 0, 0)).TotalMilliseconds;
                     JObject json = new JObject();
@@ -524,7 +524,7 @@ public class TaskResultController : ApiController
                 {
                     sBiometricCommandType = "SET_TIME";
 
-                    DateTime d = Convert.ToDateTime(DateTime.Now);
+                    DateTime d = DateTime.Now;
                     var timezoneHour = d.ToUniversalTime().Subtract(new DateTime(1970, 1, 1, 0, 0, 0)).TotalMilliseconds;
                     JObject json = new JObject();
                     json.Add("timestamp", Convert.ToInt64(timezoneHour));

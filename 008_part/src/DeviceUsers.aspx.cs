@@ -44,7 +44,7 @@ public partial class DeviceUsers : System.Web.UI.Page
         string SerialNumber = Request.QueryString["SerialNumber"].ToString();
         string DeviceId = Request.QueryString["DeviceId"].ToString();
 
-        string Title = Convert.ToString("Get All Users for Device-" + SerialNumber);
+        string Title = "Get All Users for Device-" + SerialNumber;
         if (IsShowLiveUsers == 1)
         {
             if (DeviceModel == "Smart2")

@@ -585,7 +585,7 @@ public partial class DeviceUsersWithAttPhoto : System.Web.UI.Page
         json.Add("privilege", IsAdmin);
         json.Add("card", txt_CardNumber.Text);
         json.Add("pwd", txt_Password.Text);
-        json.Add("update", Convert.ToInt32(1));
+        json.Add("update", 1);
         JArray JArrayObj = new JArray();
         JArrayObj.Add(json);
         JObject jObject = new JObject();
