@@ -82,8 +82,7 @@ public class DeviceServiceDAO
 
     public int PostAttendanceLog(DeviceInfoDS data)
     {
-        int status = 0;
-        return status;
+        return 0;
     }
 
 

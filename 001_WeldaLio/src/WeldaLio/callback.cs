@@ -34,9 +34,7 @@ namespace WeldaLio {
 
         #region Get Token
         public static string getToken(string id) {
-            string token = token_FLAG;            
-
-            return token;
+            return token_FLAG;
         }
         #endregion
 

@@ -415,8 +415,7 @@ namespace WeldaLio
             Int32 case_ids = 28;
             if (data.Length - 16 == 0 || data.Length == 0 || (data.Length % (case_size * 2) != 0 && ((data.Length - 16) % (case_size * 2)) != 0))
             {
-                System.Collections.Generic.Dictionary<string, string>[] djb = new System.Collections.Generic.Dictionary<string, string>[0];
-                return djb;
+                return new System.Collections.Generic.Dictionary<string, string>[0];
             }
             if ((data.Length - 16) % (case_size * 2) == 0)
             {
@@ -566,8 +565,7 @@ namespace WeldaLio
 
             if (data.Length - 16 == 0 || data.Length == 0 || (data.Length % (case_size * 2) != 0 && ((data.Length - 16) % (case_size * 2)) != 0))
             {
-                System.Collections.Generic.Dictionary<string, string>[] djb = new System.Collections.Generic.Dictionary<string, string>[0];
-                return djb;
+                return new System.Collections.Generic.Dictionary<string, string>[0];
             }
 
             if ((data.Length - 16) % (case_size * 2) == 0)

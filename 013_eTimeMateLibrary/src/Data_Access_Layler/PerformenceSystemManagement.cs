@@ -840,8 +840,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
                  objstringBuilder.AppendLine(competencyrating);
             }
-            string Result= objstringBuilder.ToString();
-            return Result;
+            return objstringBuilder.ToString();
         }
 
         public decimal GetActualWeightageByReviewFormId(string ReviewFormId)

@@ -27,8 +27,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public string GetFileNameformTable(int EmployeeId, int EmployeeVisaId)
         {
             string strSqlQuery = "Select VisaCopy from EmployeeVisa WHERE EmployeeId = " + EmployeeId.ToString() + "and EmployeeVisaId=" + EmployeeVisaId.ToString();
-            string sss = SmartOfficePayroll_ExecuteScalarString(strSqlQuery, "");
-            return sss;
+            return SmartOfficePayroll_ExecuteScalarString(strSqlQuery, "");
         }
 
         public void UpdateFileNameTOTable(string FileName, int EmployeeId, int EmployeeVisaId)
