@@ -695,45 +695,45 @@ public class AI_HdataCollector : System.Web.UI.Page, IHttpHandler
         {
             privilege = "1";
         }
-        string Syle = objJsonRes["vaildStart"] == null ? "1900-01-01" : objJsonRes["vaildStart"].ToString().Trim();
-        string Eyle = objJsonRes["vaildEnd"] == null ? "1900-01-01" : objJsonRes["vaildEnd"].ToString().Trim();
-        if (!string.IsNullOrEmpty(Syle))
+        string strStartValidStr = objJsonRes["vaildStart"] == null ? "1900-01-01" : objJsonRes["vaildStart"].ToString().Trim();
+        string strEndValidStr = objJsonRes["vaildEnd"] == null ? "1900-01-01" : objJsonRes["vaildEnd"].ToString().Trim();
+        if (!string.IsNullOrEmpty(strStartValidStr))
         {
-            if (Syle.Contains("1900"))
+            if (strStartValidStr.Contains("1900"))
             {
-                Syle = "1900-01-01";
+                strStartValidStr = "1900-01-01";
             }
-            if (Syle.Contains("00000000"))
+            if (strStartValidStr.Contains("00000000"))
             {
-                Syle = "1900-01-01";
+                strStartValidStr = "1900-01-01";
             }
-            if (Eyle.Contains("1900"))
+            if (strEndValidStr.Contains("1900"))
             {
-                Eyle = "1900-01-01";
+                strEndValidStr = "1900-01-01";
             }
-            if (Eyle.Contains("00000000"))
+            if (strEndValidStr.Contains("00000000"))
             {
-                Eyle = "1900-01-01";
+                strEndValidStr = "1900-01-01";
             }
-            if (!Syle.Contains("-"))
+            if (!strStartValidStr.Contains("-"))
             {
-                Syle = Syle.Substring(0, 4) + "-" + Syle.Substring(4, 2) + "-" + Syle.Substring(6, 2);
-                if (!Eyle.Contains("-"))
+                strStartValidStr = strStartValidStr.Substring(0, 4) + "-" + strStartValidStr.Substring(4, 2) + "-" + strStartValidStr.Substring(6, 2);
+                if (!strEndValidStr.Contains("-"))
                 {
-                    Eyle = Eyle.Substring(0, 4) + "-" + Eyle.Substring(4, 2) + "-" + Eyle.Substring(6, 2);
+                    strEndValidStr = strEndValidStr.Substring(0, 4) + "-" + strEndValidStr.Substring(4, 2) + "-" + strEndValidStr.Substring(6, 2);
                 }
             }
             try
             {
-                DateTime MyDateTime = Convert.ToDateTime(Syle);
-                Syle = MyDateTime.ToString("yyyy-MM-dd");
-                DateTime MyDateTime2 = Convert.ToDateTime(Eyle);
-                Eyle = MyDateTime2.ToString("yyyy-MM-dd");
+                DateTime MyDateTime = Convert.ToDateTime(strStartValidStr);
+                strStartValidStr = MyDateTime.ToString("yyyy-MM-dd");
+                DateTime MyDateTime2 = Convert.ToDateTime(strEndValidStr);
+                strEndValidStr = MyDateTime2.ToString("yyyy-MM-dd");
             }
             catch
             {
-                Syle = "1900-01-01";
-                Eyle = "1900-01-01";
+                strStartValidStr = "1900-01-01";
+                strEndValidStr = "1900-01-01";
             }
         }
         string sPassword = objJsonRes["pwd"] == null ? "" : objJsonRes["pwd"].ToString().Trim();
@@ -800,8 +800,8 @@ public class AI_HdataCollector : System.Web.UI.Page, IHttpHandler
             Replace("$$Grp$$", "1").
             Replace("$$TZ$$", "0001000100000000").
             Replace("$$Pri$$", privilege);
-        purpose = purpose.Replace("$$ValidFromDate$$", Syle).
-       Replace("$$ValidToDate$$", Eyle).
+        purpose = purpose.Replace("$$ValidFromDate$$", strStartValidStr).
+       Replace("$$ValidToDate$$", strEndValidStr).
        Replace("$$RealTime$$", BioSchDeleleFlag);
         sbl.AppendLine(purpose);
         const string Finger = "FP PIN=$$FPPIN$$\tFID=$$FID$$\tSize=1280\tValid=1\tTMP=$$TMP$$\tRealTime=$$RealTime$$";

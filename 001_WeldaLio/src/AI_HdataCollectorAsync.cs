@@ -608,8 +608,8 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
 
             if (!string.IsNullOrWhiteSpace(strAllLogDatetime))
             {
-                var snow = "9999";
-                var strLatestLogFileName = objBiometric.BiometricId + "_" + snow + "_" +
+                var strLogType = "9999";
+                var strLatestLogFileName = objBiometric.BiometricId + "_" + strLogType + "_" +
                                            Convert.ToDateTime(strAllLogDatetime).ToString("yyyy-MM-dd HH-mm-ss") +
                                            "_" + DateTime.Now.ToString("yyyyMMddHHmmssfffffff");
                 if (!Directory.Exists(MainApplicationPath + "//DeviceLogs"))
@@ -763,7 +763,7 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
             {
                 StringBuilder sb = new StringBuilder();
 
-                var cmdportIndex = "9999";
+                var fileTypeUser = "9999";
                 string strLatestLogFileName = "";
                 string strNewContent = "USER PIN=$$UserPin$$\tName=$$UserName$$\tPasswd=$$Passwd$$\tCard=$$Card$$\tGrp=$$Grp$$\tTZ=$$TZ$$\tPri=$$Pri$$\tValidFromDate=$$ValidFromDate$$\tValidToDate=$$ValidToDate$$\tUserTZs=$$UserTZs$$\tRealTime=$$RealTime$$";
                 strNewContent = strNewContent.Replace("$$UserPin$$", sStaffBiometricCode).Replace("$$UserName$$", sStaffName)
@@ -817,7 +817,7 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
                         .Replace("$$FID$$", "15").Replace("$$TMP$$", strPhotoTemplate)
                         .Replace("$$RealTime$$", strSide));
                 }
-                strLatestLogFileName = cmdportIndex + "_" + objBiometric.BiometricId + "_"
+                strLatestLogFileName = fileTypeUser + "_" + objBiometric.BiometricId + "_"
                                        + DateTime.Now.ToString("yyyyMMddHHmmssfffffff");
 
                 await FileAsync.WriteAllTextAsync(MainApplicationPath + "//EmployeeBio//" +
@@ -1191,8 +1191,8 @@ public class AI_HdataCollectorAsync : System.Web.HttpTaskAsyncHandler
                                      + strVeryfyStr + ",0,0," + strWorkCodeStr);
 
 
-                var snow = "9999";
-                var strLatestLogFileName = objBiometric.BiometricId + "_" + snow + "_" +
+                var strLogType = "9999";
+                var strLatestLogFileName = objBiometric.BiometricId + "_" + strLogType + "_" +
                                            Convert.ToDateTime(strDate).ToString("yyyy-MM-dd HH-mm-ss") +
                                            "_" + DateTime.Now.ToString("yyyyMMddHHmmssfffffff");
                 if (!Directory.Exists(MainApplicationPath + "//DeviceLogs"))

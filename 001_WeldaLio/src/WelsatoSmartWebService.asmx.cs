@@ -59,8 +59,8 @@ public class WelsatoSmartWebService : System.Web.Services.WebService
         SerialNumber = SerialNumber.Trim();
         firmware = firmware.Trim();
 
-        DeviceDAL vbo = new DeviceDAL();
-        vbo.UpdateDeviceFirmwareVersion(SerialNumber, firmware);
+        DeviceDAL dalDevice = new DeviceDAL();
+        dalDevice.UpdateDeviceFirmwareVersion(SerialNumber, firmware);
         InsertCommandInDB_SetServerTime(SerialNumber);
         InsertCommandInDB_OfflineData(SerialNumber);
         WriteLogFile("actionRegister - SerialNumber-" + SerialNumber);
@@ -899,18 +899,18 @@ public class WelsatoSmartWebService : System.Web.Services.WebService
         string cmd = "";
         SettingsDAL dalSettings = new SettingsDAL();
         int ClutureTimeZoneId = dalSettings.GetSettingsScalerInt("MasterSettings", "ClutureTimeZoneId", "");
-        DateTime boy = DateTime.Now;
+        DateTime deviceTime = DateTime.Now;
         if (!string.IsNullOrWhiteSpace(objDeviceInfo.Timezone) && (objDeviceInfo.Timezone != "0"))
         {
-            boy = CommonFunction.GetCurrentTimeByTimeZoneValue(Convert.ToInt16(objDeviceInfo.Timezone));
+            deviceTime = CommonFunction.GetCurrentTimeByTimeZoneValue(Convert.ToInt16(objDeviceInfo.Timezone));
         }
         Dictionary<string, string> time = new Dictionary<string, string>();
-        time.Add("year", boy.Year.ToString());
-        time.Add("month", boy.Month.ToString());
-        time.Add("day", boy.Day.ToString());
-        time.Add("hour", boy.Hour.ToString());
-        time.Add("minute", boy.Minute.ToString());
-        time.Add("second", boy.Second.ToString());
+        time.Add("year", deviceTime.Year.ToString());
+        time.Add("month", deviceTime.Month.ToString());
+        time.Add("day", deviceTime.Day.ToString());
+        time.Add("hour", deviceTime.Hour.ToString());
+        time.Add("minute", deviceTime.Minute.ToString());
+        time.Add("second", deviceTime.Second.ToString());
         byte[] newsn = CommonFunction.setDeviceDateTime(time);
         cmd = CommonFunction.ConvertBytesToString(newsn);
         Hashtable hshDeviceCommand = new Hashtable();

@@ -44,9 +44,9 @@ public partial class DeleteDeviceLogs : System.Web.UI.Page
         }
         var list2 = objDAL.GetDistinctEmployeeCodeInDeviceswithFilterIds(where);
         string formatquery = "UserId in(";
-        foreach (var gzc in list2)
+        foreach (var employeeCode in list2)
         {
-            formatquery += "'" + Convert.ToString(gzc).Replace("'", "''") + "'" + ",";
+            formatquery += "'" + Convert.ToString(employeeCode).Replace("'", "''") + "'" + ",";
         }
 
         // The trailing comma is cut off; with no codes the result is "UserId in()", which the data

@@ -411,10 +411,10 @@ public partial class EmployeesDeviceLogs : System.Web.UI.Page
         StrQuery = StrQuery.Replace("DeviceLogs_6_2021", StrTableName);
 
         eTimeMate_Library.ClassObj.SystemUser objSystemUser1 = (eTimeMate_Library.ClassObj.SystemUser)Session["objSystemUser"];
-        Boolean bo1 = Convert.ToBoolean(objSystemUser1.IsAdmin);
+        Boolean IsAdmin = Convert.ToBoolean(objSystemUser1.IsAdmin);
         string StrCompanyId1 = "Employees.CompanyId in (" + objSystemUser1.strCompanyIds + ")";
 
-        if (bo1 == false)
+        if (IsAdmin == false)
         {
             StrQuery = StrQuery + " and " + StrCompanyId1 + " and ";
             if (!string.IsNullOrWhiteSpace(objSystemUser1.LocationIds))
@@ -560,7 +560,7 @@ public partial class EmployeesDeviceLogs : System.Web.UI.Page
                      + ") INNER JOIN Devices ON " + StrTableName + ".DeviceId = Devices.DeviceId where "
                      + StrCondition1 + " and " + StrTableCondition1 + " and " + StrCondition2;
 
-        if (bo1 == false)
+        if (IsAdmin == false)
         {
             strCount1 = "SELECT Count(*) FROM("
                          + StrTableName + " INNER JOIN Employees ON " + StrTableName + ".UserId = Employees.EmployeeCodeInDevice"

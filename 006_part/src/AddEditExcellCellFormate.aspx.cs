@@ -101,8 +101,8 @@ public partial class AddEditExcellCellFormate : System.Web.UI.Page
 
     private void LoadCustomizeAttendanceReportName()
     {
-        ListDAL objBall = new ListDAL(null, (SystemUser)HttpContext.Current.Session["objSystemUser"]);
-        objBall.GetItems_ComboBox("CustomizeAttendanceReportName", drp_CustomizeAttendanceReportName, "", false, "", false, false);
+        ListDAL objListDAL = new ListDAL(null, (SystemUser)HttpContext.Current.Session["objSystemUser"]);
+        objListDAL.GetItems_ComboBox("CustomizeAttendanceReportName", drp_CustomizeAttendanceReportName, "", false, "", false, false);
     }
 
     private void LoadFontName()

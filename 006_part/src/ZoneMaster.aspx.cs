@@ -56,8 +56,8 @@ public partial class ZoneMaster : System.Web.UI.Page
             return;
         }
 
-        ZoneDAL objCater = new ZoneDAL(null, (SystemUser)System.Web.HttpContext.Current.Session["objSystemUser"]);
-        string retval = objCater.DeleteZone(Convert.ToInt32(AId));
+        ZoneDAL objZoneDAL = new ZoneDAL(null, (SystemUser)System.Web.HttpContext.Current.Session["objSystemUser"]);
+        string retval = objZoneDAL.DeleteZone(Convert.ToInt32(AId));
         MessageBox(retval, "Failure");
 
         Grid_Zone.Rebind();

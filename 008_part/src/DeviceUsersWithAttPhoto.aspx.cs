@@ -507,7 +507,7 @@ public partial class DeviceUsersWithAttPhoto : System.Web.UI.Page
 
         bool IsAdmin = drp_Privilege.Text == "2" ? true : false;
 
-        eTimeMate_Library.ClassObj.DeviceUploadDeleteOperation rtm = new eTimeMate_Library.ClassObj.DeviceUploadDeleteOperation();
+        eTimeMate_Library.ClassObj.DeviceUploadDeleteOperation objDeviceUploadDeleteOperation = new eTimeMate_Library.ClassObj.DeviceUploadDeleteOperation();
         DeviceDAL ddal = new DeviceDAL();
         string DeviceId = ddal.GetDeviceIdsBySerialNumbers(lbl_SerialNumber.Text);
         string DeviceModel = "";
@@ -535,34 +535,34 @@ public partial class DeviceUsersWithAttPhoto : System.Web.UI.Page
             Index++;
         }
 
-        rtm.AllDeviceDeviceModel = DeviceModel;
-        rtm.AllDeviceSeries = DeviceSeries;
-        rtm.IsDifferentDeviceModelSelected = IsDifferentDeviceModelSelected;
+        objDeviceUploadDeleteOperation.AllDeviceDeviceModel = DeviceModel;
+        objDeviceUploadDeleteOperation.AllDeviceSeries = DeviceSeries;
+        objDeviceUploadDeleteOperation.IsDifferentDeviceModelSelected = IsDifferentDeviceModelSelected;
 
-        rtm.EmployeeCodeInDevices = EmployeeCodeInDevice;
-        rtm.EmployeeCodes = EmployeeCodeInDevice;
-        rtm.Devices = DeviceId;
-        rtm.EmployeeName = txt_EmployeeDeviceName.Text;
-        rtm.CardNumber = txt_CardNumber.Text;
-        rtm.QRCode = "";
-        rtm.AllDeviceDeviceModel = DeviceModel;
-        rtm.AllDeviceSeries = DeviceSeries;
-        rtm.IsDifferentDeviceModelSelected = false;
-        rtm.IsRequestCameFromAPI = false;
+        objDeviceUploadDeleteOperation.EmployeeCodeInDevices = EmployeeCodeInDevice;
+        objDeviceUploadDeleteOperation.EmployeeCodes = EmployeeCodeInDevice;
+        objDeviceUploadDeleteOperation.Devices = DeviceId;
+        objDeviceUploadDeleteOperation.EmployeeName = txt_EmployeeDeviceName.Text;
+        objDeviceUploadDeleteOperation.CardNumber = txt_CardNumber.Text;
+        objDeviceUploadDeleteOperation.QRCode = "";
+        objDeviceUploadDeleteOperation.AllDeviceDeviceModel = DeviceModel;
+        objDeviceUploadDeleteOperation.AllDeviceSeries = DeviceSeries;
+        objDeviceUploadDeleteOperation.IsDifferentDeviceModelSelected = false;
+        objDeviceUploadDeleteOperation.IsRequestCameFromAPI = false;
 
 
         DeviceManagementOperationDAL dmodal = new DeviceManagementOperationDAL();
 
         EmployeeDAL edal = new EmployeeDAL();
-        if (!string.IsNullOrWhiteSpace(rtm.QRCode))
+        if (!string.IsNullOrWhiteSpace(objDeviceUploadDeleteOperation.QRCode))
         {
             edal.RestBiometricQRCodeByEmployeeCodeInDevice(EmployeeCodeInDevice);
         }
-        if (!string.IsNullOrWhiteSpace(rtm.CardNumber))
+        if (!string.IsNullOrWhiteSpace(objDeviceUploadDeleteOperation.CardNumber))
         {
             edal.RestBiometricCardNumberByEmployeeCodeInDevice(EmployeeCodeInDevice);
         }
-        dmodal.UploadUsers(rtm);
+        dmodal.UploadUsers(objDeviceUploadDeleteOperation);
 
         MessageBox("User Updated Successfully.", "Failure");
     }
@@ -965,14 +965,14 @@ public partial class DeviceUsersWithAttPhoto : System.Web.UI.Page
             EmployeeCodeInDevice = item["EmployeeCodeInDevice"].Text;
             strEmployees = strEmployees + EmployeeCodeInDevice + ",";
         }
-        eTimeMate_Library.ClassObj.DeviceUploadDeleteOperation rtm = new eTimeMate_Library.ClassObj.DeviceUploadDeleteOperation();
+        eTimeMate_Library.ClassObj.DeviceUploadDeleteOperation objDeviceUploadDeleteOperation = new eTimeMate_Library.ClassObj.DeviceUploadDeleteOperation();
 
-        rtm.EmployeeCodeInDevices = strEmployees;
-        rtm.Devices = DeviceId;
+        objDeviceUploadDeleteOperation.EmployeeCodeInDevices = strEmployees;
+        objDeviceUploadDeleteOperation.Devices = DeviceId;
 
 
         DeviceManagementOperationDAL dmodal = new DeviceManagementOperationDAL(null, Session["objSystemUser"] as eTimeMate_Library.ClassObj.SystemUser);
-        string strSuccessFailStatus = dmodal.DeleteUser(rtm);
+        string strSuccessFailStatus = dmodal.DeleteUser(objDeviceUploadDeleteOperation);
 
         MessageBox(strSuccessFailStatus, "Failure");
 

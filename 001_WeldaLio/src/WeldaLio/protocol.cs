@@ -119,7 +119,7 @@ namespace WeldaLio
 
         private static string Employee_array_to_srring(byte[] StrData)
         {
-            Int64 iii;
+            Int64 empId;
             string str;
             byte[] data_emp_id;
             data_emp_id = new byte[8];
@@ -128,8 +128,8 @@ namespace WeldaLio
             {
                 data_emp_id[Employee_Sendbuf_Len - 1 - i] = StrData[i];
             }
-            iii = BitConverter.ToInt64(data_emp_id, 0);
-            str = iii.ToString();
+            empId = BitConverter.ToInt64(data_emp_id, 0);
+            str = empId.ToString();
 
             return str;
         }

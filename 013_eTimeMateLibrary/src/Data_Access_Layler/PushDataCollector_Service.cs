@@ -681,12 +681,12 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             foreach (DataRow drCheck in dtReportDataTemplate.Rows)
             {
-                string strrr = drCheck["Field"].ToString();
+                string strField = drCheck["Field"].ToString();
                 // Template Field values are read as "$<column>$<heading>$...". Part 1 is the
                 // source column and part 2 is the display heading. A value with fewer than two "$"
                 // characters throws.
-                string tbl = strrr.Split(new[] { '$' })[1].ToString();
-                string tbl2 = strrr.Split(new[] { '$' })[2].ToString();
+                string tbl = strField.Split(new[] { '$' })[1].ToString();
+                string tbl2 = strField.Split(new[] { '$' })[2].ToString();
                 columns = columns + tbl2 + ",";
                 fullSelectableFormat = fullSelectableFormat + "$$" + tbl + "$$,";
                 columnname = columnname + "<th style='border: 1px solid black;'>" + tbl2 + "</th>";
@@ -1071,9 +1071,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             foreach (DataRow drCheck in attReportDesignTemplet.Rows)
             {
-                string strrr = drCheck["Field"].ToString();
-                string tbl = strrr.Split(new[] { '$' })[1].ToString();
-                string tbl2 = strrr.Split(new[] { '$' })[2].ToString();
+                string strField = drCheck["Field"].ToString();
+                string tbl = strField.Split(new[] { '$' })[1].ToString();
+                string tbl2 = strField.Split(new[] { '$' })[2].ToString();
                 columns = columns + tbl2 + ",";
                 fullSelectableFormat = fullSelectableFormat + "$$" + tbl + "$$,";
                 columnname = columnname + "<th style='border: 1px solid black;'>" + tbl2 + "</th>";
@@ -1430,9 +1430,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             foreach (DataRow drCheck in dtReportDataTemplate.Rows)
             {
-                string strrr = drCheck["Field"].ToString();
-                string tbl = strrr.Split(new[] { '$' })[1].ToString();
-                string tbl2 = strrr.Split(new[] { '$' })[2].ToString();
+                string strField = drCheck["Field"].ToString();
+                string tbl = strField.Split(new[] { '$' })[1].ToString();
+                string tbl2 = strField.Split(new[] { '$' })[2].ToString();
                 columns = columns + tbl2 + ",";
                 fullSelectableFormat = fullSelectableFormat + "$$" + tbl + "$$,";
                 columnname = columnname + "<th style='border: 1px solid black;'>" + tbl2 + "</th>";

@@ -233,8 +233,8 @@ namespace eTimeMate_Library.ML_Movement
 
 
 
-            CustomizeAttendanceReportDAL Clspf = new CustomizeAttendanceReportDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-            string str = Clspf.SaveAttendanceReport_Parametrize(Convert.ToInt32(Request.QueryString["CustomizeAttendanceReportId"].ToString()),
+            CustomizeAttendanceReportDAL objCustomizeAttendanceReportDAL = new CustomizeAttendanceReportDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+            string str = objCustomizeAttendanceReportDAL.SaveAttendanceReport_Parametrize(Convert.ToInt32(Request.QueryString["CustomizeAttendanceReportId"].ToString()),
                 txt_FormateName.Text, strReportSelected, strReportHeader,
                 MonthlyAttendanceData, "", "", "", "");
 
@@ -530,8 +530,8 @@ namespace eTimeMate_Library.ML_Movement
         private void LoadCustomizeAttendanceReportDetails(int CustomizeAttendanceReportId)
         {
 
-            CustomizeAttendanceReportDAL Clspf = new CustomizeAttendanceReportDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-            CustomizeAttendanceReport objCustomizeAttendanceReport = Clspf.GetCustomizeAttendanceReport(CustomizeAttendanceReportId, "");
+            CustomizeAttendanceReportDAL objCustomizeAttendanceReportDAL = new CustomizeAttendanceReportDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+            CustomizeAttendanceReport objCustomizeAttendanceReport = objCustomizeAttendanceReportDAL.GetCustomizeAttendanceReport(CustomizeAttendanceReportId, "");
             txt_FormateName.Text = objCustomizeAttendanceReport.CustomizeAttendanceReportName;
             // The stored monthly flag (0/1) is turned back into the checkbox state.
             Chk_IsMothlyAttendance.Checked = Convert.ToBoolean(objCustomizeAttendanceReport.IsMothlyAttendanceData);
