@@ -54,7 +54,7 @@ public partial class Reports_MonthlyReportBuilder : System.Web.UI.Page
         DataGridDAL ObjDataGridDAL = new DataGridDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
         SystemUser ObjSystemUser = Session["objSystemUser"] as SystemUser;
         string[] array_EmployeesIdsDepartmentIds = GetEmployeesIdsDepartmentIds();
-        EmployeeIds = array_EmployeesIdsDepartmentIds[0];
+        EmployeeIds = array_EmployeesIdsDepartmentIds[(int)EmployeeIdsDepartmentIds.EmployeeIds];
 
 
         if (dtp_FromDate.SelectedDate == null)

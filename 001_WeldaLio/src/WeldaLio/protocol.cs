@@ -1116,22 +1116,22 @@ namespace WeldaLio
 
         public static string showRegister(string device_id)
         {
-            return tools.ResponseR(joinCommand("11111111", device_id, "11111111", 9004, 1, null));
+            return tools.ResponseR(joinCommand("11111111", device_id, "11111111", (int)ProtocolType.CMD_REGISTER, 1, null));
         }
 
         public static string showForbidden()
         {
-            return tools.ResponseR(joinCommand("11111111", "0", "11111111", 9003, 5, null));
+            return tools.ResponseR(joinCommand("11111111", "0", "11111111", (int)ProtocolType.CMD_FORBIDDEN, 5, null));
         }
 
         public static string showError(string device_id, byte[] command)
         {
-            return tools.ResponseR(joinCommand("11111111", device_id, "11111111", 9005, 5, command));
+            return tools.ResponseR(joinCommand("11111111", device_id, "11111111", (int)ProtocolType.CMD_ERROR, 5, command));
         }
 
         public static string showNocommand(string token, string device_id)
         {
-            return tools.ResponseR(joinCommand(token, device_id, "11111111", 9002, 5, null));
+            return tools.ResponseR(joinCommand(token, device_id, "11111111", (int)ProtocolType.CMD_NOCOMMAND, 5, null));
         }
     }
 }
