@@ -121,8 +121,8 @@ public class WebApi1Controller : ApiController
     [HttpGet]
     public void UpdateDeviceBlackListedStatus(string strSerialNumber)
     {
-        DeviceDAL objEmployeeDAL = new DeviceDAL();
-        objEmployeeDAL.UpdateDeviceBlackListedStatus(strSerialNumber);
+        DeviceDAL objDeviceDAL = new DeviceDAL();
+        objDeviceDAL.UpdateDeviceBlackListedStatus(strSerialNumber);
     }
     [HttpPost]
     public string UploadUser(string APIKey, string EmployeeCode, string EmployeeName, string CardNumber, string SerialNumbers, string VerifyMode = "", string QRCode = "" , bool IsFaceUpload = false, bool IsFPUpload = false, bool   IsCardUpload = true, bool IsBioPasswordUpload = true)

@@ -145,7 +145,7 @@ public partial class AssignApproverEntries : System.Web.UI.Page
     protected void btn_AssignEmployeeShift_OnClick(object sender, EventArgs e)
     {
         object objSystemUser = Session["objSystemUser"];
-        EmployeeDAL objShiftDAL = new EmployeeDAL(null, (HttpContext.Current.Session["objSystemUser"] as SystemUser));
+        EmployeeDAL objEmployeeDAL = new EmployeeDAL(null, (HttpContext.Current.Session["objSystemUser"] as SystemUser));
         int counter = 0;
         string EmployeeIds = "";
         foreach (GridDataItem item in Grid_Employee.SelectedItems)
@@ -163,7 +163,7 @@ public partial class AssignApproverEntries : System.Web.UI.Page
             this.MessageBox("Please select at least one Employee.");
             return;
         }
-        objShiftDAL.UpdateApprovedEntries(txt_WorkFlowName.Text, drp_Department.SelectedValue.ToString(), drp_Company.SelectedValue.ToString(), drp_Location.SelectedValue.ToString(), drp_EntityType.SelectedValue.ToString(), EmployeeIds);
+        objEmployeeDAL.UpdateApprovedEntries(txt_WorkFlowName.Text, drp_Department.SelectedValue.ToString(), drp_Company.SelectedValue.ToString(), drp_Location.SelectedValue.ToString(), drp_EntityType.SelectedValue.ToString(), EmployeeIds);
         this.MessageBox("Approver Assigned Successfully.");
     }
 

@@ -27,8 +27,8 @@ public partial class EmployeeAnnualLeaveAccrual : System.Web.UI.Page
 
     private void LoadLeaveType()
     {
-        ListDAL objLeaveTypeDAL = new ListDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        objLeaveTypeDAL.GetItems_ComboBox("LeaveTypeWithRHAndCOFFWithName", drp_LeaveType,"",false,"",false,false);
+        ListDAL objListDAL = new ListDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        objListDAL.GetItems_ComboBox("LeaveTypeWithRHAndCOFFWithName", drp_LeaveType,"",false,"",false,false);
     }
 
     protected void Grid_Employee_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)

@@ -112,8 +112,8 @@ public partial class ProjectMaster : System.Web.UI.Page, IRequiresSessionState
         e.Item.Selected = true;
         GridDataItem item = (e.CommandSource as ImageButton).NamingContainer as GridDataItem;
 
-        AttProjectDAL objEmpCompWorkedDAL = new AttProjectDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        string strMessage = objEmpCompWorkedDAL.DeleteProject(Convert.ToInt32(item["ProjectId"].Text));
+        AttProjectDAL objAttProjectDAL = new AttProjectDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        string strMessage = objAttProjectDAL.DeleteProject(Convert.ToInt32(item["ProjectId"].Text));
         MessageBox(strMessage, "Failure");
         Grid_ProjectMaster.Rebind();
     }

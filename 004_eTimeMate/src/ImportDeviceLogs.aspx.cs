@@ -553,8 +553,8 @@ public partial class ImportDeviceLogs : System.Web.UI.Page, System.Web.SessionSt
         }
         else
         {
-            DataGridDAL objEmployeeDal = new DataGridDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-            DataTable dtEmployee = objEmployeeDal.getDataGridRecords("EmployeesBio", "Employees.EmployeeCodeInDevice='" + filterDeviceCode + "'", "", "", "");
+            DataGridDAL objDataGridDAL = new DataGridDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+            DataTable dtEmployee = objDataGridDAL.getDataGridRecords("EmployeesBio", "Employees.EmployeeCodeInDevice='" + filterDeviceCode + "'", "", "", "");
             if (dtEmployee.Rows.Count > 0)
             {
                 RFNo = dtEmployee.Rows[0]["CardNumber"].ToString();

@@ -261,9 +261,9 @@ public partial class ImportEmployeePendingApproval : System.Web.UI.Page
         string ApplicableSession, string Remarks, string ManagerRemarks, bool IsApproved = true)
     {
 
-        EmployeeLeaveEntryDAL objLeaveTypeDAL = new EmployeeLeaveEntryDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
 
-        string strResult = objLeaveTypeDAL.AssignEmployeeLeaveEntryView("",
+        string strResult = objEmployeeLeaveEntryDAL.AssignEmployeeLeaveEntryView("",
             Convert.ToInt32(EmployeeLeaveEntryId), Convert.ToInt32(EmployeeId), LeaveTypeId.ToString(), FromDate, ToDate,
             LeaveStatus, Remarks, ApplicableSession, Convert.ToInt32(IsApproved), ManagerRemarks, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
             0, "", "");

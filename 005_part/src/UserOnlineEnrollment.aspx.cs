@@ -247,8 +247,8 @@ public partial class UserOnlineEnrollment : System.Web.UI.Page
             dtgtManual = dtgtManual.AsEnumerable().Skip(skipRecords).Take(takeRecords).CopyToDataTable();
         }
 
-        DeviceManagementOperationDAL objMove_Employee_DAL = new DeviceManagementOperationDAL(null, System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        DataTable dtgtUser = objMove_Employee_DAL.LoadUsers(dtgtManual);
+        DeviceManagementOperationDAL objDeviceManagementOperationDAL = new DeviceManagementOperationDAL(null, System.Web.HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        DataTable dtgtUser = objDeviceManagementOperationDAL.LoadUsers(dtgtManual);
         Grid_Users.DataSource = dtgtUser;
     }
 }

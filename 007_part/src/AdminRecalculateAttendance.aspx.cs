@@ -244,8 +244,8 @@ public partial class Reports_AdminRecalculateAttendance : System.Web.UI.Page
         TemQry += " DOR>=#" + dtp_FromDate.SelectedDate.Value.ToString("yyyy-MM-dd") + "# and ";
         if (TemQry != "" && TemQry.LastIndexOf("and") > 0)
         { TemQry = TemQry.Remove(TemQry.LastIndexOf("and")); }
-        EmployeeDAL objSettingsDAL = new EmployeeDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
-        objSettingsDAL.GetEmployeeIdsDepartmentIds(TemQry, ref EmpId, ref EmpName, ref EmpCode,"");
+        EmployeeDAL objEmployeeDAL = new EmployeeDAL(null, HttpContext.Current.Session["objSystemUser"] as SystemUser);
+        objEmployeeDAL.GetEmployeeIdsDepartmentIds(TemQry, ref EmpId, ref EmpName, ref EmpCode,"");
 
         ReturnValue[0] = EmpId;
         ReturnValue[1] = EmpName;

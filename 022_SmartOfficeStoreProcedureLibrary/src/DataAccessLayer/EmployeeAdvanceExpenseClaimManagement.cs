@@ -49,10 +49,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 				// lookups by this triple, such as GetEmployeeExpenseAdvanceId, depend on it.
 				if (intCount > 0)
 					return "You have already applied for select AdvanceType";
-				PRoll_MonthManagement objEmployeeManagement_Power = new PRoll_MonthManagement(this._tenantDbContext, objSessionSystemUser);
+				PRoll_MonthManagement objMonthManagement = new PRoll_MonthManagement(this._tenantDbContext, objSessionSystemUser);
 				// A locked payroll month blocks new advances. The check runs after the duplicate
 				// check, so a duplicate is reported even for a locked month.
-				bool IsLocked = objEmployeeManagement_Power.IsAttendanceLocked(objAdvanceExpenseClaimDetails.PayrollMonth.ToString("yyyy-MM-dd"));
+				bool IsLocked = objMonthManagement.IsAttendanceLocked(objAdvanceExpenseClaimDetails.PayrollMonth.ToString("yyyy-MM-dd"));
 				if (IsLocked)
 					return "Payroll is locked for the selected Month.";
 
