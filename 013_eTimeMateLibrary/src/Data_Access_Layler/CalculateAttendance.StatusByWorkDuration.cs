@@ -23,11 +23,11 @@ namespace eTimeMate_Library.Data_Access_Layler
             // These stay empty when no branch assigns them, for example when a leave deduction
             // call returns false. The record is then saved with empty status strings.
             string DetailedStatus = string.Empty, Status = string.Empty, StatusCode = string.Empty, DetailedStatusCode = string.Empty;
-            string result10 = string.Empty, result20 = string.Empty;
-            // Prefix (p*) and suffix (s*) neighbour values for the sandwich rules. They stay 0
+            string suffixDayStatus = string.Empty, prefixDayStatus = string.Empty;
+            // Prefix and suffix neighbour values for the sandwich rules. They stay 0
             // unless the day is a weekly off or holiday and a neighbour lookup returns data.
-            double pIsAV = 0, pIsHO = 0, pava = 0, sIsHO = 0, sIsAV = 0, sava = 0;
-            bool spt4 = false, spt5 = false;
+            double prefixAbsent = 0, prefixPresent = 0, prefixLeaveStatus = 0, suffixPresent = 0, suffixAbsent = 0, suffixLeaveStatus = 0;
+            bool prefixFullLeave = false, suffixFullLeave = false;
             // Present and absent fractions for the day. Present + absent can total less than 1
             // when part of the day is covered by leave, e.g. 0.5 present and 0 absent on a
             // half-day leave deduction.
@@ -70,14 +70,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // The result is '$'-separated. Fields 1 to 4 are read as a bool flag and
                         // three doubles. If a field is missing or not numeric, the conversion
                         // throws.
-                        result20 = GetEmployeeStatusDateWiseWithLeave(objAttendanceLogs.EmployeeId, startdtprefix.ToString("yyyy-MM-dd"), "Prefix", CloudAccountName);
+                        prefixDayStatus = GetEmployeeStatusDateWiseWithLeave(objAttendanceLogs.EmployeeId, startdtprefix.ToString("yyyy-MM-dd"), "Prefix", CloudAccountName);
 
-                        if (!string.IsNullOrWhiteSpace(result20))
+                        if (!string.IsNullOrWhiteSpace(prefixDayStatus))
                         {
-                            spt4 = Convert.ToBoolean(result20.Split('$')[1]);
-                            pIsHO = Convert.ToDouble(result20.Split('$')[2]);
-                            pIsAV = Convert.ToDouble(result20.Split('$')[3]);
-                            pava = Convert.ToDouble(result20.Split('$')[4]);
+                            prefixFullLeave = Convert.ToBoolean(prefixDayStatus.Split('$')[1]);
+                            prefixPresent = Convert.ToDouble(prefixDayStatus.Split('$')[2]);
+                            prefixAbsent = Convert.ToDouble(prefixDayStatus.Split('$')[3]);
+                            prefixLeaveStatus = Convert.ToDouble(prefixDayStatus.Split('$')[4]);
                             break;
                         }
                     }
@@ -86,14 +86,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // result ends it.
                     while (startdatesuffix <= enddateprefix)
                     {
-                        result10 = GetEmployeeStatusDateWiseWithLeave(objAttendanceLogs.EmployeeId, startdatesuffix.ToString("yyyy-MM-dd"), "Suffix", CloudAccountName);
+                        suffixDayStatus = GetEmployeeStatusDateWiseWithLeave(objAttendanceLogs.EmployeeId, startdatesuffix.ToString("yyyy-MM-dd"), "Suffix", CloudAccountName);
 
-                        if (!string.IsNullOrWhiteSpace(result10))
+                        if (!string.IsNullOrWhiteSpace(suffixDayStatus))
                         {
-                            spt5 = Convert.ToBoolean(result10.Split('$')[1]);
-                            sIsHO = Convert.ToDouble(result10.Split('$')[2]);
-                            sIsAV = Convert.ToDouble(result10.Split('$')[3]);
-                            sava = Convert.ToDouble(result10.Split('$')[4]);
+                            suffixFullLeave = Convert.ToBoolean(suffixDayStatus.Split('$')[1]);
+                            suffixPresent = Convert.ToDouble(suffixDayStatus.Split('$')[2]);
+                            suffixAbsent = Convert.ToDouble(suffixDayStatus.Split('$')[3]);
+                            suffixLeaveStatus = Convert.ToDouble(suffixDayStatus.Split('$')[4]);
                             break;
                         }
                         // The date advances only after a blank result, so the break above leaves
@@ -109,14 +109,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         for (DateTime startdtprefix = Convert.ToDateTime(strPrefixDate), enddatesufix = Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).AddMonths(-1); startdtprefix >= enddatesufix; startdtprefix = startdtprefix.AddDays(-1))
                         {
-                            result20 = GetEmployeeStatusDateWiseWithLeave(objAttendanceLogs.EmployeeId, startdtprefix.ToString("yyyy-MM-dd"), "Prefix", CloudAccountName);
+                            prefixDayStatus = GetEmployeeStatusDateWiseWithLeave(objAttendanceLogs.EmployeeId, startdtprefix.ToString("yyyy-MM-dd"), "Prefix", CloudAccountName);
 
-                            if (!string.IsNullOrWhiteSpace(result20))
+                            if (!string.IsNullOrWhiteSpace(prefixDayStatus))
                             {
-                                spt4 = Convert.ToBoolean(result20.Split('$')[1]);
-                                pIsHO = Convert.ToDouble(result20.Split('$')[2]);
-                                pIsAV = Convert.ToDouble(result20.Split('$')[3]);
-                                pava = Convert.ToDouble(result20.Split('$')[4]);
+                                prefixFullLeave = Convert.ToBoolean(prefixDayStatus.Split('$')[1]);
+                                prefixPresent = Convert.ToDouble(prefixDayStatus.Split('$')[2]);
+                                prefixAbsent = Convert.ToDouble(prefixDayStatus.Split('$')[3]);
+                                prefixLeaveStatus = Convert.ToDouble(prefixDayStatus.Split('$')[4]);
                                 break;
                             }
                         }
@@ -127,27 +127,27 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         for (DateTime startdatesuffix = Convert.ToDateTime(strSuffixDate), enddateprefix = Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).AddMonths(1); startdatesuffix <= enddateprefix; startdatesuffix = startdatesuffix.AddDays(1))
                         {
-                            result10 = GetEmployeeStatusDateWiseWithLeave(objAttendanceLogs.EmployeeId, startdatesuffix.ToString("yyyy-MM-dd"), "Suffix", CloudAccountName);
+                            suffixDayStatus = GetEmployeeStatusDateWiseWithLeave(objAttendanceLogs.EmployeeId, startdatesuffix.ToString("yyyy-MM-dd"), "Suffix", CloudAccountName);
 
-                            if (!string.IsNullOrWhiteSpace(result10))
+                            if (!string.IsNullOrWhiteSpace(suffixDayStatus))
                             {
-                                spt5 = Convert.ToBoolean(result10.Split('$')[1]);
-                                sIsHO = Convert.ToDouble(result10.Split('$')[2]);
-                                sIsAV = Convert.ToDouble(result10.Split('$')[3]);
-                                sava = Convert.ToDouble(result10.Split('$')[4]);
+                                suffixFullLeave = Convert.ToBoolean(suffixDayStatus.Split('$')[1]);
+                                suffixPresent = Convert.ToDouble(suffixDayStatus.Split('$')[2]);
+                                suffixAbsent = Convert.ToDouble(suffixDayStatus.Split('$')[3]);
+                                suffixLeaveStatus = Convert.ToDouble(suffixDayStatus.Split('$')[4]);
                                 break;
                             }
                         }
                     }
                 }
                 // When leave next to an off day should not count toward a sandwich, the leave
-                // flags and leave amounts from the neighbours are cleared. Only the pIsAV/sIsAV
-                // and pIsHO/sIsHO values then decide.
+                // flags and leave amounts from the neighbours are cleared. Only the neighbours'
+                // absent and present values then decide.
                 if (!App_Category_IsConLeaveInSandwitch)
                 {
-                    spt5 = false;
-                    spt4 = false;
-                    pava = sava = 0;
+                    suffixFullLeave = false;
+                    prefixFullLeave = false;
+                    prefixLeaveStatus = suffixLeaveStatus = 0;
                 }
             }
 
@@ -1094,7 +1094,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         StatusCode = "P" + leavetype;
                         firstPresentAbsentVal = 1;
                     }
-                    else if (Convert.ToBoolean(objAttendanceLogs.Holiday) && App_Category_IsPrefixMarkWOAndHAbsent && (pIsAV == 1 | spt4))
+                    else if (Convert.ToBoolean(objAttendanceLogs.Holiday) && App_Category_IsPrefixMarkWOAndHAbsent && (prefixAbsent == 1 | prefixFullLeave))
                     {
                         DetailedStatus = "Prefix Holiday Absent";
                         Status = "Absent";
@@ -1102,7 +1102,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         StatusCode = "HOA";
                         secondAbsentDurationVal = 1;
                     }
-                    else if (Convert.ToBoolean(objAttendanceLogs.WeeklyOff) && App_Category_IsPrefixMarkWOAndHAbsent && (pIsAV == 1 | spt4))
+                    else if (Convert.ToBoolean(objAttendanceLogs.WeeklyOff) && App_Category_IsPrefixMarkWOAndHAbsent && (prefixAbsent == 1 | prefixFullLeave))
                     {
                         DetailedStatus = "Prefix Weekly Off Absent";
                         Status = "Absent";
@@ -1110,7 +1110,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         StatusCode = "WOA";
                         secondAbsentDurationVal = 1;
                     }
-                    else if (Convert.ToBoolean(objAttendanceLogs.Holiday) && App_Category_IsSuffixMarkWOAndHAbsent && (sIsAV == 1 | spt5))
+                    else if (Convert.ToBoolean(objAttendanceLogs.Holiday) && App_Category_IsSuffixMarkWOAndHAbsent && (suffixAbsent == 1 | suffixFullLeave))
                     {
                         DetailedStatus = "Suffix Holiday Absent";
                         Status = "Absent";
@@ -1118,7 +1118,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         StatusCode = "HOA";
                         secondAbsentDurationVal = 1;
                     }
-                    else if (Convert.ToBoolean(objAttendanceLogs.WeeklyOff) && App_Category_IsSuffixMarkWOAndHAbsent && (sIsAV == 1 | spt5))
+                    else if (Convert.ToBoolean(objAttendanceLogs.WeeklyOff) && App_Category_IsSuffixMarkWOAndHAbsent && (suffixAbsent == 1 | suffixFullLeave))
                     {
                         DetailedStatus = "Suffix Weekly Off Absent";
                         Status = "Absent";
@@ -1126,7 +1126,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         StatusCode = "WOA";
                         secondAbsentDurationVal = 1;
                     }
-                    else if (Convert.ToBoolean(objAttendanceLogs.Holiday) && App_Category_IsBothMarkWOAndHAbsent && ((pIsAV == 1 | spt4) && (sIsAV == 1 | spt5)))
+                    else if (Convert.ToBoolean(objAttendanceLogs.Holiday) && App_Category_IsBothMarkWOAndHAbsent && ((prefixAbsent == 1 | prefixFullLeave) && (suffixAbsent == 1 | suffixFullLeave)))
 
                     {
                         DetailedStatus = "Both Suffix and Prefix Holiday Absent";
@@ -1135,7 +1135,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         StatusCode = "HOA";
                         secondAbsentDurationVal = 1;
                     }
-                    else if (Convert.ToBoolean(objAttendanceLogs.WeeklyOff) && App_Category_IsBothMarkWOAndHAbsent && ((pIsAV == 1 | spt4) && (sIsAV == 1 | spt5)))
+                    else if (Convert.ToBoolean(objAttendanceLogs.WeeklyOff) && App_Category_IsBothMarkWOAndHAbsent && ((prefixAbsent == 1 | prefixFullLeave) && (suffixAbsent == 1 | suffixFullLeave)))
                     {
                         DetailedStatus = "Both Suffix and Prefix Weekly Off Absent";
                         Status = "Absent";
@@ -1143,7 +1143,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         StatusCode = "WOA";
                         secondAbsentDurationVal = 1;
                     }
-                    else if (Convert.ToBoolean(objAttendanceLogs.Holiday) && App_Category_IsBothMarkWOAndHAbsent && sIsHO == 0 && pIsHO == 0 && (sava > 0 || pava > 0))
+                    else if (Convert.ToBoolean(objAttendanceLogs.Holiday) && App_Category_IsBothMarkWOAndHAbsent && suffixPresent == 0 && prefixPresent == 0 && (suffixLeaveStatus > 0 || prefixLeaveStatus > 0))
                     {
                         DetailedStatus = "Both Suffix and Prefix Holiday Absent";
                         Status = "Absent";
@@ -1151,7 +1151,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         StatusCode = "HOA";
                         secondAbsentDurationVal = 1;
                     }
-                    else if (Convert.ToBoolean(objAttendanceLogs.WeeklyOff) && App_Category_IsBothMarkWOAndHAbsent && sIsHO == 0 && pIsHO == 0 && (sava > 0 || pava > 0))
+                    else if (Convert.ToBoolean(objAttendanceLogs.WeeklyOff) && App_Category_IsBothMarkWOAndHAbsent && suffixPresent == 0 && prefixPresent == 0 && (suffixLeaveStatus > 0 || prefixLeaveStatus > 0))
                     {
                         DetailedStatus = "Both Suffix and Prefix Weekly Off Absent";
                         Status = "Absent";
@@ -2696,12 +2696,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                 DateTime lastday = previousday.AddDays(-7);
                 while (previousday >= lastday)
                 {
-                    string result40 = GetEmployeeStatusDateWise(objAttendanceLogs.EmployeeId, previousday.ToString("yyyy-MM-dd"));
-                    if (result40 == "WO")
+                    string previousDayStatus = GetEmployeeStatusDateWise(objAttendanceLogs.EmployeeId, previousday.ToString("yyyy-MM-dd"));
+                    if (previousDayStatus == "WO")
                     {
                         UpdateAttendanceLogs(previousday.ToString("yyyy-MM-dd"), objAttendanceLogs.EmployeeId.ToString(), "Suffix Weekly Off Absent", "Absent", "WOA", "WOA", "1", CloudAccountName);
                     }
-                    else if (result40 == "HO")
+                    else if (previousDayStatus == "HO")
                     {
                         UpdateAttendanceLogs(previousday.ToString("yyyy-MM-dd"), objAttendanceLogs.EmployeeId.ToString(), "Suffix Holiday Absent", "Absent", "HOA", "HOA", "1", CloudAccountName);
                     }
