@@ -23,45 +23,45 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objAttendanceLogs.BeginTime = this.App_Shift_PartialDayBeginTime.ToString("HH:mm");
                 objAttendanceLogs.EndTime = this.App_Shift_PartialDayEndTime.ToString("HH:mm");
             }
-            double num1 = 0.0;
-            double num2 = 0.0;
-            int num3 = 0;
+            double Break1Duration = 0.0;
+            double Break2Duration = 0.0;
+            int BreakDuration = 0;
             if (this.App_Category_IsDeductBreakHourFromWorkDuration)
             {
                 if (this.App_Shift_Break1)
-                    num1 = CommonFunction.DateDiff(DateInterval.Minute, this.App_Shift_Break1BeginTime, this.App_Shift_Break1EndTime);
+                    Break1Duration = CommonFunction.DateDiff(DateInterval.Minute, this.App_Shift_Break1BeginTime, this.App_Shift_Break1EndTime);
                 if (this.App_Shift_Break2)
-                    num2 = CommonFunction.DateDiff(DateInterval.Minute, this.App_Shift_Break2BeginTime, this.App_Shift_Break2EndTime);
-                num3 = Convert.ToInt32(num1 + num2);
+                    Break2Duration = CommonFunction.DateDiff(DateInterval.Minute, this.App_Shift_Break2BeginTime, this.App_Shift_Break2EndTime);
+                BreakDuration = Convert.ToInt32(Break1Duration + Break2Duration);
             }
-            objAttendanceLogs.DeductedBreakDuration = (Int32)num3;
-            Double num4 = 0.0;
-            num4 = CommonFunction.DateDiff(DateInterval.Minute, this.App_Shift_BeginTime, this.App_Shift_EndTime);
-            objAttendanceLogs.ShiftDuration = Convert.ToInt16(num4);
+            objAttendanceLogs.DeductedBreakDuration = (Int32)BreakDuration;
+            Double ShiftDuration = 0.0;
+            ShiftDuration = CommonFunction.DateDiff(DateInterval.Minute, this.App_Shift_BeginTime, this.App_Shift_EndTime);
+            objAttendanceLogs.ShiftDuration = Convert.ToInt16(ShiftDuration);
 
             objAttendanceLogs.TotalDurationInHHMM = ConvertMinuteToProperFormat(objAttendanceLogs.TotalDuration);
             objAttendanceLogs.LateGoingInHHMM = ConvertMinuteToProperFormat(objAttendanceLogs.LateBy);
             objAttendanceLogs.EarlyComingInHHMM = ConvertMinuteToProperFormat(objAttendanceLogs.EarlyBy);
 
-            string text = objAttendanceLogs.StatusCode;
-            string customizeStatusCode = CommonFunction.GetCustomizeStatusCode(text);
+            string MainStatusCode = objAttendanceLogs.StatusCode;
+            string customizeStatusCode = CommonFunction.GetCustomizeStatusCode(MainStatusCode);
             objAttendanceLogs.StatusCode = customizeStatusCode;
         }
 
         public string ConvertMinuteToProperFormat(double minuteInDouble)
         {
-            string val = "";
-            long num1 = Convert.ToInt64(minuteInDouble);
-            if (num1 >= 60)
+            string DurationHHMM = "";
+            long Duration = Convert.ToInt64(minuteInDouble);
+            if (Duration >= 60)
             {
-                long Hours = num1 / 60;
-                val = Hours.ToString().PadLeft(2, '0') + ":" + (num1 - (num1 / 60 * 60)).ToString().PadLeft(2, '0');
+                long Hours = Duration / 60;
+                DurationHHMM = Hours.ToString().PadLeft(2, '0') + ":" + (Duration - (Duration / 60 * 60)).ToString().PadLeft(2, '0');
             }
-            else if (num1 < 10)
-                val = "00:0" + num1.ToString();
+            else if (Duration < 10)
+                DurationHHMM = "00:0" + Duration.ToString();
             else
-                val = "00:" + num1.ToString();
-            return val;
+                DurationHHMM = "00:" + Duration.ToString();
+            return DurationHHMM;
         }
 
         private static string EscapeSqlValue(string value)
@@ -71,8 +71,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public void UpdateAttendanceLogs(string AttendanceDate, string EmployeeId, string DetailedStatus, string Status, string DetailedStatusCode, string StatusCode,string Absent)
         {
-            string str1 = "AttendanceLogs_" + Convert.ToDateTime(AttendanceDate).Month + "_" + Convert.ToDateTime(AttendanceDate).Year;
-            string sqlQuery = "Update " + str1 + " Set DetailedStatus='" + EscapeSqlValue(DetailedStatus) + "',Status='" + EscapeSqlValue(Status) + "',DetailedStatusCode='" + EscapeSqlValue(DetailedStatusCode) + "',StatusCode='" + EscapeSqlValue(StatusCode) + "',Absent='" + EscapeSqlValue(Absent) + "'  where AttendanceDate=#" + AttendanceDate + "# and EmployeeId=" + Convert.ToInt64(EmployeeId);
+            string TableName = "AttendanceLogs_" + Convert.ToDateTime(AttendanceDate).Month + "_" + Convert.ToDateTime(AttendanceDate).Year;
+            string sqlQuery = "Update " + TableName + " Set DetailedStatus='" + EscapeSqlValue(DetailedStatus) + "',Status='" + EscapeSqlValue(Status) + "',DetailedStatusCode='" + EscapeSqlValue(DetailedStatusCode) + "',StatusCode='" + EscapeSqlValue(StatusCode) + "',Absent='" + EscapeSqlValue(Absent) + "'  where AttendanceDate=#" + AttendanceDate + "# and EmployeeId=" + Convert.ToInt64(EmployeeId);
 
             try
             {
@@ -80,7 +80,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             catch (Exception ex)
             {
-                CheckExistenceOfTable(str1, sqlQuery, ex);
+                CheckExistenceOfTable(TableName, sqlQuery, ex);
             }
         }
 
