@@ -221,7 +221,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             string sql = "";
             sql = "select IsSingleAttTable from MasterSettings ";
-            this.App_MasterSettings_IsSingleAttTable = Convert.ToBoolean(eTime_ExecuteScalarbool(sql, CloudAccountName));
+            this.App_MasterSettings_IsSingleAttTable = eTime_ExecuteScalarbool(sql, CloudAccountName);
 
             sql = "select AttendanceLockOn from MasterSettings ";
             this.App_MasterSettings_AttendanceLockOn = eTime_ExecuteScalarInt(sql, CloudAccountName);

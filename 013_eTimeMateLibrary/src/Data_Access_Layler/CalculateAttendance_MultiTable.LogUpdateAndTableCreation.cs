@@ -34,7 +34,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     Break2Duration = CommonFunction.DateDiff(DateInterval.Minute, this.App_Shift_Break2BeginTime, this.App_Shift_Break2EndTime);
                 BreakDuration = Convert.ToInt32(Break1Duration + Break2Duration);
             }
-            objAttendanceLogs.DeductedBreakDuration = (Int32)BreakDuration;
+            objAttendanceLogs.DeductedBreakDuration = BreakDuration;
             Double ShiftDuration = 0.0;
             ShiftDuration = CommonFunction.DateDiff(DateInterval.Minute, this.App_Shift_BeginTime, this.App_Shift_EndTime);
             objAttendanceLogs.ShiftDuration = Convert.ToInt16(ShiftDuration);

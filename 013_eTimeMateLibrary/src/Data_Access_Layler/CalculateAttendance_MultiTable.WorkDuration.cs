@@ -744,8 +744,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     if (App_Category_IsDeductBreakDuInOTWOHP)
                     {
-                        objAttendanceLogs.OverTime = (Int32)(objAttendanceLogs.OverTime - Break1Duration);
-                        objAttendanceLogs.OverTimeE = (Int32)(objAttendanceLogs.OverTimeE - Break1Duration);
+                        objAttendanceLogs.OverTime = objAttendanceLogs.OverTime - Break1Duration;
+                        objAttendanceLogs.OverTimeE = objAttendanceLogs.OverTimeE - Break1Duration;
                     }
                 }
             }
