@@ -141,12 +141,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     App_Category_IsMarkHalfDay_EarlyGoing = !(DRCategory["IsMarkHalfDay_EarlyGoing"] == DBNull.Value) && Convert.ToBoolean(DRCategory["IsMarkHalfDay_EarlyGoing"]);
                     App_Category_ConsiderWP_HPInOT = !(DRCategory["ConsiderWP_HPInOT"] == DBNull.Value) && Convert.ToBoolean(DRCategory["ConsiderWP_HPInOT"]);
                     App_Category_IsDeductBreakDuInOTWOHP = (!(DRCategory["IsDeductBreakDuInOTWOHP"] == DBNull.Value) && Convert.ToBoolean(DRCategory["IsDeductBreakDuInOTWOHP"]));
-                    #region ___18
+                    #region Late, early and WO/HO present rules
 					App_Category_IsCalLateEarlyForAbsent = (!(DRCategory["IsCalLateEarlyForAbsent"] == DBNull.Value) && Convert.ToBoolean(DRCategory["IsCalLateEarlyForAbsent"]));
                     App_Category_IsCalLateEarlyForHalfPresent = (!(DRCategory["IsCalLateEarlyForHalfPresent"] == DBNull.Value) && Convert.ToBoolean(DRCategory["IsCalLateEarlyForHalfPresent"]));
                     App_Category_IsMarkWOPHOP = !(DRCategory["IsMarkWOPHOP"] == DBNull.Value) && Convert.ToBoolean(DRCategory["IsMarkWOPHOP"]);
                     App_Category_IsMarkLaEaInWOHO = !(DRCategory["IsMarkLaEaInWOHO"] == DBNull.Value) && Convert.ToBoolean(DRCategory["IsMarkLaEaInWOHO"]);
-                    #endregion ___18
+                    #endregion Late, early and WO/HO present rules
 
                     // OTFormula has no null default. DBNull.ToString() gives an empty string. The
                     // same applies to the weekly-off day strings, AbsentType and ForSinglePunch.
