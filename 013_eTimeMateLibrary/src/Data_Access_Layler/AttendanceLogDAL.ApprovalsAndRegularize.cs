@@ -670,7 +670,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     OutTime = "1900-01-01 00:00:00";
                 }
             }
-            string pditxt = Convert.ToDateTime(InTime).ToString("HH:mm") + "(in)," + Convert.ToDateTime(OutTime).ToString("HH:mm") + "(out)";
+            string punchRecordsText = Convert.ToDateTime(InTime).ToString("HH:mm") + "(in)," + Convert.ToDateTime(OutTime).ToString("HH:mm") + "(out)";
 
 
             ProcessAttLogs AttLogsUpdateItem = new ProcessAttLogs()
@@ -702,8 +702,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                 IsonSpecialOff = isonSpecialOff,
                 IsPreserveAttendance = IsPreserveAttendance,
                 PreserveRemarks = PreserveeRemarks,
-                ReportPunchRecords = pditxt,
-                PunchRecords= pditxt,
+                ReportPunchRecords = punchRecordsText,
+                PunchRecords= punchRecordsText,
                 OverTimeHHMM = ConvertMinuteToProperFormat(Convert.ToDouble(OverTimeE)),
                 DurationHHMM = ConvertMinuteToProperFormat(Convert.ToDouble(WorkingHours)),
                 TotalDurationInHHMM = ConvertMinuteToProperFormat(Convert.ToDouble(TotalDurationE)),

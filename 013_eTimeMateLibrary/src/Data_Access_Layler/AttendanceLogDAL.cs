@@ -378,8 +378,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     conn.Open();
                     using (SqlCommand cmd = new SqlCommand(DeleteQry, conn))
                     {
-                        object TEST = cmd.ExecuteScalar();
-                        if (TEST == null || TEST == DBNull.Value || Convert.ToInt16(TEST) == 0)
+                        object deleteResult = cmd.ExecuteScalar();
+                        if (deleteResult == null || deleteResult == DBNull.Value || Convert.ToInt16(deleteResult) == 0)
                         {
                             log.Info(Query);
                             using (SqlCommand mc = new SqlCommand(Query, conn))
@@ -402,8 +402,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     using (MySqlCommand cmd = new MySqlCommand(DeleteQry, conn))
                     {
-                        var TEST = cmd.ExecuteScalar();
-                        if (TEST == null || TEST == DBNull.Value || Convert.ToInt16(TEST) == 0)
+                        var deleteResult = cmd.ExecuteScalar();
+                        if (deleteResult == null || deleteResult == DBNull.Value || Convert.ToInt16(deleteResult) == 0)
                         {
                             log.Info(Query);
                             using (MySqlCommand mysqlcmd = new MySqlCommand(Query, conn))
@@ -421,8 +421,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     conn.Open();
                     using (OleDbCommand cmd = new OleDbCommand(DeleteQry, conn))
                     {
-                        var TEST = cmd.ExecuteScalar();
-                        if (TEST == null || TEST == DBNull.Value || Convert.ToInt16(TEST) == 0)
+                        var deleteResult = cmd.ExecuteScalar();
+                        if (deleteResult == null || deleteResult == DBNull.Value || Convert.ToInt16(deleteResult) == 0)
                         {
                             log.Info(Query);
                             using (OleDbCommand CMD = new OleDbCommand(Query, conn))

@@ -33,29 +33,29 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objAttendanceLogs.CompOff = 0;
                 }
 
-                double previousDayPresentStatus = 0;
+                double storedCompOff = 0;
                 if (objCurrentDateAttendanceLogRow != null)
                 {
-                    previousDayPresentStatus = Convert.ToDouble(objCurrentDateAttendanceLogRow["CompOff"]);
+                    storedCompOff = Convert.ToDouble(objCurrentDateAttendanceLogRow["CompOff"]);
                 }
 
                 string query = "";
                 // Grant rows are rewritten only when the comp-off value differs from the one
                 // already stored for this date. Reprocessing an unchanged day leaves the grant and
                 // the balance untouched.
-                if (previousDayPresentStatus != objAttendanceLogs.CompOff)
+                if (storedCompOff != objAttendanceLogs.CompOff)
                 {
-                    int avalMoreOption = 0;
+                    int IsLeaveTakenStatus = 0;
                     int IsLapseStatus = 0;
                     DataRow EmpCompoffRow = Employee_EmployeeCompOffRequest.Select("WOP_HPDate='" + objAttendanceLogs.ProcessAttDate + "'").FirstOrDefault();
                     if (EmpCompoffRow != null)
                     {
-                        avalMoreOption = EmpCompoffRow["IsLeaveTaken"] != DBNull.Value ? Convert.ToInt16(EmpCompoffRow["IsLeaveTaken"]) : 0;
+                        IsLeaveTakenStatus = EmpCompoffRow["IsLeaveTaken"] != DBNull.Value ? Convert.ToInt16(EmpCompoffRow["IsLeaveTaken"]) : 0;
                         IsLapseStatus = EmpCompoffRow["IsLapse"] != DBNull.Value ? Convert.ToInt16(EmpCompoffRow["IsLapse"]) : 0;
                     }
                     // A comp-off that has already been taken or has lapsed is never regrown or
                     // removed by reprocessing.
-                    if (avalMoreOption == 0 && IsLapseStatus == 0)
+                    if (IsLeaveTakenStatus == 0 && IsLapseStatus == 0)
                     {
                         int year = Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).Year;
                         // Builds a date from the configured start month so the setting can be read

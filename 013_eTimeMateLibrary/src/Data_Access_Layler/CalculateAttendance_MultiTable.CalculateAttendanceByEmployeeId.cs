@@ -282,7 +282,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 //Extract LastOutPunch
                 DateTime LastOutPunch = Convert.ToDateTime("1900-01-01");
                 bool IsOutPunchFound = false;
-                int iCntRII = 0;
+                int punchIndex = 0;
                 if (App_Category_IsCheckTillLastOut && objAttCalculationPunchDataView.Count > 0)
                 {
                     //find for biomatic out punch
@@ -300,7 +300,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             string AttDir2 = drView["AttDirection"].ToString();
                             // Only the second punch in the view (index 1) is treated as "out" when
                             // its direction is blank. Blanks at other positions are not.
-                            if (iCntRII == 1 && AttDir2 == "")
+                            if (punchIndex == 1 && AttDir2 == "")
                             {
                                 AttDir2 = "out";
                             }
@@ -311,7 +311,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 break;
                             }
 
-                            iCntRII++;
+                            punchIndex++;
                         }
                     }
                     //Block not found out punch

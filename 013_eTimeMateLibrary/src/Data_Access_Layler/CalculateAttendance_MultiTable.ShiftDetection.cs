@@ -461,49 +461,49 @@ public partial class CalculateAttendance_MultiTable : eTimeMate.DatabaseGlobal
                     {
                         // The shift row is read by its id without a null check, so the id found in
                         // the attendance table must exist in Master_ShiftDetails.
-                        DataRow ash = Master_ShiftDetails.Select("ShiftId=" + Shid).FirstOrDefault();
-                        App_Shift_ShiftId = Convert.ToInt16(ash["ShiftId"]);
-                        App_Shift_BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["BeginTime"].ToString());
-                        App_Shift_EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["EndTime"].ToString());
+                        DataRow shiftRow = Master_ShiftDetails.Select("ShiftId=" + Shid).FirstOrDefault();
+                        App_Shift_ShiftId = Convert.ToInt16(shiftRow["ShiftId"]);
+                        App_Shift_BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["BeginTime"].ToString());
+                        App_Shift_EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["EndTime"].ToString());
 
-                        App_Shift_Break1 = Convert.ToBoolean(ash["Break1"]);
-                        App_Shift_Break2 = Convert.ToBoolean(ash["Break2"]);
-                        App_Shift_Break1BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["Break1BeginTime"].ToString());
-                        App_Shift_Break1EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["Break1EndTime"].ToString());
-                        App_Shift_Break2BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["Break2BeginTime"].ToString());
-                        App_Shift_Break2EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["Break2EndTime"].ToString());
+                        App_Shift_Break1 = Convert.ToBoolean(shiftRow["Break1"]);
+                        App_Shift_Break2 = Convert.ToBoolean(shiftRow["Break2"]);
+                        App_Shift_Break1BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["Break1BeginTime"].ToString());
+                        App_Shift_Break1EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["Break1EndTime"].ToString());
+                        App_Shift_Break2BeginTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["Break2BeginTime"].ToString());
+                        App_Shift_Break2EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["Break2EndTime"].ToString());
 
-                        App_Shift_IsGraceTimeApplicable = Convert.ToBoolean(ash["IsGraceTimeApplicable"]);
-                        App_Shift_GraceTime = !(ash["GraceTime"].ToString() == "") ? Convert.ToInt16(ash["GraceTime"]) : 0;
-                        App_Shift_ShiftDuration = Convert.ToInt16(ash["ShiftDuration"]);
+                        App_Shift_IsGraceTimeApplicable = Convert.ToBoolean(shiftRow["IsGraceTimeApplicable"]);
+                        App_Shift_GraceTime = !(shiftRow["GraceTime"].ToString() == "") ? Convert.ToInt16(shiftRow["GraceTime"]) : 0;
+                        App_Shift_ShiftDuration = Convert.ToInt16(shiftRow["ShiftDuration"]);
 
-                        App_Shift_Break1Duration = Convert.ToInt16(ash["Break1Duration"]);
-                        App_Shift_Break2Duration = Convert.ToInt16(ash["Break2Duration"]);
-                        App_Shift_PunchBeginDuration = Convert.ToInt16(ash["PunchBeginDuration"]);
-                        App_Shift_PunchEndDuration = Convert.ToInt16(ash["PunchEndDuration"]);
+                        App_Shift_Break1Duration = Convert.ToInt16(shiftRow["Break1Duration"]);
+                        App_Shift_Break2Duration = Convert.ToInt16(shiftRow["Break2Duration"]);
+                        App_Shift_PunchBeginDuration = Convert.ToInt16(shiftRow["PunchBeginDuration"]);
+                        App_Shift_PunchEndDuration = Convert.ToInt16(shiftRow["PunchEndDuration"]);
 
-                        App_Shift_IsPunchBeginDuration = ash["IsPunchBeginDuration"] != DBNull.Value && Convert.ToBoolean(ash["IsPunchBeginDuration"]);
-                        App_Shift_IsPunchEndDuration = ash["IsPunchEndDuration"] != DBNull.Value && Convert.ToBoolean(ash["IsPunchEndDuration"]);
+                        App_Shift_IsPunchBeginDuration = shiftRow["IsPunchBeginDuration"] != DBNull.Value && Convert.ToBoolean(shiftRow["IsPunchBeginDuration"]);
+                        App_Shift_IsPunchEndDuration = shiftRow["IsPunchEndDuration"] != DBNull.Value && Convert.ToBoolean(shiftRow["IsPunchEndDuration"]);
 
-                        App_Shift_IsPartialDayApplicable = ash["IsPartialDayApplicable"] != DBNull.Value && Convert.ToBoolean(ash["IsPartialDayApplicable"]);
-                        App_Shift_PartialDay = ash["PartialDay"] == DBNull.Value ? "" : Convert.ToString(ash["PartialDay"]);
-                        App_Shift_HalfDayDays = ash["HalfDayDays"] == DBNull.Value ? "" : Convert.ToString(ash["HalfDayDays"]);
+                        App_Shift_IsPartialDayApplicable = shiftRow["IsPartialDayApplicable"] != DBNull.Value && Convert.ToBoolean(shiftRow["IsPartialDayApplicable"]);
+                        App_Shift_PartialDay = shiftRow["PartialDay"] == DBNull.Value ? "" : Convert.ToString(shiftRow["PartialDay"]);
+                        App_Shift_HalfDayDays = shiftRow["HalfDayDays"] == DBNull.Value ? "" : Convert.ToString(shiftRow["HalfDayDays"]);
 
-                        App_Shift_PartialDayBeginTime = ash["PartialDayBeginTime"] == DBNull.Value ? Convert.ToDateTime("00:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["PartialDayBeginTime"]);
-                        App_Shift_PartialDayEndTime = ash["PartialDayEndTime"] == DBNull.Value ? Convert.ToDateTime("00:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["PartialDayEndTime"]);
-                        App_Shift_IsMarkHalfDayTime = ash["IsMarkHalfDayTime"] != DBNull.Value && Convert.ToBoolean(ash["IsMarkHalfDayTime"]);
-                        App_Shift_IsMarkHalfEarlyBy = ash["IsMarkHalfEarlyBy"] != DBNull.Value && Convert.ToBoolean(ash["IsMarkHalfEarlyBy"]);
+                        App_Shift_PartialDayBeginTime = shiftRow["PartialDayBeginTime"] == DBNull.Value ? Convert.ToDateTime("00:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["PartialDayBeginTime"]);
+                        App_Shift_PartialDayEndTime = shiftRow["PartialDayEndTime"] == DBNull.Value ? Convert.ToDateTime("00:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["PartialDayEndTime"]);
+                        App_Shift_IsMarkHalfDayTime = shiftRow["IsMarkHalfDayTime"] != DBNull.Value && Convert.ToBoolean(shiftRow["IsMarkHalfDayTime"]);
+                        App_Shift_IsMarkHalfEarlyBy = shiftRow["IsMarkHalfEarlyBy"] != DBNull.Value && Convert.ToBoolean(shiftRow["IsMarkHalfEarlyBy"]);
                         // MarkHalfDayTime has no null default in this branch, unlike
                         // MarkHalfEarlyTime on the next line.
-                        App_Shift_MarkHalfDayTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["MarkHalfDayTime"].ToString());
-                        App_Shift_MarkHalfEarlyTime = ash["MarkHalfEarlyTime"] == DBNull.Value ? Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " 11:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + ash["MarkHalfEarlyTime"].ToString());
+                        App_Shift_MarkHalfDayTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["MarkHalfDayTime"].ToString());
+                        App_Shift_MarkHalfEarlyTime = shiftRow["MarkHalfEarlyTime"] == DBNull.Value ? Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " 11:00") : Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + shiftRow["MarkHalfEarlyTime"].ToString());
 
-                        App_Shift_IsPartialDay2Applicable = ash["IsPartialDay2Applicable"] != DBNull.Value && Convert.ToBoolean(ash["IsPartialDay2Applicable"]);
-                        App_Shift_PartialDay2 = ash["PartialDay2"] == DBNull.Value ? "" : Convert.ToString(ash["PartialDay2"]);
-                        App_Shift_HalfDay2Days = ash["HalfDay2Days"] == DBNull.Value ? "" : Convert.ToString(ash["HalfDay2Days"]);
-                        App_Shift_Break1PunchBeginBefore = ash["Break1PunchBeginBefore"] != DBNull.Value ? Convert.ToInt16(ash["Break1PunchBeginBefore"]) : 0;
-                        App_Shift_Break1PunchEndAfter = ash["Break1PunchEndAfter"] != DBNull.Value ? Convert.ToInt16(ash["Break1PunchEndAfter"]) : 0;
-                        App_Shift_MinBreak1Duration = ash["MinBreak1Duration"] != DBNull.Value ? Convert.ToInt16(ash["MinBreak1Duration"]) : 0;
+                        App_Shift_IsPartialDay2Applicable = shiftRow["IsPartialDay2Applicable"] != DBNull.Value && Convert.ToBoolean(shiftRow["IsPartialDay2Applicable"]);
+                        App_Shift_PartialDay2 = shiftRow["PartialDay2"] == DBNull.Value ? "" : Convert.ToString(shiftRow["PartialDay2"]);
+                        App_Shift_HalfDay2Days = shiftRow["HalfDay2Days"] == DBNull.Value ? "" : Convert.ToString(shiftRow["HalfDay2Days"]);
+                        App_Shift_Break1PunchBeginBefore = shiftRow["Break1PunchBeginBefore"] != DBNull.Value ? Convert.ToInt16(shiftRow["Break1PunchBeginBefore"]) : 0;
+                        App_Shift_Break1PunchEndAfter = shiftRow["Break1PunchEndAfter"] != DBNull.Value ? Convert.ToInt16(shiftRow["Break1PunchEndAfter"]) : 0;
+                        App_Shift_MinBreak1Duration = shiftRow["MinBreak1Duration"] != DBNull.Value ? Convert.ToInt16(shiftRow["MinBreak1Duration"]) : 0;
                     }
                 }
             }
