@@ -116,7 +116,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             for (int i = 1; i < dv.Count; i++)
                             {
                                 var DifferenceInMinutes = CommonFunction.DateDiff(DateInterval.Minute, dv[i - 1]["LogDate"].ToString(), dv[i]["LogDate"].ToString());
-                                if (App_MasterSettings_MinDiffBetweenTwoPunch >= DifferenceInMinutes && Convert.ToInt16(dv[i]["DeviceId"]) != 5)
+                                if (App_MasterSettings_MinDiffBetweenTwoPunch >= DifferenceInMinutes && Convert.ToInt16(dv[i]["DeviceId"]) != (int)DeviceTypes.Mobile_Punch)
                                 {
                                     dv.Delete(i);
                                     i--;

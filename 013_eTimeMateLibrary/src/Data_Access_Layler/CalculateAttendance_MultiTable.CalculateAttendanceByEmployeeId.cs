@@ -263,7 +263,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (App_MasterSettings_MinDiffBetweenTwoPunch >= TotalMinityDiff)
                     {
                         int PrevDeviceId = Convert.ToInt16(objAttCalculationPunchDataView[i]["DeviceId"]);
-                        if (PrevDeviceId != 5)
+                        if (PrevDeviceId != (int)DeviceTypes.Mobile_Punch)
                         {
                             objAttCalculationPunchDataView[i]["DeviceSName"].ToString();
                             string PrevPunchTime = Convert.ToDateTime(objAttCalculationPunchDataView[i]["LogDate"]).ToString("HH:mm:ss");

@@ -451,7 +451,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                             int DeviceId = Convert.ToInt16(Employee_DeviceLogsDetails.Rows[c]["DeviceId"]);
                             // Punches from device 5 are never removed by the minimum-gap rule,
                             // though they still serve as the predecessor for the next row.
-                            if (DeviceId != 5)//WAP
+                            if (DeviceId != (int)DeviceTypes.Mobile_Punch)//WAP
                             {
                                 double diffMinute = CommonFunction.DateDiff(DateInterval.Minute, Employee_DeviceLogsDetails.Rows[c - 1]["LogDate"].ToString(), Employee_DeviceLogsDetails.Rows[c]["LogDate"].ToString());
                                 if (App_MasterSettings_MinDiffBetweenTwoPunch >= diffMinute)
