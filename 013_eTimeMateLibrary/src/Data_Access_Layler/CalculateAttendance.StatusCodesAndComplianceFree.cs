@@ -60,9 +60,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             objAttendanceLogs.OverTimeHHMM = ConvertMinuteToProperFormat(objAttendanceLogs.OverTime);
             objAttendanceLogs.ProductionIncentiveHHMM = ConvertMinuteToProperFormat(objAttendanceLogs.ProductionIncentive);
 
-            string MainStatusCode = objAttendanceLogs.StatusCode;
-            string CustomizeStatusCode = GetCustomizeStatusCode(MainStatusCode);
-            objAttendanceLogs.StatusCode = CustomizeStatusCode;
+            objAttendanceLogs.StatusCode = GetCustomizeStatusCode(objAttendanceLogs.StatusCode);
         }
         /// <summary>
         /// Maps a main status code to its customised code. The match ignores case and treats "1/2"
@@ -283,8 +281,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objProcessAttLogs.ComplinFreeOutTime = ComplinFreeDateTime.ToString("HH:mm");
                     // Overtime above the cap moves to the production incentive. Example: 150
                     // overtime, a 60-minute cap and digit 3 give 93.
-                    int _OTProductionIncentive = objProcessAttLogs.OverTime - App_Category_MaxComplianceFreeOT + punchOutMinuteWithSpecialCharacter;
-                    objProcessAttLogs.OTProductionIncentive = _OTProductionIncentive;
+                    objProcessAttLogs.OTProductionIncentive = objProcessAttLogs.OverTime - App_Category_MaxComplianceFreeOT + punchOutMinuteWithSpecialCharacter;
                 }
                 else
                 {

@@ -43,9 +43,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             objAttendanceLogs.LateGoingInHHMM = ConvertMinuteToProperFormat(objAttendanceLogs.LateBy);
             objAttendanceLogs.EarlyComingInHHMM = ConvertMinuteToProperFormat(objAttendanceLogs.EarlyBy);
 
-            string MainStatusCode = objAttendanceLogs.StatusCode;
-            string customizeStatusCode = CommonFunction.GetCustomizeStatusCode(MainStatusCode);
-            objAttendanceLogs.StatusCode = customizeStatusCode;
+            objAttendanceLogs.StatusCode = CommonFunction.GetCustomizeStatusCode(objAttendanceLogs.StatusCode);
         }
 
         public string ConvertMinuteToProperFormat(double minuteInDouble)
