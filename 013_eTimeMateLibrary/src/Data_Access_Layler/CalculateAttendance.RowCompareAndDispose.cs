@@ -14,7 +14,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         private static readonly ILog log = LogManager.GetLogger("SOApplicationLogs");
 
         #region Function
-        string CheckRowCompare2(DataRow objNewDataRow, ClassObj.ProcessAttLogs objAttendanceLogs)
+        string BuildChangedColumnsSetClause(DataRow objNewDataRow, ClassObj.ProcessAttLogs objAttendanceLogs)
         {
             StringBuilder cmdSQL = new StringBuilder();
             if (objNewDataRow["IsPartialDay"].ToString() != objAttendanceLogs.IsPartialDay.ToString())

@@ -151,7 +151,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
 
                 #region For Pervious Status
-                sSql = IsRowEqual(objCurrentDateAttendanceLogRow, objAttendanceLogs);
+                sSql = GetChangedColumnsSetClause(objCurrentDateAttendanceLogRow, objAttendanceLogs);
                 if (!string.IsNullOrWhiteSpace(sSql))
                 {
 

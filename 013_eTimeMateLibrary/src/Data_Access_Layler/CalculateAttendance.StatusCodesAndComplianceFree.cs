@@ -439,18 +439,18 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
         }
         /// <summary>
-        /// Returns the difference list from CheckRowCompare2 with one trailing comma removed. An
-        /// empty or whitespace result comes back unchanged.
+        /// Returns the difference list from BuildChangedColumnsSetClause with one trailing comma
+        /// removed. An empty or whitespace result comes back unchanged.
         /// </summary>
-        private string IsRowEqual(DataRow objNewDataRow, ProcessAttLogs objAttendanceLogs)
+        private string GetChangedColumnsSetClause(DataRow objNewDataRow, ProcessAttLogs objAttendanceLogs)
         {
-            string str1 = CheckRowCompare2(objNewDataRow, objAttendanceLogs);
-            if (!string.IsNullOrWhiteSpace(str1) && str1.EndsWith(","))
+            string setClause = BuildChangedColumnsSetClause(objNewDataRow, objAttendanceLogs);
+            if (!string.IsNullOrWhiteSpace(setClause) && setClause.EndsWith(","))
             {
-                str1 = str1.Remove(str1.LastIndexOf(","));
+                setClause = setClause.Remove(setClause.LastIndexOf(","));
             }
 
-            return str1;
+            return setClause;
         }
 
     }
