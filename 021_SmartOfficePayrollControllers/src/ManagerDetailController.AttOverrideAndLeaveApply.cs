@@ -391,21 +391,21 @@ string NotifierMailIds = "")
             }
             return IsHolidayWeekOffExists;
         }
-        private string GetDateForWeekDay(DateTime dtSat)
+        private string GetDateForWeekDay(DateTime date)
         {
-            if (dtSat.Day >= 1 && dtSat.Day <= 7)
+            if (date.Day >= 1 && date.Day <= 7)
             {
                 return "1";
             }
-            else if (dtSat.Day >= 8 && dtSat.Day <= 14)
+            else if (date.Day >= 8 && date.Day <= 14)
             {
                 return "2";
             }
-            else if (dtSat.Day >= 15 && dtSat.Day <= 21)
+            else if (date.Day >= 15 && date.Day <= 21)
             {
                 return "3";
             }
-            else if (dtSat.Day >= 22 && dtSat.Day <= 28)
+            else if (date.Day >= 22 && date.Day <= 28)
             {
                 return "4";
             }

@@ -252,21 +252,21 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// Maps day-of-month to a week number. Days 1 to 7 give "1", 8 to 14 give "2", and so on,
         /// and days 29 to 31 give "5". For example, the 16th gives "3".
         /// </summary>
-        private string GetDateForWeekDay(DateTime dtSat)
+        private string GetDateForWeekDay(DateTime date)
         {
-            if (dtSat.Day >= 1 && dtSat.Day <= 7)
+            if (date.Day >= 1 && date.Day <= 7)
             {
                 return "1";
             }
-            else if (dtSat.Day >= 8 && dtSat.Day <= 14)
+            else if (date.Day >= 8 && date.Day <= 14)
             {
                 return "2";
             }
-            else if (dtSat.Day >= 15 && dtSat.Day <= 21)
+            else if (date.Day >= 15 && date.Day <= 21)
             {
                 return "3";
             }
-            else if (dtSat.Day >= 22 && dtSat.Day <= 28)
+            else if (date.Day >= 22 && date.Day <= 28)
             {
                 return "4";
             }
