@@ -158,7 +158,7 @@ CREATE TABLE CanteenLocation (
     canteenlocationid int IDENTITY(1,1) NOT NULL
 );
 
--- Categories carries the category rules that the attendance calculation reads (CalculateAttendance.3),
+-- Categories carries the category rules that the attendance calculation reads (CalculateAttendance.CalculateEmployeeAttendance.cs),
 -- AbsentLeaveDuduction1 to ShortLeaveDuration included: no upgrade step adds those.
 CREATE TABLE Categories (
     CategoryId int IDENTITY(1,1) NOT NULL,
@@ -1131,7 +1131,7 @@ CREATE TABLE LocationGroups (
     LocationIds varchar(50) NULL
 );
 
--- Created by an early upgrade step (LoginDAL.3, in the try block that creates Designations first)
+-- Created by an early upgrade step (LoginDAL.Upgrade72To81.cs, in the try block that creates Designations first)
 -- with the first three columns; kept here because the Location master (009 Location.aspx,
 -- EmployeeDAL.AddLocation) reads and writes LocationFullAddress, which no step adds. eMail,
 -- LocationLattitude, LocationLongitude, Radius, IsActive and the rest are left to the steps.
@@ -2423,7 +2423,7 @@ CREATE TABLE PRoll_ModeOfPayment (
     ModeOfPayment varchar(255) NULL
 );
 
--- Created by an early upgrade step (LoginDAL.3, in its own try block) with the first seven columns;
+-- Created by an early upgrade step (LoginDAL.Upgrade72To81.cs, in its own try block) with the first seven columns;
 -- kept here because the payroll code reads and writes IsPublishPayslip, which no step adds.
 -- DailyHours, CompanyIds and SalaryPaidOn are left to the steps that add them.
 CREATE TABLE PRoll_Month (
@@ -3077,7 +3077,7 @@ SET IDENTITY_INSERT Departments OFF;
 SET IDENTITY_INSERT Locations ON;
 INSERT INTO Locations (LocationId, LocationCode, LocationName) VALUES (1, 'None', 'None');
 SET IDENTITY_INSERT Locations OFF;
--- The device operation log types 0-32, made here as LoginDAL.4 makes them: its 8.1 block creates the
+-- The device operation log types 0-32, made here as LoginDAL.Upgrade81To84.cs makes them: its 8.1 block creates the
 -- table empty, and the 8.2 block seeds these rows only when its own create succeeds. With the table
 -- made here both creates fail; the 8.1 block's ClutureTimeZoneId is then added (empty) by a later step.
 CREATE TABLE DeviceOperationLogTypes (OperationLogTypeId int IDENTITY(1,1) NOT NULL, OperationLogTypeCode int NULL, OperationLogTypeName nvarchar(255) NULL);

@@ -8,7 +8,7 @@ using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 
 // Tests begin behind the licence check: a licensed login would run LoginDAL's upgrade steps, so
-// the tests run those same steps, in the order the login calls them (read from LoginDAL.44.cs),
+// the tests run those same steps, in the order the login calls them (read from LoginDAL.UserLogin.cs),
 // on the seeded base schema. No licence is made or passed.
 public static class Upgrade
 {
@@ -30,7 +30,7 @@ public static class Upgrade
             UseTestDatabase();
             var login = new LoginDAL(new TenantDbContext(), new SystemUser());
             var md = new MasterDetail { Version = new SettingsDAL(null, null).GetSettingsScalerStr("MasterSettings", "Version", "") };
-            string source = File.ReadAllText(Path.Combine(DatabaseFixture.RepoRoot, "013_eTimeMateLibrary/src/Data_Access_Layler/LoginDAL.44.cs"));
+            string source = File.ReadAllText(Path.Combine(DatabaseFixture.RepoRoot, "013_eTimeMateLibrary/src/Data_Access_Layler/LoginDAL.UserLogin.cs"));
             string chain = source.Substring(source.IndexOf("#region Update Queries"));
             chain = chain.Substring(0, chain.IndexOf("#endregion"));
             foreach (Match m in Regex.Matches(chain, @"\b(Offic\w*Suite\w+)\("))
