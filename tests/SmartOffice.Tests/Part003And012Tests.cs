@@ -450,5 +450,7 @@ public class Part003And012Tests
         // the application starts again on the file: the login page and a signed-in page answer
         Assert.Contains("<form", new Browser(site, site.Anonymous()).Get("Default.aspx").Html);
         using (var b = Admin()) Assert.Contains("Grid_HolidayGroup", b.Get("HolidayGroup.aspx").Html);
+        // the file holds the database password: the site does not serve it
+        Assert.Equal(System.Net.HttpStatusCode.Forbidden, site.Anonymous().Get("DatabaseSettings.txt").Status);
     }
 }
