@@ -747,6 +747,12 @@ public class WebApiController : System.Web.Http.ApiController
     {
 
         string PDF_Data = "";
+        SettingsDAL objSettingsDAL = new SettingsDAL();
+        string strAPIKey = objSettingsDAL.GetSettingsScaler("MasterSettings", "APIKey", "");
+        if (strAPIKey != objEmployeePayslip.APIKey)
+        {
+            return PDF_Data;
+        }
         string strPayslipRoot = AppDomain.CurrentDomain.BaseDirectory + "EmployeePayslip\\";
         string strSourcePath = strPayslipRoot + objEmployeePayslip.Year + "-" + objEmployeePayslip.Month;
         if (IsWithinFolder(strPayslipRoot, strSourcePath) && Directory.Exists(strSourcePath))

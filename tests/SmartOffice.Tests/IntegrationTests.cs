@@ -156,6 +156,24 @@ public partial class ReportTests
         }
     }
 
+    /// <summary>api/WebApi/DownloadPaySlip hands the month's pay slip file of EmployeePayslip/ to a caller with the API key only.</summary>
+    [Fact]
+    public void The_integration_API_hands_a_pay_slip_to_a_caller_with_the_API_key_only()
+    {
+        UseApiKey();
+        string code = "PS" + tag, folder = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/EmployeePayslip/2091-04");
+        Directory.CreateDirectory(folder);
+        File.WriteAllBytes(Path.Combine(folder, code + ".pdf"), new byte[] { 37, 80, 68, 70 });
+        undo.Add(() => File.Delete(Path.Combine(folder, code + ".pdf")));
+        using (var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromMinutes(5) })
+        {
+            Func<string, string> paySlip = key => http.PostAsync(site.Url("api/WebApi/DownloadPaySlip"), new System.Net.Http.StringContent("{" + key + "\"EmployeeCode\":\"" + code + "\",\"Year\":\"2091\",\"Month\":\"04\"}",
+                System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
+            Assert.Equal("\"JVBERg==\"", paySlip("\"APIKey\":\"K" + tag + "\","));
+            Assert.Equal("\"\"", paySlip(""));
+        }
+    }
+
     [Fact]
     public void The_integration_API_assigns_an_out_door_entry()
     {

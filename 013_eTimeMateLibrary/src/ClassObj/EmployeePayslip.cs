@@ -11,5 +11,6 @@ namespace eTimeMate_Library.ClassObj
         public string EmployeeCode { get; set; }
         public string Year { get; set; }
         public string Month { get; set; }
+        public string APIKey { get; set; }
     }
 }
