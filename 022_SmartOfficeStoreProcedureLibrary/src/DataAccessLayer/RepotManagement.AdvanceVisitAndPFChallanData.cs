@@ -42,6 +42,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         public DataTable GetEmployeeYearlyNetEarning(string EmployeeIds, string FromMonth, string ToMonth)
         {
             DataTable dt = new DataTable();
+            EmployeeIds = SafeIdList(EmployeeIds);
+            FromMonth = Convert.ToDateTime(FromMonth).ToString("yyyy-MM-dd");
+            ToMonth = Convert.ToDateTime(ToMonth).ToString("yyyy-MM-dd");
 
             string Query = "SELECT e.EmployeeCode, e.EmployeeName, SUM(n.GrossTotal) AS TotalEarning, SUM(n.TotalDeduction) AS TotalDeduction, SUM(n.NetEarning) AS NetEarning FROM PRoll_EmployeeNetEarnings n INNER JOIN Employees e ON n.EmployeeId = e.EmployeeId WHERE n.EmployeeId IN (" + EmployeeIds + ") AND n.PayrollMonth BETWEEN '" + FromMonth + "' AND '" + ToMonth + "' GROUP BY e.EmployeeCode, e.EmployeeName";
 
