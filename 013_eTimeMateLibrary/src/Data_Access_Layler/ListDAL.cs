@@ -1768,7 +1768,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 case "EmployeeSalarySheet":
                     ObjDataAccess = new DataGridDAL(_tenantDbContext, objSessionSystemUser);
 
-                    EntityFilterExpression = ObjDataAccess.GetEmployeeAccessWiseFilterExpression(EntityFilterExpression, "");
+                    FilterExpression = ObjDataAccess.GetEmployeeAccessWiseFilterExpression(FilterExpression, "");
                     if (FilterExpression != "")
                     {
                         strSelectQuery = LI_Employee + " where  RecordStatus=1 and " + FilterExpression + "  order by EmployeeName";
@@ -2500,7 +2500,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 case "EmployeeSalarySheet":
                     ObjDataAccess = new DataGridDAL(_tenantDbContext, objSessionSystemUser);
 
-                    EntityFilterExpression = ObjDataAccess.GetEmployeeAccessWiseFilterExpression(EntityFilterExpression, "");
+                    FilterExpression = ObjDataAccess.GetEmployeeAccessWiseFilterExpression(FilterExpression, "");
                     if (FilterExpression != "")
                     {
                         strSelectQuery = LI_Employee + " where  RecordStatus=1 and " + FilterExpression + "  order by EmployeeName";
