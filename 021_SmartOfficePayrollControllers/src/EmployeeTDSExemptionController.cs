@@ -62,7 +62,7 @@ namespace SmartOfficePayroll.Controllers
         [HttpPost]
         public JsonResult AdddEdit(EmployeeTDSExemption objEmployeeTDSExemption)
         {
-            if (!IsSessionEmployee(objEmployeeTDSExemption.EmployeeId)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
+            if (!IsSessionEmployee(objEmployeeTDSExemption.EmployeeId) || objEmployeeTDSExemption.EmployeeTDSExemptionId != 0 && SessionEmployeeTDSExemptionYear(objEmployeeTDSExemption.EmployeeTDSExemptionId) != objEmployeeTDSExemption.FinancialYear) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
             try
             {
                 if (ModelState.IsValid)
@@ -103,7 +103,7 @@ namespace SmartOfficePayroll.Controllers
         public JsonResult SubmitEmployeeITDeclaration(List<EmployeeTDSExemption> objEmployeeTDSExemptionList)
         {
             EmployeeTDSExemption objEmployeeTDSExemption = objEmployeeTDSExemptionList[0];
-            if (objEmployeeTDSExemptionList.Exists(obj => !IsSessionEmployee(obj.EmployeeId))) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
+            if (objEmployeeTDSExemptionList.Exists(obj => !IsSessionEmployee(obj.EmployeeId) || obj.EmployeeTDSExemptionId != 0 && SessionEmployeeTDSExemptionYear(obj.EmployeeTDSExemptionId) != obj.FinancialYear)) return Json(new ResponseResult<bool, string>(false, "Not authorised."));
 
             EmployeeTDSExemptionManagement tds = new EmployeeTDSExemptionManagement();
             bool IsITDeclarationLocked = tds.IsITDeclarationLocked(objEmployeeTDSExemption.EmployeeId, objEmployeeTDSExemption.FinancialYear);
@@ -141,6 +141,12 @@ namespace SmartOfficePayroll.Controllers
             try
             {
                 EmployeeTDSExemptionManagement service = new EmployeeTDSExemptionManagement();
+                int FinancialYear = SessionEmployeeTDSExemptionYear(EmployeeTDSExemptionId);
+                if (FinancialYear == 0) return Json(new ResponseResult<bool, string>(false, "Not authorised."), JsonRequestBehavior.AllowGet);
+                if (service.IsITDeclarationLocked((Session["objESSEmployee"] as ESSEmployee).EmployeeId, FinancialYear))
+                {
+                    return Json(new ResponseResult<bool, string>(false, "IT Declaration has been locked for the selected financial year."), JsonRequestBehavior.AllowGet);
+                }
                 service.DeleteEmployeeTDSExemption(EmployeeTDSExemptionId);
                 return Json(new ResponseResult<bool, string>(true, "EmployeeTDSExemption Deleted Successfullt."), JsonRequestBehavior.AllowGet);
             }
@@ -352,6 +358,13 @@ namespace SmartOfficePayroll.Controllers
         {
             ESSEmployee objSessionEmployee = (Session["objESSEmployee"] as ESSEmployee);
             return objSessionEmployee != null && objSessionEmployee.EmployeeId == EmployeeId;
+        }
+
+        /// <summary>The financial year of the declaration line when it is the signed-in employee's, else 0.</summary>
+        private int SessionEmployeeTDSExemptionYear(int EmployeeTDSExemptionId)
+        {
+            var dtEmployeeTDSExemption = new EmployeeTDSExemptionManagement().SmartOfficePayroll_FillDataTable("select EmployeeId, FinancialYear from PRoll_EmployeeTDSExemption where EmployeeTDSExemptionId=" + EmployeeTDSExemptionId);
+            return dtEmployeeTDSExemption.Rows.Count > 0 && IsSessionEmployee(Convert.ToInt32(dtEmployeeTDSExemption.Rows[0]["EmployeeId"])) ? Convert.ToInt32(dtEmployeeTDSExemption.Rows[0]["FinancialYear"]) : 0;
         }
     }
 }

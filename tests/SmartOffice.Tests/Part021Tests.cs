@@ -423,6 +423,27 @@ public class Part021Tests
     }
 
     [Fact]
+    public void TDS_declaration_line_is_deleted_by_its_employee_only_and_not_once_the_year_is_locked()
+    {
+        var emp = Employee();
+        int exemptionId = Id("insert into PRoll_TDSExemption(ExemptionName, ExemptionCategory, MaxExemptionLimit) values(@p0, 'A. Chapter VI-A', 150000)", SiteFixture.UniqueName("80D "));
+        var client = SignedIn(emp.Login);
+        foreach (int year in new[] { Year, Year + 2 })
+            Post(client, "EmployeeTDSExemption/AdddEdit", new Dictionary<string, string> { { "EmployeeId", emp.Id.ToString() }, { "FinancialYear", year.ToString() },
+                { "TDSExemptionId", exemptionId.ToString() }, { "DeclaredAmount", "25000" }, { "EmployeeTDSExemptionId", "0" } });
+        Func<int, int> line = year => Convert.ToInt32(Sql("select coalesce(max(EmployeeTDSExemptionId), 0) from PRoll_EmployeeTDSExemption where EmployeeId=@p0 and FinancialYear=@p1", emp.Id, year));
+        int lineId = line(Year), lockedId = line(Year + 2);
+
+        SignedIn(Employee().Login).Get("EmployeeTDSExemption/Delete?EmployeeTDSExemptionId=" + lineId);   // another employee
+        Assert.Equal(lineId, line(Year));
+        Sql("insert into Proll_ITDeclarationIsRelesedLock(EmployeeId, FinancialYear, IsRelesedLock) values(@p0, @p1, 1)", emp.Id, Year + 2);
+        Assert.Contains("IT Declaration has been locked", client.Get("EmployeeTDSExemption/Delete?EmployeeTDSExemptionId=" + lockedId).Html);
+        Assert.Equal(lockedId, line(Year + 2));
+        Assert.Contains("\"Success\":true", client.Get("EmployeeTDSExemption/Delete?EmployeeTDSExemptionId=" + lineId).Html);
+        Assert.Equal(0, line(Year));
+    }
+
+    [Fact]
     public void HRA_declaration_saves_the_rent_of_each_month_and_the_year()
     {
         var emp = Employee();
