@@ -146,7 +146,12 @@ namespace SmartOfficePayroll.Controllers
         {
             try
             {
+                eTimeMate_Library.ClassObj.ESSEmployee objESSEmployee = Session["objESSEmployee"] as eTimeMate_Library.ClassObj.ESSEmployee;
                 FBPEmployeeProfSubmissionDetailsManagement objMangement = new FBPEmployeeProfSubmissionDetailsManagement();
+                if (objMangement.GetFBPEmployeeProfSubmissionDetailsDetails(FBPEmployeeProfSubmissionId).EmployeeId != objESSEmployee.EmployeeId)
+                {
+                    return Json(new { success = false, msg = "Not authorised." }, JsonRequestBehavior.AllowGet);
+                }
                 objMangement.DeleteFBPEmployeeProfSubmissionDetails(FBPEmployeeProfSubmissionId);
                 return Json(new { success = true, msg = "FBPEmployeeProfSubmissionDetails Deleted Successfullt." }, JsonRequestBehavior.AllowGet);
 

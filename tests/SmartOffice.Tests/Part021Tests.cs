@@ -874,6 +874,19 @@ public class Part021Tests
     }
 
     [Fact]
+    public void FBP_proof_is_deleted_by_its_employee_only()
+    {
+        var emp = Employee();
+        int headId = Id("insert into PRoll_SalaryHeads(SalaryHeadName, IsEarning, IsFBP, IsProfSubmissionRequired, FBPType, ApplicableDesignation) values(@p0, 1, 1, 1, 'Monthly', '0')", SiteFixture.UniqueName("Phone "));
+        string invoice = SiteFixture.UniqueName("F");
+        Post(SignedIn(emp.Login), "FBPEmployeeProfSubmissionDetails/SubmitEmployeeFBPProff", new Dictionary<string, string> { { "SalaryHeadId", headId.ToString() }, { "InvoiceNumber", invoice },
+            { "InvoiceDate", new DateTime(Year, 5, 12).ToString("yyyy-MM-dd") }, { "SubmittedProffAmount", "800" }, { "Remarks", "phone bill" } });
+        int proofId = Convert.ToInt32(Sql("select FBPEmployeeProfSubmissionId from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceNumber=@p0", invoice));
+        Assert.Contains("\"success\":false", SignedIn(Employee().Login).Get("FBPEmployeeProfSubmissionDetails/Delete?FBPEmployeeProfSubmissionId=" + proofId).Html);   // another employee
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from PRoll_FBPEmployeeProfSubmissionDetails where InvoiceNumber=@p0", invoice)));
+    }
+
+    [Fact]
     public void Delegate_applies_a_leave_for_an_employee_who_delegated_to_them()
     {
         var emp = Employee();
