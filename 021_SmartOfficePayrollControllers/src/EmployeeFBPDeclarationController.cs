@@ -51,14 +51,14 @@ namespace SmartOfficePayroll.Controllers
         {
             try
             {
+                var loggedUser = Session["objESSEmployee"] as ESSEmployee;
+                EmployeeId = loggedUser.EmployeeId.ToString();
                 var dbEntities = new EmployeeTDSExemptionManagement();
                 var isLocked = dbEntities.IsITDeclarationLocked(Convert.ToInt32(EmployeeId), Convert.ToInt32(FinancialYear));
                 if (isLocked)
                 {
                     return Json(new IResponseAjax<bool, string>(false, "IT Declaration has been locked for the selected financial year."));
                 }
-                var loggedUser = Session["objESSEmployee"] as ESSEmployee;
-                EmployeeId = loggedUser.EmployeeId.ToString();
                 string[] strSalaryHeadIds = SalaryHeadIds.Split(',');
                 string[] strDeclaredAmounts = DeclaredAmounts.Split(',');
                 string[] strAnnualEntitlements = AnnualEntitlements.Split(',');

@@ -492,6 +492,18 @@ public class Part021Tests
     }
 
     [Fact]
+    public void FBP_declaration_lock_is_that_of_the_signed_in_employee_whatever_employee_id_is_posted()
+    {
+        var emp = Employee();
+        var other = Employee();
+        Sql("insert into Proll_ITDeclarationIsRelesedLock(EmployeeId, FinancialYear, IsRelesedLock) values(@p0, @p1, 1)", emp.Id, Year);
+        var page = Post(SignedIn(emp.Login), "EmployeeFBPDeclaration/Update", new Dictionary<string, string> { { "EmployeeId", other.Id.ToString() }, { "SalaryHeadIds", "1" },
+            { "AnnualEntitlements", "1000" }, { "DeclaredAmounts", "500" }, { "FinancialYear", Year.ToString() }, { "Remarks", "" } });
+        Assert.Contains("IT Declaration has been locked", page.Html);
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from PRoll_EmployeeFBPMonthly where EmployeeId=@p0", emp.Id)));
+    }
+
+    [Fact]
     public void FBP_declaration_first_save_stores_the_computed_entitlement()
     {
         var emp = Employee();
