@@ -163,7 +163,7 @@ namespace SmartOfficePayroll.Controllers
                                     msg += "<table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />You Can also use the below link to approve or declined the Leave Request.</td></tr></table>";
                                 }
 
-                                var strtohost = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_HOST"];
+                                var strtohost = System.Web.HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + System.Web.HttpContext.Current.Request.ServerVariables["SERVER_PORT"];
                                 if (ConfigurationManager.AppSettings["WebUrl"] != null)
                                 {
                                     var webUrl = ConfigurationManager.AppSettings["WebUrl"].ToString();
@@ -319,7 +319,7 @@ namespace SmartOfficePayroll.Controllers
                                 }
 
                                 msg += "</table>";
-                                var strtohost = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_HOST"];
+                                var strtohost = System.Web.HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + System.Web.HttpContext.Current.Request.ServerVariables["SERVER_PORT"];
                                 if (ConfigurationManager.AppSettings["WebUrl"] != null)
                                 {
                                     var webUrl = ConfigurationManager.AppSettings["WebUrl"].ToString();
