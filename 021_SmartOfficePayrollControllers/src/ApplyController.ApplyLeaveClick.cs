@@ -373,7 +373,7 @@ namespace SmartOfficePayroll.Controllers
                                                     strMessage += "<table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />You Can also use the below link to approve or declined the Leave Request.</td></tr></table>";
                                                 }
 
-                                                ServerName = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_HOST"];
+                                                ServerName = System.Web.HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + System.Web.HttpContext.Current.Request.ServerVariables["SERVER_PORT"];
                                                 if (ConfigurationManager.AppSettings["WebUrl"] != null)
                                                 {
                                                     string WebUrl = ConfigurationManager.AppSettings["WebUrl"].ToString();

@@ -115,7 +115,7 @@ namespace SmartOfficePayroll.Controllers
 
                                 body += "</table>";
 
-                                var http_Host = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_HOST"];
+                                var http_Host = System.Web.HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + System.Web.HttpContext.Current.Request.ServerVariables["SERVER_PORT"];
                                 if (System.Configuration.ConfigurationManager.AppSettings["WebUrl"] != null)
                                 {
                                     var webUrl = System.Configuration.ConfigurationManager.AppSettings["WebUrl"].ToString();
@@ -289,7 +289,7 @@ namespace SmartOfficePayroll.Controllers
                                 body += "<table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />You Can also use the below link to approve or declined the OutDoor Request.</td></tr></table>";
                             }
 
-                            var http_Host = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_HOST"];
+                            var http_Host = System.Web.HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + System.Web.HttpContext.Current.Request.ServerVariables["SERVER_PORT"];
                             if (System.Configuration.ConfigurationManager.AppSettings["WebUrl"] != null)
                             {
                                 var webUrl = System.Configuration.ConfigurationManager.AppSettings["WebUrl"].ToString();
