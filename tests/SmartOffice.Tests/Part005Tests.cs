@@ -322,6 +322,31 @@ public class Part005Tests
     }
 
     [Fact]
+    public void An_attendance_override_import_keeps_the_excel_shift_code_of_a_shift_with_an_apostrophe()
+    {
+        string code = SiteFixture.UniqueName("O"), shift = "D'" + SiteFixture.UniqueName("s"), day = DateTime.Today.ToString("yyyy-MM-dd");
+        int emp = Employee(code);
+        Id("insert into Shifts(ShiftCode, ShiftName, BeginTime, EndTime, ShiftDuration, Break1, Break2, Break1BeginTime, Break1EndTime, Break2BeginTime, Break2EndTime, IsNonUsableShift, IsGeneralShift, RecordStatus, " +
+            "Break1Duration, Break2Duration, ShiftType, PunchBeginDuration, PunchEndDuration, IsPunchBeginDuration, IsPunchEndDuration, IsGraceTimeApplicable, GraceTime, IsPartialDayApplicable, PartialDay, PartialDayBeginTime, PartialDayEndTime, " +
+            "FlexiShiftDuration, FlexiShiftBreakDuration, IsFlexiShiftEndNextDay, FlexiShiftNextDayEndTime, IsPartialDay2Applicable, PartialDay2, HalfDay2Days) " +
+            "values(@p0, @p0, '09:00', '18:00', 540, 0, 0, '00:00', '00:00', '00:00', '00:00', 0, 0, 1, 0, 0, 'Shift', 0, 0, 0, 0, 0, '0', 0, 'Sunday', '00:00', '00:00', 0, 0, 0, '00:00', 0, 'Sunday', '')", shift);
+        object single = Sql("select IsSingleAttTable from MasterSettings");
+        string table = single != DBNull.Value && Convert.ToBoolean(single) ? "AttendanceLogs" : "AttendanceLogs_" + DateTime.Today.ToString("M_yyyy");
+        if (Convert.ToInt32(Sql("select count(*) from information_schema.tables where table_name=@p0", table)) == 0)
+        {
+            Upgrade.UseTestDatabase();
+            new eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL(null, null).CreateSQLServerTable(table, "");
+        }
+        using (var b = Admin())
+        {
+            var over = b.PostFile(b.Get("ImportEmployeeAttendanceOverride.aspx"), "fleup_Path", "override.csv",
+                Encoding.UTF8.GetBytes("EmployeeCode,AttendanceDate,ShiftCode,InTime,OutTime,Status\n" + code + "," + day + "," + shift + ",09:00,18:00,P\n"), "btn_Import=Import");
+            Assert.Contains("Total 1  Entries Imported Successfully.", Alerts(over));
+            Assert.Equal(shift, Convert.ToString(Sql("select ExcelShiftCode from PreserveEmployeeAttendance where EmployeeId=@p0", emp)));
+        }
+    }
+
+    [Fact]
     public void A_leave_type_history_lists_the_changes_of_that_leave_type_only()
     {
         string n = SiteFixture.UniqueName("LT");

@@ -345,8 +345,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             eTime_ExecuteNonQuery(deleteQ);
             if (Convert.ToBoolean(objAttendanceLogs.IsPreserveAttendance))
             {
-                deleteQ = "Insert into PreserveEmployeeAttendance(AttendanceDate,ToDate,EmployeeId,Remarks,ExcelShiftCode,ExcelInTime,ExcelOutTime,ExcelStatusCode,LastModifiedDate) values(#" + objAttendanceLogs.ProcessAttDate + "# ,#" + objAttendanceLogs.ProcessAttDate + "#," + objAttendanceLogs.EmployeeId.ToString() + ",'" + (objAttendanceLogs.PreserveRemarks ?? "").Replace("'", "''") + "','" + objAttendanceLogs.ExcelShiftCode + "','" + objAttendanceLogs.ExcelInTime + "','" + objAttendanceLogs.ExcelOutTime + "','" + objAttendanceLogs.ExcelStatusCode + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
-                eTime_ExecuteNonQuery(deleteQ);
+                deleteQ = "Insert into PreserveEmployeeAttendance(AttendanceDate,ToDate,EmployeeId,Remarks,ExcelShiftCode,ExcelInTime,ExcelOutTime,ExcelStatusCode,LastModifiedDate) values(#" + objAttendanceLogs.ProcessAttDate + "# ,#" + objAttendanceLogs.ProcessAttDate + "#," + objAttendanceLogs.EmployeeId.ToString() + ",@Remarks,@ExcelShiftCode,@ExcelInTime,@ExcelOutTime,@ExcelStatusCode,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
+                eTime_ExecuteNonQuery_Parameterize(FilterCommand(deleteQ), "", ("@Remarks", objAttendanceLogs.PreserveRemarks ?? ""), ("@ExcelShiftCode", objAttendanceLogs.ExcelShiftCode), ("@ExcelInTime", objAttendanceLogs.ExcelInTime), ("@ExcelOutTime", objAttendanceLogs.ExcelOutTime), ("@ExcelStatusCode", objAttendanceLogs.ExcelStatusCode));
             }
             eTime_ExecuteNonQuery(update);
             objLoggingManagement.InserLog("EmployeeAttendance Overrided for  Date=" + objAttendanceLogs.ProcessAttDate, objAttendanceLogs.EmployeeId.ToString(), "0");
