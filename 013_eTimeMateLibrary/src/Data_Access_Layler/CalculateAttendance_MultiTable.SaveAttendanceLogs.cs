@@ -89,14 +89,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                     CheckExistenceOfTable(AttendanceLogsTableName, CMDText1, ex);
                 }
 
-                cmdText = "Insert into " + AttendanceLogsTableName + "(OutDeviceId,LeaveTypeId,LeaveDuration,Duration,ShiftId,OutTime,AttendanceDate,P3Status,P2Status,InDeviceId,OverTimeE,PunchRecords,SpecialOffType,P1Status,Holiday,LeaveType,Present,IsonSpecialOff,Remarks,Status,Absent,MissedInPunch,MissedOutPunch,WeeklyOff,PunchDirections,PunchDevicesName,LeaveRemarks,IsOnLeave,EarlyBy,OverTime,StatusCode,EmployeeId,InTime,SpecialOffRemark,SpecialOffDuration,LateBy,DetailedStatus,DetailedStatusCode,IsOnRestrictedHoliday,IsOnCompOff,IsPartialDay,ReportPunchRecords,LeaveStatus,CompOff,LateByAdjustment,EarlyByAdjustment,LateComEarlygoingAdjustment,DailyLateLOP,DailyEarlyLOP,TotalDuration,OverTime1,OverTime2,BeginTime,EndTime,TotalDurationInHHMM,DeductedBreakDuration,LateGoingInHHMM,EarlyComingInHHMM,ShiftDuration) Values(" + "'" + objAttendanceLogs.OutDeviceId + "'," + "'" + objAttendanceLogs.LeaveTypeId + "'," + "'" + objAttendanceLogs.LeaveDuration + "'," + "'" + objAttendanceLogs.Duration + "'," + "'" + objAttendanceLogs.ShiftId + "'," + "'" + objAttendanceLogs.OutTime + "'," + "#" + objAttendanceLogs.AttendanceDate + "#," + "'" + objAttendanceLogs.P3Status + "'," + "'" + objAttendanceLogs.P2Status + "'," + "'" + objAttendanceLogs.InDeviceId + "'," + "'" + objAttendanceLogs.OverTimeE + "'," + "'" + objAttendanceLogs.PunchRecords + "'," + "'" + objAttendanceLogs.SpecialOffType + "'," + "'" + objAttendanceLogs.P1Status + "'," + "'" + objAttendanceLogs.Holiday + "'," + "'" + objAttendanceLogs.LeaveType + "'," + "'" + objAttendanceLogs.Present + "'," + "'" + objAttendanceLogs.IsonSpecialOff + "'," + "'" + objAttendanceLogs.Remarks + "'," + "'" + objAttendanceLogs.Status + "'," + "'" + objAttendanceLogs.Absent + "'," + "'" + objAttendanceLogs.MissedInPunch + "'," + "'" + objAttendanceLogs.MissedOutPunch + "'," + "'" + objAttendanceLogs.WeeklyOff + "'," + "'" + objAttendanceLogs.PunchDirections + "'," + "'" + objAttendanceLogs.PunchDevicesName + "'," + "'" + objAttendanceLogs.LeaveRemarks + "'," + "'" + objAttendanceLogs.IsOnLeave + "'," + "'" + objAttendanceLogs.EarlyBy + "'," + "'" + objAttendanceLogs.OverTime + "'," + "'" + objAttendanceLogs.StatusCode + "'," + "'" + objAttendanceLogs.EmployeeId + "'," + "'" + objAttendanceLogs.InTime + "'," + "'" + objAttendanceLogs.SpecialOffRemark + "'," + "'" + objAttendanceLogs.SpecialOffDuration + "'," + "'" + objAttendanceLogs.LateBy + "'," + "'" + objAttendanceLogs.DetailedStatus + "'," + "'" + objAttendanceLogs.DetailedStatusCode + "'," + "'" + objAttendanceLogs.IsOnRestrictedHoliday + "'," + "'" + objAttendanceLogs.IsOnCompOff + "'," + "'" + objAttendanceLogs.IsPartialDay + "'," + "'" + objAttendanceLogs.ReportPunchRecords + "'," + "'" + objAttendanceLogs.LeaveStatus + "'," + "'" + objAttendanceLogs.CompOff.ToString() + "'," + objAttendanceLogs.LateByAdjustment + "," + objAttendanceLogs.EarlyByAdjustment + "," + objAttendanceLogs.LateComEarlygoingAdjustment + "," + objAttendanceLogs.DailyLateLOP + "," + objAttendanceLogs.DailyEarlyLOP + "," + objAttendanceLogs.TotalDuration + "," + objAttendanceLogs.OverTime1 + "," + objAttendanceLogs.OverTime2 + "," + "'" + objAttendanceLogs.BeginTime + "'," + "'" + objAttendanceLogs.EndTime + "'," + "'" + objAttendanceLogs.TotalDurationInHHMM + "'," + objAttendanceLogs.DeductedBreakDuration + "," + "'" + objAttendanceLogs.LateGoingInHHMM + "'," + "'" + objAttendanceLogs.EarlyComingInHHMM + "'," + "'" + objAttendanceLogs.ShiftDuration + "')";
+                cmdText = "Insert into " + AttendanceLogsTableName + "(OutDeviceId,LeaveTypeId,LeaveDuration,Duration,ShiftId,OutTime,AttendanceDate,P3Status,P2Status,InDeviceId,OverTimeE,PunchRecords,SpecialOffType,P1Status,Holiday,LeaveType,Present,IsonSpecialOff,Remarks,Status,Absent,MissedInPunch,MissedOutPunch,WeeklyOff,PunchDirections,PunchDevicesName,LeaveRemarks,IsOnLeave,EarlyBy,OverTime,StatusCode,EmployeeId,InTime,SpecialOffRemark,SpecialOffDuration,LateBy,DetailedStatus,DetailedStatusCode,IsOnRestrictedHoliday,IsOnCompOff,IsPartialDay,ReportPunchRecords,LeaveStatus,CompOff,LateByAdjustment,EarlyByAdjustment,LateComEarlygoingAdjustment,DailyLateLOP,DailyEarlyLOP,TotalDuration,OverTime1,OverTime2,BeginTime,EndTime,TotalDurationInHHMM,DeductedBreakDuration,LateGoingInHHMM,EarlyComingInHHMM,ShiftDuration) Values(" + "'" + objAttendanceLogs.OutDeviceId + "'," + "'" + objAttendanceLogs.LeaveTypeId + "'," + "'" + objAttendanceLogs.LeaveDuration + "'," + "'" + objAttendanceLogs.Duration + "'," + "'" + objAttendanceLogs.ShiftId + "'," + "'" + objAttendanceLogs.OutTime + "'," + "#" + objAttendanceLogs.AttendanceDate + "#," + "'" + objAttendanceLogs.P3Status + "'," + "'" + objAttendanceLogs.P2Status + "'," + "'" + objAttendanceLogs.InDeviceId + "'," + "'" + objAttendanceLogs.OverTimeE + "'," + "'" + objAttendanceLogs.PunchRecords + "'," + "'" + objAttendanceLogs.SpecialOffType + "'," + "'" + objAttendanceLogs.P1Status + "'," + "'" + objAttendanceLogs.Holiday + "'," + "'" + objAttendanceLogs.LeaveType + "'," + "'" + objAttendanceLogs.Present + "'," + "'" + objAttendanceLogs.IsonSpecialOff + "'," + "@Remarks," + "'" + objAttendanceLogs.Status + "'," + "'" + objAttendanceLogs.Absent + "'," + "'" + objAttendanceLogs.MissedInPunch + "'," + "'" + objAttendanceLogs.MissedOutPunch + "'," + "'" + objAttendanceLogs.WeeklyOff + "'," + "'" + objAttendanceLogs.PunchDirections + "'," + "'" + objAttendanceLogs.PunchDevicesName + "'," + "@LeaveRemarks," + "'" + objAttendanceLogs.IsOnLeave + "'," + "'" + objAttendanceLogs.EarlyBy + "'," + "'" + objAttendanceLogs.OverTime + "'," + "'" + objAttendanceLogs.StatusCode + "'," + "'" + objAttendanceLogs.EmployeeId + "'," + "'" + objAttendanceLogs.InTime + "'," + "@SpecialOffRemark," + "'" + objAttendanceLogs.SpecialOffDuration + "'," + "'" + objAttendanceLogs.LateBy + "'," + "'" + objAttendanceLogs.DetailedStatus + "'," + "'" + objAttendanceLogs.DetailedStatusCode + "'," + "'" + objAttendanceLogs.IsOnRestrictedHoliday + "'," + "'" + objAttendanceLogs.IsOnCompOff + "'," + "'" + objAttendanceLogs.IsPartialDay + "'," + "'" + objAttendanceLogs.ReportPunchRecords + "'," + "'" + objAttendanceLogs.LeaveStatus + "'," + "'" + objAttendanceLogs.CompOff.ToString() + "'," + objAttendanceLogs.LateByAdjustment + "," + objAttendanceLogs.EarlyByAdjustment + "," + objAttendanceLogs.LateComEarlygoingAdjustment + "," + objAttendanceLogs.DailyLateLOP + "," + objAttendanceLogs.DailyEarlyLOP + "," + objAttendanceLogs.TotalDuration + "," + objAttendanceLogs.OverTime1 + "," + objAttendanceLogs.OverTime2 + "," + "'" + objAttendanceLogs.BeginTime + "'," + "'" + objAttendanceLogs.EndTime + "'," + "'" + objAttendanceLogs.TotalDurationInHHMM + "'," + objAttendanceLogs.DeductedBreakDuration + "," + "'" + objAttendanceLogs.LateGoingInHHMM + "'," + "'" + objAttendanceLogs.EarlyComingInHHMM + "'," + "'" + objAttendanceLogs.ShiftDuration + "')";
                 try
                 {
-                    eTime_ExecuteNonQuery(cmdText, "");
+                    eTime_ExecuteNonQuery_Parameterize(FilterCommand(cmdText), "", ("@Remarks", objAttendanceLogs.Remarks), ("@LeaveRemarks", objAttendanceLogs.LeaveRemarks), ("@SpecialOffRemark", objAttendanceLogs.SpecialOffRemark));
                 }
                 catch (Exception ex)
                 {
-                    CheckExistenceOfTable(AttendanceLogsTableName, cmdText, ex);
+                    CheckExistenceOfTable(AttendanceLogsTableName, "", ex);
+                    eTime_ExecuteNonQuery_Parameterize(FilterCommand(cmdText), "", ("@Remarks", objAttendanceLogs.Remarks), ("@LeaveRemarks", objAttendanceLogs.LeaveRemarks), ("@SpecialOffRemark", objAttendanceLogs.SpecialOffRemark));
                 }
                 DataRow drAttRecInMemory = Employee_AttendanceLogsDetails.NewRow();
                 drAttRecInMemory["OutDeviceId"] = objAttendanceLogs.OutDeviceId;
@@ -206,9 +207,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objAttendanceLogs.IsPartialDay,
                     "',IsOnCompOff='",
                     objAttendanceLogs.IsOnCompOff,
-                    "',Remarks='",
-                    objAttendanceLogs.Remarks,
-                    "',Status='",
+                    "',Remarks=@Remarks,Status='",
                     objAttendanceLogs.Status,
                     "',Absent='",
                     objAttendanceLogs.Absent,
@@ -222,9 +221,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objAttendanceLogs.PunchDirections,
                     "',PunchDevicesName='",
                     objAttendanceLogs.PunchDevicesName,
-                    "',LeaveRemarks='",
-                    objAttendanceLogs.LeaveRemarks,
-                    "',IsOnLeave='",
+                    "',LeaveRemarks=@LeaveRemarks,IsOnLeave='",
                     objAttendanceLogs.IsOnLeave,
                     "',EarlyBy='",
                     objAttendanceLogs.EarlyBy,
@@ -240,9 +237,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objAttendanceLogs.EmployeeId,
                     "',InTime='",
                     objAttendanceLogs.InTime,
-                    "',SpecialOffRemark='",
-                    objAttendanceLogs.SpecialOffRemark,
-                    "',SpecialOffDuration='",
+                    "',SpecialOffRemark=@SpecialOffRemark,SpecialOffDuration='",
                     objAttendanceLogs.SpecialOffDuration,
                     "',LateBy='",
                     objAttendanceLogs.LateBy,
@@ -348,9 +343,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objAttendanceLogs.PunchDirections,
                     "',PunchDevicesName='",
                     objAttendanceLogs.PunchDevicesName,
-                    "',LeaveRemarks='",
-                    objAttendanceLogs.LeaveRemarks,
-                    "',IsOnLeave='",
+                    "',LeaveRemarks=@LeaveRemarks,IsOnLeave='",
                     objAttendanceLogs.IsOnLeave,
                     "',EarlyBy='",
                     objAttendanceLogs.EarlyBy,
@@ -366,9 +359,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objAttendanceLogs.EmployeeId,
                     "',InTime='",
                     objAttendanceLogs.InTime,
-                    "',SpecialOffRemark='",
-                    objAttendanceLogs.SpecialOffRemark,
-                    "',SpecialOffDuration='",
+                    "',SpecialOffRemark=@SpecialOffRemark,SpecialOffDuration='",
                     objAttendanceLogs.SpecialOffDuration,
                     "',LateBy='",
                     objAttendanceLogs.LateBy,
@@ -416,11 +407,18 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     try
                     {
-                        eTime_ExecuteNonQuery(cmdText, "");
+                        if (objAttendanceLogs.Remarks != "")
+                            eTime_ExecuteNonQuery_Parameterize(FilterCommand(cmdText), "", ("@Remarks", objAttendanceLogs.Remarks), ("@LeaveRemarks", objAttendanceLogs.LeaveRemarks), ("@SpecialOffRemark", objAttendanceLogs.SpecialOffRemark));
+                        else
+                            eTime_ExecuteNonQuery_Parameterize(FilterCommand(cmdText), "", ("@LeaveRemarks", objAttendanceLogs.LeaveRemarks), ("@SpecialOffRemark", objAttendanceLogs.SpecialOffRemark));
                     }
                     catch (Exception ex)
                     {
-                        CheckExistenceOfTable(AttendanceLogsTableName, cmdText, ex);
+                        CheckExistenceOfTable(AttendanceLogsTableName, "", ex);
+                        if (objAttendanceLogs.Remarks != "")
+                            eTime_ExecuteNonQuery_Parameterize(FilterCommand(cmdText), "", ("@Remarks", objAttendanceLogs.Remarks), ("@LeaveRemarks", objAttendanceLogs.LeaveRemarks), ("@SpecialOffRemark", objAttendanceLogs.SpecialOffRemark));
+                        else
+                            eTime_ExecuteNonQuery_Parameterize(FilterCommand(cmdText), "", ("@LeaveRemarks", objAttendanceLogs.LeaveRemarks), ("@SpecialOffRemark", objAttendanceLogs.SpecialOffRemark));
                     }
                     dataRow.BeginEdit();
                     dataRow["OutDeviceId"] = objAttendanceLogs.OutDeviceId;
