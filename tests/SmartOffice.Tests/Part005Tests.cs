@@ -322,7 +322,7 @@ public class Part005Tests
     }
 
     [Fact]
-    public void An_attendance_override_import_keeps_the_excel_shift_code_of_a_shift_with_an_apostrophe()
+    public void Attendance_override_and_lop_reversal_imports_keep_a_shift_code_and_a_login_name_with_an_apostrophe()
     {
         string code = SiteFixture.UniqueName("O"), shift = "D'" + SiteFixture.UniqueName("s"), day = DateTime.Today.ToString("yyyy-MM-dd");
         int emp = Employee(code);
@@ -337,8 +337,17 @@ public class Part005Tests
             Upgrade.UseTestDatabase();
             new eTimeMate_Library.Data_Access_Layler.AttendanceLogDAL(null, null).CreateSQLServerTable(table, "");
         }
-        using (var b = Admin())
+        Sql("insert into " + table + "(AttendanceDate, EmployeeId, ShiftId, Present, Absent, Status, StatusCode, WeeklyOff, Holiday, IsOnLeave, IsonSpecialOff, LeaveStatus, LeaveStatus2, " +
+            "LateBy, EarlyBy, DailyLateLOP, DailyEarlyLOP, OverTime, OverTimeE, MissedOutPunch, PunchRecords, Duration, TotalDuration, ComplinFreeTotalDuration) " +
+            "values(@p0, @p1, 1, 0, 1, 'A', 'A', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 0)", DateTime.Today, emp);
+        string login = "O'" + SiteFixture.UniqueName("h9");
+        using (var b = new Browser(site, site.SignedIn(site.CreateUser(login, "Pass-1", true))))
         {
+            var lop = b.PostFile(b.Get("ImportEmployeeLOPReversal.aspx"), "fleup_Path", "lop.csv",
+                Encoding.UTF8.GetBytes("EmployeeCode,EmployeeName,AttendanceDate,PayrollMonth,Status,Value\n" + code + ",N," + day + "," + day + ",A,1\n"), "btn_Import=Import");
+            Assert.Contains("Total 1  Entries Imported Successfully.", Alerts(lop));
+            Assert.Equal(login, Convert.ToString(Sql("select LastUpdatedBy from EmployeeLOPReversalDetails where EmployeeId=@p0", emp)));
+
             var over = b.PostFile(b.Get("ImportEmployeeAttendanceOverride.aspx"), "fleup_Path", "override.csv",
                 Encoding.UTF8.GetBytes("EmployeeCode,AttendanceDate,ShiftCode,InTime,OutTime,Status\n" + code + "," + day + "," + shift + ",09:00,18:00,P\n"), "btn_Import=Import");
             Assert.Contains("Total 1  Entries Imported Successfully.", Alerts(over));

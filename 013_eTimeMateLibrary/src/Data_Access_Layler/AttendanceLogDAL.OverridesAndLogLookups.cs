@@ -308,8 +308,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             string Q = "Delete from EmployeeLOPReversalDetails where AttendanceDate='" + AttendanceDate + "' and EmployeeId=" + EmployeeId;
             eTime_ExecuteNonQuery(Q);
-            Q = "Insert into EmployeeLOPReversalDetails(AttendanceDate,EmployeeId,PayrollMonth,UnitValue,Status,LastupdatedOn,LastUpdatedBy) values(#" + AttendanceDate + "# ," + EmployeeId + ",'" + PayrollMonth + "','" + UnitValue + "','" + Status + "','" + LastupdatedOn + "','" + LastUpdatedBy + "')";
-            eTime_ExecuteNonQuery(Q);
+            Q = "Insert into EmployeeLOPReversalDetails(AttendanceDate,EmployeeId,PayrollMonth,UnitValue,Status,LastupdatedOn,LastUpdatedBy) values(#" + AttendanceDate + "# ," + EmployeeId + ",@PayrollMonth,'" + UnitValue + "',@Status,'" + LastupdatedOn + "',@LastUpdatedBy)";
+            eTime_ExecuteNonQuery_Parameterize(FilterCommand(Q), "", ("@PayrollMonth", PayrollMonth), ("@Status", Status), ("@LastUpdatedBy", LastUpdatedBy));
         }
 
         public bool IsAttendanceLockedByEmployeeId(string FromDate, string ToDate, int EmployeeId)
