@@ -79,8 +79,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
         public void UpdateESSOptionRowScaler(string TableName, string FieldName, string FieldValue)
         {
-            string strSQL = "Update " + TableName + " set  IsVisible=" + FieldValue + " where ScreenName='" + FieldName + "'";
-            eTime_ExecuteNonQuery(strSQL);
+            string strSQL = "Update " + TableName + " set  IsVisible=" + FieldValue + " where ScreenName=@ScreenName";
+            eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ScreenName", FieldName));
         }
         public void UpdateESSOptionRowScalerById(string VisibleInvisibleOpESSId, string FieldValue, string CategoryId)
         {
@@ -88,36 +88,36 @@ namespace eTimeMate_Library.Data_Access_Layler
             string screenName = "";
             strSQL = "Select * from VisibleInvisibleOpESS  where VisibleInvisibleOpESSId=" + VisibleInvisibleOpESSId;
             screenName = eTime_ReturnDataTable(strSQL).Rows[0]["ScreenName"].ToString();
-            strSQL = "Select count(*) from VisibleInvisibleOpESS  where ScreenName='" + screenName + "' and CategoryId=" + CategoryId;
-            if (eTime_ExecuteScalarInt(strSQL) > 0)
+            strSQL = "Select count(*) from VisibleInvisibleOpESS  where ScreenName=@ScreenName and CategoryId=@CategoryId";
+            if (eTime_ExecuteScalarInt_Parameterize(strSQL, "", ("@ScreenName", screenName), ("@CategoryId", CategoryId)) > 0)
             {
-                strSQL = "Update VisibleInvisibleOpESS set  IsVisible=" + FieldValue + " where ScreenName='" + screenName + "' and CategoryId=" + CategoryId;
-                eTime_ExecuteNonQuery(strSQL);
+                strSQL = "Update VisibleInvisibleOpESS set  IsVisible=" + FieldValue + " where ScreenName=@ScreenName and CategoryId=@CategoryId";
+                eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ScreenName", screenName), ("@CategoryId", CategoryId));
             }
             else
             {
-                strSQL = "Insert into VisibleInvisibleOpESS(ScreenName,IsVisible,CategoryId) values('" + screenName + "'," + FieldValue + "," + CategoryId + ")";
-                eTime_ExecuteNonQuery(strSQL);
+                strSQL = "Insert into VisibleInvisibleOpESS(ScreenName,IsVisible,CategoryId) values(@ScreenName," + FieldValue + ",@CategoryId)";
+                eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ScreenName", screenName), ("@CategoryId", CategoryId));
             }
         }
         public void UpdateESSOptionRowScalerByScreenName(string ScreenName, string FieldValue, string CategoryId)
         {
-            string strSQL = "Select count(*) from VisibleInvisibleOpESS  where ScreenName='" + ScreenName + "' and CategoryId=" + CategoryId;
-            if (eTime_ExecuteScalarInt(strSQL) > 0)
+            string strSQL = "Select count(*) from VisibleInvisibleOpESS  where ScreenName=@ScreenName and CategoryId=@CategoryId";
+            if (eTime_ExecuteScalarInt_Parameterize(strSQL, "", ("@ScreenName", ScreenName), ("@CategoryId", CategoryId)) > 0)
             {
-                strSQL = "Update VisibleInvisibleOpESS set  IsVisible=" + FieldValue + " where ScreenName='" + ScreenName + "' and CategoryId=" + CategoryId;
-                eTime_ExecuteNonQuery(strSQL);
+                strSQL = "Update VisibleInvisibleOpESS set  IsVisible=" + FieldValue + " where ScreenName=@ScreenName and CategoryId=@CategoryId";
+                eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ScreenName", ScreenName), ("@CategoryId", CategoryId));
             }
             else
             {
-                strSQL = "Insert into VisibleInvisibleOpESS(ScreenName,IsVisible,CategoryId) values('" + ScreenName + "'," + FieldValue + "," + CategoryId + ")";
-                eTime_ExecuteNonQuery(strSQL);
+                strSQL = "Insert into VisibleInvisibleOpESS(ScreenName,IsVisible,CategoryId) values(@ScreenName," + FieldValue + ",@CategoryId)";
+                eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ScreenName", ScreenName), ("@CategoryId", CategoryId));
             }
         }
         public void UpdateMobileESSOptionRowScaler(string TableName, string FieldName, string FieldValue)
         {
-            string strSQL = "Update " + TableName + " set  isVisibleMobile=" + FieldValue + " where ScreenName='" + FieldName + "'";
-            eTime_ExecuteNonQuery(strSQL);
+            string strSQL = "Update " + TableName + " set  isVisibleMobile=" + FieldValue + " where ScreenName=@ScreenName";
+            eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ScreenName", FieldName));
         }
         public void UpdateMobileESSOptionRowScalerById(string TableName, string VisibleInvisibleOpESSId, string FieldValue, string CategoryId, string AccountName = "")
         {
