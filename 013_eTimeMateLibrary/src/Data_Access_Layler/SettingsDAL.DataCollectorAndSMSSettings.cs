@@ -182,22 +182,22 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",CreateFileLastDownload=" + objDataCollectorService.CreateFileLastDownload +
                                           ",IsDownloadOnCloud=" + objDataCollectorService.IsDownloadOnCloud +
                                           ",IsCaptureLogs=" + objDataCollectorService.IsCaptureLogs +
-                                          ",DeviceLogsScheduledTime='" + objDataCollectorService.DeviceLogsScheduledTime + "'" +
-                                          ",DeviceLogsLastRun='" + objDataCollectorService.DeviceLogsLastRun + "'" +
-                                          ",DeviceLogsInterval='" + objDataCollectorService.DeviceLogsInterval + "'" +
-                                          ",ExportDevicelogsPath='" + objDataCollectorService.ExportDevicelogsPath + "'" +
-                                          ",FTPDeviceLogsPath='" + objDataCollectorService.FTPDeviceLogsPath + "'" +
-                                          ",FTPAttendanceLogsPath='" + objDataCollectorService.FTPAttendanceLogsPath + "'" +
-                                          ",FTPProxyServer='" + objDataCollectorService.FTPProxyServer + "'" +
-                                          ",FTPProxyPort='" + objDataCollectorService.FTPProxyPort + "'" +
-                                          ",FTPUserName='" + objDataCollectorService.FTPUserName + "'" +
-                                          ",FileNameFormat='" + objDataCollectorService.FileNameFormat + "'" +
-                                          ",PrefixText='" + objDataCollectorService.PrefixText + "'" +
-                                          ",FileExtension='" + objDataCollectorService.FileExtension + "'" +
-                                          ",FieldSeparator='" + objDataCollectorService.FieldSeparator + "'" +
-                                          ",CheckedDeviceIds='" + objDataCollectorService.CheckedDeviceIds + "'" +
+                                          ",DeviceLogsScheduledTime=@DeviceLogsScheduledTime" +
+                                          ",DeviceLogsLastRun=@DeviceLogsLastRun" +
+                                          ",DeviceLogsInterval=@DeviceLogsInterval" +
+                                          ",ExportDevicelogsPath=@ExportDevicelogsPath" +
+                                          ",FTPDeviceLogsPath=@FTPDeviceLogsPath" +
+                                          ",FTPAttendanceLogsPath=@FTPAttendanceLogsPath" +
+                                          ",FTPProxyServer=@FTPProxyServer" +
+                                          ",FTPProxyPort=@FTPProxyPort" +
+                                          ",FTPUserName=@FTPUserName" +
+                                          ",FileNameFormat=@FileNameFormat" +
+                                          ",PrefixText=@PrefixText" +
+                                          ",FileExtension=@FileExtension" +
+                                          ",FieldSeparator=@FieldSeparator" +
+                                          ",CheckedDeviceIds=@CheckedDeviceIds" +
 
-                                          ",CheckMisedLogsDays='" + objDataCollectorService.CheckMisedLogsDays + "'" +
+                                          ",CheckMisedLogsDays=@CheckMisedLogsDays" +
 
                                           ",SendSMSIsFirstIn=" + objDataCollectorService.SendSMSIsFirstIn +
                                           ",SendSMSIsLastOut=" + objDataCollectorService.SendSMSIsLastOut +
@@ -207,11 +207,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",SendSMSIsEarlyBy=" + objDataCollectorService.SendSMSIsEarlyBy +
                                           ",SendSMSInterval=" + objDataCollectorService.SendSMSInterval +
 
-                                          ",SendSMSFirstInScheduledTime='" + objDataCollectorService.SendSMSFirstInScheduledTime + "'" +
-                                          ",SendSMSLateByScheduledTime='" + objDataCollectorService.SendSMSLateByScheduledTime + "'" +
-                                          ",SendSMSEarlyByScheduledTime='" + objDataCollectorService.SendSMSEarlyByScheduledTime + "'" +
-                                          ",SendSMSLastOutScheduledTime='" + objDataCollectorService.SendSMSLastOutScheduledTime + "'" +
-                                          ",SendSMSNoPunchScheduledTime='" + objDataCollectorService.SendSMSNoPunchScheduledTime + "'" +
+                                          ",SendSMSFirstInScheduledTime=@SendSMSFirstInScheduledTime" +
+                                          ",SendSMSLateByScheduledTime=@SendSMSLateByScheduledTime" +
+                                          ",SendSMSEarlyByScheduledTime=@SendSMSEarlyByScheduledTime" +
+                                          ",SendSMSLastOutScheduledTime=@SendSMSLastOutScheduledTime" +
+                                          ",SendSMSNoPunchScheduledTime=@SendSMSNoPunchScheduledTime" +
 
 
                                           ",SendSMSForFirstInLastRun=#" + objDataCollectorService.SendSMSForFirstInLastRun + "#" +
@@ -226,39 +226,39 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",SendMailReportToLate=" + objDataCollectorService.SendMailReportToLate +
                                           ",SendMailReportToAbsent=" + objDataCollectorService.SendMailReportToAbsent +
                                           ",SendMailAll=" + objDataCollectorService.SendMailAll +
-                                          ",SendMailAllSchedule='" + objDataCollectorService.SendMailAllSchedule + "'" +
+                                          ",SendMailAllSchedule=@SendMailAllSchedule" +
                                           ",SendMailAllLastRun=#" + objDataCollectorService.SendMailAllLastRun + "#" +
                                           ",IsSendCustomizeReportMail=" + objDataCollectorService.IsSendCustomizeReportMail +
-                                          ",CustomizeReportMailSchedule='" + objDataCollectorService.CustomizeReportMailSchedule + "'" +
+                                          ",CustomizeReportMailSchedule=@CustomizeReportMailSchedule" +
                                           ",CustomizeReportMailLastRun=#" + objDataCollectorService.CustomizeReportMailLastRun + "#" +
                                           ",IsCustomizeReportMailManager=" + objDataCollectorService.IsCustomizeReportMailManager +
                                           ",CustomizeAttendanceReportId=" + objDataCollectorService.CustomizeAttendanceReportId +
                                           ",IsResetCommand=" + objDataCollectorService.IsResetCommand +
-                                          ",ResetCommandScheduleTime='" + objDataCollectorService.ResetCommandScheduleTime + "'" +
+                                          ",ResetCommandScheduleTime=@ResetCommandScheduleTime" +
                                           ",ResetCommandLastRun=#" + objDataCollectorService.ResetCommandLastRun + "#" +
-                                          ",SendMailLateEarlySchTime='" + objDataCollectorService.SendMailLateEarlySchTime + "'" +
-                                          ",SendMailAbsentSchTime='" + objDataCollectorService.SendMailAbsentSchTime + "'" +
+                                          ",SendMailLateEarlySchTime=@SendMailLateEarlySchTime" +
+                                          ",SendMailAbsentSchTime=@SendMailAbsentSchTime" +
                                           ",SendMailLateEarlyLastRun=#" + objDataCollectorService.SendMailLateEarlyLastRun + "#" +
                                           ",SendMailAbsentLastRun=#" + objDataCollectorService.SendMailAbsentLastRun + "#" +
 
                                           ",SendAttendanceLogs=" + objDataCollectorService.SendAttendanceLogs +
                                           ",SendAttLogLastRun=#" + objDataCollectorService.SendAttLogLastRun + "#" +
-                                          ",SendAttLogSchedule='" + objDataCollectorService.SendAttLogSchedule + "'" +
+                                          ",SendAttLogSchedule=@SendAttLogSchedule" +
 
-                                          ",AttFieldSeparator='" + objDataCollectorService.AttFieldSeparator + "'" +
-                                          ",AttFileNameFormat='" + objDataCollectorService.AttFileNameFormat + "'" +
-                                          ",AttPrefixText='" + objDataCollectorService.AttPrefixText + "'" +
-                                          ",AttFileExtension='" + objDataCollectorService.AttFileExtension + "'" +
-                                          ",ExportAttlogsPath='" + objDataCollectorService.ExportAttlogsPath + "'" +
-                                          ",StartFromLastRunForAttLogs='" + objDataCollectorService.StartFromLastRunForAttLogs + "'" +
+                                          ",AttFieldSeparator=@AttFieldSeparator" +
+                                          ",AttFileNameFormat=@AttFileNameFormat" +
+                                          ",AttPrefixText=@AttPrefixText" +
+                                          ",AttFileExtension=@AttFileExtension" +
+                                          ",ExportAttlogsPath=@ExportAttlogsPath" +
+                                          ",StartFromLastRunForAttLogs=@StartFromLastRunForAttLogs" +
                                           ",IsIncludeLastRunAutoMailer=" + objDataCollectorService.IsIncludeLastRunAutoMailer +
                                           ",IsIncludeCurrentDayInMailer=" + objDataCollectorService.IsIncludeCurrentDayInMailer +
                                           ",BackDaysRecalculation=" + objDataCollectorService.BackDaysRecalculation +
 
-                                          ",AttIsPrefix='" + objDataCollectorService.AttIsPrefix + "'" +
+                                          ",AttIsPrefix=@AttIsPrefix" +
 
                                           ",IsEmployeeSync=" + objDataCollectorService.IsEmployeeSync +
-                                          ",EmployeeSyncScheduleAt='" + objDataCollectorService.EmployeeSyncScheduleAt + "'" +
+                                          ",EmployeeSyncScheduleAt=@EmployeeSyncScheduleAt" +
                                           ",EmployeeSyncLastRun=#" + objDataCollectorService.EmployeeSyncLastRun.ToString("yyyy-MM-dd") + "#" +
                                           ",IsImportParallelLog=" + objDataCollectorService.IsImportParallelLog +
                                           ",ImportParallelLogInterval=" + objDataCollectorService.ImportParallelLogInterval +
@@ -271,10 +271,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                                           ",SendBirthdayMail=" + objDataCollectorService.SendBirthdayMail +
                                           ",SendBirthdayMailLastRun=#" + objDataCollectorService.SendBirthdayMailLastRun + "#" +
-                                          ",BirthdayMailBCCclassification='" + objDataCollectorService.BirthdayMailBCCclassification + "'" +
+                                          ",BirthdayMailBCCclassification=@BirthdayMailBCCclassification" +
                                           ",SendAnnivarsaryMail=" + objDataCollectorService.SendAnnivarsaryMail +
                                           ",SendAnnivarsaryMailLastRun=#" + objDataCollectorService.SendAnnivarsaryMailLastRun + "#" +
-                                          ",AnnivarsaryMailBCCclassification='" + objDataCollectorService.AnnivarsaryMailBCCclassification + "'" +
+                                          ",AnnivarsaryMailBCCclassification=@AnnivarsaryMailBCCclassification" +
                                           ",SendHolidayMail=" + objDataCollectorService.SendHolidayMail +
                                           ",SendHolidayMailLastRun=#" + objDataCollectorService.SendHolidayMailLastRun.ToString("yyyy-MM-dd") + "#" +
 
@@ -283,20 +283,33 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                                           ",SendWeddingAnniversaryMail=" + objDataCollectorService.SendWeddingAnniversaryMail +
                                           ",WeddingAnniversaryMailLastRun=#" + objDataCollectorService.WeddingAnniversaryMailLastRun + "#" +
-                                          ",WeddingAnniversaryMailBCC='" + objDataCollectorService.WeddingAnniversaryMailBCC + "'" +
+                                          ",WeddingAnniversaryMailBCC=@WeddingAnniversaryMailBCC" +
                                           ",SendProbationMail=" + objDataCollectorService.SendProbationMail +
                                           ",SendProbationMailLastRun=#" + objDataCollectorService.SendProbationMailLastRun + "#" +
                                           ",IsSendReminderForReportingManager=" + objDataCollectorService.IsSendReminderForReportingManager +
                                           ",IsSendDocumentExpirationMail=" + objDataCollectorService.IsSendDocumentExpirationMail +
                                           ",DocumentExpirationMailLastRun=#" + objDataCollectorService.DocumentExpirationMailLastRun.ToString("yyyy-MM-dd") + "#" +
                                           ",SendReportingManagerReminderLastRun=#" + objDataCollectorService.SendReportingManagerReminderLastRun + "#" +
-                                          ",ProbationMailBCCclassification='" + objDataCollectorService.ProbationMailBCCclassification + "'" +
+                                          ",ProbationMailBCCclassification=@ProbationMailBCCclassification" +
                                           ",ImportParallelLogLastRun=#" + objDataCollectorService.ImportParallelLogLastRun.ToString("yyyy-MM-dd") + "#" +
                           ",IsSFTPUpload=" + objDataCollectorService.IsSFTPUpload +
-                            ",SSHHostName='" + objDataCollectorService.SSHHostName + "'" +
+                            ",SSHHostName=@SSHHostName" +
                             ",SSHPort=" + objDataCollectorService.SSHPort + "";
 
-                eTime_ExecuteNonQuery(sql, "");
+                eTime_ExecuteNonQuery_Parameterize(FilterCommand(sql), "",
+                    ("@DeviceLogsScheduledTime", objDataCollectorService.DeviceLogsScheduledTime ?? ""), ("@DeviceLogsLastRun", objDataCollectorService.DeviceLogsLastRun ?? ""), ("@DeviceLogsInterval", objDataCollectorService.DeviceLogsInterval ?? ""),
+                    ("@ExportDevicelogsPath", objDataCollectorService.ExportDevicelogsPath ?? ""), ("@FTPDeviceLogsPath", objDataCollectorService.FTPDeviceLogsPath ?? ""), ("@FTPAttendanceLogsPath", objDataCollectorService.FTPAttendanceLogsPath ?? ""),
+                    ("@FTPProxyServer", objDataCollectorService.FTPProxyServer ?? ""), ("@FTPProxyPort", objDataCollectorService.FTPProxyPort ?? ""), ("@FTPUserName", objDataCollectorService.FTPUserName ?? ""),
+                    ("@FileNameFormat", objDataCollectorService.FileNameFormat ?? ""), ("@PrefixText", objDataCollectorService.PrefixText ?? ""), ("@FileExtension", objDataCollectorService.FileExtension ?? ""),
+                    ("@FieldSeparator", objDataCollectorService.FieldSeparator ?? ""), ("@CheckedDeviceIds", objDataCollectorService.CheckedDeviceIds ?? ""), ("@CheckMisedLogsDays", objDataCollectorService.CheckMisedLogsDays ?? ""),
+                    ("@SendSMSFirstInScheduledTime", objDataCollectorService.SendSMSFirstInScheduledTime ?? ""), ("@SendSMSLateByScheduledTime", objDataCollectorService.SendSMSLateByScheduledTime ?? ""), ("@SendSMSEarlyByScheduledTime", objDataCollectorService.SendSMSEarlyByScheduledTime ?? ""),
+                    ("@SendSMSLastOutScheduledTime", objDataCollectorService.SendSMSLastOutScheduledTime ?? ""), ("@SendSMSNoPunchScheduledTime", objDataCollectorService.SendSMSNoPunchScheduledTime ?? ""), ("@SendMailAllSchedule", objDataCollectorService.SendMailAllSchedule ?? ""),
+                    ("@CustomizeReportMailSchedule", objDataCollectorService.CustomizeReportMailSchedule ?? ""), ("@ResetCommandScheduleTime", objDataCollectorService.ResetCommandScheduleTime ?? ""), ("@SendMailLateEarlySchTime", objDataCollectorService.SendMailLateEarlySchTime ?? ""),
+                    ("@SendMailAbsentSchTime", objDataCollectorService.SendMailAbsentSchTime ?? ""), ("@SendAttLogSchedule", objDataCollectorService.SendAttLogSchedule ?? ""), ("@AttFieldSeparator", objDataCollectorService.AttFieldSeparator ?? ""),
+                    ("@AttFileNameFormat", objDataCollectorService.AttFileNameFormat ?? ""), ("@AttPrefixText", objDataCollectorService.AttPrefixText ?? ""), ("@AttFileExtension", objDataCollectorService.AttFileExtension ?? ""),
+                    ("@ExportAttlogsPath", objDataCollectorService.ExportAttlogsPath ?? ""), ("@StartFromLastRunForAttLogs", objDataCollectorService.StartFromLastRunForAttLogs), ("@AttIsPrefix", objDataCollectorService.AttIsPrefix),
+                    ("@EmployeeSyncScheduleAt", objDataCollectorService.EmployeeSyncScheduleAt ?? ""), ("@BirthdayMailBCCclassification", objDataCollectorService.BirthdayMailBCCclassification ?? ""), ("@AnnivarsaryMailBCCclassification", objDataCollectorService.AnnivarsaryMailBCCclassification ?? ""),
+                    ("@WeddingAnniversaryMailBCC", objDataCollectorService.WeddingAnniversaryMailBCC ?? ""), ("@ProbationMailBCCclassification", objDataCollectorService.ProbationMailBCCclassification ?? ""), ("@SSHHostName", objDataCollectorService.SSHHostName ?? ""));
             }
             else
             {
@@ -313,22 +326,22 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",IsDownloadOnCloud=" + objDataCollectorService.IsDownloadOnCloud +
                                           ",IsCaptureLogs=" + objDataCollectorService.IsCaptureLogs +
 
-                                          ",DeviceLogsScheduledTime='" + objDataCollectorService.DeviceLogsScheduledTime + "'" +
-                                          ",DeviceLogsLastRun='" + objDataCollectorService.DeviceLogsLastRun + "'" +
-                                          ",DeviceLogsInterval='" + objDataCollectorService.DeviceLogsInterval + "'" +
-                                          ",ExportDevicelogsPath='" + objDataCollectorService.ExportDevicelogsPath + "'" +
-                                          ",FTPDeviceLogsPath='" + objDataCollectorService.FTPDeviceLogsPath + "'" +
-                                          ",FTPAttendanceLogsPath='" + objDataCollectorService.FTPAttendanceLogsPath + "'" +
-                                          ",FTPProxyServer='" + objDataCollectorService.FTPProxyServer + "'" +
-                                          ",FTPProxyPort='" + objDataCollectorService.FTPProxyPort + "'" +
-                                          ",FTPUserName='" + objDataCollectorService.FTPUserName + "' " +
-                                           ",FTPPassword='" + objDataCollectorService.FTPPassword + "'" +
-                                          ",FileNameFormat='" + objDataCollectorService.FileNameFormat + "'" +
-                                          ",PrefixText='" + objDataCollectorService.PrefixText + "'" +
-                                          ",FileExtension='" + objDataCollectorService.FileExtension + "'" +
-                                          ",FieldSeparator='" + objDataCollectorService.FieldSeparator + "'" +
-                                          ",CheckedDeviceIds='" + objDataCollectorService.CheckedDeviceIds + "'" +
-                                          ",CheckMisedLogsDays='" + objDataCollectorService.CheckMisedLogsDays + "'" +
+                                          ",DeviceLogsScheduledTime=@DeviceLogsScheduledTime" +
+                                          ",DeviceLogsLastRun=@DeviceLogsLastRun" +
+                                          ",DeviceLogsInterval=@DeviceLogsInterval" +
+                                          ",ExportDevicelogsPath=@ExportDevicelogsPath" +
+                                          ",FTPDeviceLogsPath=@FTPDeviceLogsPath" +
+                                          ",FTPAttendanceLogsPath=@FTPAttendanceLogsPath" +
+                                          ",FTPProxyServer=@FTPProxyServer" +
+                                          ",FTPProxyPort=@FTPProxyPort" +
+                                          ",FTPUserName=@FTPUserName" +
+                                           ",FTPPassword=@FTPPassword" +
+                                          ",FileNameFormat=@FileNameFormat" +
+                                          ",PrefixText=@PrefixText" +
+                                          ",FileExtension=@FileExtension" +
+                                          ",FieldSeparator=@FieldSeparator" +
+                                          ",CheckedDeviceIds=@CheckedDeviceIds" +
+                                          ",CheckMisedLogsDays=@CheckMisedLogsDays" +
 
 
                                           ",SendSMSIsFirstIn=" + objDataCollectorService.SendSMSIsFirstIn +
@@ -338,11 +351,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",SendSMSIsLateBy=" + objDataCollectorService.SendSMSIsLateBy +
                                           ",SendSMSIsEarlyBy=" + objDataCollectorService.SendSMSIsEarlyBy +
                                           ",SendSMSInterval=" + objDataCollectorService.SendSMSInterval +
-                                          ",SendSMSFirstInScheduledTime='" + objDataCollectorService.SendSMSFirstInScheduledTime + "'" +
-                                          ",SendSMSLateByScheduledTime='" + objDataCollectorService.SendSMSLateByScheduledTime + "'" +
-                                          ",SendSMSEarlyByScheduledTime='" + objDataCollectorService.SendSMSEarlyByScheduledTime + "'" +
-                                          ",SendSMSLastOutScheduledTime='" + objDataCollectorService.SendSMSLastOutScheduledTime + "'" +
-                                          ",SendSMSNoPunchScheduledTime='" + objDataCollectorService.SendSMSNoPunchScheduledTime + "'" +
+                                          ",SendSMSFirstInScheduledTime=@SendSMSFirstInScheduledTime" +
+                                          ",SendSMSLateByScheduledTime=@SendSMSLateByScheduledTime" +
+                                          ",SendSMSEarlyByScheduledTime=@SendSMSEarlyByScheduledTime" +
+                                          ",SendSMSLastOutScheduledTime=@SendSMSLastOutScheduledTime" +
+                                          ",SendSMSNoPunchScheduledTime=@SendSMSNoPunchScheduledTime" +
 
 
                                           ",SendSMSForFirstInLastRun=#" + objDataCollectorService.SendSMSForFirstInLastRun + "#" +
@@ -353,8 +366,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",SendSMSEarlyLastRun=#" + objDataCollectorService.SendSMSEarlyLastRun + "#" +
                                           ",SendMailLateEarly=" + objDataCollectorService.SendMailLateEarly +
                                           ",SendMailAbsent=" + objDataCollectorService.SendMailAbsent +
-                                          ",SendMailLateEarlySchTime='" + objDataCollectorService.SendMailLateEarlySchTime + "'" +
-                                          ",SendMailAbsentSchTime='" + objDataCollectorService.SendMailAbsentSchTime + "'" +
+                                          ",SendMailLateEarlySchTime=@SendMailLateEarlySchTime" +
+                                          ",SendMailAbsentSchTime=@SendMailAbsentSchTime" +
 
                                           ",SendMailLateEarlyLastRun=#" + objDataCollectorService.SendMailLateEarlyLastRun + "#" +
                                           ",SendMailAbsentLastRun=#" + objDataCollectorService.SendMailAbsentLastRun + "#" +
@@ -362,30 +375,30 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                                           ",SendAttendanceLogs=" + objDataCollectorService.SendAttendanceLogs +
                                           ",SendAttLogLastRun=#" + objDataCollectorService.SendAttLogLastRun + "#" +
-                                          ",SendAttLogSchedule='" + objDataCollectorService.SendAttLogSchedule + "'" +
-                                          ",AttFieldSeparator='" + objDataCollectorService.AttFieldSeparator + "'" +
-                                          ",AttFileNameFormat='" + objDataCollectorService.AttFileNameFormat + "'" +
-                                          ",AttPrefixText='" + objDataCollectorService.AttPrefixText + "'" +
-                                          ",AttFileExtension='" + objDataCollectorService.AttFileExtension + "'" +
-                                          ",ExportAttlogsPath='" + objDataCollectorService.ExportAttlogsPath + "'" +
-                                          ",StartFromLastRunForAttLogs='" + objDataCollectorService.StartFromLastRunForAttLogs + "'" +
+                                          ",SendAttLogSchedule=@SendAttLogSchedule" +
+                                          ",AttFieldSeparator=@AttFieldSeparator" +
+                                          ",AttFileNameFormat=@AttFileNameFormat" +
+                                          ",AttPrefixText=@AttPrefixText" +
+                                          ",AttFileExtension=@AttFileExtension" +
+                                          ",ExportAttlogsPath=@ExportAttlogsPath" +
+                                          ",StartFromLastRunForAttLogs=@StartFromLastRunForAttLogs" +
                                           ",IsIncludeLastRunAutoMailer=" + objDataCollectorService.IsIncludeLastRunAutoMailer +
                                           ",IsIncludeCurrentDayInMailer=" + objDataCollectorService.IsIncludeCurrentDayInMailer +
                                           ",BackDaysRecalculation=" + objDataCollectorService.BackDaysRecalculation +
 
-                                          ",AttIsPrefix='" + objDataCollectorService.AttIsPrefix + "'" +
+                                          ",AttIsPrefix=@AttIsPrefix" +
                                           ",IsEmployeeSync=" + objDataCollectorService.IsEmployeeSync +
-                                          ",EmployeeSyncScheduleAt='" + objDataCollectorService.EmployeeSyncScheduleAt + "'" +
+                                          ",EmployeeSyncScheduleAt=@EmployeeSyncScheduleAt" +
                                           ",IsImportParallelLog=" + objDataCollectorService.IsImportParallelLog +
                                           ",ImportParallelLogInterval=" + objDataCollectorService.ImportParallelLogInterval +
                                           ",ImportParallelBackDays=" + objDataCollectorService.ImportParallelBackDays +
 
                                           ",SendBirthdayMail=" + objDataCollectorService.SendBirthdayMail +
-                                          ",SendBirthdayMailLastRun='" + objDataCollectorService.SendBirthdayMailLastRun + "'" +
-                                          ",BirthdayMailBCCclassification='" + objDataCollectorService.BirthdayMailBCCclassification + "'" +
+                                          ",SendBirthdayMailLastRun=@SendBirthdayMailLastRun" +
+                                          ",BirthdayMailBCCclassification=@BirthdayMailBCCclassification" +
                                           ",SendAnnivarsaryMail=" + objDataCollectorService.SendAnnivarsaryMail +
-                                          ",SendAnnivarsaryMailLastRun='" + objDataCollectorService.SendAnnivarsaryMailLastRun + "'" +
-                                          ",AnnivarsaryMailBCCclassification='" + objDataCollectorService.AnnivarsaryMailBCCclassification + "'" +
+                                          ",SendAnnivarsaryMailLastRun=@SendAnnivarsaryMailLastRun" +
+                                          ",AnnivarsaryMailBCCclassification=@AnnivarsaryMailBCCclassification" +
                                           ",SendHolidayMail=" + objDataCollectorService.SendHolidayMail +
                                           ",SendHolidayMailLastRun=#" + objDataCollectorService.SendHolidayMailLastRun.ToString("yyyy-MM-dd") + "#" +
 
@@ -401,13 +414,26 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",IsSendOfflineDeviceMail=" + objDataCollectorService.IsSendOfflineDeviceMail +
                                           ",IsSetDirection=" + objDataCollectorService.IsSetDirection +
                                           ",IsMakeSinglefile=" + objDataCollectorService.IsMakeSinglefile +
-                                          ",ProbationMailBCCclassification='" + objDataCollectorService.ProbationMailBCCclassification + "'" +
+                                          ",ProbationMailBCCclassification=@ProbationMailBCCclassification" +
                                           ",EmployeeSyncLastRun=#" + objDataCollectorService.EmployeeSyncLastRun.ToString("yyyy-MM-dd") + "#" +
                                           ",IsSFTPUpload=" + objDataCollectorService.IsSFTPUpload +
-                            ",SSHHostName='" + objDataCollectorService.SSHHostName + "'" +
+                            ",SSHHostName=@SSHHostName" +
                             ",SSHPort=" + objDataCollectorService.SSHPort + "";
 
-                eTime_ExecuteNonQuery(sql, "");
+                eTime_ExecuteNonQuery_Parameterize(FilterCommand(sql), "",
+                    ("@DeviceLogsScheduledTime", objDataCollectorService.DeviceLogsScheduledTime ?? ""), ("@DeviceLogsLastRun", objDataCollectorService.DeviceLogsLastRun ?? ""), ("@DeviceLogsInterval", objDataCollectorService.DeviceLogsInterval ?? ""),
+                    ("@ExportDevicelogsPath", objDataCollectorService.ExportDevicelogsPath ?? ""), ("@FTPDeviceLogsPath", objDataCollectorService.FTPDeviceLogsPath ?? ""), ("@FTPAttendanceLogsPath", objDataCollectorService.FTPAttendanceLogsPath ?? ""),
+                    ("@FTPProxyServer", objDataCollectorService.FTPProxyServer ?? ""), ("@FTPProxyPort", objDataCollectorService.FTPProxyPort ?? ""), ("@FTPUserName", objDataCollectorService.FTPUserName ?? ""),
+                    ("@FTPPassword", objDataCollectorService.FTPPassword ?? ""), ("@FileNameFormat", objDataCollectorService.FileNameFormat ?? ""), ("@PrefixText", objDataCollectorService.PrefixText ?? ""),
+                    ("@FileExtension", objDataCollectorService.FileExtension ?? ""), ("@FieldSeparator", objDataCollectorService.FieldSeparator ?? ""), ("@CheckedDeviceIds", objDataCollectorService.CheckedDeviceIds ?? ""),
+                    ("@CheckMisedLogsDays", objDataCollectorService.CheckMisedLogsDays ?? ""), ("@SendSMSFirstInScheduledTime", objDataCollectorService.SendSMSFirstInScheduledTime ?? ""), ("@SendSMSLateByScheduledTime", objDataCollectorService.SendSMSLateByScheduledTime ?? ""),
+                    ("@SendSMSEarlyByScheduledTime", objDataCollectorService.SendSMSEarlyByScheduledTime ?? ""), ("@SendSMSLastOutScheduledTime", objDataCollectorService.SendSMSLastOutScheduledTime ?? ""), ("@SendSMSNoPunchScheduledTime", objDataCollectorService.SendSMSNoPunchScheduledTime ?? ""),
+                    ("@SendMailLateEarlySchTime", objDataCollectorService.SendMailLateEarlySchTime ?? ""), ("@SendMailAbsentSchTime", objDataCollectorService.SendMailAbsentSchTime ?? ""), ("@SendAttLogSchedule", objDataCollectorService.SendAttLogSchedule ?? ""),
+                    ("@AttFieldSeparator", objDataCollectorService.AttFieldSeparator ?? ""), ("@AttFileNameFormat", objDataCollectorService.AttFileNameFormat ?? ""), ("@AttPrefixText", objDataCollectorService.AttPrefixText ?? ""),
+                    ("@AttFileExtension", objDataCollectorService.AttFileExtension ?? ""), ("@ExportAttlogsPath", objDataCollectorService.ExportAttlogsPath ?? ""), ("@StartFromLastRunForAttLogs", objDataCollectorService.StartFromLastRunForAttLogs),
+                    ("@AttIsPrefix", objDataCollectorService.AttIsPrefix), ("@EmployeeSyncScheduleAt", objDataCollectorService.EmployeeSyncScheduleAt ?? ""), ("@SendBirthdayMailLastRun", objDataCollectorService.SendBirthdayMailLastRun ?? ""),
+                    ("@BirthdayMailBCCclassification", objDataCollectorService.BirthdayMailBCCclassification ?? ""), ("@SendAnnivarsaryMailLastRun", objDataCollectorService.SendAnnivarsaryMailLastRun ?? ""), ("@AnnivarsaryMailBCCclassification", objDataCollectorService.AnnivarsaryMailBCCclassification ?? ""),
+                    ("@ProbationMailBCCclassification", objDataCollectorService.ProbationMailBCCclassification ?? ""), ("@SSHHostName", objDataCollectorService.SSHHostName ?? ""));
             }
         }
 
