@@ -126,8 +126,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string AddEditRatingScale(Perform_RatingScale objPerform_RatingScale)
         {
             string strSQL;
-            strSQL = "Select count(*) from Perform_RatingScale where ScaleName='" + objPerform_RatingScale.ScaleName + "' and RatingScaleId<>" + objPerform_RatingScale.RatingScaleId.ToString();
-            if (eTime_ExecuteScalarInt(strSQL) > 0)
+            strSQL = "Select count(*) from Perform_RatingScale where ScaleName=@ScaleName and RatingScaleId<>" + objPerform_RatingScale.RatingScaleId.ToString();
+            if (eTime_ExecuteScalarInt_Parameterize(strSQL, "", ("@ScaleName", objPerform_RatingScale.ScaleName ?? "")) > 0)
             {
                 return "Rating Scale is already exist.";
             }
@@ -138,14 +138,18 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             if (objPerform_RatingScale.RatingScaleId > 0)
             {
-                strSQL = "Update Perform_RatingScale set ScaleName='" + objPerform_RatingScale.ScaleName + "',Point1Scale='" + objPerform_RatingScale.Point1Scale + "',Point2Scale='" + objPerform_RatingScale.Point2Scale + "',Point3Scale='" + objPerform_RatingScale.Point3Scale + "',Point4Scale='" + objPerform_RatingScale.Point4Scale + "',Point5Scale='" + objPerform_RatingScale.Point5Scale + "',Point6Scale='" + objPerform_RatingScale.Point6Scale + "',Point7Scale='" + objPerform_RatingScale.Point7Scale + "',Point8Scale='" + objPerform_RatingScale.Point8Scale + "',Point9Scale='" + objPerform_RatingScale.Point9Scale + "',Point10Scale='" + objPerform_RatingScale.Point10Scale + "',TotalStarNumber='" + objPerform_RatingScale.TotalStarNumber.ToString() + "' where RatingScaleId=" + objPerform_RatingScale.RatingScaleId.ToString();
+                strSQL = "Update Perform_RatingScale set ScaleName=@ScaleName,Point1Scale=@Point1Scale,Point2Scale=@Point2Scale,Point3Scale=@Point3Scale,Point4Scale=@Point4Scale,Point5Scale=@Point5Scale,Point6Scale=@Point6Scale,Point7Scale=@Point7Scale,Point8Scale=@Point8Scale,Point9Scale=@Point9Scale,Point10Scale=@Point10Scale,TotalStarNumber='" + objPerform_RatingScale.TotalStarNumber.ToString() + "' where RatingScaleId=" + objPerform_RatingScale.RatingScaleId.ToString();
             }
             else
             {
 
-                strSQL = "Insert into Perform_RatingScale(ScaleName,Point1Scale,Point2Scale,Point3Scale,Point4Scale,Point5Scale,Point6Scale,Point7Scale,Point8Scale,Point9Scale,Point10Scale,TotalStarNumber) values('" + objPerform_RatingScale.ScaleName + "','" + objPerform_RatingScale.Point1Scale + "','" + objPerform_RatingScale.Point2Scale + "','" + objPerform_RatingScale.Point3Scale + "','" + objPerform_RatingScale.Point4Scale + "','" + objPerform_RatingScale.Point5Scale + "','" + objPerform_RatingScale.Point6Scale + "','" + objPerform_RatingScale.Point7Scale + "','" + objPerform_RatingScale.Point8Scale + "','" + objPerform_RatingScale.Point9Scale + "','" + objPerform_RatingScale.Point10Scale + "','" + objPerform_RatingScale.TotalStarNumber.ToString() + "')";
+                strSQL = "Insert into Perform_RatingScale(ScaleName,Point1Scale,Point2Scale,Point3Scale,Point4Scale,Point5Scale,Point6Scale,Point7Scale,Point8Scale,Point9Scale,Point10Scale,TotalStarNumber) values(@ScaleName,@Point1Scale,@Point2Scale,@Point3Scale,@Point4Scale,@Point5Scale,@Point6Scale,@Point7Scale,@Point8Scale,@Point9Scale,@Point10Scale,'" + objPerform_RatingScale.TotalStarNumber.ToString() + "')";
             }
-            eTime_ExecuteNonQuery(strSQL);
+            eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ScaleName", objPerform_RatingScale.ScaleName ?? ""),
+                ("@Point1Scale", objPerform_RatingScale.Point1Scale ?? ""), ("@Point2Scale", objPerform_RatingScale.Point2Scale ?? ""), ("@Point3Scale", objPerform_RatingScale.Point3Scale ?? ""),
+                ("@Point4Scale", objPerform_RatingScale.Point4Scale ?? ""), ("@Point5Scale", objPerform_RatingScale.Point5Scale ?? ""), ("@Point6Scale", objPerform_RatingScale.Point6Scale ?? ""),
+                ("@Point7Scale", objPerform_RatingScale.Point7Scale ?? ""), ("@Point8Scale", objPerform_RatingScale.Point8Scale ?? ""), ("@Point9Scale", objPerform_RatingScale.Point9Scale ?? ""),
+                ("@Point10Scale", objPerform_RatingScale.Point10Scale ?? ""));
             objLoggingDAL.InserLog("RatingScale updated/added successfully.");
             return "Rating Scale Saved Successfully.";
         }
@@ -782,7 +786,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
         public string GetEmployeeReviewFormWithCompetency_StringBuilder(string EmployeeIds, string ReviewFormId, string ReviewPeroidFromDate)
         {
-            string strSQL = "SELECT        Employees.EmployeeId, Employees.EmployeeName, Employees.EmployeeCode, Perform_EmployeesPerformReview.ParticipantType, Perform_ReviewForm.ReviewFormName, Perform_CompetencyRepositary.CompetencyRepositaryId, Perform_CompetencyRepositary.CompetencyName, Perform_EmployeesPerformReview.GivenRating, Perform_EmployeesPerformReview.ManagerId,  Perform_EmployeesPerformReview.ReviewPeroidFromDate, Perform_EmployeesPerformReview.ReviewPeroidToDate  FROM            Perform_EmployeesPerformReview INNER JOIN  Employees ON Perform_EmployeesPerformReview.EmployeeId = Employees.EmployeeId INNER JOIN  Perform_ReviewFormQuestionaire ON Perform_EmployeesPerformReview.ReviewFormQuestionaireId = Perform_ReviewFormQuestionaire.ReviewFormQuestionaireId INNER JOIN  Perform_ReviewForm ON Perform_ReviewFormQuestionaire.ReviewFormId = Perform_ReviewForm.ReviewFormId INNER JOIN   Perform_CompetencyRepositary ON Perform_ReviewFormQuestionaire.CompetencyRepositaryId = Perform_CompetencyRepositary.CompetencyRepositaryId where Employees.EmployeeId in (" + EmployeeIds + ") and Perform_EmployeesPerformReview.ReviewFormId=" + ReviewFormId + " and '" + ReviewPeroidFromDate + "' between  Perform_EmployeesPerformReview.ReviewPeroidFromDate and  Perform_EmployeesPerformReview.ReviewPeroidToDate";
+            string strSQL = "SELECT        Employees.EmployeeId, Employees.EmployeeName, Employees.EmployeeCode, Perform_EmployeesPerformReview.ParticipantType, Perform_ReviewForm.ReviewFormName, Perform_CompetencyRepositary.CompetencyRepositaryId, Perform_CompetencyRepositary.CompetencyName, Perform_EmployeesPerformReview.GivenRating, Perform_EmployeesPerformReview.ManagerId,  Perform_EmployeesPerformReview.ReviewPeroidFromDate, Perform_EmployeesPerformReview.ReviewPeroidToDate  FROM            Perform_EmployeesPerformReview INNER JOIN  Employees ON Perform_EmployeesPerformReview.EmployeeId = Employees.EmployeeId INNER JOIN  Perform_ReviewFormQuestionaire ON Perform_EmployeesPerformReview.ReviewFormQuestionaireId = Perform_ReviewFormQuestionaire.ReviewFormQuestionaireId INNER JOIN  Perform_ReviewForm ON Perform_ReviewFormQuestionaire.ReviewFormId = Perform_ReviewForm.ReviewFormId INNER JOIN   Perform_CompetencyRepositary ON Perform_ReviewFormQuestionaire.CompetencyRepositaryId = Perform_CompetencyRepositary.CompetencyRepositaryId where Employees.EmployeeId in (" + ToIdList(EmployeeIds) + ") and Perform_EmployeesPerformReview.ReviewFormId=" + ReviewFormId + " and '" + ReviewPeroidFromDate + "' between  Perform_EmployeesPerformReview.ReviewPeroidFromDate and  Perform_EmployeesPerformReview.ReviewPeroidToDate";
             DataTable objDataAll = eTime_ReturnDataTable(strSQL);
             DataTable objEmployees = objDataAll.DefaultView.ToTable(true, "EmployeeId");
             DataTable objCompetencies = objDataAll.DefaultView.ToTable(true, "CompetencyRepositaryId");
@@ -906,7 +910,7 @@ namespace eTimeMate_Library.Data_Access_Layler
           
             if (!string.IsNullOrWhiteSpace(EmployeeIds))
             {
-                strSQL = strSQL + " and Perform_EmployeesPerformReview.MainEmployeeId in (" + EmployeeIds + ")";
+                strSQL = strSQL + " and Perform_EmployeesPerformReview.MainEmployeeId in (" + ToIdList(EmployeeIds) + ")";
             }
             DataTable objDataAll = eTime_ReturnDataTable(strSQL);
 
@@ -1623,12 +1627,20 @@ namespace eTimeMate_Library.Data_Access_Layler
             return objModelsList;
         }
         /// <summary>
+        /// Takes a comma-separated list of ids. Empty items are dropped and each item is trimmed
+        /// and parsed as Int64, so " 4, 7," becomes "4,7".
+        /// </summary>
+        private static string ToIdList(string ids)
+        {
+            return string.Join(",", Array.ConvertAll((ids ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), v => Convert.ToInt64(v.Trim()).ToString()));
+        }
+        /// <summary>
         /// This Function will assign review form to employees 
         /// </summary>
         public string AssignReviewFormtoEmployees(string EmployeeIds,string ReviewFormId)
         {
             StringBuilder stringBuilder =new StringBuilder();
-            string strSQL = "Select * from Employees where Status='Working' and RecordStatus=1 and EmployeeId in (" + EmployeeIds+")";
+            string strSQL = "Select * from Employees where Status='Working' and RecordStatus=1 and EmployeeId in (" + ToIdList(EmployeeIds) + ")";
             DataTable ObjEmployees = eTime_ReturnDataTable(strSQL);
             foreach (DataRow objEmployeesRow in ObjEmployees.Rows)
             {
