@@ -363,7 +363,7 @@ namespace SmartOfficePayroll.Controllers
         /// <summary>The financial year of the declaration line when it is the signed-in employee's, else 0.</summary>
         private int SessionEmployeeTDSExemptionYear(int EmployeeTDSExemptionId)
         {
-            var dtEmployeeTDSExemption = new EmployeeTDSExemptionManagement().SmartOfficePayroll_FillDataTable("select EmployeeId, FinancialYear from PRoll_EmployeeTDSExemption where EmployeeTDSExemptionId=" + EmployeeTDSExemptionId);
+            var dtEmployeeTDSExemption = new EmployeeTDSExemptionManagement().Query("select EmployeeId, FinancialYear from PRoll_EmployeeTDSExemption where EmployeeTDSExemptionId=@Id", "@Id", EmployeeTDSExemptionId);
             return dtEmployeeTDSExemption.Rows.Count > 0 && IsSessionEmployee(Convert.ToInt32(dtEmployeeTDSExemption.Rows[0]["EmployeeId"])) ? Convert.ToInt32(dtEmployeeTDSExemption.Rows[0]["FinancialYear"]) : 0;
         }
     }

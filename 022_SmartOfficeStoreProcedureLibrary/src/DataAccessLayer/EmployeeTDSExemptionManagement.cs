@@ -31,7 +31,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             objSessionSystemUser = objSystemUser;
         }
 
-        private DataTable Query(string sql, params object[] nameValues)
+        public DataTable Query(string sql, params object[] nameValues)
         {
             DataTable dt = new DataTable();
             using (SqlConnection conn = ConnctToDBSQLClientWeb("", true))
