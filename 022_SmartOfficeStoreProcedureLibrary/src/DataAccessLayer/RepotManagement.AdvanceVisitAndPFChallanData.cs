@@ -43,8 +43,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         {
             DataTable dt = new DataTable();
             EmployeeIds = SafeIdList(EmployeeIds);
-            FromMonth = Convert.ToDateTime(FromMonth).ToString("yyyy-MM-dd");
-            ToMonth = Convert.ToDateTime(ToMonth).ToString("yyyy-MM-dd");
+            FromMonth = ToSqlDate(FromMonth);
+            ToMonth = ToSqlDate(ToMonth);
 
             string Query = "SELECT e.EmployeeCode, e.EmployeeName, SUM(n.GrossTotal) AS TotalEarning, SUM(n.TotalDeduction) AS TotalDeduction, SUM(n.NetEarning) AS NetEarning FROM PRoll_EmployeeNetEarnings n INNER JOIN Employees e ON n.EmployeeId = e.EmployeeId WHERE n.EmployeeId IN (" + EmployeeIds + ") AND n.PayrollMonth BETWEEN '" + FromMonth + "' AND '" + ToMonth + "' GROUP BY e.EmployeeCode, e.EmployeeName";
 
