@@ -271,7 +271,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 AttendanceLogTblName = "AttendanceLogs";
             }
-            string update = "Update " + AttendanceLogTblName + " set Status='" + objAttendanceLogs.Status + "',StatusCode='" + objAttendanceLogs.StatusCode + "',InTime='" + objAttendanceLogs.PunchInTime + "',OutTime='" + objAttendanceLogs.PunchOutTime + "',LateBy='" + objAttendanceLogs.LateAppearBy.ToString() + "',EarlyBy='" + objAttendanceLogs.EarlyDepartureBy.ToString() + "',OverTimeE='" + objAttendanceLogs.OverTimeE.ToString() + "',OverTime='" + objAttendanceLogs.OverTimeE.ToString() + "',Duration='" + objAttendanceLogs.WorkingHours.ToString() + "',Present='" + objAttendanceLogs.Present.ToString() + "',Absent='" + objAttendanceLogs.Absent.ToString() + "',Holiday='" + objAttendanceLogs.Holiday.ToString() + "',WeeklyOff='" + objAttendanceLogs.WeeklyOff.ToString() + "',IsonSpecialOff='" + objAttendanceLogs.IsonSpecialOff.ToString() + "',OverTimeHHMM='" + objAttendanceLogs.OverTimeHHMM + "',DurationHHMM='" + objAttendanceLogs.DurationHHMM + "',TotalDurationInHHMM='" + objAttendanceLogs.TotalDurationInHHMM + "',LateGoingInHHMM='" + objAttendanceLogs.LateGoingInHHMM + "',EarlyComingInHHMM='" + objAttendanceLogs.EarlyComingInHHMM + "' where AttendanceDate='" + objAttendanceLogs.ProcessAttDate + "' and EmployeeId=" + objAttendanceLogs.EmployeeId.ToString();
+            string update = "Update " + AttendanceLogTblName + " set Status=@Status,StatusCode=@StatusCode,InTime=@InTime,OutTime=@OutTime,LateBy='" + objAttendanceLogs.LateAppearBy.ToString() + "',EarlyBy='" + objAttendanceLogs.EarlyDepartureBy.ToString() + "',OverTimeE='" + objAttendanceLogs.OverTimeE.ToString() + "',OverTime='" + objAttendanceLogs.OverTimeE.ToString() + "',Duration='" + objAttendanceLogs.WorkingHours.ToString() + "',Present='" + objAttendanceLogs.Present.ToString() + "',Absent='" + objAttendanceLogs.Absent.ToString() + "',Holiday='" + objAttendanceLogs.Holiday.ToString() + "',WeeklyOff='" + objAttendanceLogs.WeeklyOff.ToString() + "',IsonSpecialOff='" + objAttendanceLogs.IsonSpecialOff.ToString() + "',OverTimeHHMM=@OverTimeHHMM,DurationHHMM=@DurationHHMM,TotalDurationInHHMM=@TotalDurationInHHMM,LateGoingInHHMM=@LateGoingInHHMM,EarlyComingInHHMM=@EarlyComingInHHMM where AttendanceDate='" + objAttendanceLogs.ProcessAttDate + "' and EmployeeId=" + objAttendanceLogs.EmployeeId.ToString();
 
             string deleteQ = "Delete from PreserveEmployeeAttendance where AttendanceDate='" + objAttendanceLogs.ProcessAttDate + "' and EmployeeId=" + objAttendanceLogs.EmployeeId.ToString();
             eTime_ExecuteNonQuery(deleteQ);
@@ -281,7 +281,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 eTime_ExecuteNonQuery(deleteQ);
             }
 
-            eTime_ExecuteNonQuery(update);
+            eTime_ExecuteNonQuery_Parameterize(FilterCommand(update), "", ("@Status", objAttendanceLogs.Status), ("@StatusCode", objAttendanceLogs.StatusCode), ("@InTime", objAttendanceLogs.PunchInTime), ("@OutTime", objAttendanceLogs.PunchOutTime), ("@OverTimeHHMM", objAttendanceLogs.OverTimeHHMM), ("@DurationHHMM", objAttendanceLogs.DurationHHMM), ("@TotalDurationInHHMM", objAttendanceLogs.TotalDurationInHHMM), ("@LateGoingInHHMM", objAttendanceLogs.LateGoingInHHMM), ("@EarlyComingInHHMM", objAttendanceLogs.EarlyComingInHHMM));
             return "";
         }
         public void OverrideEmployeeAttendanceFromExcel(ProcessAttLogs objAttendanceLogs)
@@ -289,7 +289,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             //Get the table name from the attendance date 
             string AttendanceLogTblName = "AttendanceLogs_" + Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).Month.ToString() + "_" + Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).Year.ToString();
-            string update = "Update " + AttendanceLogTblName + " set Status='" + objAttendanceLogs.Status + "',StatusCode='" + objAttendanceLogs.StatusCode + "',Present='" + objAttendanceLogs.Present.ToString() + "',Absent='" + objAttendanceLogs.Absent.ToString() + "',Holiday='" + objAttendanceLogs.Holiday.ToString() + "',WeeklyOff='" + objAttendanceLogs.WeeklyOff.ToString() + "' where AttendanceDate='" + objAttendanceLogs.ProcessAttDate + "' and EmployeeId=" + objAttendanceLogs.EmployeeId.ToString();
+            string update = "Update " + AttendanceLogTblName + " set Status=@Status,StatusCode=@StatusCode,Present='" + objAttendanceLogs.Present.ToString() + "',Absent='" + objAttendanceLogs.Absent.ToString() + "',Holiday='" + objAttendanceLogs.Holiday.ToString() + "',WeeklyOff='" + objAttendanceLogs.WeeklyOff.ToString() + "' where AttendanceDate='" + objAttendanceLogs.ProcessAttDate + "' and EmployeeId=" + objAttendanceLogs.EmployeeId.ToString();
 
             string deleteQ = "Delete from PreserveEmployeeAttendance where AttendanceDate='" + objAttendanceLogs.ProcessAttDate + "' and EmployeeId=" + objAttendanceLogs.EmployeeId.ToString();
             eTime_ExecuteNonQuery(deleteQ);
@@ -299,7 +299,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 eTime_ExecuteNonQuery(deleteQ);
             }
 
-            eTime_ExecuteNonQuery(update);
+            eTime_ExecuteNonQuery_Parameterize(FilterCommand(update), "", ("@Status", objAttendanceLogs.Status), ("@StatusCode", objAttendanceLogs.StatusCode));
 
 
         }
