@@ -12,13 +12,13 @@ namespace eTimeMate_Library.Data_Access_Layler
     {
         public void DeleteoverrideEmployeeLeaveBalance(string OveEmpLeavesBalanceId)
         {
-            string SQLstr = "Delete from OveEmpLeavesBalance where OveEmpLeavesBalanceId=" + OveEmpLeavesBalanceId;
+            string SQLstr = "Delete from OveEmpLeavesBalance where OveEmpLeavesBalanceId=" + SqlId(OveEmpLeavesBalanceId);
             eTime_ExecuteNonQuery(SQLstr);
         }
 
         public ClassObj.OverrideEmpLeaveBalance GetoverrideEmployeeLeaveBalance(string OveEmpLeavesBalanceId)
         {
-            string SQLstr = "Select * from OveEmpLeavesBalance where OveEmpLeavesBalanceId=" + OveEmpLeavesBalanceId;
+            string SQLstr = "Select * from OveEmpLeavesBalance where OveEmpLeavesBalanceId=" + SqlId(OveEmpLeavesBalanceId);
             DataTable dt = eTime_ReturnDataTable(SQLstr);
             ClassObj.OverrideEmpLeaveBalance objOverrideEmpLeaveBalance = new ClassObj.OverrideEmpLeaveBalance();
             if (dt.Rows.Count > 0)
@@ -52,10 +52,10 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             string SQLstr = string.Empty;
 
-            SQLstr = "Select * FROM EmployeeLeaveManualEntry where EmployeeLeaveManualEntryId=" + EmployeeLeaveManualEntryId;
+            SQLstr = "Select * FROM EmployeeLeaveManualEntry where EmployeeLeaveManualEntryId=" + SqlId(EmployeeLeaveManualEntryId);
             DataTable dt = eTime_ReturnDataTable(SQLstr);
 
-            SQLstr = "DELETE FROM EmployeeLeaveManualEntry where EmployeeLeaveManualEntryId=" + EmployeeLeaveManualEntryId;
+            SQLstr = "DELETE FROM EmployeeLeaveManualEntry where EmployeeLeaveManualEntryId=" + SqlId(EmployeeLeaveManualEntryId);
             eTime_ExecuteNonQuery(SQLstr);
 
             if (dt.Rows.Count > 0)
