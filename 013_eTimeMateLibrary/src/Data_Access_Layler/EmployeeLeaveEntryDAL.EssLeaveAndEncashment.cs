@@ -128,7 +128,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
             }
             DataTable dt = new DataTable();
-            string SQLstr = "Select EmployeeLeaveEntries.*,EmployeeCode,EmployeeName from EmployeeLeaveEntries INNER JOIN Employees ON EmployeeLeaveEntries.EmployeeId = Employees.EmployeeId where Employees.EmployeeId in (" + EmployeeIds + ") and LeaveApplicationStatus='Applied'";
+            string SQLstr = "Select EmployeeLeaveEntries.*,EmployeeCode,EmployeeName from EmployeeLeaveEntries INNER JOIN Employees ON EmployeeLeaveEntries.EmployeeId = Employees.EmployeeId where Employees.EmployeeId in (" + SqlIdList(EmployeeIds ?? "") + ") and LeaveApplicationStatus='Applied'";
             eTime_FillDataTable(SQLstr, "", dt,AccountName);
             return dt;
         }
