@@ -451,8 +451,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
 
-            var userName = "shareuser";
-            var userPassword = "<SHARE_PASSWORD>";
+            var userName = System.Configuration.ConfigurationManager.AppSettings["BiometricFileSharedPathUserName"];
+            var userPassword = System.Configuration.ConfigurationManager.AppSettings["BiometricFileSharedPathPassword"];
 
 
             using (var networkConnection = new NetworkConnection(serverPath, userName, userPassword))
