@@ -404,8 +404,15 @@ public class WebApiController : System.Web.Http.ApiController
         return Msg;
     }
 
-    public string GetEmployeeIds(string UserId, string EmployeeCode, string EmployeeName)
+    public string GetEmployeeIds(string APIKey, string UserId, string EmployeeCode, string EmployeeName)
     {
+        SettingsDAL objSettingsDAL = new SettingsDAL();
+        string strAPIKey = objSettingsDAL.GetSettingsScaler("MasterSettings", "APIKey", "");
+        if (strAPIKey != APIKey)
+        {
+            return "";
+        }
+
         DataGridDAL objDataGrid = new DataGridDAL();
 
 
@@ -445,12 +452,12 @@ public class WebApiController : System.Web.Http.ApiController
     }
 
     [System.Web.Http.HttpPost]
-    public DataTable GetAllLeaveEntries(bool IsAdmin, string FromDate, string ToDate, string UserId, string LeaveTypeId, string EmployeeCode, string EmployeeName)
+    public DataTable GetAllLeaveEntries(string APIKey, bool IsAdmin, string FromDate, string ToDate, string UserId, string LeaveTypeId, string EmployeeCode, string EmployeeName)
     {
         DataGridDAL objDataGrid = new DataGridDAL();
         string MaxRecords = "0";
         string strEmployeeLeaveWhere = "";
-        strEmployeeLeaveWhere = GetEmployeeIds(UserId, EmployeeCode, EmployeeName);
+        strEmployeeLeaveWhere = GetEmployeeIds(APIKey, UserId, EmployeeCode, EmployeeName);
         if (string.IsNullOrWhiteSpace(strEmployeeLeaveWhere))
         {
             strEmployeeLeaveWhere = "Employees.EmployeeId in (0)";
@@ -494,7 +501,7 @@ public class WebApiController : System.Web.Http.ApiController
     }
 
     [System.Web.Http.HttpPost]
-    public List<BiometricLogs> GetAttRegularizationEnrties(string FromDate, string ToDate, string EmployeeCode, string EmployeeName, string UserId)
+    public List<BiometricLogs> GetAttRegularizationEnrties(string APIKey, string FromDate, string ToDate, string EmployeeCode, string EmployeeName, string UserId)
     {
         DataGridDAL objDataGrid = new DataGridDAL();
         string SLDeviceLogSummary = "DeviceLogs_" + Convert.ToDateTime(FromDate).Month + "_" + Convert.ToDateTime(FromDate).Year;
@@ -502,7 +509,7 @@ public class WebApiController : System.Web.Http.ApiController
 
         DataTable dtLogs = new DataTable();
         DataTable dtEmployee = new DataTable();
-        string strWhere = GetEmployeeIds(UserId, EmployeeCode, EmployeeName);
+        string strWhere = GetEmployeeIds(APIKey, UserId, EmployeeCode, EmployeeName);
         if (string.IsNullOrWhiteSpace(strWhere))
         {
             return new List<BiometricLogs>();
@@ -547,8 +554,14 @@ public class WebApiController : System.Web.Http.ApiController
     }
 
     [System.Web.Http.HttpPost]
-    public DataTable GetPendingApproval(bool IsAdmin, string FromDate, string ToDate, string UserId, string EmployeeCode, string EmployeeName)
+    public DataTable GetPendingApproval(string APIKey, bool IsAdmin, string FromDate, string ToDate, string UserId, string EmployeeCode, string EmployeeName)
     {
+        SettingsDAL objSettingsDAL = new SettingsDAL();
+        string strAPIKey = objSettingsDAL.GetSettingsScaler("MasterSettings", "APIKey", "");
+        if (strAPIKey != APIKey)
+        {
+            return new DataTable();
+        }
         return GetAllRecords(IsAdmin, UserId, FromDate, ToDate, EmployeeCode, EmployeeName);
     }
 
@@ -723,8 +736,14 @@ public class WebApiController : System.Web.Http.ApiController
         return dt;
     }
 
-    public string ApproveDeclineAttRegularize(string LogDate, int DeviceLogId, string Remarks ,int IsApproved,string EmployeeCode,string EmployeeName, string SystemUser_LoginName)
+    public string ApproveDeclineAttRegularize(string APIKey, string LogDate, int DeviceLogId, string Remarks ,int IsApproved,string EmployeeCode,string EmployeeName, string SystemUser_LoginName)
     {
+        SettingsDAL objSettingsDAL = new SettingsDAL();
+        string strAPIKey = objSettingsDAL.GetSettingsScaler("MasterSettings", "APIKey", "");
+        if (strAPIKey != APIKey)
+        {
+            return "API key is not correct";
+        }
         if (!Convert.ToBoolean(IsApproved))
         {
             IsApproved = 2;

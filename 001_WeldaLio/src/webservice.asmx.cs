@@ -29,8 +29,16 @@ public class WebService : System.Web.Services.WebService
     }
 
     [WebMethod]
-    public DataTable GetDevices()
+    public DataTable GetDevices(string APIKey)
     {
+        SettingsDAL objSettingsDAL = new SettingsDAL();
+        string APIKeyNew = objSettingsDAL.GetSettingsScaler("MasterSettings", "APIKey", "");
+
+        if (APIKeyNew != APIKey)
+        {
+            return new DataTable("DevicesDataTable");
+        }
+
         DataGridDAL objDataGridDAL = new DataGridDAL();
         DataTable dtDevice = new DataTable();
 
@@ -44,8 +52,16 @@ public class WebService : System.Web.Services.WebService
     }
 
     [WebMethod]
-    public DataTable GetCompanyList()
+    public DataTable GetCompanyList(string APIKey)
     {
+        SettingsDAL objSettingsDAL = new SettingsDAL();
+        string APIKeyNew = objSettingsDAL.GetSettingsScaler("MasterSettings", "APIKey", "");
+
+        if (APIKeyNew != APIKey)
+        {
+            return new DataTable("CompanyDataTable");
+        }
+
         ListDAL objListDAL = new ListDAL(null, new SystemUser() { IsAdmin = 1 });
 
         DataTable CompanyDataTable = objListDAL.GetItems_ListBox_DataTable("Company", true, "", "", "");
@@ -57,8 +73,15 @@ public class WebService : System.Web.Services.WebService
     }
 
     [WebMethod]
-    public DataTable GetDeviceGroup()
+    public DataTable GetDeviceGroup(string APIKey)
     {
+        SettingsDAL objSettingsDAL = new SettingsDAL();
+        string APIKeyNew = objSettingsDAL.GetSettingsScaler("MasterSettings", "APIKey", "");
+
+        if (APIKeyNew != APIKey)
+        {
+            return new DataTable("DeviceGroupDataTable");
+        }
 
         DataGridDAL objDataGridDAL = new DataGridDAL();
         DataTable dtDeviceGroup = new DataTable();

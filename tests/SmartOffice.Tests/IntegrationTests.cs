@@ -152,7 +152,32 @@ public partial class ReportTests
             var answer = http.PostAsync(site.Url("api/WebApi/AutoRecalculateAttendance?APIKey=K" + tag + "&FromDate=" + day + "&ToDate=" + day), new System.Net.Http.StringContent("")).Result;
             Assert.True(answer.IsSuccessStatusCode, answer.Content.ReadAsStringAsync().Result);
             Assert.Equal("P 09:00:00 18:00:00 WebAPI", Convert.ToString(Sql(row, employee, Day)));
-            Assert.Contains("<Id>1</Id><Name>" + Sql("select CompanySName from Companies where CompanyId=1") + "</Name>", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "GetCompanyList", "http://tempuri.org/"));
+            Assert.Contains("<Id>1</Id><Name>" + Sql("select CompanySName from Companies where CompanyId=1") + "</Name>", DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "GetCompanyList", "http://tempuri.org/", ("APIKey", "K" + tag)));
+        }
+    }
+
+    /// <summary>webservice.asmx's device, company and group lists and api/WebApi's regularization approval answer a caller without the API key nothing.</summary>
+    [Fact]
+    public void The_integration_APIs_list_devices_companies_and_groups_and_decline_a_punch_with_the_API_key_only()
+    {
+        var (_, _, code) = Employee();
+        Punches(code, Day.AddHours(9));
+        UseApiKey();
+        string table = "DeviceLogs_" + Day.ToString("M_yyyy"), state = "select concat(IsApproved,' ',ApprovedBy) from " + table + " where UserId=@p0";
+        object before = Sql(state, code);
+        using (var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromMinutes(5) })
+        {
+            foreach (var (method, row) in new[] { ("GetDevices", "<DeviceId>1</DeviceId>"), ("GetCompanyList", "<Id>1</Id>"), ("GetDeviceGroup", "<DeviceGroupId>1</DeviceGroupId>") })
+            {
+                Assert.Contains(row, DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), method, "http://tempuri.org/", ("APIKey", "K" + tag)));
+                Assert.DoesNotContain(row, DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), method, "http://tempuri.org/"));
+            }
+            Func<string, string> decline = key => http.PostAsync(site.Url("api/WebApi/ApproveDeclineAttRegularize?APIKey=" + key + "&LogDate=" + Day.ToString("yyyy-MM-dd") + "&DeviceLogId=" +
+                Sql("select DeviceLogId from " + table + " where UserId=@p0", code) + "&Remarks=late&IsApproved=0&EmployeeCode=" + code + "&EmployeeName=&SystemUser_LoginName=boss"), new System.Net.Http.StringContent("")).Result.Content.ReadAsStringAsync().Result;
+            Assert.Equal("\"API key is not correct\"", decline("wrong"));
+            Assert.Equal(before, Sql(state, code));
+            Assert.Equal("\"AttRegularization updated Successfully. for Employee " + code + "\"", decline("K" + tag));
+            Assert.Equal("2 boss", Sql(state, code));
         }
     }
 

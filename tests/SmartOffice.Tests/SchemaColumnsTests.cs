@@ -73,7 +73,10 @@ public class SchemaColumnsTests : IDisposable
         if (Convert.ToInt32(Sql("select count(*) from information_schema.tables where table_name='DeviceLogs_3_2025'")) == 0)
             new eTimeMate_Library.Data_Access_Layler.DeviceDAL(new eTimeMate_Library.ClassObj.TenantDbContext(), new eTimeMate_Library.ClassObj.SystemUser { IsAdmin = 1 }).CreateDeviceLogsTableSQLAndMSAccess("DeviceLogs_3_2025");
         Sql("insert into DeviceLogs_3_2025(DeviceId, UserId, LogDate, Direction, AttDirection, WorkCode, IsApproved) values(1, @p0, '2025-03-04 09:00', 'in', 'in', '0', 0)", code);
-        string q = "?IsAdmin=false&FromDate=2025-03-01&ToDate=2025-03-31&UserId=" + user + "&EmployeeCode=" + code + "&EmployeeName=";
+        string q = "?IsAdmin=false&FromDate=2025-03-01&ToDate=2025-03-31&UserId=" + user + "&EmployeeCode=" + code + "&EmployeeName=&APIKey=";
+        foreach (string list in new[] { "GetAllLeaveEntries", "GetAttRegularizationEnrties", "GetPendingApproval" })
+            Assert.Equal("200 []", Call(HttpMethod.Post, "api/WebApi/" + list + q + "wrong&LeaveTypeId=3", ""));
+        q += key;
         Assert.Contains("\"EmployeeCode\":\"" + code + "\"", Call(HttpMethod.Post, "api/WebApi/GetAllLeaveEntries" + q + "&LeaveTypeId=3", ""));
         Assert.StartsWith("200 [", Call(HttpMethod.Post, "api/WebApi/GetAttRegularizationEnrties" + q, ""));
         string pending = Call(HttpMethod.Post, "api/WebApi/GetPendingApproval" + q, "");
