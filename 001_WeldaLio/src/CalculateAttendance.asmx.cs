@@ -748,7 +748,7 @@ public class WebApiController : System.Web.Http.ApiController
         {
             IsApproved = 2;
         }
-        if(Remarks.Length>500)
+        if(Remarks != null && Remarks.Length>500)
         {
             Remarks=Remarks.Remove(500-10);
         }

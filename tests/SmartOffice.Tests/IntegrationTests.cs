@@ -156,7 +156,8 @@ public partial class ReportTests
         }
     }
 
-    /// <summary>webservice.asmx's device, company and group lists and api/WebApi's regularization approval answer a caller without the API key nothing.</summary>
+    /// <summary>webservice.asmx's device, company and group lists and api/WebApi's regularization approval answer a caller without the API key nothing;
+    /// with the key, a punch is declined without remarks.</summary>
     [Fact]
     public void The_integration_APIs_list_devices_companies_and_groups_and_decline_a_punch_with_the_API_key_only()
     {
@@ -173,7 +174,7 @@ public partial class ReportTests
                 Assert.DoesNotContain(row, DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), method, "http://tempuri.org/"));
             }
             Func<string, string> decline = key => http.PostAsync(site.Url("api/WebApi/ApproveDeclineAttRegularize?APIKey=" + key + "&LogDate=" + Day.ToString("yyyy-MM-dd") + "&DeviceLogId=" +
-                Sql("select DeviceLogId from " + table + " where UserId=@p0", code) + "&Remarks=late&IsApproved=0&EmployeeCode=" + code + "&EmployeeName=&SystemUser_LoginName=boss"), new System.Net.Http.StringContent("")).Result.Content.ReadAsStringAsync().Result;
+                Sql("select DeviceLogId from " + table + " where UserId=@p0", code) + "&Remarks=&IsApproved=0&EmployeeCode=" + code + "&EmployeeName=&SystemUser_LoginName=boss"), new System.Net.Http.StringContent("")).Result.Content.ReadAsStringAsync().Result;
             Assert.Equal("\"API key is not correct\"", decline("wrong"));
             Assert.Equal(before, Sql(state, code));
             Assert.Equal("\"AttRegularization updated Successfully. for Employee " + code + "\"", decline("K" + tag));
