@@ -59,6 +59,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             dt.Columns.Add("PayrollMonth");
             dt.Columns.Add("EmployeeEarningAmount");
             dt.Columns.Add("AdvancePremiumamount");
+            FromMonth = ToSqlDate(FromMonth);
+            ToMonth = ToSqlDate(ToMonth);
             DataTable dtEmployees = new DataTable();
             string Query = "";
             if (!string.IsNullOrWhiteSpace(FilterExpression))
@@ -78,6 +80,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 DataTable dtActualAdvancePayments = new DataTable();
                 DataTable dtReceivedMonths = new DataTable();
                 DateTime FromMonth = Convert.ToDateTime(FromDate);
+                EmployeeIds = SafeIdList(EmployeeIds);
                 DataTable dtEmpAdvance = new DataTable();
                 var spq = "Select * from PRoll_EmployeeAdvance where  EmployeeId in(" + EmployeeIds + ") ";
                 SmartOfficePayroll_FillDataTable(spq, "", dtEmpAdvance, "");
@@ -123,6 +126,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             try
             {
                 OpenConnection();
+                EmployeeIds = SafeIdList(EmployeeIds);
+                FromDate = ToSqlDate(FromDate);
+                ToDate = ToSqlDate(ToDate);
                 var spq = "select EmployeeId,EmployeeCode,EmployeeName,FatherName,DOB,Gender,Grade,Team,Location,EmployementType,Designation,DepartmentSName,CategorySName FROM (  Employees INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId ) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId  where EmployeeId in (" + EmployeeIds + ") " + SortBy;
                 SmartOfficePayroll_FillDataTable(spq, "", dt3, "");
                 spq = "SELECT PRoll_Advance.AdvanceId, PRoll_Advance.AdvanceName, PRoll_EmployeeAdvancePaymentDetails.RecoverMontYear, PRoll_EmployeeAdvancePaymentDetails.AmountToRecover, PRoll_EmployeeAdvancePaymentDetails.LastModifiedDate, PRoll_EmployeeAdvancePaymentDetails.EmployeeAdvanceId, PRoll_EmployeeAdvancePaymentDetails.IsRecoveredInFullSettlement,PRoll_EmployeeAdvancePaymentDetails.AdjusteddAmountToRecover, Employees.EmployeeId, Employees.EmployeeName, Employees.EmployeeCode, Employees.Designation, Employees.Gender, Employees.FatherName, Employees.DOB, Employees.Location, Employees.Grade, Employees.Team, Employees.EmployementType, Categories.CategorySName, Departments.DepartmentSName FROM (((PRoll_EmployeeAdvancePaymentDetails INNER JOIN Employees ON PRoll_EmployeeAdvancePaymentDetails.EmployeeId = Employees.EmployeeId) INNER JOIN PRoll_Advance ON PRoll_EmployeeAdvancePaymentDetails.AdvanceId = PRoll_Advance.AdvanceId) INNER JOIN Categories ON Employees.CategoryId = Categories.CategoryId) INNER JOIN Departments ON Employees.DepartmentId = Departments.DepartmentId where PRoll_EmployeeAdvancePaymentDetails.RecoverMontYear between #" + FromDate + "# and #" + ToDate + "#  and PRoll_EmployeeAdvancePaymentDetails.EmployeeId in (" + EmployeeIds + ") " + SortBy;
@@ -142,6 +148,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         }
         public DataTable GetEmployeeVisitReport(string EmployeeIds, string FromDate, string ToDate,int SalesForceVisitTemplateId, string SortBy = " order by stringCode,NumericCode")
         {
+            EmployeeIds = SafeIdList(EmployeeIds);
+            FromDate = ToSqlDate(FromDate);
+            ToDate = ToSqlDate(ToDate);
             var q = string.Format("SELECT Employees.EmployeeCode, Employees.EmployeeName,Employees.stringCode, Employees.NumericCode, HRMS_Customers.CustomerName, HRMS_EmployeeVisit.ScheduleVisitBeginTime, HRMS_EmployeeVisit.ScheduleVisitEndTime, HRMS_EmployeeVisit.ActualVisitBeginTime,HRMS_EmployeeVisit.ActualVisitEndTime, SalesForce_VisitTemplate.VisitTemplateName, SalesForce_EmployeeVisitTemplate.Field1Value, SalesForce_EmployeeVisitTemplate.Field2Value, SalesForce_EmployeeVisitTemplate.Field3Value,                   SalesForce_EmployeeVisitTemplate.Field4Value, SalesForce_EmployeeVisitTemplate.Field5Value, SalesForce_EmployeeVisitTemplate.Field6Value, SalesForce_EmployeeVisitTemplate.Field7Value FROM     HRMS_EmployeeVisit INNER JOIN                  Employees ON HRMS_EmployeeVisit.EmployeeId = Employees.EmployeeId INNER JOIN                  HRMS_Customers ON HRMS_EmployeeVisit.CustomerId = HRMS_Customers.CustomerId LEFT OUTER JOIN                  SalesForce_VisitTemplate ON HRMS_EmployeeVisit.SalesForceVisitTemplateId = SalesForce_VisitTemplate.SalesForceVisitTemplateId LEFT OUTER JOIN                  SalesForce_EmployeeVisitTemplate ON HRMS_EmployeeVisit.EmployeeVisitId = SalesForce_EmployeeVisitTemplate.EmployeeVisitId where ScheduleVisitBeginTime between '{0} 00:00' and '{1} 23:59' and Employees.EmployeeId in ({2}) and HRMS_EmployeeVisit.SalesForceVisitTemplateId={3} {4}",FromDate,ToDate,EmployeeIds,SalesForceVisitTemplateId,SortBy);
             var dt= SmartOfficePayroll_ReturnDataTable(q, "");
             HRMSManagement hRMSManagement = new HRMSManagement(_tenantDbContext, objSessionSystemUser);
@@ -166,6 +175,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         {
             DateTime FromDate1 = Convert.ToDateTime(FromDate);
             DateTime ToDate1 = Convert.ToDateTime(ToDate);
+            EmployeeIds = SafeIdList(EmployeeIds);
+            FromDate = ToSqlDate(FromDate);
+            ToDate = ToSqlDate(ToDate);
             DataTable dt = new DataTable();
             dt.Columns.Add("EmployeeCode",typeof(string));
             dt.Columns.Add("EmployeeName", typeof(string));
@@ -217,6 +229,9 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         {
             DateTime FromDate1 = Convert.ToDateTime(FromDate);
             DateTime ToDate1 = Convert.ToDateTime(ToDate);
+            EmployeeIds = SafeIdList(EmployeeIds);
+            FromDate = ToSqlDate(FromDate);
+            ToDate = ToSqlDate(ToDate);
             DataTable dt = new DataTable();
             dt.Columns.Add("EmployeeCode", typeof(string));
             dt.Columns.Add("EmployeeName", typeof(string));
@@ -270,6 +285,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
         {
             PRoll_MonthManagement objPRoll_MonthManagement= new PRoll_MonthManagement(_tenantDbContext,objSessionSystemUser);
             var PayrollMonthBegin=objPRoll_MonthManagement.GetPayrollMonthBeginDate(Convert.ToDateTime(SalaryMonth));
+            EmployeeIds = SafeIdList(EmployeeIds);
             DataSet dss = new DataSet(); if (string.IsNullOrWhiteSpace(EmployeeIds))
             {
                 return dss;
@@ -310,6 +326,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 DataTable dtDeductions = new DataTable();
                 DataTable dtActualPresentDays = new DataTable();
                 DataTable dtCompany = new DataTable();
+                EmployeeIds = SafeIdList(EmployeeIds);
 
                 var Query = "select EmployeeId,CompanyId,PFNo,Status,EmployeeCode,EmployeeName,UANNo,FatherName,HusbandName,DOR,DOJ,DateOfJoiningPF,DateOfExitPF,ReasonForLeaving,DOB,Gender  from Employees where EmployeeId in (" + EmployeeIds + ") and DOR>=#" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "# and ISPFNo=1 " + SortBy;
                 SmartOfficePayroll_FillDataTable(Query, "", dtEmployees, "");
@@ -336,6 +353,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 DataTable dtEmployees = new DataTable();
                 DataTable dtDeductions = new DataTable();
                 DataTable dtCompany = new DataTable();
+                EmployeeIds = SafeIdList(EmployeeIds);
 
                 string Query = "SELECT Employees.EmployeeId, Employees.CompanyId, Employees.PFNo, Employees.Status, Employees.EmployeeCode, Employees.EmployeeName, Employees.UANNo, Employees.FatherName, Employees.HusbandName, Employees.DOR,Employees.DOJ, Employees.DateOfJoiningPF, Employees.DateOfExitPF, Employees.ReasonForLeaving, Employees.DOB, Employees.Gender, Companies.CompanySName, PRoll_PFGroup.PFNumber FROM     Employees INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId INNER JOIN  PRoll_PFGroup ON Companies.PFGroupId = PRoll_PFGroup.PFGroupId  where EmployeeId in (" + EmployeeIds + ") and DOR>=#" + Convert.ToDateTime(SalaryMonth).ToString("yyyy-MM-dd") + "# and ISPFNo=1 " + SortBy;
                 SmartOfficePayroll_FillDataTable(Query, "", dtEmployees, "");
