@@ -409,7 +409,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",SendWeeklyMail=" + objDataCollectorService.SendWeeklyMail +
                                           ",SendWeeklyMailLastRun=#" + objDataCollectorService.SendWeeklyMailLastRun + "#" +
                                           ",SendReportingManagerReminderLastRun=#" + objDataCollectorService.SendReportingManagerReminderLastRun + "#" +
-                                          ",DocumentExpirationMailLastRun=#" + objDataCollectorService.DocumentExpirationMailLastRun + "#" +
+                                          ",DocumentExpirationMailLastRun=#" + objDataCollectorService.DocumentExpirationMailLastRun.ToString("yyyy-MM-dd") + "#" +
                                           ",SendOfflineDeviceMailLastRun=#" + objDataCollectorService.SendOfflineDeviceMailLastRun.ToString("yyyy-MM-dd") + "#" +
                                           ",IsSendOfflineDeviceMail=" + objDataCollectorService.IsSendOfflineDeviceMail +
                                           ",IsSetDirection=" + objDataCollectorService.IsSetDirection +
