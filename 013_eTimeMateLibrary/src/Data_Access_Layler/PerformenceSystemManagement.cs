@@ -82,14 +82,14 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
         public void UpdateEmployeesPerformReviewFullFileName(string FullFileName,string  EmployeesPerformReviewId)
         {
-            string strSql = "Update Perform_EmployeesPerformReview set FullFileName='"+ FullFileName+ "' where EmployeesPerformReviewId=" + EmployeesPerformReviewId;
-            eTime_ExecuteNonQuery(strSql);
+            string strSql = "Update Perform_EmployeesPerformReview set FullFileName=@FullFileName where EmployeesPerformReviewId=@EmployeesPerformReviewId";
+            eTime_ExecuteNonQuery_Parameterize(strSql, "", ("@FullFileName", FullFileName ?? ""), ("@EmployeesPerformReviewId", Convert.ToInt32(EmployeesPerformReviewId)));
 
         }
         public string GetEmployeesPerformReviewFullFileName(string EmployeesPerformReviewId)
         {
-            string strSql = "select  FullFileName from Perform_EmployeesPerformReview  where EmployeesPerformReviewId=" + EmployeesPerformReviewId;
-            return eTime_ExecuteScalarStr(strSql); ;
+            string strSql = "select  FullFileName from Perform_EmployeesPerformReview  where EmployeesPerformReviewId=@EmployeesPerformReviewId";
+            return eTime_ExecuteScalarString_Parameterize(strSql, "", ("@EmployeesPerformReviewId", Convert.ToInt32(EmployeesPerformReviewId))); ;
 
         }
 
