@@ -585,35 +585,35 @@ namespace eTimeMate_Library.Data_Access_Layler
         public string DeleteReviewForm(string ReviewFormId)
         {
             string strSQL;
-            strSQL = "Select count(*) from Perform_ReviewFormQuestionaire inner join Perform_EmployeesPerformReview on Perform_ReviewFormQuestionaire.ReviewFormQuestionaireId=Perform_EmployeesPerformReview.ReviewFormQuestionaireId where Perform_EmployeesPerformReview.ReviewFormId="+ReviewFormId;
-            if (eTime_ExecuteScalarInt(strSQL) > 0)
+            strSQL = "Select count(*) from Perform_ReviewFormQuestionaire inner join Perform_EmployeesPerformReview on Perform_ReviewFormQuestionaire.ReviewFormQuestionaireId=Perform_EmployeesPerformReview.ReviewFormQuestionaireId where Perform_EmployeesPerformReview.ReviewFormId=@ReviewFormId";
+            if (eTime_ExecuteScalarInt_Parameterize(strSQL, "", ("@ReviewFormId", Convert.ToInt32(ReviewFormId))) > 0)
             {
                 return "Review Form is already rated by employee.";
             }
 
-            strSQL = "select ReviewFormName from Perform_ReviewForm where ReviewFormId=" + ReviewFormId;
-            string ReviewFormName = eTime_ExecuteScalarStr(strSQL);
-            strSQL = "Delete from Perform_ReviewForm where ReviewFormId=" + ReviewFormId;
-            eTime_ExecuteNonQuery(strSQL);
+            strSQL = "select ReviewFormName from Perform_ReviewForm where ReviewFormId=@ReviewFormId";
+            string ReviewFormName = eTime_ExecuteScalarString_Parameterize(strSQL, "", ("@ReviewFormId", Convert.ToInt32(ReviewFormId)));
+            strSQL = "Delete from Perform_ReviewForm where ReviewFormId=@ReviewFormId";
+            eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ReviewFormId", Convert.ToInt32(ReviewFormId)));
             objLoggingDAL.InserLog(" ReviewForm " + ReviewFormName + " Deleted successfully.");
 
-            strSQL = "Delete from Perform_ReviewFormQuestionaire where ReviewFormId=" + ReviewFormId;
-            eTime_ExecuteNonQuery(strSQL);
+            strSQL = "Delete from Perform_ReviewFormQuestionaire where ReviewFormId=@ReviewFormId";
+            eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ReviewFormId", Convert.ToInt32(ReviewFormId)));
             objLoggingDAL.InserLog(" ReviewForm " + ReviewFormName + " Questionaire Deleted successfully.");
 
 
-            strSQL = "Delete from Perform_EmployeesPerformReview where ReviewFormId=" + ReviewFormId;
-            eTime_ExecuteNonQuery(strSQL);
+            strSQL = "Delete from Perform_EmployeesPerformReview where ReviewFormId=@ReviewFormId";
+            eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ReviewFormId", Convert.ToInt32(ReviewFormId)));
             objLoggingDAL.InserLog(" ReviewForm " + ReviewFormName + " Associated Employee Review Deleted successfully.");
             return "Review Form deleted successfully.";
         }
         public string DeleteEmployeeReviewForm(string ReviewFormId, string EmployeeId)
         {
             string strSQL;
-            strSQL = "select ReviewFormName from Perform_ReviewForm where ReviewFormId=" + ReviewFormId;
-            string ReviewFormName = eTime_ExecuteScalarStr(strSQL);
-            strSQL = "Delete from Perform_EmployeesPerformReview where ReviewFormId=" + ReviewFormId +" and MainEmployeeId="+ EmployeeId;
-            eTime_ExecuteNonQuery(strSQL);
+            strSQL = "select ReviewFormName from Perform_ReviewForm where ReviewFormId=@ReviewFormId";
+            string ReviewFormName = eTime_ExecuteScalarString_Parameterize(strSQL, "", ("@ReviewFormId", Convert.ToInt32(ReviewFormId)));
+            strSQL = "Delete from Perform_EmployeesPerformReview where ReviewFormId=@ReviewFormId and MainEmployeeId=@EmployeeId";
+            eTime_ExecuteNonQuery_Parameterize(strSQL, "", ("@ReviewFormId", Convert.ToInt32(ReviewFormId)), ("@EmployeeId", Convert.ToInt64(EmployeeId)));
             objLoggingDAL.InserLog(" EmployeeReviewForm " + ReviewFormName + " Deleted successfully.",EmployeeId);
             return "Review Form deleted successfully.";
         }
