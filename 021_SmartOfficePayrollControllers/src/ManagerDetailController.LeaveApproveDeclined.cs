@@ -124,7 +124,7 @@ namespace SmartOfficePayroll.Controllers
 
 
                 CommonFunction.SendmailString_Async(getMaildetail.email, getMaildetail.SMTPHost, Convert.ToInt16(getMaildetail.Port), Convert.ToBoolean(getMaildetail.EnableSSL), getMaildetail.DisplayName, getMaildetail.SMTPUserName,
-                       getMaildetail.SMTPPassword, eMail, "Leave Application-" + Status, html, true, false, "");
+                       getMaildetail.SMTPPassword, objEmp.Email, "Leave Application-" + Status, html, true, false, "");   // the entry's employee, whose address the link's eMail carries
 
                 if (IsSendSMSLeave)
                 {
@@ -200,7 +200,7 @@ namespace SmartOfficePayroll.Controllers
 
 
                 CommonFunction.SendmailString_Async(getMaildetail.email, getMaildetail.SMTPHost, Convert.ToInt16(getMaildetail.Port), Convert.ToBoolean(getMaildetail.EnableSSL), getMaildetail.DisplayName, getMaildetail.SMTPUserName,
-                       getMaildetail.SMTPPassword, eMail, "Leave Application-" + Status, html, true, false, "");
+                       getMaildetail.SMTPPassword, objEmp.Email, "Leave Application-" + Status, html, true, false, "");   // the entry's employee, whose address the link's eMail carries
 
                 if (IsSendSMSLeave)
                 {

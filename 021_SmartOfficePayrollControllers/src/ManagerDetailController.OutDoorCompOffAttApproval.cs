@@ -100,7 +100,7 @@ namespace SmartOfficePayroll.Controllers
 
                 writeLog("OutDoorApprovedDeclined - After SMTPMailSetting", false);
 
-                eTimeMate_Library.CommonFunction.SendmailString_Async(objMail.email, objMail.SMTPHost, Convert.ToInt16(objMail.Port), Convert.ToBoolean(objMail.EnableSSL), objMail.DisplayName, objMail.SMTPUserName, objMail.SMTPPassword, eMail, "OutDoor Application-" + Status, mailContent, true, false, "");
+                eTimeMate_Library.CommonFunction.SendmailString_Async(objMail.email, objMail.SMTPHost, Convert.ToInt16(objMail.Port), Convert.ToBoolean(objMail.EnableSSL), objMail.DisplayName, objMail.SMTPUserName, objMail.SMTPPassword, EmpobjD.Email, "OutDoor Application-" + Status, mailContent, true, false, "");   // the entry's employee, whose address the link's eMail carries
 
                 writeLog("OutDoorApprovedDeclined - After Mail Sending", false);
 
@@ -170,7 +170,7 @@ namespace SmartOfficePayroll.Controllers
 
                 writeLog("OutDoorApprovedDeclined - After Maildetail12", false);
 
-                eTimeMate_Library.CommonFunction.SendmailString_Async(objMail.email, objMail.SMTPHost, Convert.ToInt16(objMail.Port), Convert.ToBoolean(objMail.EnableSSL), objMail.DisplayName, objMail.SMTPUserName, objMail.SMTPPassword, eMail, "OutDoor Application-" + Status, mailContent, true, false, "");
+                eTimeMate_Library.CommonFunction.SendmailString_Async(objMail.email, objMail.SMTPHost, Convert.ToInt16(objMail.Port), Convert.ToBoolean(objMail.EnableSSL), objMail.DisplayName, objMail.SMTPUserName, objMail.SMTPPassword, EmpobjD.Email, "OutDoor Application-" + Status, mailContent, true, false, "");   // the entry's employee, whose address the link's eMail carries
 
                 writeLog("OutDoorApprovedDeclined - After Mail Sending12", false);
 

@@ -824,6 +824,39 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Mail_links_mail_the_decision_to_the_employees_own_address()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        string address = "ann+" + emp.Login + "@example.test", leaveDay = new DateTime(Year, 10, 19).ToString("yyyy-MM-dd"), odDay = new DateTime(Year, 9, 19).ToString("yyyy-MM-dd");
+        Sql("update Employees set Email=@p0 where EmployeeId=@p1", address, emp.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var client = SignedIn(emp.Login);
+        Post(client, "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", leaveDay }, { "ToDate", leaveDay },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "dentist" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        Post(client, "Apply/ApplyOutDoor_Click", new Dictionary<string, string> { { "strFromDate", odDay }, { "strtoDate", odDay }, { "Begintime", "14:00" },
+            { "Endtime", "16:00" }, { "OutDoorType", "Official" }, { "ReportingManagersMailIds", manager.Id.ToString() }, { "Remarks", "bank" } });
+        // the links as ApplyController writes them: the employee's address as it is, not URL-encoded
+        string leave = "ManagerDetail/LeaveApproveDeclined?LeaveTypeId=" + leaveTypeId + "&eMail=" + address + "&LeaveStatus=1&Reason=dentist&ContactNumber=&LoginName=" + manager.Login
+            + "&LoginPassword=Pass-1&EmployeeId=" + emp.Id + "&FromDate=" + leaveDay + "&ToDate=" + leaveDay + "&Status=Approved&ApplicableSession=All&ManagerId=" + manager.Id;
+        string outDoor = "ManagerDetail/OutDoorApprovedDeclined?eMail=" + address + "&Duration=2&Remarks=bank&BeginTime=14:00&EndTime=16:00&LoginName=" + manager.Login + "&LoginPassword=Pass-1"
+            + "&EmployeeId=" + emp.Id + "&FromDate=" + odDay + "&ToDate=" + odDay + "&Status=Approved&ApplicableSession=All&OutDoorType=Official&ManagerId=" + manager.Id;
+        string tag = SiteFixture.UniqueName("");
+        using (var smtp = new Part008And009Tests.SmtpStandIn())
+        {
+            Sql("select * into MailDetails" + tag + " from MailDetails; delete from MailDetails; insert into MailDetails(email, SMTPHost, Port, EnableSSL, SMTPUserName, SMTPPassword) values('hr@example.test', '127.0.0.1', @p0, 0, '', '')", smtp.Port.ToString());
+            try
+            {
+                Assert.Contains("Leave has been Approved.", site.Anonymous().Get(leave).Html);
+                Assert.Contains("Out Door Entry has been Approved", site.Anonymous().Get(outDoor).Html);
+            }
+            finally { Sql("delete from MailDetails; insert into MailDetails select * from MailDetails" + tag + "; drop table MailDetails" + tag); }
+            Assert.Contains(smtp.Messages, m => m.Contains("<" + address + ">") && m.Contains("Subject: Leave Application-Approved"));
+            Assert.Contains(smtp.Messages, m => m.Contains("<" + address + ">") && m.Contains("Subject: OutDoor Application-Approved"));
+        }
+    }
+
+    [Fact]
     public void Leave_encashment_is_applied_from_its_page_and_approved_from_the_managers_list()
     {
         var manager = Employee();
