@@ -117,12 +117,18 @@ namespace SmartOfficePayroll.Controllers
         }
 
         [HttpPost]
+        [SessionExpire]
         public JsonResult ReadEmployeeODEntry(int EmployeeSpecialEntryId = 0)
         {
             try
             {
+                ESSEmployee objSessionESSManager = Session["objESSEmployee"] as ESSEmployee;
                 EmployeeSpecialEntryDAL objEmployeeSpecialEntryDAL = new EmployeeSpecialEntryDAL();
                 EmployeeSpecialEntry objEmpSpEntry = objEmployeeSpecialEntryDAL.GetEmployeeSpecialEntryDetails(EmployeeSpecialEntryId);
+                if (!objSessionESSManager.ReportingEmployees.Contains(objEmpSpEntry.EmployeeId.ToString()) && !objSessionESSManager.ReportingEmployeesForODWorkFlowApprover.Contains(objEmpSpEntry.EmployeeId.ToString()))
+                {
+                    return Json(new { success = false, responseText = "Employee does not report to you." });
+                }
                 return Json(new { success = true, EmployeeODEntry = objEmpSpEntry });
             }
             catch (Exception Ex)
@@ -376,12 +382,18 @@ namespace SmartOfficePayroll.Controllers
 
         }
 
+        [SessionExpire]
         public JsonResult ReadEmployeeLeaveEntry(long EmployeeLeaveEntryId = 0)
         {
             try
             {
+                ESSEmployee objSessionESSManager = Session["objESSEmployee"] as ESSEmployee;
                 EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL();
                 EmployeeLeaveEntry objEmpLeaveEntry = objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryDetails(Convert.ToInt32(EmployeeLeaveEntryId));
+                if (!objSessionESSManager.ReportingEmployees.Contains(objEmpLeaveEntry.EmployeeId.ToString()) && !objSessionESSManager.ReportingEmployeesForLeaveWorkFlowApprover.Contains(objEmpLeaveEntry.EmployeeId.ToString()))
+                {
+                    return Json(new { success = false, responseText = "Employee does not report to you." });
+                }
                 return Json(new { success = true, EmployeeLeaveEntry = objEmpLeaveEntry });
             }
             catch (Exception Ex)

@@ -857,6 +857,30 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Out_door_and_leave_entry_details_are_read_by_the_employees_manager_only()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        string leaveDay = new DateTime(Year, 10, 26).ToString("yyyy-MM-dd"), odDay = new DateTime(Year, 9, 26).ToString("yyyy-MM-dd");
+        var client = SignedIn(emp.Login);
+        Post(client, "Apply/ApplyLeave_Click", new Dictionary<string, string> { { "LeaveTypeId", leaveTypeId.ToString() }, { "FromDate", leaveDay }, { "ToDate", leaveDay },
+            { "LeaveStatus", "1" }, { "LeaveBalance", "5" }, { "Remarks", "wedding" }, { "ApplicableSession", "All" }, { "ReportingManagersMailIds", manager.Id.ToString() } });
+        Post(client, "Apply/ApplyOutDoor_Click", new Dictionary<string, string> { { "strFromDate", odDay }, { "strtoDate", odDay }, { "Begintime", "10:00" },
+            { "Endtime", "12:00" }, { "OutDoorType", "Official" }, { "ReportingManagersMailIds", manager.Id.ToString() }, { "Remarks", "audit" } });
+        var od = new Dictionary<string, string> { { "EmployeeSpecialEntryId", Sql("select max(EmployeeSpecialEntryId) from EmployeeSpecialEntries where EmployeeId=@p0", emp.Id).ToString() } };
+        var leave = new Dictionary<string, string> { { "EmployeeLeaveEntryId", Sql("select max(EmployeeLeaveEntryId) from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id).ToString() } };
+        foreach (var other in new[] { site.Anonymous(), SignedIn(Employee().Login) })
+        {
+            Assert.DoesNotContain(emp.Login, Post(other, "ManagerDetail/ReadEmployeeODEntry", od).Html);
+            Assert.DoesNotContain(emp.Login, Post(other, "ManagerDetail/ReadEmployeeLeaveEntry", leave).Html);
+        }
+        var boss = SignedIn(manager.Login);
+        Assert.Contains("\"EmployeeCode\":\"" + emp.Login + "\"", Post(boss, "ManagerDetail/ReadEmployeeODEntry", od).Html);
+        Assert.Contains("\"EmployeeCode\":\"" + emp.Login + "\"", Post(boss, "ManagerDetail/ReadEmployeeLeaveEntry", leave).Html);
+    }
+
+    [Fact]
     public void Leave_encashment_is_applied_from_its_page_and_approved_from_the_managers_list()
     {
         var manager = Employee();
