@@ -199,7 +199,11 @@ namespace SmartOfficePayroll.Controllers
             EmployeeSpecialEntryDAL objEmployeeSpecialEntryDAL = new EmployeeSpecialEntryDAL();
             htRecord.Add("EmployeeSpecialEntryId", objEmployeeSpecialEntryDAL.eTime_ExecuteScalarInt_Parameterize("select max(EmployeeSpecialEntryId) from EmployeeSpecialEntries where EmployeeId=@EmployeeId and SpecialEntryDate=@FromDate and ToDate=@ToDate and BeginTime=@BeginTime and EndTime=@EndTime", "",
                 ("@EmployeeId", EmployeeId), ("@FromDate", FromDate.Date), ("@ToDate", ToDate.Date), ("@BeginTime", Begintime), ("@EndTime", Endtime)));   // the entry approved, which the method reads by its id
-            objEmployeeSpecialEntryDAL.AssignEmployeeSpecialEntry(htRecord, strRetMsg);
+            strRetMsg = objEmployeeSpecialEntryDAL.AssignEmployeeSpecialEntry(htRecord, strRetMsg);
+            if (!string.IsNullOrWhiteSpace(strRetMsg))
+            {
+                return Json(new { success = false, responseText = strRetMsg });
+            }
 
             Task.Factory.StartNew(() =>
             {

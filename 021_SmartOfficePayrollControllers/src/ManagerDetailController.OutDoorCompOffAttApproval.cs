@@ -74,7 +74,12 @@ namespace SmartOfficePayroll.Controllers
 
                 ht.Add("EmployeeSpecialEntryId", objSplEntry.eTime_ExecuteScalarInt_Parameterize("select max(EmployeeSpecialEntryId) from EmployeeSpecialEntries where EmployeeId=@EmployeeId and SpecialEntryDate=@FromDate and ToDate=@ToDate and BeginTime=@BeginTime and EndTime=@EndTime", "",
                     ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@FromDate", Convert.ToDateTime(FromDate).Date), ("@ToDate", Convert.ToDateTime(ToDate).Date), ("@BeginTime", BeginTime), ("@EndTime", EndTime)));   // the entry approved, which the method reads by its id
-                objSplEntry.AssignEmployeeSpecialEntry(ht, "");
+                string msg = objSplEntry.AssignEmployeeSpecialEntry(ht, "");
+                if (!string.IsNullOrWhiteSpace(msg))
+                {
+                    ViewBag.Message = msg;
+                    return View();
+                }
 
                 writeLog("OutDoorApprovedDeclined - After AssignEmployeeSpecialEntry", false);
 
@@ -144,7 +149,12 @@ namespace SmartOfficePayroll.Controllers
 
                 ht.Add("EmployeeSpecialEntryId", objSplEntry.eTime_ExecuteScalarInt_Parameterize("select max(EmployeeSpecialEntryId) from EmployeeSpecialEntries where EmployeeId=@EmployeeId and SpecialEntryDate=@FromDate and ToDate=@ToDate and BeginTime=@BeginTime and EndTime=@EndTime", "",
                     ("@EmployeeId", Convert.ToInt32(EmployeeId)), ("@FromDate", Convert.ToDateTime(FromDate).Date), ("@ToDate", Convert.ToDateTime(ToDate).Date), ("@BeginTime", BeginTime), ("@EndTime", EndTime)));   // the entry approved, which the method reads by its id
-                objSplEntry.AssignEmployeeSpecialEntry(ht, "");
+                string msg = objSplEntry.AssignEmployeeSpecialEntry(ht, "");
+                if (!string.IsNullOrWhiteSpace(msg))
+                {
+                    ViewBag.Message = msg;
+                    return View();
+                }
 
                 writeLog("OutDoorApprovedDeclined - After AssignEmployeeSpecialEntry12", false);
 

@@ -824,6 +824,27 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Out_door_approval_in_a_locked_period_answers_the_lock()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        string day = new DateTime(2088, 9, 23).ToString("yyyy-MM-dd");
+        var od = new Dictionary<string, string> { { "strFromDate", day }, { "strtoDate", day }, { "Begintime", "10:00" }, { "Endtime", "12:00" }, { "OutDoorType", "Official" }, { "Remarks", "fair" } };
+        Assert.Contains("OutDoor Entry Applied Successfully.", Post(SignedIn(emp.Login), "Apply/ApplyOutDoor_Click", new Dictionary<string, string>(od) { { "ReportingManagersMailIds", manager.Id.ToString() } }).Html);
+        int monthId = Id("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, SalaryCalendayDays, IsAttendanceLocked) values(@p0, @p0, @p0, 1, 1)", new DateTime(2088, 9, 23));
+        try
+        {
+            var page = Post(SignedIn(manager.Login), "ManagerDetail/OutDoorEntry_Click", new Dictionary<string, string>(od) { { "EmployeeId", emp.Id.ToString() }, { "AppliedDate", day }, { "IsApproved", "true" }, { "ManagerRemarks", "ok" } });
+            Assert.Contains("Attendance has been locked for the given date range.", page.Html);
+            page = site.Anonymous().Get("ManagerDetail/OutDoorApprovedDeclined?eMail=&Duration=2&Remarks=fair&BeginTime=10:00&EndTime=12:00&LoginName=" + manager.Login + "&LoginPassword=Pass-1&EmployeeId=" + emp.Id
+                + "&FromDate=" + day + "&ToDate=" + day + "&Status=Approved&ApplicableSession=All&OutDoorType=Official&ManagerId=" + manager.Id);
+            Assert.Contains("Attendance has been locked for the given date range.", page.Html);
+        }
+        finally { Sql("delete from PRoll_Month where PayrollMonthId=@p0", monthId); }
+        Assert.Equal(0, Convert.ToInt32(Sql("select count(*) from EmployeeSpecialEntries where EmployeeId=@p0 and IsApproved=1", emp.Id)));
+    }
+
+    [Fact]
     public void Mail_links_mail_the_decision_to_the_employees_own_address()
     {
         var manager = Employee();
