@@ -156,7 +156,7 @@ namespace SmartOfficePayroll.Controllers
                                 msg += "<tr><td> From Date</td><td>" + Convert.ToDateTime(FromDate).ToString("dd-MMM-yyyy") + "</td> </tr>";
                                 msg += "<tr><td> To Date</td><td>" + Convert.ToDateTime(ToDate).ToString("dd-MMM-yyyy") + "</td> </tr>";
                                 msg += "<tr><td> Number of days</td><td>" + (CommonFunction.DateDiff_int(DateInterval.Day, FromDate, ToDate) + 1) * Convert.ToDouble(LeaveStatus) + "</td> </tr>";
-                                msg += "<tr><td> Remarks</td><td>" + Remarks + "</td> </tr>";
+                                msg += "<tr><td> Remarks</td><td>" + HttpUtility.HtmlEncode(Remarks) + "</td> </tr>";
                                 msg += "</table>";
                                 if (ConfigurationManager.AppSettings["IsAppDeThroughMail"] == null || (ConfigurationManager.AppSettings["IsAppDeThroughMail"] != null && Convert.ToBoolean(ConfigurationManager.AppSettings["IsAppDeThroughMail"])))
                                 {
@@ -180,8 +180,8 @@ namespace SmartOfficePayroll.Controllers
                                     strtohost = strCompanyMailUrl;
                                 }
 
-                                string approvedURL = "http://" + strtohost + "/ManagerDetail/LeaveApproveDeclined?LeaveTypeId=" + ObjleaveEntry.LeaveTypeId + "&eMail=" + objEmployee.Email + "&LeaveStatus=" + ObjleaveEntry.LeaveStatus + "&Reason=" + ObjleaveEntry.Remarks + "&ContactNumber=" + ObjleaveEntry.ContactNumber + "&LoginName=" + objToEmployee.LoginName + "&LoginPassword=" + HttpUtility.UrlEncode(objToEmployee.LoginPassword) + "&EmployeeId=" + objEmployee.EmployeeId + "&FromDate=" + ObjleaveEntry.LeaveDate + "&ToDate=" + ObjleaveEntry.ToDate + "&Status=Approved&ApplicableSession=" + ObjleaveEntry.ApplicableSession + "&ManagerId=" + objToEmployee.EmployeeId;
-                                string declinedURL = "http://" + strtohost + "/ManagerDetail/LeaveApproveDeclined?LeaveTypeId=" + ObjleaveEntry.LeaveTypeId + "&eMail=" + objEmployee.Email + "&LeaveStatus=" + ObjleaveEntry.LeaveStatus + "&Reason=" + ObjleaveEntry.Remarks + "&ContactNumber=" + ObjleaveEntry.ContactNumber + "&LoginName=" + objToEmployee.LoginName + "&LoginPassword=" + HttpUtility.UrlEncode(objToEmployee.LoginPassword) + "&EmployeeId=" + objEmployee.EmployeeId + "&FromDate=" + ObjleaveEntry.LeaveDate + "&ToDate=" + ObjleaveEntry.ToDate + "&Status=Declined&ApplicableSession=" + ObjleaveEntry.ApplicableSession + "&ManagerId=" + objToEmployee.EmployeeId;
+                                string approvedURL = "http://" + strtohost + "/ManagerDetail/LeaveApproveDeclined?LeaveTypeId=" + ObjleaveEntry.LeaveTypeId + "&eMail=" + objEmployee.Email + "&LeaveStatus=" + ObjleaveEntry.LeaveStatus + "&Reason=" + HttpUtility.UrlEncode(ObjleaveEntry.Remarks) + "&ContactNumber=" + ObjleaveEntry.ContactNumber + "&LoginName=" + objToEmployee.LoginName + "&LoginPassword=" + HttpUtility.UrlEncode(objToEmployee.LoginPassword) + "&EmployeeId=" + objEmployee.EmployeeId + "&FromDate=" + ObjleaveEntry.LeaveDate + "&ToDate=" + ObjleaveEntry.ToDate + "&Status=Approved&ApplicableSession=" + ObjleaveEntry.ApplicableSession + "&ManagerId=" + objToEmployee.EmployeeId;
+                                string declinedURL = "http://" + strtohost + "/ManagerDetail/LeaveApproveDeclined?LeaveTypeId=" + ObjleaveEntry.LeaveTypeId + "&eMail=" + objEmployee.Email + "&LeaveStatus=" + ObjleaveEntry.LeaveStatus + "&Reason=" + HttpUtility.UrlEncode(ObjleaveEntry.Remarks) + "&ContactNumber=" + ObjleaveEntry.ContactNumber + "&LoginName=" + objToEmployee.LoginName + "&LoginPassword=" + HttpUtility.UrlEncode(objToEmployee.LoginPassword) + "&EmployeeId=" + objEmployee.EmployeeId + "&FromDate=" + ObjleaveEntry.LeaveDate + "&ToDate=" + ObjleaveEntry.ToDate + "&Status=Declined&ApplicableSession=" + ObjleaveEntry.ApplicableSession + "&ManagerId=" + objToEmployee.EmployeeId;
 
                                 if (ConfigurationManager.AppSettings["IsAppDeThroughMail"] == null || (ConfigurationManager.AppSettings["IsAppDeThroughMail"] != null && Convert.ToBoolean(ConfigurationManager.AppSettings["IsAppDeThroughMail"])))
                                 {
@@ -221,7 +221,7 @@ namespace SmartOfficePayroll.Controllers
                             msg += "<tr><td> From Date</td><td>" + Convert.ToDateTime(FromDate).ToString("dd-MMM-yyyy") + "</td> </tr>";
                             msg += "<tr><td> To Date</td><td>" + Convert.ToDateTime(ToDate).ToString("dd-MMM-yyyy") + "</td> </tr>";
                             msg += "<tr><td> Number of days</td><td>" + (CommonFunction.DateDiff_int(DateInterval.Day, FromDate, ToDate) + 1) * Convert.ToDouble(LeaveStatus) + "</td> </tr>";
-                            msg += "<tr><td> Remarks</td><td>" + Remarks + "</td> </tr>";
+                            msg += "<tr><td> Remarks</td><td>" + HttpUtility.HtmlEncode(Remarks) + "</td> </tr>";
                             msg += "</table>";
                             msg += " <table align='center' border='0' cellspacing='0' cellpadding='0'><tr><td><br />Note: This is an auto-generated mail do not reply.</td></tr></table>";
                             SMTPMailSetting mailsetting = SettingsDAL.GetMailSettingsDetails();
@@ -311,7 +311,7 @@ namespace SmartOfficePayroll.Controllers
                                 msg += "<tr><td> EmployeeName</td><td>" + _objEmp.EmployeeName + "</td> </tr>";
                                 msg += "<tr><td> LeaveType</td><td>" + objLeaveTypeDetails.LeaveTypeName + "</td> </tr>";
                                 msg = msg + "<tr><td> Number of days</td><td>" + EncashLeaveBalance + "</td> </tr>";
-                                msg = msg + "<tr><td> Remarks</td><td>" + EmployeeRemarks + "</td> </tr>";
+                                msg = msg + "<tr><td> Remarks</td><td>" + HttpUtility.HtmlEncode(EmployeeRemarks) + "</td> </tr>";
                                 msg += "</table>";
                                 if (ConfigurationManager.AppSettings["IsAppDeThroughMail"] == null || (ConfigurationManager.AppSettings["IsAppDeThroughMail"] != null && Convert.ToBoolean(ConfigurationManager.AppSettings["IsAppDeThroughMail"])))
                                 {

@@ -999,6 +999,35 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Delegate_leave_mail_shows_the_remarks_as_text_and_its_links_carry_them_whole()
+    {
+        var manager = Employee();
+        Sql("update Employees set Email=@p0, IsRecieveNotification=1 where EmployeeId=@p1", manager.Login + "@example.test", manager.Id);
+        var emp = Employee();
+        var deputy = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        Sql("insert into EmployeesDelegate(EmployeeId, DelagateEmployeeId, FromDate, ToDate) values(@p0, @p1, @p2, @p3)", emp.Id, deputy.Id, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30));
+        using (var smtp = new Part008And009Tests.SmtpStandIn())
+        {
+            using (var admin = new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("m"), "Pass-1", true))))
+                admin.Post(admin.Get("MailSettings.aspx"), "txt_SMTPServer=127.0.0.1", "txt_SMTPort=" + smtp.Port, "txt_UserName=office", "txt_Password=pw",
+                    "txt_FromMailId=office@example.com", "txt_DisplayName=Office", "btn_Save=Save");
+            var client = SignedIn(deputy.Login);
+            var page = client.Get("Apply/ApplyDelegateLeave");
+            var form = FormOf(page, "ApplyDelegateLeave_Click");
+            form.Fields["EmployeeId"] = emp.Id.ToString();
+            form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
+            form.Fields["FromDate"] = form.Fields["ToDate"] = new DateTime(Year, 11, 16).ToString("yyyy-MM-dd");
+            form.Fields["Remarks"] = "fever > 38, room #4";
+            form.Fields["LeaveBalance"] = Value(Post(client, Call(page, "ChangeDelegateDaysAndBalance"), Pick(form.Fields, "EmployeeId", "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
+            Assert.Contains("Leave Applied Successfully.", Post(client, form.Url, form.Fields).Html);
+            string mail = smtp.Messages.Single(m => m.Contains(manager.Login + "@example.test"));
+            Assert.Contains("fever &gt; 38, room #4", mail);
+            Assert.Contains("Reason=fever+%3e+38%2c+room+%234&", mail);
+        }
+    }
+
+    [Fact]
     public void Leave_approver_description_gives_each_work_flow_level_its_status()
     {
         var manager = Employee();
