@@ -275,7 +275,12 @@ namespace SmartOfficePayroll.Controllers
         {
             try
             {
+                ESSEmployee objEmployee = Session["objESSEmployee"] as ESSEmployee;
                 EmployeeLeaveEntryDAL objEmployeeLeaveEntryDAL = new EmployeeLeaveEntryDAL();
+                if (objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryDetails(Convert.ToInt32(EmployeeLeaveEntryId)).EmployeeId != objEmployee.EmployeeId)
+                {
+                    return Json(new { IsDeleted = false, ErrorMessage = "Not authorised." }, JsonRequestBehavior.AllowGet);
+                }
                 objEmployeeLeaveEntryDAL.DeleteEmployeeLeaveEntry(Convert.ToInt64(EmployeeLeaveEntryId));
                 var obj = new { IsDeleted = true, ErrorMessage = @"Employee LeaveEntry Deleted Successfullt." };
                 return Json(obj, JsonRequestBehavior.AllowGet);
