@@ -281,7 +281,11 @@ namespace SmartOfficePayroll.Controllers
                 {
                     return Json(new { IsDeleted = false, ErrorMessage = "Not authorised." }, JsonRequestBehavior.AllowGet);
                 }
-                objEmployeeLeaveEntryDAL.DeleteEmployeeLeaveEntry(Convert.ToInt64(EmployeeLeaveEntryId));
+                string strResult = objEmployeeLeaveEntryDAL.DeleteEmployeeLeaveEntry(Convert.ToInt64(EmployeeLeaveEntryId));
+                if (!strResult.Contains("Success"))
+                {
+                    return Json(new { IsDeleted = false, ErrorMessage = strResult }, JsonRequestBehavior.AllowGet);
+                }
                 var obj = new { IsDeleted = true, ErrorMessage = @"Employee LeaveEntry Deleted Successfullt." };
                 return Json(obj, JsonRequestBehavior.AllowGet);
             }

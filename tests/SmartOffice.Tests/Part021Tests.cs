@@ -281,6 +281,32 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Cancel_of_a_leave_in_a_locked_attendance_month_says_so_and_keeps_the_leave()
+    {
+        var manager = Employee();
+        var emp = Employee(manager.Id);
+        int leaveTypeId = LeaveType(emp.Id, 5);
+        var day = new DateTime(Year, 9, 14);
+        var client = SignedIn(emp.Login);
+        var page = Nav(client, "Apply Leave");
+        var form = FormOf(page, "ApplyLeave_Click");
+        form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
+        form.Fields["FromDate"] = form.Fields["ToDate"] = day.ToString("yyyy-MM-dd");
+        form.Fields["Remarks"] = "errand";
+        form.Fields["LeaveBalance"] = Value(Post(client, Call(page, "ChangeDaysAndBalance"), Pick(form.Fields, "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
+        Assert.Contains("Leave Applied Successfully.", Post(client, form.Url, form.Fields).Html);
+        int entryId = Convert.ToInt32(Sql("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id));
+        int monthId = Id("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, SalaryCalendayDays, IsAttendanceLocked) values(@p0, @p0, @p0, 1, 1)", day);
+        try
+        {
+            var cancel = Nav(client, "Cancel Leave");
+            Assert.Contains("\"IsDeleted\":false,\"ErrorMessage\":\"Attendance has been locked for the given date range\"", client.Get(Call(cancel, "Delete") + "?EmployeeLeaveEntryId=" + entryId).Html);
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeLeaveEntryId=@p0", entryId)));
+        }
+        finally { Sql("delete from PRoll_Month where PayrollMonthId=@p0", monthId); }
+    }
+
+    [Fact]
     public void Leave_credit_history_lists_the_credits_of_the_year()
     {
         var emp = Employee();
