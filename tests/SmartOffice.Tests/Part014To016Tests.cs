@@ -162,6 +162,29 @@ public class Part014To016Tests
     }
 
     [Fact]
+    public void Vacancies_offer_no_add_edit_or_delete_to_a_user_without_those_rights()
+    {
+        string n = SiteFixture.UniqueName("Vac");
+        int jobTitle = Id("insert into JobTitles(JobTitleName, Description) values(@p0, 'j')", SiteFixture.UniqueName("JT"));
+        int manager = Employee(SiteFixture.UniqueName("E"));
+        using (var b = Admin())
+        {
+            var form = b.Post(b.Get("Vacancies.aspx"), "__EVENTTARGET=Grid_Vacancy$ctl00$cmd$InitInsertButton");
+            const string f = "Grid_Vacancy$ctl00$ins$";
+            Assert.Contains("Vacancy Added Successfully.", Alerts(b.Post(form, f + "txt_Name=" + n, f + "drp_JobTitle=" + Option(form, f + "drp_JobTitle", jobTitle.ToString()),
+                f + "drp_HiringManager=" + Option(form, f + "drp_HiringManager", manager.ToString()), f + "txt_NumberOfPosition=1", f + "txt_Description=d", f + "rbtn_Active=1", f + "btn_Save=Save")));
+        }
+        using (var b = new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h13"), "Pass-1", false))))
+        {
+            var list = b.Get("Vacancies.aspx");
+            Assert.Contains(n, list.Html);
+            Assert.DoesNotContain("InitInsertButton", list.Html);
+            Assert.DoesNotContain("$EditButton", list.Html);
+            Assert.DoesNotContain("$btn_DeleteColumn", list.Html);
+        }
+    }
+
+    [Fact]
     public void Trainings_are_scheduled_edited_and_deleted()
     {
         string n = SiteFixture.UniqueName("Course");
