@@ -262,26 +262,7 @@ public class Part021Tests
     }
 
     [Fact]
-    public void An_applied_leave_is_cancelled_by_its_own_employee_only()
-    {
-        var manager = Employee();
-        var emp = Employee(manager.Id);
-        int leaveTypeId = LeaveType(emp.Id, 5);
-        var client = SignedIn(emp.Login);
-        var page = Nav(client, "Apply Leave");
-        var form = FormOf(page, "ApplyLeave_Click");
-        form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
-        form.Fields["FromDate"] = form.Fields["ToDate"] = new DateTime(Year, 8, 10).ToString("yyyy-MM-dd");
-        form.Fields["Remarks"] = "errand";
-        form.Fields["LeaveBalance"] = Value(Post(client, Call(page, "ChangeDaysAndBalance"), Pick(form.Fields, "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
-        Assert.Contains("Leave Applied Successfully.", Post(client, form.Url, form.Fields).Html);
-        int entryId = Convert.ToInt32(Sql("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id));
-        Assert.Contains("\"IsDeleted\":false", SignedIn(Employee().Login).Get("EmployeeLeaveEntry/Delete?EmployeeLeaveEntryId=" + entryId).Html);   // another employee
-        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeLeaveEntryId=@p0", entryId)));
-    }
-
-    [Fact]
-    public void Cancel_of_a_leave_in_a_locked_attendance_month_says_so_and_keeps_the_leave()
+    public void An_applied_leave_is_cancelled_by_its_own_employee_only_and_not_in_a_locked_attendance_month()
     {
         var manager = Employee();
         var emp = Employee(manager.Id);
@@ -296,6 +277,8 @@ public class Part021Tests
         form.Fields["LeaveBalance"] = Value(Post(client, Call(page, "ChangeDaysAndBalance"), Pick(form.Fields, "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
         Assert.Contains("Leave Applied Successfully.", Post(client, form.Url, form.Fields).Html);
         int entryId = Convert.ToInt32(Sql("select EmployeeLeaveEntryId from EmployeeLeaveEntries where EmployeeId=@p0", emp.Id));
+        Assert.Contains("\"IsDeleted\":false", SignedIn(Employee().Login).Get("EmployeeLeaveEntry/Delete?EmployeeLeaveEntryId=" + entryId).Html);   // another employee
+        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeLeaveEntryId=@p0", entryId)));
         int monthId = Id("insert into PRoll_Month(PayrollMonth, PayrollBeginDate, PayrollEndDate, SalaryCalendayDays, IsAttendanceLocked) values(@p0, @p0, @p0, 1, 1)", day);
         try
         {
