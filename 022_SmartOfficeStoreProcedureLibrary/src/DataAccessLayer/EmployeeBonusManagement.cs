@@ -74,11 +74,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         "FROM PRoll_EmployeeBonus INNER JOIN Employees ON PRoll_EmployeeBonus.EmployeeId = Employees.EmployeeId " +
                         "INNER JOIN Companies ON Employees.CompanyId = Companies.CompanyId " +
                         "INNER JOIN  Departments ON Employees.DepartmentId = Departments.DepartmentId " +
-                        "INNER JOIN PRoll_Bonus ON PRoll_EmployeeBonus.BonusId = PRoll_Bonus.BonusId";
+                        "INNER JOIN PRoll_Bonus ON PRoll_EmployeeBonus.BonusId = PRoll_Bonus.BonusId " +
+                        "where PRoll_EmployeeBonus.BonusId = " + BonusId.ToString();
 				EmployeeManagement objemployee = new EmployeeManagement(_tenantDbContext, objSessionSystemUser);
 				string searchval = objemployee.GetEmployeeAccessWiseFilterExpression("", "");
 				if (!String.IsNullOrWhiteSpace(searchval))
-					SQLSuppy += " where " + searchval;
+					SQLSuppy += " and " + searchval;
 				SmartOfficePayroll_FillDataset(SQLSuppy, "", ds, "");
                 lstEmployeeBonus = CommonFunction.ConvertDataTable<EmployeeBonus>(ds.Tables[0]);
             }
