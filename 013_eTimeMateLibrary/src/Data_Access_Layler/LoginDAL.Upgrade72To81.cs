@@ -1764,14 +1764,17 @@ namespace eTimeMate_Library.Data_Access_Layler
                         
                     }
 
-                    // This drop runs on every upgrade, so any rows already in PROLL_MONTH are
-                    // removed each time the 7.x-to-8.1 path runs on Oracle. It must come before
-                    // the create below, which would otherwise fail because the table already
-                    // exists.
+                    // PROLL_MONTH is dropped only when it holds no rows, so payroll months
+                    // already in it are kept and the create below then fails quietly. When the
+                    // table is missing, the count fails and the create below makes it.
                     try
                     {
-                        sQr = "DROP TABLE PROLL_MONTH";
-                        eTime_ExecuteNonQuery(sQr, "");
+                        sQr = "select count(*) from PROLL_MONTH";
+                        if (eTime_ExecuteScalarInt(sQr, "") == 0)
+                        {
+                            sQr = "DROP TABLE PROLL_MONTH";
+                            eTime_ExecuteNonQuery(sQr, "");
+                        }
                     }
                     catch (Exception ex)
                     {
