@@ -125,9 +125,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // Access uses Text(50) where SQL Server uses varchar(50) for the same column.
                     strQry = "alter table proll_Salaryheads Add SalaryHeadType Text(50)";
                     await eTime_ExecuteNonQueryWithTryCatchAlterTable_CloudAsync(strQry);
-                    // Salary head types are keyed by fixed ids. Ids 3 and 11 get no type. Id 21 is
-                    // set twice, so after both runs it holds 'Full Present Bonus', not 'EarlyBy
-                    // Deduction'.
+                    // Salary head types are keyed by fixed ids. Ids 3 and 11 get no type.
                     strQry = "Update proll_Salaryheads set SalaryHeadType='Basic' where SalaryHeadId=1";
                     await eTime_ExecuteNonQueryWithTryCatch_CloudAsync(strQry);
                     strQry = "Update proll_Salaryheads set SalaryHeadType='EmployeePF' where SalaryHeadId=4";
@@ -166,7 +164,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     await eTime_ExecuteNonQueryWithTryCatch_CloudAsync(strQry);
                     strQry = "Update proll_Salaryheads set SalaryHeadType='EarlyBy Deduction' where SalaryHeadId=21";
                     await eTime_ExecuteNonQueryWithTryCatch_CloudAsync(strQry);
-                    strQry = "Update proll_Salaryheads set SalaryHeadType='Full Present Bonus' where SalaryHeadId=21";
+                    strQry = "Update proll_Salaryheads set SalaryHeadType='Full Present Bonus' where SalaryHeadId=22";
                     await eTime_ExecuteNonQueryWithTryCatch_CloudAsync(strQry);
 
                     // Sets the new incentive column to 0 on every attendance row, because the
@@ -330,8 +328,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     await eTime_ExecuteNonQueryWithTryCatch_CloudAsync(strQry);
                     strQry = "Update proll_Salaryheads set SalaryHeadType='EarlyBy Deduction' where SalaryHeadId=21";
                     await eTime_ExecuteNonQueryWithTryCatch_CloudAsync(strQry);
-                    // As in the Access branch, id 21 is written twice, and the last value wins.
-                    strQry = "Update proll_Salaryheads set SalaryHeadType='Full Present Bonus' where SalaryHeadId=21";
+                    strQry = "Update proll_Salaryheads set SalaryHeadType='Full Present Bonus' where SalaryHeadId=22";
                     await eTime_ExecuteNonQueryWithTryCatch_CloudAsync(strQry);
                 }
                 else if (DatabaseGlobal.DatabaseType.ToLower() == "oracle")
