@@ -983,89 +983,89 @@ namespace eTimeMate_Library.Data_Access_Layler
                     eTime_ExecuteNonQuery(Sql, "");
 
 
-                    // The INSERT text is the same as in the SQL Server branch, with the [dbo]
-                    // qualifier and the N'' literals.
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Payroll', N'Process Payroll , Payroll, Employee Process', N'ProcessPayroll.frmProcessPayroll')";
+                    // The INSERT text is the SQL Server branch's in Access syntax: INSERT INTO,
+                    // no dbo qualifier and plain '' literals.
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Payroll', 'Process Payroll , Payroll, Employee Process', 'ProcessPayroll.frmProcessPayroll')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Salary Transaction', N'Hold Salary , Hold , Employee Hold', N'HoldEmployeeSalaryFiles.frmHoldEmployeeSalary')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Salary Transaction', 'Hold Salary , Hold , Employee Hold', 'HoldEmployeeSalaryFiles.frmHoldEmployeeSalary')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Salry Sheet', N'Salry Sheet , Employee Salry Sheet', N'EmployeeSalarySheetFiles.frmEmployeeSalarySheet')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Salry Sheet', 'Salry Sheet , Employee Salry Sheet', 'EmployeeSalarySheetFiles.frmEmployeeSalarySheet')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Earned Salry', N'Earned Salry , Employee Earned Salry', N'EmployeeEarnedSalary.frm_EmployeeEarnedSalary')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Earned Salry', 'Earned Salry , Employee Earned Salry', 'EmployeeEarnedSalary.frm_EmployeeEarnedSalary')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Bank Statement', N'Bank Statement , Employee Bank Statement', N'Payout.frm_BankFormat')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Bank Statement', 'Bank Statement , Employee Bank Statement', 'Payout.frm_BankFormat')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Generate Payslip', N'Generate Payslip , Employee Generate Payslip', N'frm_GeneratePayslip')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Generate Payslip', 'Generate Payslip , Employee Generate Payslip', 'frm_GeneratePayslip')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Payslip', N'Payslip , Employee Payslip', N'frm_Payslip')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Payslip', 'Payslip , Employee Payslip', 'frm_Payslip')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Earning Report', N'Employee Earning Report , Earning Report', N'Reports.frm_EarningReports')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Earning Report', 'Employee Earning Report , Earning Report', 'Reports.frm_EarningReports')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Employee IT Computation Report', N'Employee IT Computation Report , IT Computation Report', N'Reports.frm_ITComputationSheet')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Employee IT Computation Report', 'Employee IT Computation Report , IT Computation Report', 'Reports.frm_ITComputationSheet')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Dashboard', N'Dashboard . Employee Dashboard', N'DashboardFiles.frmDashboard')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Dashboard', 'Dashboard . Employee Dashboard', 'DashboardFiles.frmDashboard')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Dashboard Report', N'Dashboard Report , Employees Dashboard Report', N'Reports.frm_SalaryDashboardReport')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Dashboard Report', 'Dashboard Report , Employees Dashboard Report', 'Reports.frm_SalaryDashboardReport')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'PF Challan Report', N'PF Challan Report , Employees PF Challan Report', N'Reports.frm_PFChallanReport')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('PF Challan Report', 'PF Challan Report , Employees PF Challan Report', 'Reports.frm_PFChallanReport')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Advance Report', N'Advance Report , Employees Advance Report', N'Reports.frm_AdvanceReport')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Advance Report', 'Advance Report , Employees Advance Report', 'Reports.frm_AdvanceReport')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'SalaryStructure', N'SalaryStructure , Payroll SalaryStructure', N'frmSalaryStructure')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('SalaryStructure', 'SalaryStructure , Payroll SalaryStructure', 'frmSalaryStructure')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'SalaryHeads', N'SalaryHeads, Payroll SalaryHeads', N'SalaryHeadsFile.frmSalaryHeads')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('SalaryHeads', 'SalaryHeads, Payroll SalaryHeads', 'SalaryHeadsFile.frmSalaryHeads')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'PaySLipGallery', N'PaySLipGallery , Employee PaySLipGallery', N'PaySLipGallery.PayslipGallery123')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('PaySLipGallery', 'PaySLipGallery , Employee PaySLipGallery', 'PaySLipGallery.PayslipGallery123')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'AllotEmployeeArrearFiles', N'AllotEmployeeArrearFiles , Employee AllotEmployeeArrearFiles', N'AllotEmployeeArrearFiles.frmEmployeeArrearsList')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('AllotEmployeeArrearFiles', 'AllotEmployeeArrearFiles , Employee AllotEmployeeArrearFiles', 'AllotEmployeeArrearFiles.frmEmployeeArrearsList')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'IT Declaration', N'IT Declaration , Employees IT Declaration', N'EmployeeITDeclarationDetailsFiles.frmEmployeeITDeclarationDetails')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('IT Declaration', 'IT Declaration , Employees IT Declaration', 'EmployeeITDeclarationDetailsFiles.frmEmployeeITDeclarationDetails')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Employee Additional Deduction Files', N'Employee Additional Deduction', N'EmployeeAdditionalDeductionFiles.frmEmployeeAdditionalDeductionFiles')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Employee Additional Deduction Files', 'Employee Additional Deduction', 'EmployeeAdditionalDeductionFiles.frmEmployeeAdditionalDeductionFiles')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Employee Additional Earning List', N'Employee Additional Earning List', N'EmployeeAdditionalEarningFilesfrmEmployeeAdditionalEarningList')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Employee Additional Earning List', 'Employee Additional Earning List', 'EmployeeAdditionalEarningFilesfrmEmployeeAdditionalEarningList')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Employees', N'Employees List', N'Employees.frmEmployees')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Employees', 'Employees List', 'Employees.frmEmployees')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'MonthlyHRACalculation', N'MonthlyHRACalculation', N'BranchDetailsFiles.frmMonthlyHRACalculation')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('MonthlyHRACalculation', 'MonthlyHRACalculation', 'BranchDetailsFiles.frmMonthlyHRACalculation')";
                     eTime_ExecuteNonQuery(Sql, "");
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'ArrearBreakups', N'ArrearBreakups', N'BranchDetailsFiles.frmArrearBreakups')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('ArrearBreakups', 'ArrearBreakups', 'BranchDetailsFiles.frmArrearBreakups')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Master Company', N'Master Company', N'frm_MasterCompanyDetails')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Master Company', 'Master Company', 'frm_MasterCompanyDetails')";
                     eTime_ExecuteNonQuery(Sql, "");
                     
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'AssignSalaryHeadsFiles', N'AssignSalaryHeadsFiles', N'AssignSalaryHeadsFiles.frmAssignSalaryHeads')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('AssignSalaryHeadsFiles', 'AssignSalaryHeadsFiles', 'AssignSalaryHeadsFiles.frmAssignSalaryHeads')";
                     eTime_ExecuteNonQuery(Sql, "");
                     
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Salry Wages Report', N'Salry Wages Report , Employee Salry Wages Report', N'Reports.frm_Salary_WagesRegister')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Salry Wages Report', 'Salry Wages Report , Employee Salry Wages Report', 'Reports.frm_Salary_WagesRegister')";
                     eTime_ExecuteNonQuery(Sql, "");
                     
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'Hold Salary Report', N'Hold Salary Report , Employee Hold Salary Report', N'Reports.frm_HoldSalary')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('Hold Salary Report', 'Hold Salary Report , Employee Hold Salary Report', 'Reports.frm_HoldSalary')";
                     eTime_ExecuteNonQuery(Sql, "");
 
-                    Sql = "INSERT [dbo].[Proll_SearchOption] ([Name], [Description], [Url]) VALUES (N'HR Report', N'HR Report , Employee HR Report', N'GenerateHRReport.frmHRReport')";
+                    Sql = "INSERT INTO Proll_SearchOption ([Name], [Description], [Url]) VALUES ('HR Report', 'HR Report , Employee HR Report', 'GenerateHRReport.frmHRReport')";
                     eTime_ExecuteNonQuery(Sql, "");
                 }
                 catch
