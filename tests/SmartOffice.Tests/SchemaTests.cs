@@ -24,4 +24,16 @@ public class SchemaTests
             Assert.Equal(0, System.Convert.ToInt32(cmd.ExecuteScalar()));
         }
     }
+
+    [Fact]
+    public void The_upgrade_seeds_the_default_document_category()
+    {
+        // The 20.51 to 20.52 step makes DocumentCategory with its Default row.
+        using (var c = new System.Data.SqlClient.SqlConnection(DatabaseFixture.ConnectionString))
+        {
+            c.Open();
+            var cmd = new System.Data.SqlClient.SqlCommand("select count(*) from DocumentCategory where DocumentCategoryName='Default'", c);
+            Assert.Equal(1, System.Convert.ToInt32(cmd.ExecuteScalar()));
+        }
+    }
 }

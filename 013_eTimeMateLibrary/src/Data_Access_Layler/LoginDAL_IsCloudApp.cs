@@ -536,12 +536,6 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strSQL = "alter table Categories Add PreCompOffAppliedWithIn_Days int ,PostCompOffAppliedWithIn_Days int";
                     eTime_ExecuteNonQueryWithTryCatch(strSQL, "Query Update for SQL Sever 20.52");
 
-                    // This create runs outside the try block through the try-catch variant. When
-                    // it succeeds, the second create in the block below fails, and the Default
-                    // insert is skipped.
-                    strSQL = "create table dbo.DocumentCategory(DocumentCategoryId int  identity(1,1),DocumentCategoryName varchar(100),DocumentCategoryCode varchar(50))";
-                    eTime_ExecuteNonQueryWithTryCatch(strSQL, "Query Update for SQL Sever 20.52");
-
                     strSQL = "alter table EmployeeDocuments add DocumentCategoryId int";
                     eTime_ExecuteNonQueryWithTryCatch(strSQL, "Query Update for SQL Sever 20.52");
 
@@ -560,6 +554,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
 
                     }
+
+                    // This create runs after the block above through the try-catch variant, so
+                    // the table is already there and it fails quietly; it does not keep the
+                    // Default row from being inserted.
+                    strSQL = "create table dbo.DocumentCategory(DocumentCategoryId int  identity(1,1),DocumentCategoryName varchar(100),DocumentCategoryCode varchar(50))";
+                    eTime_ExecuteNonQueryWithTryCatch(strSQL, "Query Update for SQL Sever 20.52");
+
                     strSQL = "alter table Categories Add IsWeeklyOff1_ComplainceFree int, WeeklyOff1Day_ComplainceFree varchar(50),IsWeeklyOff2_ComplainceFree int, WeeklyOff2Day_ComplainceFree varchar(50),WeeklyOff2days_ComplainceFree varchar(50)";
                     eTime_ExecuteNonQueryWithTryCatch(strSQL, "Query Update for SQL Sever 20.52");
 
