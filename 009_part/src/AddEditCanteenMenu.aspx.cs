@@ -24,9 +24,8 @@ public partial class AddEditCanteenMenu : System.Web.UI.Page
     }
     protected void btn_Save_OnClick(object sender, EventArgs e)
     {
-        // ClearFields runs after every save attempt, and it leaves txt_WorkCode as it is.
+        // ClearFields runs after a successful save only, and it leaves txt_WorkCode as it is.
         SaveCanteenMenuDetails(Convert.ToInt32(Request.QueryString["CanteenMenuId"]));
-        ClearFields();
     }
     #endregion
     #region Methods
@@ -68,6 +67,7 @@ public partial class AddEditCanteenMenu : System.Web.UI.Page
         else
         {
             this.ClientScript.RegisterStartupScript(this.GetType(), "script", "CloseAndRebind();", true);
+            ClearFields();
         }
     }
     private void MessageBox(string str, string InformationIcon = "Failure")

@@ -114,7 +114,9 @@ public class Part008And009Tests
         using (var b = Admin())
         {
             var popup = b.Get("AddEditCanteenMenu.aspx?CanteenMenuId=0");
-            Assert.Contains("should be a valid number", Alerts(b.Post(popup, "txt_Name=" + n, "txt_Code=" + n, "txt_EmpContri=ten", "txt_EmprContri=5", "btn_Save=Save")), StringComparison.OrdinalIgnoreCase);
+            var refused = b.Post(popup, "txt_Name=" + n, "txt_Code=" + n, "txt_EmpContri=ten", "txt_EmprContri=5", "txt_WorkCode=7", "btn_Save=Save");
+            Assert.Contains("should be a valid number", Alerts(refused), StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("value=\"ten\"", refused.Html);   // the input stays for the user to correct
             Assert.Contains("CloseAndRebind();", b.Post(popup, "txt_Name=" + n, "txt_Code=" + n, "txt_EmpContri=10", "txt_EmprContri=5", "txt_WorkCode=7", "btn_Save=Save").Html);
             int menuId = Convert.ToInt32(Sql("select CanteenMenuId from CanteenMenu where CanteenMenuName=@p0 and EmpContri=10 and EmprContri=5", n));
             Assert.Contains("value=\"" + n + "\"", b.Get("AddEditCanteenMenu.aspx?CanteenMenuId=" + menuId).Html);
