@@ -412,9 +412,9 @@ public class SystemUsers : System.Web.UI.Page, System.Web.SessionState.IRequires
                 Telerik.Web.UI.RadTreeNode trnParentLevel2 = new Telerik.Web.UI.RadTreeNode(row2["Permission"].ToString(), row2["PermissionId"].ToString());
                 trnParentLevel1.Nodes.Add(trnParentLevel2);
             }
-            RadTreeView TV_Permissions = editform.FindControl("TV_Permissions") as RadTreeView;
-            TV_Permissions.Nodes.Add(rootNode);
         }
+        RadTreeView TV_Permissions = editform.FindControl("TV_Permissions") as RadTreeView;
+        TV_Permissions.Nodes.Add(rootNode);
     }
 
     private void LoadSystemUserDetails(Telerik.Web.UI.GridEditFormItem editform, string SystemUserId)
