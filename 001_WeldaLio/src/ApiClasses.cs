@@ -128,14 +128,14 @@ public class AttendanceStampInfo : StampInfo
 public class AuthenticateDeviceInfo
 {
     /// <summary>
-    /// lon, lat and timeZoneOffset are ints here, while AttendanceLog holds the same names as
-    /// strings.
+    /// lon and lat are doubles here, as a clock sends fractional degrees, and timeZoneOffset an int,
+    /// while AttendanceLog holds the same names as strings.
     /// </summary>
     public string serialNumber { get; set; }
-    public int lon { get; set; }
+    public double lon { get; set; }
     public string timeZoneName { get; set; }
     public int timeZoneOffset { get; set; }
-    public int lat { get; set; }
+    public double lat { get; set; }
 
 }
 
