@@ -74,12 +74,6 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 		string exportType = Request.QueryString["ReportName"];
 		object objSystemUser = Session["objSystemUser"];
 		DataTable dtEmployeeAttendanceSummary;
-		string tmpstrEmployeeIds = GetEmployeesIdsDepartmentIds()[0];
-		if (tmpstrEmployeeIds == "")
-		{
-			lbl_Message.Text = "No Employee exists for the selected dates.";
-			return;
-		}
 		DataGridDAL objDataGridDAL = new DataGridDAL(null, Session["objSystemUser"] as SystemUser);
 		string filterString = "";
 		if (dtp_FromDate.SelectedDate == null)
@@ -100,6 +94,12 @@ public partial class Reports_Leave_ODFormatReport : System.Web.UI.Page
 		if (dtp_ToDate.SelectedDate > (DateTime.Now).Date)
 		{
 			MessageBox("To Date should not be greater than Current Date.");
+			return;
+		}
+		string tmpstrEmployeeIds = GetEmployeesIdsDepartmentIds()[0];
+		if (tmpstrEmployeeIds == "")
+		{
+			lbl_Message.Text = "No Employee exists for the selected dates.";
 			return;
 		}
 		DateTime StartDay = (DateTime)dtp_FromDate.SelectedDate;
