@@ -2,9 +2,15 @@ public class Reports_ReportViewer : System.Web.UI.Page, System.Web.SessionState.
     protected System.Web.UI.ScriptManager ScriptManager1;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
     protected void Page_Load(object sender, System.EventArgs e) {
-        // The session entry must be set before this page is requested; with no entry the cast
-        // gives null and the next line throws.
+        // The session entry is set by the page that exports the report; with no entry (session
+        // expired, page requested directly) the page answers so and sends no file.
         ExcelExportReportClass exportReport = Session["objExcelExportReportClass"] as ExcelExportReportClass;
+        if (exportReport == null) {
+            Response.Clear();
+            Response.Write("The report file is no longer available. Please export the report again.");
+            Response.End();
+            return;
+        }
         string filePath = exportReport.ExcelFilePath;
         string fileName = exportReport.ExcelFileName;
         Response.Clear();
