@@ -63,12 +63,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
                 else if (objParallelDatabaseImport.DatabaseType == "MY SQL")
                 {
-                    dbConnectionString = "datasource=" + objParallelDatabaseImport.DatabaseServer + ";port=" + objParallelDatabaseImport.PortNumber + ";username=" + objParallelDatabaseImport.UserName + ";password=" + objParallelDatabaseImport.DatabasePassword + ";database=" + objParallelDatabaseImport.DatabaseName + ";Convert Zero Datetime=true;SslMode=None;Max Pool Size=10000";
+                    dbConnectionString = "datasource=" + objParallelDatabaseImport.DatabaseServer + ";port=" + objParallelDatabaseImport.PortNumber + ";username=" + objParallelDatabaseImport.UserName + ";password=" + objParallelDatabaseImport.DatabasePassword + ";database=" + objParallelDatabaseImport.DatabaseName + ";Convert Zero Datetime=true;SslMode=Preferred;Max Pool Size=10000";
                     // With no password the password key is left out of the string altogether
                     // rather than sent empty.
                     if (string.IsNullOrWhiteSpace(objParallelDatabaseImport.DatabasePassword))
                     {
-                        dbConnectionString = "datasource=" + objParallelDatabaseImport.DatabaseServer + ";port=" + objParallelDatabaseImport.PortNumber + ";username=" + objParallelDatabaseImport.UserName + ";database=" + objParallelDatabaseImport.DatabaseName + ";Convert Zero Datetime=true;SslMode=None;Max Pool Size=10000";
+                        dbConnectionString = "datasource=" + objParallelDatabaseImport.DatabaseServer + ";port=" + objParallelDatabaseImport.PortNumber + ";username=" + objParallelDatabaseImport.UserName + ";database=" + objParallelDatabaseImport.DatabaseName + ";Convert Zero Datetime=true;SslMode=Preferred;Max Pool Size=10000";
                     }
                 }
                 else if (objParallelDatabaseImport.DatabaseType == "MS Access")
