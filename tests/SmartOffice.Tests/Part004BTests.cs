@@ -425,7 +425,7 @@ public class Part004BTests
         // the target database behind the stand-in, made as the README says: start-db.sh with STANDIN_DB and the table's script
         string target = DatabaseFixture.DatabaseName + "_" + SiteFixture.UniqueName("export"), script = Path.GetTempFileName(), pin = new Random().Next(100000, 999999).ToString();
         string site = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/services", target);
-        File.WriteAllText(script, "CREATE TABLE punches (emp_code varchar(20), log_date datetime, log_datetime datetime, download_date datetime)");
+        File.WriteAllText(script, "CREATE TABLE punches (emp_code varchar(20), log_date datetime, log_datetime datetime, download_date datetime, rfid_no_issue varchar(20), rfid_issue varchar(20))");
         var start = new ProcessStartInfo("bash", Path.Combine(DatabaseFixture.RepoRoot, "stubs/SqlServerStandIn/start-db.sh") + " " + script) { UseShellExecute = false, RedirectStandardOutput = true };
         start.EnvironmentVariables["STANDIN_DB"] = target;
         using (var p = Process.Start(start)) Assert.Contains("1 batch(es) applied", p.StandardOutput.ReadToEnd());
@@ -434,7 +434,7 @@ public class Part004BTests
             var fields = new[] { "chk_IsParallelDatabaseExport=on", "drp_DatabaseType=SQL Server", "drp_AuthenticationType=SQL Server Authentication",
                 "txt_DatabaseServer=127.0.0.1,1433", "txt_DatabaseName=" + target, "txt_UserName=smartoffice", "txt_Password=smartoffice", "txt_TableName=punches",
                 "txt_EmployeeCodeInDevice=emp_code", "chk_IsEmpDeviceCodeUnique=on", "txt_LogDateTime=log_datetime", "chk_IsLogDateTimeUnique=on",
-                "txt_LogDate=log_date", "txt_DownloadDate=download_date", "btn_Save=Save" };
+                "txt_LogDate=log_date", "txt_DownloadDate=download_date", "txt_RFIDNoWithIssueNoMappedField=rfid_no_issue", "txt_RFIDIssueNoMappedField=rfid_issue", "btn_Save=Save" };
             using (var b = Admin())
             {
                 // the boxes show the saved mapping: the fields not mapped here are emptied, as a user does

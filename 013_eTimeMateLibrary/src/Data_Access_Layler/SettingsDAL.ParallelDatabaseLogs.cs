@@ -425,6 +425,24 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objSqlCommand.Parameters.AddWithValue("@RFID", RFID);
                 }
             }
+            if (objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "")
+            {
+                sb.Append("'',");
+                if (objParallelDatabaseExport.IsUseParameterWithAdd)
+                {
+                    spInsertQueryParam = spInsertQueryParam + "@RFIDNoWithIssueNo,";
+                    objSqlCommand.Parameters.AddWithValue("@RFIDNoWithIssueNo", "");
+                }
+            }
+            if (objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() != "")
+            {
+                sb.Append("'',");
+                if (objParallelDatabaseExport.IsUseParameterWithAdd)
+                {
+                    spInsertQueryParam = spInsertQueryParam + "@RFIDIssueNo,";
+                    objSqlCommand.Parameters.AddWithValue("@RFIDIssueNo", "");
+                }
+            }
             if (objParallelDatabaseExport.DeviceNameMappedField.Trim() != "")
             {
                 sb.Append("'" + EscapeSqlLiteral(DeviceName) + "',");
