@@ -138,7 +138,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             string strCommand = "";
             string EmployeeId = "";
             strCommand = "SELECT EmployeeId from Employees where EmployeeCode='" + EscapeSqlText(EmployeeCode) + "'" + " and Status='Working'";
-            EmployeeId = eTime_ExecuteScalar(strCommand, "").ToString();
+            EmployeeId = Convert.ToString(eTime_ExecuteScalar(strCommand, ""));
+            if (EmployeeId == "")
+                return;
             strCommand = "select count(*) from EmployeesLeavesBalance where EmployeeId = " + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and LeaveYear=" + Year;
             if (Convert.ToInt16(eTime_ExecuteScalar(strCommand, "")) == 0)
             {
