@@ -385,7 +385,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     string Option3 = QuestionRows["Option3"].ToString();
                     string Option4 = QuestionRows["Option4"].ToString();
                     string QuestionType = QuestionRows["QuestionType"].ToString();
-                    int TotalStarNumber = Convert.ToInt16(QuestionRows["TotalStarNumber"]);
+                    int TotalStarNumber = QuestionRows["TotalStarNumber"] != System.DBNull.Value ? Convert.ToInt16(QuestionRows["TotalStarNumber"]) : 0;
                     int singleStarScore = Convert.ToInt16(QuestionRows["StarAchivedScore"]);
                     if (QuestionType == SystemEnum.HRMSQuestionType.MultipleChoice.ToString() || QuestionType == SystemEnum.HRMSQuestionType.SingleChoice.ToString())
                     {
