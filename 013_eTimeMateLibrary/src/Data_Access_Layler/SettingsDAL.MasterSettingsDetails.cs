@@ -167,8 +167,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     obj.RandomCheckReport = dt.Rows[0]["RandomCheckReport"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["RandomCheckReport"]);
                     obj.FlatFileFormat = dt.Rows[0]["FlatFileFormat"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["FlatFileFormat"]);
                     obj.AbnormalityReport = dt.Rows[0]["AbnormalityReport"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["AbnormalityReport"]);
-                    obj.EmployeeDetailsReport = dt.Rows[0]["ExportToExcel"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["ExportToExcel"]);
-                    obj.CustomizeReport = dt.Rows[0]["ExportToExcel"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["ExportToExcel"]);
+                    obj.EmployeeDetailsReport = dt.Rows[0]["EmployeeDetailsReport"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["EmployeeDetailsReport"]);
+                    obj.CustomizeReport = dt.Rows[0]["CustomizeReport"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["CustomizeReport"]);
                     obj.ExportToExcel = dt.Rows[0]["ExportToExcel"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["ExportToExcel"]);
                     obj.AdvanceCategory = dt.Rows[0]["AdvanceCategory"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["AdvanceCategory"]);
                     obj.MemoAllEmpSubject = dt.Rows[0]["MemoAllEmpSubject"] == DBNull.Value ? "" : dt.Rows[0]["MemoAllEmpSubject"].ToString();
