@@ -670,14 +670,6 @@ public partial class ImportDeviceLogs : System.Web.UI.Page, System.Web.SessionSt
         {
             query1 = query1 + objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() + ",";
         }
-        if (objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "")
-        {
-            query1 = query1 + objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() + ",";
-        }
-        if (objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() != "")
-        {
-            query1 = query1 + objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() + ",";
-        }
         if (objParallelDatabaseExport.DeviceNameMappedField.Trim() != "")
         {
             query1 = query1 + objParallelDatabaseExport.DeviceNameMappedField.Trim() + ",";
@@ -745,6 +737,14 @@ public partial class ImportDeviceLogs : System.Web.UI.Page, System.Web.SessionSt
         if (objParallelDatabaseExport.RFIDMappedField.Trim() != "")
         {
             query1 = query1 + "'" + RFNo + "',";
+        }
+        if (objParallelDatabaseExport.RFIDNoWithIssueNoMappedField.Trim() != "")
+        {
+            query1 = query1 + "'',";
+        }
+        if (objParallelDatabaseExport.RFIDIssueNoMappedField.Trim() != "")
+        {
+            query1 = query1 + "'',";
         }
 
         if (objParallelDatabaseExport.DeviceNameMappedField.Trim() != "")
