@@ -207,9 +207,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             CreateSQLServerTable(AttendanceTable_PrevPreviousMonth, CloudAccountName);
                         }
-                        // Re-runs the query that failed, now that any missing monthly tables have
-                        // been created. Its rows replace whatever was loaded before the error.
-                        Master_AttendanceLogsDetails = objDGDAL.getDataGridRecordsWithSQL(sSql, CloudAccountName);
+                        // Re-reads the monthly tables read above, now that any missing ones have
+                        // been created, so the rows of the tables that were there are kept.
+                        Master_AttendanceLogsDetails = objDGDAL.getDataGridRecordsWithSQL("Select " + selectedcolumns + " from " + AttendanceTable_PrevMonth + " with(nolock) where " + empInClause + " and  AttendanceDate between #" + AttendancePrevDate.ToString("yyyy-MM-dd") + "# and #" + ToDate + "#", CloudAccountName);
+                        if (AttendanceTable_PrevMonth != AttendanceTable_ToDateMonth || Convert.ToDateTime(FromDate).Day == 1)
+                            Master_AttendanceLogsDetails.Merge(objDGDAL.getDataGridRecordsWithSQL("Select " + selectedcolumns + " from " + (AttendanceTable_PrevMonth != AttendanceTable_ToDateMonth ? AttendanceTable_ToDateMonth : AttendanceTable_PrevPreviousMonth) + " with(nolock) where " + empInClause + " and  AttendanceDate between #" + AttendancePrevDate.ToString("yyyy-MM-dd") + "# and #" + ToDate + "#", CloudAccountName));
 
                     }
                     else
