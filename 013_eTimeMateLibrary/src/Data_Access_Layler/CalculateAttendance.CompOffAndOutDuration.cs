@@ -67,14 +67,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                             
                             // When the attendance year starts in a later month than the processed
                             // date's month, the date belongs to the attendance year that began in
-                            // the previous calendar year. This shift is applied only while the
-                            // current year is not past that year.
+                            // the previous calendar year.
                             if (month > Convert.ToDateTime(objAttendanceLogs.ProcessAttDate).Month)
                             {
-                                if (DateTime.Now.Year <= year)
-                                {
-                                    year = year - 1;
-                                }
+                                year = year - 1;
                             }
                         }
                         // Example: start month 4 and date 2024-02-10 give year 2023, so fromPeriod
