@@ -112,10 +112,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     var objDesignationDAL = new DesignationDAL(_tenantDbContext, objSessionSystemUser);
                     var objEmploymentTypeDAL = new EmploymentTypeDAL(_tenantDbContext, objSessionSystemUser);
 
-                    Grade = objGradeDAL.GetGradeCodeById(Grade);
-                    Team = objTeamDAL.GetTeamByName(Team);
-                    Designation = objDesignationDAL.GetDesignationByName(Designation);
-                    EmployementType = objEmploymentTypeDAL.GetEmploymentTypeByName(EmployementType);
+                    Grade = objGradeDAL.GetGradeCodeById(CommonFunction.GetString(objEmployeeRelData, "Grade", ""));
+                    Team = objTeamDAL.GetTeamByName(CommonFunction.GetString(objEmployeeRelData, "Team", ""));
+                    Designation = objDesignationDAL.GetDesignationByName(CommonFunction.GetString(objEmployeeRelData, "Designation", ""));
+                    EmployementType = objEmploymentTypeDAL.GetEmploymentTypeByName(CommonFunction.GetString(objEmployeeRelData, "EmployementType", ""));
 
                 }
             }
