@@ -362,13 +362,12 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         if (BankAccountNumber.Length > 3)
                             SolId = BankAccountNumber.Substring(0, 3);
                         // Values are added by position, so their order must follow the column
-                        // order. For example, SolId lands in CUR_CODE here while SOL_ID is left
-                        // empty.
-                        dtSamples.Rows.Add(counter, EmployeeName, "", BankAccountNumber, SolId, "C", NetAmount, "");
+                        // order. For example, SolId goes in SOL_ID and CUR_CODE is left empty.
+                        dtSamples.Rows.Add(counter, EmployeeName, SolId, BankAccountNumber, "", "C", NetAmount, "");
                         // Payment_date takes the time of generation rather than the payroll month.
                         dtSamples2.Rows.Add(counter, DebitAccountNumber, BankAccountNumber, EmployeeName, NetAmount, "N", System.DateTime.Now, IFSCCode, Location, Location, ContactNo, Email, "", "", "", "", "", "", "", "", "", "");
                         dtSamples5.Rows.Add(counter, EmployeeName, FinancialInstitutionName, BankAccountNumber, IFSCCode, NetAmount);
-                        dtSamples4.Rows.Add(counter, EmployeeName, BankAccountNumber, "", SolId, "C", NetAmount, "");
+                        dtSamples4.Rows.Add(counter, EmployeeName, BankAccountNumber, SolId, "", "C", NetAmount, "");
                         dtSamples3.Rows.Add(counter, EmployeeName, BankAccountNumber, NetAmount);
                         dtSamples6.Rows.Add(counter, BankAccountNumber, NetAmount, EmployeeName);
                         dtSamples7.Rows.Add(counter, EmployeeCode, EmployeeName, FinancialInstitutionName, BankAccountNumber, IFSCCode, NetAmount);
@@ -420,10 +419,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         if (BankAccountNumber.Length > 3)
                             SolId = BankAccountNumber.Substring(0, 3);
 
-                        dtSamples.Rows.Add(counter, EmployeeName, "", BankAccountNumber, SolId, "C", NetEarningAmount, "");
+                        dtSamples.Rows.Add(counter, EmployeeName, SolId, BankAccountNumber, "", "C", NetEarningAmount, "");
                         dtSamples2.Rows.Add(counter, DebitAccountNumber, BankAccountNumber, EmployeeName, NetEarningAmount, "N", System.DateTime.Now, IFSCCode, Location, Location, ContactNo, Email, "", "", "", "", "", "", "", "", "", "");
                         dtSamples5.Rows.Add(counter, EmployeeName, objFinancialInstitution.FinancialInstitutionName, BankAccountNumber, IFSCCode, NetEarningAmount);
-                        dtSamples4.Rows.Add(counter, EmployeeName, BankAccountNumber, "", SolId, "C", NetEarningAmount, "");
+                        dtSamples4.Rows.Add(counter, EmployeeName, BankAccountNumber, SolId, "", "C", NetEarningAmount, "");
                         dtSamples3.Rows.Add(counter, EmployeeName, BankAccountNumber, NetEarningAmount);
                         dtSamples6.Rows.Add(counter, BankAccountNumber, NetEarningAmount, EmployeeName);
                         dtSamples7.Rows.Add(counter, EmployeeCode, EmployeeName, objFinancialInstitution.FinancialInstitutionName, BankAccountNumber, IFSCCode, NetEarningAmount);
