@@ -64,6 +64,8 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objEmployeeFamily.IsCoveredUnderMediclaim = Convert.ToBoolean(dt.Rows[0]["IsCoveredUnderMediclaim"]);
                     objEmployeeFamily.Profession = Convert.ToString(dt.Rows[0]["Profession"]);
                     objEmployeeFamily.Relationship = Convert.ToString(dt.Rows[0]["Relationship"]);
+                    objEmployeeFamily.Remarks = Convert.ToString(dt.Rows[0]["Remarks"]);
+                    objEmployeeFamily.Address = Convert.ToString(dt.Rows[0]["Address"]);
                 }
 
             }
