@@ -119,6 +119,10 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                     objMonthlyPF_PT_ESI_ITChallanDetails.ESIDepositedDate = Convert.ToDateTime(dst.Tables[0].Rows[0]["ESIDepositedDate"]);
                     objMonthlyPF_PT_ESI_ITChallanDetails.ESIChallanNo = Convert.ToString(dst.Tables[0].Rows[0]["ESIChallanNo"]);
                     objMonthlyPF_PT_ESI_ITChallanDetails.ESIDepositedChequeNumber = Convert.ToString(dst.Tables[0].Rows[0]["ESIDepositedChequeNumber"]);
+                    objMonthlyPF_PT_ESI_ITChallanDetails.ITAmountDeposited = Convert.ToDecimal(dst.Tables[0].Rows[0]["ITAmountDeposited"]);
+                    objMonthlyPF_PT_ESI_ITChallanDetails.ITDepositedDate = Convert.ToDateTime(dst.Tables[0].Rows[0]["ITDepositedDate"]);
+                    objMonthlyPF_PT_ESI_ITChallanDetails.ITChallanNo = Convert.ToString(dst.Tables[0].Rows[0]["ITChallanNo"]);
+                    objMonthlyPF_PT_ESI_ITChallanDetails.ITDepositedChequeNumber = Convert.ToString(dst.Tables[0].Rows[0]["ITDepositedChequeNumber"]);
                 }
 
             }
