@@ -40,7 +40,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
             AdvancePolicyManagement objAdvancePolicyManagement = new AdvancePolicyManagement(_tenantDbContext, objSessionSystemUser);
             var advancePolicyDetails = objAdvancePolicyManagement.GetGetAdvancePolicyDetails(objEmployee.AdvancePolicyId);
 
-            string sqltext = string.Format("select TOP 1  1 from PRoll_EmployeeAdvance where EmployeeId={0} and IsApproved=0", objEmployeeAdvance.EmployeeId);
+            string sqltext = string.Format("select TOP 1  1 from PRoll_EmployeeAdvance where EmployeeId={0} and IsApproved=0 and EmployeeAdvanceId<>{1}", objEmployeeAdvance.EmployeeId, objEmployeeAdvance.EmployeeAdvanceId);
             bool IsExists = SmartOfficePayroll_ExecuteScalarBool(sqltext);
             if (IsExists)
                 return "one of your existing salary advances is currently in Applied status. So You are Not unable to process a new salary advance request at this time";
@@ -60,7 +60,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
 
             if (!Convert.ToBoolean(advancePolicyDetails.IsAllowAdvanceIfRunningAdvance))
             {
-                string sqltextRuningAdvance = string.Format(@"select 1 from PRoll_EmployeeAdvancePaymentDetails  where  employeeid={0}  and (IsRecovered=0 or IsRecovered is null)", objEmployee.EmployeeId);
+                string sqltextRuningAdvance = string.Format(@"select 1 from PRoll_EmployeeAdvancePaymentDetails  where  employeeid={0}  and (IsRecovered=0 or IsRecovered is null) and (EmployeeAdvanceId<>{1} or EmployeeAdvanceId is null)", objEmployee.EmployeeId, objEmployeeAdvance.EmployeeAdvanceId);
                 bool IsRuningAdvance = SmartOfficePayroll_ExecuteScalarBool(sqltextRuningAdvance);
                 if (IsRuningAdvance)
                     return objEmployee.EmployeeName + "(" + objEmployee.EmployeeCode + ") it cannot be processed at this time. According to our advance policy, additional advances are not permitted while a current advance is still outstanding.";
@@ -72,7 +72,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 string YearStartDate = issueDate.Year.ToString() + "-01-01";
                 string YearEndDate = issueDate.Year.ToString() + "-12-31"; ;
 
-                string sqltextMaxEligibleAmt = string.Format(@"select  sum(AmountToRecover)  from PRoll_EmployeeAdvancePaymentDetails where EmployeeId={0} and RecoverMontYear between '{1}' and '{2}'", objEmployee.EmployeeId, YearStartDate, YearEndDate);
+                string sqltextMaxEligibleAmt = string.Format(@"select  sum(AmountToRecover)  from PRoll_EmployeeAdvancePaymentDetails where EmployeeId={0} and RecoverMontYear between '{1}' and '{2}' and (EmployeeAdvanceId<>{3} or EmployeeAdvanceId is null)", objEmployee.EmployeeId, YearStartDate, YearEndDate, objEmployeeAdvance.EmployeeAdvanceId);
                 decimal totalRecoveredAmt = SmartOfficePayroll_ExecuteScalarDecimal(sqltextMaxEligibleAmt);
                 if ((totalRecoveredAmt + objEmployeeAdvance.PrincipalAmount) > advancePolicyDetails.MaxEligibleAdvanceAmount)
                     return $"{objEmployee.EmployeeName}({objEmployee.EmployeeCode}) your advance request cannot be applied, as it exceeds the allowable limit of {advancePolicyDetails.MaxEligibleAdvanceAmount}";
@@ -108,7 +108,7 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                         continue;
                     objEmployeeAdvance.EmployeeId = Convert.ToInt32(EmployeeId.Trim());
                     var employee = objEmployeeManagement.GetEmployeeDetails(Convert.ToInt32(objEmployeeAdvance.EmployeeId), "");
-                    String SQLTEXT = string.Format("Select count(*) from PRoll_EmployeeAdvance where EmployeeId={0} and AdvanceId={1} and PrincipalAmount={2} ", objEmployeeAdvance.EmployeeId, objEmployeeAdvance.AdvanceId, objEmployeeAdvance.PrincipalAmount)
+                    String SQLTEXT = string.Format("Select count(*) from PRoll_EmployeeAdvance where EmployeeId={0} and AdvanceId={1} and PrincipalAmount={2} and EmployeeAdvanceId<>{3} ", objEmployeeAdvance.EmployeeId, objEmployeeAdvance.AdvanceId, objEmployeeAdvance.PrincipalAmount, objEmployeeAdvance.EmployeeAdvanceId)
                     + "and IssueDate=#" + objEmployeeAdvance.IssueDate.ToString("yyyy-MM-dd") + "# and RecoverFrom=#" + objEmployeeAdvance.RecoverFrom.ToString("yyyy-MM-dd") + "#";
 
                     int val = SmartOfficePayroll_ExecuteScalarInt(SQLTEXT);
@@ -340,11 +340,16 @@ namespace SmartOfficeStoreProcedureLibrary.DataAccessLayer
                 SQLTEXT = "select AppliedOn from PRoll_EmployeeAdvance where EmployeeAdvanceId = " + objEmployeeAdvance.EmployeeAdvanceId.ToString();
                 objEmployeeAdvance.AppliedOn = SmartOfficePayroll_ExecuteScalarDateTime(SQLTEXT);
 
-                SQLTEXT = "delete from PRoll_EmployeeAdvancePaymentDetails where EmployeeAdvanceId =" + objEmployeeAdvance.EmployeeAdvanceId.ToString();
+                // The edited advance is added first (its checks pass over this advance's own rows),
+                // and this advance is deleted only once the new one is in.
+                int EmployeeAdvanceId = objEmployeeAdvance.EmployeeAdvanceId;
+                string AddResult = AddEmployeeAdvance(objEmployeeAdvance);
+                if (AddResult != "Advance Updated Successfully.")
+                    return AddResult;
+                SQLTEXT = "delete from PRoll_EmployeeAdvancePaymentDetails where EmployeeAdvanceId =" + EmployeeAdvanceId.ToString();
                 SmartOfficePayroll_ExecuteNonQuery(SQLTEXT);
-                SQLTEXT = "delete from PRoll_EmployeeAdvance where EmployeeAdvanceId =" + objEmployeeAdvance.EmployeeAdvanceId.ToString();
+                SQLTEXT = "delete from PRoll_EmployeeAdvance where EmployeeAdvanceId =" + EmployeeAdvanceId.ToString();
                 SmartOfficePayroll_ExecuteNonQuery(SQLTEXT);
-                AddEmployeeAdvance(objEmployeeAdvance);
             }
             finally
             {
