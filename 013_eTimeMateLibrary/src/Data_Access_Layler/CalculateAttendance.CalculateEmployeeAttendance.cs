@@ -62,11 +62,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                 
 
                 // The filter string is built from an int, so it cannot carry quoting problems.
-                DataRow DRCategory = Master_CategoryDetails.Select("CategoryId="+ CategoryId).FirstOrDefault();
+                DataRow DRCategory = Master_CategoryDetails.Select("CategoryId="+ CategoryId).FirstOrDefault() ?? Master_CategoryDetails.NewRow();
 
-                // When no category row matches, none of the App_Category_ fields are reassigned.
-                // They keep whatever values were set for the previous employee processed through
-                // the shared state.
+                // When no category row matches, an empty row of the category table is read, so
+                // every App_Category_ field takes its null default instead of keeping the value set
+                // for the previous employee processed through the shared state.
                 if (DRCategory!=null)
                 {
                     App_Employee_CategoryId = CategoryId;
