@@ -150,8 +150,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     AttendanceTable_PrevPreviousMonth = "AttendanceLogs_12_" + (Ty - 1).ToString();
                 }
-                // Both monthly tables are queried with the same full date range. Each returns only
-                // the rows it actually holds, and the results are merged.
+                // The monthly tables from FromDate's month to ToDate's are queried with the same
+                // full date range. Each returns only the rows it actually holds, and the results
+                // are merged.
                 sSql = "Select " + selectedcolumns + " from " + AttendanceTable_PrevMonth + " with(nolock) where " + empInClause + " and  AttendanceDate between #" + AttendancePrevDate.ToString("yyyy-MM-dd") + "# and #" + ToDate + "#";
                 try
                 {
@@ -159,6 +160,12 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     if (AttendanceTable_PrevMonth != AttendanceTable_ToDateMonth)
                     {
+                        // The tables of the months between FromDate's and ToDate's.
+                        for (DateTime monthDt = new DateTime(Fy, Fm, 1).AddMonths(1); monthDt < new DateTime(Ty, Tm, 1); monthDt = monthDt.AddMonths(1))
+                        {
+                            sSql = "Select " + selectedcolumns + " from AttendanceLogs_" + monthDt.ToString("M_yyyy") + " with(nolock) where " + empInClause + " and  AttendanceDate between #" + AttendancePrevDate.ToString("yyyy-MM-dd") + "# and #" + ToDate + "#";
+                            Master_AttendanceLogsDetails.Merge(objDGDAL.getDataGridRecordsWithSQL(sSql, CloudAccountName));
+                        }
                         DataTable dtAfter2 = new DataTable();
                         sSql = "Select " + selectedcolumns + " from " + AttendanceTable_ToDateMonth + " with(nolock) where " + empInClause + " and  AttendanceDate between #" + AttendancePrevDate.ToString("yyyy-MM-dd") + "# and #" + ToDate + "#";
                         dtAfter2 = objDGDAL.getDataGridRecordsWithSQL(sSql, CloudAccountName);
@@ -190,7 +197,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
 
                         // OBJECT_ID with type 'U' checks only for a user table. Each of the three
-                        // monthly tables is created only if it is absent.
+                        // monthly tables, and each table of the months between FromDate's and
+                        // ToDate's, is created only if it is absent.
                         string sqlEx = "SELECT CASE WHEN OBJECT_ID('dbo." + AttendanceTable_PrevMonth + "', 'U') IS NOT NULL THEN 1 ELSE 0 END";
                         if (!eTime_ExecuteScalarbool(sqlEx, CloudAccountName))
                         {
@@ -212,6 +220,15 @@ namespace eTimeMate_Library.Data_Access_Layler
                         Master_AttendanceLogsDetails = objDGDAL.getDataGridRecordsWithSQL("Select " + selectedcolumns + " from " + AttendanceTable_PrevMonth + " with(nolock) where " + empInClause + " and  AttendanceDate between #" + AttendancePrevDate.ToString("yyyy-MM-dd") + "# and #" + ToDate + "#", CloudAccountName);
                         if (AttendanceTable_PrevMonth != AttendanceTable_ToDateMonth || Convert.ToDateTime(FromDate).Day == 1)
                             Master_AttendanceLogsDetails.Merge(objDGDAL.getDataGridRecordsWithSQL("Select " + selectedcolumns + " from " + (AttendanceTable_PrevMonth != AttendanceTable_ToDateMonth ? AttendanceTable_ToDateMonth : AttendanceTable_PrevPreviousMonth) + " with(nolock) where " + empInClause + " and  AttendanceDate between #" + AttendancePrevDate.ToString("yyyy-MM-dd") + "# and #" + ToDate + "#", CloudAccountName));
+                        for (DateTime monthDt = new DateTime(Fy, Fm, 1).AddMonths(1); monthDt < new DateTime(Ty, Tm, 1); monthDt = monthDt.AddMonths(1))
+                        {
+                            sqlEx = "SELECT CASE WHEN OBJECT_ID('dbo.AttendanceLogs_" + monthDt.ToString("M_yyyy") + "', 'U') IS NOT NULL THEN 1 ELSE 0 END";
+                            if (!eTime_ExecuteScalarbool(sqlEx, CloudAccountName))
+                            {
+                                CreateSQLServerTable("AttendanceLogs_" + monthDt.ToString("M_yyyy"), CloudAccountName);
+                            }
+                            Master_AttendanceLogsDetails.Merge(objDGDAL.getDataGridRecordsWithSQL("Select " + selectedcolumns + " from AttendanceLogs_" + monthDt.ToString("M_yyyy") + " with(nolock) where " + empInClause + " and  AttendanceDate between #" + AttendancePrevDate.ToString("yyyy-MM-dd") + "# and #" + ToDate + "#", CloudAccountName));
+                        }
 
                     }
                     else
