@@ -128,13 +128,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
                 // The last-run date is saved after every processed day, not once at the end. If a
                 // later day stops the loop, the days already handled are not repeated. The stored
-                // value is today's date, not the date just processed, so the next run starts
-                // tomorrow even after a partial catch-up.
-                objSettingsDAL.UpdateSettingsScaler("DataCollectorService", "SendSMSForNoPunchLastRun", DateTime.Now.ToString("yyyy-MM-dd"), objDataCollectorService.CloudAccountName);
-                // The in-memory value keeps the time of day, but the stored setting keeps only the
-                // date. Either one parses back to a start of the following day when the run
-                // begins.
-                objDataCollectorService.SendSMSForNoPunchLastRun = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                // value is the date just processed, so after a partial catch-up the next run
+                // starts at the first day not yet processed.
+                objSettingsDAL.UpdateSettingsScaler("DataCollectorService", "SendSMSForNoPunchLastRun", i.ToString("yyyy-MM-dd"), objDataCollectorService.CloudAccountName);
+                // The in-memory value and the stored setting both parse back to the start of the
+                // following day when the run begins.
+                objDataCollectorService.SendSMSForNoPunchLastRun = i.ToString("yyyy-MM-dd HH:mm:ss");
                 objDataCollectorService.IsSendSMSIsNoPunchesRunning = false;
                 // Logs are written in bulk once per day, after all sends for that day. If the loop
                 // stops midway, the messages already sent for that day are not written to the
