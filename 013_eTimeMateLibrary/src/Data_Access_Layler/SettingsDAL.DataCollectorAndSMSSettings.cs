@@ -366,6 +366,19 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",SendSMSEarlyLastRun=#" + objDataCollectorService.SendSMSEarlyLastRun + "#" +
                                           ",SendMailLateEarly=" + objDataCollectorService.SendMailLateEarly +
                                           ",SendMailAbsent=" + objDataCollectorService.SendMailAbsent +
+                                          ",SendMailReportToLate=" + objDataCollectorService.SendMailReportToLate +
+                                          ",SendMailReportToAbsent=" + objDataCollectorService.SendMailReportToAbsent +
+                                          ",SendMailAll=" + objDataCollectorService.SendMailAll +
+                                          ",SendMailAllSchedule=@SendMailAllSchedule" +
+                                          ",SendMailAllLastRun=#" + objDataCollectorService.SendMailAllLastRun + "#" +
+                                          ",IsSendCustomizeReportMail=" + objDataCollectorService.IsSendCustomizeReportMail +
+                                          ",CustomizeReportMailSchedule=@CustomizeReportMailSchedule" +
+                                          ",CustomizeReportMailLastRun=#" + objDataCollectorService.CustomizeReportMailLastRun + "#" +
+                                          ",IsCustomizeReportMailManager=" + objDataCollectorService.IsCustomizeReportMailManager +
+                                          ",CustomizeAttendanceReportId=" + objDataCollectorService.CustomizeAttendanceReportId +
+                                          ",IsResetCommand=" + objDataCollectorService.IsResetCommand +
+                                          ",ResetCommandScheduleTime=@ResetCommandScheduleTime" +
+                                          ",ResetCommandLastRun=#" + objDataCollectorService.ResetCommandLastRun + "#" +
                                           ",SendMailLateEarlySchTime=@SendMailLateEarlySchTime" +
                                           ",SendMailAbsentSchTime=@SendMailAbsentSchTime" +
 
@@ -408,6 +421,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",IsSendDocumentExpirationMail=" + objDataCollectorService.IsSendDocumentExpirationMail +
                                           ",SendWeeklyMail=" + objDataCollectorService.SendWeeklyMail +
                                           ",SendWeeklyMailLastRun=#" + objDataCollectorService.SendWeeklyMailLastRun + "#" +
+                                          ",SendWeddingAnniversaryMail=" + objDataCollectorService.SendWeddingAnniversaryMail +
+                                          ",WeddingAnniversaryMailLastRun=#" + objDataCollectorService.WeddingAnniversaryMailLastRun + "#" +
+                                          ",WeddingAnniversaryMailBCC=@WeddingAnniversaryMailBCC" +
                                           ",SendReportingManagerReminderLastRun=#" + objDataCollectorService.SendReportingManagerReminderLastRun + "#" +
                                           ",DocumentExpirationMailLastRun=#" + objDataCollectorService.DocumentExpirationMailLastRun.ToString("yyyy-MM-dd") + "#" +
                                           ",SendOfflineDeviceMailLastRun=#" + objDataCollectorService.SendOfflineDeviceMailLastRun.ToString("yyyy-MM-dd") + "#" +
@@ -428,12 +444,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                     ("@FileExtension", objDataCollectorService.FileExtension ?? ""), ("@FieldSeparator", objDataCollectorService.FieldSeparator ?? ""), ("@CheckedDeviceIds", objDataCollectorService.CheckedDeviceIds ?? ""),
                     ("@CheckMisedLogsDays", objDataCollectorService.CheckMisedLogsDays ?? ""), ("@SendSMSFirstInScheduledTime", objDataCollectorService.SendSMSFirstInScheduledTime ?? ""), ("@SendSMSLateByScheduledTime", objDataCollectorService.SendSMSLateByScheduledTime ?? ""),
                     ("@SendSMSEarlyByScheduledTime", objDataCollectorService.SendSMSEarlyByScheduledTime ?? ""), ("@SendSMSLastOutScheduledTime", objDataCollectorService.SendSMSLastOutScheduledTime ?? ""), ("@SendSMSNoPunchScheduledTime", objDataCollectorService.SendSMSNoPunchScheduledTime ?? ""),
+                    ("@SendMailAllSchedule", objDataCollectorService.SendMailAllSchedule ?? ""), ("@CustomizeReportMailSchedule", objDataCollectorService.CustomizeReportMailSchedule ?? ""), ("@ResetCommandScheduleTime", objDataCollectorService.ResetCommandScheduleTime ?? ""),
                     ("@SendMailLateEarlySchTime", objDataCollectorService.SendMailLateEarlySchTime ?? ""), ("@SendMailAbsentSchTime", objDataCollectorService.SendMailAbsentSchTime ?? ""), ("@SendAttLogSchedule", objDataCollectorService.SendAttLogSchedule ?? ""),
                     ("@AttFieldSeparator", objDataCollectorService.AttFieldSeparator ?? ""), ("@AttFileNameFormat", objDataCollectorService.AttFileNameFormat ?? ""), ("@AttPrefixText", objDataCollectorService.AttPrefixText ?? ""),
                     ("@AttFileExtension", objDataCollectorService.AttFileExtension ?? ""), ("@ExportAttlogsPath", objDataCollectorService.ExportAttlogsPath ?? ""), ("@StartFromLastRunForAttLogs", objDataCollectorService.StartFromLastRunForAttLogs),
                     ("@AttIsPrefix", objDataCollectorService.AttIsPrefix), ("@EmployeeSyncScheduleAt", objDataCollectorService.EmployeeSyncScheduleAt ?? ""), ("@SendBirthdayMailLastRun", objDataCollectorService.SendBirthdayMailLastRun ?? ""),
                     ("@BirthdayMailBCCclassification", objDataCollectorService.BirthdayMailBCCclassification ?? ""), ("@SendAnnivarsaryMailLastRun", objDataCollectorService.SendAnnivarsaryMailLastRun ?? ""), ("@AnnivarsaryMailBCCclassification", objDataCollectorService.AnnivarsaryMailBCCclassification ?? ""),
-                    ("@ProbationMailBCCclassification", objDataCollectorService.ProbationMailBCCclassification ?? ""), ("@SSHHostName", objDataCollectorService.SSHHostName ?? ""));
+                    ("@WeddingAnniversaryMailBCC", objDataCollectorService.WeddingAnniversaryMailBCC ?? ""), ("@ProbationMailBCCclassification", objDataCollectorService.ProbationMailBCCclassification ?? ""), ("@SSHHostName", objDataCollectorService.SSHHostName ?? ""));
             }
         }
 
