@@ -178,6 +178,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                           ",IsFTPUpload=" + objDataCollectorService.IsFTPUpload +
                                           ",IsProxyEnable=" + objDataCollectorService.IsProxyEnable +
                                           ",IsPrefix=" + objDataCollectorService.IsPrefix +
+                                          ",DataCollectionDaysInterval=" + objDataCollectorService.DataCollectionDaysInterval +
                                           ",IsClearAfterDownload=" + objDataCollectorService.IsClearAfterDownload +
                                           ",CreateFileLastDownload=" + objDataCollectorService.CreateFileLastDownload +
                                           ",IsDownloadOnCloud=" + objDataCollectorService.IsDownloadOnCloud +
