@@ -319,8 +319,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                     catch (Exception) { }
                     // This create is undone a few steps later by the drop and recreate of the
-                    // visitor tables, so the final shape of VisitorInvitationLog is the one that
-                    // includes IsExpired.
+                    // empty visitor tables, so the final shape of a new VisitorInvitationLog is
+                    // the one that includes IsExpired.
                     sQuery = "create table [dbo].[VisitorInvitationLog]([VisitorInvitationLogId] [int] IDENTITY(1,1) NOT NULL,[VisitorId] [int] NULL,\t[HostEmployeeId] [int] NULL,\t[VisitorPurposeId] [int] NULL,\t[InvitationCode] varchar(50) NULL,[RecordDate] [DateTime] NULL,[InvitationDate] [DateTime] NULL)";
                     eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
 
@@ -357,20 +357,42 @@ namespace eTimeMate_Library.Data_Access_Layler
                     eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
 
                     //DROP VISITOR MANAGEMENT TABLE
-                    sQuery = "drop table VisitorInvitationLog";
-                    eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    // Each visitor table is dropped only when it holds no rows, so visitor
+                    // records already in it are kept and its create below fails quietly.
+                    sQuery = "select count(*) from VisitorInvitationLog";
+                    if (eTime_ExecuteScalarIntWithTryCatch(sQuery, "") == 0)
+                    {
+                        sQuery = "drop table VisitorInvitationLog";
+                        eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    }
 
-                    sQuery = "drop table VisitorLogs";
-                    eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    sQuery = "select count(*) from VisitorLogs";
+                    if (eTime_ExecuteScalarIntWithTryCatch(sQuery, "") == 0)
+                    {
+                        sQuery = "drop table VisitorLogs";
+                        eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    }
 
-                    sQuery = "drop table VisitorPurpose";
-                    eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    sQuery = "select count(*) from VisitorPurpose";
+                    if (eTime_ExecuteScalarIntWithTryCatch(sQuery, "") == 0)
+                    {
+                        sQuery = "drop table VisitorPurpose";
+                        eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    }
 
-                    sQuery = "drop table Visitors";
-                    eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    sQuery = "select count(*) from Visitors";
+                    if (eTime_ExecuteScalarIntWithTryCatch(sQuery, "") == 0)
+                    {
+                        sQuery = "drop table Visitors";
+                        eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    }
 
-                    sQuery = "drop table VisitorSettings";
-                    eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    sQuery = "select count(*) from VisitorSettings";
+                    if (eTime_ExecuteScalarIntWithTryCatch(sQuery, "") == 0)
+                    {
+                        sQuery = "drop table VisitorSettings";
+                        eTime_ExecuteNonQueryWithTryCatch(sQuery, "");
+                    }
                     //COMPLETE
 
                     //CREATD OLD VISITOR MANAGEMENT TABLE
