@@ -445,7 +445,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     sSql = "alter table LeaveTypes Add LeaveEncashmentMaxEncash float";
                     eTime_ExecuteNonQueryWithTryCatch(sSql, "");
 
-                    sSql = "select  DATA_TYPE from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME='LeaveAllotmentByCategoryId' and COLUMN_NAME = 'YearlyLimit'";
+                    sSql = "select  DATA_TYPE from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME='LeaveTypes' and COLUMN_NAME = 'YearlyLimit'";
                     if (Convert.ToString(eTime_ExecuteScalar(sSql, "")) != "float")
                     {
                         sSql = "alter table LeaveTypes ALTER COLUMN YearlyLimit float";
