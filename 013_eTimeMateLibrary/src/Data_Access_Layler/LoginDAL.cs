@@ -42,10 +42,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 eTime_ExecuteNonQueryWithTryCatch(Sql, ""); 
 
 
-                // This update has no guard, so it runs on every call. It sets
-                // IsShowInAnnualEarningOnly to 0 on every salary head row, whether the column was
-                // just added or already held values.
-                Sql = "Update PRoll_SalaryHeads set IsShowInAnnualEarningOnly =0";
+                // This update runs on every call. It sets IsShowInAnnualEarningOnly to 0 only on
+                // the salary head rows that hold no value yet, so values set later are kept.
+                Sql = "Update PRoll_SalaryHeads set IsShowInAnnualEarningOnly =0 where IsShowInAnnualEarningOnly is null";
                 eTime_ExecuteNonQueryWithTryCatch(Sql, "");
                 Sql = "alter table PRoll_MasterCompany Add  Panno Varchar(100)";
                 eTime_ExecuteNonQueryWithTryCatch(Sql, ""); 
@@ -253,12 +252,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                  
 
                 // The ALTER and the UPDATE here are separate guarded calls, not one try block. The
-                // UPDATE therefore runs on every call and sets IsUseBase64PaySlip back to 0 for
-                // every company row.
+                // UPDATE therefore runs on every call and sets IsUseBase64PaySlip to 0 only on the
+                // company rows that hold no value yet.
                 Sql = "  alter table PRoll_MasterCompany Add IsUseBase64PaySlip int";
                 eTime_ExecuteNonQueryWithTryCatch(Sql, "");
 
-                Sql = "  Update PRoll_MasterCompany set IsUseBase64PaySlip=0";
+                Sql = "  Update PRoll_MasterCompany set IsUseBase64PaySlip=0 where IsUseBase64PaySlip is null";
                 eTime_ExecuteNonQueryWithTryCatch(Sql, "");
 
 
@@ -938,12 +937,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                 Sql = "  alter table PRoll_SalaryStructureHeads Add IsCalOnPayrollProcess int";
                 eTime_ExecuteNonQueryWithTryCatch(Sql, "");
 
-                // Separate guarded calls, as in the SQL Server branch, so the reset to 0 runs on
-                // every call.
+                // Separate guarded calls, as in the SQL Server branch, so the default of 0 is
+                // given on every call to the rows that hold no value yet.
                 Sql = "  alter table PRoll_MasterCompany Add IsUseBase64PaySlip int";
                 eTime_ExecuteNonQueryWithTryCatch(Sql, "");
 
-                Sql = "  Update PRoll_MasterCompany set IsUseBase64PaySlip=0";
+                Sql = "  Update PRoll_MasterCompany set IsUseBase64PaySlip=0 where IsUseBase64PaySlip is null";
                 eTime_ExecuteNonQueryWithTryCatch(Sql, "");
 
                 Sql = "alter table PRoll_SalaryStructureHeads Add IsOpenComponent int";
