@@ -37,8 +37,10 @@ namespace ASP
 
 
             SettingsDAL objSettingsDAL = new SettingsDAL(null, null);
-            // If any step throws, the steps after it are skipped, including the push collector
-            // start; the error is only logged, and startup still finishes.
+            // Three blocks: the database settings, the routes with the push-service keys, and the
+            // settings read from the database with the push collector start. A step that throws
+            // skips the steps after it in its block only; the error is logged, and startup still
+            // finishes.
             try
             {
                 objSettingsDAL.SetIsWebApplication();
@@ -48,6 +50,13 @@ namespace ASP
                 objSettingsDAL.SetDatabaseTypeSQLServer();
                 objSettingsDAL.SetIsUsePushDataCollectorService();
                 objSettingsDAL.SetEmployeePhotoCloudPath();
+            }
+            catch (Exception EX)
+            {
+                WriteLog("Error at application_Start-->" + EX.Message + Environment.NewLine + EX.StackTrace);
+            }
+            try
+            {
 
                 // Web API routes are matched in the order they are added. RestAPIRoute must stay
                 // ahead of DefaultApi, and DefaultApi ahead of the shorter AIDeviceRoute, or
@@ -103,6 +112,13 @@ namespace ASP
                     objSettingsDAL.SetClientName(Convert.ToString(ConfigurationManager.AppSettings["ClientName"]));
                 }
                 #endregion
+            }
+            catch (Exception EX)
+            {
+                WriteLog("Error at application_Start-->" + EX.Message + Environment.NewLine + EX.StackTrace);
+            }
+            try
+            {
                 objSettingsDAL.SetIsSaveAttendancePhoto();
                 objSettingsDAL.SetIIsSaveUnauthorizeLogs();
                 objSettingsDAL.SetGlobalMasterDetails();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -91,6 +92,37 @@ public class StartTests
             Assert.Contains("<span class=\"rmLink rmDisabled\" style=\"color:#999\">About Us</span>", main.Html);   // admin only
             Assert.DoesNotContain("Welva Lia Report", main.Html);                                                      // hidden unless configured
         }
+    }
+
+    [Fact]
+    public void The_APIs_are_routed_when_a_database_settings_step_of_the_start_fails()
+    {
+        string file = Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/DatabaseSettings.txt");
+        string before = File.ReadAllText(file);
+        try
+        {
+            // nine lines: the site's own settings (lines 1-7) read, the payroll library's (ten lines) throw
+            File.WriteAllLines(file, File.ReadAllLines(file).Take(9));
+            Restart();
+            var dates = site.Anonymous().Get("api/FilterDate/GetFilterFromAndToDate?APIAccountName=");
+            Assert.True(dates.Status == HttpStatusCode.OK, dates.Status + " " + dates.Html);
+        }
+        finally { File.WriteAllText(file, before); Restart(); }
+    }
+
+    /// <summary>Restarts the site's application, as a change of its web.config does, and waits until a signed-in session is gone.</summary>
+    void Restart()
+    {
+        string name = SiteFixture.UniqueName("restart");
+        var client = site.SignedIn(site.CreateUser(name, "Pass-1", true));
+        File.SetLastWriteTimeUtc(Path.Combine(DatabaseFixture.RepoRoot, "tests/out/site/web.config"), DateTime.UtcNow);
+        for (int i = 0; i < 120; i++)
+        {
+            try { if (!ShowsMainShell(client.Get("Main.aspx"), name)) return; }
+            catch (Exception) { }   // Mono's host may lose a request that comes while the old application unloads
+            System.Threading.Thread.Sleep(1000);
+        }
+        Assert.True(false, "the site did not restart");
     }
 
     [Fact]
