@@ -400,7 +400,7 @@ public class DeviceLogHandler : System.Web.UI.Page, System.Web.IHttpHandler
                     DeviceId = objUserDeviceDAL.GetDeviceIdBySerialNumber(SerialNo);
 
                     string strFPLine = "FP PIN=$$FPPIN$$\tFID=$$FID$$\tSize=1280\tValid=1\tTMP=$$TMP$$\tRealTime=$$RealTime$$";
-                    strFPLine = strFPLine.Replace("$$FPPIN$$", strUserPin).Replace("$$RealTime$$", strRealTime).Replace("$$TMP$$", Content);
+                    strFPLine = strFPLine.Replace("$$FPPIN$$", strUserPin).Replace("$$FID$$", "15").Replace("$$RealTime$$", strRealTime).Replace("$$TMP$$", Content);
                     strBIODATA = strBIODATA + strFPLine + Environment.NewLine;
 
                     #region Save employee photo

@@ -354,7 +354,7 @@ public class DeviceLogHandlerAsync : HttpTaskAsyncHandler
                     bool IsUserExist = await objDeviceDAL.IsUserExistsAsync(EmployeeCodeInDevice);
                     var FPStatus = IsUserExist ? "0" : "1";
                     string FpTemplate = "FP PIN=$$FPPIN$$\tFID=$$FID$$\tSize=1280\tValid=1\tTMP=$$TMP$$" + "\tRealTime=$$RealTime$$";
-                    FpTemplate = FpTemplate.Replace("$$FPPIN$$", EmployeeCodeInDevice).Replace("$$RealTime$$", FPStatus).Replace("$$TMP$$", Content);
+                    FpTemplate = FpTemplate.Replace("$$FPPIN$$", EmployeeCodeInDevice).Replace("$$FID$$", "15").Replace("$$RealTime$$", FPStatus).Replace("$$TMP$$", Content);
                     FpTemplateData = FpTemplateData + FpTemplate + Environment.NewLine;
                     // Saving it in local to refer when required.
                     string PhotoFIlePath = AppDomain.CurrentDomain.BaseDirectory + @"\Employee Photos\" + PhotoName;

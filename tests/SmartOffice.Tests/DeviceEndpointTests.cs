@@ -52,6 +52,20 @@ public class DeviceEndpointTests : IDisposable
     }
 
     [Fact]
+    public void A_bio_photo_from_a_face_device_is_written_for_the_collector_as_the_users_photo_template()
+    {
+        string serial = SiteFixture.UniqueName("ZK");
+        int deviceId = AddDevice(serial, "Smart3");
+        string pin = Rnd.Next(100000, 999999).ToString();
+        undo.Add(() => File.Delete(Path.Combine(SiteRoot, "Employee Photos", pin + ".jpg")));
+        Assert.Equal("OK", Post("iclock/cdata?SN=" + serial + "&table=OPERLOG&OpStamp=3", "BIOPHOTO PIN=" + pin + "\tFileName=" + pin + ".jpg\tType=9\tSize=8\tContent=/9j/2Q==\n"));
+        string[] files = SiteFiles("EmployeeBio", "9999_" + deviceId + "_");
+        undo.Add(() => { foreach (string f in files) File.Delete(f); });
+        // FID 15: the photo's place among the user's templates, as the hdata handlers write it
+        Assert.Equal("FP PIN=" + pin + "\tFID=15\tSize=1280\tValid=1\tTMP=8$/9j/2Q==\tRealTime=1", File.ReadAllText(Assert.Single(files)));
+    }
+
+    [Fact]
     public void A_blacklisted_or_unknown_device_gets_its_answer_and_nothing_is_stored()
     {
         string serial = SiteFixture.UniqueName("ZK");
