@@ -376,7 +376,7 @@ public class WebService : System.Web.Services.WebService
     [WebMethod]
     public string AddEditEmployee(string APIKey, string EmployeeCode, string EmployeeCodeInDevice, string CompanySName, string DepartmentSName, string Designation, string DOB, string DOC, string DOJ, string DOR, string Email, string EmployementType,  string Status, string Team, string Grade, string Location,string EmployeeName, string Gender, string UIDNo)
     { 
-        string strMsg = AddOrEditEmployee(APIKey, EmployeeCode, EmployeeCodeInDevice, CompanySName, DepartmentSName, Designation, DOB, DOC, DOJ, DOR, Email, EmployementType, Status, Team, Grade, Location, EmployeeName, Gender, UIDNo,false);
+        string strMsg = AddOrEditEmployee(APIKey, EmployeeCode, EmployeeCodeInDevice, CompanySName, DepartmentSName, Designation, DOB, DOC, DOJ, DOR, Email, EmployementType, Status, Team, Grade, Location, EmployeeName, Gender, UIDNo,true);
 
         return strMsg;
     }

@@ -182,6 +182,23 @@ public partial class ReportTests
         }
     }
 
+    /// <summary>webservice.asmx's AddEditEmployee edits an employee whose code exists.</summary>
+    [Fact]
+    public void The_integration_API_edits_an_existing_employee()
+    {
+        var (employee, _, code) = Employee();
+        UseApiKey();
+        using (var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromMinutes(5) })
+            DeviceEndpointTests.Soap(http, site.Url("webservice.asmx"), "AddEditEmployee", "http://tempuri.org/", ("APIKey", "K" + tag), ("EmployeeCode", code), ("EmployeeCodeInDevice", code),
+                ("CompanySName", Convert.ToString(Sql("select CompanySName from Companies where CompanyId=1"))), ("DepartmentSName", "Dept" + tag),
+                ("Designation", Convert.ToString(Sql("select Designation from Employees where EmployeeId=@p0", employee))), ("DOB", "1990-05-06"), ("DOC", "2020-01-01"), ("DOJ", "2020-01-01"),
+                ("DOR", ""), ("Email", ""), ("EmployementType", Convert.ToString(Sql("select EmployementType from Employees where EmployeeId=@p0", employee))), ("Status", "Working"),
+                ("Team", Convert.ToString(Sql("select Team from Employees where EmployeeId=@p0", employee))), ("Grade", Convert.ToString(Sql("select Grade from Employees where EmployeeId=@p0", employee))),
+                ("Location", Convert.ToString(Sql("select Location from Employees where EmployeeId=@p0", employee))), ("EmployeeName", "Edited " + tag), ("Gender", "Male"), ("UIDNo", ""));
+        Assert.Equal("Edited " + tag, Convert.ToString(Sql("select EmployeeName from Employees where EmployeeId=@p0", employee)));
+        Assert.Equal(new DateTime(1990, 5, 6), Convert.ToDateTime(Sql("select DOB from Employees where EmployeeId=@p0", employee)));
+    }
+
     /// <summary>api/WebApi/DownloadPaySlip hands the month's pay slip file of EmployeePayslip/ to a caller with the API key only.</summary>
     [Fact]
     public void The_integration_API_hands_a_pay_slip_to_a_caller_with_the_API_key_only()
