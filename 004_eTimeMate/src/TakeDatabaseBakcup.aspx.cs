@@ -39,10 +39,11 @@ public partial class TakeDatabaseBakcup : System.Web.UI.Page
         if (txt_Password.Text == "<BACKUP_PASSWORD>")
         {
             DatabaseSettingsDAL objDAL = new DatabaseSettingsDAL(null, Session["objSystemUser"] as SystemUser);
-            // The timestamp, for example 20240315093000, is used as the name of the file sent from
-            // FileUpload_PostedFile, so a file with that exact name must already be in the folder.
+            // The timestamp, for example 20240315093000, names the backup file that the database
+            // writes to FileUpload_PostedFile and the page then sends.
             String dateFieldName = DateTime.Now.ToString("yyyyMMddHHmmss");
             hdn_DateFieldName.Value = dateFieldName;
+            objDAL.BackupSQLServerDatabase(Server.MapPath("~//FileUpload_PostedFile//" + dateFieldName));
 
 
             if (!string.IsNullOrWhiteSpace(hdn_DateFieldName.Value))
