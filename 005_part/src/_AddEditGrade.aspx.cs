@@ -22,7 +22,6 @@ public partial class AddEditGrade : System.Web.UI.Page
     protected void btn_Save_OnClick(object sender, EventArgs e)
     {
         SaveGradeDetails(Convert.ToInt32(Request.QueryString["GradeId"]));
-        ClearFields();
     }
     private void SaveGradeDetails(int GradeId)
     {
@@ -45,6 +44,7 @@ public partial class AddEditGrade : System.Web.UI.Page
         else
         {
             ClientScript.RegisterStartupScript(this.GetType(), "script", "CloseAndRebind();", true);
+            ClearFields();
         }
     }
     private void MessageBox(string str, string InformationIcon = "Failure")

@@ -88,6 +88,8 @@ public class Part005Tests
                 var again = b.Post(b.Get(c.Page + "0"), fields.Concat(new[] { "btn_Save=Save" }).ToArray());
                 Assert.Contains(c.Refused, Alerts(again));
                 Assert.DoesNotContain("CloseAndRebind();", again.Html);
+                if (c.Page.StartsWith("_AddEditGrade"))
+                    Assert.Equal(n, again.Input(c.Field));   // the refused grade keeps its fields for the user to correct
             }
     }
 
