@@ -250,7 +250,7 @@ namespace SmartOfficePayroll.Controllers
                 else
                 {
 
-                    appliedDays = objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryCountByFinancialYear(objEmployee.EmployeeId.ToString(),dr["LeaveTypeId"].ToString(), Year);
+                    appliedDays = objEmployeeLeaveEntryDAL.GetEmployeeAppliedLeaveCountByLeaveYear(objEmployee.EmployeeId.ToString(),dr["LeaveTypeId"].ToString(), Year);
                     availedDays = objEmployeeLeaveEntryDAL.GetEmployeeLeaveEntryCountByFinancialYear(objEmployee.EmployeeId.ToString(), dr["LeaveTypeId"].ToString(), Year);
                     drLeaveSummary["LeaveBalance"] = objEmployeeLeaveEntryDAL.getemployeeLeaveBalanceByLeaveTypeIdFinancialYear(objEmployee.EmployeeCode, dr["LeaveTypeId"].ToString(), Year);//To get total available leave count.
                 }

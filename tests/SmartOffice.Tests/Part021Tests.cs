@@ -172,6 +172,27 @@ public class Part021Tests
     }
 
     [Fact]
+    public void Leave_summary_of_a_leave_year_from_April_counts_the_applied_and_the_availed_days_apart()
+    {
+        var emp = Employee();
+        int leaveTypeId = LeaveType(emp.Id, 10);
+        object start = Sql("select AttendanceYearStartOn from MasterSettings");
+        Sql("update MasterSettings set AttendanceYearStartOn='01-Apr'");
+        try
+        {
+            // in the leave year from April: two days waiting for approval, one day approved
+            string entry = "insert into EmployeeLeaveEntries(EmployeeId, LeaveTypeId, LeaveDate, ToDate, LeaveStatus, LeaveApplicationStatus) values(@p0, @p1, @p2, @p3, 1, @p4)";
+            Sql(entry, emp.Id, leaveTypeId, new DateTime(Year, 6, 2), new DateTime(Year, 6, 3), "Applied");
+            Sql(entry, emp.Id, leaveTypeId, new DateTime(Year, 7, 1), new DateTime(Year, 7, 1), "Approved");
+            var json = SignedIn(emp.Login).Get("EmployeeLeaveEntry/EmployeeLeaveSummaryIndexAsyc?Year=" + Year).Html;
+            string row = Regex.Match(json, "\\{\"LeaveTypeId\":\"" + leaveTypeId + "\"[^}]*\\}").Value;
+            Assert.Contains("\"Applied\":\"2\"", row);
+            Assert.Contains("\"Availed\":\"1\"", row);
+        }
+        finally { Sql("update MasterSettings set AttendanceYearStartOn=@p0", start); }
+    }
+
+    [Fact]
     public void Leave_application_and_the_managers_approval()
     {
         var manager = Employee();
