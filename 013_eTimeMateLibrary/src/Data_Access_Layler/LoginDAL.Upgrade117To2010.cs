@@ -93,12 +93,17 @@ namespace eTimeMate_Library.Data_Access_Layler
                     try
                     {
                         
-                        // The table is dropped and rebuilt, so any rows already in it are lost.
-                        // The seed row below is inserted only when both the drop and the create
+                        // The table is dropped and rebuilt only when it holds no rows, so rows
+                        // already in it are kept: the create then fails on the existing table. The
+                        // seed row below is inserted only when both the drop and the create
                         // succeed. On a database without the table, the drop fails and nothing in
                         // this block runs.
-                        strSQL = "drop table dbo.Perform_MarkingRating";
-                        eTime_ExecuteNonQuery(strSQL, "");
+                        strSQL = "select count(*) from Perform_MarkingRating";
+                        if (eTime_ExecuteScalarIntWithTryCatch(strSQL, "") == 0)
+                        {
+                            strSQL = "drop table dbo.Perform_MarkingRating";
+                            eTime_ExecuteNonQuery(strSQL, "");
+                        }
                         strSQL = "create table dbo.Perform_MarkingRating(MarkingRatingId  int IDENTITY(1,1) NOT NULL,AttendanceYear int,MinScore decimal(10,2),MaxScore decimal(10,2),PerformenceRating varchar(50),IncrementPercentage decimal(5,2),TargetEmployeeCount int)";
                         eTime_ExecuteNonQuery(strSQL, "");
                         strSQL = "Insert into Perform_MarkingRating(AttendanceYear,MinScore,MaxScore,PerformenceRating,IncrementPercentage) values(2020,0,10,'A',10)";
