@@ -137,7 +137,7 @@ public class Part014To016Tests
     }
 
     [Fact]
-    public void Vacancies_are_added_with_a_hiring_manager_edited_and_deleted()
+    public void Vacancies_are_added_with_a_hiring_manager_edited_and_deleted_and_offer_no_add_edit_or_delete_to_a_user_without_those_rights()
     {
         string n = SiteFixture.UniqueName("Vac");
         int jobTitle = Id("insert into JobTitles(JobTitleName, Description) values(@p0, 'j')", SiteFixture.UniqueName("JT"));
@@ -152,35 +152,20 @@ public class Part014To016Tests
             Assert.Contains("Vacancy Added Successfully.", Alerts(saved));
             Assert.Equal(1, Count("select count(*) from Vacancies where VacancyName=@p0 and JobTitleId=@p1 and HiringManagerId=@p2 and NumberOfPosition=3 and IsActive=1", n, jobTitle, manager));
             Assert.Contains(n, b.Get("Vacancies.aspx").Html);
+            using (var h = new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h13"), "Pass-1", false))))
+            {
+                var list = h.Get("Vacancies.aspx");
+                Assert.Contains(n, list.Html);
+                Assert.DoesNotContain("InitInsertButton", list.Html);
+                Assert.DoesNotContain("$EditButton", list.Html);
+                Assert.DoesNotContain("$btn_DeleteColumn", list.Html);
+            }
             Assert.Contains("Updated Successfully", Alerts(Edit(b, "Vacancies.aspx", "Grid_Vacancy", n, (p, e) => new[] {
                 "txt_Name=" + n, "drp_JobTitle=" + Option(p, e + "drp_JobTitle", jobTitle.ToString()),
                 "drp_HiringManager=" + Option(p, e + "drp_HiringManager", manager.ToString()), "txt_NumberOfPosition=5", "txt_Description=second", "rbtn_Active=1" })));
             Assert.Equal(1, Count("select count(*) from Vacancies where VacancyName=@p0 and NumberOfPosition=5", n));
             Assert.Contains("Deleted Successfully", Alerts(Delete(b, "Vacancies.aspx", "Grid_Vacancy", n)));
             Assert.Equal(0, Count("select count(*) from Vacancies where VacancyName=@p0", n));
-        }
-    }
-
-    [Fact]
-    public void Vacancies_offer_no_add_edit_or_delete_to_a_user_without_those_rights()
-    {
-        string n = SiteFixture.UniqueName("Vac");
-        int jobTitle = Id("insert into JobTitles(JobTitleName, Description) values(@p0, 'j')", SiteFixture.UniqueName("JT"));
-        int manager = Employee(SiteFixture.UniqueName("E"));
-        using (var b = Admin())
-        {
-            var form = b.Post(b.Get("Vacancies.aspx"), "__EVENTTARGET=Grid_Vacancy$ctl00$cmd$InitInsertButton");
-            const string f = "Grid_Vacancy$ctl00$ins$";
-            Assert.Contains("Vacancy Added Successfully.", Alerts(b.Post(form, f + "txt_Name=" + n, f + "drp_JobTitle=" + Option(form, f + "drp_JobTitle", jobTitle.ToString()),
-                f + "drp_HiringManager=" + Option(form, f + "drp_HiringManager", manager.ToString()), f + "txt_NumberOfPosition=1", f + "txt_Description=d", f + "rbtn_Active=1", f + "btn_Save=Save")));
-        }
-        using (var b = new Browser(site, site.SignedIn(site.CreateUser(SiteFixture.UniqueName("h13"), "Pass-1", false))))
-        {
-            var list = b.Get("Vacancies.aspx");
-            Assert.Contains(n, list.Html);
-            Assert.DoesNotContain("InitInsertButton", list.Html);
-            Assert.DoesNotContain("$EditButton", list.Html);
-            Assert.DoesNotContain("$btn_DeleteColumn", list.Html);
         }
     }
 

@@ -1026,35 +1026,14 @@ public class Part021Tests
     }
 
     [Fact]
-    public void Delegate_applies_a_leave_for_an_employee_who_delegated_to_them()
-    {
-        var emp = Employee();
-        var deputy = Employee();
-        int leaveTypeId = LeaveType(emp.Id, 5);
-        var client = SignedIn(deputy.Login);
-        Assert.DoesNotContain(emp.Login, client.Get("Apply/ApplyDelegateLeave").Html);
-        Sql("insert into EmployeesDelegate(EmployeeId, DelagateEmployeeId, FromDate, ToDate) values(@p0, @p1, @p2, @p3)", emp.Id, deputy.Id, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30));
-        var page = client.Get("Apply/ApplyDelegateLeave");
-        Assert.Contains(emp.Login, page.Html);
-        var form = FormOf(page, "ApplyDelegateLeave_Click");
-        form.Fields["EmployeeId"] = emp.Id.ToString();
-        form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
-        form.Fields["FromDate"] = form.Fields["ToDate"] = new DateTime(Year, 11, 9).ToString("yyyy-MM-dd");
-        form.Fields["Remarks"] = "away";
-        form.Fields["LeaveBalance"] = Value(Post(client, Call(page, "ChangeDelegateDaysAndBalance"), Pick(form.Fields, "EmployeeId", "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
-        Assert.Equal("4", form.Fields["LeaveBalance"]);
-        Assert.Contains("Leave Applied Successfully.", Post(client, form.Url, form.Fields).Html);
-        Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
-    }
-
-    [Fact]
-    public void Delegate_leave_mail_shows_the_remarks_as_text_and_its_links_carry_them_whole()
+    public void Delegate_applies_a_leave_for_an_employee_who_delegated_to_them_and_its_mail_shows_the_remarks_as_text_and_its_links_carry_them_whole()
     {
         var manager = Employee();
         Sql("update Employees set Email=@p0, IsRecieveNotification=1 where EmployeeId=@p1", manager.Login + "@example.test", manager.Id);
         var emp = Employee();
         var deputy = Employee(manager.Id);
         int leaveTypeId = LeaveType(emp.Id, 5);
+        Assert.DoesNotContain(emp.Login, SignedIn(deputy.Login).Get("Apply/ApplyDelegateLeave").Html);
         Sql("insert into EmployeesDelegate(EmployeeId, DelagateEmployeeId, FromDate, ToDate) values(@p0, @p1, @p2, @p3)", emp.Id, deputy.Id, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30));
         using (var smtp = new Part008And009Tests.SmtpStandIn())
         {
@@ -1063,13 +1042,16 @@ public class Part021Tests
                     "txt_FromMailId=office@example.com", "txt_DisplayName=Office", "btn_Save=Save");
             var client = SignedIn(deputy.Login);
             var page = client.Get("Apply/ApplyDelegateLeave");
+            Assert.Contains(emp.Login, page.Html);
             var form = FormOf(page, "ApplyDelegateLeave_Click");
             form.Fields["EmployeeId"] = emp.Id.ToString();
             form.Fields["LeaveTypeId"] = leaveTypeId.ToString();
             form.Fields["FromDate"] = form.Fields["ToDate"] = new DateTime(Year, 11, 16).ToString("yyyy-MM-dd");
             form.Fields["Remarks"] = "fever > 38, room #4";
             form.Fields["LeaveBalance"] = Value(Post(client, Call(page, "ChangeDelegateDaysAndBalance"), Pick(form.Fields, "EmployeeId", "LeaveTypeId", "FromDate", "ToDate", "LeaveStatus")).Html, "Balance");
+            Assert.Equal("4", form.Fields["LeaveBalance"]);
             Assert.Contains("Leave Applied Successfully.", Post(client, form.Url, form.Fields).Html);
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from EmployeeLeaveEntries where EmployeeId=@p0 and LeaveTypeId=@p1", emp.Id, leaveTypeId)));
             string mail = smtp.Messages.Single(m => m.Contains(manager.Login + "@example.test"));
             Assert.Contains("fever &gt; 38, room #4", mail);
             Assert.Contains("Reason=fever+%3e+38%2c+room+%234&", mail);
